@@ -1,0 +1,82 @@
+namespace MinoLix.Common.ConstStrRes
+{
+    /// <summary>
+    /// 常量提示消息类
+    /// </summary>
+    public static class HintContent
+    {
+        /// <summary>
+        /// 错误
+        /// </summary>
+        public const string ERROR = "错误";
+
+        /// <summary>
+        /// 提示
+        /// </summary>
+        public const string HINT = "提示";
+
+        /// <summary>
+        /// 服务挂起！
+        /// </summary>
+        public const string SERVER_HANG = "服务挂起！";
+
+        /// <summary>
+        /// 服务重新启动中！
+        /// </summary>
+        public const string SERVER_RESETING = "服务重新启动中！";
+
+        /// <summary>
+        /// 服务正常运行中！
+        /// </summary>
+        public const string SERVER_RUNING = "服务正常运行中！";
+
+        /// <summary>
+        /// 服务启动中！
+        /// </summary>
+        public const string SERVER_STARTING = "服务启动中！";
+
+        /// <summary>
+        /// 服务停止！
+        /// </summary>
+        public const string SERVER_STOPED = "服务停止！";
+
+        /// <summary>
+        /// 没有指定配置文件所在的目录!
+        /// </summary>
+        public const string NULL_CONFIGFILE_DIR = "没有指定配置文件所在的目录!";
+
+        /// <summary>
+        /// 服务启动失败
+        /// </summary>
+        public const string SERVER_START_FAIL = "服务启动失败";
+
+        /// <summary>
+        /// 端口已被其它服务占用,请重新设置服务TCP端口后重启服务！
+        /// </summary>
+        public const string PORT_ALREADY_USED = "端口已被其它服务占用,请重新设置服务TCP端口后重启服务！";
+
+        /// <summary>
+        /// 请设置数据库连接后重启服务！
+        /// </summary>
+        public const string SETCONN_RESETSER = "请设置数据库连接后重启服务！";
+
+        /// <summary>
+        /// 请设置服务TCP端口后重启服务！
+        /// </summary>
+        public const string SETTCP_RESETSER = "请设置服务TCP端口后重启服务！";
+
+        /// <summary>
+        /// 设置已保存，重新启动服务后，配置生效！
+        /// </summary>
+        public const string CONFIG_SAVE_HINT = "设置已保存，重新启动服务后，配置生效！";
+
+        /// <summary>
+        /// 界面初始化错误！程序无法正常运行，请联系系统管理员！
+        /// </summary>
+        public const string UI_INIERROR = "界面初始化错误！程序无法正常运行，请联系系统管理员！";
+        /// <summary>
+        /// 系统运行出错，请联系系统管理员！
+        /// </summary>
+        public const string SYSTEM_ERROR_INFO = "系统运行出错，请联系系统管理员！";
+    }
+}

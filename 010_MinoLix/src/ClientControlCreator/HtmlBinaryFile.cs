@@ -1,0 +1,25 @@
+using System.Web.UI.WebControls;
+using MinoLix.Util;
+using MinoLix.Util.CodeManager;
+
+namespace MinoLix.ClientControlCreator
+{
+    class HtmlBinaryFile : HtmlControl
+    {
+        public override int ControlType { get { return 19; } }
+
+        public override void ToHtml(Panel tabpageControl)
+        {
+
+        }
+
+        public override bool IsOccupySingleRow
+        {
+            get
+            {
+                return false;
+            }
+        }
+        public override int DefaultHeight { get { return 20; } }
+    }
+}

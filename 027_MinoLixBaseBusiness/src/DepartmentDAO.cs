@@ -1,0 +1,46 @@
+using System.Data;
+using System.Data.Common;
+using System.Transactions;
+using MinoLix.DataBaseClient;
+using MinoLix.Util.IO;
+using MinoLix.Util.DS;
+using MinoLix.Util.Str;
+using MinoLix.Util.Err;
+using MinoLix.Util.File;
+using DA = MinoLix.DA;
+
+namespace MinoLix.BaseBusiness
+{
+    public class DepartmentDAO : DA.DAOBase
+    {
+        public DataSet GetDepartmentById(string departmentID)
+        {
+            string strSql = "";
+            DataSet ds = new DataSet();
+            strSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表","部门编号=@DepartmentID and 在编标志=1", "部门名称");
+            ParamList.Clear();
+            ParamList.Add("@DepartmentID", departmentID);
+            ds = DataAccess.GetDBDataSet(strSql, ParamList);
+            return ds;
+        }
+        public DataSet GetDepartmentList()
+        {
+            string strSql = "";
+            DataSet ds = new DataSet();
+            strSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表", " 在编标志=1", "部门名称");
+            ds = DataAccess.GetDBDataSet(strSql, null);
+            return ds;
+        }
+        /// <summary>独立部门
+        /// 独立部门
+        /// </summary>
+        public DataSet GetIndependenceDepartmentList()
+        {
+            string strSql = "";
+            DataSet ds = new DataSet();
+            strSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表", " 在编标志=1", "部门名称");
+            ds = DataAccess.GetDBDataSet(strSql, null);
+            return ds;
+        }
+    }
+}

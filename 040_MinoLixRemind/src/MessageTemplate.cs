@@ -1,0 +1,9 @@
+namespace MinoLix.Remind
+{
+    /// <summary>
+    /// 消息模板
+    /// </summary>
+    public class MessageTemplate
+    {
+    }
+}

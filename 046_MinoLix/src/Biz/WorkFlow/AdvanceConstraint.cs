@@ -1,0 +1,9 @@
+namespace MinoLix.Biz.WorkFlow 
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class AdvanceConstraint
+    {
+    }
+}

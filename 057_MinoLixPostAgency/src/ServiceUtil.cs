@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace MinoLix.PostAgency
+{
+    public class ServiceUtil
+    {
+        public ServiceUtil()
+        {
+        }
+    }
+
+}

@@ -1,0 +1,30 @@
+namespace MelsaNia.EMGrid.Rule
+{
+    /// <summary>
+    /// Pairs an event type with the name of the handler to attach to a cell control.
+    /// </summary>
+    public class EMGridCellControlEvent
+    {
+        private EMGridEventType _cellEventType;
+        private string _cellEventName;
+
+        public EMGridEventType CellEventType
+        {
+            get { return _cellEventType; }
+            set { _cellEventType = value; }
+        }
+
+        public string CellEventName
+        {
+            get { return _cellEventName; }
+            set { _cellEventName = value; }
+        }
+
+        public EMGridCellControlEvent(EMGridEventType eventType, string cellEventName)
+        {
+            _cellEventType = eventType;
+            _cellEventName = cellEventName;
+        }
+
+    }
+}

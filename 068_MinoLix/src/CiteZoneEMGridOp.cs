@@ -1,0 +1,8 @@
+using MinoLix.Util;
+
+public class CiteZoneEMGridOp
+{
+    public CiteZoneEMGridOp()
+	{
+    }
+}

@@ -1,0 +1,14 @@
+using OpenFlashChart;
+using ContractMgrService.AppSystem.DBServices;
+namespace ContractMgrService.LayoutCtr
+{
+    public class CreatChartWithHandConfig : IFlashChartCreator
+    {
+        public OpenFlashChart.OpenFlashChart CreatChart()
+        {
+            OpenFlashChart.OpenFlashChart ofc = new OpenFlashChart.OpenFlashChart();
+
+            return ofc;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+public partial class WebPage_DVindication_DV_ContractReturnDate
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtreturndate;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Xml.XPath;
+using EMLinqExtend;
+using System.Data.SqlClient;
+using System.Data.Sql;
+using ASPxClasses;
+using EMUtilities;
+using DataTableHelper;
+using EMAfxStd;
+using MelsaNia;
+using MinoLix.DynamicEntity;
+using DevExpress.Web.ASPxTabControl;
+using DevExpress.Web.ASPxGridLookup;
+using MelsaNia.ColumnMould;
+using DevExpress.Web.ASPxGridView;
+using DevExpress.Data;
+using MinoLix.EMSession;
+using EMEasySqlSeverFind;
+
+
+public class EMDtailDCControlBasePage : EMSessionNotCheckUserPage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        base.Page_Load(sender, e);
+    }
+}

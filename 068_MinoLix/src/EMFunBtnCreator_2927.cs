@@ -1,0 +1,15 @@
+using MinoLix.EMCustercontrol;
+using MinoLix.OperateDataSet;
+using MinoLix.GridFramework;
+
+public class EMFunBtnCreator_2927 : EMCreateBtnBaseClass
+{
+    public EMFunBtnCreator_2927()
+    {
+    }
+
+    public override void ExecCreatorBtn(EMCreateBtnEntity funBtn)
+    {
+
+    }
+}

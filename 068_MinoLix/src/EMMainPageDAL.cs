@@ -1,0 +1,15 @@
+using System.Web;
+
+using MinoLix.BusinessService;
+
+
+/// <summary>
+/// This class adds no members; all data access comes from DAOBase.
+/// </summary>
+public class EMMainPageDAL : MinoLix.DA.DAOBase
+{
+    public EMMainPageDAL()
+    {
+    }
+
+}

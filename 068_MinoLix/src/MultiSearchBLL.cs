@@ -1,0 +1,17 @@
+using System.Data;
+
+
+/// <summary>
+/// Passes configuration lookups through to MultiSearchDAL.
+/// </summary>
+public class MultiSearchBLL
+{
+    public MultiSearchBLL()
+    {
+    }
+
+    public DataSet GetConfigTableData(int gnid)
+    {
+        return new MultiSearchDAL().GetConfigTableData(gnid);
+    }    
+}

@@ -1,0 +1,34 @@
+using NLog;
+using MinoLix.Util.Xml;
+using MinoLix.BizData.DataAccessHelper;
+using MinoLix.LoginLogic.Customer;
+using MinoLix.Rem.DataBase;
+using MinoLix.Rem.DataSet;
+using MinoLix.Rem.Customer;
+using MinoLix.Rem.Util;
+
+/// <summary>
+/// Both methods always return false with empty output strings.
+/// </summary>
+public class OnLineSearveOp
+{
+    public OnLineSearveOp()
+    {
+
+    }
+
+    public bool GetOnLineEmployee(out string DataXml, out string ErrMsg)
+    {
+        ErrMsg = "";
+        DataXml = "";
+        return false;
+
+    }
+
+    public bool DeleteOnLineEmployee(string userId, out string ErrMsg)
+    {
+        ErrMsg = "";
+        return false;
+
+    }
+}

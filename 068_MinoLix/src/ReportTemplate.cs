@@ -1,0 +1,10 @@
+using System.Web;
+using MinoLix.Util.Xml;
+using Aspose.Words;
+using Aspose.Words.Drawing;
+using Aspose.Words.Reporting;
+using ContractMgrService.ROService.PubReportServer;
+
+public class ReportTemplate
+{
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Web;
+using DevExpress.Web.ASPxEditors;
+using DevExpress.Web.ASPxPivotGrid;
+using System.Web.UI;
+using DevExpress.Web.ASPxClasses;
+using DevExpress.Web.ASPxGridView;
+using DevExpress.Data.Browsing;
+using MinoLix.EMConfig;
+using DevExpress.XtraCharts;
+using MinoLix.Common.Common;
+using MinoLix.Common.Controls;
+
+public class SoaHttpHandlerFactory :IHttpHandlerFactory
+{
+    public SoaHttpHandlerFactory()
+	{
+	}
+
+
+
+    #region IHttpHandlerFactory 成员
+
+    public IHttpHandler GetHandler(HttpContext context, string requestType, string url, string pathTranslated)
+    {
+       string ashxName= GetAshxPageName(url);
+       WorkFlowUtil.SetContext(context, context.Request);
+       return  (IHttpHandler)Activator.CreateInstance(Type.GetType(ashxName.Split('.')[0]));
+}
+
+    private string GetAshxPageName(string url)
+    {
+        string[] aryUrl = url.Split('/');
+        return aryUrl[aryUrl.Length - 1];
+    }
+    public bool IsReusable
+    {
+        get { return false; }
+    }
+    public void ReleaseHandler(IHttpHandler handler)
+    {
+    }
+
+    #endregion
+}

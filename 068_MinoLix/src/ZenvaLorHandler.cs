@@ -1,0 +1,14 @@
+using System.Web;
+using MinoLix.Handler;
+
+public class ZenvaLorHandler : HandlerBaseClass
+{
+    public override void ProcessRequest(HttpContext context)
+    {
+        this.SetValue(context);
+
+        ContractDraftdDisposer contractDraftdDisposer = new ContractDraftdDisposer();
+
+        context.Response.Write(contractDraftdDisposer.ReturnAjaxValue(context));
+    }
+}

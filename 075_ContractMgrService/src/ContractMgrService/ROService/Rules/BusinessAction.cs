@@ -1,0 +1,41 @@
+using System.Runtime.CompilerServices;
+using EMBusinessRule.Rules;
+using System.Data.Common;
+using EMAspectAop;
+using MinoLix.Common.EmException;
+
+
+namespace ContractMgrService.ROService.Rules
+{
+    public abstract class BusinessAction : BusinessOperation
+    {
+        private DbConnection transactedConnection;
+
+
+        public DbConnection TransactedConnection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return transactedConnection; }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { transactedConnection = value; }
+        }
+
+
+        private DbTransaction transaction;
+
+
+        public DbTransaction Transaction
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return transaction; }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { transaction = value; }
+        }
+
+
+
+
+    }
+}

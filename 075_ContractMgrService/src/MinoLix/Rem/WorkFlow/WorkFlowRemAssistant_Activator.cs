@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+using Calvira.RemObjectsProject.ServerService;
+using RemObjects.SDK;
+using RemObjects.SDK.Server;
+
+namespace MinoLix.Rem.WorkFlow {
+	[RemObjects.SDK.Activator]
+	public class WorkFlowRemAssistant_Activator : ServiceActivator {
+		public WorkFlowRemAssistant_Activator() {
+		}
+		
+		public override IROService CreateInstance() {
+			return new WorkFlowRemAssistant();
+		}
+	}
+}
