@@ -3,7 +3,6 @@ using Mirono.DEO.Typed;
 using System.Xml;
 using MilaVan;
 using MinoLix.EMData;
-using MinoLix.Client;
 using MinoLix.OperateDataSet;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;

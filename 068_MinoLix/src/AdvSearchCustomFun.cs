@@ -6,7 +6,6 @@ using System.Xml;
 
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Lib;
 
   /// <summary>
   /// 高级搜索获得内置函数值

@@ -4,7 +4,6 @@ using System.Web;
 using System.IO;
 using System.Xml;
 using System.Data;
-using EMPublicClass;
 using MinoLix.Util.Xml;
 using EMDataCache;
 using MinoLix.CreateSearchDataXml;                 

@@ -1,6 +1,3 @@
-using MinoLix.Workflow.EntityClass;
-using EntityInterface.Workflow;
-using MinoLix.Webbase;
 
 public class AfterWorkFlowExecProBLL
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using MinoLix.DataBaseClient;
 
 using MinoLix.Util.Str;
-using MinoLix.Util.Log;
 using MinoLix.Util.DS;
 
 using System.Data;

@@ -7,10 +7,7 @@ using System.Collections.Generic;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using System.Runtime.CompilerServices;
-using MinoLix.Configuration;
 using MinoLix.Util;
-using MinoLix.Security.SysBiz;
-using Mirono.DEO.DBAccess;
 
 /// <summary>
 /// 附加文件 

@@ -1,4 +1,3 @@
-using EmpExecutility.EnterpriseContractMgr.ServiceWrap;
 using System.Web;
 
 public class AuditInviditionConfigHandler : IHttpHandler

@@ -10,7 +10,6 @@ using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 
-using EMTemplateUIService.MasterPageInfo;
 
 public class BMTemplateDAL : DAOBase
 {

@@ -7,14 +7,11 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
-using EMPrimitiveEntityClass;
-using MinoLix.DataBase;
 using MinoLix.Util.Cache;
 using System.Xml;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
 using MinoLix.Handler;
-using MinoLix.BusinessEntityClass;
 
 /// <summary>
 /// BaseDataHandler 的摘要说明

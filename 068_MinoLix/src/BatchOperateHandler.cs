@@ -13,8 +13,6 @@ using MinoLix.Handler;
 using MinoLix.OperateDataSet;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using MinoLix.LogicClass;
-using MinoLix.EMPublicClass;
 using NLog;
 
 /// <summary>

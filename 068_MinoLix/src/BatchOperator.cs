@@ -3,12 +3,8 @@ using System.Data;
 using System.Text;
 using System.Web;
 using System.Web.SessionState;
-using EMPopedomQueryBuilderLib;
+using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.EMData;
-using MinoLix.Collections;
-using EMCriteria;
-using AccessROServerLib;
-using EMUtliEx;
 
 using NLog;
 using EMDataCache;

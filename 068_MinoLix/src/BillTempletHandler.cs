@@ -7,8 +7,6 @@ using MinoLix.BeldeVex;
 using MinoLix.Handler;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.BLL;
-using MinoLix.Interface;
 using MinoLix.Util.DS;
 
 public class BillTempletHandler : HandlerBaseClass

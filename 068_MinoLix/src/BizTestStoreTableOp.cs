@@ -1,11 +1,5 @@
 using System.Data.SqlClient;
-using MinoLix.DevControler.DynVerify.TPOP;
-using MinoLix.Ex.RemTempStoreTableOperator;
 
-using MinoLix.Rem.BizStoreTempTableOperator;
-using MinoLix.Rem.ViewDataOp;
-using MinoLix.Rem.DynGridUIAccess.ScriptDef;
-using MinoLix.Rem.DynGridUIAccess;
 
 using MinoLix.BeldeVex;
 

@@ -1,22 +1,14 @@
 using System;
 using System.Web;
-using MinoLix.Repository;
-using MinoLix.EmBookMark;
 using MinoLix.EMData;
 using System.Text;
-using MinoLix.Util.Web;
-using MinoLix.EntityDataManager;
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.DataAccess;
 using MinoLix.DA;
 using MinoLix.DataVindicationServer;
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using MinoLix.Sequence;
-using MinoLix.Server;
-using MinoLix.Util.WordTranslator;
 using MinoLix.Util.Xml;
 
 /// <summary>

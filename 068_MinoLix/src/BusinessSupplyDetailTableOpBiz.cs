@@ -6,7 +6,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using MinoLix.BeldeVex;
 using MinoLix.DataBaseClient;
-using EnitityClassCoop;
 
 /// <summary>
 /// 业务补充资料明细表操作类

@@ -1,4 +1,3 @@
-using EMBusinessService.EMCache.Style;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MinoLix.DynamicEntity.EMDataSetServices;
 using MinoLix.DynamicEntity.EMDataSetBase;
 using System.ServiceModel.Activation;
 

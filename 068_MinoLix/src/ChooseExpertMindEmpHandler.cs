@@ -3,8 +3,6 @@ using System.Web;
 using System.Xml.XPath;
 using System.Xml;
 using System.Web.Configuration;
-using EMUtilEx;
-using MinoLix.Authenticate;
 using MinoLix.Util.Xml;
 using System.Web.SessionState;
 

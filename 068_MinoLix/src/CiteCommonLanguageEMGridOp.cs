@@ -8,8 +8,6 @@ using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using MinoLix.EMGeneral;
 using OpenFlashChart;
-using MinoLix.EMLogic;
-using MinoLix.Session;
 using MilaVan;
 
 /// <summary>

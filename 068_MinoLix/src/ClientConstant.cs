@@ -1,6 +1,5 @@
 using System.Configuration;
 
-using EMPM.EMEnum;
 
 /// <summary>
 ///客户端调用流程使用的常量类型。

@@ -1,4 +1,3 @@
-using ContractMgrService.ROService.ColumnVisibilityConfigService;
 using RemObjects.SDK;
 
 /// <summary>

@@ -2,10 +2,7 @@ using System.Web;
 using System.Web.SessionState;
 using System.Data.SqlClient;
 using MinoLix.Handler;
-using MinoLix.Data.Common;
 using Coolite.Ext.Web;
-using MinoLix.Workflow.Client.UI;
-using MinoLix.Workflow.DataAccess;
 
 public class CommonLanguageHandler : MinoLix.Handler.HandlerBaseClass
 {

@@ -9,7 +9,6 @@ using MilaVan;
 using MinoLix.Util.Xml;
 using MinoLix.BaseBusiness;
 using MinoLix.Handler;
-using MinoLix.EMDControl;
 using MinoLix.EMDBDControl;
 using MinoLix.OperateDataSet;
 

@@ -4,16 +4,13 @@ using System.Web.SessionState;
 using System.IO;
 using System.Xml;
 using MinoLix.Handler;
-using MinoLix.DAO;
 using MinoLix.GeneralService;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.Workflow.Client.UI;
 using MinoLix.EMData;
 using EMDataCache;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.Util.PublicTools;
 
 /// <summary>
 /// ConfigButtonTitleHandler

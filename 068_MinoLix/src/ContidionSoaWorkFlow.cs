@@ -1,9 +1,7 @@
 using System.Web;
 using MinoLix.EntityClass;
-using MinoLix.Util.RequestService.Render;
 using System.Web.UI.WebControls;
 using System.Web.UI;
-using MinoLix.BillGroup;
 using MinoLix.Translate;
 
 /// <summary>

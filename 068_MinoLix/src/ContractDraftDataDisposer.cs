@@ -1,4 +1,3 @@
-using MinoLix.Client;
 using MinoLix.FormatDraft;
 using MinoLix.Util.Xml;
 using System.Data;

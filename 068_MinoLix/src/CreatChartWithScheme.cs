@@ -7,10 +7,6 @@ using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using System.Linq;
-using EnitityClassCoop;
-using MinoLix.Workflow.Client;
-using MinoLix.Workflow.BusinessClient;
-using MinoLix.Workflow.Client.Entity;
 using System.Security;
 
 /// <summary>

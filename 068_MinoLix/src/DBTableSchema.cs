@@ -7,8 +7,6 @@ using MinoLix.DA;
 using MinoLix.Util.Str;
 
 using XmlValue = System.String;
-using MinoLix.EMEntity.WorkFlow;
-using MinoLix.EMEntity.EntityClass;
 using MinoLix.Util;
 
 public class DBTableSchema : DAOBase

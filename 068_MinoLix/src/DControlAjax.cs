@@ -4,8 +4,6 @@ using System.Web;
 using System.Xml;
 using MinoLix.CreateSearchDataXml;
 using MinoLix.Util.Xml;
-using DataSetExtend;
-using EmCommon;
 using MinoLix.EMGeneral;
 
 /// <summary>

@@ -6,10 +6,6 @@ using MinoLix.DA;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using NLog;
-using EMBaseDefine.Message.Request;
-using EMBaseDefine.Message.Response;
-using EMFastReportDataAccessBase.Dao;
-using EMDataExtType.DataAccess.AccessBase;
 
 public class DVCommonDao:DAOBase
 {

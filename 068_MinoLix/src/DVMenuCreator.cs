@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web;
 using MenuItem = DevExpress.Web.MenuItem;
-using MinoLix.Util.DataAccess;
 using MinoLix.Util.DS;
 using System.Data;
 using MinoLix.Util;
@@ -12,8 +11,6 @@ using DevExpress.Web.Design;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using RemObjects.SDK.Server;
-using MinoLix.EMData.Client;
-using MinoLix.Chart;
 using System.Data.SqlClient;
 /// <summary>
 /// Builds the top toolbar menu and the right-click menus of the document page. The items shown

@@ -1,6 +1,5 @@
 using System.Data;
 using Mirono.DEO.Typed;
-using EMProject.Entity;
 using MinoLix.Util.DS;
 
 public class DVPaymentApplyCheckedBLL

@@ -14,11 +14,9 @@ using MinoLix.Util.DS;
 using EMDataCache;
 using MinoLix.EMData;
 using System.Xml;
-using XBMXEMContractStdWeb.BLL;
 using ContractMgrService.ROService.Logic.Data.Calculate;
 using MinoLix.Util.Str;
 using MinoLix.DataVindicationServer;
-using MinoLix.Workflow.Client.UI;
 
 public class DataVindicatorTab
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.CustomConfig;
 using MinoLix.Common.EmException;
 using MinoLix.DA;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.IO;
-using MinoLix.Entity.Model.WorkFlow;
 using System.Data;
 using MinoLix.Util.Xml;
 

@@ -5,12 +5,10 @@ using System.Web;
 using System.IO;
 using MinoLix.EMData;
 using MinoLix.Util.DS;
-using MinoLix.Json;
 using MinoLix.DetailDataVindication;
 using MinoLix.BeldeVex;
 using DevExpress.Web;
 using MinoLix.BaseBusiness;
-using EMAgiotageClientBll;
 using Newtonsoft.Json;
 
 public class DetailDvindicationHandler : MinoLix.Handler.HandlerBaseClass

@@ -1,5 +1,4 @@
 using System.Web;
-using FileServer.BLL;
 
 public class DownLoadFileBLL
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
 using System.Web;
-using MinoLix.BizCommon;
-using MinoLix.DateBaseClient;
 
 using MinoLix.UpLoadFile;
 using MinoLix.UpLoadFile.BL;

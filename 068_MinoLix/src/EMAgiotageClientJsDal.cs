@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data.Common;
-using EMConnection.Database;
 using System.Data;
 using MinoLix.Util.Str;
-using EMConnection.EconnectProvider;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Common.EmException;

@@ -8,11 +8,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Xml;
 using MinoLix.ApplyBack;
-using MinoLix.ApplyBack.Logic;
 using MinoLix.Util.Xml;
 using MinoLix.ZalvoTra;
 using System.Data.SqlClient;
-using EMDataCacheCoop;
 using EMDataCache;
 using MinoLix.Util.DS;
 

@@ -1,32 +1,17 @@
-using MinoLix.WorkFlow.Model;
-using MinoLix.Workflow.Client.WorkFlowService;
 using Mirono.DEO;
-using Yenisei.Popedom.PopedomQueryBuilder.TreeData;
-using Yenisei.ServiceModel;
 using System;
 using System.Data;
 using System.Web;
 using NLog;
-using Yenisei;
 using System.Xml;
-using MinoLix.SO ;
 using MinoLix.ZalvoTra;
 using MinoLix.DA;
-using EMVariableSearcher;
 using MinoLix.DataBaseClient ;
 using MinoLix.Util.Xml;
-using MinoLix.EMClientMessageHelper;
 using EMDataCache;
-using EMLocalClientTable;
 using MinoLix.LoginLogic;
-using MinoLix.Util.Language;
 using MinoLix.EMData;
-using MinoLix.OrgFunLoginLogic ;
-using MinoLix.LoginLogic.Customer;
-using EMGlobalCoreLib;
 using MinoLix.Util.Str;
-using MinoLix.Util.Enum;
-using MinoLix.Util.HttpServiceCompiler ;
 
 
 /// <summary>

@@ -4,27 +4,17 @@ using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 using MinoLix.BaseBusiness;
-using MinoLix.EMAutoCodeFactory;
 using MinoLix.DataBaseClient;
 using Newtonsoft.Json.Linq;
-using MinoLix.Request;
 using Newtonsoft.Json;
 
-using MinoLix.Workflow.Client.UI;
 using DevExpress.Web;
 using MinoLix.Auditing;
-using MinoLix.InterfaceConfig;
-using MinoLix.InterfaceService.TriType;
 
-using MinoLix.Workflow.Client.UI.Control;
-using AutoCodeRuleService;
 using AutoCodeFactory = MinoLix.AutoCodeRule.AutoCodeRule;
 
 using System.ServiceModel;
-using MinoLix.Common.ErrLog;
 using MinoLix.Common.EmException;
-using MinoLix.Toolkit.ProxyWrapper.DataApi;
-using MinoLix.Toolkit.ProxyWrapper.SecurityApi;
 
 /// <summary>
 /// Routes audit requests, each one an XML document whose ExecMode element selects the operation, to

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using RemObjects.SDK;
 using System.Xml.Serialization;
-using EnitityClassCoop;
 
 
 using MinoLix.DA;

@@ -1,4 +1,3 @@
-using MinoLix.EMContractService;
 
 public class EMAutoShareBll
 {

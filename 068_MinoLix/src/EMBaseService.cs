@@ -1,8 +1,5 @@
-using EMGlobalCoreLib;
 using MinoLix.EMData;
 using MinoLix.EMPopedomQuery;
-using EMVariableSearcher;
-using Yenisei;
 using Mirono.DEO;
 using System.Collections.Generic;
 using System.Data;
@@ -16,33 +13,14 @@ using MinoLix.ZalvoTra;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
-using MinoLix.Util.UID;
-using MinoLix.PopedomQueryLib;
 using MinoLix.CreateSearchDataXml;
 using System.Reflection;
-using MinoLix.SO;
-using MinoLix.CodingRule.Interface;
-using MinoLix.BL.SheetState;
 using MinoLix.LoginLogic;
-using MinoLix.Util.Hash;
-using MinoLix.BlackTechnologySoliders;
-using MinoLix.Util.SMS;
-using MinoLix.Util.Email;
-using MinoLix.LoginLogic.Customer;
-using MinoLix.Workflow.Client.WorkFlowService;
-using EMDataSetServices.Factory;
 using MinoLix.Util.Str;
-using MinoLix.Util.Str.Xml;
-using MinoLix.Util.Enum;
-using MinoLix.ZalvoTra.Info;
-using MinoLix.Util.Expression;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using MinoLix.Util.HttpServiceCompiler;
-using MinoLix.BaseBusiness.WorkFlow;
-using MinoLix.Util.WebHelper;
 
 /// <summary>
 /// Allowed compatibility mode is needed because getClientDataCache reads

@@ -3,10 +3,7 @@ using System.Xml;
 using MinoLix.Handler;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.XmlO;
 using MinoLix.Common.Util;
-using MinoLix.Log;
-using MinoLix.Util.FN;
     public class EMBookSort : HandlerBaseClass
     {
         protected new void SetValue(HttpContext context)

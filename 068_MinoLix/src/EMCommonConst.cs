@@ -1,5 +1,4 @@
 using System;
-using EMWorkFlowConditionCompile;
 
 public static class EMCommonConst
 {

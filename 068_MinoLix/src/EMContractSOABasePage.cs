@@ -8,13 +8,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.Util.INI;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 
-using EMCommon;
 using MinoLix.EMData;
-using MinoLix.GeneralDataAccess;
 using MinoLix.ExtendButton;
 using MinoLix.EMGeneral;
 using EMDataCache;

@@ -1,6 +1,5 @@
 using ContractMgrService;
 using ContractMgrService.ROService;
-using MinoLix.DynamicEntity.EMDataSetServices;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Activation;

@@ -1,9 +1,6 @@
 using System.Text;
-using Yenisei;
 using Mirono.DEO;
-using Mirono.DEO.SouthSea.SReader;
 using Mirono.DEO.Typed;
-using Mirono.DEO.Services;
 using MinoLix.ZalvoTra;
 
 

@@ -1,4 +1,3 @@
-using EMAutoCodeFactory.PageCreator.ManagerPage;
 
 public class EMCreateFunBtnFactory
 {

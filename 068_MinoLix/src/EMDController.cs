@@ -3,23 +3,13 @@ using System.Collections.Generic;
 using System.Text;
 using System.Web;
 using System.Web.UI.WebControls;
-using EMAutoCodeFactory;
-using EMPopedomQueryBuilder;
-using MinoLix.Dao;
 using MinoLix.EMControl;
 using MinoLix.EMData;
-using Mirono.DEO.OQL.UI;
-using EMWFDataModel.Data;
 using DevExpress.Web;
 using Mirono.DEO.Typed;
-using EMWorkFlowConditionCompile.Manage;
-using Yenisei.Model;
-using Yenisei.Application.Provider;
 using System.Web.UI.HtmlControls;
-using EMChartLib;
 using MinoLix.DynamicEntity.EMDataSetBase;
 using Mirono.DEO;
-using EmgUserLimits;
 
 /// <summary>
 /// EMDController 的摘要说明

@@ -13,13 +13,10 @@ using MinoLix.Util.Xml;
 using MinoLix.EMPopedomQuery;
 using MinoLix.EMDBDControl;
 using MinoLix.OperateDataSet;
-using MinoLix.Entity;
 using MinoLix.CommonService;
 using MinoLix.EMData;
 using MinoLix.Util.Str;
-using MinoLix.Util.DA;
 using EMDataCache;
-using MinoLix.DataAccess;
 using MinoLix.DataBaseClient;
 
 

@@ -9,10 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 
-using MinoLix.EntityObject;
-using MinoLix.EntityStore;
-using MinoLix.DataAccessCenter;
-using MinoLix.ObjectStoreDataAccess;
 using DevExpress.Data.Filtering;
 
 using System.Text;
@@ -20,10 +16,6 @@ using System.Text;
 using FlexCel.Core;
 using FlexCel.Render;
 using FastReport.Export.Html;
-using EnitityClassCoop;
-using Yenisei;
-using YeniseiPlatformOA.Coop;
-using MinoLix.Util.System;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 

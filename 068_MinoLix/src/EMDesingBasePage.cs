@@ -4,7 +4,6 @@ using Mirono.DEO.Typed;
 using MinoLix.Javascript;
 using MinoLix.Language;
 using MinoLix.EMData;
-using Mirono.DEO.Core;
 
 
 /// <summary>

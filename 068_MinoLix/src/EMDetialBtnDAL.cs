@@ -2,7 +2,6 @@ using System.Data;
 using DevExpress.Data.Linq.Helpers;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.Services;
 using MinoLix.Util;
 using MinoLix.Util.Str;
 

@@ -1,6 +1,5 @@
 using System.Data;
 using MinoLix.DataBaseClient;
-using MinoLix.DataAccess;
 using MinoLix.EMData;
 
 

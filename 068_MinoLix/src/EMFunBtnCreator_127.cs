@@ -1,13 +1,11 @@
 using System.Linq;
 using System.Data;
 
-using MinoLix.EMEnum;
 using MinoLix.DataBaseClient;
 using MinoLix.DA;
 using MilaVan;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
-using EmCommon.WebUI;
 
 /// <summary>
 /// 创建FunCode=127（子岗指定）的按钮

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using MinoLix.Plug;
-using MinoLix.Session;
 using MinoLix.Util.DS;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System.Configuration;
 using MinoLix.DBQuery;
-using MinoLix.DbConnFactory;
 using MinoLix.EMGeneral;
-using MinoLix.EMCustercontrol;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.Util.DS;

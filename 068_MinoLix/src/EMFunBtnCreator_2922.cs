@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using MinoLix.Util.DS;
-using EMPopedomQueryBuilderLib.PopedomDataGetter;
 using MinoLix.EMData;
 public class EMFunBtnCreator_2922 : EMCreateBtnBaseClass
 {

@@ -1,6 +1,4 @@
-using MinoLix.EMCustercontrol;
 using MinoLix.OperateDataSet;
-using MinoLix.GridFramework;
 
 public class EMFunBtnCreator_2927 : EMCreateBtnBaseClass
 {

@@ -1,9 +1,7 @@
-using MinoLix.EMEnum;
 using MinoLix.DataBaseClient;
 using MinoLix.DA;
 using MilaVan;
 using MinoLix.Util.Str;
-using EmCommon.WebUI;
 
 /// <summary>
 /// 创建FunCode=2928的按钮

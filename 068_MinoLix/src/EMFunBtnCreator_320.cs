@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data;
-using EmCommon;
 
 /// <summary>
 /// EBS生成编辑按钮

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using MinoLix.Util.Form;
-using EMUtilEx.DataHelper;
 using MinoLix.Util;
 
 public class EMFunBtnCreator_411:EMCreateBtnBaseClass

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using MinoLix.ExtendButton;
 using MinoLix.Util.DS;
-using MinoLix.Common.EMModule;
 
 /// <summary>
 /// Adds the paper-assembly buttons to a browse form's toolbar HTML.

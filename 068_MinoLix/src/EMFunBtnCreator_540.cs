@@ -4,10 +4,6 @@ using System.Data;
 
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using EMAutoCodeFactoryWeb;
-using Yenisey;
-using MinoLix.WebControlUtil;
-using AccessService;
 
     /// <summary>
     /// 功能模块按钮创建——员工培训需求计划 540

@@ -1,15 +1,8 @@
 using System.Web;
-using MinoLix.Util.WebControls;
 using MinoLix.Javascript;
-using MinoLix.DataAccess;
-using EMProject.IService;
-using EMProject.Service;
-using EMProject.Entity;
-using MinoLix.EMLog;
 using MinoLix.LoginLogic;
 using Aspose;
 using ASTreeView;
-using MinoLix.Util.ASTreeView;
 using MinoLix.Util.Str;
 using Aspose.Words.Tables;
 using MinoLix.DA;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 using MinoLix.EMData;
 using System.Collections.Generic;
-using MinoLix.ChartMng.CopyStyle1;
 using Mirono.DEO.Typed;
 
 

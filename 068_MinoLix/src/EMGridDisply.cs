@@ -1,10 +1,6 @@
 using System.Data;
 using MinoLix.DA;
-using MinoLix.Util.Web;
-using EnitityClassCoop;
-using EmCommon;
 using MilaVan;
-using EMDataGridControl;
 /// <summary>
 /// 合同订立费用到款录入界面Grid显示类
 /// </summary>

@@ -1,6 +1,5 @@
 using System.Data;
 using MilaVan;
-using MinoLix.EJD;
 /// <summary>
 /// UI部件构造类
 /// </summary>

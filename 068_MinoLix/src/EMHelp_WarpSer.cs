@@ -2,13 +2,11 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Web;
-using Yenisey;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.Rem.CommonModel;
 using MinoLix.OperateDataSet;
 using MinoLix.BizData.Calculator;
-using MinoLix.WebDBAccessBase;
 
 /// <summary>
 /// 帮助管理部外部接口暂存类

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
-using EmUtil;
 using MinoLix.Handler;
 
 public class EMLayOutHandler : HandlerBaseClass

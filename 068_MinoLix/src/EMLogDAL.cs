@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.DA;
-using MinoLix.Resource;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;

@@ -7,10 +7,8 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using MinoLix.MainPage;
 using System.Data;
-using MinoLix.Common.BankCompose;
 using MinoLix.CommonService;
 using MinoLix.NavGroup;
-using MinoLix.EMWelcome;
 
 [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
 public class EMMainPage : IEMMainPage

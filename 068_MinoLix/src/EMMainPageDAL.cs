@@ -1,6 +1,5 @@
 using System.Web;
 
-using MinoLix.BusinessService;
 
 
 /// <summary>

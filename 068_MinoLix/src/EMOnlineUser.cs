@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using MinoLix.EMData;
-using MinoLix.GlobalDataInterFace;
 using MinoLix.OperateDataSet;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Timers;
-using MinoLix.Util.Web;
 
 /// <summary>
 /// 在线用户定时处理（定时更新在线用户信息）

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Xml;
-using MinoLix.Util.Util;
 using MinoLix.Util.Xml;
 
 /// <summary>

@@ -1,18 +1,12 @@
 using System;
 using System.Data;
 using RemObjects.SDK;
-using MinoLix.Web.BLL.Common;
 using System.Web.SessionState;
 using System.Web;
 using MinoLix.Web.BLL.EMDataCommon;
 using MinoLix.DA;
 using MinoLix.Util.Str;
-using EMToDoCenter;
-using EnitityClassCoop;
 using MinoLix.DataBaseClient;
-using EMDataCacheClient;
-using EmCommon;
-using MinoLix.SequenceEntityClass;
 
 /// <summary>
 /// 合同权限获取

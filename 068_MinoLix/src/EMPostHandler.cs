@@ -5,11 +5,9 @@ using System.IO;
 using System.Xml;
 using MinoLix.Util.Str;
 using MinoLix.Util;
-using MinoLix.Enginee;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Lib;
 using MinoLix.Handler;
 using MinoLix.ToDoList;
 

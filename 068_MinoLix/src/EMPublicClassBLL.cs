@@ -1,10 +1,6 @@
-using MinoLix.Cybeza.EMServerOperaBase;
 using System.Data;
 using MinoLix.DynamicEntity.EMDataSetBase;
 using MinoLix.Util.Xml;
-using EM.Util.EMException;
-using Cybeza.QueryRuleBuilder;
-using EMWebDBAccessBaseLib;
 
 public class EMPublicClassBLL
 {

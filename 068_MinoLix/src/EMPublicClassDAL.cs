@@ -5,13 +5,10 @@ using System.Web;
 using System.Net.Sockets;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using EMEnum;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.XmlConditionUtil;
 using MinoLix.Util;
 using MinoLix.Util.Str;
-using MinoLix.Util.Lib;
 using MinoLix.ToDoList;
 
 public class EMPublicClassDAL : DAOBase

@@ -3,9 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using MinoLix.DBQuery;
 using MinoLix.Util.Xml;
-using MinoLix.ControlBiz;
-using MinoLix.DynamicEntity.DBQuery;
-using MinoLix.DynamicEntity.EMDataSetService;
 using MinoLix.CommonService;
 using MinoLix.EMGeneral;
 

@@ -1,25 +1,10 @@
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.Common;
-using MinoLix.CustomConfig;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using MinoLix.Common.Log;
-using MinoLix.LoginLogic.BusinessLogicLoginLogic;
-using MinoLix.LoginLogic.Common.Login;
-using MinoLix.LoginLogic.DataConfig;
-using MinoLix.Common.Security;
-using MinoLix.BD.Common;
 using MinoLix.ExtendButton;
-using MinoLix.Util.DataSet;
-using MinoLix.Util.EMString;
 using MinoLix.Util.DS;
-using MinoLix.Util.File;
-using MinoLix.Cache;
-using MinoLix.Common.Entity;
-using MinoLix.Common.EMModule;
-using EmCommon;
-using MinoLix.Util.DS.Data;
 using MinoLix.DA;
 
 public class EMSOADAL : DAOBase

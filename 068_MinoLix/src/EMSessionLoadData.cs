@@ -1,7 +1,5 @@
-using EMNameSim.Utils;
 using MinoLix.EMGeneral;
 using MinoLix.Util.Xml;
-using MinoLix.EMEnum;
 using MinoLix.Util.Str;
 
 /// <summary>

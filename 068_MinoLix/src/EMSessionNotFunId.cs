@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Xml;
 using MinoLix.CommonService;
-using MinoLix.Session;
 using MinoLix.Util.Xml;
 using MinoLix.EMGeneral;
 using Mirono.DEO.Typed;

@@ -6,8 +6,6 @@ using MinoLix.Handler;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.BLL;
-using MinoLix.Interface;
 
 /// <summary>
 /// 保存快捷常用菜单与快捷新增菜单

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.EMPlatForms.EM_BSP.WebPopedom;
 
 public partial class EMSoft_OtherModule_OutPutReport_OutPutReportOperator : EMSessionPage
 {

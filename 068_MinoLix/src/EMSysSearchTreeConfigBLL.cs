@@ -1,6 +1,4 @@
 using System.Data;
-using MinoLix.EMWebDBAccess;
-using MinoLix.EMSearchConfig.EMSQL;
 
 
 /// <summary>

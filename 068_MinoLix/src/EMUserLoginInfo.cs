@@ -6,10 +6,6 @@ using MinoLix.Util;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Util.IO;
-using MinoLix.Workflow.Queue;
-using MinoLix.Workflow.DataDictionary.V2;
-using MinoLix.Workflow.Client.Define;
 
 /// <summary>
 ///EMUserLoginInfo 的摘要说明

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Xml;
 using MinoLix.Util.DS; 
 using MinoLix.Util.Xml; 
-using MinoLix.Util.XmlExt; 
 
 /// <summary>
 /// 办公总汇实时提醒

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MinoLix.Util.Xml;
-using MinoLix.Util.AddNameSpace;
 using MinoLix.EMData;
-using MinoLix.ToolBar;
-using MinoLix.Web.Util.Control;
 
 /// <summary>
 /// 功能：年份分割图表

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel.Activation;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using MinoLix.Log;
 
 [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
 public class EMYearSegmentChartService : IEMYearSegmentChartService

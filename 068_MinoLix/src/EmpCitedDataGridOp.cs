@@ -3,12 +3,7 @@ using System.Data;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI;
-using MinoLix.Util.Web;
-using EmUtil.DataAccessBases;
-using EmUtil;
 using MinoLix.Util.Xml;
-using EmUtil.Log;
-using EnitityClass;
 
 public class EmpCitedDataGridOp
 {

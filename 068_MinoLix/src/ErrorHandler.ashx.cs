@@ -1,8 +1,5 @@
 using System.Data.SqlClient;
 
-using Yenisei;
-using MinoLix.Utility;
-using EnitityClassCoop;
 
 /// <summary>
 /// 权限申请的处理程序

@@ -5,8 +5,6 @@ using System.Web.Services;
 using System.Data;
 using System.Text;
 using MinoLix.DA;
-using MinoLix.Util.List;
-using MinoLix.Util.Web;
 using MinoLix.Util.Xml;
 using MinoLix.BeldeVex;
 using MinoLix.Handler;

@@ -7,7 +7,6 @@ using DevExpress.Web.ASPxTreeList;
 using DevExpress.Data.Filtering;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.ObjectCompute;
 using MilaVan;
 
 public  class ExchangeRateGrid

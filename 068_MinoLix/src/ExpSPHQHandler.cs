@@ -3,13 +3,9 @@ using System.Web;
 using System.Xml;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.LoginHelper;
 using MinoLix.Handler;
-using MinoLix.EMEntity.EntityClass;
 using MinoLix.DA;
 using MinoLix.Util;
-using MinoLix.EMEntity.WorkFlow;
-using MinoLix.Workflow.Client;
 
 public class ExpSPHQHandler : HandlerBaseClass
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using MilaVan;
-using MinoLix.WebControlUtil;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Xml;
-using EMAutoCodeFactory;
 using MinoLix.EMData;
 using MinoLix.ExtendButton;
 using NLog;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.FeedBack;
-using MinoLix.Util.ApplicationContainer;
 using EMDataCache;
 
 public class FeedBackHandler : HandlerBaseClass

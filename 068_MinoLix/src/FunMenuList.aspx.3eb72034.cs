@@ -14,8 +14,6 @@ using MinoLix.MainPage;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.Translate;
-using EMWebDBAccessBaseLib;
-using EMWebAppBaseLib;
 
 public partial class WebPage_Main_FunMenuList : EMSessionPage
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Web;
 using System.Web.SessionState;
-using EnitityClassCoop;
 
 public class FunModuleMulSearchHandler : MinoLix.Handler.HandlerBaseClass
 {

@@ -2,12 +2,7 @@ using System;
 using System.Web;
 using MinoLix.Handler;
 using MinoLix.Common.Util;
-using MinoLix.Log;
-using MinoLix.Util.FN;
 using MinoLix.Util.Xml;
-using MinoLix.Workflow.Server.Process;
-using MinoLix.Server.UserContext;
-using MinoLix.CommonBLL.DataState;
 using System.Xml;
 using MinoLix.EMRemindConfig.Web.WebDal;
 

@@ -4,13 +4,11 @@ using System.IO;
 using System.Web;
 using System.Web.Caching;
 using System.Xml;
-using MinoLix.DA.Security;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 using MinoLix.EMData;
 using MinoLix.Handler;
 using Mirono.DEO.Typed;
-using synchronousSys;
 
 
 /// <summary>

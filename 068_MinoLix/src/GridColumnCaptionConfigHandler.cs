@@ -13,8 +13,6 @@ using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using EMDataCache;
 using MinoLix.BL;
-using MinoLix.SequenceEntityClass;
-using MinoLix.Util.RegEx;
 
 public class GridColumnCaptionConfigHandler : MinoLix.Handler.HandlerBaseClass
 {

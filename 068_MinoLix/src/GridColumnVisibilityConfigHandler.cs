@@ -3,8 +3,6 @@ using System.Web;
 using System.Xml.XPath;
 using System.IO;
 using System.Web.Configuration;
-using EMUtilEx;
-using MinoLix.Authenticate;
 using System.Web.SessionState;
 using NLog;
 using MinoLix.Handler;

@@ -1,10 +1,5 @@
 using MinoLix.Util.Xml;
-using MinoLix.Interface.ContractInterface;
-using MinoLix.Interface;
-using MinoLix.Util.Sys;
 using MinoLix.Util.Str;
-using MinoLix.Log;
-using EnitityClassCoop;
 using System.Xml.Serialization;
 
 public class GridDataEntity

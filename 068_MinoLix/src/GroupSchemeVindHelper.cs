@@ -1,8 +1,6 @@
 using System;
 using System.Web;
 using MinoLix.Util.Xml;
-using MinoLix.BL.AccessObjects;
-using ObjectWriter.DataSetUtility;
 using MinoLix.OperateDataSet;
 
 public class GroupSchemeVindHelper : SchemeVindHelperBase

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using MinoLix.Util.Str;
 using MinoLix.DA;
-using MinoLix.BL.Base.EMDBUtil;
 using MinoLix.DataBaseClient;
 
 

@@ -11,7 +11,6 @@ using ASTreeView;
 using MilaVan;
 using MinoLix.Handler;
 using NLog;
-using EMClassStyle;
 
 using DevExpress.Web.Demos;
 

@@ -4,17 +4,8 @@ using System.Data;
 using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
-using MinoLix.DBHelper;
-using EnumDefineClass.ModuleDefine;
 using MinoLix.EMGeneral;
-using EnitityClassCoop;
-using MinoLix.ZalvoTra.GeneratedCode;
 using MinoLix.ZalvoTra;
-using MinoLix.EnumDefine;
-using MinoLix.EnumDefine.BaseItems;
-using EnitityClassCoop.Files;
-using MinoLix.EnumDefine.DataBaseTable;
-using EMWorkFlowConditionCompile;
 
 public class ImportHistoryPublic
 {

@@ -4,16 +4,9 @@ using System.Xml;
 using System.Data;
 using MinoLix.Util;
 
-using EM.WorkFlow.Client;
-using MinoLix.Workflow;
-using MinoLix.EnumDefine;
 
 using MinoLix.OperateDataSet;
-using MinoLix.EnumDefine.BaseItems;
-using MinoLix.EnumDefine.ModuleFile;
-using MinoLix.EnumDefine.DataCacheManageEnum;
 using System.Web.SessionState;
-using MinoLix.DBHelper;
 
 public class InsertNodeHandler : IHttpHandler
 {

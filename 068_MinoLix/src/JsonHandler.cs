@@ -8,16 +8,13 @@ using System.Web.UI.WebControls;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using MinoLix.Util.Xml;
-using MinoLix.PopedomDataManager.PopedomDataEngine;
 using System.Text;
 using MinoLix.Handler;
 using MinoLix.DataBaseClient;
 using System.Data;
-using ContractMgrService.ROService.DocumentServer;
 using System.Text.RegularExpressions;
 using MinoLix.GeneralService;
 using MinoLix.Util.Str;
-using ContractMgrService.ROService.BusinessServer.ContractBusiness;
 
 public class JsonHandler : HandlerBaseClass
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data;
 using MinoLix.DynamicEntity;
 using MinoLix.Util;
-using MinoLix.EMEntity;
-using MinoLix.DynamicEntity.SecurityPopedom;
 
 /// <summary>
 /// 处理缺省值配置

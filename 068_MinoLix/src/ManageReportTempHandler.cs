@@ -5,9 +5,7 @@ using System.Web;
 // 添加引用
 using System.Xml;
 using System.Web.SessionState;
-using MinoLix.Util.WebOp;
 using MinoLix.Util.Xml;
-using ContractMgrService.ROService.EMAutoCodeFactory;
 
 public class ManageReportTempHandler : HandlerBaseClass
 {

@@ -2,10 +2,8 @@ using System;
 using System.Web;
 using System.Xml;
 using MinoLix.DynamicEntity;
-using MinoLix.InfoTemplate;
 using System.Data;
 using MinoLix.Util.Xml;
-using EMPopedomQueryBuilder;
 
 public class MangerReportBll
 {

@@ -1,7 +1,5 @@
 using System.Data;
 
-using ContractMgrService.Interface.MessagesService;
-using ContractMgrService.ROService.Common.MessagesService;
 
 /// <summary>
 /// Thin pass-through that creates a new MessagesDAL for each call.

@@ -9,7 +9,6 @@ using System.Web.UI;
 using MinoLix.EMData;
 using MinoLix.EMPopedomQuery;
 using DevExpress.XtraCharts;
-using EnitityClassCoop;
 using MinoLix.DataBaseClient;
 using MinoLix.WordCompare;
 

@@ -2,11 +2,9 @@ using System;
 using System.Web.SessionState;
 using System.Collections.Generic;
 
-using MinoLix.SequenceHandler;
 using MinoLix.Handler;
 using System.Web;
 using DevExpress.Web.Data;
-using MinoLix.ASpxGridExpend;
 
 using MinoLix.Util.DS;
 using System.Web.Util;
@@ -19,13 +17,10 @@ using unit_test = MinoLix.UnitTest.EMUnitTest;
 using String = System.String;
 using NLog;
 using MinoLix.Common;
-using MinoLix.Library.ConstDefination;
 using MinoLix.DataBaseClient;
-using MinoLix.EMSyncCacheData;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.OperateGUID;
-using MinoLix.EMSqlWork;
 using EMDataCache;
 
 

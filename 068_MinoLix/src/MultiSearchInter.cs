@@ -1,4 +1,3 @@
-using MinoLix.Remoting.Server;
 
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Lifetime;
@@ -6,27 +5,11 @@ using System.Runtime.Remoting.Lifetime;
 using MinoLix.Util.Xml;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
-using MinoLix.Common.MyString;
 using MinoLix.DataBaseClient;
-using MinoLix.NdServer.BaseBusiness.Common;
 using RemObjects.SDK.SimpleAuth;
 using RemObjects.SDK;
-using MinoLix.EntityBase.EntityServer.BaseBusiness;
-using MinoLix.NdServer.Module.BaseBusiness.BindModule;
-using MinoLix.EntityBase.DataServer.DataAccess;
-using MinoLix.EntityBase.DataServer.DataAccess.Delegate;
-using MinoLix.EntityBase.RemoteDataOperator;
-using MinoLix.DataBase.Delegate;
-using MinoLix.DataBaseClient.Delegate;
-using Yenisei;
 using System.Data.Common;
-using MinoLix.AccessRO.NetServer.BaseBussiness;
-using MinoLix.NdServer.Wform.BaseBusiness.BaseDataInfoDealing;
-using MinoLix.NdServer.Wform.BaseBusiness.BusWorkFlow;
 using MinoLix.Util.DS;
-using MinoLix.NdServer.BaseBusiness.Basic.PersonalInfoManager;
-using EM.AccessRO.NetServer.BusiCommon.MultiSearchBuilder.QueryView.Interfaces;
-using MinoLix.AccessRO.NetServer.BusiCommon.MultiSearchBuilder.QueryView;
 
 
 /// <summary>

@@ -1,16 +1,6 @@
-using EMPopedomQueryBuilderLib;
+using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Biz;
 using MinoLix.EMData;
-using MinoLix.EMDataAccess;
-using MinoLix.EMDataAccess.SQLServer;
-using MinoLix.QueryCondition;
-using MinoLix.SimpleSerialize;
-using MinoLix.EMSQLCommand;
-using MinoLix.Workflow.Client.UI;
-using MinoLix.DataAccess;
-using MinoLix.EMDataAccess.SQLServer.QueryFieldBuilder;
-using MinoLix.EMWorkFlowAssist;
-using MinoLix.EMAssBinary;
 /// <summary>
 /// Thin pass-through to the remote AssBinary config service. The success flag, data XML and error
 /// message come back unchanged.

@@ -3,7 +3,6 @@ using System.Web;
 using MinoLix.Handler;
 using MinoLix.Util.Xml;
 using System.Xml;
-using MinoLix.Cybeza.EMServerOperaBase;
 
 public class OnLineEmployeeHandle : HandlerBaseClass
 {

@@ -1,11 +1,5 @@
 using NLog;
 using MinoLix.Util.Xml;
-using MinoLix.BizData.DataAccessHelper;
-using MinoLix.LoginLogic.Customer;
-using MinoLix.Rem.DataBase;
-using MinoLix.Rem.DataSet;
-using MinoLix.Rem.Customer;
-using MinoLix.Rem.Util;
 
 /// <summary>
 /// Both methods always return false with empty output strings.

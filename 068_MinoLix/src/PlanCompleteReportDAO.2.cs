@@ -4,7 +4,6 @@ using System.Data;
 using MinoLix.DA;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;
-using EnitityClassCoop;
 
 /// <summary>
 /// 计划完成统计报表的数据库访问类

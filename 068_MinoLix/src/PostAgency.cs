@@ -1,6 +1,3 @@
-using EnitityClassCoop;
-using EnitityFactory;
-using EnitityInterface;
 using System.ServiceModel;
 using System.Web;
 using System.Xml.Serialization;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Data;
-using MinoLix.DataAccessEx.DataPortal;
 using MinoLix.LoginLogic;
 using MinoLix.Util.DS;
 using MinoLix.GanttSilverlight;

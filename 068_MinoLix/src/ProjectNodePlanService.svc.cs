@@ -7,10 +7,6 @@ using System.Web;
 using MinoLix.GanttSilverlight;
 using System.Data;
 using MinoLix.DynamicEntity;
-using MinoLix.DynamicEntity.Business;
-using MinoLix.DynamicEntity.Metadata;
-using MinoLix.ModuleMetadata;
-using MinoLix.ModuleMetadataQuery;
 [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
 public class ProjectNodePlanService : IProjectNodePlanService
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using ContractMgrService.ROService.BLL.Contract;
 using System.IO;
 
 

@@ -2,16 +2,10 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using Mirono.DEO.Typed;
-using Yenisei.DataSelector;
-using Yenisei.Utility;
 using System.Web.UI.WebControls;
 using DevExpress.XtraCharts;
-using EMWebDBAccessBaseLib;
-using EMOraDefine;
 using MinoLix.DataBaseClient;
-using MinoLix.Workflow.Client;
 using MinoLix.Language;
-using EMEnum;
 using MinoLix.EMData;
 using System.Web.SessionState;
 

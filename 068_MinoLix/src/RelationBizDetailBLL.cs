@@ -6,11 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.DA;
-using MinoLix.PL.Log;
-using DataByte;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using DataBaseAccess.EMSqlFactory;
 /// <summary>
 /// Thin pass-through to RelationBizDetailDAL; each call builds a new DAL instance, so no state
 /// carries between calls.

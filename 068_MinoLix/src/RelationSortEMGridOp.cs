@@ -4,14 +4,8 @@ using System.Web.UI.WebControls;
 
 using DevExpress.Web;
 
-using EMStandardLib;
 
 using MilaVan;
-using EMASPxDataView;
-using EMStandard.ASPNET;
-using MinoLix.Events;
-using EMStandard.ASPxScript;
-using MinoLix.Util.XmlConditionUtil;
 
 /// <summary>
 /// RelationSortEMGridOp 的摘要说明

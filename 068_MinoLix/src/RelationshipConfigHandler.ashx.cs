@@ -1,6 +1,5 @@
 using System.IO;
 using System.Web;
-using MinoLix.EMRemindConfig.CilentConfigRemind;
 using MinoLix.Handler;
 
 /// <summary>

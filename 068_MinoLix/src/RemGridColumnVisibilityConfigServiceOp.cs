@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using ContractMgrService.Interface.DataServerWebService;
-using ContractMgrService.ROService.Common.DataServerWebService;
-using ContractMgrService.ROService.Common.ExportGridData;
 
 
 /// <summary>

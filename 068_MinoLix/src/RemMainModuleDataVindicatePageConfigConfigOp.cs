@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using MinoLix.OperateDataSet;
 using System.Data.SqlClient;
-using EnitityClassCoop;
 
 
 

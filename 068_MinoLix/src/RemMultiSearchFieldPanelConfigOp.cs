@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using MinoLix.BaseApp.Interface.Client;
 using System.Data.SqlClient;
-using EnitityClassCoop;
 using MinoLix.OperateDataSet;
 
 /// <summary>

@@ -1,9 +1,5 @@
 using System;
 using System.Web;
-using EM.Util;
-using MinoLix.Workflow.Client.UI;
-using MinoLix.Entity.WorkFlow;
-using MinoLix.WebBase;
 /// <summary>
 /// Handles both reminder actions at one endpoint and picks the action by the "mainName" request
 /// value. The reply is plain text.

@@ -4,7 +4,6 @@ using MinoLix.EMRemind;
 using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.EMData;
-using MinoLix.Util.Web;
 
 /// <summary>
 ///默认提醒功能处理程序

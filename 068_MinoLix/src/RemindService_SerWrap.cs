@@ -1,5 +1,4 @@
 using RemObjects.SDK;
-using MinoLix.WebDBAccessBase;
 using MinoLix.BL.ROService.RemindServer;
 using MinoLix.BL.ROService;
 /// <summary>

@@ -3,7 +3,6 @@ using MinoLix.Util.Xml;
 using Aspose.Words;
 using Aspose.Words.Drawing;
 using Aspose.Words.Reporting;
-using ContractMgrService.ROService.PubReportServer;
 
 public class ReportTemplate
 {

@@ -1,12 +1,10 @@
 using System;
 
-using EMBaseNamespace;
 
 using MinoLix.DataBaseClient;
 using MinoLix.DynamicEntity;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
-using MinoLix.Util.Sys;
 using MinoLix.DA;
 using System.Data;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.BeldeVex;
-using MinoLix.BeldeVex.DataSetStoreInstance;
-using MinoLix.DataTypeConvert.Core;
 
 /// <summary>
 /// Grid for advanced search whose working data set lives in the temporary advanced-search store

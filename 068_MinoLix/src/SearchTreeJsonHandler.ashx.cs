@@ -7,11 +7,9 @@ using System.Web.SessionState;
 using MinoLix.Handler;
 using MinoLix.EMDBDControl;
 using MinoLix.EMData;
-using Yenisei.BL;
 using MinoLix.Util.Xml;
 using MinoLix.CreateSearchDataXml;
 using MinoLix.Util.DS;
-using MinoLix.EMDBStruct;
 using Newtonsoft.Json;
 
 public class SearchTreeJsonHandler : HandlerBaseClass

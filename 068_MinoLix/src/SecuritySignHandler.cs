@@ -2,10 +2,8 @@ using System;
 using MinoLix.Handler;
 using System.Web;
 using System.Data.SqlClient;
-using MinoLix.Util.DataAccessClient;
 using System.Text;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Download;
 
 /// <summary>
 /// 处理签名控件请求

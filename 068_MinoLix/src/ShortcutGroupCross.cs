@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.DBAccess;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using MinoLix.Common.EmException.Extend;
 using System.Data.SqlClient;
 
 /// <summary>

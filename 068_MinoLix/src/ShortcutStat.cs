@@ -12,8 +12,6 @@ using DevExpress.XtraPivotGrid.Selection;
 using MinoLix.Util.Str;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using EMWebDBAccess;
-using EMWebDBAccessBaseLib.Lib;
 
     /// <summary>
     /// 快捷统计

@@ -6,10 +6,7 @@ using System.Web.UI;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Data.Browsing;
-using MinoLix.EMConfig;
 using DevExpress.XtraCharts;
-using MinoLix.Common.Common;
-using MinoLix.Common.Controls;
 
 public class SoaHttpHandlerFactory :IHttpHandlerFactory
 {

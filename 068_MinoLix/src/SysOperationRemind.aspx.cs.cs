@@ -12,15 +12,11 @@ using MinoLix.BaseBusiness;
 using System.Collections.Generic;
 
 using DevExpress.XtraCharts;
-using MinoLix.Core.Document.ApplicationClass;
-using MinoLix.Core.Document.BaseClass;
 using DevExpress.Web;
 using System.Web.Services;
-using EMUtility.Public;
 using MinoLix.EMRemind;
 using MinoLix.EMData;
 using MinoLix.OperateDataSet;
-using MinoLix.EMPublicClass;
 using EMDataCache;
 using Mirono.DEO.Typed;
 

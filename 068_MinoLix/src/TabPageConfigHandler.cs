@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using System.Xml;
 using MinoLix.Handler;
-using EMIndesignSchemeConfigBLL;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using System.Data;
 using MinoLix.DataBaseClient;
-using MinoLix.Logging;
 /// <summary>
 ///自定义选项卡配置的处理程序
 /// </summary>

@@ -3,11 +3,7 @@ using System.Data;
 using ASTreeView;
 using System.Web;
 using MinoLix.Util.Xml;
-using MinoLix.WebCommand;
-using EMClassStyle;
-using EMToolbarCompile;
 using MinoLix.OperateDataSet;
-using EMFrame;
 using NLog;
 using DevExpress.Data;
 

@@ -2,7 +2,6 @@ using MinoLix.DataBaseClient;
 using MinoLix.Common;
 using MinoLix.DA;
 using MinoLix.Util.XmlCondition;
-using MinoLix.TotalLanguages.MultipleLanguage.DAL;
 
 /// <summary>
 /// 说明该类存放UILanguage表的一行数据

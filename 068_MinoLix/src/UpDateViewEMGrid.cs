@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 using MilaVan;
 using System.Collections.Generic;
 using MinoLix.ZalvoTra;
-using EMUIBaseClass;
-using MinoLix.Cybeza.EMServerOperaBase;
 
 
 public class UpDateViewEMGrid

@@ -1,8 +1,5 @@
 using MinoLix.Handler;
-using MinoLix.Util.Json;
-using MinoLix.Util.Log;
 using System.Web;
-using MinoLix.CustomFunc;
 
 public class UrlValidateOperatorHandle : HandlerBaseClass
 {

@@ -5,7 +5,6 @@ using System.Web;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;
 using MinoLix.EMData;
-using MinoLix.EMDataTableEditor;
 using System.Data.SqlClient;
 using MinoLix.Util.Str;
 using System;

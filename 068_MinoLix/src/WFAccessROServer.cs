@@ -1,10 +1,8 @@
 using NLog;
 using System.Configuration;
 using RemObjects.SDK;
-using MinoLix.Rem.DataSet;
 using MinoLix.Rem.WorkFlow;
 using MinoLix.Rem.CommonModel;
-using MinoLix.Rem.Util;
 using MinoLix.Rem.Employee;
 using Your.Namespaces.Goes.Here;
 

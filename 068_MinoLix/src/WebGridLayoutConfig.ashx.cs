@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using MinoLix.BL.GridLoayout;
-using MinoLix.XmlParserHelper;
 using MinoLix.Util.Xml;
 
 /// <summary>

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Language;
-using MinoLix.EMPlatForms.EM_BSP.WebPopedom;
 
 public partial class WebPage_EMShortcutFunConfig_EMShortcutFunAndAddConfig : MinoLix.EMPlatForms.EM_BSP.WebPopedom.EMSessionPage
 {

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
-using MinoLix.Xml.XmlConditionUtil;
 using MilaVan;
 using MinoLix.FormatDraft;
 

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Data;
-using MinoLix.Xml.XmlConditionUtil;
 using System.Drawing;
 using MinoLix.FormatDraft;
 using MinoLix.Util.Xml;

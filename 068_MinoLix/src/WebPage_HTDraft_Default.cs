@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Text;
 using MilaVan;
-using MinoLix.Xml.XmlParamManage;
 using MinoLix.Util.Xml;
 using MinoLix.FormatDraft;
 

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.Util.Xml;
-using MinoLix.Collection;
 
 public class WebPage_ShowMaxFlowNum : EMSessionPage, IRequiresSessionState
 {

@@ -10,8 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
-using Mirono.DEO.Proxy;
-using MinoLix.Util.EMCluster;
 using MinoLix.EMData;
 
 

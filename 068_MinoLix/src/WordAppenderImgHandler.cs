@@ -3,8 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Xml;
 using MinoLix.UpLoadFile.DAL;
-using MinoLix.UpLoadFile.BLL;
-using MinoLix.UpLoadFile.INT;
 using System.IO;
 using MinoLix.Util.Xml;
 

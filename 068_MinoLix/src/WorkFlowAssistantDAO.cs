@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.EMWorkflow;
 using MinoLix.Util.Str;
 using MinoLix.ZalvoTra;
 using MinoLix.Util.DS;
-using MinoLix.EMBaseEntity;
 
 public class WorkFlowAssistantDAO : DAOBase
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using MinoLix.DataBaseClient;
-using MinoLix.DataBase;
-using EMAutoCode;
 using MinoLix.DA;
 
 /// <summary>

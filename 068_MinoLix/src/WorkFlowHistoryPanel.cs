@@ -4,7 +4,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.OleDb;
-using MinoLix.WorkFlowConstant;
 #region PanelControlInfo
 
 /// <summary>

@@ -3,28 +3,12 @@ using System.Linq;
 using System.Web;
 using System.Data;
 
-using MinoLix.Query;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.Workflow.Client.UI;
-using MinoLix.Workflow.Client.UI.Utility;
-using MinoLix.Approve;
 using MinoLix.BeginApproveProxy;
-using MinoLix.Region;
-using MinoLix.FillDataBase;
 using MinoLix.UrlUtil;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
-using MinoLix.SQDG.Helper;
-using MinoLix.SQDG.Util;
-using MinoLix.WorkFlowConfig;
-using MinoLix.WorkFlowCommon;
-using MinoLix.WorkFlowCommon.WFTemplate;
-using MinoLix.WorkFlowCommon.SOARuleResolver;
-using MinoLix.WorkFlowCommon.SOAResolverHelper;
-using MinoLix.PermissionValid;
 
-using BCFramework.Tracing;
-using MinoLix.WorkFlowCommon.WordSignature;
 using System.Web.Configuration;
 
 public class WorkFlowLaunchHandler : IHttpHandler

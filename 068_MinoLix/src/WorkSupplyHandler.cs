@@ -12,7 +12,6 @@ using System.Web.UI;
 using MinoLix.Handler;
 using MinoLix.Util.Xml;
 
-using EMEnum;
 using WorkSupplyNameSpace;
 
 public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass

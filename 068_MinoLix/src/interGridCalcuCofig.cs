@@ -2,8 +2,6 @@ using System.Collections; using System.Xml;
 using MinoLix.OperateDataSet;
 
 using MinoLix.EMData;
-using MinoLix.Util.EMException;
-using MinoLix.EMWebDBAccessBaseLib;
 
 using MinoLix.DataBaseClient;
 

@@ -10,7 +10,6 @@ using System.Text;
 
 using MinoLix.EMGeneral;
 using MinoLix.EMRemind;
-using MinoLix.Session;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;

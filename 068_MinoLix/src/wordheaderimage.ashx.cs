@@ -2,12 +2,9 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.Util.Json;
 using MinoLix.Util.Str;
 using Aspose.Words;
 using Aspose.Words.Drawing;
-using MinoLix.Workflow.Engine;
-using EM_Pro.CommonOperator;
 
 /// <summary>
 /// Summary description for wordheaderimage

@@ -1,5 +1,3 @@
-namespace AccessRoServter
-{
   using System;
   using System.Threading;
   
@@ -761,4 +759,3 @@ namespace AccessRoServter
             return ContractMgrService.ROService.EMSysRunServer.CoEMSysRunServer.Create(binMessageStand, ipTcpChannelStand);
         }
     }
-}

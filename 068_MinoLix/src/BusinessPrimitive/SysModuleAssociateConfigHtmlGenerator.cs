@@ -10,8 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using MinoLix.EMData;
 using EMDataCache;
-using EnitityClassCoop;
-using MinoLix.Util.FilePath;
 
 namespace BusinessPrimitive
 {

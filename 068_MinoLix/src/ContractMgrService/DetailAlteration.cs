@@ -8,10 +8,8 @@ using MinoLix.Util.Xml;
 using MinoLix.Util;
 using MinoLix.DataBaseClient;
 using MinoLix.CommonService;
-using MinoLix.Workflow.Client.UI;
 using MinoLix.Common.EmException;
 using System.Data.Common;
-using MinoLix.Workflow.DataDictionary.V2;
 
 namespace ContractMgrService
 {

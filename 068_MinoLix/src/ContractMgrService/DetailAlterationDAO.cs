@@ -4,7 +4,6 @@ using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using System.Data.Common;
 using MinoLix.Util.Str;
-using MinoLix.Util.List;
 
 
 namespace ContractMgrService

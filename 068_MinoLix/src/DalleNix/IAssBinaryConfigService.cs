@@ -1,6 +1,4 @@
-using EMEntity.Config;
 using RemObjects.SDK.Server;
-using MinoLix.Data.Access;
 
 namespace DalleNix
 {

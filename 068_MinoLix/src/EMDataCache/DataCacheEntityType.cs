@@ -1,7 +1,5 @@
 using System.Web.Caching;
-using MinoLix.Data.Access;
 using System.Data.SqlClient;
-using Common;
 using System.Web.Configuration;
 using System.Web;
 

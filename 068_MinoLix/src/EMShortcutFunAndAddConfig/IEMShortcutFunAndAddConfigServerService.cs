@@ -1,7 +1,4 @@
 using RemObjects.SDK.Server;
-using EMPopedomQueryBuilder;
-using MinoLix.EMModulePopedomCenterType;
-using CommonUtil;
 
 namespace EMShortcutFunAndAddConfig
 {

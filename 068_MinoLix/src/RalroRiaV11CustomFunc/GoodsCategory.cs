@@ -4,10 +4,7 @@ using System.Xml;
 using System.Data;
 using System.Web;
 using System.IO;
-using EMQuery;
 
-namespace RalroRiaV11CustomFunc
-{
     /// <summary>
     ///WorkFlowHandleParameter <br />
     /// 工作流处理参数
@@ -479,4 +476,3 @@ namespace RalroRiaV11CustomFunc
             File.Delete(this.FileName);
         }
     }
-}

@@ -1,19 +1,13 @@
 using System;
 using System.Web;
-using EMCAppApprovalService;
 using System.Data.SqlClient;
-using EMBusinessWorkFlow;
 using RandomChoosePersons;
-using EMModuleDataEventExtend;
-using EMPopedomQueryBuilder;
 using System.Xml.Serialization;
 
 using datetime = System.DateTime;
 using DevExpress.XtraCharts;
-using MinoLix.CommonDataType;
 
 using Aspose.Words;
-using EMToDoListServices.BravolorToDoList;
 
 /// <summary>
 /// Holds the field, view, type, format and order parsed from a Word template bookmark name.

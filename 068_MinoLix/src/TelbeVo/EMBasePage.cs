@@ -8,12 +8,9 @@ using NLog;
 using Mirono.DEO.Typed;
 using MinoLix.UrlUtil;
 using MinoLix.EMData;
-using MinoLix.EMCommon;
 using System.Web.UI.HtmlControls;
 using System.Data;
  
-namespace TelbeVo
-{
    /// <summary>
    /// UI页面基类
    /// 所有需要使用分布导航的页面都应集成这个类
@@ -355,4 +352,3 @@ namespace TelbeVo
             }
         }
     }
-}

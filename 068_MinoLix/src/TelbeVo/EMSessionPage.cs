@@ -7,8 +7,6 @@ using MinoLix.EMSession;
 using MinoLix.EMGeneral;
 using System.Xml;
 
-namespace TelbeVo
-{
     /// <summary>
     /// the page session base class
     /// </summary>
@@ -168,4 +166,3 @@ namespace TelbeVo
             dataHtmlGrid = string.Empty;
         }
     }
-}

@@ -1,5 +1,4 @@
 using OpenFlashChart;
-using ContractMgrService.AppSystem.DBServices;
 namespace ContractMgrService.LayoutCtr
 {
     public class CreatChartWithHandConfig : IFlashChartCreator

@@ -1,6 +1,5 @@
 namespace ContractMgrService.ROService
 {
-    using EmUtil.Web;
     using RemObjects.SDK;
 
     /// <summary>
@@ -348,7 +347,6 @@ namespace ContractMgrService.ROService
 
 namespace ContractMgrService.ROService
 {
-    using EnitityClassCoop;
     using RemObjects.SDK;
 
     /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using MinoLix.Util.XmlCondition;
 using MinoLix.Util.Xml;
-using MinoLix.Common.DataTypes;
-using MinoLix.Sessions;
-using ContractMgrService.AppSystem.DBServices;
-using ContractMgrService.ControllerCenter;
 
 namespace ContractMgrService.Search
 {

@@ -7,24 +7,14 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using ContractMgrService.ROService.DataRevelationServer;
-using MinoLix.Widget;
 using MinoLix.Util;
-using MinoLix.Util.Security;
-using MinoLix.Util.XSLT;
-using MinoLix.Data;
-using MinoLix.BLL;
-using MinoLix.Web.DataModel;
 using MinoLix.Web.BLL;
 using MinoLix.Web.BLL.EMDataCommon;
 using MinoLix.EMData;
 using MinoLix.Common.Builder;
-using MinoLix.XmlAccess;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Util.Sugars;
-using MinoLix.Common.DataTypes;
 
-using  ContractMgrService.AppSystem.DBServices;
 namespace ContractMgrService.WigetCenter
 {
     public class DataRemindBuilder : IContentBuilder

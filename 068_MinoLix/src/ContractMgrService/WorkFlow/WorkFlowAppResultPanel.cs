@@ -1,7 +1,6 @@
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using MinoLix.ControllerCommon;
 namespace ContractMgrService.WorkFlow
 {
     public class WorkFlowAppResultPanel : Panel

@@ -7,12 +7,8 @@ using System.Web.UI.WebControls;
 using System.Xml;
 
 using MinoLix.Util.Xml;
-using MinoLix.Util.ASPXTree;
-using MinoLix.Util.Data;
 using System.Web;
 using System.Data;
-namespace EMPro.LayOutManager
-{
     /// <summary>
     /// The widget.
     /// </summary>
@@ -275,4 +271,3 @@ namespace EMPro.LayOutManager
         }
         #endregion
     }
-}

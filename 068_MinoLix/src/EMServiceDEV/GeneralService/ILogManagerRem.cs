@@ -1,4 +1,3 @@
-using EMInterface.Maintain;
 using RemObjects.SDK.Server;
 using System;
 

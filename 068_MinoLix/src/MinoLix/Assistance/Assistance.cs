@@ -7,7 +7,6 @@ namespace MinoLix.Assistance
     using MinoLix.Util.Xml;
     using MilaVan;
     using MinoLix.Assistance;
-    using EnitityClassCoop;
     using MinoLix.CommonService;
     using MinoLix.Util.XmlCondition;
     using MinoLix.Util;

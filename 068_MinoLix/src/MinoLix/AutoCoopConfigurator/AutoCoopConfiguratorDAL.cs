@@ -1,9 +1,7 @@
 namespace MinoLix.AutoCoopConfigurator
 {
     using MinoLix.DA;
-    using MinoLix.DA.Primitives;
     using MinoLix.DataBaseClient;
-    using MinoLix.DynamicSqlMananger;
     using MinoLix.ZalvoTra;
     using MinoLix.ZalvoTra.AutoCoop;
     using MinoLix.Util.Str;

@@ -1,6 +1,5 @@
 using System.Web;
 using MinoLix.WorkFlowClient;
-using EMService;
 
 namespace MinoLix.BatchOperationOperator
 {

@@ -1,11 +1,4 @@
 using MinoLix.DataBaseClient;
-using MinoLix.DBHelper;
-using MinoLix.EMImplementBasicInterface;
-using MinoLix.EnumDefine;
-using MinoLix.EnumDefine.BaseItems;
-using MinoLix.EnumDefine.DataBaseTable;
-using MinoLix.EnumDefine.ModuleDefine;
-using MinoLix.SequenceEntity;
 using MinoLix.Util;
 using System;
 using System.Collections.Generic;

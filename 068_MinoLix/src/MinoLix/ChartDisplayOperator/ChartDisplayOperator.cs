@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using DevExpress.XtraCharts.Web;
 using DevExpress.XtraCharts;
-using EMUtilEx;
 
 namespace MinoLix.ChartDisplayOperator
 {

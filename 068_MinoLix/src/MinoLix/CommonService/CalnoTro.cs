@@ -1,5 +1,4 @@
 using System.Data;
-using MinoLix.EMService;
 namespace MinoLix.CommonService
 {
     /// <summary>

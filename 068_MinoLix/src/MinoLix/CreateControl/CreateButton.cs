@@ -10,33 +10,18 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using System.Runtime.CompilerServices;
 using MinoLix;
-using Yenisei;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.Translate;
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using EMWebBase;
  
-using EMPopedomQueryBuilderLib;
-using MinoLix.AccessRODB;
-using CheckerBLL;
+using MinoLix.EMPopedomQueryBuilderLib;
 using System.Web.Script.Serialization;
 using ContractMgrService;
 using MinoLix.DataVindicationServer;
-using MinoLix.ZALMETEC.AssistanceDAO;
-using MinoLix.DayReport;
-using MinoLix.AccessRODPService;
-using MinoLix.Util.IO;
-using EMEnum;
-using EMWorkTimeBLL;
-using MinoLix.ASTreeView;
-using MinoLix.WorkFlowClientBLL;
-using MinoLix.Workflow.Client.UI;
-using Yenisei.App;
 using System.Web.SessionState;
-using MinoLix.SaveDBMgr;
 
 namespace MinoLix.CreateControl
 {

@@ -1,6 +1,5 @@
 using System.Web;
 using MinoLix.WorkFlowClient;
-using EM.PopedomQuery.Controls;
 
 namespace MinoLix.CreateControls
 {

@@ -1,10 +1,7 @@
-using MobileAchievement.Active.Search;
 using Newtonsoft.Json;
 using System.Web;
 using System.Xml.XPath;
 using System.Web.Configuration;
-using EMUtilEx;
-using MinoLix.Authenticate;
 
 namespace MinoLix.CreateSearchDataXml
 {

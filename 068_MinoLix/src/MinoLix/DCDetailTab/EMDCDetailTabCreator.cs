@@ -3,7 +3,6 @@ using System.Xml;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 
-using MinoLix.Logic;
 using MinoLix.Util.Xml;
 using MinoLix.DataVindicationServer;
 using MinoLix.EMData;

@@ -1,4 +1,3 @@
-using Mirono.DEO.DataCaches;
 using Mirono.DEO.Typed;
 
 namespace MinoLix.DataCache

@@ -1,5 +1,4 @@
 using System.Web;
-using MinoLix.DataCache.PersonalityDataContainerDef;
 
 namespace MinoLix.DataCache
 {  

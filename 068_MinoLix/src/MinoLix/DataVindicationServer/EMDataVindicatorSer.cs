@@ -2,31 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MinoLix.DataVindicator.DAL;
-using EMWebBaseCommon;
 using ModuleDataEventExtend;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService;
-using EMAutoCodeFactory;
-using TreeUIMenuTreeService.Service;
-using EMWorkFlowConditionCompile;
-using DataTransitionSchemeService.Service;
-using Yenisei;
 using System.Web;
 using System.Xml;
-using EMFastReportDataLib.Service;
-using EMPopedomQueryBuilderLib;
-using SortRefConfigService.Service.ISortRefConfigService;
-using MinoLix.AttachmentProcess.Service;
+using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Util;
 using System.Web.UI.WebControls;
-using EMUtilEx;
 using Service = EMCommonCSWebUIManager.Service;
 using DevExpress.XtraPivotGrid;
-using EmCommon;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 
-using MinoLix.Util.DB;
 using ContractMgrService.ROService.DataVindicateServer.ContractBalanceValidateServer;
 
 

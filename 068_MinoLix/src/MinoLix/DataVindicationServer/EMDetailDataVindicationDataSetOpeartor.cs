@@ -4,7 +4,6 @@ namespace MinoLix.DataVindicationServer
     using System.Data;
     using System.IO;
     using System.Xml;
-    using EMBaseClass.EMClasses.RelationsCopyEntityClass;
     using EMDataCache;
     using MinoLix.EMData;
     using MinoLix.UpLoadFile.BL;

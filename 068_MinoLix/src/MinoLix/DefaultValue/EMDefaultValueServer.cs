@@ -1,7 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using MinoLix.ZalvoTra.DefaultValueData;
-using MinoLix.Cybeza.EMServerOperaBase;
 using MinoLix.Util.Xml;
 
 namespace MinoLix.DefaultValue

@@ -1,7 +1,4 @@
 using System.Web;
-using Yenisei.HSF.RemObjects.DataSnap;
-using RemAccessRO;
-using Yenisei.GeneralQuerySet;
 namespace MinoLix.DesignPage
 {
     /// <summary>

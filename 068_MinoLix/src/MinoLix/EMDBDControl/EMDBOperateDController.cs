@@ -1,17 +1,10 @@
 using System;
-using Yenisei;
 using MinoLix.LoginLogic;
-using MinoLix.LoginLogic.Customer;
 using MinoLix.DA;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using MinoLix.DataBaseClient;
-using MinoLix.Log2DB;
-using MinoLix.EMEnum;
-using MinoLix.PopedomControl;
-using MinoLix.DynamicEntity.MetaData.Design;
-using MinoLix.Util.Task;
 
 
 namespace MinoLix.EMDBDControl

@@ -2,16 +2,8 @@ using RemObjects.SDK.Server;
 using System.Web;
 using System.Web.SessionState;
 using RemObjects.SDK;
-using EnitityClassCoop;
-using EMUtilModule;
-using MinoLix.Validate;
-using MinoLix.Util.CodeToHtmlDecoder;
-using EMEnum;
-using Yenisei;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using EMWDBAccessBaseLib;
-using EM.WAF.ForgotPassword;
 using System.Web.Caching;
 
 namespace MinoLix.EMGeneral

@@ -1,9 +1,5 @@
 using System;
-using brirator_general;
 using RemObjects.SDK;
-using EMWorkFlow;
-using MinoLix.BL.ROService.ContractStatInfo;
-using EMAutoCodeFactory.Interface;
 using MilaVan;
 using MinoLix.EMGeneral;
 

@@ -1,34 +1,22 @@
 using RemObjects.SDK;
 using MinoLix.DA;
-using MinoLix.Log;
 using Mirono.DEO;
-using MinoLix.DBColumnConfig.BLL;
 using MinoLix.DataBaseClient;
 using System.Data;
 using System.Data.Common;
 using MinoLix.Handler;
 using System.Data.OleDb;
-using MinoLix.FileOperateService;
 
 using System.Web;
 using MilaVan;
 using EMDataCache;
-using MinoLix.BL.EMPopedom;
-using MinoLix.QueryBuilder;
-using MinoLix.QueryBuilder.Override;
-using MinoLix.Caching;
 using DevExpress.Data;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Web;
 
 using MinoLix.Util.Xml;
 using MinoLix.Util;
-using MinoLix.Util.CommonPath;
 using MinoLix.Util.DS;
-using MinoLix.Util.XML;
-using MinoLix.Util.RegEx;
-using MinoLix.Handler.EMGroupBox;
-using MinoLix.BL.ROService.GridViewLoaderServer;
 
 namespace MinoLix.EMGroupBox
 {

@@ -3,14 +3,11 @@ using MinoLix.DataBaseClient;
 using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using MinoLix.EMFileGenerator;
-using MinoLix.DataAccess.Operator;
 using MinoLix.EMPopedomQueryBuilderLib;
 using Mirono.DEO.Typed;
 using ContractMgrService.ROService.Logic.DataRevelationServer;
 using MinoLix.EMData;
 using System.Configuration;
-using ContractMgrService.ROService.Logic.UserClientAccess;
 
 namespace MinoLix.EMPopedomQuery
 {

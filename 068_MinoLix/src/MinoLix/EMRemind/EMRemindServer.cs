@@ -1,9 +1,6 @@
 using Mirono.DEO.Typed;
 using RemObjects.SDK.Server;
 using MinoLix.EMData;
-using MinoLix.EMPopedomService;
-using MinoLix.LoginLogicBase;
-using MinoLix.EMRemindHelper;
 namespace MinoLix.EMRemind
 {
     /// <summary>

@@ -1,9 +1,6 @@
 using System.Web;
-using MinoLix.EMReport.BLL;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using MinoLix.DataSetTranslate;
-using MinoLix.Cybeza.EMServerOperaBase;
 
 namespace MinoLix.EMReport
 {

@@ -1,17 +1,11 @@
 using System.Xml;
 
 
-using MinoLix.Common.EmLogging;
 using MinoLix.Common.EmException;
-using MinoLix.Common.EmParameter;
 
-using MinoLix.frameworkCommon.BLL;
-using EnitityClassCoop;
-using MinoLix.frameworkCommon.BO.Workflow;
 
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.frameworkCommon.Common;
 
 namespace MinoLix.FeedBack
 {

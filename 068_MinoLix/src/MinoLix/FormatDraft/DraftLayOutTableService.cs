@@ -3,8 +3,6 @@ using MinoLix.Util.DS;
 using MinoLix.DA;
 using RemObjects.SDK.Server;
 using MinoLix.DataBaseClient;
-using MinoLix.DataAccess;
-using MinoLix.DynamicEntity.EMDataSetBase.DALBase;
 
 namespace MinoLix.FormatDraft
 {

@@ -11,11 +11,9 @@ using DevExpress.Data;
 using Valrevel.Expressions;
 using MinoLix.EMDBDControl;
 using MinoLix.EMData;
-using MinoLix.EMPopedomAuthenCheck;
 
 
 
-using MinoLix.EMDataServicesCom;
 using MinoLix.EMPopedomQuery;
 using Mirono.DEO.Typed;
 

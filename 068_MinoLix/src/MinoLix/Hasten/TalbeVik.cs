@@ -3,13 +3,9 @@ using System.Xml;
 using System.Web;
 using MinoLix.Util.Xml;
 using MinoLix.TalbeVik;
-using ContractMgrService.AppSystem.DBServices;
-using ContractMgrService.ControllerCenter;
 using MinoLix.Util.DS;
 using MilaVan;
-using MinoLix.BLL.EMDataProvider;
 using System.Data;
-using MinoLix.Common.DataTypes;
 using MinoLix.Util.XmlCondition;
 namespace MinoLix.Hasten
 {

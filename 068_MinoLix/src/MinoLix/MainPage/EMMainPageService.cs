@@ -1,6 +1,5 @@
 namespace MinoLix.MainPage
 {
-    using MinoLix.EMService;
 
     public class EMMainPageService : AccessROServer
     {

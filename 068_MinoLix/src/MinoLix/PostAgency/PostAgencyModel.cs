@@ -1,15 +1,8 @@
 using MinoLix.DataBaseClient;
 using MinoLix.Common;
-using MinoLix.CustomConfig;
-using MinoLix.Common.EMModule;
 using MinoLix.Util.Str;
-using MinoLix.Util.DS.Data;
-using MinoLix.Util.File;
-using MinoLix.Common.Entity;
-using MinoLix.Common.EMHtmlElement;
 using MinoLix.ExtendButton;
 using MinoLix.Util.DS;
-using MinoLix.Common.Security;
 using MinoLix.Common.EmException;
 
 

@@ -5,12 +5,7 @@ using MinoLix.EMData;
 using System.Xml;
 using System.Configuration;
 using MinoLix.Util.Xml;
-using DataAccess;
-using EMAutoCodeFactory;
 using MinoLix.Util.DS;
-using MinoLix.AttachEvents;
-using EMWFDataModel;
-using EMWorkFlowData;
 using MinoLix.CreateSearchDataXml;
 
 

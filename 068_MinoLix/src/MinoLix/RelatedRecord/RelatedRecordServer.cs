@@ -1,6 +1,5 @@
 using System.Data;
 using MinoLix.OperateDataSet;
-using Yenisei;
 
 namespace MinoLix.RelatedRecord
 {

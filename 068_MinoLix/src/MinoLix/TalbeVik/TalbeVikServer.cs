@@ -1,6 +1,3 @@
-using MinoLix.DynamicEntityCoop.Server.DataCooperationServer;
-using MinoLix.DynamicEntityCoop.Server.AssistanceServer;
-using MinoLix.DynamicEntityCoop.Entity;
 using System.Xml;
 using MinoLix.Util.Xml;
 

@@ -1,11 +1,9 @@
 using System.Xml;
-using Yenisei;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using MinoLix.DataBaseClient;
 using MinoLix.DA;
-using MinoLix.PopedomControl;
 
 namespace MinoLix.TransferRead
 {

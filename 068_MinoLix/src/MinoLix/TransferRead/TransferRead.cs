@@ -3,18 +3,12 @@ using System.Data;
 using System.Web;
 using System.Xml;
 using DevExpress.Web.ASPxTreeList;
-using EM_RevertWork;
 using MilaVan;
 using EMDataCache;
-using EMRevertWorkGrid;
-using EMSequenceTableDal;
-using MinoLix.BinaryEntitys;
 using MinoLix.BL.BusinessRevert;
 using MinoLix.DataModel;
 using MinoLix.Util.Xml;
 using MinoLix.Util.XmlCondition;
-using EMWebDBAccessBaseLib;
-using EMWfRevertClass;
 
 
 

@@ -4,19 +4,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web;
 using System.Web.Security;
-using MinoLix.WfCondition;
-using MinoLix.UI.Common;
 using MinoLix.Handler;
-using MinoLix.WriteFileUtil;
-using MinoLix.WorkFlowManager;
-using MinoLix.WorkFlowManager.WorkFlowEngine;
-using ContractMgrService.BusinessServer;
 using ContractMgrService.ROService;
-using MinoLix.EMDataType;
-using MinoLix.AutoCode;
 using Newtonsoft.Json;
 using MinoLix.OperateDataSet;
-using MinoLix.CRMDataCacheManager;
 
 namespace MinoLix.Translate
 {

@@ -2,7 +2,6 @@ using MinoLix.DataBaseClient;
 using MinoLix.DA;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.SequenceEntityClass;
 
 namespace MinoLix.Translate
 {

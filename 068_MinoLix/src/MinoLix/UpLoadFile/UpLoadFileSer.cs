@@ -2,14 +2,6 @@ using System;
 using System.Xml.Xsl;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.ObjectCompute;
-using MinoLix.Access.Web.Data;
-using MinoLix.Security.SessionIdentity;
-using MinoLix.Workflow.Access.App;
-using MinoLix.Security.URMModels;
-using MinoLix.OrgRegionModels;
-using MinoLix.DataService;
-using EMDataServiceCoop;
 
 namespace MinoLix.UpLoadFile
 {

@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MinoLix.Util.Xml;
-using MinoLix.WorkFlow.Client;
-using MinoLix.WorkFlow.Client.Data;
 using MinoLix.DataBaseClient;
 using MinoLix.OperateDataSet;
 

@@ -1,7 +1,6 @@
 using RemObjects.SDK;
 using MinoLix.DataBaseClient;
 using MinoLix.Service;
-using MinoLix.Client;
 
 namespace MinoLix.WorkFlowMode
 {

@@ -1,13 +1,6 @@
-using MinoLix.Data;
 using MinoLix.Util.Xml;
 using MinoLix.Util;
 using System.Web;
-using MinoLix.Workflow.Logic;
-using MinoLix.Workflow.Logic.WorkflowInstance;
-using MinoLix.Workflow.Logic.TaskHandling;
-using MinoLix.Utility;
-using MinoLix.Security.Logic.DataManage;
-using MinoLix.Components.Enum;
 
 namespace MinoLix.ZenroRelBargain
 {

@@ -3,7 +3,6 @@ using System.Collections;
 
 using MinoLix.EMData;
 
-using Mirono.DEO.Lo.File;
 using Mirono.DEO.Typed;
 using MinoLix.Util.DS;
 

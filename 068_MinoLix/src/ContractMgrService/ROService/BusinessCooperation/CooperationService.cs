@@ -5,11 +5,6 @@ using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Common.EmException;
 
-using MinoLix.frameworkCommon.Common;
-using MinoLix.frameworkCommon.BLL;
-using MinoLix.frameworkCommon.BO.Workflow;
-using MinoLix.wfCommon.BLL;
-using MinoLix.wfCommon.Common;
 
 namespace ContractMgrService.ROService.BusinessCooperation
 {

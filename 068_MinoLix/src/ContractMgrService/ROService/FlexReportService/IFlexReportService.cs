@@ -1,12 +1,6 @@
-using EMFastReportDataAccess.EMFastReportDataConfigType;
 using System.Web.Configuration;
-using EMFastReportDataAccess.ROService;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Types;
-using MinoLix.FlexReport.DataAccessLatest.DataAccess;
-using EMFastReportDataAccessBase.DataAccess;
-using MinoLix.FlexReport.FlexReport2008;
-using CommonUtil;
 
 namespace ContractMgrService.ROService.FlexReportService
 {

@@ -1,7 +1,5 @@
 using System;
 using RemObjects.SDK;
-using MinoLix.Workflow;
-using MinoLix.Workflow.Client.UI;
 using EntityClass;
 
 namespace ContractMgrService.ROService.FunModuleMulSearchDefField

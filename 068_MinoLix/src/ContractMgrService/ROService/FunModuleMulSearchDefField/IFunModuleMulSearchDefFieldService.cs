@@ -1,5 +1,4 @@
 using RemObjects.SDK.Server;
-using EMFunModuleMulSearchDefFieldConfig.ROService;
 
 namespace ContractMgrService.ROService.FunModuleMulSearchDefField
 {

@@ -1,9 +1,5 @@
 using RemObjects.SDK.Server;
-using EM3rdProject.ROService.Gantt.Service;
-using MinoLix.SequenceEntityClass.SequenceEntity;
 using System.Xml.Serialization;
-using CommonUtil;
-using UniversalExpression;
 namespace ContractMgrService.ROService.GanttService
 {
     /// <summary>

@@ -1,8 +1,6 @@
 using RemObjects.SDK.Server;
 using RemObjects.SDK;
 using System.Data.SqlClient;
-using CommonUtil;
-using ContractMgrService.EntityClass.InPut.ImportHistoryData;
 
 namespace ContractMgrService.ROService.ImportDataServer
 {

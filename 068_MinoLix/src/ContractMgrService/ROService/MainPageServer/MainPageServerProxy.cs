@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System;
 using RemObjects.SDK;
-using ContractMgrService.ROService.DM;
 
 namespace ContractMgrService.ROService.MainPageServer
 {

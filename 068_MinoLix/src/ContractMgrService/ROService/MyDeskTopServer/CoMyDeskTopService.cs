@@ -1,18 +1,9 @@
-using ContractMgrService.ROService.WorkFlowServer;
-using EMSite.Model.AppSettings;
 using MinoLix.DataBaseClient;
 using MinoLix.EntityClass;
-using MinoLix.EnumCenter;
-using MinoLix.Sql;
-using MinoLix.WebBase;
-using EnitityClassCoop;
-using EnitityClassCoop.Yenisei.Login;
 using MinoLix.Util.DS;
-using MinoLix.Util.Conv;
 using NLog;
 using Aspose.Words;
 using System.Web;
-using ContractMgrService.ROService.ContractServer;
 
 
 namespace ContractMgrService.ROService.MyDeskTopServer

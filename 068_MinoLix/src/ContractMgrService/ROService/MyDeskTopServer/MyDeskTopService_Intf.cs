@@ -1,18 +1,9 @@
 using MinoLix.DA;
-using MinoLix.Web.WebForm.UserDefControl;
-using ContractMgrService.ROService.UserCenter;
-using ContractMgrService.ROService.ContractServer;
 using RemObjects.SDK;
 using NLog;
-using EnitityClassCoop;
-using MinoLix.CommonDBHelp.Tool; 
-using MinoLix.WebBase; 
-using EnitityClassCoop.Yenisei.Login;
 using System.Web.SessionState;
-using ContractMgrService.ROService.CommonServer;
 using MinoLix.CommonService;
 using MinoLix.EMGeneral;
-using EnitityClassCoop.Yenisei;
 
 namespace ContractMgrService.ROService.MyDeskTopServer
 {

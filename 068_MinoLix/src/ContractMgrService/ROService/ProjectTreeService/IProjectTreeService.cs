@@ -1,8 +1,6 @@
 using RemObjects.SDK.Server;
-using MinoLix.Entity_D.ProjectTree;
 using System.Runtime.CompilerServices;
 using System.Data.Common;
-using MinoLix.Data.Access;
 
 namespace ContractMgrService.ROService.ProjectTreeService
 {

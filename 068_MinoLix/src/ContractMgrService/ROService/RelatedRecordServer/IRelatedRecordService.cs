@@ -1,5 +1,4 @@
 using RemObjects.SDK.Server;
-using MinoLix.EMModulePopedomCenterType;
 namespace ContractMgrService.ROService.RelatedRecordServer
 {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Web.Hosting;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.DynamicEntity.EMDataSetServices;
 using MinoLix.DynamicEntity.EMDataSetBase;
 namespace DepPerson.Web.WebDal
 {

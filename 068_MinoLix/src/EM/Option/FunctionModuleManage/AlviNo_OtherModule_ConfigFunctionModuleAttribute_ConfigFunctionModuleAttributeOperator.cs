@@ -9,15 +9,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI. WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util;
-using MinoLix.Popedom;
 using MinoLix.Util.Xml;
 
-using MinoLix.RO.RORemoteObjectSoapClient;
-using MinoLix.Config;
 using MinoLix.Language;
 using MinoLix.OperateDataSet;
-using MinoLix.Selectors;
-using MinoLix.ASPxControls;
 
 using MelsaNia;
 

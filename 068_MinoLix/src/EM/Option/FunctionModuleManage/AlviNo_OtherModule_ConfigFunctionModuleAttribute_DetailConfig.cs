@@ -9,16 +9,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI. WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using MinoLix.Config;
 using MinoLix.Language;
 using MinoLix.EMData;
 using MinoLix.OperateDataSet;
-using MinoLix.EMBusiness;
 using MinoLix.Util;
 
 using EMDataCache;
 using MinoLix.Util.Xml;
-using MinoLix.Popedom;
 
 namespace EM.Option.FunctionModuleManage 
 {

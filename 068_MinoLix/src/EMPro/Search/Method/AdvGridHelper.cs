@@ -4,11 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
-using EMPro.MilaVan;
-using EMPro.MilaVan.UIControl;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using EMPro.SearchHelper;
 
 namespace EMPro.Search.Method
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using MinoLix.ZalvoTra.AutoCoop;
-using MinoLix.Util.Common;
 
 
 namespace MinoLix.AutoCoopConfigurator.Web

@@ -5,17 +5,7 @@ using System.Text;
 using System.Data;
 using System.ServiceModel;
 using MinoLix.Util.DS;
-using MinoLix.Gist;
-using MinoLix.EmReflection;
 using MinoLix.Biz.EMBookMarkTemplate;
-using MinoLix.EMPersistence.ZALMETEC.POCO;
-using MinoLix.EMPersistence.ZALMETEC.EMDBCommon;
-using MinoLix.EMSys.API.Client;
-using MinoLix.BizEntity.System;
-using MinoLix.Util.File;
-using MinoLix.SSO.BLL;
-using MinoLix.DAO;
-using MinoLix.AggregationDao;
 
 namespace MinoLix.Biz.EMBookMarkTemplate
 {

@@ -8,14 +8,11 @@ using System.Reflection;
 using FlexCel.Core;
 using FlexCel.Report;
 using RemObjects.SDK.Types;
-using MinoLix.Util.File;
 using System.Security.Cryptography;
 using MinoLix.Util.Xml;
 using System.Xml;
 using MinoLix.Common.EmException;
 using System.Data.Common;
-using MinoLix.Common.EmConstant;
-using EmUtil;
 
 namespace MinoLix.Biz.EMPeriodTransformReport
 {

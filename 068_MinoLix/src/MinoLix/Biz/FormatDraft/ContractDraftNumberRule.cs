@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using MinoLix.ZalvoTra.ContractFormatNumber;
 
 namespace MinoLix.Biz.FormatDraft
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.Util.DS;
-using DCForAny;
 
 namespace MinoLix.BizData.Calculator
 {

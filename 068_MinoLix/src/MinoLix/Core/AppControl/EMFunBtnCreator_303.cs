@@ -1,14 +1,7 @@
-using EMAutoCodeFactory.PageCreator.ManagerPage;
-using MinoLix.Core.DataAccess;
-using MinoLix.Core.DataAccessBase;
-using MinoLix.Core.Util;
 using MinoLix.DataBaseClient;
 using MinoLix.EMData;
 using MinoLix.Javascript;
 using MinoLix.ToDoList.Bravolor;
-using MinoLix.Util.EmDate;
-using MinoLix.Util.ExceptionHandle;
-using MinoLix.Util.Res;
 using System;
 using System.CodeDom.Compiler;
 using System.Data;

@@ -3,8 +3,6 @@ using System.Data;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
-using MinoLix.EntityClass.MetricalOffice;
-using MinoLix.EntityClass.Common;
 using System.ServiceModel;
 using MinoLix.Common;
 

@@ -1,7 +1,6 @@
 using System; 
 using System.Data.SqlClient; 
 using MinoLix.DataBaseClient; 
-using MinoLix.SequenceEntityClass; 
 
 namespace MinoLix.EntityClass.EntityWorkFlow 
 { 

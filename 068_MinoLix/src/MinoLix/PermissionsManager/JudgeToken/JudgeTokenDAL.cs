@@ -1,6 +1,5 @@
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.DataContract.Method;
 using System.Data.SqlClient;
 
 namespace MinoLix.PermissionsManager.JudgeToken

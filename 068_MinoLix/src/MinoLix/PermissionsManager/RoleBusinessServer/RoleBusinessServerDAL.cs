@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MinoLix.ZalvoTra.EntityRoleAndUser;
-using MinoLix.SequenceEntityClass;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using MinoLix.Util;

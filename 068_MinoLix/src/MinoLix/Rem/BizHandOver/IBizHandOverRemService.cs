@@ -1,7 +1,6 @@
 #region Service Interface... Do NOT modify the block below!
 
 using System;
-using ROOTNAMESPACE.Internal;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 

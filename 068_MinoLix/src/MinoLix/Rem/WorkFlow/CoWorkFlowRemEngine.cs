@@ -1,6 +1,5 @@
 using RemObjects.SDK.Server;
 using RemObjects.SDK;
-using Yenisei.RemServer;
 using System.Runtime.CompilerServices;
 
 namespace MinoLix.Rem.WorkFlow

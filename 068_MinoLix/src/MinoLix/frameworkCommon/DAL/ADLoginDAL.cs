@@ -2,7 +2,6 @@ using System.Data;
 using MinoLix.DataBaseClient;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
-using MinoLix.Common.CryptAes;
 using MinoLix.Common.EmException;
 using MinoLix.Util.DS;
 using MinoLix.DA;

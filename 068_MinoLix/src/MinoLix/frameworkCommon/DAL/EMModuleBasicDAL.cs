@@ -2,13 +2,9 @@ using System.Data;
 
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.frameworkCommon.Common;
 using MinoLix.Common;
-using EnitityClassCoop;
 
 using MinoLix.Common.EmException;
-using MinoLix.Common.EmLogging;
-using MinoLix.Common.EmParameter;
 
 namespace MinoLix.frameworkCommon.DAL
 {

@@ -3,12 +3,8 @@ using System.Text.RegularExpressions;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
-using MinoLix.Util.DA.ModelObjToDB;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
-using EmUtil;
-using MinoLix.CacheManager;
-using MinoLix.Xml;
 
 namespace MinoLix.frameworkCommon.DAL
 {

@@ -4,11 +4,8 @@ using System.Data;
 using System.Web;
 using System.Xml;
 using EMDataCache;
-using MinoLix.EMCommon;
 using MinoLix.EMData;
 using MinoLix.BeldeVex;
-using MinoLix.EMUtility.EMEnum;
-using MinoLix.EMUtility.Language;
 using MinoLix.Util.Xml;
 using Mirono.DEO.Typed;
 

@@ -10,11 +10,9 @@ using System.Web.SessionState;
 using MilaVan;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.ClientServices;
 using NLog;
 using MinoLix.Util.XmlCondition;
 using System.Web.UI.HtmlControls;
-using ServiceReference;
 namespace WebApp.WebUI.Researchplatform
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using MinoLix.Common.EmException;
-using MinoLix.TotalLanguages.MultipleLanguage.BLL;
 
 
 namespace ContractMgrService.ROService.DataVindicateServer.ContractBalanceValidateServer

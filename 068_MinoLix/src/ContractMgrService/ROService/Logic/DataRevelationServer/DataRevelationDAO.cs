@@ -10,8 +10,6 @@ using MinoLix.EMData;
 using MinoLix.EMPopedomQuery;
 using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Util.DS;
-using MinoLix.Util.Document;
-using MinoLix.Util.Scrpit;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System.Configuration;

@@ -5,12 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
-using MinoLix.Popedom;
-using MinoLix.Config;
 using MinoLix.Util;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
-using MinoLix.Util.ObjectSerializer;
 using MinoLix.FeedBack;
 
 namespace EM.Member.memberservice.feedback

@@ -4,12 +4,8 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using MinoLix.Popedom;
 using MinoLix.Language;
 using MinoLix.FeedBack;
-using MinoLix.Config;
-using MinoLix.exhibition;
-using MinoLix.EMBaseFuncLib;
 using MinoLix.Util.Xml;
 
 namespace EM.Member.memberservice.feedback

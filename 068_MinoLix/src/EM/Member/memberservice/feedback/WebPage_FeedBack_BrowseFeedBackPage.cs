@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using MinoLix.Popedom;
 using MinoLix.FeedBack;
 using MinoLix.Util.Xml;
 

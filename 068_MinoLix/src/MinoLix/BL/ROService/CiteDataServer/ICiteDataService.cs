@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RemObjects.SDK.Server;
-using EMEntity.Config;
 
 namespace MinoLix.BL.ROService.CiteDataServer
 {

@@ -1,4 +1,3 @@
-using MinoLix.ZalvoTra.CommonUseSentence;
 using System.ServiceModel;
 using RemObjects.SDK.Server;
 

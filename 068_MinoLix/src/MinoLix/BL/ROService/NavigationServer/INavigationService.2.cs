@@ -1,8 +1,4 @@
 using RemObjects.SDK.Server;
-using MinoLix.BL.RoleBussniess.Configration.Navigation;
-using MinoLix.BL.Data.Configration.Navigation;
-using MinoLix.BL.DataEntity.Configration.Navigation;
-using MinoLix.Base.DataEntity;
 
 namespace MinoLix.BL.ROService.NavigationServer
 {

@@ -4,25 +4,16 @@ using System.Web;
 using FastReport;
 using FastReport.Web;
 
-using MinoLix.frameworkCommon.KCommon;
-using MinoLix.frameworkCommon.Common;
 using MinoLix.frameworkCommon.DAL;
-using MinoLix.frameworkCommon.BLL;
 
-using MinoLix.Common.EmLogging;
 using MinoLix.Common.EmException;
-using MinoLix.Common.EmParameter;
 
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System.Net.Mail;
-using MinoLix.frameworkCommon.BO.Workflow;
 
 using MinoLix.DataBaseClient;
 
-using EMFastReportDataLib.fastReportDataAccess;
-using EMFastReportDataLib.fastReportDataAccessInterface;
-using EMFastReportDataLib.faseReportDataBase;
 
 namespace MinoLix.BL.ROService.ReportServer
 {

@@ -1,11 +1,8 @@
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.Common;
-using MinoLix.Common.Log;
-using MinoLix.CustomConfig;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using MinoLix.DataBaseClient.TsqlDB;
 
 namespace MinoLix.DataShareConfig.Web.WebDal
 {

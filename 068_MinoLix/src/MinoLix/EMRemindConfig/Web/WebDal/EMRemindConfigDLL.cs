@@ -2,7 +2,6 @@ using System;
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.DA;
-using MinoLix.EntityClass.CodeGenerater;
 using MinoLix.Util.Str;
 namespace MinoLix.EMRemindConfig.Web.WebDal
 {

@@ -2,16 +2,10 @@ using System;
 using System.Web;
 using MinoLix.DA;
 using System.Data;
-using MinoLix.Util.Con;
-using EMPaging;
-using EMQueryBuilder;
 using MinoLix.Util.Xml;
-using EMDataSetAdapter;
 using EMDataCache;
 using MinoLix.EMData;
-using EMThreadPool;
 using MinoLix.Util.Str;
-using MinoLix.Util.Exts;
 using MinoLix.BaseBusiness;
 using MinoLix.DataBaseClient;
 

@@ -1,6 +1,5 @@
 #region Service Interface... Do NOT modify the block below!
 
-using ROOTNAMESPACE.Internal;
 using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using RemObjects.SDK.Server;

@@ -4,21 +4,13 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Security;
 
-using EnitityClassCoop;
-using EnitityClassCoop.WorkFlowEntityClass;
-using EMPopedomQueryBuilder;
 
-using EMWebDBAccessBase;
-using EMWorkFlowCondition;
-using MinoLix.SequenceEntityClass;
 
 
 using System.Collections;
-using EMRowCalculatorLibrary;
 
 
 
-using MinoLix.DataAccess;
 
 namespace Your.Namespaces.Goes.Here {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Data.Common;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;
 using MinoLix.DA;
-using MinoLix.Calculator;
 using MinoLix.BaseBusiness;
 
 namespace ContractMgrService.ROService.Logic.Data.Calculate

@@ -5,7 +5,6 @@ using System.Data;
 
 using MinoLix.DA;
 using MinoLix.Util.Str;
-using MinoLix.Util.Cal;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
 

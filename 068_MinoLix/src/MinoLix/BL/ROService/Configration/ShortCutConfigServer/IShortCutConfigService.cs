@@ -1,7 +1,4 @@
 using RemObjects.SDK.Server;
-using EMInterface.BusinessLogic;
-using MinoLix.EMModulePopedomCenterType;
-using CommonUtil;
 
 namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
 {
