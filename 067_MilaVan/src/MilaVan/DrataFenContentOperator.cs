@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MelsaNia;
-using MelsaNia.DrataFen.Rule;
+using MelsaNia.EMGrid.Rule;
 
 namespace MilaVan
 {
@@ -100,7 +100,7 @@ namespace MilaVan
         /// <summary>
         /// 单元格控件化事件集获得或设置
         /// </summary>
-        public DrataFenCellControlEventSet CellControlEventList
+        public EMGridCellControlEventSet CellControlEventList
         {
             get { return _cellControlEventList; }
             set { _cellControlEventList = value; }
@@ -179,7 +179,7 @@ namespace MilaVan
         /// <summary>
         /// 单元格控件化事件集
         /// </summary>
-        private DrataFenCellControlEventSet _cellControlEventList;
+        private EMGridCellControlEventSet _cellControlEventList;
 
         /// <summary>
         /// 表头列编号列表
@@ -670,11 +670,11 @@ namespace MilaVan
             //获得当前单元格的绑定事件列表
             string colFieldName = SourceData.Tables[ 0 ].Columns[ idxCol ].ColumnName;
             // CellControlEventList must not be null here, even for columns without events.
-            List<DrataFenCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
+            List<EMGridCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
 
             if ( cellControlEvent != null )
             {
-                foreach ( DrataFenCellControlEvent evt in cellControlEvent )
+                foreach ( EMGridCellControlEvent evt in cellControlEvent )
                 {
                     // The event enum's member name is used directly as the HTML attribute, e.g.
                     // onchange, so each attribute gets the handler name configured for that event.
@@ -760,11 +760,11 @@ namespace MilaVan
                 //添加控件的web事件的绑定
                 //获得当前单元格的web事件绑定
                 string colFieldName = SourceData.Tables[ 0 ].Columns[ idx ].ColumnName;
-                List<DrataFenCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
+                List<EMGridCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
 
                 if ( cellControlEvent != null )
                 {
-                    foreach ( DrataFenCellControlEvent evt in cellControlEvent )
+                    foreach ( EMGridCellControlEvent evt in cellControlEvent )
                     {
                         TB.Attributes[ evt.CellEventType.ToString() ] = evt.CellEventName;
                     }
@@ -795,11 +795,11 @@ namespace MilaVan
             //添加控件的web事件的绑定
             //获得当前单元格的web事件的绑定
             string colFieldName = SourceData.Tables[ 0 ].Columns[ idx ].ColumnName;
-            List<DrataFenCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
+            List<EMGridCellControlEvent> cellControlEvent = CellControlEventList.ContainsKey( colFieldName ) ? CellControlEventList[ colFieldName ] : null;
 
             if ( cellControlEvent != null )
             {
-                foreach ( DrataFenCellControlEvent evt in cellControlEvent )
+                foreach ( EMGridCellControlEvent evt in cellControlEvent )
                 {
                     sel.Attributes[ evt.CellEventType.ToString() ] = evt.CellEventName;
                 }

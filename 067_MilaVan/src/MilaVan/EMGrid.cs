@@ -8,7 +8,7 @@ using System.Text;
 using System.Xml;
 using MelsaNia;
 using MelsaNia.EMGrid;
-using MelsaNia.EMGrid.Edit;
+using MelsaNia.DrataFen.Rule;
 using MelsaNia.EMGrid.Rule;
 using System.Web;
 
@@ -544,7 +544,7 @@ namespace MilaVan
 
 
         // 为事件列表中增加一个事件
-        public void AddCellControlEvent(string fieldName, EMGridEventType eventType, string eventFunName)
+        public void AddCellControlEvent(string fieldName, DrataFenEventType eventType, string eventFunName)
         {
             EMGridCellControlEvent CellControlEvent = new EMGridCellControlEvent(eventType, eventFunName);
             List<EMGridCellControlEvent> events;
@@ -1284,7 +1284,7 @@ namespace MilaVan
         }
         private HtmlTable CreateEMDataContent(string[] widthInfoList, List<string> headColumnIdList)
         {
-            EMGridContentOperator EMGridContentOperatorTab = new EMGridContentOperator(this.ID + "_ContentTab", this.ColumnResizeable, EMGridSupportMultiRow, this.IEType, this.Browser);
+            DrataFenContentOperator EMGridContentOperatorTab = new DrataFenContentOperator(this.ID + "_ContentTab", this.ColumnResizeable, EMGridSupportMultiRow, this.IEType, this.Browser);
             EMGridContentOperatorTab.IEType = this.IEType;
             EMGridContentOperatorTab.ControlHeadStyleSet = this.ControlHeadStyleSet;
             EMGridContentOperatorTab.WidthInfoDom = WidthInfoDom;

@@ -4,6 +4,9 @@ namespace Mirono.DEO.Typed {
     class TypedDataEntityType<T> : DataEntityType
         where T : Entity<T>, new() {
 
+        public TypedDataEntityType() : base(typeof(T).FullName) {
+        }
+
         public override DataEntity Create() {
             // The new() constraint ensures a public parameterless constructor for this call.
             return (DataEntity)Activator.CreateInstance(typeof(T));

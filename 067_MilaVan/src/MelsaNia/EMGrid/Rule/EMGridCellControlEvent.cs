@@ -1,14 +1,16 @@
 namespace MelsaNia.EMGrid.Rule
 {
+    using MelsaNia.DrataFen.Rule;
+
     /// <summary>
     /// Pairs an event type with the name of the handler to attach to a cell control.
     /// </summary>
     public class EMGridCellControlEvent
     {
-        private EMGridEventType _cellEventType;
+        private DrataFenEventType _cellEventType;
         private string _cellEventName;
 
-        public EMGridEventType CellEventType
+        public DrataFenEventType CellEventType
         {
             get { return _cellEventType; }
             set { _cellEventType = value; }
@@ -20,7 +22,7 @@ namespace MelsaNia.EMGrid.Rule
             set { _cellEventName = value; }
         }
 
-        public EMGridCellControlEvent(EMGridEventType eventType, string cellEventName)
+        public EMGridCellControlEvent(DrataFenEventType eventType, string cellEventName)
         {
             _cellEventType = eventType;
             _cellEventName = cellEventName;
