@@ -381,7 +381,7 @@ namespace MilaVan
 
                 InputTableCell.InnerHtml = "&nbsp;";
                 ContentTabRow.Cells.Add( InputTableCell );
-                InputTableCell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+                InputTableCell.Attributes[ "class" ] = "EMGridContentRowCellCss";
             }
         }
 
@@ -453,7 +453,7 @@ namespace MilaVan
                         break;
                     default:
                         cell.InnerHtml = "";
-                        cell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+                        cell.Attributes[ "class" ] = "EMGridContentRowCellCss";
                         break;
                 }
             }
@@ -505,13 +505,13 @@ namespace MilaVan
                         // otherwise the raw ToString text is shown.
                         cell.InnerText = cs.NumFormat ? FormatNum( tr[ idxCol ].ToString() ) : tr[ idxCol ].ToString();
                         cell.Align = "right";
-                        cell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+                        cell.Attributes[ "class" ] = "EMGridContentRowCellCss";
                         break;
 
                     //时间类型 时分秒均为0时只显示日期部分
                     case "System.DateTime":
                         cell.Align = "center";
-                        cell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+                        cell.Attributes[ "class" ] = "EMGridContentRowCellCss";
                         if ( !string.IsNullOrEmpty( tr[ idxCol ].ToString() ) )
                         {
                             // The cell text is parsed back with DateTime.Parse, so it relies on
@@ -536,7 +536,7 @@ namespace MilaVan
 
                     default:
                         cell.InnerText = tr[ idxCol ].ToString();
-                        cell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+                        cell.Attributes[ "class" ] = "EMGridContentRowCellCss";
                         cell.Style[ "overflow" ] = "hidden";
                         break;
                 }
@@ -638,7 +638,7 @@ namespace MilaVan
                     break;
             }
 
-            InputTableCell.Attributes[ "class" ] = "DrataFenContentRowCellCss";
+            InputTableCell.Attributes[ "class" ] = "EMGridContentRowCellCss";
 
             //添加单元格
             ContentTabRow.Cells.Add( InputTableCell );

@@ -518,7 +518,7 @@ namespace MilaVan
                 // 把宽度字符串变成整型 如： "200px" ---> 200
                 int width = int.Parse(widthList[i].InnerXml.Replace("px", ""));
                 // 列是否可视
-                bool isVisible = ((XmlElement)WidthInfoDom.DocumentElement.ChildNodes[i]).GetElementsByTagName("isVisible").Count > 0 ? bool.Parse(visibleList[i].InnerXml) : true;
+                bool isVisible = ((XmlElement)WidthInfoDom.DocumentElement.ChildNodes[i]).GetElementsByTagName("isVisible").Count > 0 ? bool.Parse(((XmlElement)WidthInfoDom.DocumentElement.ChildNodes[i]).GetElementsByTagName("isVisible")[0].InnerXml) : true;
                 ControlStyle style = new ControlStyle();
                 style.Width = width;
                 // A width of exactly "0px" always hides the column, whatever isVisible says. A

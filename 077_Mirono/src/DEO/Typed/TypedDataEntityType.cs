@@ -5,6 +5,9 @@ namespace Mirono.DEO.Typed {
         where T : Entity<T>, new() {
 
         public TypedDataEntityType() : base(typeof(T).FullName) {
+            // T registers its properties in its static constructor; run it before the first
+            // property lookup, which may come before any T is created (filling a new set).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T).TypeHandle);
         }
 
         public override DataEntity Create() {
