@@ -167,7 +167,9 @@ namespace Mirono.DEO
             settings.DtdProcessing = DtdProcessing.Prohibit;
             settings.XmlResolver = null;
 
-            using (XmlReader reader = XmlReader.Create(fileName, settings))
+            // The log writer may still hold today's file open for appending.
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (XmlReader reader = XmlReader.Create(stream, settings))
             {
                 while (reader.MoveToContent() == XmlNodeType.Element)
                     es.Items.Add(serializer.Deserialize(reader));
