@@ -30,11 +30,6 @@ namespace Mirono.DEO
         public List<DataEntity> Items { get { return items; } }
 
         /// <summary>
-        /// Number of items
-        /// </summary>
-        public int Count { get { return items.Count; } }
-
-        /// <summary>
         /// Gets or sets the item at an index
         /// </summary>
         public DataEntity this[int index]

@@ -13,9 +13,6 @@ namespace Mirono.DEO
 
         public static void FillEntitySet(DataEntityType type, DataSet ds, DataEntitySet es)
         {
-            if (ds == null || ds.Tables.Count == 0)
-                return;
-
             DataTable table = ds.Tables[0];
             DataEntityProperty[] properties = DataEntity.GetPropertyList(type.Name);
             int[] columnIndexes = new int[properties.Length];
@@ -23,14 +20,11 @@ namespace Mirono.DEO
             for (int i = 0; i < properties.Length; i++)
             {
                 string fieldName = (string)DataEntity.GetPropertyAttributeFieldValue(properties[i], typeof(FieldAttribute), "Name");
-                columnIndexes[i] = table.Columns.IndexOf(fieldName ?? properties[i].Name);
+                columnIndexes[i] = table.Columns.IndexOf(fieldName);
             }
 
             foreach (DataRow row in table.Rows)
             {
-                if (row.RowState == DataRowState.Deleted)
-                    continue;
-
                 DataEntity entity = type.Create();
 
                 for (int i = 0; i < properties.Length; i++)
