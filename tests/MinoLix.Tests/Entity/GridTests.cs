@@ -90,6 +90,34 @@ namespace MinoLix.Tests.Entity
         }
 
         [Fact]
+        public void StylesSetAfterTheSourceHideAndSizeHeaderAndContentCells()
+        {
+            EMGrid grid = new EMGrid();
+            grid.ID = "g";
+            grid.IsEditGrid = false;
+            grid.SourceData = Source(true);
+            grid.ControlHeadStyleSet["名称"].Visible = false;
+            grid.ControlHeadStyleSet["金额"].Width = 50;
+            grid.Create();
+
+            HtmlTableCellCollection head = HeadTable(grid).Rows[0].Cells;
+            Assert.Equal("none", head[0].Style["display"]);
+            Assert.Equal("50px", head[1].Width);
+            HtmlTableRow first = grid.ContentTab.Rows[0];
+            Assert.Equal("0px", first.Cells[0].Width);
+            Assert.Equal("none", first.Cells[0].Style["display"]);
+            Assert.Equal("50px", first.Cells[1].Width);
+        }
+
+        static HtmlTable HeadTable(EMGrid grid)
+        {
+            foreach (System.Web.UI.Control c in grid.FatherDiv.Controls)
+                if (c.ID == grid.ID + "_HeadDiv")
+                    return (HtmlTable)c.Controls[0];
+            return null;
+        }
+
+        [Fact]
         public void SavedWidthInfoSetsWidthAndVisibilityPerColumn()
         {
             EMGrid grid = new EMGrid();
