@@ -2,7 +2,6 @@ namespace ContractMgrService.ROService.ImportModMapDataService
 {
   using RemObjects.SDK;
   using RemObjects.SDK.Server;
-  using RemObjects.SDK.Server.Resources;
   
   /// <summary>
   /// Invoker class for IImportModMapDataService

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using RemObjects.SDK;
 using RemObjects.SDK.Types;
-using RemObjects.SDK.Types.Attributes;
 
 namespace MinoLix.Rem.BizHandOver
 {

@@ -1,7 +1,5 @@
 using System.ComponentModel;
- using SerializationFormat = RemObjects.SDK.SerializationFormat;
  using Service = RemObjects.SDK.Server.Service;
- using ISimpleService = RemObjects.SDK.Server.ISimpleService;
  using ServiceAttribute = RemObjects.SDK.Server.ServiceAttribute;
  using ClassFactories = RemObjects.SDK.Server.ClassFactories;
 

@@ -3,7 +3,6 @@ namespace ContractMgrService.ROService.Logic.Configuration
   using System;
   using RemObjects.SDK;
   using RemObjects.SDK.Server;
-  using RemObjects.SDK.Server.Resources;
   
   /// <summary>
   /// Proxy class for TabSheetConfigService

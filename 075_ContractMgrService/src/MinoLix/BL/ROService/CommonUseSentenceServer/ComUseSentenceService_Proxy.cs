@@ -3,7 +3,6 @@ namespace MinoLix.BL.ROService.CommonUseSentenceServer
   using System;
   using RemObjects.SDK;
   using RemObjects.SDK.Server;
-  using RemObjects.SDK.Server.Resources;
   
   /// <summary>
   /// Proxy class for ComUseSentenceService

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using RemObjects.SDK.Server;
-using SerializationFormat = RemObjects.SDK.SerializationFormat;
 namespace ContractMgrService.ROService.Logic.Data.HistroyVerManger
 {
     /// <summary>
