@@ -13,11 +13,11 @@ namespace MinoLix.DA
   /// </summary>
   public class DAOBase
   {
-    private IBriteNex daoService;
+    private IEMDataAccess daoService;
     /// <summary>  
     /// Data manipulate object.
     /// </summary>
-    public IBriteNex DaoService
+    public IEMDataAccess DaoService
     {
       get { return daoService; }
     }
@@ -25,7 +25,7 @@ namespace MinoLix.DA
     /// <summary>  
     /// Data manipulate object.
     /// </summary>
-    public IBriteNex DataAccess
+    public IEMDataAccess DataAccess
     {
       get { return DaoService; }
     }
@@ -55,7 +55,7 @@ namespace MinoLix.DA
     {
         // The database type is fixed to SQL here; every derived class shares this one service
         // instance.
-        daoService = ZALMETECFactory.CreateInstance(EnumDBType.DbSql);
+        daoService = ZALMETECFactory.CreateInstance(EnumDBType.SqlServer);
 
         string connectionStr = SysConfig.DbConnectionStr;
         // A non-empty system setting always wins, so the XML file is only read when it is null or

@@ -22,7 +22,7 @@ namespace MinoLix.DA
     /// Create data access object, and setup its connection string.
     /// </summary>
     /// <returns>Data access object.</returns>
-    public IBriteNex Create()
+    public IEMDataAccess Create()
     {
       // No new object is built here; the service was created and given its connection string in
       // the base constructor.

@@ -30,7 +30,7 @@ namespace MinoLix.EMDataAccessBase
         /// </summary>
         public static IEMDataAccess Create()
         {
-            IEMDataAccess emDALPara = ZALMETECFactory.CreateInstance(EnumDBType.SQL);
+            IEMDataAccess emDALPara = ZALMETECFactory.CreateInstance(EnumDBType.SqlServer);
             emDALPara.SetDALConnectionString(connectionString);
             return emDALPara;
         }
