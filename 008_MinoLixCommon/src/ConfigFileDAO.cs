@@ -80,10 +80,10 @@ namespace MinoLix.Common
         public bool LoadConfigFile(string configFileDirectory)
         {
             //配置文件的导出目录
-            configFileName = configFileDirectory + "\\" + ConfigContent.CONFIG_FILE_NAME;
+            configFileName = Path.Combine(configFileDirectory, ConfigContent.CONFIG_FILE_NAME);
 
-            // This can never be true, because the directory and file name are always appended, so
-            // an empty directory produces "\DBConfig.xml" rather than throwing.
+            // This can never be true, because the file name is always appended, so an empty
+            // directory produces "DBConfig.xml" rather than throwing.
             if (configFileName == string.Empty)
             {
                 throw new Exception(HintContent.NULL_CONFIGFILE_DIR);
@@ -265,12 +265,12 @@ namespace MinoLix.Common
             // keeps the file's existing encoding.
             if (this.dbConnStrIsEncrypt)
             {
-                this.AddChindNodeForDbConnStr(ConfigContent.DB_CONNECTION_ISENCRYPT, true, DBConnectionNode);
+                this.AddChindNodeForDbConnStr(ConfigContent.DB_CONNECTION_ISENCRYPT, "true", DBConnectionNode);
                 dbConnectionstring = Encryptor.Base64enCode(dbConnectionstring);
             }
             else
             {
-                this.AddChindNodeForDbConnStr(ConfigContent.DB_CONNECTION_ISENCRYPT, false, DBConnectionNode);
+                this.AddChindNodeForDbConnStr(ConfigContent.DB_CONNECTION_ISENCRYPT, "false", DBConnectionNode);
             }
             
             this.AddChindNodeForDbConnStr(ConfigContent.DB_CONNECTION_STRING, dbConnectionstring, DBConnectionNode);
