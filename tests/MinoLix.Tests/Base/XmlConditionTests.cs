@@ -1,0 +1,111 @@
+using System;
+using System.Xml;
+using MinoLix.Util.XmlCondition;
+using Xunit;
+
+namespace MinoLix.Tests.Base
+{
+    /// <summary>The XML condition the web side sends to the server: layout, value checks, reading back, prepending.</summary>
+    public class XmlConditionTests
+    {
+        static XmlElement Root(XmlConditionBuilder b)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(b.GetXmlCondition());
+            return doc.DocumentElement;
+        }
+
+        static string[] Names(XmlNode node)
+        {
+            var names = new string[node.ChildNodes.Count];
+            for (int i = 0; i < names.Length; i++) names[i] = node.ChildNodes[i].Name;
+            return names;
+        }
+
+        static string[] Fields(XmlElement root)
+        {
+            XmlNodeList list = root.SelectNodes("XmlConditionGroup/XMLCondition/XFieldName");
+            var names = new string[list.Count];
+            for (int i = 0; i < names.Length; i++) names[i] = list[i].InnerText;
+            return names;
+        }
+
+        static XmlConditionBuilder Sample()
+        {
+            var b = new XmlConditionBuilder("V_Contract", "Code,Name");
+            b.AppendSelCondition(2, "Amount", EnumOperator.GreaterEqual, EnumFieldDataType.Int, EnumConditionType.Value, "12", 1, EnumLinkLogic.OR);
+            b.AppendSelCondition(0, "Name", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value, "a<b", 1, EnumLinkLogic.AND);
+            b.AppendOrderCondition("Code", EnumOrderType.DESC);
+            return b;
+        }
+
+        [Fact]
+        public void ConditionsAndOrderAreWrittenInTheServersLayout()
+        {
+            XmlElement root = Root(Sample());
+            Assert.Equal("root", root.Name);
+            Assert.Equal(new[] { "ViewName", "OutputFieldList", "XmlConditionGroup", "XMLOrderConditionGroup" }, Names(root));
+            Assert.Equal("V_Contract", root["ViewName"].InnerText);
+            Assert.Equal("Code,Name", root["OutputFieldList"].InnerText);
+
+            XmlNode first = root["XmlConditionGroup"].ChildNodes[0];
+            Assert.Equal(new[] { "XLeftParenthesis", "XFieldName", "XOperator", "XDataType", "XConditionType", "XConditionValue", "XRightParenthesis", "XLinkLogic" }, Names(first));
+            Assert.Equal("((", first["XLeftParenthesis"].InnerText);
+            Assert.Equal("GreaterEqual", first["XOperator"].InnerText);
+            Assert.Equal("Int", first["XDataType"].InnerText);
+            Assert.Equal("Value", first["XConditionType"].InnerText);
+            Assert.Equal(")", first["XRightParenthesis"].InnerText);
+            Assert.Equal("OR", first["XLinkLogic"].InnerText);
+            Assert.Equal("a<b", root["XmlConditionGroup"].ChildNodes[1]["XConditionValue"].InnerText);
+
+            XmlNode order = root["XMLOrderConditionGroup"].ChildNodes[0];
+            Assert.Equal("Code", order["XFieldName"].InnerText);
+            Assert.Equal("DESC", order["XOrder"].InnerText);
+        }
+
+        [Theory]
+        [InlineData(EnumFieldDataType.Int, EnumConditionType.Value, "12", true)]
+        [InlineData(EnumFieldDataType.Int, EnumConditionType.Value, "1.5", false)]
+        [InlineData(EnumFieldDataType.Boolean, EnumConditionType.Value, "yes", false)]
+        [InlineData(EnumFieldDataType.DateTime, EnumConditionType.Value, "not a date", false)]
+        [InlineData(EnumFieldDataType.Int, EnumConditionType.Field, "OtherField", true)]
+        public void ValueConditionsMustFitTheirDataType(EnumFieldDataType type, EnumConditionType kind, string value, bool accepted)
+        {
+            var b = new XmlConditionBuilder();
+            System.Action add = () => b.AppendSelCondition(0, "F", EnumOperator.Equal, type, kind, value, 0, EnumLinkLogic.AND);
+            if (accepted)
+            {
+                add();
+                Assert.Equal(1, b.GetSelConditionCount());
+            }
+            else
+            {
+                Assert.StartsWith("conditionValue参数异常:", Assert.Throws<Exception>(add).Message);
+                Assert.Equal(0, b.GetSelConditionCount());
+            }
+        }
+
+        [Fact]
+        public void WrittenConditionsReadBackTheSame()
+        {
+            string xml = Sample().GetXmlCondition();
+            var copy = new XmlConditionBuilder("V_Contract", "Code,Name");
+            copy.AppendSelCondition(xml);
+            copy.AppendOrderCondition(xml);
+            Assert.Equal(2, copy.GetSelConditionCount());
+            Assert.Equal(1, copy.GetOrderConditionCount());
+            Assert.Equal(xml, copy.GetXmlCondition());
+        }
+
+        [Fact]
+        public void PrependedConditionsComeFirstInTheirOwnOrder()
+        {
+            var b = Sample();
+            var other = new XmlConditionBuilder();
+            other.AppendSelCondition(0, "A", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, "1", 0, EnumLinkLogic.AND);
+            other.AppendSelCondition(0, "B", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, "2", 0, EnumLinkLogic.AND);
+            b.PrependSelCondition(other.GetXmlCondition());
+            Assert.Equal(new[] { "A", "B", "Amount", "Name" }, Fields(Root(b)));
+        }
+    }
+}
