@@ -96,6 +96,15 @@ namespace MinoLix.Tests.Base
         }
 
         [Fact]
+        public void ServerDataAccessBaseReadsTheWorkingFolderConfigOnce()
+        {
+            string conn = "Data Source=127.0.0.1;Initial Catalog=CM";
+            File.WriteAllText(ConfigPath, Xml("false", "Provider=SQLOLEDB.1;" + conn, 8090));
+            Environment.CurrentDirectory = dir;
+            Assert.Equal(";" + conn, new MinoLix.EMDataAccessBase.EMDataAccessBase().dataAccess.GetDbConn().ConnectionString);
+        }
+
+        [Fact]
         public void SysConfigConnectionWinsOverTheFile()
         {
             Environment.CurrentDirectory = dir; // no DBConfig.xml here

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using MinoLix.Util;
 using MinoLix.Util.XmlCondition;
 using Xunit;
 
@@ -106,6 +107,22 @@ namespace MinoLix.Tests.Base
             other.AppendSelCondition(0, "B", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, "2", 0, EnumLinkLogic.AND);
             b.PrependSelCondition(other.GetXmlCondition());
             Assert.Equal(new[] { "A", "B", "Amount", "Name" }, Fields(Root(b)));
+        }
+
+        [Fact]
+        public void ServerTurnsTheConditionIntoParameterizedSql()
+        {
+            var b = new XmlConditionBuilder();
+            b.AppendSelCondition(2, "Amount", EnumOperator.GreaterEqual, EnumFieldDataType.Int, EnumConditionType.Value, "12", 1, EnumLinkLogic.OR);
+            b.AppendSelCondition(0, "Name", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value, "a'b", 1, EnumLinkLogic.AND);
+            b.AppendSelCondition(0, "Closed", EnumOperator.EqualNull, EnumFieldDataType.String, EnumConditionType.Value, "", 0, EnumLinkLogic.AND);
+
+            var q = EMCustomQueryCondition.GetConditionByEMConditionXml(b.GetXmlCondition());
+            Assert.Equal("((Amount>=@Amount) OR Name<>@Name) AND Closed is null ", q.WhereCondition);
+            Assert.Equal(2, q.EMParaList.Count);
+            Assert.Equal("12", q.ConditionParams["@Amount"]);
+            Assert.Equal("a'b", q.ConditionParams["@Name"]);
+            Assert.Equal("((Amount>='12') OR Name<>'a''b') AND Closed is null ", q.WhereConditionWithValues);
         }
     }
 }
