@@ -34,6 +34,14 @@ namespace MinoLix.Util.Collection
         }
 
         /// <summary>
+        /// 将分隔的字符串转换成字符串集合（去掉空项），GetCollectionString 的逆操作
+        /// </summary>
+        public static ICollection<string> GetSplitStringList(string str, char splitChar)
+        {
+            return new List<string>((str ?? string.Empty).Split(new char[] { splitChar }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        /// <summary>
         /// 获取集合中不重复元素的个数
         /// </summary>
         /// <typeparam name="T">类型T</typeparam>
