@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EMUtil;
 using System.Xml;
 using System.Data;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using MinoLix.Util.Str;
 using System.Data;
-using EMUtil;
 using MinoLix.Util;
 using System.Data.Common;
 

@@ -5,7 +5,6 @@ using System.Xml;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
-using MinoLix.Util.File;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 namespace EMAppendEventBizDataAccessLib

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using MinoLix.DA.ContractDraft;
 using MinoLix.Util.Xml;
-using MinoLix.DA.TemplateManage;
 using MinoLix.Biz.FormatDraft;
 using System.Data;
 using System.Web;

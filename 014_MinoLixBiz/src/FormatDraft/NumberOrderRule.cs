@@ -1,4 +1,3 @@
-using MinoLix.DA.TemplateManage;
 
 namespace MinoLix.Biz.FormatDraft
 {

@@ -1,6 +1,5 @@
 using System;
 using MinoLix.DataBaseClient;
-using MinoLix.DA.ParticularContract;
 using System.Data;
 using System.Data.Common;
 using MinoLix.Util.Str;

@@ -3,9 +3,6 @@ using System.Data;
 using System.Data.Common;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;
-using WelnoLor.Log;
-using MinoLix.AutoCodeRule.Process;
-using MinoLix.AutoCodeRule.DataAccess;
 using MinoLix.DA.ContractDraft;
 
 namespace MinoLix.DA.ContractDraft

@@ -1,7 +1,6 @@
 using System;
 using MinoLix.DataBaseClient;
 using System.Data;
-using MinoLix.Util.Log;
 using System.Data.Common;
 using MinoLix.Util.Str;
 

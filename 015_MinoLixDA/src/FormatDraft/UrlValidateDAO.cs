@@ -1,7 +1,6 @@
 using System;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.Util.Log;
 using System.Data;
 using System.Data.Common;
 using MinoLix.Util.DS;
