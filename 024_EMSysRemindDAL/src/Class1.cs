@@ -27,7 +27,7 @@ namespace EMSysRemindDAL
         public DataSet GetEmployeeData()
         {
             string strSql = SqlUtil.GetSelSql("员工编号,姓名,上级员工编号,移动电话,邮件", "员工视图");
-            return DaoService.GetDBDataSet(strSql);           
+            return DaoService.GetDBDataSet(strSql, new EMParameterList());           
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace EMSysRemindDAL
         public DataSet GetRemindProjectData() 
         {
             string strSql = SqlUtil.GetSelSql("*", "EMSysModuleRemindConfigView");
-            return DaoService.GetDBDataSet(strSql);        
+            return DaoService.GetDBDataSet(strSql, new EMParameterList());        
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace EMSysRemindDAL
             // Log rows come back ordered by RemindDate, so callers can rely on that order.
             string strSql = SqlUtil.GetSelSql("*", "EMSysRemindLog", null, "RemindDate");
 
-            return DaoService.GetDBDataSet(strSql);        
+            return DaoService.GetDBDataSet(strSql, new EMParameterList());        
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace EMSysRemindDAL
             // tableName and whereStr go into the SQL text as they are, so callers must pass only
             // configured module names and conditions.
             string strSql = SqlUtil.GetSelSql("*", tableName, whereStr);
-            return DaoService.GetDBDataSet(strSql);       
+            return DaoService.GetDBDataSet(strSql, new EMParameterList());       
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace EMSysRemindDAL
             // The always-false condition returns no rows but gives the table's column schema, so
             // NewRow has every column the loop sets.
             string strSql = SqlUtil.GetSelSql("*", "预警提醒信息表", "1=2");
-            DataSet ds = DaoService.GetDBDataSet(strSql);
+            DataSet ds = DaoService.GetDBDataSet(strSql, new EMParameterList());
 
             foreach (string RemindMan in RemindObj.RemindManList)
             {
@@ -165,7 +165,7 @@ namespace EMSysRemindDAL
         public DataSet GetNoWorkDays()
         {
             string strSql = SqlUtil.GetSelSql("NoWorkDate", "EMNoWorkDays");
-            DataSet ds = DaoService.GetDBDataSet(strSql);
+            DataSet ds = DaoService.GetDBDataSet(strSql, new EMParameterList());
             return ds;
         }
 
@@ -176,7 +176,7 @@ namespace EMSysRemindDAL
         public DataSet GetWorkTimeSpanDS()
         {
             string strSql = SqlUtil.GetSelSql("StartHour,OverHour,StartMinute,OverMinute,StartDate,OverDate", "EMWorkTimespan");
-            DataSet ds = DaoService.GetDBDataSet(strSql);
+            DataSet ds = DaoService.GetDBDataSet(strSql, new EMParameterList());
             return ds;
         }
 

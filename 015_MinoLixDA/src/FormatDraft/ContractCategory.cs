@@ -104,7 +104,7 @@ namespace MinoLix.DA.FormatDraft
 				AutoCodeBuilder acb = new AutoCodeBuilder();
 				acb.DataBaseInf = Bao.DaoService;
 				string templateID = "";
-				if(acb.CreateNewCode("格式化合同模板表", "合同模板编号",ref templateID) ==false )
+				if(acb.CreateNewCode("格式化合同模板表", "合同模板编号",out templateID) ==false )
 				{
 					errMsg = "生成模板合同编号出错!";
 					DataXml="";

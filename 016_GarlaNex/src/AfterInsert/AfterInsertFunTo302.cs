@@ -1,6 +1,4 @@
-using MinoLix.Enums;
 using System.Data.SqlClient;
-using EvveVex;
 
 namespace GarlaNex.AfterInsert
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using MinoLix.Enums;
 using System.Data.SqlClient;
-using EvveVex;
 
 namespace GarlaNex.BeforeInsert
 {

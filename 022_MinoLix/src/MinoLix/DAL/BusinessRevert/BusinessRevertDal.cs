@@ -4,8 +4,8 @@ using MinoLix.DA;
 using System.Data;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.DataCache;
 using MinoLix.Util;
+using MinoLix.Util.DS;
 
 namespace MinoLix.DAL.BusinessRevert
 {
