@@ -1,0 +1,116 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using MinoLix.Biz.FormatContractDraft;
+using MinoLix.Biz.FormatDraft;
+using MinoLix.DA.ContractDraft;
+using Xunit;
+
+namespace MinoLix.Tests.Group1
+{
+    public class DraftNumberingTests
+    {
+        static DraftNumRuleBL RulesFrom(InMemoryDataAccess data)
+        {
+            InMemoryDataAccess.UseLocalConnectionString();
+            var bl = new DraftNumRuleBL();
+            var dal = (DraftNumRuleDA)typeof(DraftNumRuleBL).GetField("_dal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bl);
+            InMemoryDataAccess.Attach(dal, data);
+            return bl;
+        }
+
+        static InMemoryDataAccess Rules(params string[][] rows)
+        {
+            var data = new InMemoryDataAccess();
+            var t = data.Add("格式化合同草案模板编号规则表", "编号", "排序规则", "编号前缀", "编号后缀", "是否自增");
+            foreach (var r in rows) t.Rows.Add(r);
+            return data;
+        }
+
+        [Theory]
+        [InlineData(1, "一")]
+        [InlineData(10, "一十")]
+        [InlineData(20, "二十")]
+        [InlineData(105, "一百零五")]
+        [InlineData(1010, "一千零一十")]
+        public void ChineseNumbersDropTrailingZero(int value, string expected)
+        {
+            Assert.Equal(expected, ContractDraftTemplateUtils.IntToChineseSmallChar(value));
+        }
+
+        [Theory]
+        [InlineData(1, true, "a")]
+        [InlineData(26, true, "z")]
+        [InlineData(27, true, "aa")]
+        [InlineData(52, true, "zz")]
+        [InlineData(3, false, "C")]
+        public void LetterNumbersRepeatAfterZ(int value, bool lower, string expected)
+        {
+            Assert.Equal(expected, ContractDraftTemplateUtils.IntToEnglishChar(value, lower));
+        }
+
+        [Theory]
+        [InlineData(NumberOrderRule.EnglishLower, 0)]
+        [InlineData(NumberOrderRule.EnglishUpper, 1)]
+        [InlineData(NumberOrderRule.Numer, 2)]
+        [InlineData(NumberOrderRule.ChineseUpper, 3)]
+        [InlineData(NumberOrderRule.SpecialChar, 4)]
+        public void NumberOrderRuleKeepsStoredValues(NumberOrderRule rule, int stored)
+        {
+            Assert.Equal(stored, (int)rule);
+        }
+
+        [Fact]
+        public void PreviewShowsEachRuleThreeTimesInRowsOfThree()
+        {
+            var bl = RulesFrom(Rules(
+                new[] { "R1", "1", "第", "条", "True" },
+                new[] { "R2", "一", "(", ")", "True" },
+                new[] { "R3", "A", "<", ">", "False" },
+                new[] { "R'4", "a", "", ".", "True" },
+                new[] { "R5", "X", "第", "条", "True" }));
+
+            string html, err;
+            Assert.True(bl.GetDraftNumRulePreViewHtml(out html, out err));
+
+            Assert.Contains("<li>第1条 合同文本</li><li>第2条 合同文本</li><li>第3条 合同文本</li>", html);
+            Assert.Contains("<li>(一) 合同文本</li><li>(二) 合同文本</li><li>(三) 合同文本</li>", html);
+            // a rule that does not increase prints prefix, rule and suffix, HTML-encoded
+            Assert.Equal(3, Regex.Matches(html, "<li>&lt;A&gt; 合同文本</li>").Count);
+            Assert.Contains("<li>a. 合同文本</li><li>b. 合同文本</li><li>c. 合同文本</li>", html);
+            // an unknown rule gives only prefix and suffix
+            Assert.Contains("<li>第条 合同文本</li>", html);
+            // a row break after every third cell, none after the last
+            Assert.Equal(1, Regex.Matches(html, "</tr><tr>").Count);
+            Assert.EndsWith("</td></tr></table>", html);
+            // the id's quote cannot close the script string inside the attribute
+            Assert.DoesNotContain("'R'4'", html);
+            Assert.DoesNotContain("\"R'4\"", html);
+            Assert.Matches("li_even.*li_odd.*li_even.*li_odd.*li_even", html);
+        }
+
+        [Fact]
+        public void RuleByIdReturnsOnlyItsTableNode()
+        {
+            var bl = RulesFrom(Rules(new[] { "R1", "1", "第", "条", "True" }, new[] { "R2", "a", "", ".", "False" }));
+            string xml, err;
+            Assert.True(bl.GetDraftNumRuleByNumRuleID("R2", out xml, out err));
+            Assert.StartsWith("<Table>", xml);
+            Assert.Contains("<编号>R2</编号>", xml);
+            Assert.DoesNotContain("R1", xml);
+        }
+
+        [Fact]
+        public void FailedQueryReturnsFalseWithReason()
+        {
+            var data = Rules();
+            data.Failure = new InvalidOperationException("no database");
+            var bl = RulesFrom(data);
+            string html, err;
+            Assert.False(bl.GetDraftNumRulePreViewHtml(out html, out err));
+            Assert.Equal("", html);
+            Assert.Contains("no database", err);
+        }
+    }
+}
