@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Transactions;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.IO;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 

@@ -2,11 +2,8 @@ using System.Data;
 using System.Data.Common;
 using System.Transactions;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.IO;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
-using MinoLix.Util.Err;
-using MinoLix.Util.File;
 using DA = MinoLix.DA;
 
 namespace MinoLix.BaseBusiness

@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.Common;
 using System.Transactions;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.IO;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using DA = MinoLix.DA;
-using MinoLix.Util.Err;
 namespace MinoLix.BaseBusiness
 {
     /// <summary>岗位类

@@ -1,12 +1,8 @@
 using System;
 using System.Linq.Expressions;
 using System.Text;
-using MinoLix.MetaDataContract;
 using MinoLix.Core;
 using System.Data.Common;
-using MinoLixGroup.EMDataAccess;
-using MinoLix.EntityClassCoop;
-using MinoLix.CommonFun;
 
 namespace MinoLix.BudgetControl
 {

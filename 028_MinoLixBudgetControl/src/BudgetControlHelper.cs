@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using MinoLix.Identification;
-using MinoLix.Query.Class;
 using MinoLix.Util;
 using MinoLix.EMData;
 using System.Xml.Linq;

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Xml;
-using MinoLix.Identification;
-using MinoLix.Query.Class;
 using MinoLix.Util;
 using MinoLix.EMData;
-using EMSysMetaDataContract;
 
 namespace MinoLix.BudgetControl
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using MinoLix.Query.Class;
 using MinoLix.Util;
 
 namespace MinoLix.BudgetControl

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using MinoLix.BaseBusiness.Model;
 using MinoLix.Util.DS;
-using MinoLix.Util.Expression;
 
 namespace MinoLix.Remind
 {

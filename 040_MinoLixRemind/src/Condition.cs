@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MinoLix.Math;
 using System.Data;
 using MinoLix.BaseBusiness.Model;
-using MinoLix.Util.Expression;
 using MinoLix.Util.DS;
 
 

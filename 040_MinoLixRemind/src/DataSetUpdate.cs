@@ -1,6 +1,5 @@
 using MinoLix.DA;
 using MinoLix.Util.Str;
-using MinoLix.NewUtil;
 
 using System;
 using System.Data;

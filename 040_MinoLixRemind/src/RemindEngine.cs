@@ -5,7 +5,6 @@ using System.Linq;
 using MinoLix.BaseBusiness;
 using MinoLix.Util.Collection;
 using MinoLix.Util.DS;
-using MinoLix.Util.Expression;
 using NLog;
 
 namespace MinoLix.Remind

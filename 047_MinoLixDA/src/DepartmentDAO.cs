@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EMWFDataAccess.DAGeneric;
 using System.Data;
 using MinoLix.Util.Str;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using MinoLix.DataModel.WorkFlow;

@@ -3,7 +3,6 @@ using System.Text;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;
 using System.Data;
-using MinoLix.ADO;
 
 namespace MinoLix.DA
 {

@@ -9,7 +9,6 @@ using MinoLix.Util.Str;
 using NLog;
 using MinoLix.DataBaseClient;
 using MinoLix.Common.EmException;
-using MinoLix.Util.Xml.XmlReflection;
 
 namespace MinoLix.DA
 {

@@ -1,12 +1,8 @@
 using MinoLix.Util.Xml;
 using MinoLix.DataModel.WorkFlow;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.Util.Str;
 using NLog;
-using MinoLix.Util.Exceptions;
-using EMEnum.WorkFlow;
 using MinoLix.Util.DS;
-using EMWorkFlowConditionCompile.Common;
 
 namespace MinoLix.DA
 {

@@ -1,5 +1,4 @@
 using System;
-using MinoLix.Data;
 
 namespace MinoLix.DataModel.WorkFlow
 {

@@ -1,6 +1,5 @@
 using MinoLix.DataBaseClient;
 using System.Data;
-using MinoLix.ADO;
 
 namespace MinoLix.DA.AddIn
 {

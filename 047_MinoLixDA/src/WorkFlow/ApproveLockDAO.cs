@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using NLog;
 using MinoLix.DataModel.WorkFlow;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 

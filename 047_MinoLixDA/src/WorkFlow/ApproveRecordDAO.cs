@@ -7,9 +7,7 @@ namespace MinoLix.DA.WorkFlow
     using System.Data.Common;
     using MinoLix.DataBaseClient;
     using MinoLix.Util.Str;
-    using MinoLix.Util.Time;
     using MinoLix.DataModel.WorkFlow;
-    using MinoLix.DataBaseClient.Databases.Sql;
     using System.Data.SqlClient;
     using EMOnWorkTime;
     using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.Util.Xml;
 using System.Xml;
 using MinoLix.Util.Str;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;

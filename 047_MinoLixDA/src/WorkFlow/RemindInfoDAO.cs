@@ -2,7 +2,6 @@ using System;
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.ADO;
 using MinoLix.DataModel.WorkFlow;
 
 namespace MinoLix.DA.WorkFlow

@@ -1,6 +1,5 @@
 using System.Data;
 using MinoLix.Util.Str;
-using EMWFDataAccess.DAGeneric;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.Util.DS;
 

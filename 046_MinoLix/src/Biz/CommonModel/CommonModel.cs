@@ -4,9 +4,7 @@ namespace MinoLix.Biz.CommonModel
     using System.Data;
     using System.Xml;
 
-    using Minolix.Util.Web;
 
-    using MinoLix.Biz.CommonModel.ModuleSetting.ForWorkFlow;
     using MinoLix.Common.EmException;
     using MinoLix.DA;
     using MinoLix.Util.DS;

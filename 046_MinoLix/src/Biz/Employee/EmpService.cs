@@ -1,5 +1,4 @@
 using System;
-using Galrovo.Em.Biz.Common;
 using MinoLix.DA;
 using System.Data;
 using MinoLix.Remind;

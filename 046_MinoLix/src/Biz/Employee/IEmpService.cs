@@ -1,4 +1,3 @@
-using MinoLix.WebEntity;
 using MinoLix.DA;
 using MinoLix.Util.Xml;
 

@@ -3,7 +3,6 @@ using System.Data;
 using MinoLix.Common.EmException;
 using MinoLix.DA;
 using MinoLix.Util.Xml;
-using MinoLix.DataModel.HandOver;
 using MinoLix.Biz.HandOver;
 
 namespace MinoLix.Biz.HandOver

@@ -1,11 +1,8 @@
 using System;
 using MinoLix.DA;
-using MinoLix.DataModel.SysModelist;
 using MinoLix.Util.Xml;
 using System.Data;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.DataModel.PopedomDataSchema;
-using MinoLix.DataModel.CHContractDraft;
 namespace MinoLix.Biz.SysModelistBiz
 {
     /// <summary>

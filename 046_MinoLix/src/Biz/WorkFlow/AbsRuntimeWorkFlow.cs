@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.DataModel.PMP;
 using MinoLix.Util.DS;
 using MinoLix.DA.WorkFlow;
 using MinoLix.DA;

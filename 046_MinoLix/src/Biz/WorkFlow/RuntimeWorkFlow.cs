@@ -7,25 +7,15 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using MinoLix.AppModule.WorkFlowConditionCompile.ConditionCompilation;
-using MinoLix.Biz.BaseData;
 using MinoLix.Biz.Employee;
-using MinoLix.Biz.ModifyOutFuncInfo;
-using MinoLix.Biz.Organization;
-using MinoLix.Biz.ProcedureExec;
 using MinoLix.Biz.RemindBuilder;
-using MinoLix.Common.DAO;
 using MinoLix.Common.EmException;
-using MinoLix.Common.MentalSet;
 using MinoLix.DA;
-using MinoLix.DA.NewLogin;
 using MinoLix.DA.WorkFlow;
-using MinoLix.DataModel.Login;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.Remind;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using MinoLix.Util.StringExtension;
 using System.Data.Common;
 
 #endregion

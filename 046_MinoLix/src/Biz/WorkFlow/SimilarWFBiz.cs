@@ -3,7 +3,6 @@ using System.Text;
 using MinoLix.Biz.Employee;
 using MinoLix.DA;
 using MinoLix.DA.WorkFlow;
-using MinoLix.WebEntity;
 using System.Data;
 using MinoLix.Util.DS;
 using MinoLix.DataModel.WorkFlow;

@@ -10,23 +10,13 @@ using System.Data;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.Util.Xml;
 using MinoLix.DA.WorkFlow;
-using MinoLix.Base;
-using MinoLix.DataModel.Module;
 using MinoLix.Util.DS;
 using MinoLix.DA;
-using MinoLix.DataModel.HumanResource;
-using MinoLix.DA.HumanResource;
-using MinoLix.DA.PrintManage;
 using MinoLix.Biz.WFPDFCreator;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.IO;
-using MinoLix.DA.CommonModel;
-using MinoLix.Biz.EmploymentProportion;
-using MinoLix.DA.PowerManage;
-using MinoLix.Remind.RemindModelManage;
 
-using EMBetweenModelAutoFillData;
 
 
 

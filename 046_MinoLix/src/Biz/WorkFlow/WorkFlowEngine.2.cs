@@ -1,5 +1,4 @@
 using MinoLix.DA;
-using MinoLix.DataModel.Approve;
 
 
 namespace MinoLix.Biz.WorkFlow

@@ -1,0 +1,66 @@
+using System;
+using System.Data;
+using System.Linq;
+using MinoLix.AutoCodeCreator;
+using Xunit;
+
+namespace MinoLix.Tests.Group2
+{
+    public class CodeCreationTests
+    {
+        static DataSet Change(string owner)
+        {
+            return FakeDataAccess.Table("责任人,变更后合同编号,流水号", new object[] { owner, "", "" });
+        }
+
+        static FakeDataAccess Db()
+        {
+            return new FakeDataAccess()
+                .On("FROM 员工表", p => (string)FakeDataAccess.Param(p, "@员工编号") == "E1"
+                    ? FakeDataAccess.Table("员工编号,部门编号", new object[] { "E1", "D01" }) : new DataSet())
+                .On("FROM 部门表", FakeDataAccess.Table("部门编号,部门代码", new object[] { "D01", "HT" }));
+        }
+
+        [Fact]
+        public void NewNumberTakesTheSmallestFreeSerialOfDraftsAndChanges()
+        {
+            var db = Db()
+                .On("合同草案视图", FakeDataAccess.Table("流水号", new object[] { "1" }, new object[] { "2" }, new object[] { "4" }))
+                .On("合同变更细节视图", FakeDataAccess.Table("流水号", new object[] { "3" }, new object[] { "6" }));
+            var ds = Change("E1");
+
+            new EMCreatorAutoCode_3812().CreatAutoCode(ds, "变更后合同编号", 3812, "", db);
+
+            Assert.Equal("HT-" + DateTime.Now.Year + "-005", ds.Tables[0].Rows[0]["变更后合同编号"]);
+            Assert.Equal("5", ds.Tables[0].Rows[0]["流水号"]);
+            Assert.Empty(db.Executed);
+        }
+
+        [Fact]
+        public void RejectedDraftNumberIsReusedAndTheOldRecordVoided()
+        {
+            var db = Db().On("from 合同草案表", FakeDataAccess.Table("合同编号,流水号", new object[] { "HT-2026-004", "4" }));
+            var ds = Change("E1");
+
+            new EMCreatorAutoCode_3810().CreatAutoCode(ds, "变更后合同编号", 3810, "", db);
+
+            Assert.Equal("HT-2026-004", ds.Tables[0].Rows[0]["变更后合同编号"]);
+            Assert.Equal("4", ds.Tables[0].Rows[0]["流水号"]);
+            var voided = db.Executed.First(e => e.Key.StartsWith("update 合同草案表"));
+            Assert.StartsWith("HT-2026-004_作废_", (string)FakeDataAccess.Param(voided.Value, "@合同编号"));
+            Assert.Contains(db.Executed, e => e.Key.StartsWith("update 审批记录表"));
+            Assert.Contains(db.Executed, e => e.Key.StartsWith("update 流程实例表"));
+        }
+
+        [Fact]
+        public void MissingDataOrDepartmentStopsTheNumber()
+        {
+            var empty = new DataSet();
+            empty.Tables.Add();
+            Assert.Throws<Exception>(() => new EMCreatorAutoCode_303().CreatAutoCode(empty, "合同编号", 303, "", Db()));
+            var unknown = FakeDataAccess.Table("责任人,合同编号,流水号", new object[] { "E9", "", "" });
+            var ex = Assert.Throws<Exception>(() => new EMCreatorAutoCode_303().CreatAutoCode(unknown, "合同编号", 303, "", Db()));
+            Assert.Contains("部门编号为空", ex.Message);
+        }
+    }
+}

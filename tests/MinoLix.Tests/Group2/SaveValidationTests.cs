@@ -1,0 +1,54 @@
+using System.Data;
+using MinoLix.EMValidation;
+using Xunit;
+
+namespace MinoLix.Tests.Group2
+{
+    public class SaveValidationTests
+    {
+        static IBeforeSaveValidateLib Validator(FakeDataAccess db, string direction, string supplier, string category)
+        {
+            IBeforeSaveValidateLib v = new ValidationContractBLL_3810();
+            v.dataAccess = db;
+            v.MasterData = FakeDataAccess.Table("供应商编号,客户编号,分类编号,收付方向", new object[] { supplier, "", category, direction });
+            return v;
+        }
+
+        static FakeDataAccess Db(params string[] uploaded)
+        {
+            var files = FakeDataAccess.Table("供应商编号,资质文件类别");
+            foreach (var u in uploaded) files.Tables[0].Rows.Add("S1", u);
+            // category C has no settings of its own; its parent B requires L1 and L2
+            return new FakeDataAccess()
+                .On("合同分类表", FakeDataAccess.Table("分类编号,上级分类编号", new object[] { "B", "-1" }, new object[] { "C", "B" }))
+                .On("资质审查设置表", p => (string)FakeDataAccess.Param(p, "@合同类别") == "B"
+                    ? FakeDataAccess.Table("合同类别,所需资质文件明细", new object[] { "B", "L1,L2" })
+                    : new DataSet())
+                .On("资质文件信息表", files);
+        }
+
+        [Theory]
+        [InlineData(new[] { "L1", "L2" }, true)]
+        [InlineData(new[] { "L2" }, false)]
+        [InlineData(new string[0], false)]
+        public void SupplierMustHoldEveryLicenceTheNearestConfiguredCategoryNames(string[] uploaded, bool pass)
+        {
+            string msg;
+            Assert.Equal(pass, Validator(Db(uploaded), "付款", "S1", "C").ExecuteValidate(out msg));
+            Assert.Equal(pass ? "" : "当前供应商缺少本合同类别必须上传的资质文件", msg);
+        }
+
+        [Theory]
+        [InlineData("收款", "", "", true, "")]
+        [InlineData("付款", "", "C", false, "供应商编号为空")]
+        [InlineData("付款", "S1", "", false, "合同类别为空")]
+        public void IncomingContractsPassAndMissingIdsFail(string direction, string supplier, string category, bool pass, string expected)
+        {
+            var db = Db();
+            string msg;
+            Assert.Equal(pass, Validator(db, direction, supplier, category).ExecuteValidate(out msg));
+            Assert.Equal(expected, msg);
+            Assert.Empty(db.Queried);
+        }
+    }
+}
