@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MinoLix.Util.Expression;
 using System.Data;
 using System.Linq;
 using MinoLix.BaseBusiness.Model;

@@ -77,7 +77,7 @@ namespace MinoLix.Remind
             UpdateAdapter = DataAccess.GetDBDataAdapter();
             // The condition 1<>1 makes the select return no rows, so Fill loads column structure
             // only.
-            UpdateAdapter.SelectCommand = DataAccess.GetDbCommand(StringExtension.EMFormat("select * from {0} where 1<>1",TableName));
+            UpdateAdapter.SelectCommand = DataAccess.GetDbCommand(StringExtension.EMFormat("select * from {0} where 1<>1",TableName), null);
             DbCmdBuilder = DataAccess.GetDBCommandBuilder(UpdateAdapter);
 
             // Fill gives the column list, while FillSchema with SchemaType.Source adds the primary

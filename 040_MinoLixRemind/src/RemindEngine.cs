@@ -1,4 +1,5 @@
 using System;
+using MinoLix.Util.Expression;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -28,9 +28,8 @@ namespace MinoLix.Remind
 			string[] executeTimeHourArr = config.ExecTimeHour.Split(',');
 			if (executeTimeHourArr!=null && executeTimeHourArr.Length>0)
 			{
-				// A match on the current hour returns false before the cycle rules are looked at
-				// at all.
-				if(executeTimeHourArr.Contains(System.DateTime.Now.Hour.ToString("00")))
+				// Outside the configured hours nothing is sent; the cycle rules are not looked at.
+				if(!executeTimeHourArr.Contains(System.DateTime.Now.Hour.ToString("00")))
 				{
 					return false;
 				}

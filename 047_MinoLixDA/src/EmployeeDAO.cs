@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using MinoLix.DA.WorkFlow;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;

@@ -489,7 +489,7 @@ namespace MinoLix.DA
                 // The 是否一审 column and its parameter are added only on the business translate page.
                 // The column list and the value list must both grow together, or the insert would
                 // have mismatched counts.
-                if (WorkFlowTranslateVer.GetTranslatePage() == WorkFlowTransPage.WorkFlowTransPage_Business)
+                if (WorkFlowTranslateVer.GetTranslatePage() == WorkFlowTranslateVer.EMTransferPageControlls.Normal)
                 {
                     sUInsertColumn.Append(",是否一审");
                     sUInsertValue.Append(",@isFirstApp");
@@ -589,7 +589,7 @@ namespace MinoLix.DA
 
                 // The optional 是否一审 assignment is appended before the where clause is added, so
                 // the SET list stays contiguous.
-                if (WorkFlowTranslateVer.GetTranslatePage() == WorkFlowTransPage.WorkFlowTransPage_Business)
+                if (WorkFlowTranslateVer.GetTranslatePage() == WorkFlowTranslateVer.EMTransferPageControlls.Normal)
                 {
                     sUpdateSql.Append(",是否一审=@isFirstApp");
                     DB.ParamList.Add("@isFirstApp", FSORNode.IsFirstApp);
@@ -1531,7 +1531,7 @@ namespace MinoLix.DA
                 // number.
                 string selSql = SqlUtil.GetSelSql("*", "EMModuleExecProcedureConfig", 
                     "OperatorOpportunity=@OperatorOpportunity and EMGNID=@funId and (TriggerType="
-                    + (int)WorkFlowTriggerType.WFTriggerType.ProcedureApp + " or TriggerType is null)");
+                    + (int)ExecProcedureTriggerTypeEnum.AutoTrigger + " or TriggerType is null)");
                 EMParameterList Parameters = new EMParameterList();
                 Parameters.Clear();
                 Parameters.Add("@OperatorOpportunity", operaotrMode);

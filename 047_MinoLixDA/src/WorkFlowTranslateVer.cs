@@ -23,7 +23,9 @@ namespace MinoLix.DA
         public enum EMTransferPageControlls
         {
             AnTaWorkFlow,
-            BasicWorkFlow
+            BasicWorkFlow,
+            Normal,
+            合同审批
         }
     }
 }

@@ -340,7 +340,25 @@ namespace MinoLix.DataModel.WorkFlow
         //等待自己表示审批会签意见...
         WaitForExpressAppMindByMe,
 
-        WaitMeSubmitToNextNode		//等待自己执行提交到下一步操作
+        WaitMeSubmitToNextNode,		//等待自己执行提交到下一步操作
+
+        // States that WorkFlowAssistant.GetWorkFlowOperateState reports.
+        NoNeed,
+        Start,
+        HavingInFlow,
+        Hanged,
+        LockApp,
+        ActivateProxy,
+        ActivateChgEmp,
+        ActivatePost,
+        WaitExpertMind,
+        BeExam,
+        Countersign,
+        Another,
+        OtherCounterSign,
+        Modified,
+        PostModified,
+        LastsExamine
 
     }
 
@@ -357,6 +375,8 @@ namespace MinoLix.DataModel.WorkFlow
         AbleInsertApprove = 1,          //可以插入审批节点
         AbleInsertMoot = 2,             //可以插入会签节点
         AllAble = 3,                    //都可以的
+        AcceptPreNode = 4,              //只可以插入前置节点
+        NewNodeCntPre = 5,              //新插入节点之后，不可再插入后续节点
     }
 
     /// <summary>
@@ -366,5 +386,7 @@ namespace MinoLix.DataModel.WorkFlow
     {
         NoneCondition = 0,              //无任何条件
         PreNodeDisagree = 1,            //上一个节点不同意的情况下执行本节点
+        AllNodsIsAgree = 2,             //同步节点全部同意时跳过其后的同步节点
+        OneNodeAgree = 3,               //同步节点一个同意时沿用其审批人
     }
 }

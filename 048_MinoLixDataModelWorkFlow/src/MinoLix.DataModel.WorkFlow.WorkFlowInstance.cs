@@ -6,7 +6,7 @@ namespace MinoLix.DataModel.WorkFlow
     /// <summary>
     /// 工作流实例数据模型类
     /// </summary>
-    public class WorkFlowInstance : VELBENEX.DataModel.EMDataModelBase
+    public class WorkFlowInstance : EMDataModelBase
     {
         #region 构造函数
 

@@ -7,7 +7,7 @@ namespace MinoLix.DataModel.WorkFlow
     /// <summary>
     /// 工作流节点模板数据模型类
     /// </summary>
-    public class WorkFlowNodeTemplate : VELBENEX.DataModel.EMDataModelBase
+    public class WorkFlowNodeTemplate : EMDataModelBase
     {
 
         #region 构造函数

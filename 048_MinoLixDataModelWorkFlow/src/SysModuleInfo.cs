@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 
 namespace MinoLix.DataModel.WorkFlow

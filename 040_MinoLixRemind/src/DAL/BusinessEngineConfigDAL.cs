@@ -17,7 +17,7 @@ namespace MinoLix.Remind.DAL
         {
             string sql = "select * from 业务引擎配置表";
 
-            return DataAccess.GetDBDataSet(sql);
+            return DataAccess.GetDBDataSet(sql, null);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace MinoLix.Remind.DAL
         public DataSet GetData(string sqlStr)
         {
             // Runs the given SQL text as is, so callers must build it safely themselves.
-            return DaoService.GetDBDataSet(sqlStr);
+            return DaoService.GetDBDataSet(sqlStr, null);
         }
     }
 }

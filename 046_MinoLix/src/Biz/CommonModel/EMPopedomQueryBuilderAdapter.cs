@@ -16,7 +16,7 @@ namespace MinoLix.Biz.CommonModel
             // True only when the compiled workflow condition type is COOP.
             get
             {
-                if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.COOP)
+                if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.cooperationEditionWF)
                 {
                     return true;
                 }

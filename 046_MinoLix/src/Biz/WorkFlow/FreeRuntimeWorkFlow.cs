@@ -339,7 +339,7 @@ namespace MinoLix.Biz.WorkFlow
                 xDoc.Load("DBConfig.xml");
                 string isEnableRemindEngine = XmlOperator.GetInnerText(xDoc, "EnableRemindEngine");
                 if(!string.IsNullOrEmpty(isEnableRemindEngine) && bool.Parse(isEnableRemindEngine))
-                new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.ExecuteAfterStart, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Remind_Approve, workFlowSign.UserId, workFlowSign.KeyFieldValue);
             }
         }
         #endregion
@@ -477,7 +477,7 @@ namespace MinoLix.Biz.WorkFlow
 
               if (EnableRemindEngine)
               {
-                  new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.ExecuteAfterPass, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                  new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_PASS, workFlowSign.UserId, workFlowSign.KeyFieldValue);
               }
 
             }
@@ -486,7 +486,7 @@ namespace MinoLix.Biz.WorkFlow
                 UpdateAppEndStateVal(WFAppEndState.FailApprove);
               if (EnableRemindEngine)
               {
-                  new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.ExecuteAfterReject, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                  new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_NO_PASS, workFlowSign.UserId, workFlowSign.KeyFieldValue);
               }
             }
         }
@@ -1239,7 +1239,7 @@ namespace MinoLix.Biz.WorkFlow
                         bool EnableRemindEngine = !string.IsNullOrEmpty(isEnableRemindEngine) && bool.Parse(isEnableRemindEngine);
                         if (EnableRemindEngine)
                         {
-                            new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.ExecuteAfterBack, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                            new RemindEngine().Execute(workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Back_Update, workFlowSign.UserId, workFlowSign.KeyFieldValue);
                         }
                        
                         break;

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using MinoLix.Biz.Employee;
+using ModifyOutFuncInfo;
 using MinoLix.Biz.RemindBuilder;
 using MinoLix.Common.EmException;
 using MinoLix.DA;
@@ -137,7 +138,7 @@ namespace MinoLix.Biz.WorkFlow
                 CommonModelDAO commonModel = new CommonModelDAO();
                 DataSet ds = commonModel.GetModuleExtendInfo(GNID); //查询功能编号扩展信息
 
-                if (!ds.IsNullOrEmpty() && !ds.IsEmptyRows())
+                if (!DataSetUtil.IsNullOrEmpty(ds) && !ds.IsEmptyRows())
                 {
                     DataRow row = ds.Tables[0].Rows[0];
                     // A database null becomes an empty field name. Entries stay null if no
@@ -289,8 +290,8 @@ namespace MinoLix.Biz.WorkFlow
                 if (insertPosition)
                 {
                     //当插入前置节点时，不允许再插入前置或者后续节点；
-                    newWorkFlowNodeArray[iRow].IsAbleInsertPre = EnumInsertNode.Unable;
-                    newWorkFlowNodeArray[iRow].IsAbleInsertAft = EnumInsertNode.Unable;
+                    newWorkFlowNodeArray[iRow].IsAbleInsertPre = EnumInsertNode.UnAble;
+                    newWorkFlowNodeArray[iRow].IsAbleInsertAft = EnumInsertNode.UnAble;
                 }
                 else //当插入后续节点时，允许当前节点后续节点插入前置节点，不再允许插入新的后续节点
                 {
@@ -956,7 +957,7 @@ namespace MinoLix.Biz.WorkFlow
             {
                 DataSet souceData = SourceDataOfApprove;
                 var re = new RemindEngine();
-                re.Execute(workFlowSign.Gnid, souceData, ExecuteType.业务送审, workFlowSign.UserId,
+                re.Execute(workFlowSign.Gnid, souceData, ExecuteType.Remind_Approve, workFlowSign.UserId,
                                      workFlowSign.KeyFieldValue);
             }
         }
@@ -1079,7 +1080,7 @@ namespace MinoLix.Biz.WorkFlow
                 if (EnableRemindEngine)
                 {
                     var re = new RemindEngine();
-                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.流程通过,
+                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_PASS,
                                      workFlowSign.UserId, workFlowSign.KeyFieldValue);
                 }
             }
@@ -1089,7 +1090,7 @@ namespace MinoLix.Biz.WorkFlow
                 if (EnableRemindEngine)
                 {
                     var re = new RemindEngine();
-                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.流程未通过,
+                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_NO_PASS,
                                      workFlowSign.UserId, workFlowSign.KeyFieldValue);
                 }
             }
@@ -2013,7 +2014,7 @@ namespace MinoLix.Biz.WorkFlow
                     if (EnableRemindEngine)
                     {
                         var re = new RemindEngine();
-                        re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.流程环节同意后并未处理, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                        re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_Process, workFlowSign.UserId, workFlowSign.KeyFieldValue);
                     }
                     break;
                 case "不同意":
@@ -2182,7 +2183,7 @@ namespace MinoLix.Biz.WorkFlow
                 exectueResultApp = "终审同意";
                 var driverTask = new WorkFlowCon();
                 // This runs only on final agreement, after the report is saved.
-                driverTask.ExecuteExtensionInfoStoredProcedures(ExecProcedureExecOpportunityEnum.EnbeforeSubmitApproveProc,
+                driverTask.ExecuteExtensionInfoStoredProcedures(ExecProcedureExecOpportunityEnum.AfterWorkFlowFinish,
                                                    workFlowSign.Gnid, workFlowSign.KeyFieldValue.ToString());
             }
             //如果当前不是强制性的则需要发送提示

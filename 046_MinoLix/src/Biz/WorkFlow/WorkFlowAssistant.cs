@@ -470,8 +470,8 @@ namespace MinoLix.Biz.WorkFlow
 
             execOperation = new ExecOperation();
             //普通插入节点
-            execOperation.IsAbleInsertPre = EnumInsertNode.Disable;
-            execOperation.IsAbleInsertAft = EnumInsertNode.Disable;
+            execOperation.IsAbleInsertPre = EnumInsertNode.UnAble;
+            execOperation.IsAbleInsertAft = EnumInsertNode.UnAble;
             execOperation.IsAbleConsultMind = false;
             execOperation.IsSpecialNode = false;
             workFlowType = string.Empty;
@@ -2329,7 +2329,7 @@ namespace MinoLix.Biz.WorkFlow
 
         public bool GetImageField(string guid, out byte[] imageField)
         {
-            MinoLix.Biz.WorkFlow.WorkFlowAssisant.AnnexOperate newPdfUrl = new MinoLix.Biz.WorkFlow.WorkFlowAssisant.AnnexOperate();
+            AnnexOperateDAO newPdfUrl = new AnnexOperateDAO();
 
             return newPdfUrl.GetImageField(guid, out imageField);
         }

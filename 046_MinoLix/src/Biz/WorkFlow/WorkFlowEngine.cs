@@ -408,7 +408,7 @@ namespace MinoLix.Biz.WorkFlow
                 if (!string.IsNullOrEmpty(remindAnnexName))
                 {
                     Byte[] imageByte = null;
-                    WorkFlowAssisant.AnnexOperate annexOperate = new WorkFlowAssisant.AnnexOperate();
+                    AnnexOperateDAO annexOperate = new AnnexOperateDAO();
                     annexOperate.GetImageField(remindAnnexGuid, out imageByte);
                     dr["征询附件文件名"] = remindAnnexName;
                     dr["征询附件"] = imageByte;
@@ -486,7 +486,7 @@ namespace MinoLix.Biz.WorkFlow
                 if (!string.IsNullOrEmpty(remindAnnexName))
                 {
                     Byte[] imageByte = null;
-                    WorkFlowAssisant.AnnexOperate annexOperate = new WorkFlowAssisant.AnnexOperate();
+                    AnnexOperateDAO annexOperate = new AnnexOperateDAO();
                     annexOperate.GetImageField(remindAnnexGuid, out imageByte);
                     dr["征询附件文件名"] = remindAnnexName;
                     dr["征询附件"] = imageByte;
@@ -528,7 +528,7 @@ namespace MinoLix.Biz.WorkFlow
             {
                 AbsRuntimeWorkFlow absRuntimeWorkFlow = RuntimeWorkflowFactory.CreatRuntimeWorkFlow(workFlowSign);
                 Byte[] imageByte = null;
-                WorkFlowAssisant.AnnexOperate annexOperate = new WorkFlowAssisant.AnnexOperate();
+                AnnexOperateDAO annexOperate = new AnnexOperateDAO();
                 annexOperate.GetImageField(annex, out imageByte);
                 //  调用工作流执行方法 
                 absRuntimeWorkFlow.ExecuteApproveMoot(approveResult, mind, appText, imageByte, annexName, modifyLimit, stopWF, out flowNodeState, out finalResult, out xmlEmpInfo);
