@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using MinoLix.Util.Exceptions;
 namespace MinoLix.ClientControlCreator
 {
     /// <summary>

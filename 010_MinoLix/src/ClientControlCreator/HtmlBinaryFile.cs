@@ -1,6 +1,5 @@
 using System.Web.UI.WebControls;
 using MinoLix.Util;
-using MinoLix.Util.CodeManager;
 
 namespace MinoLix.ClientControlCreator
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Web.UI.HtmlControls;
-using MinoLix.ClientForm;
+using static MinoLix.ClientControlCreator.ClientForm;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using System.Web.UI.WebControls;

@@ -5,11 +5,8 @@ using System.Text;
 using System.Data;
 using System.Web.UI.WebControls;
 
-using MinoLix.Util.Invoke;
 
 using MinoLix.Util.DS;
-using MinoLix.Util.Log;
-using MinoLix.Util.IO;
 using MinoLix.Util.Str;
 
 using MinoLix.ClientControlCreator.Control.Base;

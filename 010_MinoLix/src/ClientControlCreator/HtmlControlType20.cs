@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using MinoLix.Util.DS;
 using MinoLix.Util;
-using MinoLix.Util.CodeManager;
 
 namespace MinoLix.ClientControlCreator
 {

@@ -2,9 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 using MinoLix.Util.DS;
 using MinoLix.Util;
-using MinoLix.Util.EMCode;
-using MinoLix.Util.CodeManager;
-using MinoLix.Util.DateTimeUtil;
 
 namespace MinoLix.ClientControlCreator
 {

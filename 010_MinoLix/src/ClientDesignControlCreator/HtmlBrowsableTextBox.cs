@@ -1,7 +1,6 @@
 using System.Web.UI.WebControls;
 using MinoLix.Util.DS;
 using MinoLix.Util;
-using MinoLix.Util.CodeManager;
 
 namespace MinoLix.ClientDesignControlCreator
 {

@@ -3,7 +3,6 @@ using System.Web.UI;
 using MinoLix.Util.DS;
 
 using System.Web.UI.HtmlControls;
-using MinoLix.Util.String;
 
 namespace MinoLix.ClientDesignControlCreator
 {

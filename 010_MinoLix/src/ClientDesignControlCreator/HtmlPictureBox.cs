@@ -1,11 +1,8 @@
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using MinoLix.Util.Invoke;
 
 using MinoLix.Util.DS;
-using MinoLix.Util.Log;
-using MinoLix.Util.IO;
 using MinoLix.Util.Str;
 
 namespace MinoLix.ClientDesignControlCreator
