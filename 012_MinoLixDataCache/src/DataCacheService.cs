@@ -3,13 +3,9 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 
-using MinoLix.DataBase;
 using System.Web;
-using MinoLix.EW;
-using MinoLix.Control;
 using MinoLix.EMData;
 using Mirono.DEO.Typed;
-using Yenisei.Business;
 
 
 namespace MinoLix.DataCache

@@ -6,7 +6,6 @@ using System.Data;
 using MinoLix.Util.DS;
 using MinoLix.EMFastReportDataLib.BLL;
 using FastReport;
-using MinoLix.DataBaseClient.DatabaseClientMSSQL;
 
 namespace FastReportDesign
 {

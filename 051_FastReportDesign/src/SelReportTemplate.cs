@@ -7,8 +7,6 @@ namespace FastReportDesign {
     using System.Windows.Forms;
     using MinoLix.EMFastReportDataLib.BLL;
     using MinoLix.Util.DS;
-    using FastReport;
-    using FastReport.Utils;
     using FastReportDesign.DAL.ReportSave;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using MinoLix.Customer.IEMValidate;
 using System.Data;
 using MinoLix.DataBaseClient;
 

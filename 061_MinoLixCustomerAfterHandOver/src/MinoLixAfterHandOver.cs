@@ -1,7 +1,6 @@
 namespace MinoLix.Customer.AfterHandOver
 {
     using System.Collections.Generic;
-    using MinoLix.Customer.IAfterHandOver;
 
     public class MinoLixAfterHandOver : MinoLix.Customer.IAfterHandOver.IAfterHandOver
     {

@@ -1,4 +1,3 @@
-using EMEnum;
 
 namespace MinoLix.HandCream
 {

@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using MinoLix.Util.Extensions;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 

@@ -1,7 +1,6 @@
 using System;
 
 using Microsoft.Office.Interop.Word;
-using MinoLix.NLog;
 
 namespace MinoLix.WordCompare
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using MinoLix.Util.Extensions;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.Util.Log;
 using MinoLix.DA;
 
 namespace MinoLix.WordCompare

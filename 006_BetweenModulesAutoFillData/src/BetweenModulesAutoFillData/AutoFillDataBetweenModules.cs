@@ -13,7 +13,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using MinoLix.AutoCodeRule;
-using EMAutoCodeFactory;
 namespace BetweenModulesAutoFillData
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// Each [Field] maps a property to the column of that name. The primary key is composite:

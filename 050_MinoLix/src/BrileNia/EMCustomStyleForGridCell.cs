@@ -1,8 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-using Yenisei.Core.Serialization;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// This type declares no primary key and no CompareTo override, so it keeps whatever ordering

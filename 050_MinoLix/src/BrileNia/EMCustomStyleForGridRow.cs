@@ -1,8 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-using Yenisei.Core.Serialization;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// This is the row form of the cell style, without FieldName, so a style here names no column.

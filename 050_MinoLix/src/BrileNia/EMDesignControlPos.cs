@@ -1,9 +1,8 @@
 using System;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-using Yenisei.Core.Serialization;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     [Table(Name = "EMDesignControlPos")]
     public class EMDesignControlPos : Entity<EMDesignControlPos>

@@ -1,8 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-using Yenisei.Core.Serialization;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     [Table(Name = "EMModuleCiteFieldMapConfig")]
     public class EMModuleCiteFieldMapConfig : Entity<EMModuleCiteFieldMapConfig>

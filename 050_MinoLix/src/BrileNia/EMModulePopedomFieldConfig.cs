@@ -1,7 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// One row of per-module boolean flags, keyed and ordered by GNID. Each Exist property maps to

@@ -1,10 +1,9 @@
 using System;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-        using Yenisei;
 using System.Runtime.CompilerServices;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
         /// <summary>
         /// The key is the three columns PostID, EMGNID and DetailTableGNID together. The three list

@@ -1,7 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// Master–detail settings for one form, keyed and ordered by ID. The master and detail sides

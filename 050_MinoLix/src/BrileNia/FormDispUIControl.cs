@@ -1,10 +1,9 @@
 using System;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-        using Yenisei;
 using System.Runtime.CompilerServices;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
         /// <summary>
         /// Maps FormDispUIControl rows, which sort by EMGNID alone. The sign of the difference

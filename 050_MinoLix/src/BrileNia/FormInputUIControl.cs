@@ -1,10 +1,9 @@
 using System.Data.SqlClient;
 
-using Yenisei;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// One stored row per form field, mapped to the FormInputUIControl table. Each Field Name must

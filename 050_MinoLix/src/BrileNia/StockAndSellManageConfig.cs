@@ -1,7 +1,7 @@
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// Stock and sales accounting settings per module, keyed and ordered by GNID. The three modes

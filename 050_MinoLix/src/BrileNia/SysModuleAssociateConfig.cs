@@ -2,7 +2,7 @@ using System;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 
-namespace MinoLix.BrileNia
+namespace MinoLix.EMData
 {
     /// <summary>
     /// Link from a main module to an associated module. The columns have Chinese names that differ

@@ -1,11 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using Yenisei;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 using Mirono.DEO.Untyped;
-using Yenisei.LEO;
-using Yenisei.Common;
 
 namespace MinoLix.EMData
 {

@@ -1,12 +1,9 @@
 using System;
 using System.ServiceModel;
-using MinoLix.SOA.Transmit.Faults;
 using NLog;
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.Util.Data;
 using MinoLix.AutoCodeRule;
-using MinoLix.SOA.Transmit;
 using MinoLix.ToDoList.Bravolor;
 using MinoLix.Util.Xml;
 using System.Configuration;
