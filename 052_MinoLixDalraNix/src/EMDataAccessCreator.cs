@@ -23,7 +23,7 @@ namespace MinoLix.DalraNix
 
         public static IEMDataAccess Create()
         {
-            IEMDataAccess eMDataAccess = ZALMETECFactory.CreateInstance(EnumDBType.SQLSERVER);
+            IEMDataAccess eMDataAccess = ZALMETECFactory.CreateInstance(EnumDBType.SqlServer);
             eMDataAccess.SetDALConnectionString(connectionString);
             return eMDataAccess;
         }

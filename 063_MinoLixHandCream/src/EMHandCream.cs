@@ -1,6 +1,8 @@
 
 namespace MinoLix.HandCream
 {
+    using EMEnum;
+
     public class EMHandCream
     {
         public EMWFTypeEnum GetEMWFType()

@@ -1,6 +1,7 @@
 using System;
 
 using Microsoft.Office.Interop.Word;
+using MinoLix.Common;
 
 namespace MinoLix.WordCompare
 {
@@ -59,10 +60,10 @@ namespace MinoLix.WordCompare
             }
             catch (Exception errs)
             {
-                EMNLogger.Debug("修订模式:" + errs.StackTrace);
+                EmLogger.Debug("修订模式:" + errs.StackTrace);
                 app.Quit(ref missing, ref missing, ref missing);
                 msgs = "无法修订模式对比;原因:" + errs.Message;
-                EMNLogger.Debug("修订模式" + errs.Message);
+                EmLogger.Debug("修订模式" + errs.Message);
                 return;
             }
             app = null;

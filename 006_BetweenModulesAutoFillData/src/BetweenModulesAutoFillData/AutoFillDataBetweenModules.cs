@@ -13,6 +13,7 @@ using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using MinoLix.AutoCodeRule;
+using EMAutoCodeFactory;
 namespace BetweenModulesAutoFillData
 {
     /// <summary>
@@ -944,7 +945,7 @@ namespace BetweenModulesAutoFillData
                                      AutoCodeBuilder autoCodeBuilder = new AutoCodeBuilder();
                                      String newCode = "";
                                      autoCodeBuilder.DataBaseInf = this.DAO.dataAccess;
-                                     if (autoCodeBuilder.CreateNewCode(transConn, trans, DestTableName, FillTableKeyFieldName, ref newCode))
+                                     if (autoCodeBuilder.CreateNewCode(transConn, trans, DestTableName, FillTableKeyFieldName, out newCode))
                                      {
                                          dr[FillTableKeyFieldName] = newCode;
                                      }

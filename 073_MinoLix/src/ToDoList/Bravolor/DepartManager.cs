@@ -33,7 +33,7 @@ namespace MinoLix.ToDoList.Bravolor
             autoBuilder.DataBaseInf = this.DaoService;
 
             string departId=string.Empty;
-            if (!autoBuilder.CreateNewCode("部门表", "部门编号", ref departId))
+            if (!autoBuilder.CreateNewCode("部门表", "部门编号", out departId))
             {
                 return false;
             }

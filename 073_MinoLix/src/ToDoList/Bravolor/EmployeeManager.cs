@@ -34,7 +34,7 @@ namespace MinoLix.ToDoList.Bravolor
             userId = string.Empty;
             // The code must exist before the insert because it is the first column written, ahead
             // of every optional field.
-            if (!autoBuilder.CreateNewCode("员工表", "员工编号", ref userId))
+            if (!autoBuilder.CreateNewCode("员工表", "员工编号", out userId))
             {
                 return false;
             }
