@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Generic;
+using MinoLix.Util.Expression;
 using MinoLix.Math;
+using System.Collections.Generic;
 using System.Data;
 using MinoLix.BaseBusiness.Model;
-using MinoLix.Util.Expression;
 using MinoLix.Util.DS;
 
 

@@ -1,11 +1,11 @@
 using System;
+using MinoLix.Util.Expression;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MinoLix.BaseBusiness;
 using MinoLix.Util.Collection;
 using MinoLix.Util.DS;
-using MinoLix.Util.Expression;
 using NLog;
 
 namespace MinoLix.Remind

@@ -1,7 +1,8 @@
-using EMEnum;
 
 namespace MinoLix.HandCream
 {
+    using EMEnum;
+
     public class EMHandCream
     {
         public EMWFTypeEnum GetEMWFType()
