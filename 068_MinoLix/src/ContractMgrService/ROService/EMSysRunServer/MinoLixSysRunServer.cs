@@ -3,13 +3,6 @@ using RemObjects.SDK;
 
 namespace ContractMgrService.ROService.EMSysRunServer
 {
-    public interface IEMSysRunServer
-    {
-        int GetEMWFType(out string ErrMsg);
-        int GetWordCompareType(out string ErrMsg);
-        string GetContractApplicationEdition(out string ErrMsg);
-    }
-
     public class  EMSysRunServer_Proxy : RemObjects.SDK.Proxy, IEMSysRunServer, RemObjects.SDK.IROService
     {
         public EMSysRunServer_Proxy(RemObjects.SDK.IMessage aMessage, RemObjects.SDK.IClientChannel aClientChannel) : 
