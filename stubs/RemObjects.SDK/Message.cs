@@ -172,7 +172,9 @@ namespace RemObjects.SDK
             if (kind == KindException)
             {
                 string className = ReadUtf8String("ClassName");
-                throw new ServerException(ReadUtf8String("Message"), className);
+                ServerException error = new ServerException(ReadUtf8String("Message"), true);
+                error.ServerClassName = className;
+                throw error;
             }
         }
 

@@ -222,7 +222,10 @@ namespace RemObjects.SDK.Types
     {
         public ServerException() { }
         public ServerException(string aMessage) : base(aMessage) { }
-        public ServerException(string aMessage, string aServerClassName) : base(aMessage) { ServerClassName = aServerClassName; }
-        public string ServerClassName { get; private set; }
+        /// <summary>aFromServer: the error was raised on the server and carried back in the answer.</summary>
+        public ServerException(string aMessage, bool aFromServer) : base(aMessage) { FromServer = aFromServer; }
+        public bool FromServer { get; private set; }
+        /// <summary>Class name of the exception the server raised.</summary>
+        public string ServerClassName { get; internal set; }
     }
 }
