@@ -229,6 +229,14 @@ namespace RemObjects.SDK.Server.Internal
         {
             lock (fLock)
             {
+                // the services may sit in an assembly the program references but has not loaded yet
+                Assembly program = Assembly.GetEntryAssembly();
+                if (program != null)
+                    foreach (AssemblyName reference in program.GetReferencedAssemblies())
+                    {
+                        try { Assembly.Load(reference); }
+                        catch (System.IO.IOException) { }
+                    }
                 foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     Type[] types;
