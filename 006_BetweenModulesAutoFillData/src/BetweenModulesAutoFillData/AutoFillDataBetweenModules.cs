@@ -945,7 +945,7 @@ namespace BetweenModulesAutoFillData
                                      AutoCodeBuilder autoCodeBuilder = new AutoCodeBuilder();
                                      String newCode = "";
                                      autoCodeBuilder.DataBaseInf = this.DAO.dataAccess;
-                                     if (autoCodeBuilder.CreateNewCode(transConn, trans, DestTableName, FillTableKeyFieldName, ref newCode))
+                                     if (autoCodeBuilder.CreateNewCode(transConn, trans, DestTableName, FillTableKeyFieldName, out newCode))
                                      {
                                          dr[FillTableKeyFieldName] = newCode;
                                      }
