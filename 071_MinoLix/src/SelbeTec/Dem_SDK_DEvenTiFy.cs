@@ -2,6 +2,7 @@ namespace MinoLix.SelbeTec
 {
 	using System;
 	using RemObjects.SDK;
+	using MinoLix.GeneralService;
 
 	// ==========================================
 	//  表示一个接口
@@ -151,6 +152,11 @@ namespace MinoLix.SelbeTec
 		UserLoginState LoginUser(string userLoginName, string APWSMD5, string clientIP, string appGuid,
 		                         string clientName, out string retUserName, out string retUserId, out string errMsg);
 	}
+}
+
+namespace MinoLix.GeneralService
+{
+	using RemObjects.SDK;
 
 	/// <summary>
 	/// Remotable types cross the RemObjects boundary by position; reordering members changes the

@@ -1,5 +1,6 @@
 using System;
 using RemObjects.SDK;
+using MinoLix.GeneralService;
 
 namespace MinoLix.SelbeTec
 {
