@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
-using System.Xml;
-using MinoLix.Util.Xml;
+using ContractMgrService.UI.Logic;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 
@@ -13,12 +12,16 @@ namespace ContractMgrService.UI
         [STAThread]
         static void Main()
         {
-            // The port as ServerOption.Load and ContractBaseSever.ValidateTCP read it: TcpPort in
-            // DBConfig.xml of the working folder, 8090 when missing or empty.
-            XmlDocument document = new XmlDocument();
-            document.Load("DBConfig.xml");
-            string strTcpPort = XmlOperator.GetInnerText(document, "TcpPort");
-            int port = string.IsNullOrEmpty(strTcpPort) ? 8090 : int.Parse(strTcpPort);
+            // The port from the server's settings: TcpPort in DBConfig.xml of the working folder,
+            // 8090 when missing or empty.
+            ServerOption option = new ServerOption();
+            option.Load();
+            if (option.ErrorMessage != null)
+            {
+                Console.Error.WriteLine(option.ErrorMessage);
+                return;
+            }
+            int port = option.TcpPort;
 
             // The message settings of ContractBaseSever.ValidateTCP.
             BinMessage serBINMessage = new BinMessage();

@@ -3,7 +3,6 @@ using ContractMgrService.Logic.Ftp;
 using ContractMgrService.Logic;
 using System.Xml;
 using MinoLix.Util.Xml;
-using ContractMgrService.Logic.DateTimeRemind;
 
 namespace ContractMgrService.UI.Logic
 {
@@ -11,7 +10,7 @@ namespace ContractMgrService.UI.Logic
     /// Holds the server settings. TCP port and restart time are stored in DBConfig.xml and
     /// Settings, and errors are reported through ErrorMessage rather than thrown to the caller.
     /// </summary>
-    class ServerOption
+    public class ServerOption
     {
         private int ftpPort;
         /// <summary>

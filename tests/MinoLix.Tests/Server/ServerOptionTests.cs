@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using ContractMgrService.Logic;
+using ContractMgrService.UI.Logic;
+using Xunit;
+
+namespace MinoLix.Tests.Server
+{
+    /// <summary>The server's settings: the TCP port it listens on comes from DBConfig.xml of the working folder.</summary>
+    [Collection("working folder")]
+    public class ServerOptionTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "serveroption-" + Guid.NewGuid().ToString("N"));
+        readonly string oldCwd = Environment.CurrentDirectory;
+
+        public ServerOptionTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = oldCwd;
+            Directory.Delete(dir, true);
+        }
+
+        [Theory]
+        [InlineData("<TcpPort>9123</TcpPort>", 9123)]
+        [InlineData("<TcpPort></TcpPort>", 8090)]
+        [InlineData("", 8090)]
+        public void TcpPortIsReadFromDBConfigWith8090WhenNoneIsSet(string portElement, int expected)
+        {
+            File.WriteAllText("DBConfig.xml", "<root><DBConnection><IsEncrypt>false</IsEncrypt></DBConnection>" + portElement + "</root>");
+            ServerOption option = new ServerOption();
+            option.Load();
+            Assert.Null(option.ErrorMessage);
+            Assert.Equal(expected, option.TcpPort);
+        }
+
+        [Fact]
+        public void PortThatIsNoNumberIsReportedNotUsed()
+        {
+            File.WriteAllText("DBConfig.xml", "<root><TcpPort>80a</TcpPort></root>");
+            ServerOption option = new ServerOption();
+            option.Load();
+            Assert.NotNull(option.ErrorMessage);
+            Assert.Equal(0, option.TcpPort);
+        }
+
+        [Fact]
+        public void FtpPortOutsideZeroTo65535IsRefusedWithItsMessage()
+        {
+            ServerOption option = new ServerOption();
+            option.FtpPort = 65535;
+            Assert.Throws<ApplicationException>(() => option.FtpPort = 65536);
+            Assert.Equal(GloConst.MessageConst.PORT_ERROR, option.ErrorMessage);
+            Assert.Equal(65535, option.FtpPort);
+        }
+    }
+}
