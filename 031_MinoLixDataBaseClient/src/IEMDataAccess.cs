@@ -40,6 +40,8 @@ namespace MinoLix.DataBaseClient
       string cmdtext,
       EMParameterList cmdparamList);
 
+    DataSet GetDBDataSet(string cmdtext);
+
     DataSet GetDBDataSet(string cmdtext, EMParameterList cmdparamList);
 
     DataSet GetDBDataSetWithSchema(
