@@ -230,11 +230,6 @@ namespace MinoLix.DataBaseClient
                 }
         }
         
-        public DataSet GetDBDataSet(string cmdtext)
-        {
-            return GetDBDataSet(cmdtext, null);
-        }
-
         public DataSet GetDBDataSet(string cmdtext, EMParameterList cmdparamList)
         {
             // CommandType is left at its default (Text) here; use the overload that takes a

@@ -40,8 +40,6 @@ namespace MinoLix.DataBaseClient
       string cmdtext,
       EMParameterList cmdparamList);
 
-    DataSet GetDBDataSet(string cmdtext);
-
     DataSet GetDBDataSet(string cmdtext, EMParameterList cmdparamList);
 
     DataSet GetDBDataSetWithSchema(
