@@ -10,23 +10,13 @@ using System.Data;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.Util.Xml;
 using MinoLix.DA.WorkFlow;
-using MinoLix.Base;
-using MinoLix.DataModel.Module;
 using MinoLix.Util.DS;
 using MinoLix.DA;
-using MinoLix.DataModel.HumanResource;
-using MinoLix.DA.HumanResource;
-using MinoLix.DA.PrintManage;
 using MinoLix.Biz.WFPDFCreator;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.IO;
-using MinoLix.DA.CommonModel;
-using MinoLix.Biz.EmploymentProportion;
-using MinoLix.DA.PowerManage;
-using MinoLix.Remind.RemindModelManage;
 
-using EMBetweenModelAutoFillData;
 
 
 
@@ -480,8 +470,8 @@ namespace MinoLix.Biz.WorkFlow
 
             execOperation = new ExecOperation();
             //普通插入节点
-            execOperation.IsAbleInsertPre = EnumInsertNode.Disable;
-            execOperation.IsAbleInsertAft = EnumInsertNode.Disable;
+            execOperation.IsAbleInsertPre = EnumInsertNode.UnAble;
+            execOperation.IsAbleInsertAft = EnumInsertNode.UnAble;
             execOperation.IsAbleConsultMind = false;
             execOperation.IsSpecialNode = false;
             workFlowType = string.Empty;
@@ -2339,7 +2329,7 @@ namespace MinoLix.Biz.WorkFlow
 
         public bool GetImageField(string guid, out byte[] imageField)
         {
-            MinoLix.Biz.WorkFlow.WorkFlowAssisant.AnnexOperate newPdfUrl = new MinoLix.Biz.WorkFlow.WorkFlowAssisant.AnnexOperate();
+            AnnexOperateDAO newPdfUrl = new AnnexOperateDAO();
 
             return newPdfUrl.GetImageField(guid, out imageField);
         }
