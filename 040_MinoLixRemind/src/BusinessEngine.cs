@@ -1,9 +1,9 @@
 using System.Collections.Generic;
+using MinoLix.Util.Expression;
 using System.Data;
 using System.Linq;
 using MinoLix.BaseBusiness.Model;
 using MinoLix.Util.DS;
-using MinoLix.Util.Expression;
 
 namespace MinoLix.Remind
 {

@@ -30,11 +30,6 @@ namespace Mirono.DEO
         public List<DataEntity> Items { get { return items; } }
 
         /// <summary>
-        /// Number of items
-        /// </summary>
-        public int Count { get { return items.Count; } }
-
-        /// <summary>
         /// Gets or sets the item at an index
         /// </summary>
         public DataEntity this[int index]
@@ -167,7 +162,9 @@ namespace Mirono.DEO
             settings.DtdProcessing = DtdProcessing.Prohibit;
             settings.XmlResolver = null;
 
-            using (XmlReader reader = XmlReader.Create(fileName, settings))
+            // The log writer may still hold today's file open for appending.
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (XmlReader reader = XmlReader.Create(stream, settings))
             {
                 while (reader.MoveToContent() == XmlNodeType.Element)
                     es.Items.Add(serializer.Deserialize(reader));
