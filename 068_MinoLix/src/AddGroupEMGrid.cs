@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web;
 using MilaVan;
 using System.Data.SqlClient;
-using DevExpress.Web.ASPxEditors;
 using MinoLix.Common.Common;
 using MinoLix.Common.Controls;
 using DevExpress.XtraCharts;

@@ -17,8 +17,6 @@ using MinoLix.EMEnum;
 using MinoLix.EMData;
 using MinoLix.Util;
 using MinoLix.Language;
-using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxTreeList;
 using MinoLix.ASTree;
 using MinoLix.Cache;

@@ -2,7 +2,6 @@ using System.Web;
 using System.Xml;
 using MinoLix.Handler;
 using MinoLix.Util.Xml;
-using DevExpress.Web.ASPxMenu;
 using MinoLix.Utility.UrlMenu;
 using System.IO;
 using System.Runtime.CompilerServices;

@@ -8,7 +8,6 @@ using MinoLix.Util.DataAccess;
 using MinoLix.Util.DS;
 using System.Data;
 using MinoLix.Util;
-using DevExpress.Web.Design;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using RemObjects.SDK.Server;

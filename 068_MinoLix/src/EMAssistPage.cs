@@ -10,11 +10,9 @@ using MinoLix.EntityObject;
 using MinoLix.EntityStore;
 using MinoLix.DataAccessCenter;
 using MinoLix.ObjectStoreDataAccess;
-using DevExpress.Data.Filtering;
 
 
 using FlexCel.Core;
-using FlexCel.Render;
 using FastReport.Export.Html;
 using EnitityClassCoop;
 

@@ -13,12 +13,10 @@ using MinoLix.EntityObject;
 using MinoLix.EntityStore;
 using MinoLix.DataAccessCenter;
 using MinoLix.ObjectStoreDataAccess;
-using DevExpress.Data.Filtering;
 
 using System.Text;
 
 using FlexCel.Core;
-using FlexCel.Render;
 using FastReport.Export.Html;
 using EnitityClassCoop;
 using Yenisei;

@@ -1,5 +1,4 @@
 using System.Data;
-using DevExpress.Data.Linq.Helpers;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Services;

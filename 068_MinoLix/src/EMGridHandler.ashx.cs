@@ -33,8 +33,6 @@ using MinoLix.Biz.PrintByTemplate.COOP.EntityClass;
 using MinoLix.BL.Flow;
 using MinoLix.Biz.EMFlow.Interface.EmWorkFlowOp;
 using MinoLix.BL.FieldOperation.EntityBiz;
-using DevExpress.XtraPivotGrid.Localization;
-using DevExpress.XtraPivotGrid.Data;
 
 using MilaVan;
 using EMRelationHelper;

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxTreeList;
-using DevExpress.Data.Filtering;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 using MinoLix.ObjectCompute;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using FastReport.Data;
-using FastReport.Export.Pdf;
 using FastReport.Web;
 using FastReport;
 using System.IO;

@@ -10,7 +10,6 @@ using MinoLix.EMData;
 using MinoLix.Util.Xml;
 using MinoLix.WebUI.Data;
 using EMData;
-using DevExpress.Data.Filtering;
 using MinoLix.Javascript;
 
 public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSessionPage

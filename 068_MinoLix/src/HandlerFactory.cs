@@ -13,7 +13,6 @@ using MinoLix.Handler;
 using NLog;
 using EMClassStyle;
 
-using DevExpress.Web.Demos;
 
 /// <summary>
 ///HandlerFactory 业务逻辑工厂类

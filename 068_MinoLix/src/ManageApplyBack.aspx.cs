@@ -16,7 +16,6 @@ using MinoLix.Security.Enum;
 using MinoLix.EMUIServices.EMASPx;
 using MelsaNia.MenuFuncProvider;
 using MinoLix.ExceptionCenter;
-using DevExpress.Web.ASPxGridView;
 using System.Web.UI.WebControls.Expressions;
 using MinoLix;
 using MinoLix.Event.EMEventServices;

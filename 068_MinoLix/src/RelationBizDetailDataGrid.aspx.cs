@@ -18,7 +18,6 @@ using DevExpress.Data;
 using DevExpress.Web.Data;
 using DevExpress.Web;
 using MinoLix.BeldeVex;
-using DevExpress.Web.Rendering;
 using EMWorkFlow;
 using MinoLix.CommonService;
 using MinoLix.EMData;

@@ -22,7 +22,6 @@ using MinoLix.ExceptionHandling.Policy.NLog;
 using EMWebDBAccessBaseLib.CompositeCondition.EntityCondition;
 using EmUtil.Mail;
 using EMWebDBAccessBaseLib;
-using DevExpress.Web.ASPxHtmlEditor;
 using System.Data.Common;
 
 public partial class WorkFlow_WorkFlow_ResumeExpline : System.Web.UI.Page

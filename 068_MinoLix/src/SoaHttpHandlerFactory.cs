@@ -1,11 +1,7 @@
 using System;
 using System.Web;
-using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxPivotGrid;
 using System.Web.UI;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxGridView;
-using DevExpress.Data.Browsing;
 using MinoLix.EMConfig;
 using DevExpress.XtraCharts;
 using MinoLix.Common.Common;

@@ -9,8 +9,6 @@ using System.Data.SqlClient;
 using MinoLix.EMUIServices.EMASPx;
 using MelsaNia.EMGridSource;
 using MinoLix.XmlFormat;
-using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxDataView;
 using DevExpress.Web.Data;
 using MinoLix.Language;
 using MinoLix;

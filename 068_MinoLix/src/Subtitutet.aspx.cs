@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 using DevExpress.Web.Data;
-using DevExpress.Data.Filtering;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.XtraCharts.Web;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.ChartDisplayOperator;

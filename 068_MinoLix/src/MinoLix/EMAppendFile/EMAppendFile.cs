@@ -12,8 +12,6 @@ using System.Web.SessionState;
 using MilaVan;
 using MinoLix.HPProxy;
 using MinoLix.DataAccessBase;
-using DevExpress.XtraPrinting;
-using DevExpress.Web.ASPxEditors;
 using System.Web.UI;
 
 
