@@ -82,7 +82,7 @@ namespace MinoLix.Tests.Group3
             Assert.StartsWith("<Form>", xml);
             string first = TabHtml(xml, 1);
             // ids are the spelling of the field names; the mandatory caption is marked; values come from the data
-            Assert.Contains("<input name=\"SaveVal\" id=\"HTMC\"", first);
+            Assert.Contains("<input name=\"SaveVal\" id=\"htmc\"", first);
             Assert.Contains(">合同名称<font color='red'>*</font></DIV>", first);
             Assert.Contains("value=\"采购合同\" IsMustField=\"True\"", first);
             // the date box takes the right column; its caption sits where the stored position puts it

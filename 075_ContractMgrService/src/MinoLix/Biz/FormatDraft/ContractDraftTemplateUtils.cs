@@ -177,8 +177,9 @@ namespace MinoLix.Biz.FormatDraft
                 numUnit++;
                 counter++;
             }
-            // Runs of 零 collapse to one; a trailing 零 is kept.
+            // Runs of 零 collapse to one, and a trailing 零 is dropped.
             result=System.Text.RegularExpressions.Regex.Replace(result, @"零零*零*", "零");
+            result = result.TrimEnd('零');
             return result;
         }
 
