@@ -3,7 +3,6 @@ using System.Data;
 using System.Xml;
 using MinoLix.EMData;
 using MinoLix.EMFastReportDataLib.DAL;
-using MinoLix.EMSessionUtils;
 using MinoLix.Util.Xml;
 using Mirono.DEO.Typed;
 

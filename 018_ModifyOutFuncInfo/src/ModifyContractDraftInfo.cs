@@ -14,7 +14,7 @@ namespace ModifyOutFuncInfo
         {
             try
             {
-                var f = new UpdateContractDraft.UpdateContractDraft();
+                var f = new UpdateContractDraft();
                 f.UpDateContractDraft(keyFieldName, keyFieldValue, modifyFieldName, modifyFieldValue);
                 return true;
             }

@@ -2,25 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MinoLix.EMPopedomDataLIb.BLL;
-using MinoLix.EMPopedomDataLIb.PopedomCheck;
-using MinoLix.EMReport.EMQueryBuilder;
 using MinoLix.EMReport.ExtFieldRefresher;
-using MinoLix.EMReport.FastReportEXT;
-using MinoLix.EMReport.SysMouldeConstraint;
-using MinoLix.EMReport.EMDataSource;
-using MinoLix.EMReport.ModularConstraint;
-using MinoLix.EMSelWnd.BLL;
-using MinoLix.EMSessionCreatorLib;
-using MinoLix.Entity.SysModel;
-using MinoLix.Report.EMExceInfo.DAL;
-using MinoLix.Report.EMReportData;
 using MinoLix.Report.SysMoudleList;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using Mirono.DEO;
-using EMEXT;
 
 
 namespace MinoLix.EMFastReportDataLib.BLL

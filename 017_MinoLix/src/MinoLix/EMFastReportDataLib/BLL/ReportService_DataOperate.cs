@@ -920,8 +920,8 @@ namespace MinoLix.EMFastReportDataLib.BLL
                     }
                     catch (Exception ex)
                     {
-                        NlogLogger.ErrLogger.Error(ex);
-                        NlogLogger.ErrLogger.Error("附件自定义数据失败！查询语句为:" + searchString);
+                        ErrLogger.Error(ex);
+                        ErrLogger.Error("附件自定义数据失败！查询语句为:" + searchString);
                     }
 
                 }

@@ -2,11 +2,7 @@ using MinoLix.DataBaseClient ;
 using MinoLix.DalraNix;
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.Data.DAL.Sys;
-using MinoLix.EMData.DEO;
-using EnitityClassCoop.EDO;
 using Mirono.DEO;
-using Ext = EMEXT.SequenceHelper;
 namespace MinoLix.EMFastReportDataLib.DAL
 {
 	///<summary>

@@ -1,12 +1,8 @@
 using System;
 using System.Data;
 using MinoLix.DataBaseClient;
-using MinoLix.EMPopedomDataByGUIDLib;
-using MinoLix.Util.Grid;
 using MinoLix.Util.Str;
 using MinoLix.DalraNix;
-using MinoLix.Util.Msg;
-using MinoLix.EMPopedomQueryForReport;
 namespace MinoLix.EMFastReportDataLib.DAL
 {
     public class ReportService_MasterDataSet : FRDataAccessBase

@@ -2,10 +2,6 @@ using System.Data;
 using MinoLix.DataBaseClient;
 using MinoLix.DalraNix;
 using MinoLix.Util.Str;
-using MinoLix.Util.Debug;
-using MinoLix.Util.General;
-using MinoLix.Util.Msg;
-using MinoLix.EMPopedomDataByGUIDLib;
 namespace MinoLix.EMFastReportDataLib.DAL
 {
     class ReportService_RelationDataSet:FRDataAccessBase

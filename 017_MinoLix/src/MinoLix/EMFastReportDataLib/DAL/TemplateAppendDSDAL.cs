@@ -3,7 +3,6 @@ using MinoLix.DataBaseClient;
 using MinoLix.DalraNix;
 using MinoLix.Util.Str;
 	 
-using EnitityClassCoop;
 
 namespace MinoLix.EMFastReportDataLib.DAL
 {

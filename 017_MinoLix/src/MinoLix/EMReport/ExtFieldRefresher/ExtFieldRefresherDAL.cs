@@ -1,23 +1,12 @@
 using System.Data;
-using MinoLix.EMReport.EMTableExtend;
-using MinoLix.EMPopedomDataLIb.DAL;
-using MinoLix.EMReport.ModularConstraint;
-using MinoLix.EMReport.SysMouldeConstraint;
-using MinoLix.EMSessionUtils;
-using MinoLix.Report.CiteExceLib.DAL;
-using MinoLix.Report.EMExceInfo.DAL;
-using MinoLix.Report.EMExceInfo.StoreProLinkRelation;
-using MinoLix.Report.EMReportData;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.EMEXT;
 using System;
 using MinoLix.EMReport.ExtFieldRefresher;
 using MinoLix.Report.SysMoudleList;
 using MinoLix.EMFastReportDataLib.DAL;
 using MinoLix.DalraNix;
 using MinoLix.DataBaseClient;
-using MinoLix.EMReport.EMDataSource;
 
 
 namespace MinoLix.EMReport.ExtFieldRefresher
