@@ -1,0 +1,28 @@
+using System.Data;
+using System.Data.Common;
+using MinoLix.DAL.WordSaveFormat;
+
+namespace MinoLix.BL.WordSaveFormat
+{
+    /// <summary>
+    /// Business layer of the Word save-format queue: a saved record whose module has Word fields configured
+    /// is queued, and the queue is scanned for conversion.
+    /// </summary>
+    public class WordSaveFormatBLL
+    {
+        private readonly WordSaveFormatDal dal = new WordSaveFormatDal();
+
+        /// <summary>
+        /// Queues every Word field configured for the module, inside the caller's transaction.
+        /// </summary>
+        public void AddQueue(int GNID, string SourceId, int formatType, DbTransaction trans, DbConnection conn)
+        {
+            dal.AddQueue(GNID, SourceId, formatType, trans, conn);
+        }
+
+        public DataSet ScanQueue()
+        {
+            return dal.ScanQueue();
+        }
+    }
+}
