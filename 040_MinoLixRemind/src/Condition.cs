@@ -1,6 +1,5 @@
 using System;
 using MinoLix.Util.Expression;
-using MinoLix.Math;
 using System.Collections.Generic;
 using System.Data;
 using MinoLix.BaseBusiness.Model;

@@ -207,5 +207,13 @@ namespace MinoLix.Util.Collection
             return GetDistinceItemList(list);
         }
         #endregion
+
+        /// <summary>
+        /// 将分隔的字符串拆分成集合（空项不计）
+        /// </summary>
+        public static ICollection<string> GetSplitStringList(this string source, char splitChar)
+        {
+            return (source ?? string.Empty).Split(new char[] { splitChar }, StringSplitOptions.RemoveEmptyEntries).ToList();
+        }
     }
 }
