@@ -4,10 +4,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxTreeList;
-using DevExpress.Data.Filtering;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.ObjectCompute;
 using MilaVan;
 
 public  class ExchangeRateGrid

@@ -11,9 +11,7 @@ using ASTreeView;
 using MilaVan;
 using MinoLix.Handler;
 using NLog;
-using EMClassStyle;
 
-using DevExpress.Web.Demos;
 
 /// <summary>
 ///HandlerFactory 业务逻辑工厂类

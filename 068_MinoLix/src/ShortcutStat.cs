@@ -4,16 +4,10 @@ using System.Data;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Helpers;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraPivotGrid.Data;
-using DevExpress.XtraPivotGrid.Selection;
 using MinoLix.Util.Str;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using EMWebDBAccess;
-using EMWebDBAccessBaseLib.Lib;
 
     /// <summary>
     /// 快捷统计
