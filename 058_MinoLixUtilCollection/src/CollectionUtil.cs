@@ -36,7 +36,7 @@ namespace MinoLix.Util.Collection
         /// <summary>
         /// 将分隔的字符串转换成字符串集合（去掉空项），GetCollectionString 的逆操作
         /// </summary>
-        public static ICollection<string> GetSplitStringList(string str, char splitChar)
+        public static ICollection<string> GetSplitStringList(this string str, char splitChar)
         {
             return new List<string>((str ?? string.Empty).Split(new char[] { splitChar }, StringSplitOptions.RemoveEmptyEntries));
         }
@@ -215,13 +215,5 @@ namespace MinoLix.Util.Collection
             return GetDistinceItemList(list);
         }
         #endregion
-
-        /// <summary>
-        /// 将分隔的字符串拆分成集合（空项不计）
-        /// </summary>
-        public static ICollection<string> GetSplitStringList(this string source, char splitChar)
-        {
-            return (source ?? string.Empty).Split(new char[] { splitChar }, StringSplitOptions.RemoveEmptyEntries).ToList();
-        }
     }
 }

@@ -19,7 +19,7 @@ namespace MinoLix.Remind.DAL
 			// Loads every periodic configuration, active or not and regardless of dates.
 			string sql = @"select * from EMRemindConfig where 是否周期性提醒=1";
 
-			DataSet ds = this.DataAccess.GetDBDataSet(sql, null);
+			DataSet ds = this.DataAccess.GetDBDataSet(sql);
 
 			return ds;
 		}
@@ -33,7 +33,7 @@ namespace MinoLix.Remind.DAL
 			// server's current time.
 			string sql = @"select * from EMRemindConfig where 是否已激活=1 and 是否周期性提醒=1 and GETDATE() between 开始有效日期 and 结束有效日期";
 
-			DataSet ds = this.DataAccess.GetDBDataSet(sql, null);
+			DataSet ds = this.DataAccess.GetDBDataSet(sql);
 
 			return ds;
 		}
