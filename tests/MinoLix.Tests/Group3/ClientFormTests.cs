@@ -43,7 +43,7 @@ namespace MinoLix.Tests.Group3
             var groups = Table("TabPage:Int32", "Chinese", "English", "FanTi");
             groups.Tables[0].Rows.Add(2, "分组", "Group", "分組");
             var positions = Table("EMGNID:Int32", "ControlID", "ControlLeft:Int32", "ControlTop:Int32", "ControlWidth:Int32", "ControlHeight:Int32");
-            positions.Tables[0].Rows.Add(7, "lab_QDRQ", 333, 444, 55, 22);
+            positions.Tables[0].Rows.Add(7, "lab_qdrq", 333, 444, 55, 22);
             return new ClientForm
             {
                 ControlType = ClientForm.CreateControlType.Main,
@@ -82,7 +82,7 @@ namespace MinoLix.Tests.Group3
             Assert.StartsWith("<Form>", xml);
             string first = TabHtml(xml, 1);
             // ids are the spelling of the field names; the mandatory caption is marked; values come from the data
-            Assert.Contains("<input name=\"SaveVal\" id=\"HTMC\"", first);
+            Assert.Contains("<input name=\"SaveVal\" id=\"htmc\"", first);
             Assert.Contains(">合同名称<font color='red'>*</font></DIV>", first);
             Assert.Contains("value=\"采购合同\" IsMustField=\"True\"", first);
             // the date box takes the right column; its caption sits where the stored position puts it
