@@ -1,5 +1,6 @@
 using System.Data;
 using MinoLix.DataBaseClient;
+using MinoLix.EMValidation;
 
 
 
@@ -8,7 +9,7 @@ namespace MinoLix.Customer
     /// <summary>
     /// 审批单状态控制
     /// </summary>
-    public class ValidationContractBLL_303:IBeforeSaveVilidateLib
+    public class ValidationContractBLL_303:IBeforeSaveValidateLib
     {
         /// <summary>
         /// Stored exactly as given, with no range check on the function id.
