@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web;
 using MilaVan;
 using System.Data.SqlClient;
-using DevExpress.Web.ASPxEditors;
 using DevExpress.XtraCharts;
 
 public class AddGroupEMGrid

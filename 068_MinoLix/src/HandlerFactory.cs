@@ -12,7 +12,6 @@ using MilaVan;
 using MinoLix.Handler;
 using NLog;
 
-using DevExpress.Web.Demos;
 
 /// <summary>
 ///HandlerFactory 业务逻辑工厂类

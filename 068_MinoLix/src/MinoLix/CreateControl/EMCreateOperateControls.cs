@@ -13,9 +13,6 @@ using System.Text;
 using MinoLix.Web.BLL.EMDataCommon;
 using MinoLix.Util;
 using DevExpress;
-using DevExpress.XtraGrid;
-using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxDataView;
 using DevExpress.Web.ASPxTreeList;
 
 #endregion
