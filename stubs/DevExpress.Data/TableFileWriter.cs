@@ -13,12 +13,18 @@ namespace DevExpress.Data
     /// <summary>Writes a table of text cells (first row the header) as xls (SpreadsheetML), xlsx, csv/text, rtf or html.</summary>
     public static class TableFileWriter
     {
-        public static void WriteXls(Stream stream, IList<string[]> rows, string sheetName)
+        public static void WriteXls(Stream stream, IList<string[]> rows, string sheetName) { WriteXls(stream, rows, sheetName, null); }
+
+        /// <summary>Writes the rows as SpreadsheetML; a positive width (in pixels) sets that column's width.</summary>
+        public static void WriteXls(Stream stream, IList<string[]> rows, string sheetName, IList<int> widths)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<?mso-application progid=\"Excel.Sheet\"?>\r\n");
             sb.Append("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
             sb.Append("<Worksheet ss:Name=\"").Append(SecurityElement.Escape(sheetName ?? "Sheet1")).Append("\"><Table>");
+            if (widths != null)
+                for (int i = 0; i < widths.Count; i++)
+                    sb.Append("<Column ss:Index=\"").Append(i + 1).Append('"').Append(widths[i] > 0 ? " ss:Width=\"" + widths[i] + "\"" : "").Append("/>");
             foreach (string[] row in rows)
             {
                 sb.Append("<Row>");

@@ -88,7 +88,21 @@ namespace DevExpress.Web
         public string Caption { get; set; }
         public string ToolTip { get; set; }
         public Unit Width { get; set; }
+        public int MinWidth { get; set; }
+        public int ExportWidth { get; set; }
         public int VisibleIndex { get; set; }
+        /// <summary>The column's place in the grid's columns; setting it moves the column there.</summary>
+        public int Index
+        {
+            get { return Grid == null ? -1 : Grid.Columns.IndexOf(this); }
+            set
+            {
+                if (Grid == null) return;
+                GridViewColumnCollection cols = Grid.Columns;
+                cols.Remove(this);
+                cols.Insert(Math.Max(0, Math.Min(value, cols.Count)), this);
+            }
+        }
         public bool Visible { get { return visible; } set { visible = value; } }
         public AppearanceStyle CellStyle { get; private set; }
         public AppearanceStyle HeaderStyle { get; private set; }

@@ -48,7 +48,11 @@ namespace DevExpress.Web
             return table;
         }
 
-        public void WriteXls(Stream stream) { TableFileWriter.WriteXls(stream, GetTable(), GridViewID); }
+        public void WriteXls(Stream stream)
+        {
+            IList<string[]> table = GetTable();
+            TableFileWriter.WriteXls(stream, table, GridViewID, FindGrid().GetVisibleColumns().OfType<GridViewDataColumn>().Select(c => c.ExportWidth).ToList());
+        }
         public void WriteXlsx(Stream stream) { TableFileWriter.WriteXlsx(stream, GetTable(), GridViewID); }
         public void WriteCsv(Stream stream) { TableFileWriter.WriteText(stream, GetTable(), ","); }
         public void WriteRtf(Stream stream) { TableFileWriter.WriteRtf(stream, GetTable()); }

@@ -458,6 +458,7 @@ namespace DevExpress.Web
                     TableHeaderCell th = new TableHeaderCell();
                     th.Text = HttpUtility.HtmlEncode(c.GetCaption());
                     if (!c.Width.IsEmpty) th.Width = c.Width;
+                    if (c.MinWidth > 0) th.Style["min-width"] = c.MinWidth + "px";
                     c.HeaderStyle.AddTo(th);
                     header.Cells.Add(th);
                 }
