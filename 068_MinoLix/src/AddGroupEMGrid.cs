@@ -4,8 +4,6 @@ using System.Web.UI;
 using System.Web;
 using MilaVan;
 using System.Data.SqlClient;
-using MinoLix.Common.Common;
-using MinoLix.Common.Controls;
 using DevExpress.XtraCharts;
 
 public class AddGroupEMGrid

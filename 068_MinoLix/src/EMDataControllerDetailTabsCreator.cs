@@ -9,19 +9,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 
-using MinoLix.EntityObject;
-using MinoLix.EntityStore;
-using MinoLix.DataAccessCenter;
-using MinoLix.ObjectStoreDataAccess;
 
 using System.Text;
 
 using FlexCel.Core;
 using FastReport.Export.Html;
-using EnitityClassCoop;
-using Yenisei;
-using YeniseiPlatformOA.Coop;
-using MinoLix.Util.System;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 

@@ -1,7 +1,6 @@
 using System.Data;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using MinoLix.Services;
 using MinoLix.Util;
 using MinoLix.Util.Str;
 

@@ -4,38 +4,11 @@ using System.IO;
 using System.Xml;
 using MinoLix.Util.Xml;
 
-using MinoLix.Biz.DCViewDataGridView;
-using MinoLix.Biz.EMDataGridViewImpl.EMDataGridView;
-using MinoLix.DBAccess.BO.EMDataGridView;
-using MinoLix.Biz.EMDataGridViewImpl.Model;
-using MinoLix.Biz.EMDataGridViewImpl.EMDataGridView.DAL;
 using MinoLix.Util.DS;
-using MinoLix.Biz.DCViewDataGridView.Interface;
-using MinoLix.Biz.DCViewDataGridView.COOP;
 using DevExpress.Web;
-using MinoLix.Biz.DCViewDataGridView.Model;
-using MinoLix.Biz.EMDataGridViewImpl.EMDataGridView.View.BO.Enum;
-using MinoLix.Biz.EMGridModelVindicate.COOP.EntityClass;
 using System.Data.SqlClient;
-using MinoLix.BL.DCViewManager.model;
-using MinoLix.Biz.DcViewRow;
-using MinoLix.Biz.DcViewRow.DAL;
-using MinoLix.Biz.DockingLayout.COOP.EntityClass;
-using MinoLix.Exception;
-using MinoLix.Biz.DocNumbering.COOP.EntityClass;
-using MinoLix.Biz.ApplicationPromnt.Distribution.COOP.EntityClass;
-using MinoLix.Biz.LongTextService.COOP.EntityClass;
-using MinoLix.Biz.DCViewSource.Cache.COOP.EntityClass;
-using MinoLix.Biz.StatRuleTransmit.COOP.EntityClass;
-using MinoLix.Biz.EMDataMigrate.COOP.EntityClass;
-using MinoLix.BL.EMDictEdit.Interface.DetailSource;
-using MinoLix.Biz.PrintByTemplate.COOP.EntityClass;
-using MinoLix.BL.Flow;
-using MinoLix.Biz.EMFlow.Interface.EmWorkFlowOp;
-using MinoLix.BL.FieldOperation.EntityBiz;
 
 using MilaVan;
-using EMRelationHelper;
 using System.Data.Common;
 using Newtonsoft.Json;
 

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxTreeList;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.ObjectCompute;
 using MilaVan;
 
 public  class ExchangeRateGrid

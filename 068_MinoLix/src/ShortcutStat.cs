@@ -8,8 +8,6 @@ using DevExpress.XtraPivotGrid;
 using MinoLix.Util.Str;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
-using EMWebDBAccess;
-using EMWebDBAccessBaseLib.Lib;
 
     /// <summary>
     /// 快捷统计

@@ -2,10 +2,7 @@ using System;
 using System.Web;
 using DevExpress.Web.ASPxPivotGrid;
 using System.Web.UI;
-using MinoLix.EMConfig;
 using DevExpress.XtraCharts;
-using MinoLix.Common.Common;
-using MinoLix.Common.Controls;
 
 public class SoaHttpHandlerFactory :IHttpHandlerFactory
 {

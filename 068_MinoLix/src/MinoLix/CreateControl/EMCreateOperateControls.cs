@@ -9,26 +9,16 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
-using EMProjWfService.ClsFileAttach;
 using System.Text;
-using EMProjWfService;
-using MinoLix.Xml.XmlDataBinding.Data;
-using MinoLix.Xml.SysConfig;
-using MinoLix.Xml.XmlDataBinding.View;
 using MinoLix.Web.BLL.EMDataCommon;
-using MinoLix.Xml.XmlDataBinding;
 using MinoLix.Util;
 using DevExpress;
 using DevExpress.Web.ASPxTreeList;
-using EMWFDataModel.SrvCode;
-using MinoLix.Web.BLL.Filters;
 
 #endregion
 using MelsaNia;
-using EMWebDBAccessBaseLib;
 using MinoLix.EMData;
 using System.Data.OleDb;
-using EnitityClassCoop;
 using MinoLix.Util.Xml;
 using FormControl = EMProjWfService.FormControl;
 using MinoLix.DataVindicationServer;
