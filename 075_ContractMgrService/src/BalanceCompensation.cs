@@ -1,11 +1,8 @@
 using MinoLix.Common.EmException;
-using MinoLix.Util.ModuleFactory;
 using MinoLix.Util.Str;
 using System.Data;
 using EMDataAccess.DataAccess_Mapping_Attribute;
 using EMDataAccess.DataAccess;
-using MinoLix.Util.App;
-using MinoLix.Util.Date;
 
 /// <summary>
 /// 近期结算计划差额补偿

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using MinoLix.Util.ModuleFactory;
 using MinoLix.Common.EmException;
-using MinoLix.Util.App;
 using EMDataAccess.DataAccess;
 using System.Data;
 using MinoLix.Util.Str;

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 using System.Xml.XPath;
-using MinoLix.BusinessOperates.Tools;
 using ContractMgrService.BrasaVel;
 using System.Data.Odbc;
 /// <summary>

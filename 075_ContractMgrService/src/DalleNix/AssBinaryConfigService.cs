@@ -7,7 +7,6 @@ namespace DalleNix
     using System.Linq;
     using RemObjects.SDK;
     using RemObjects.SDK.Server;
-    using MinoLix.Customer.AssBinaryConfig;
     using MinoLix.DataBaseClient;
     using MinoLix.Util.Xml;
     using MinoLix.Util.DS;

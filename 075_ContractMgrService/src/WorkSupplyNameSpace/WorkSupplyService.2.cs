@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
-using WorkSupply;
 
 namespace WorkSupplyNameSpace
 {

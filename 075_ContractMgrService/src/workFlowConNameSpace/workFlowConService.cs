@@ -7,7 +7,6 @@ using RemObjects.SDK.Server.ClassFactories;
 
 using MinoLix.Biz.WorkFlow;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.Biz.ERPAssist;
 using System.Runtime.CompilerServices;
 
 /// <summary>

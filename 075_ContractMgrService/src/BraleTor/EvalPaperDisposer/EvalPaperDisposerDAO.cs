@@ -10,7 +10,6 @@ using MinoLix.DataBaseClient;
 using MinoLix.Remind;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
-using MinoLix.Util.Time;
 using RemObjects.SDK;
 
 #endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using MinoLix.Common.IxreRo;
 using MinoLix.Util.DS;
 
 namespace BraleTor.EvalPaperDisposer

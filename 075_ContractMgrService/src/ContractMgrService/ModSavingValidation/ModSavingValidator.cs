@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.Util;
-using MinoLix.Util.General.DataSetOperations;
     
 namespace ContractMgrService.ModSavingValidation
 {

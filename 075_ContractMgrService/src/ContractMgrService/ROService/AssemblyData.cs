@@ -6,12 +6,9 @@ using ContractMgrService.ROService.Common;
 using MinoLix.Common.EmException;
 using MinoLix.DataBaseClient;
 using MinoLix.DataCache;
-using EmSysManagerService;
 using MinoLix.GeneralService;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Common.Language;
-using MinoLix.Common.BLLUnit;
 
 namespace ContractMgrService.ROService
 {
@@ -67,8 +64,8 @@ namespace ContractMgrService.ROService
         /// <summary>
         /// 兼容流程的界面
         /// </summary>
-        private EmSysManagerService.BusinessData moduleDataSet;
-        public EmSysManagerService.BusinessData EMModuleDataSet
+        private BusinessData moduleDataSet;
+        public BusinessData EMModuleDataSet
         {
             get { return moduleDataSet; }
         }

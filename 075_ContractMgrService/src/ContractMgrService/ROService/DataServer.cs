@@ -3,7 +3,6 @@ using MinoLix.Util.Str;
 using System.Data;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.Data;
 using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Common.EmException;
 using System.Xml;

@@ -1,8 +1,6 @@
 using ContractMgrService.ROService.DataVindicateServer;
-using ContractMgrService.Delegates;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.CheckDataServer;
-using EmUtil;
 using Yenisei.DecisionAnalysis;
 
 namespace ContractMgrService.ROService

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml;
 
-using MinoLix.Fun.FunAccessor.Session;
 
 using MinoLix.Util.Str;
 using ContractMgrService.Logic;

@@ -3,7 +3,6 @@ namespace ContractMgrService.UI
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using MinoLix.RemoteAccess;
 	using ContractMgrService.UI.Logic;
 	using MinoLix.Common.EmException;
 

@@ -2,10 +2,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using RemObjects.SDK.Server;
 using System.ComponentModel;
-using MinoLix.ApplyBack.IApplyBackBL;
-using MinoLix.DataAccess;
-using MinoLix.DataAccess.IDAO.UserDefinedDAO;
-using MinoLix.ApplyBack.ApplyBackBLL;
 namespace MinoLix.ApplyBack
 {
     [RemObjects.SDK.Server.Service(Name = "ApplyBackService", InvokerClass = typeof(ApplyBackService_Invoker), ActivatorClass = typeof(ApplyBackService_Activator))]

@@ -1,9 +1,5 @@
 using System;
 using System.Data;
-using MinoLix.IDA;
-using MinoLix.DB.Utilities;
-using MinoLix.Util.Log;
-using MinoLix.Util.ADO.NET;
 using MinoLix.DA;
 
 namespace MinoLix.Biz

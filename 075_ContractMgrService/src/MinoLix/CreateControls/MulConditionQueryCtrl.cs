@@ -1,6 +1,5 @@
 using RemObjects.SDK.Server;
 using EMEnum;
-using EMControlsCreator;
 
 namespace MinoLix.CreateControls
 {

@@ -2,20 +2,9 @@ namespace MinoLix.FormatDraft {
   #region using;
   using System.Windows.Forms;
 
-  using MinoLix.Business.Customer;
-  using MinoLix.Business.Customer.BusInterface;
-  using MinoLix.Business.Customer.ClassFactory;
-  using MinoLix.Business.Customer.Files;
-  using MinoLix.DBAccess;
-  using MinoLix.Logic.Customer;
   using RemObjects.SDK;
-  using MinoLix.Business.Customer.DataCacheControl;
 
-  using MinoLix.Business.Customer.ModelDelegate;
-  using MinoLix.Business.Customer.Tools;
 
-  using EMPopedomQueryBuilderLib;
-  using EMControlsCreator;
   #endregion
 
   /// <summary>

@@ -1,8 +1,6 @@
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 using System.ComponentModel;
-using MinoLix.IService;
-using MinoLix.BL.ROService.GridLoayout;
 
 namespace MinoLix.GridLoayOutServer
 {

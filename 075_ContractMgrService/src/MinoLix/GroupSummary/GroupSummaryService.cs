@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using MinoLix.Customer.Enitity;
-using MinoLix.DBFactory;
-using MinoLix.GroupSummary.Logic;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 

@@ -4,7 +4,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.GroupSummary;
 using System.Resources;
-using MinoLix.Util.Common;
 using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using RemObjects.SDK.Server.ClassFactories;
 

@@ -6,9 +6,7 @@ using System.Linq;
 using System.Text;
 
 using MinoLix.Util.Xml;
-using MinoLix.Util.Validator;
 using MinoLix.Util.Str;
-using MinoLix.Util.CalcExpression;
 using MinoLix.DataBaseClient;
 
 // 描述：	单据处理类

@@ -5,7 +5,6 @@ using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System.Data;
-using MinoLix.DataAccessLayer.DataAccessE;
 
 namespace ContractMgrService.ROService.AdvanceQueryServer
 {

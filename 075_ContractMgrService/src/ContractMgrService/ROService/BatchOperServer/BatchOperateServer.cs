@@ -7,13 +7,10 @@ using System.Xml;
 using ContractMgrService.ROService.Common;
 using ContractMgrService.ROService.Common.Tran;
 using MinoLix.Common.EmException;
-using MinoLix.Common.IEMDataAccess;
 using MinoLix.DataBaseClient;
 using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Util.Str;
-using MinoLix.Util.Str.AboutFunc;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Xml.Select;
 using RemObjects.SDK.Server;
 
 namespace ContractMgrService.ROService.BatchOperServer

@@ -5,7 +5,6 @@ namespace ContractMgrService.ROService.BatchOperServer
 	using RemObjects.SDK;
 	using RemObjects.SDK.Server;
 	using RemObjects.SDK.Server.ClassFactories;
-	using MinoLix.DA.BatchOype;
 	/// <summary>
 	/// Summary description for BatchOperateServerService.
 	/// </summary>

@@ -2,15 +2,7 @@ using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using RemObjects.SDK.Server;
 using System.ComponentModel;
-using MinoLix.DataAccess;
-using MinoLix.DataAccess.IDAO.UserDefinedDAO;
-using ContractMgrService.EMAirRepReport;
-using ContractMgrService.EMOrderShareReport;
-using ContractMgrService.EMCustomerReport;
-using ContractMgrService.EMReports;
-using ContractMgrService.EMContractFeeStayReport;
 using MinoLix.Util.Xml;
-using ContractMgrService.EMReport.EntReportService;
 
 namespace ContractMgrService.ROService.BrasaVelService
 {

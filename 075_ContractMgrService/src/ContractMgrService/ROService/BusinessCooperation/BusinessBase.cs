@@ -4,20 +4,14 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using ContractMgrService.ROService.BusinessL;
 using ContractMgrService.ROService.Common;
 using MinoLix.DataBaseClient;
 using MinoLix.DataCache;
 using MinoLix.EMData;
-using MinoLix.Util.Conv;
 using MinoLix.Util.DS;
-using MinoLix.Util.DT;
-using MinoLix.Util.Logger;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using Mirono.DEO;
-using MinoLix.Util.SysPath;
-using MinoLix.Util.IO;
 
 namespace ContractMgrService.ROService.BusinessCooperation
 {

@@ -3,17 +3,11 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 
-using ContractMgrService.ROService.Logic.BusinessReminder;
-using ContractMgrService.ROService.Logic.Base;
 using ContractMgrService.ROService.RemindServer;
 
 using MinoLix.Util.Str;
-using MinoLix.DataAccess.Db;
 using MinoLix.DataBaseClient;
 using MinoLix.Common.EmException;
-using MinoLix.Util.File;
-using MinoLix.Util.Domain;
-using MinoLix.Util.Config;
 using MinoLix.Util.Xml;
 using System.Windows.Forms;
 

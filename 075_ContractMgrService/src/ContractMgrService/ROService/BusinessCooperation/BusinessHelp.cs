@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using MinoLix.DataBaseAccess.EmSql.Entity;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService.RemindServer;

@@ -1,13 +1,8 @@
 using MinoLix.Common.EmException;
 using System;
-using EMRowCalculator.Lib;
 using System.Management;
 using System.Data;
-using EMAutoCodeFactory.Lib;
 using MinoLix.Util.Xml;
-using MinoLix.Customer.AutoCodeCreator;
-using EmCommon;
-using EMWFBizLogic.Lib;
 using MinoLix.Customer.IAfterHandOver;
 
 namespace ContractMgrService.ROService.BusinessCooperation

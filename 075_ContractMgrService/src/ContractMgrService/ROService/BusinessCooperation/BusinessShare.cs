@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using EMWFBizLogic;
-using EMWFDataModel;
 using MinoLix.Util.Str;
 using System.Data;
 using System.Data.SqlClient;

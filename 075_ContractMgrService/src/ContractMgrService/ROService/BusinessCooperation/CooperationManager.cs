@@ -6,7 +6,6 @@ namespace ContractMgrService.ROService.BusinessCooperation
     using MinoLix.DataBaseClient;
     using MinoLix.Util.Str;
     using System.Data.SqlClient;
-    using MinoLix.Util.Ex;
     using MinoLix.Util.Xml;
     using MinoLix.Common.EmException;
     using RemObjects.SDK.Types;

@@ -4,7 +4,6 @@ namespace ContractMgrService.ROService.BusinessCooperation
     using System.Linq;
     using MinoLix.Util.Xml;
     using MinoLix.Common;
-    using MinoLix.TechEnum;
     using MinoLix.DataBaseClient;
     using MinoLix.Common.EmException;
     using MinoLix.DA;

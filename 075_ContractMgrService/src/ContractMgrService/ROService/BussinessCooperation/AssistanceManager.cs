@@ -7,7 +7,6 @@ using MinoLix.Util.DS;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using MinoLix.Common.Appcontext;
 
 namespace ContractMgrService.ROService.BussinessCooperation
 {

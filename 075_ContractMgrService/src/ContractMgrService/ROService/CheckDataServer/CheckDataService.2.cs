@@ -1,15 +1,8 @@
 using System.ComponentModel;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
-using EMPromptLib;
-using EMEditCollectionLib;
-using GdProductManagement.GdProductManagementDAL;
-using GdProductManagement.GdProductManagementIDAL;
 using EnitityClassCoop;
 using EmDataAccess;
-using EMPopedomLib;
-using EnitityClassLib;
-using EMUtilEx;
 
 namespace ContractMgrService.ROService.CheckDataServer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using RemObjects.SDK.Server;
-using ObraTec.BLL.TableOperater;
 
 #region hint
 

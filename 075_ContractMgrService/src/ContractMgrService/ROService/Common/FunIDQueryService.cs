@@ -4,8 +4,6 @@ using RemObjects.SDK.Server.ClassFactories;
 using System.ComponentModel;
 using ContractMgrService.ROService.Common;
 using System.Data;
-using EmSysManagerService;
-using MinoLix.Common.BLLUnit;
 
 namespace ContractMgrService.ROService.Common
 {

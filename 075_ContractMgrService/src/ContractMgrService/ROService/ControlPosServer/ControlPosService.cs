@@ -3,7 +3,6 @@ using RemObjects.SDK.Server;
 using System.Windows.Forms;
 using RemObjects.SDK;
 using ContractMgrService.DesignControls;
-using ContractMgrService.DataAccess;
 
 #pragma warning disable 1591
 

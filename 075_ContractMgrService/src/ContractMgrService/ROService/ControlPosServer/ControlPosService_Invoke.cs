@@ -1,4 +1,3 @@
-using ContractMgrService.ROService.ControlPos;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 

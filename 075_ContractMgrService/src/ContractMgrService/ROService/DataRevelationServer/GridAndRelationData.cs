@@ -3,11 +3,9 @@ using System.Text;
 using ContractMgrService.ROService.Common;
 using System.Data.SqlClient;
 using System.Data;
-using MinoLix.AutoCodeRule.AutoCodeRuleFactory;
 using MinoLix.DataCache;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using MinoLix.Common.Xml;
 using ContractMgrService.ROService.Logic.DataRevelationServer;
 using MinoLix.Common.EmException;
 

@@ -7,9 +7,7 @@ using MinoLix.Common.EmException;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Model.Data.Public.VindicateServer;
 using System.Runtime.Remoting.Messaging;
-using MinoLix.DAL.Data;
 
 namespace ContractMgrService.ROService.DataVindicateServer
 {

@@ -2,17 +2,12 @@ using System;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 using MinoLix.DataBaseClient;
-using MinoLix.DataBaseClient.EMConnection;
 using MinoLix.DataBaseClient.EMDataAccess;
-using MinoLix.DataBaseClient.Interface;
-using MinoLix.DataBaseClient.ParameterBuilder;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.BL.ROService.Common;
-using MinoLix.CommonUtil.Logging;
 using System.Data;
-using MinoLix.SysData;
 
 namespace ContractMgrService.ROService.EMSysRunServer
 {

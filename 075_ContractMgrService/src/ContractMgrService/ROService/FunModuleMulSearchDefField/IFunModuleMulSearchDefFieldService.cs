@@ -2,7 +2,6 @@ using System;
 
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
-using MinoLix.BL.ROService.FuncSearchDemand;
 using MinoLix.Common;
 
 using MinoLix.Util.Xml;

@@ -2,7 +2,6 @@ using System;
 using ContractMgrService.ROService.Common;
 using System.Data;
 using MinoLix.Util.Xml;
-using MinoLix.Util.DataAccess;
 
 namespace ContractMgrService.ROService.GoodsUnitConversionServer
 {

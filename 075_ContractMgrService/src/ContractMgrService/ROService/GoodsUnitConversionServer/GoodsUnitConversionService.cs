@@ -3,7 +3,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.Logic;
 using RemObjects.SDK.Server.ClassFactories;
-using ContractMgrService.ROService.Logic.GoodsUnitConversionServer;
 
 namespace ContractMgrService.ROService.GoodsUnitConversionServer
 {

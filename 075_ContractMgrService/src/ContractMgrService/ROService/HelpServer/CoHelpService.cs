@@ -1,4 +1,3 @@
-using ContractMgrService.ROService.HelpServer.Intf;
 using RemObjects.SDK;
 
 namespace ContractMgrService.ROService.HelpServer

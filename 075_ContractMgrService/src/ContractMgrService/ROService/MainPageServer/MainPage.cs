@@ -1,5 +1,4 @@
 using System;
-using EmUtility.EmDataBaseOpr.EmAppDataManager;
 using MinoLix.Common.EmException;
 
 namespace ContractMgrService.ROService.MainPageServer

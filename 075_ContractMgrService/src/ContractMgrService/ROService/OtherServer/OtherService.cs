@@ -3,7 +3,6 @@ using System.ComponentModel;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.OtherServer;
-using ContractMgrService.ROService.ContractPrint;
 
 namespace ContractMgrService.ROService.OtherServer
 {

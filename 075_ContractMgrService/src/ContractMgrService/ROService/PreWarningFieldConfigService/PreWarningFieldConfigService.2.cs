@@ -4,15 +4,10 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.Common;
 using MinoLix.Common.EmException;
-using MinoLix.DataAccessLayer.DataAccessE;
 using System.Data;
 
-using MinoLix.Util.Encrypt;
-using MinoLix.EMIPClient;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using MinoLix.Common.XmlDal;
-using ContractMgrService.ROService.Collector;
 using EmDataAccess;
 using MinoLix.HandCream;
 namespace ContractMgrService.ROService.PreWarningFieldConfigService

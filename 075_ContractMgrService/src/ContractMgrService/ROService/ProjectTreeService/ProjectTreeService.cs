@@ -1,9 +1,6 @@
 using System;
-using ContractMgrService.ROService.BaseBizLogics;
-using EmBaseService.ROService;
 using RemObjects.SDK.Server;
 using RemObjects.SDK;
-using ContractMgrService.ROService.Logic.ProjectTreeService;
 
 namespace ContractMgrService.ROService.ProjectTreeService
 {

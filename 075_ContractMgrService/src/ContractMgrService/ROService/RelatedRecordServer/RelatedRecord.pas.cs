@@ -2,7 +2,6 @@
   {
     using System;
     using System.Data;
-    using MinoLix.BL.ROService.BusinessDataCache;
     using ContractMgrService.ROService.Common;
     using ContractMgrService.ROService.BusinessCooperation;
 

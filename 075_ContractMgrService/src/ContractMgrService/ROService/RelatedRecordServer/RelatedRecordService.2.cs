@@ -2,7 +2,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.RelatedRecordServer;
 using ContractMgrService.ROService.SysModuleAssociateConfigServer;
-using MinoLix.BLL.Entity;
 using ContractMgrService.ROService.MainPageServer;
 
 namespace ContractMgrService.ROService.RelatedRecordServer

@@ -1,6 +1,5 @@
 using System;
 using MinoLix.Common.EmException;
-using TORVATRO.BusinessLogic.ROService.RemindServer;
 
 namespace ContractMgrService.ROService.RemindServer {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using EMBusinessRule.Rules;
 using System.Data.Common;
-using EMAspectAop;
 using MinoLix.Common.EmException;
 
 

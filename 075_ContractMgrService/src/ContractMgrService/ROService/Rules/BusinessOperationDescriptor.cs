@@ -1,6 +1,5 @@
 namespace ContractMgrService.ROService.Rules
 {
-    using ContractMgrService.Logic.Rules;
 
     /// <summary>
     /// Describes which rules and actions apply at a given location for one workflow node ID or for

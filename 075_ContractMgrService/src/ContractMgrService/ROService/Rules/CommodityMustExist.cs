@@ -5,7 +5,6 @@ using EMBusinessRule.Rules;
 using System.Data;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
-using DataCache;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 using Mirono.DEO;

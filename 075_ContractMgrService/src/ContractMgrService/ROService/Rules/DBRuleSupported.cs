@@ -6,14 +6,9 @@ using Mirono.DEO;
 using MinoLix.Common;
 using MinoLix.Common.EmException;
 using System.Data.SqlClient;
-using MinoLix.CustomerData.Context;
-using EMBL.Customer.DataBaseAccess;
-using MinoLix.Identity;
-using MinoLix.CustomerData;
 using MinoLix.Util.Xml;
 using EMDataAccess;
 using ContractMgrService.ROService.Common;
-using MinoLix.AutoCode;
 
 namespace ContractMgrService.ROService.Rules
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MinoLix.RowCalculatorCore.Interface;
 using ContractMgrService.Logic;
-using ContractMgrService.Data;
-using ContractMgrService.Data.DataSetTableAdapters;
 using ContractMgrService;
-using EMAutoCodeFactory.Enum;
-using EMAutoCodeFactory.Services;
-using EMFrame.DataAccess;
 using Yenisei;
 
 namespace ContractMgrService.ROService.Rules

@@ -6,11 +6,9 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
-using DataCache;
 using MinoLix.Common.EmException;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
-using EMEntity;
 using Yenisei.I18N;
 
 namespace ContractMgrService.ROService.Rules

@@ -1,6 +1,5 @@
 using System.Data;
 using ContractMgrService.Logic;
-using MinoLix.DataDictionary.Schema;
 using System.Runtime.CompilerServices;
 
 namespace ContractMgrService.ROService.Rules

@@ -3,8 +3,6 @@
     using System;
     using System.Data;
     using MinoLix.DataBaseClient;
-    using MinoLix.BL.ROService.BusinessDataCache;
-    using MinoLix.Remind.BusinessLogic;
     using ContractMgrService.Logic;
 
     /// <summary>

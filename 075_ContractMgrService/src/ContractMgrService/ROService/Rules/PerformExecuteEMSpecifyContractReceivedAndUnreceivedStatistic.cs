@@ -1,28 +1,9 @@
 using System.Data;
 using System.Data.SqlClient;
 using Mirono.DEO;
-using Mirono.DEO.Compare;
-using Mirono.DEO.Util;
-using Mirono.DEO.SnowFlakeId;
-using EMRules;
-using EMCommon;
-using EMCommon.Action;
-using EMCommon.Enclosures;
-using EMCommon.POCOUtil;
-using EMCommon.Workflow;
-using EMCommon.Serializer;
 using MinoLix.Common;
-using MinoLix.Common.ExpressionCalculate;
-using MinoLix.Common.Xml;
 using MinoLix.EMData;
-using MinoLix.Reporting;
-using MinoLix.MutilLanguage;
-using MinoLix.Util.Encoding;
 using MinoLix.Util.Str;
-using EMAutoCode;
-using MinoLix.AutoCodeRule.AutoCodeRuleFactory;
-using LibSys.DEF;
-using LibSys.BLL;
 
 using ContractMgrService.Logic;
 

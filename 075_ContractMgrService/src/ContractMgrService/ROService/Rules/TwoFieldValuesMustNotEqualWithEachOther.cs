@@ -1,9 +1,7 @@
 namespace ContractMgrService.ROService.Rules
 {
     using System;
-    using ContractMgrService.IService;
     using MinoLix.DataBaseClient;
-    using EMWFDataAccess;
 
     /// <summary>
     /// 验证都字段不能同时相等，否则抛异常。

@@ -3,8 +3,6 @@
     using System;
     using System.Data;
     using MinoLix.DataBaseClient;
-    using MinoLix.BL.ROService.BusinessDataCache;
-    using MinoLix.Remind.BusinessLogic;
 
     /// <summary>
     /// 两个数据表的两个字段值相等

@@ -3,7 +3,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.Common.EmException;
 using ContractMgrService.Logic;
-using EMAspectAop;
 
 
 namespace ContractMgrService.ROService.SysModuleAssociateConfigServer

@@ -1,11 +1,7 @@
 using System;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
-using ContractMgrService.ROService.Param;
-using MinoLix.DB.Utilities;
 using MinoLix.Util.Str;
-using MinoLix.DA.ROService.SysmodAssociateConfig;
-using ContractMgrService.ROService.Common.Param;    
 namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
 {
     /// <summary>

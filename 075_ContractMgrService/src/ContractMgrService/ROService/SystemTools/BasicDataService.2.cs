@@ -1,6 +1,5 @@
 using System;
 using RemObjects.SDK;
-using ContractMgrService.ROService.FreezeTable;
 using System.Data;
 using ContractMgrService.ROService.Common;
 using MinoLix.BL.ROService.Configration.ShortCutConfigServer;

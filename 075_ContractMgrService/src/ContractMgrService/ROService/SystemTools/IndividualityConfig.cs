@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.Common.EmException;
-using MinoLix.DA.EmDB;
-using MinoLix.DA.EmDB.TranParaType;
-using MinoLix.DA.ROService.DAO;
 using MinoLix.Util.Str;
 using System.Xml;
 using MinoLix.Util.Xml;

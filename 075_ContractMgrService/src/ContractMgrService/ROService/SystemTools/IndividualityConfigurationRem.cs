@@ -1,7 +1,6 @@
 using System.ComponentModel; 
 using MinoLix.Util;   
 using RemObjects.SDK.Server;
-using PopedomQueryBuilderLib;
 using ContractMgrService.ROService.Common;
 
 namespace ContractMgrService.ROService.SystemTools 

@@ -1,5 +1,4 @@
 using System;
-using MinoLix.Log;
 using RemObjects.SDK.Server;
 using MinoLix.EMData;
 using ContractMgrService.ROService.Common;

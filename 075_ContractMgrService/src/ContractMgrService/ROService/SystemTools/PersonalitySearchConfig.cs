@@ -3,8 +3,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.Common;
 using ContractMgrService.ROService.Common;
-using MinoLix.DataAccess;
-using MinoLix.DataAccess.Intf;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;

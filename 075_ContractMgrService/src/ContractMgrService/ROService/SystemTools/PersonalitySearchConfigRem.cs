@@ -4,7 +4,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 
-using PersonalitySearchConfigNameSpace;
 
 namespace ContractMgrService.ROService.SystemTools
 {

@@ -3,7 +3,6 @@ namespace ContractMgrService.ROService.SystemTools
     using System.Data;
     using MinoLix.Common.EmException;
     using MinoLix.Util.Str;
-    using EnityClass;
     using ContractMgrService.ROService.Common;
 
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using RemObjects.SDK;
-using ContractMgrService.ROService.Param;
-using MinoLix.DB.Utilities;
 using MinoLix.Util.Str;
-using ContractMgrService.ROService.Common.Param;    
 namespace ContractMgrService.ROService.TempDataStore
 {
     /// <summary>

@@ -4,9 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using MinoLix.BL.MenueManageBL;
-using MinoLix.Customer.IValidationLib;
 using MinoLix.Util.Xml;
-using MinoLix.Util.System;
 using MinoLix.Util.DS;
 
 namespace ContractMgrService.UI.MenueManage

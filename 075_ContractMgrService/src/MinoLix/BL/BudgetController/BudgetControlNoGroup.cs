@@ -1,10 +1,6 @@
 using MinoLix.DA.BudgetController;
 using System.Data;
-using MinoLix.Model.OutBillArch;
 using MinoLix.Util.DS;
-using ContractMgrService.ROService.Customer;
-using ContractMgrService.ROService.BaseBizLogics;
-using MinoLix.Util.PreWarningApi;
 
 namespace MinoLix.BL.BudgetController
 {

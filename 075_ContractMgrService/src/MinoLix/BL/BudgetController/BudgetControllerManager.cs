@@ -4,7 +4,6 @@ using MinoLix.DA.BudgetController;
 using EnitityClassCoop.Pojo.BudgetController;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
-using MinoLix.Util.GuidUtil;
 using MinoLix.DataBaseClient ;
 
 using EnitityClassCoop;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Xml;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Xslt;
 using MinoLix.Biz.FormatDraft;
 using MinoLix.DA.ContractDraft;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using MinoLix.DA.FormatDraft;
 using MinoLix.Util.Xml;
-using MinoLix.Util.DB;
 using MinoLix.Util.DS;
 
 namespace MinoLix.Biz.FormatDraft

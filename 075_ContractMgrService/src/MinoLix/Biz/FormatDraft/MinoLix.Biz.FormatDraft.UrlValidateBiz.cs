@@ -1,6 +1,5 @@
 using System;
 
-using MinoLix.Entity;
 
 namespace MinoLix.Biz.FormatDraft
 {

@@ -5,8 +5,6 @@ using ContractMgrService.ROService.Rules;
 using MinoLix.Common;
 
 using MinoLix.DA;
-using MinoLix.DA.ROService.UserWorkFlow;
-using MinoLix.DA.ROService.UserWorkFlow.HistoryProcessing;
 using MinoLix.DataBaseClient;
 
 namespace MinoLix.BizData.Operations

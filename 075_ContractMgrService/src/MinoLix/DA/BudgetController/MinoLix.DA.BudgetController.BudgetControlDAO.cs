@@ -7,7 +7,6 @@ using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Entity.BudgetController;
 
 namespace MinoLix.DA.BudgetController
 {

@@ -1,5 +1,4 @@
 using MinoLix.Util.DS;
-using MinoLix.Util.FD;
 
 namespace MinoLix.DA.FormatDraft
 {

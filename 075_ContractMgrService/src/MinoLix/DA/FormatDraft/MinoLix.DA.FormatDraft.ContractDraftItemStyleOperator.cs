@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using MinoLix.Entity;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;

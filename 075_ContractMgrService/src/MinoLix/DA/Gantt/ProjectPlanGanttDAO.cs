@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using MinoLix.Common.OleDbHelper;
 using MinoLix.DataBaseClient;
 
 namespace MinoLix.DA.Gantt

@@ -1,9 +1,6 @@
 using MinoLix.Util.Str;
-using MinoLix.Util.Data;
 using System.Data;
 using System.Data.OleDb;
-using MinoLix.LogicAndDataAccess;
-using ContractMgrService.Orm;
 
 namespace MinoLix.DA.ROService
 {

@@ -3,7 +3,6 @@ namespace MinoLix.Rem.CommonModel
     using System;
     using System.Runtime.CompilerServices;
     using RemObjects.SDK;
-    using MinoLix.Util.DataBase;
     using RemObjects.SDK.Server;
     using MinoLix.Util;
     using EnitityClassCoop;

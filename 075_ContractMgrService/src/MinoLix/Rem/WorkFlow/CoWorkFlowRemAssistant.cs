@@ -2,8 +2,6 @@ using System.Data.SqlClient;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
-using MinoLix.Biz.ERPAssist;
-using MinoLix.Biz.AutoCode;
 using MinoLix.Util.Xml;
 using System.Runtime.CompilerServices;
 

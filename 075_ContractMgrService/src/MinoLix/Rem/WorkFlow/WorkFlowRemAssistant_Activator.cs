@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Calvira.RemObjectsProject.ServerService;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 

@@ -5,8 +5,6 @@ using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 using MinoLix.Biz.WorkFlow;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.Util.XmlProcess;
-using MinoLix.DataAccess;
 
 namespace MinoLix.Rem.WorkFlow
 {

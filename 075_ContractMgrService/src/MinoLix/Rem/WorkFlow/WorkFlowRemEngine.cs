@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 
-using DataAccess;
 using Yenisei;
-using BusinessLogicLib;
 
 namespace MinoLix.Rem.WorkFlow
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
-using WebAppServer.WebApp.UserManage;
 using System.Xml;
-using MinoLix.UserRegister.Entity;
 
 namespace MinoLix.UserRegister.Client
 {

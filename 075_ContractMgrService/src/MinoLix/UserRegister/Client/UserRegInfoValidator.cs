@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MinoLix.UserRegister.Entity;
 
 namespace MinoLix.UserRegister.Client
 {

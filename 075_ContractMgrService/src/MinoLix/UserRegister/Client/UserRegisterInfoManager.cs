@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
-using MinoLix.Util.XmlUtil;
 using System.Management;
 using System.Data.Common;
 using MinoLix.Util.DS;

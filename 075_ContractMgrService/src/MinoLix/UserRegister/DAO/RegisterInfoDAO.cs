@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using MinoLix.UserRegister.Entity;
 using MinoLix.Util.DS;
 using MinoLix.DA;
 

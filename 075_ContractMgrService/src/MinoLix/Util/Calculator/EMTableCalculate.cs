@@ -1,7 +1,6 @@
 namespace MinoLix.Util.Calculator
 {
     using ContractMgrService.ROService.Logic.Data.Calculate;
-    using MinoLix.Calculator;
     using System.Data;
     using System.Runtime.CompilerServices;
     

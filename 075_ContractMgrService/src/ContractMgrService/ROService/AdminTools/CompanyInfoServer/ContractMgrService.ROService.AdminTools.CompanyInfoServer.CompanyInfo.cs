@@ -5,7 +5,6 @@ using RemObjects.SDK.Types;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Util.EncPassword;
 using MinoLix.Common.EmException;
 
 

@@ -8,7 +8,6 @@ using MinoLix.Util.Xml;
 using System.Data;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using ContractMgrService.ROService.LogServer;
 
 namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 {

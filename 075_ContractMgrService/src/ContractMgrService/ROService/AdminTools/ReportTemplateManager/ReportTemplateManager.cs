@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.Util.Str;
-using MinoLix.Util.Const;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService.Common;
 

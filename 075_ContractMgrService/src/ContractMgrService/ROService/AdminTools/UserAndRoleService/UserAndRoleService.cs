@@ -3,7 +3,6 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.DataBaseClient;
 using System.Data.Sql;
-using EMPopedomQueryBuilderLib;
 
 namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
 {

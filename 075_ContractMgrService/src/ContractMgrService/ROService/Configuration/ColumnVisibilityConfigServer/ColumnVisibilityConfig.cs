@@ -5,21 +5,12 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.Common;
 using ContractMgrService.Properties;
-using AirLinesWeb.DALProcedure;
-using AirLinesWeb.DALProject;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using System.Text.RegularExpressions;
-using ContractMgrService.ROService.DataAccess;
-using ContractMgrService.ROService.Logic.InventoryMgr;
-using AirLinesWeb.DALProject.Sales;
-using AirLinesWeb.DALProcedure.Sales;
-using ContractMgrService.ROService.EMCommon;
-using MinoLix.Common.ControlsCreator;
 using MinoLix.Common.EmException;
-using MinoLix.WMS.ROService.WMSBasicServer;
 
 namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServer
 {

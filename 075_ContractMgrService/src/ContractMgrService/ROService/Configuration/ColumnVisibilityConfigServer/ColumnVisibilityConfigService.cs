@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;
-using MinoLix.Util.Progress;
 using System.Data;
 namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServer
 {

@@ -3,7 +3,6 @@ using System.Xml;
 using ContractMgrService.ROService.Common.Tran;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer;
-using ContractMgrService.ROService.Common.Tran.Impl;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 

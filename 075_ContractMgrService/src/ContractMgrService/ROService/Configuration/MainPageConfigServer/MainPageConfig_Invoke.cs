@@ -1,4 +1,3 @@
-using ContractMgrService.ROService.Configuration.MainPageConfig;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 
-using MinoLix.BL.ROService.UIConfig;
 using RemObjects.SDK.Server;
 using MinoLix.Util.Str;
 

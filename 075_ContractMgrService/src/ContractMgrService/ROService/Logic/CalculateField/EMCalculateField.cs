@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using MinoLix.EMData;
-using MinoLix.BL.CalculateField;
 using System.Collections;
 using Valrevel.Expressions;
 using MinoLix.Util.Str;

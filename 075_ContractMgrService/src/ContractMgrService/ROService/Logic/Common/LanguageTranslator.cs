@@ -1,15 +1,10 @@
 using System;
 using System.Linq;
 using Mirono.DEO;
-using ContractMgrService.ROService.Logic.Login;
 using System.Data;
 using ContractMgrService.ROService.Logic.Common;
 using MinoLix.DataBaseClient;
-using ContractMgrService.ROService.Logic.RulesAuthorization;
-using ContractMgrService.ROService.Logic.Customer.Common;
-using ContractMgrService.ROService.Logic.Customer.DataAccess;
 using RemObjects.SDK;
-using ContractMgrService.ROService.Logic.AccessPolicy;
 using MinoLix.EMData;
 
 namespace ContractMgrService.ROService.Logic.Common

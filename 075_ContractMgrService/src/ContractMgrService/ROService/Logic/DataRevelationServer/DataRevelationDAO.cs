@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Xml;
 using System.Web; 
-using DataAccess;
 using System.Data.Common;
 using MinoLix.Util;
 using MinoLix.Util.Str;

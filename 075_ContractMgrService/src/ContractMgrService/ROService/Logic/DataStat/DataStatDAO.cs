@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Xml;
-using MinoLix.Utils.IO;
-using MinoLix.Utils.Jconfig;
-using MinoLix.OMS.AccessIntf;
-using MinoLix.OMS.IntfImp.Factories;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Net;
 using ContractMgrService.ROService.Common;
 
 namespace ContractMgrService.ROService.Logic.DataStat

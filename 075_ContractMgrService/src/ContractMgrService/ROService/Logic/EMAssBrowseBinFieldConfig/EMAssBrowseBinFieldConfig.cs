@@ -10,7 +10,6 @@ using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using NLog;
-using MinoLix.Util.Data;
 
 namespace ContractMgrService.ROService.Logic.EMAssBrowseBinFieldConfig
 {

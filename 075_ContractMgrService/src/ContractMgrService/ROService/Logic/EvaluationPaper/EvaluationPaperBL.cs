@@ -1,28 +1,15 @@
 using System;
 using System.Data;
 using MinoLix.Util.Xml;
-using MinoLix.ROCommon;
 using MinoLix.Common.EmException;
 using MinoLix.Util;
-using MinoLix.XmlElementHelper;
 
 using BraleTor;
 
-using BraleTor.Config;
 
 using ContractMgrService.ROService.Logic.Common;
 using MinoLix.Util.DS;
 
-using ContractMgrService.ROService.DataAccess.Help;
-using ContractMgrService.ROService.Report;
-using EMRoleManage.ROService.Logic.Remind;
-using ContractMgrService.ROService.BusinessLogic.Acceptance;
-using ContractMgrService.ROService.BLLogic;
-using ContractMgrService.ROService.DAL.ImplementationQualiasfy;
-using ContractMgrService.ROService.Logic.ImplementationQualify;
-using MinoLix.ROService;
-using EMRoleManage.ROService.DataAccess.Remind;
-using ContractMgrService.ROService.BusinessLogic.LiquidatedDamage;
 using ContractMgrService.ROService.RemindServer;
 
 namespace ContractMgrService.ROService.Logic.EvaluationPaper

@@ -6,7 +6,6 @@ using ContractMgrService.ROService;
 using ContractMgrService.ROService.Logic;
 using ContractMgrService.ROService.Logic.EvaluationPaper;
 using System.Xml;
-using ContractMgrService.ROService.Logic.EvaluationPaper.DBInfo;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;
 using System.Data.Common;
@@ -17,7 +16,6 @@ using MinoLix.AutoCodeRule;
 using MinoLix.Util;
 using System.Collections;
 using MinoLix.Util.DS;
-using MinoLix.Util.Count;
 using MinoLix.Common.EmException;
 
 namespace ContractMgrService.ROService.Logic.EvaluationPaper

@@ -3,7 +3,6 @@ namespace ContractMgrService.ROService.Logic.FlexReport
     using ContractMgrService.Budget.Report;
     using MinoLix.Common.EmException;
     using RemObjects.SDK.Types;
-    using Budget;
     using System;
 
     /// <summary>

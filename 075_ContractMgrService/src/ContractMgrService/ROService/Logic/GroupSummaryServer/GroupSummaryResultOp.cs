@@ -4,7 +4,6 @@ using System.Xml;
 using MinoLix.Util;
 using MinoLix.Common;
 using MinoLix.Common.EmException;
-using ContractMgrService.DataAccess;
 using MinoLix.Util.Xml;
 using System.Data;
 using ContractMgrService.ROService.Common;

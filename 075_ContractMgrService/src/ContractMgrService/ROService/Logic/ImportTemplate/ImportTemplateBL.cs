@@ -1,8 +1,4 @@
-using ContractMgrService.Orm;
 using MinoLix.Util;
-using MinoLixDALParamModel;
-using MinoLixDAL;
-using MinoLix.Exception;
 
 namespace ContractMgrService.ROService.Logic.ImportTemplate
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Xml.Linq;
-using MinoLix.Customer.IValidationLib;
 using MinoLix.Util;
 using ContractMgrService.ModSavingValidation;
 

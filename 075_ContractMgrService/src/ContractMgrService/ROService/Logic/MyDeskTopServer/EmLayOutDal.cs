@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using MinoLix.Common.EmException;
 using ContractMgrService.ROService.Common;
-using MinoLix.Util.Database;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;

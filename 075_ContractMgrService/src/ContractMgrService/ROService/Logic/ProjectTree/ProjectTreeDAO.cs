@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using MinoLix.Enum;
-using MinoLix.SQLConvert;
 using MinoLix.Util.Str;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using MinoLix.DataAccess;
 using MinoLix.Common.EmException;
 using MinoLix.EMData;
 using MinoLix.Util.Str;

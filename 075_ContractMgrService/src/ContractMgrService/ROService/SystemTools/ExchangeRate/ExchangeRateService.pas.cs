@@ -4,7 +4,6 @@
     using RemObjects.SDK.Server;
     using RemObjects.SDK.Server.ClassFactories;
     using System.ComponentModel;
-    using ComponentModelGlobal;
     using MinoLix.Util.Str;
 
     /// <summary>

@@ -1,12 +1,5 @@
 using System;
 using RemObjects.SDK.Server;
-using ContractMgrService.ROService.BaseInfo;
-using ContractMgrService.ROService.WorkPlacardServer;
-using ContractMgrService.ROService.LoginServer;
-using ContractMgrService.ROService.ProcessOrderServer;
-using ContractMgrService.ROService.ContractRevceftServer;
-using ContractMgrService.ROService.BizFileCenter;               
-using ContractMgrService.ROService.SetServer;
 
 
 namespace MinoLix.BL.ROService.CommonUseSentenceServer

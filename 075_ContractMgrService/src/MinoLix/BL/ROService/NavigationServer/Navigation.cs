@@ -5,7 +5,6 @@ using MinoLix.DA.ROService.Navigation;
 using ContractMgrService.Tools;
 using RemObjects.SDK.Server;
 using MinoLix.Common.EmException;
-using EMUserInfo;
 
 namespace MinoLix.BL.ROService.NavigationServer
 {

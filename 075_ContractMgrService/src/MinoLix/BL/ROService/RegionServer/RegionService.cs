@@ -3,10 +3,8 @@ using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.BL.ROService.RegionServer;
 using System.Resources;
-using MinoLix.Util.Common;
 using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using RemObjects.SDK.Server.ClassFactories;
-using MinoLix.BL.ROService.DynamicCreateServer;
 
 namespace MinoLix.BL.ROService.RegionServer
 {

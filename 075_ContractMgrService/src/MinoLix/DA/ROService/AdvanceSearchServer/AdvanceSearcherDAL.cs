@@ -2,11 +2,9 @@ using System;
 using ContractMgrService.ROService.Common;
 using System.Data;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.DB;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System.Data.OleDb;
-using MinoLix.Util.Conv;
 using MinoLix.Util.DS;
 
 namespace MinoLix.DA.ROService.AdvanceSearchServer

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
-using MinoLix.Util.Log;
 
 namespace MinoLix.DA.ROService.CommonUseSentenceServer
 {

@@ -1,10 +1,8 @@
 using System;
-using MinoLix.DA.Tran;
 
 
 using System.Data;
 using System.Data.SqlClient;
-using ContractMgrService.ROService.Common.DataOperate;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using DataAccess;
 using System.Data.Common;
 using ContractMgrService.ROService.Common;
 using MinoLix.DataBaseClient;

@@ -1,7 +1,6 @@
 using System;
 
 using ContractMgrService.ROService.Common;
-using ContractMgrService.ROService.Common.Bus;
 
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using ContractMgrService.DataAccess;
-using MinoLix.Util.ADO.NET;
 using MinoLix.Util.Str;
-using MinoLix.IDA;
 using MinoLix.DA;
 
 namespace MinoLix.DA.ROService.Reminder

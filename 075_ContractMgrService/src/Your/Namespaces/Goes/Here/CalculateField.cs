@@ -4,10 +4,7 @@ using RemObjects.SDK.Server;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 
-using MinoLix.Tools.RowCalculator;
-using MinoLix.RowMessageMechanism.Observers;
 using ContractMgrService.ROService.Common;
-using ContractMgrService.ROService.Common.RowOperationHistory;
 
 namespace Your.Namespaces.Goes.Here
 {

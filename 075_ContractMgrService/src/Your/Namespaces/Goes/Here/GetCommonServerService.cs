@@ -1,10 +1,7 @@
-using EMServerLib.ROService.IROServicePublic;
-using EMServerLib.ROService.ROServicePublic;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService.Logic;
-using EMServerLib.ROService;
 
 namespace Your.Namespaces.Goes.Here {
   /// <summary>

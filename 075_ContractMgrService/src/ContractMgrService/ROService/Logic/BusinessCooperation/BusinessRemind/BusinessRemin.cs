@@ -1,7 +1,6 @@
 using System;
 using MinoLix.Util.Xml;
 using MinoLix.DataBaseClient;
-using MinoLix.Common.Common;
 using ContractMgrService.ROService.RemindServer;
 using MinoLix.Common.EmException;
 

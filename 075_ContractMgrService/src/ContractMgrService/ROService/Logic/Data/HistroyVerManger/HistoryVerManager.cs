@@ -7,7 +7,6 @@ using System.IO;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
 using MinoLix.BL.ROService.FileServer;
-using MinoLix.BL.ClientDataSetAdapterComponent;
 
 namespace ContractMgrService.ROService.Logic.Data.HistroyVerManger
 {

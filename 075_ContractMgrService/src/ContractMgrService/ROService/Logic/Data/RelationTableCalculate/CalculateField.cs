@@ -1,9 +1,6 @@
 using System.Data;
 using ContractMgrService.ROService.Logic.CalculateField;
-using MinoLix.BL.CalculateField;
-using MinoLix.DataCache.Util;
 using MinoLix.EMData;
-using MinoLix.Util.Progress;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 

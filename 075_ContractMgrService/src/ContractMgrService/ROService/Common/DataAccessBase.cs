@@ -1,0 +1,21 @@
+using MinoLix.DataBaseClient;
+
+namespace ContractMgrService.ROService.Common
+{
+    /// <summary>
+    /// Base of the server's data-access classes: a data access object on the server's connection
+    /// string (DataAccessCreator) and one parameter list, both shared by the instance's methods.
+    /// </summary>
+    public class DataAccessBase
+    {
+        protected IEMDataAccess dataAccessIntf;
+
+        protected EMParameterList paraList;
+
+        public DataAccessBase()
+        {
+            dataAccessIntf = DataAccessCreator.Create();
+            paraList = new EMParameterList();
+        }
+    }
+}
