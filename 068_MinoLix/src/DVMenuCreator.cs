@@ -7,7 +7,6 @@ using MenuItem = DevExpress.Web.MenuItem;
 using MinoLix.Util.DS;
 using System.Data;
 using MinoLix.Util;
-using DevExpress.Web.Design;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using RemObjects.SDK.Server;

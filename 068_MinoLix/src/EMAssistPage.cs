@@ -6,11 +6,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using DevExpress.Data.Filtering;
 
 
 using FlexCel.Core;
-using FlexCel.Render;
 using FastReport.Export.Html;
 
 using MinoLix.EMDBDControl;

@@ -9,12 +9,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 
-using DevExpress.Data.Filtering;
 
 using System.Text;
 
 using FlexCel.Core;
-using FlexCel.Render;
 using FastReport.Export.Html;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
