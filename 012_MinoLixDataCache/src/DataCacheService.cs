@@ -16,7 +16,7 @@ namespace MinoLix.DataCache
     [StandardClassFactory, Service(Name = "DataCacheService", 
         InvokerClass=typeof(DataCacheService_Invoker), 
         ActivatorClass=typeof(DataCacheService_Activator))]
-    public class DataCacheService : Service, IDataCacheService
+    public class DataCacheService : RemObjects.SDK.Server.Service, IDataCacheService
     {
         private System.ComponentModel.Container components = null;
 

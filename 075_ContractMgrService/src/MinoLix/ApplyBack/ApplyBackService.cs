@@ -14,7 +14,7 @@ namespace MinoLix.ApplyBack
 	/// </summary>
 	[StandardClassFactory]
     [ServiceAttribute(Name = "ApplyBackService", InvokerClass = typeof(ApplyBackService_Invoker), ActivatorClass = typeof(ApplyBackService_Activator))]
-    public class ApplyBackService : Service, IApplyBackService
+    public class ApplyBackService : RemObjects.SDK.Server.Service, IApplyBackService
 	{
         /// <summary>
         /// All service calls delegate to this business object. Its out parameters and return values

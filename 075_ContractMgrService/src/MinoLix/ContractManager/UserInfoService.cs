@@ -8,7 +8,7 @@ namespace MinoLix.ContractManager
     using RemObjects.SDK.Server.ClassFactories;
     
     [Service(Name="UserInfoService", InvokerClass=typeof(UserInfoService_Invoker), ActivatorClass=typeof(UserInfoService_Activator)), StandardClassFactory]
-    public class UserInfoService : Service, IUserInfoService, IROService
+    public class UserInfoService : RemObjects.SDK.Server.Service, IUserInfoService, IROService
     {
         private Container components;
         private LoginUserInfoServer userInfoService;

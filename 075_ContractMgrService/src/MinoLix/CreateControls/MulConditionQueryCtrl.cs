@@ -9,7 +9,7 @@ namespace MinoLix.CreateControls
     [StandardClassFactory]
     [Service(Name = "MulConditionQueryCtrl", InvokerClass = typeof(MulConditionQueryCtrl_Invoker),
         ActivatorClass = typeof(MulConditionQueryCtrl_Activator))]   
-    public class MulConditionQueryCtrl : Service, IMulConditionQueryCtrl
+    public class MulConditionQueryCtrl : RemObjects.SDK.Server.Service, IMulConditionQueryCtrl
     {
         private System.ComponentModel.Container components;
 

@@ -11,7 +11,7 @@ namespace MinoLix.DataCache {
   /// </summary>
   [Service(Name="DataCacheService", InvokerClass=typeof(DataCacheService_Invoker),ActivatorClass=typeof(DataCacheService_Activator))]
   [ClassFactories.StandardClassFactory()]
-  public class DataCacheService : Service, IDataCacheService {
+  public class DataCacheService : RemObjects.SDK.Server.Service, IDataCacheService {
     private Container components;
     private DataCacheServer dataCacheServer;
     [MethodImpl(MethodImplOptions.NoInlining)]

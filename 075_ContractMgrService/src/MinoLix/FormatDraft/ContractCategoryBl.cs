@@ -16,7 +16,7 @@
      /// and no state is kept between calls.
      /// </summary>
      [StandardClassFactory, Service(Name="ContractItemService", ActivatorClass=typeof(ContractItemService_Activator), InvokerClass=typeof(ContractItemService_Invoker))]
-     public class ContractItemService : Service, IContractItemService, IROService
+     public class ContractItemService : RemObjects.SDK.Server.Service, IContractItemService, IROService
      {
          private IContainer components;
          /// <summary>
@@ -248,7 +248,7 @@
      /// it holds one business-layer object per instance.
      /// </summary>
      [StandardClassFactory, Service(Name="ContractVarService", ActivatorClass=typeof(ContractVarService_Activator), InvokerClass=typeof(ContractVarService_Invoker))]
-     public class ContractVarService : Service, IContractVarService, IROService
+     public class ContractVarService : RemObjects.SDK.Server.Service, IContractVarService, IROService
      {
          private IContainer components;
          private MinoLix.Biz.FormatDraft.ContractCategoryBl Contract;
@@ -329,7 +329,7 @@
      /// objects: most calls go to ContractCategoryBl, and one goes to the style operator.
      /// </summary>
      [StandardClassFactory, Service(Name="ContractSelectionStyleService", ActivatorClass=typeof(ContractSelectionStyleService_Activator), InvokerClass=typeof(ContractSelectionStyleService_Invoker))]
-     public class ContractSelectionStyleService : Service, IContractSelectionStyleService, IROService
+     public class ContractSelectionStyleService : RemObjects.SDK.Server.Service, IContractSelectionStyleService, IROService
      {
          private IContainer components;
          private MinoLix.Biz.FormatDraft.ContractCategoryBl Contract;
@@ -425,7 +425,7 @@
      /// Remote service for draft style models, which are stored and returned as XML.
      /// </summary>
      [StandardClassFactory, Service(Name="ContractDraftStyleModelService", ActivatorClass=typeof(ContractDraftStyleModelService_Activator), InvokerClass=typeof(ContractDraftStyleModelService_Invoker))]
-     public class ContractDraftStyleModelService : Service, IContractDraftStyleModelService, IROService
+     public class ContractDraftStyleModelService : RemObjects.SDK.Server.Service, IContractDraftStyleModelService, IROService
      {
          private IContainer components;
          private MinoLix.Biz.FormatDraft.ContractCategoryBl Contract;

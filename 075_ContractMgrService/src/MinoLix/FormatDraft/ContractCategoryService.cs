@@ -14,7 +14,7 @@ namespace MinoLix.FormatDraft
 	/// </summary>
 	[RemObjects.SDK.Server.ClassFactories.StandardClassFactory]
     [RemObjects.SDK.Server.Service(Name = "ContractCategoryService", InvokerClass = typeof(ContractCategoryService_Invoker), ActivatorClass = typeof(ContractCategoryService_Activator))]
-    public class ContractCategoryService : Service, IContractCategoryService
+    public class ContractCategoryService : RemObjects.SDK.Server.Service, IContractCategoryService
     {
         private System.ComponentModel.Container components = null;
         /// <summary>

@@ -11,7 +11,7 @@ namespace MinoLix.FormatDraft
 	/// </summary>
 	[RemObjects.SDK.Server.ClassFactories.StandardClassFactory]
     [RemObjects.SDK.Server.Service(Name = "ContractTemplateService", InvokerClass = typeof(ContractTemplateService_Invoker), ActivatorClass = typeof(ContractTemplateService_Activator))]
-	public class ContractTemplateService : Service, IContractTemplateService
+	public class ContractTemplateService : RemObjects.SDK.Server.Service, IContractTemplateService
     {
         /// <summary>
         /// Nothing in the shown code adds to this container; Dispose releases it only if it has

@@ -15,7 +15,7 @@
      /// name matches the class name.
      /// </summary>
      [StandardClassFactory, Service(Name="DraftNumRule", ActivatorClass=typeof(DraftNumRule_Activator), InvokerClass=typeof(DraftNumRule_Invoker))]
-     public class DraftNumRule : Service, IDraftNumRule, IROService
+     public class DraftNumRule : RemObjects.SDK.Server.Service, IDraftNumRule, IROService
      {
          private IContainer components;
          private MinoLix.Biz.FormatContractDraft.DraftNumRuleBL DNRB;

@@ -15,7 +15,7 @@
      /// string.
      /// </summary>
      [StandardClassFactory, Service(Name="DraftUrlCheckService", ActivatorClass=typeof(DraftUrlCheckService_Activator), InvokerClass=typeof(DraftUrlCheckService_Invoker))]
-     public class DraftUrlCheckService : Service, IDraftUrlCheckService, IROService
+     public class DraftUrlCheckService : RemObjects.SDK.Server.Service, IDraftUrlCheckService, IROService
      {
          private IContainer components;
          private MinoLix.Biz.FormatDraft.UrlValidateBiz DraftUrl;

@@ -6,7 +6,7 @@ namespace MinoLix.DataBaseClient.EMDataAccess
     /// Base of the services that query the database themselves: a data access object on the
     /// server's connection string and one parameter list, both shared by the instance's methods.
     /// </summary>
-    public class DataAccessBase : Service
+    public class DataAccessBase : RemObjects.SDK.Server.Service
     {
         protected IEMDataAccess dataAccessIntf;
 

@@ -13,7 +13,7 @@ namespace MinoLix.Rem.CommonModel
     /// stay in step with ICommonModelRem.
     /// </summary>
     [RemObjects.SDK.Server.ClassFactories.StandardClassFactory, Service(Name = "CommonModelRem", InvokerClass = typeof(CommonModelRem_Invoker), ActivatorClass = typeof(CommonModelRem_Activator))]
-    public class CommonModelRem : Service, ICommonModelRem, IROService
+    public class CommonModelRem : RemObjects.SDK.Server.Service, ICommonModelRem, IROService
     {
         private Container components;
         /// <summary>

@@ -10,7 +10,7 @@ namespace MinoLix.Rem.Employee {
     /// </summary>
     [Service(Name = "EmpRemService", InvokerClass = typeof(EmpRemService_Invoker), ActivatorClass = typeof(EmpRemService_Activator))]
     [StandardClassFactoryAttribute()]
-    public class EmpRemService : Service, IEmpRemService {
+    public class EmpRemService : RemObjects.SDK.Server.Service, IEmpRemService {
         
         private System.ComponentModel.Container components;
         private MinoLix.Biz.Employee.IEmpService EmpService;

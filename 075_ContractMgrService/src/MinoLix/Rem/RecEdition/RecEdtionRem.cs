@@ -9,7 +9,7 @@ namespace MinoLix.Rem.RecEdition
 {
 	[Service(Name="RecEdtionRem", InvokerClass=typeof(RecEdtionRem_Invoker), ActivatorClass=typeof(RecEdtionRem_Activator))]
 	[RemObjects.SDK.Server.ClassFactories.StandardClassFactory()]
-	public class RecEdtionRem : Service, IRecEdtionRem, RemObjects.SDK.IROService
+	public class RecEdtionRem : RemObjects.SDK.Server.Service, IRecEdtionRem, RemObjects.SDK.IROService
 	{
 		/// <summary> 
 		/// Required designer variable.

@@ -10,7 +10,7 @@ namespace MinoLix.Rem.WorkFlow
 {
     [Service(Name = "WorkFlowRemEngine", InvokerClass = typeof(WorkFlowRemEngine_Invoker), ActivatorClass = typeof(WorkFlowRemEngine_Activator))]
     [StandardClassFactory]
-    public class WorkFlowRemEngine : Service, IWorkFlowRemEngine
+    public class WorkFlowRemEngine : RemObjects.SDK.Server.Service, IWorkFlowRemEngine
     {
         private System.ComponentModel.Container components = null;
         private IWorkFlowEngine workFlowEngine;

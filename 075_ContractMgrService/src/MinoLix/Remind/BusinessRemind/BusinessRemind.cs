@@ -11,7 +11,7 @@ namespace MinoLix.Remind.BusinessRemind
 	#region Service Class BusinessRemind
     [Service(Name = "BusinessRemind", InvokerClass = typeof(BusinessRemind_Invoker), ActivatorClass = typeof(BusinessRemind_Activator))]
     [RemObjects.SDK.Server.ClassFactories.StandardClassFactoryAttribute()]
-	public class BusinessRemind : Service, IBusinessRemind, IROService
+	public class BusinessRemind : RemObjects.SDK.Server.Service, IBusinessRemind, IROService
 	{
 		private System.ComponentModel.Container components = null;
 		private ContractMgrService.ROService.Logic.BusinessCooperation.BusinessRemind.BusinessRemin remind ;

@@ -10,7 +10,7 @@ namespace MinoLix.BL.ROService.CiteDataServer
     /// </summary>
     [Service(Name = "CiteDataService", InvokerClass = typeof(CiteDataService_Invoker), ActivatorClass = typeof(CiteDataService_Activator))]
     [ClassFactories.StandardClassFactory()]
-    public class CiteDataService : Service, ICiteDataService, IROService
+    public class CiteDataService : RemObjects.SDK.Server.Service, ICiteDataService, IROService
     {
     
         private System.ComponentModel.Container components = null;

@@ -9,7 +9,7 @@ namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
     [Service(Name = "ShortCutConfigService", InvokerClass = typeof(ShortCutConfigService_Invoker),
         ActivatorClass = typeof(ShortCutConfigService_Activator))]
     [StandardClassFactory]
-    public class ShortCutConfigService : Service, IShortCutConfigService
+    public class ShortCutConfigService : RemObjects.SDK.Server.Service, IShortCutConfigService
     {
         #region 属性
         private System.ComponentModel.Container components;
