@@ -7,8 +7,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using DevExpress.Web;
 using System.Data.SqlClient;
-using DevExpress.XtraPivotGrid.Localization;
-using DevExpress.XtraPivotGrid.Data;
 
 using MilaVan;
 using System.Data.Common;
