@@ -8,6 +8,7 @@ using NLog;
 using Mirono.DEO.Typed;
 using MinoLix.UrlUtil;
 using MinoLix.EMData;
+using MinoLix.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data;
  
