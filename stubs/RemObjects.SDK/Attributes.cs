@@ -26,6 +26,10 @@ namespace RemObjects.SDK
 
     [AttributeUsage(AttributeTargets.Method)]
     public class OperationContractAttribute : Attribute { }
+
+    /// <summary>Marks a method of a service interface as callable remotely.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class RemoteMethodAttribute : Attribute { }
 }
 
 namespace RemObjects.SDK.Server
@@ -45,6 +49,10 @@ namespace RemObjects.SDK.Server
 
     [AttributeUsage(AttributeTargets.Class)]
     public class InvokerAttribute : Attribute { }
+
+    /// <summary>Marks a type as published to clients.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
+    public class PublishedAttribute : Attribute { }
 
     /// <summary>Describes a published method (name, description, time of publication).</summary>
     [AttributeUsage(AttributeTargets.Method)]
