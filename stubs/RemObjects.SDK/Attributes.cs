@@ -6,7 +6,11 @@ namespace RemObjects.SDK
     public enum StreamingFormat { Default = 0, None = 0, Undefined = 0, Native = 1, RemObjects = 1, AnsiString = 2, WideString = 3, Utf8String = 4 }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class ActivatorAttribute : Attribute { }
+    public class ActivatorAttribute : Attribute
+    {
+        /// <summary>The type the activator makes.</summary>
+        public Type TypeName { get; set; }
+    }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Enum | AttributeTargets.Struct | AttributeTargets.Interface)]
     public class RemotableAttribute : Attribute
@@ -26,6 +30,34 @@ namespace RemObjects.SDK
 
     [AttributeUsage(AttributeTargets.Method)]
     public class OperationContractAttribute : Attribute { }
+
+    public enum MethodType { Request, Message }
+
+    /// <summary>Marks an interface as a remote service interface.</summary>
+    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class)]
+    public class InterfaceClassAttribute : Attribute { }
+
+    /// <summary>Marks a method of a service as a remote method of the given kind.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class InterfaceMethodAttribute : Attribute
+    {
+        public MethodType MessageType { get; set; }
+    }
+
+    /// <summary>Who wrote a service or method, when, and what it does.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class InfoAttribute : Attribute
+    {
+        public InfoAttribute(string anAuthor, string aDate, string aDescription)
+        {
+            Author = anAuthor;
+            Date = aDate;
+            Description = aDescription;
+        }
+        public string Author { get; private set; }
+        public string Date { get; private set; }
+        public string Description { get; private set; }
+    }
 
     /// <summary>Marks a method of a service interface as callable remotely.</summary>
     [AttributeUsage(AttributeTargets.Method)]
@@ -48,7 +80,11 @@ namespace RemObjects.SDK.Server
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class InvokerAttribute : Attribute { }
+    public class InvokerAttribute : Attribute
+    {
+        /// <summary>The service the invoker calls.</summary>
+        public Type TypeName { get; set; }
+    }
 
     /// <summary>Marks a type as published to clients.</summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
