@@ -19,7 +19,7 @@ namespace MinoLix.DA
             // The column names depend on the condition-compile mode. The CS schema uses
             // CreateDate/SessionXml and the other uses CreateTime/EMSessionXML, and all three
             // methods must branch the same way.
-            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.CS)
+            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.projectEditionWF)
             {
                 szInsertSql = SqlUtil.GetInsertsql("EMSession", "GUID,CreateDate,SessionXml", "@GUID,@createDate,@sessionXml");
             }
@@ -39,7 +39,7 @@ namespace MinoLix.DA
         public string GetSessionXml(string GUID)
         {
             string szSql = "";
-            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.CS)
+            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.projectEditionWF)
             {
                 szSql = SqlUtil.GetSelSql("SessionXml", "EMSession", "GUID=@GUID");
             }
@@ -58,7 +58,7 @@ namespace MinoLix.DA
         public void DeleteExpireSession()
         {
             string szSql = "";
-            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.CS)
+            if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.projectEditionWF)
             {
                 szSql = SqlUtil.GetDelsql("EMSession", "CreateDate < @ExpireDate");
             }

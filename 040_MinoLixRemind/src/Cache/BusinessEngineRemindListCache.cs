@@ -48,7 +48,7 @@ namespace MinoLix.Remind.Cache
         {
             IDictionary<ExpirationTime, string> dic = new Dictionary<ExpirationTime, string>();
             // The only expiration rule given is by span, so every key shares the same lifetime.
-            dic.Add(ExpirationTime.BySpan, ExpirationTimeSpan.ToString());
+            dic.Add(ExpirationTime.Absolute, ExpirationTimeSpan.ToString());
 
             return dic;
         }

@@ -50,7 +50,7 @@ namespace MinoLix.Remind.Cache
             IDictionary<ExpirationTime, string> dic = new Dictionary<ExpirationTime, string>();
             // Only a sliding-or-fixed span entry is reported; the span is passed as its TimeSpan
             // string, e.g. "1.00:00:00" for one day.
-            dic.Add(ExpirationTime.BySpan, ExpirationTimeSpan.ToString());
+            dic.Add(ExpirationTime.Absolute, ExpirationTimeSpan.ToString());
 
             return dic;
         }

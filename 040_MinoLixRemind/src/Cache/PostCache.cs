@@ -47,7 +47,7 @@ namespace MinoLix.Remind.Cache
         public override IDictionary<ExpirationTime, string> GetCacheInfo(string key)
         {
             IDictionary<ExpirationTime, string> dic = new Dictionary<ExpirationTime, string>();
-            dic.Add(ExpirationTime.BySpan, ExpirationTimeSpan.ToString());
+            dic.Add(ExpirationTime.Absolute, ExpirationTimeSpan.ToString());
 
             return dic;
         }
