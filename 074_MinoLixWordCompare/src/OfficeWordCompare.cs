@@ -79,8 +79,8 @@ namespace MinoLix.WordCompare
             Application app = new Application();
             Document doc = app.Documents.Add(ref missing, ref missing, ref missing, ref missing);
 
-            wdCreateWord(Msg, TempFilePath, ref app, ref doc);
             app.Visible = false;
+            wdCreateWord(Msg, TempFilePath, ref app, ref doc);
         }
         //生成信息文件
         private void wdCreateWord(string sMsgBody, string FilePath, ref Application wdApp, ref Document doc)
