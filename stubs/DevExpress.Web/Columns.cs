@@ -112,6 +112,13 @@ namespace DevExpress.Web
         internal ASPxGridView Grid { get; set; }
         public virtual string GetCaption() { return Caption ?? Name ?? ""; }
         public override string ToString() { return GetCaption(); }
+
+        /// <summary>Shows or hides the column; a shown column goes back to the end of the visible ones.</summary>
+        public void SetColVisible(bool visible)
+        {
+            if (visible && !Visible && Grid != null) VisibleIndex = Grid.Columns.Where(c => c.Visible).Select(c => c.VisibleIndex).DefaultIfEmpty(-1).Max() + 1;
+            Visible = visible;
+        }
     }
 
     /// <summary>A column showing one field of the data, formatted by its edit properties.</summary>

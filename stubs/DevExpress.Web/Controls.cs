@@ -144,6 +144,7 @@ namespace DevExpress.Web
             base.Add(page);
             owner.Controls.Add(page);
         }
+        public TabPage Add(string text) { return Add(text, null); }
         public TabPage Add(string text, string name) { TabPage p = new TabPage { Text = text, Name = name }; Add(p); return p; }
         public TabPage FindByName(string name) { return this.FirstOrDefault(p => p.Name == name); }
     }

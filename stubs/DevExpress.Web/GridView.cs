@@ -377,6 +377,17 @@ namespace DevExpress.Web
             return -1;
         }
 
+        /// <summary>For a grid inside a master grid's detail row: the key of that master row.</summary>
+        public object GetMasterRowKeyValue()
+        {
+            for (Control c = Parent; c != null; c = c.Parent)
+            {
+                GridViewDetailRowTemplateContainer container = c as GridViewDetailRowTemplateContainer;
+                if (container != null) return container.KeyValue;
+            }
+            return null;
+        }
+
         public void StartEdit(int visibleIndex) { editingRowVisibleIndex = visibleIndex; IsNewRowEditing = false; }
         public void AddNewRow() { IsNewRowEditing = true; editingRowVisibleIndex = -1; }
         public void CancelEdit()

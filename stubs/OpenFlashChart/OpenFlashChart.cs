@@ -147,7 +147,7 @@ namespace OpenFlashChart
     public class LineBase : ChartElement
     {
         public LineBase(string type) : base(type) { DotStyleType = new DotStyle(); }
-        public int HaloSize { get; set; }
+        public double HaloSize { get; set; }
         public int Width { get; set; }
         public int DotSize { get; set; }
         public DotStyle DotStyleType { get; private set; }
