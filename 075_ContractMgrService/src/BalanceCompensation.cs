@@ -1,8 +1,6 @@
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 using System.Data;
-using EMDataAccess.DataAccess_Mapping_Attribute;
-using EMDataAccess.DataAccess;
 
 /// <summary>
 /// 近期结算计划差额补偿

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using MinoLix.Common.EmException;
-using EMDataAccess.DataAccess;
 using System.Data;
 using MinoLix.Util.Str;
 using MinoLix.DA;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using EMDataAccess;
 using MinoLix.Common.EmException;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.DS;

@@ -3,7 +3,6 @@ using System.Data;
 using RemObjects.SDK;
 using System.Resources;
 using System.Xml;
-using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using ContractMgrService.ROService.DataVindicateServer;
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;

@@ -1,7 +1,6 @@
 using ContractMgrService.ROService.DataVindicateServer;
 using RemObjects.SDK.Server;
 using ContractMgrService.ROService.CheckDataServer;
-using Yenisei.DecisionAnalysis;
 
 namespace ContractMgrService.ROService
 {

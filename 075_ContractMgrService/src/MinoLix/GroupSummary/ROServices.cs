@@ -1,10 +1,8 @@
 using System;
-using EmDataAccess;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.GroupSummary;
 using System.Resources;
-using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using RemObjects.SDK.Server.ClassFactories;
 
 

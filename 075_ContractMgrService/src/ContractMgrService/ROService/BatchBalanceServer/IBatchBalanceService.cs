@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Yenisei.Core.Common;
 using RemObjects.SDK;
 
 namespace ContractMgrService.ROService.BatchBalanceServer

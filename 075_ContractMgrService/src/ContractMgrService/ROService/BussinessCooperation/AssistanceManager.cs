@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using EnitityClassCoop;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;

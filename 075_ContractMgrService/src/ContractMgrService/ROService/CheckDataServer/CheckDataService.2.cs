@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
-using EnitityClassCoop;
-using EmDataAccess;
 
 namespace ContractMgrService.ROService.CheckDataServer
 {

@@ -8,7 +8,6 @@ using System.Data;
 
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using EmDataAccess;
 using MinoLix.HandCream;
 namespace ContractMgrService.ROService.PreWarningFieldConfigService
 {

@@ -1,5 +1,3 @@
-using Yenisei.Data;
-using Yenisei.ROServer.Services.Data;
 using System;
 using System.Data;
 using System.Data.SqlClient;

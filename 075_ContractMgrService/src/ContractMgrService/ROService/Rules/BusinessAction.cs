@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using EMBusinessRule.Rules;
 using System.Data.Common;
 using MinoLix.Common.EmException;
 

@@ -1,14 +1,12 @@
 using System;
 using System.Linq;
 using System.Text;
-using EMBusinessRule.Rules;
 using System.Data;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 using Mirono.DEO;
-using Yenisei.I18N;
 
 namespace ContractMgrService.ROService.Rules
 {

@@ -1,11 +1,7 @@
 using System;
  using System.Data;
 using System.Diagnostics.CodeAnalysis;
-using Yenisei.Core.Rules;
 using ContractMgrService.Logic;
-using Yenisei.Common.Logic.Query;
-using Yenisei.Common.Logic;
-using Yenisei.Core.Logic.Permissions;
 
 namespace ContractMgrService.ROService.Rules
 {

@@ -7,7 +7,6 @@ using MinoLix.Common;
 using MinoLix.Common.EmException;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
-using EMDataAccess;
 using ContractMgrService.ROService.Common;
 
 namespace ContractMgrService.ROService.Rules

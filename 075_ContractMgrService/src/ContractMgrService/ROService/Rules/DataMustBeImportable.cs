@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using ContractMgrService.Logic;
 using ContractMgrService;
-using Yenisei;
 
 namespace ContractMgrService.ROService.Rules
 {

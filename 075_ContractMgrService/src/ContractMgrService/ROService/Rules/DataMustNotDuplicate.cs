@@ -1,5 +1,4 @@
 using System;
-using EMBusinessRule.Rules;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
@@ -9,7 +8,6 @@ using ContractMgrService.UI.Logic;
 using MinoLix.Common.EmException;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
-using Yenisei.I18N;
 
 namespace ContractMgrService.ROService.Rules
 {

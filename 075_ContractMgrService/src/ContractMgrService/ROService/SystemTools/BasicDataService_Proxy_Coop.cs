@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using RemObjects.SDK;
-using Yenisei;
 
 namespace ContractMgrService.ROService.SystemTools
 {

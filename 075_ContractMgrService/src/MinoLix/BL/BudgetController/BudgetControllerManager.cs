@@ -1,12 +1,10 @@
 using System;
 using System.Data;
 using MinoLix.DA.BudgetController;
-using EnitityClassCoop.Pojo.BudgetController;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient ;
 
-using EnitityClassCoop;
 
 namespace MinoLix.BL.BudgetController
 {

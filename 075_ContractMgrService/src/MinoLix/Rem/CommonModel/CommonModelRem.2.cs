@@ -5,7 +5,6 @@ namespace MinoLix.Rem.CommonModel
     using RemObjects.SDK;
     using RemObjects.SDK.Server;
     using MinoLix.Util;
-    using EnitityClassCoop;
 
     /// <summary>
     /// Dispatches incoming RemObjects messages for the CommonModelRem service, with one static

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 
-using Yenisei;
 
 namespace MinoLix.Rem.WorkFlow
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using EnitityClassCoop.Pojo.DataStat.ItemStat;
 using MinoLix.Util.Xml;
 
 namespace ContractMgrService.ROService.Logic.ProjectTree

@@ -1,9 +1,7 @@
-using EmDataAccess;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.BL.ROService.RegionServer;
 using System.Resources;
-using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using RemObjects.SDK.Server.ClassFactories;
 
 namespace MinoLix.BL.ROService.RegionServer

@@ -1,6 +1,5 @@
 using System;
 using RemObjects.SDK;
-using Yenisei;
 
 namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
 {
