@@ -43,7 +43,7 @@ namespace MinoLix.Tests.Group3
             var groups = Table("TabPage:Int32", "Chinese", "English", "FanTi");
             groups.Tables[0].Rows.Add(2, "分组", "Group", "分組");
             var positions = Table("EMGNID:Int32", "ControlID", "ControlLeft:Int32", "ControlTop:Int32", "ControlWidth:Int32", "ControlHeight:Int32");
-            positions.Tables[0].Rows.Add(7, "lab_QDRQ", 333, 444, 55, 22);
+            positions.Tables[0].Rows.Add(7, "lab_qdrq", 333, 444, 55, 22);
             return new ClientForm
             {
                 ControlType = ClientForm.CreateControlType.Main,
