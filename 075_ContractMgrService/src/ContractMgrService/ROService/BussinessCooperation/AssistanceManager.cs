@@ -1,13 +1,11 @@
 using System;
 using System.Data;
-using EnitityClassCoop;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
 using MinoLix.Common.EmException;
-using MinoLix.Common.Appcontext;
 
 namespace ContractMgrService.ROService.BussinessCooperation
 {

@@ -1,17 +1,13 @@
 using System;
-using EMBusinessRule.Rules;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
-using DataCache;
 using MinoLix.Common.EmException;
 using ContractMgrService.ROService.Common;
 using MinoLix.Util.Str;
-using EMEntity;
-using Yenisei.I18N;
 
 namespace ContractMgrService.ROService.Rules
 {
