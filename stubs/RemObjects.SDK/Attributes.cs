@@ -33,6 +33,20 @@ namespace RemObjects.SDK
 
     public enum MethodType { Request, Message }
 
+    public enum EncodingType { Ndr, Xml }
+
+    /// <summary>Names a remote service interface (its published name, version and encoding).</summary>
+    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class)]
+    public class ServiceContractAttribute : Attribute
+    {
+        public ServiceContractAttribute() { }
+        public ServiceContractAttribute(string aName) { Name = aName; }
+        public ServiceContractAttribute(string aName, EncodingType anEncoding) { Name = aName; Encoding = anEncoding; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public EncodingType Encoding { get; set; }
+    }
+
     /// <summary>Marks an interface as a remote service interface.</summary>
     [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class)]
     public class InterfaceClassAttribute : Attribute { }
@@ -85,6 +99,10 @@ namespace RemObjects.SDK.Server
         /// <summary>The service the invoker calls.</summary>
         public Type TypeName { get; set; }
     }
+
+    /// <summary>Marks a proxy as calling through its interface.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
+    public class DispInterfaceAttribute : Attribute { }
 
     /// <summary>Marks a type as published to clients.</summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
