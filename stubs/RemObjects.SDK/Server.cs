@@ -250,7 +250,15 @@ namespace RemObjects.SDK.Server.Internal
                     }
                     foreach (Type type in types)
                     {
-                        ServiceAttribute mark = (ServiceAttribute)Attribute.GetCustomAttribute(type, typeof(ServiceAttribute), false);
+                        ServiceAttribute mark;
+                        try
+                        {
+                            mark = (ServiceAttribute)Attribute.GetCustomAttribute(type, typeof(ServiceAttribute), false);
+                        }
+                        catch (TypeLoadException)
+                        {
+                            continue;
+                        }
                         if (mark == null || mark.InvokerClass == null) continue;
                         Entry entry = new Entry();
                         entry.ServiceType = type;

@@ -28,5 +28,16 @@ namespace Mirono.Log
                 manager.Log(logType, ex);
             }
         }
+
+        /// <summary>
+        /// Closes the day's log file (the server's stop calls it).
+        /// </summary>
+        public static void Dispose()
+        {
+            lock (manager)
+            {
+                manager.CloseFile();
+            }
+        }
     }
 }
