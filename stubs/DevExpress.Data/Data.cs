@@ -8,7 +8,7 @@ using System.Globalization;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { Default, True, False }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
 

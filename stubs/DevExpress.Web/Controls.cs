@@ -217,7 +217,8 @@ namespace DevExpress.Web
     /// <summary>The content of a splitter pane.</summary>
     public class SplitterContentControl : ContentControl { }
 
-    /// <summary>One pane of a splitter: its size, state, style, nested panes and content.</summary>
+    /// <summary>One pane of a splitter: its size, state, style, nested panes and content (markup: &lt;Panes&gt; and &lt;ContentCollection&gt;).</summary>
+    [ParseChildren(true)]
     public class SplitterPane
     {
         public SplitterPane() { Panes = new SplitterPaneCollection(); PaneStyle = new AppearanceStyle(); ContentCollection = new List<SplitterContentControl>(); Visible = true; }
@@ -228,7 +229,9 @@ namespace DevExpress.Web
         public DevExpress.Utils.DefaultBoolean ShowCollapseBackwardButton { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowCollapseForwardButton { get; set; }
         public AppearanceStyle PaneStyle { get; private set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public SplitterPaneCollection Panes { get; private set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public List<SplitterContentControl> ContentCollection { get; private set; }
     }
 
@@ -238,11 +241,30 @@ namespace DevExpress.Web
     }
 
     /// <summary>Panes written as nested blocks side by side (or stacked); collapsed or hidden panes are not shown.</summary>
+    [ParseChildren(true), PersistChildren(false)]
     public class ASPxSplitter : ASPxWebControl
     {
         public ASPxSplitter() { Panes = new SplitterPaneCollection(); }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public SplitterPaneCollection Panes { get; private set; }
         public Orientation Orientation { get; set; }
+
+        /// <summary>The panes' contents join the control tree, so the page finds, loads and posts back their controls.</summary>
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            AddContents(Panes);
+        }
+
+        void AddContents(IList<SplitterPane> panes)
+        {
+            foreach (SplitterPane pane in panes)
+            {
+                foreach (SplitterContentControl content in pane.ContentCollection)
+                    if (content.Parent == null) Controls.Add(content);
+                AddContents(pane.Panes);
+            }
+        }
 
         protected override void RenderContents(HtmlTextWriter writer) { RenderPanes(writer, Panes, Orientation); }
 
