@@ -447,6 +447,14 @@ namespace DevExpress.Web
             if (JSProperties.Count > 0)
                 writer.AddAttribute("data-jsproperties", ToJson(JSProperties));
             writer.AddAttribute("data-pageindex", PageIndex.ToString(CultureInfo.InvariantCulture));
+            if (Settings.ShowVerticalScrollBar || Settings.ShowHorizontalScrollBar)
+            {
+                writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "block");
+                if (Settings.ShowVerticalScrollBar) writer.AddStyleAttribute(HtmlTextWriterStyle.OverflowY, "auto");
+                if (Settings.ShowHorizontalScrollBar) writer.AddStyleAttribute(HtmlTextWriterStyle.OverflowX, "auto");
+                if (Settings.ShowVerticalScrollBar && Settings.VerticalScrollableHeight > 0)
+                    writer.AddStyleAttribute(HtmlTextWriterStyle.Height, Settings.VerticalScrollableHeight.ToString(CultureInfo.InvariantCulture) + "px");
+            }
             writer.AddAttribute("data-pagecount", PageCount.ToString(CultureInfo.InvariantCulture));
         }
 
@@ -468,6 +476,9 @@ namespace DevExpress.Web
                 {
                     TableHeaderCell th = new TableHeaderCell();
                     th.Text = HttpUtility.HtmlEncode(c.GetCaption());
+                    GridViewDataColumn sortable = c as GridViewDataColumn;
+                    if (sortable != null && SettingsBehavior.AllowSort && sortable.Settings.AllowSort != DefaultBoolean.False)
+                        th.Attributes["data-command"] = "SORT:" + sortable.FieldName;
                     if (!c.Width.IsEmpty) th.Width = c.Width;
                     if (c.MinWidth > 0) th.Style["min-width"] = c.MinWidth + "px";
                     c.HeaderStyle.AddTo(th);
@@ -585,6 +596,9 @@ namespace DevExpress.Web
                 case "SELECT":
                     if (int.TryParse(arg, out index)) Selection.SetSelection(index, !Selection.IsRowSelected(index));
                     break;
+                case "SORT":
+                    SortBy(columns.OfType<GridViewDataColumn>().FirstOrDefault(c => c.FieldName == arg));
+                    break;
                 case "FOCUS":
                     if (int.TryParse(arg, out index)) FocusedRowIndex = index;
                     break;
@@ -664,6 +678,21 @@ namespace DevExpress.Web
                     break;
             }
         }
+
+        /// <summary>Sorts the rows by the column, ascending first and descending on the next call.</summary>
+        void SortBy(GridViewDataColumn column)
+        {
+            if (column == null || !SettingsBehavior.AllowSort || column.Settings.AllowSort == DefaultBoolean.False) return;
+            bool descending = column.SortOrder == ColumnSortOrder.Ascending;
+            foreach (GridViewDataColumn c in columns.OfType<GridViewDataColumn>()) c.SortOrder = ColumnSortOrder.None;
+            column.SortOrder = descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            Comparison<object> compare = (a, b) => Comparer<object>.Default.Compare(Sortable(DataSourceReader.GetValue(a, column.FieldName)), Sortable(DataSourceReader.GetValue(b, column.FieldName)));
+            List<object> sorted = rows.ToList();
+            sorted.Sort((a, b) => descending ? compare(b, a) : compare(a, b));
+            rows = sorted;
+        }
+
+        static object Sortable(object v) { return v == DBNull.Value ? null : v; }
 
         OrderedDictionary RowValues(int visibleIndex)
         {
