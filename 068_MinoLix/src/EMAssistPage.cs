@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 
 using FlexCel.Core;
-using FastReport.Export.Html;
 
 using MinoLix.EMDBDControl;
 using MinoLix.Util.Xml;

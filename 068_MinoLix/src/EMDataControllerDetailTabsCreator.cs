@@ -13,7 +13,6 @@ using System.Xml;
 using System.Text;
 
 using FlexCel.Core;
-using FastReport.Export.Html;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 

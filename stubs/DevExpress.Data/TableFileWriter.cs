@@ -13,8 +13,6 @@ namespace DevExpress.Data
     /// <summary>Writes a table of text cells (first row the header) as xls (SpreadsheetML), xlsx, csv/text, rtf or html.</summary>
     public static class TableFileWriter
     {
-        public static void WriteXls(Stream stream, IList<string[]> rows, string sheetName) { WriteXls(stream, rows, sheetName, null); }
-
         /// <summary>Writes the rows as SpreadsheetML; a positive width (in pixels) sets that column's width.</summary>
         public static void WriteXls(Stream stream, IList<string[]> rows, string sheetName, IList<int> widths)
         {

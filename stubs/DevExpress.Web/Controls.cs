@@ -14,19 +14,15 @@ namespace DevExpress.Web
     /// <summary>A menu entry: text, name, image, link and sub-items.</summary>
     public class MenuItem
     {
-        public MenuItem() { Items = new MenuItemCollection(); Image = new ImageProperties(); Visible = true; Enabled = true; }
-        public MenuItem(string text) : this() { Text = text; }
-        public MenuItem(string text, string name) : this(text) { Name = name; }
+        public MenuItem() { Items = new MenuItemCollection(); Image = new ImageProperties(); Visible = true; }
+        public MenuItem(string text, string name) : this() { Text = text; Name = name; }
         public MenuItem(string text, string name, string imageUrl) : this(text, name) { Image.Url = imageUrl; }
         public MenuItem(string text, string name, string imageUrl, string navigateUrl) : this(text, name, imageUrl) { NavigateUrl = navigateUrl; }
         public string Text { get; set; }
         public string Name { get; set; }
         public string ToolTip { get; set; }
         public string NavigateUrl { get; set; }
-        public string Target { get; set; }
         public bool Visible { get; set; }
-        public bool Enabled { get; set; }
-        public bool BeginGroup { get; set; }
         public bool DropDownMode { get; set; }
         public ImageProperties Image { get; private set; }
         public MenuItemCollection Items { get; private set; }
@@ -34,29 +30,18 @@ namespace DevExpress.Web
 
     public class MenuItemCollection : List<MenuItem>
     {
-        public MenuItem Add(string text) { return AddItem(new MenuItem(text)); }
         public MenuItem Add(string text, string name) { return AddItem(new MenuItem(text, name)); }
         public MenuItem Add(string text, string name, string imageUrl) { return AddItem(new MenuItem(text, name, imageUrl)); }
         public MenuItem Add(string text, string name, string imageUrl, string navigateUrl) { return AddItem(new MenuItem(text, name, imageUrl, navigateUrl)); }
         MenuItem AddItem(MenuItem item) { Add(item); return item; }
-        public MenuItem FindByName(string name) { return this.FirstOrDefault(i => i.Name == name); }
     }
 
-    public class MenuItemEventArgs : EventArgs
-    {
-        public MenuItemEventArgs(MenuItem item) { Item = item; }
-        public MenuItem Item { get; private set; }
-    }
-    public delegate void MenuItemEventHandler(object source, MenuItemEventArgs e);
-
-    /// <summary>A menu written as nested lists of links; a post back "item name" raises ItemClick.</summary>
-    public class ASPxMenu : ASPxWebControl, IPostBackEventHandler
+    /// <summary>A menu written as nested lists of links; the client ItemClick handler gets the item by its name.</summary>
+    public class ASPxMenu : ASPxWebControl
     {
         public ASPxMenu() : base(HtmlTextWriterTag.Ul) { Items = new MenuItemCollection(); HorizontalPopOutImage = new ImageProperties(); }
         public MenuItemCollection Items { get; private set; }
         public ImageProperties HorizontalPopOutImage { get; private set; }
-        public bool AutoPostBack { get; set; }
-        public event MenuItemEventHandler ItemClick;
 
         protected override void RenderContents(HtmlTextWriter writer) { RenderItems(writer, Items); }
 
@@ -64,14 +49,10 @@ namespace DevExpress.Web
         {
             foreach (MenuItem item in items.Where(i => i.Visible))
             {
-                writer.Write("<li" + (string.IsNullOrEmpty(item.Name) ? "" : " data-name=\"" + HttpUtility.HtmlAttributeEncode(item.Name) + "\"")
-                    + (item.BeginGroup ? " class=\"dxm-beginGroup\"" : "") + ">");
-                string href = !string.IsNullOrEmpty(item.NavigateUrl) ? item.NavigateUrl
-                    : AutoPostBack && Page != null ? "javascript:" + Page.ClientScript.GetPostBackEventReference(this, item.Name ?? item.Text) : "javascript:void(0)";
+                writer.Write("<li" + (string.IsNullOrEmpty(item.Name) ? "" : " data-name=\"" + HttpUtility.HtmlAttributeEncode(item.Name) + "\"") + ">");
+                string href = !string.IsNullOrEmpty(item.NavigateUrl) ? item.NavigateUrl : "javascript:void(0)";
                 writer.Write("<a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\""
-                    + (string.IsNullOrEmpty(item.Target) ? "" : " target=\"" + HttpUtility.HtmlAttributeEncode(item.Target) + "\"")
-                    + (string.IsNullOrEmpty(item.ToolTip) ? "" : " title=\"" + HttpUtility.HtmlAttributeEncode(item.ToolTip) + "\"")
-                    + (item.Enabled ? "" : " disabled=\"disabled\"") + ">");
+                    + (string.IsNullOrEmpty(item.ToolTip) ? "" : " title=\"" + HttpUtility.HtmlAttributeEncode(item.ToolTip) + "\"") + ">");
                 if (!string.IsNullOrEmpty(item.Image.Url))
                     writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(item.Image.Url)) + "\" alt=\"\" />");
                 writer.Write(HttpUtility.HtmlEncode(item.Text ?? ""));
@@ -85,31 +66,12 @@ namespace DevExpress.Web
                 writer.Write("</li>");
             }
         }
-
-        static MenuItem Find(IList<MenuItem> items, string name)
-        {
-            foreach (MenuItem i in items)
-            {
-                if (i.Name == name || (i.Name == null && i.Text == name)) return i;
-                MenuItem sub = Find(i.Items, name);
-                if (sub != null) return sub;
-            }
-            return null;
-        }
-
-        public void RaisePostBackEvent(string eventArgument)
-        {
-            MenuItem item = Find(Items, eventArgument);
-            MenuItemEventHandler h = ItemClick;
-            if (item != null && h != null) h(this, new MenuItemEventArgs(item));
-        }
     }
 
     public class BorderSettings
     {
         public BorderStyle BorderStyle { get; set; }
         public Unit BorderWidth { get; set; }
-        public System.Drawing.Color BorderColor { get; set; }
     }
 
     public class ContentStyle : AppearanceStyle
@@ -124,13 +86,9 @@ namespace DevExpress.Web
     /// <summary>One tab: its caption and, as child controls, its content.</summary>
     public class TabPage : Control
     {
-        bool visible = true;
         public string Name { get; set; }
         public string Text { get; set; }
-        public string ToolTip { get; set; }
-        public string NavigateUrl { get; set; }
-        public new bool Visible { get { return visible; } set { visible = value; } }
-        public int Index { get; internal set; }
+        internal int Index { get; set; }
     }
 
     public class TabPageCollection : List<TabPage>
@@ -146,7 +104,6 @@ namespace DevExpress.Web
         }
         public TabPage Add(string text) { return Add(text, null); }
         public TabPage Add(string text, string name) { TabPage p = new TabPage { Text = text, Name = name }; Add(p); return p; }
-        public TabPage FindByName(string name) { return this.FirstOrDefault(p => p.Name == name); }
     }
 
     public class TabControlEventArgs : EventArgs
@@ -169,27 +126,25 @@ namespace DevExpress.Web
         }
         public bool EnableTabScrolling { get; set; }
         public bool EncodeHtml { get; set; }
-        public bool AutoPostBack { get; set; }
         public TabAlign TabAlign { get; set; }
         public Unit TabSpacing { get; set; }
         public ContentStyle ContentStyle { get; private set; }
+        /// <summary>Raised on the server when a tab is clicked; with a handler, tabs post back.</summary>
         public event TabControlEventHandler TabClick;
-        public event EventHandler ActiveTabChanged;
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
             writer.Write("<ul class=\"dxtc-strip\" style=\"text-align:" + TabAlign.ToString().ToLowerInvariant() + "\">");
-            foreach (TabPage p in TabPages.Where(t => t.Visible))
+            foreach (TabPage p in TabPages)
             {
                 string caption = EncodeHtml ? HttpUtility.HtmlEncode(p.Text ?? "") : p.Text;
-                string href = !string.IsNullOrEmpty(p.NavigateUrl) ? p.NavigateUrl
-                    : AutoPostBack && Page != null ? "javascript:" + Page.ClientScript.GetPostBackEventReference(this, p.Index.ToString(CultureInfo.InvariantCulture)) : "javascript:void(0)";
+                string href = TabClick != null && Page != null ? "javascript:" + Page.ClientScript.GetPostBackEventReference(this, p.Index.ToString(CultureInfo.InvariantCulture)) : "javascript:void(0)";
                 writer.Write("<li class=\"dxtc-tab" + (p.Index == ActiveTabIndex ? " dxtc-activeTab" : "") + "\""
                     + (TabSpacing.IsEmpty ? "" : " style=\"margin-right:" + TabSpacing.ToString(CultureInfo.InvariantCulture) + "\"")
                     + " data-name=\"" + HttpUtility.HtmlAttributeEncode(p.Name ?? "") + "\"><a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\">" + caption + "</a></li>");
             }
             writer.Write("</ul>");
-            foreach (TabPage p in TabPages.Where(t => t.Visible))
+            foreach (TabPage p in TabPages)
             {
                 writer.Write("<div class=\"dxtc-content\"" + (p.Index == ActiveTabIndex ? "" : " style=\"display:none\"") + ">");
                 p.RenderControl(writer);
@@ -201,18 +156,11 @@ namespace DevExpress.Web
         {
             int index;
             if (!int.TryParse(eventArgument, out index) || index < 0 || index >= TabPages.Count) return;
+            ActiveTabIndex = index;
             TabControlEventHandler h = TabClick;
             if (h != null) h(this, new TabControlEventArgs(TabPages[index]));
-            if (index != ActiveTabIndex)
-            {
-                ActiveTabIndex = index;
-                EventHandler changed = ActiveTabChanged;
-                if (changed != null) changed(this, EventArgs.Empty);
-            }
         }
     }
-
-    public class ASPxTabControl : ASPxPageControl { }
 
     /// <summary>The content of a splitter pane.</summary>
     public class SplitterContentControl : ContentControl { }
@@ -222,12 +170,10 @@ namespace DevExpress.Web
     public class SplitterPane
     {
         public SplitterPane() { Panes = new SplitterPaneCollection(); PaneStyle = new AppearanceStyle(); ContentCollection = new List<SplitterContentControl>(); Visible = true; }
-        public string Name { get; set; }
         public Unit Size { get; set; }
         public bool Collapsed { get; set; }
         public bool Visible { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowCollapseBackwardButton { get; set; }
-        public DevExpress.Utils.DefaultBoolean ShowCollapseForwardButton { get; set; }
         public AppearanceStyle PaneStyle { get; private set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public SplitterPaneCollection Panes { get; private set; }
@@ -235,10 +181,7 @@ namespace DevExpress.Web
         public List<SplitterContentControl> ContentCollection { get; private set; }
     }
 
-    public class SplitterPaneCollection : List<SplitterPane>
-    {
-        public SplitterPane Add(string name) { SplitterPane p = new SplitterPane { Name = name }; Add(p); return p; }
-    }
+    public class SplitterPaneCollection : List<SplitterPane> { }
 
     /// <summary>Panes written as nested blocks side by side (or stacked); collapsed or hidden panes are not shown.</summary>
     [ParseChildren(true), PersistChildren(false)]
@@ -247,7 +190,6 @@ namespace DevExpress.Web
         public ASPxSplitter() { Panes = new SplitterPaneCollection(); }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public SplitterPaneCollection Panes { get; private set; }
-        public Orientation Orientation { get; set; }
 
         /// <summary>The panes' contents join the control tree, so the page finds, loads and posts back their controls.</summary>
         protected override void OnInit(EventArgs e)
@@ -266,7 +208,7 @@ namespace DevExpress.Web
             }
         }
 
-        protected override void RenderContents(HtmlTextWriter writer) { RenderPanes(writer, Panes, Orientation); }
+        protected override void RenderContents(HtmlTextWriter writer) { RenderPanes(writer, Panes, Orientation.Horizontal); }
 
         void RenderPanes(HtmlTextWriter writer, IList<SplitterPane> panes, Orientation orientation)
         {
@@ -279,6 +221,8 @@ namespace DevExpress.Web
                 if (orientation == Orientation.Horizontal) block.Style["float"] = "left";
                 if (!pane.Size.IsEmpty) block.Style[orientation == Orientation.Horizontal ? "width" : "height"] = pane.Size.ToString(CultureInfo.InvariantCulture);
                 if (pane.Collapsed) block.Style["display"] = "none";
+                if (pane.ShowCollapseBackwardButton != DevExpress.Utils.DefaultBoolean.False)
+                    block.Attributes["data-collapse-backward"] = "true";
                 block.RenderBeginTag(writer);
                 if (pane.Panes.Count > 0)
                     RenderPanes(writer, pane.Panes, orientation == Orientation.Horizontal ? Orientation.Vertical : Orientation.Horizontal);
@@ -291,36 +235,28 @@ namespace DevExpress.Web
     /// <summary>A nav bar item: text, name (carrying the command) and image.</summary>
     public class NavBarItem
     {
-        public NavBarItem() { Image = new ImageProperties(); Visible = true; }
-        public NavBarItem(string text, string name, string imageUrl) : this() { Text = text; Name = name; Image.Url = imageUrl; }
+        public NavBarItem(string text, string name, string imageUrl) { Text = text; Name = name; ImageUrl = imageUrl; }
         public string Text { get; set; }
         public string Name { get; set; }
-        public string NavigateUrl { get; set; }
-        public bool Visible { get; set; }
-        public ImageProperties Image { get; private set; }
+        internal string ImageUrl { get; set; }
     }
 
     public class NavBarItemCollection : List<NavBarItem>
     {
-        public NavBarItem Add(string text) { return Add(text, text, null); }
-        public NavBarItem Add(string text, string name) { return Add(text, name, null); }
         public NavBarItem Add(string text, string name, string imageUrl) { NavBarItem i = new NavBarItem(text, name, imageUrl); Add(i); return i; }
     }
 
     public class NavBarGroup
     {
-        public NavBarGroup() { Items = new NavBarItemCollection(); Visible = true; }
-        public NavBarGroup(string text, string name) : this() { Text = text; Name = name; }
+        public NavBarGroup(string text, string name) { Items = new NavBarItemCollection(); Text = text; Name = name; }
         public string Text { get; set; }
         public string Name { get; set; }
         public bool Expanded { get; set; }
-        public bool Visible { get; set; }
         public NavBarItemCollection Items { get; private set; }
     }
 
     public class NavBarGroupCollection : List<NavBarGroup>
     {
-        public NavBarGroup Add(string text) { return Add(text, text); }
         public NavBarGroup Add(string text, string name) { NavBarGroup g = new NavBarGroup(text, name); Add(g); return g; }
         public NavBarGroup FindByName(string name) { return this.FirstOrDefault(g => g.Name == name); }
     }
@@ -333,15 +269,14 @@ namespace DevExpress.Web
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            foreach (NavBarGroup g in Groups.Where(x => x.Visible))
+            foreach (NavBarGroup g in Groups)
             {
                 writer.Write("<div class=\"dxnb-group\" data-name=\"" + HttpUtility.HtmlAttributeEncode(g.Name ?? "") + "\"><div class=\"dxnb-header\">"
                     + HttpUtility.HtmlEncode(g.Text ?? "") + "</div><ul" + (g.Expanded ? "" : " style=\"display:none\"") + ">");
-                foreach (NavBarItem i in g.Items.Where(x => x.Visible))
+                foreach (NavBarItem i in g.Items)
                 {
-                    writer.Write("<li data-name=\"" + HttpUtility.HtmlAttributeEncode(i.Name ?? "") + "\"><a href=\""
-                        + HttpUtility.HtmlAttributeEncode(string.IsNullOrEmpty(i.NavigateUrl) ? "javascript:void(0)" : i.NavigateUrl) + "\">");
-                    if (!string.IsNullOrEmpty(i.Image.Url)) writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(i.Image.Url)) + "\" alt=\"\" />");
+                    writer.Write("<li data-name=\"" + HttpUtility.HtmlAttributeEncode(i.Name ?? "") + "\"><a href=\"javascript:void(0)\">");
+                    if (!string.IsNullOrEmpty(i.ImageUrl)) writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(i.ImageUrl)) + "\" alt=\"\" />");
                     writer.Write(HttpUtility.HtmlEncode(i.Text ?? "") + "</a></li>");
                 }
                 writer.Write("</ul></div>");
@@ -373,23 +308,13 @@ namespace DevExpress.Web
         public string GetCallbackResult() { return result ?? ""; }
     }
 
-    /// <summary>A hidden block shown on the client as a popup window.</summary>
+    /// <summary>A block the client shows as a popup window; it starts hidden.</summary>
     public class ASPxPopupControl : ASPxWebControl
     {
-        public string HeaderText { get; set; }
-        public string ContentUrl { get; set; }
-        public bool ShowOnPageLoad { get; set; }
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             base.AddAttributesToRender(writer);
-            if (!ShowOnPageLoad) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
-            if (!string.IsNullOrEmpty(HeaderText)) writer.AddAttribute(HtmlTextWriterAttribute.Title, HeaderText);
-        }
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
-            if (!string.IsNullOrEmpty(ContentUrl))
-                writer.Write("<iframe frameborder=\"0\" src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(ContentUrl)) + "\"></iframe>");
-            base.RenderContents(writer);
+            writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
         }
     }
 
@@ -404,13 +329,6 @@ namespace DevExpress.Web
             get { return SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null; }
             set { SelectedIndex = Items.IndexOf(value); }
         }
-        public object Value
-        {
-            get { return SelectedItem == null ? null : SelectedItem.Value; }
-            set { SelectedItem = Items.FindByValue(value); }
-        }
-        public string Text { get { return SelectedItem == null ? null : SelectedItem.Text; } }
-        public event EventHandler SelectedIndexChanged;
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
@@ -431,7 +349,7 @@ namespace DevExpress.Web
             SelectedIndex = index;
             return true;
         }
-        public void RaisePostDataChangedEvent() { EventHandler h = SelectedIndexChanged; if (h != null) h(this, EventArgs.Empty); }
+        public void RaisePostDataChangedEvent() { }
     }
 
     /// <summary>A check box whose state comes back with the post.</summary>
@@ -439,8 +357,6 @@ namespace DevExpress.Web
     {
         public ASPxCheckBox() : base(HtmlTextWriterTag.Input) { }
         public bool Checked { get; set; }
-        public string Text { get; set; }
-        public event EventHandler CheckedChanged;
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "checkbox");
@@ -455,7 +371,7 @@ namespace DevExpress.Web
             Checked = now;
             return true;
         }
-        public void RaisePostDataChangedEvent() { EventHandler h = CheckedChanged; if (h != null) h(this, EventArgs.Empty); }
+        public void RaisePostDataChangedEvent() { }
     }
 
     /// <summary>A site map data source that starts at the node of StartingNodeUrl of the named provider.</summary>

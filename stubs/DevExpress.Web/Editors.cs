@@ -17,21 +17,8 @@ namespace DevExpress.Web
         readonly Dictionary<string, string> handlers = new Dictionary<string, string>();
         protected string Get(string name) { string v; return handlers.TryGetValue(name, out v) ? v : null; }
         protected void Set(string name, string value) { handlers[name] = value; }
-        public string Init { get { return Get("Init"); } set { Set("Init", value); } }
-        public string Click { get { return Get("Click"); } set { Set("Click", value); } }
         public string ItemClick { get { return Get("ItemClick"); } set { Set("ItemClick", value); } }
-        public string EndCallback { get { return Get("EndCallback"); } set { Set("EndCallback", value); } }
-        public string CallbackComplete { get { return Get("CallbackComplete"); } set { Set("CallbackComplete", value); } }
-        public string ActiveTabChanged { get { return Get("ActiveTabChanged"); } set { Set("ActiveTabChanged", value); } }
-        public string RowDblClick { get { return Get("RowDblClick"); } set { Set("RowDblClick", value); } }
-        public string RowClick { get { return Get("RowClick"); } set { Set("RowClick", value); } }
-        public string FocusedRowChanged { get { return Get("FocusedRowChanged"); } set { Set("FocusedRowChanged", value); } }
-        public string SelectionChanged { get { return Get("SelectionChanged"); } set { Set("SelectionChanged", value); } }
-        public string CustomButtonClick { get { return Get("CustomButtonClick"); } set { Set("CustomButtonClick", value); } }
-        public string ValueChanged { get { return Get("ValueChanged"); } set { Set("ValueChanged", value); } }
         public string ButtonClick { get { return Get("ButtonClick"); } set { Set("ButtonClick", value); } }
-        public string PaneResized { get { return Get("PaneResized"); } set { Set("PaneResized", value); } }
-        public string NodeClick { get { return Get("NodeClick"); } set { Set("NodeClick", value); } }
         public string TabClick { get { return Get("TabClick"); } set { Set("TabClick", value); } }
 
         internal bool IsEmpty { get { return handlers.Count == 0; } }
@@ -46,7 +33,6 @@ namespace DevExpress.Web
         public string Url { get; set; }
         public Unit Width { get; set; }
         public Unit Height { get; set; }
-        public string AlternateText { get; set; }
     }
 
     public class GridViewImages
@@ -79,15 +65,11 @@ namespace DevExpress.Web
             Styles = new StylesBase();
             Images = new GridViewImages();
             Paddings = new Paddings();
-            ClientVisible = true;
         }
         public string ClientInstanceName { get; set; }
         public string CssFilePath { get; set; }
         public string CssPostfix { get; set; }
         public string SpriteCssFilePath { get; set; }
-        public string Theme { get; set; }
-        public bool ClientVisible { get; set; }
-        public bool EnableClientSideAPI { get; set; }
         public ClientSideEvents ClientSideEvents { get; private set; }
         public StylesBase Styles { get; private set; }
         public GridViewImages Images { get; private set; }
@@ -100,7 +82,6 @@ namespace DevExpress.Web
             if (!string.IsNullOrEmpty(ClientInstanceName)) writer.AddAttribute("data-client-name", ClientInstanceName);
             if (!string.IsNullOrEmpty(CssPostfix)) writer.AddAttribute("data-css-postfix", CssPostfix);
             if (!ClientSideEvents.IsEmpty) writer.AddAttribute("data-client-events", ClientSideEvents.ToString());
-            if (!ClientVisible) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
             if (RightToLeft == DevExpress.Utils.DefaultBoolean.True) writer.AddAttribute(HtmlTextWriterAttribute.Dir, "rtl");
         }
 
@@ -120,28 +101,22 @@ namespace DevExpress.Web
     /// <summary>A list item of a combo box or list: text, value and image.</summary>
     public class ListEditItem
     {
-        public ListEditItem() { }
-        public ListEditItem(string text) : this(text, text) { }
         public ListEditItem(string text, object value) { Text = text; Value = value; }
         public ListEditItem(string text, object value, string imageUrl) : this(text, value) { ImageUrl = imageUrl; }
         public string Text { get; set; }
         public object Value { get; set; }
         public string ImageUrl { get; set; }
-        public bool Selected { get; set; }
         public override string ToString() { return Text; }
     }
 
     public class ListEditItemCollection : List<ListEditItem>
     {
-        public ListEditItem Add(string text) { return Add(text, text); }
         public ListEditItem Add(string text, object value) { ListEditItem i = new ListEditItem(text, value); Add(i); return i; }
-        public ListEditItem Add(string text, object value, string imageUrl) { ListEditItem i = new ListEditItem(text, value, imageUrl); Add(i); return i; }
         public ListEditItem FindByValue(object value)
         {
             string v = Convert.ToString(value, CultureInfo.InvariantCulture);
             return this.FirstOrDefault(i => Convert.ToString(i.Value, CultureInfo.InvariantCulture) == v);
         }
-        public ListEditItem FindByText(string text) { return this.FirstOrDefault(i => i.Text == text); }
     }
 
     public class EditClientSideEvents : ClientSideEvents { }
@@ -153,7 +128,6 @@ namespace DevExpress.Web
         public EditPropertiesBase() { Style = new AppearanceStyle(); ClientSideEvents = new EditClientSideEvents(); }
         public string DisplayFormatString { get; set; }
         public string ClientInstanceName { get; set; }
-        public string NullText { get; set; }
         public int MaxLength { get; set; }
         public bool DisplayFormatInEditMode { get; set; }
         public AppearanceStyle Style { get; private set; }
@@ -162,7 +136,7 @@ namespace DevExpress.Web
         /// <summary>The value as text, by DisplayFormatString ("{0:n2}" or "n2").</summary>
         public virtual string GetDisplayText(object value)
         {
-            if (value == null || value == DBNull.Value) return NullText ?? "";
+            if (value == null || value == DBNull.Value) return "";
             string f = DisplayFormatString;
             if (string.IsNullOrEmpty(f)) return Convert.ToString(value, CultureInfo.CurrentCulture);
             if (f.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, f, value);
@@ -172,15 +146,8 @@ namespace DevExpress.Web
     }
 
     public class TextBoxProperties : EditPropertiesBase { }
-    public class MemoProperties : EditPropertiesBase { public int Rows { get; set; } }
-
-    public class SpinEditProperties : EditPropertiesBase
-    {
-        public int DecimalPlaces { get; set; }
-        public SpinEditNumberType NumberType { get; set; }
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-    }
+    public class MemoProperties : EditPropertiesBase { }
+    public class SpinEditProperties : EditPropertiesBase { }
 
     public class DateEditProperties : EditPropertiesBase
     {
@@ -203,10 +170,6 @@ namespace DevExpress.Web
     {
         public ComboBoxProperties() { Items = new ListEditItemCollection(); }
         public ListEditItemCollection Items { get; private set; }
-        public string TextField { get; set; }
-        public string ValueField { get; set; }
-        public Type ValueType { get; set; }
-        public object DataSource { get; set; }
         public override string GetDisplayText(object value)
         {
             ListEditItem item = value == null ? null : Items.FindByValue(value);
@@ -216,13 +179,9 @@ namespace DevExpress.Web
 
     public class EditButton
     {
-        public EditButton() { Enabled = true; Visible = true; }
-        public EditButton(string text) : this() { Text = text; }
+        public EditButton() { Enabled = true; }
         public string Text { get; set; }
         public bool Enabled { get; set; }
-        public bool Visible { get; set; }
-        public ImageProperties Image { get { return image ?? (image = new ImageProperties()); } }
-        ImageProperties image;
     }
 
     public class EditButtonCollection : List<EditButton> { }
@@ -237,18 +196,14 @@ namespace DevExpress.Web
     /// <summary>A button that posts back and raises Click.</summary>
     public class ASPxButton : ASPxWebControl, IPostBackEventHandler
     {
-        public ASPxButton() : base(HtmlTextWriterTag.Input) { AutoPostBack = true; }
+        public ASPxButton() : base(HtmlTextWriterTag.Input) { }
         public string Text { get; set; }
-        public bool AutoPostBack { get; set; }
-        public bool UseSubmitBehavior { get; set; }
-        public string CommandName { get; set; }
-        public string CommandArgument { get; set; }
         public event EventHandler Click;
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
             writer.AddAttribute(HtmlTextWriterAttribute.Value, Text ?? "");
-            if (AutoPostBack && Page != null)
+            if (Page != null)
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, ""));
             base.AddAttributesToRender(writer);
         }

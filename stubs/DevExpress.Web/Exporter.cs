@@ -13,12 +13,9 @@ namespace DevExpress.Web
     public class ASPxGridViewExporter : Control
     {
         public string GridViewID { get; set; }
-        public string FileName { get; set; }
-        public ASPxGridView GridView { get; set; }
 
         ASPxGridView FindGrid()
         {
-            if (GridView != null) return GridView;
             Control root = (Control)Page ?? NamingContainer;
             return root == null ? null : Find(root, GridViewID);
         }
@@ -36,7 +33,7 @@ namespace DevExpress.Web
         }
 
         /// <summary>The header row and one row of display texts per data row.</summary>
-        public IList<string[]> GetTable()
+        IList<string[]> GetTable()
         {
             ASPxGridView grid = FindGrid();
             if (grid == null) throw new InvalidOperationException("The grid '" + GridViewID + "' is not on the page.");
@@ -48,19 +45,15 @@ namespace DevExpress.Web
             return table;
         }
 
-        public void WriteXls(Stream stream)
+        void WriteXls(Stream stream)
         {
             IList<string[]> table = GetTable();
             TableFileWriter.WriteXls(stream, table, GridViewID, FindGrid().GetVisibleColumns().OfType<GridViewDataColumn>().Select(c => c.ExportWidth).ToList());
         }
-        public void WriteXlsx(Stream stream) { TableFileWriter.WriteXlsx(stream, GetTable(), GridViewID); }
-        public void WriteCsv(Stream stream) { TableFileWriter.WriteText(stream, GetTable(), ","); }
-        public void WriteRtf(Stream stream) { TableFileWriter.WriteRtf(stream, GetTable()); }
+        void WriteXlsx(Stream stream) { TableFileWriter.WriteXlsx(stream, GetTable(), GridViewID); }
 
         public void WriteXlsToResponse() { ToResponse("xls", "application/vnd.ms-excel", WriteXls); }
         public void WriteXlsxToResponse() { ToResponse("xlsx", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", WriteXlsx); }
-        public void WriteCsvToResponse() { ToResponse("csv", "text/csv", WriteCsv); }
-        public void WriteRtfToResponse() { ToResponse("rtf", "application/rtf", WriteRtf); }
 
         void ToResponse(string extension, string contentType, Action<Stream> write)
         {
@@ -69,7 +62,7 @@ namespace DevExpress.Web
             write(ms);
             response.Clear();
             response.ContentType = contentType;
-            response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlPathEncode((FileName ?? GridViewID ?? "export") + "." + extension));
+            response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlPathEncode((GridViewID ?? "export") + "." + extension));
             response.BinaryWrite(ms.ToArray());
             response.End();
         }

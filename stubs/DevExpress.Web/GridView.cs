@@ -22,26 +22,16 @@ namespace DevExpress.Web
     public enum GridViewDetailExportMode { None, Expanded, All }
     public enum ScrollBarMode { Hidden, Visible, Auto }
     public enum GridViewStatusBarMode { Auto, Hidden, Visible }
-    public enum GridViewEditingMode { Inline, EditForm, PopupEditForm, EditFormAndDisplayRow, Batch }
-    public enum PagerMode { ShowPager, ShowAllRecords, EndlessPaging }
 
     public delegate void ASPxGridViewCustomCallbackEventHandler(object sender, ASPxGridViewCustomCallbackEventArgs e);
     public delegate void ASPxGridViewTableRowEventHandler(object sender, ASPxGridViewTableRowEventArgs e);
     public delegate void ASPxGridViewTableDataCellEventHandler(object sender, ASPxGridViewTableDataCellEventArgs e);
     public delegate void ASPxGridViewRowCommandEventHandler(object sender, ASPxGridViewRowCommandEventArgs e);
-    public delegate void ASPxGridViewCustomButtonCallbackEventHandler(object sender, ASPxGridViewCustomButtonCallbackEventArgs e);
 
     public class ASPxGridViewCustomCallbackEventArgs : EventArgs
     {
         public ASPxGridViewCustomCallbackEventArgs(string parameters) { Parameters = parameters; }
         public string Parameters { get; private set; }
-    }
-
-    public class ASPxGridViewCustomButtonCallbackEventArgs : EventArgs
-    {
-        public ASPxGridViewCustomButtonCallbackEventArgs(string buttonId, int visibleIndex) { ButtonID = buttonId; VisibleIndex = visibleIndex; }
-        public string ButtonID { get; private set; }
-        public int VisibleIndex { get; private set; }
     }
 
     /// <summary>Arguments of a row about to be written: the row, its kind, its index and its values.</summary>
@@ -71,7 +61,6 @@ namespace DevExpress.Web
         public GridViewDataColumn DataColumn { get; private set; }
         public int VisibleIndex { get; private set; }
         public object KeyValue { get; private set; }
-        public object CellValue { get { return GetValue(DataColumn.FieldName); } }
         public object GetValue(string fieldName) { return DataSourceReader.GetValue(dataItem, fieldName); }
     }
 
@@ -91,7 +80,6 @@ namespace DevExpress.Web
         public ASPxSummaryItem(string fieldName, SummaryItemType summaryType) { FieldName = fieldName; SummaryType = summaryType; }
         public string FieldName { get; set; }
         public string ShowInColumn { get; set; }
-        public string ShowInGroupFooterColumn { get; set; }
         public SummaryItemType SummaryType { get; set; }
         public string DisplayFormat { get; set; }
         public string Tag { get; set; }
@@ -115,19 +103,13 @@ namespace DevExpress.Web
 
     public class ASPxGridViewSettings
     {
-        public ASPxGridViewSettings() { ShowColumnHeaders = true; }
         public bool ShowFooter { get; set; }
-        public bool ShowGroupPanel { get; set; }
-        public bool ShowFilterRow { get; set; }
-        public bool ShowColumnHeaders { get; set; }
         public bool ShowVerticalScrollBar { get; set; }
         public bool ShowHorizontalScrollBar { get; set; }
         public int VerticalScrollableHeight { get; set; }
         public ScrollBarMode VerticalScrollBarMode { get; set; }
         public ScrollBarMode HorizontalScrollBarMode { get; set; }
         public GridViewStatusBarMode ShowStatusBar { get; set; }
-        public bool ShowTitlePanel { get; set; }
-        public bool ShowGroupedColumns { get; set; }
     }
 
     public class ASPxGridViewPagerSettings
@@ -135,8 +117,6 @@ namespace DevExpress.Web
         public ASPxGridViewPagerSettings() { PageSize = 10; Visible = true; }
         public int PageSize { get; set; }
         public bool Visible { get; set; }
-        public PagerMode Mode { get; set; }
-        public bool AlwaysShowPager { get; set; }
     }
 
     public class ASPxGridViewBehaviorSettings
@@ -145,9 +125,6 @@ namespace DevExpress.Web
         public bool AllowFocusedRow { get; set; }
         public bool AllowSort { get; set; }
         public bool AllowDragDrop { get; set; }
-        public bool AllowGroup { get; set; }
-        public bool AllowMultiSelection { get; set; }
-        public bool ConfirmDelete { get; set; }
         public ColumnResizeMode ColumnResizeMode { get; set; }
     }
 
@@ -155,27 +132,18 @@ namespace DevExpress.Web
     {
         public string GroupPanel { get; set; }
         public string EmptyDataRow { get; set; }
-        public string Title { get; set; }
-        public string ConfirmDelete { get; set; }
     }
 
     public class ASPxGridViewDetailSettings
     {
         public bool ShowDetailRow { get; set; }
         public bool AllowOnlyOneMasterRowExpanded { get; set; }
-        public bool IsDetailGrid { get; set; }
         public GridViewDetailExportMode ExportMode { get; set; }
-    }
-
-    public class ASPxGridViewEditingSettings
-    {
-        public GridViewEditingMode Mode { get; set; }
     }
 
     public class GridViewTemplates
     {
         public ITemplate DetailRow { get; set; }
-        public ITemplate EditForm { get; set; }
     }
 
     /// <summary>The container a detail-row template is instantiated into.</summary>
@@ -197,14 +165,8 @@ namespace DevExpress.Web
         readonly List<object> keys = new List<object>();
         internal GridViewSelection(ASPxGridView grid) { this.grid = grid; }
         public int Count { get { return keys.Count; } }
-        internal IList<object> Keys { get { return keys; } }
         public bool IsRowSelected(int visibleIndex) { object k = grid.GetRowKey(visibleIndex); return k != null && keys.Contains(k); }
-        public void SelectRow(int visibleIndex) { SetSelection(visibleIndex, true); }
-        public void UnselectRow(int visibleIndex) { SetSelection(visibleIndex, false); }
-        public void SelectRowByKey(object key) { if (!keys.Contains(key)) keys.Add(key); }
-        public void UnselectAll() { keys.Clear(); }
-        public void SelectAll() { keys.Clear(); for (int i = 0; i < grid.VisibleRowCount; i++) keys.Add(grid.GetRowKey(i)); }
-        public void SetSelection(int visibleIndex, bool selected)
+        internal void SetSelection(int visibleIndex, bool selected)
         {
             object k = grid.GetRowKey(visibleIndex);
             if (k == null) return;
@@ -213,13 +175,12 @@ namespace DevExpress.Web
         }
     }
 
-    public class GridViewDetailRows
+    internal class GridViewDetailRows
     {
         readonly List<int> expanded = new List<int>();
-        public void ExpandRow(int visibleIndex) { if (!expanded.Contains(visibleIndex)) expanded.Add(visibleIndex); }
-        public void CollapseRow(int visibleIndex) { expanded.Remove(visibleIndex); }
-        public void CollapseAllRows() { expanded.Clear(); }
-        public bool IsVisible(int visibleIndex) { return expanded.Contains(visibleIndex); }
+        internal void ExpandRow(int visibleIndex) { if (!expanded.Contains(visibleIndex)) expanded.Add(visibleIndex); }
+        internal void CollapseAllRows() { expanded.Clear(); }
+        internal bool IsVisible(int visibleIndex) { return expanded.Contains(visibleIndex); }
     }
 
     /// <summary>
@@ -232,7 +193,6 @@ namespace DevExpress.Web
         readonly GridViewColumnCollection columns;
         IList<object> rows = new List<object>();
         IList<string> fieldNames = new List<string>();
-        string callbackArgument;
         int editingRowVisibleIndex = -1;
 
         public ASPxGridView()
@@ -243,7 +203,6 @@ namespace DevExpress.Web
             SettingsBehavior = new ASPxGridViewBehaviorSettings();
             SettingsText = new ASPxGridViewTextSettings();
             SettingsDetail = new ASPxGridViewDetailSettings();
-            SettingsEditing = new ASPxGridViewEditingSettings();
             TotalSummary = new ASPxSummaryItemCollection();
             GroupSummary = new ASPxSummaryItemCollection();
             Templates = new GridViewTemplates();
@@ -265,17 +224,14 @@ namespace DevExpress.Web
         public ASPxGridViewBehaviorSettings SettingsBehavior { get; private set; }
         public ASPxGridViewTextSettings SettingsText { get; private set; }
         public ASPxGridViewDetailSettings SettingsDetail { get; private set; }
-        public ASPxGridViewEditingSettings SettingsEditing { get; private set; }
         public ASPxSummaryItemCollection TotalSummary { get; private set; }
         public ASPxSummaryItemCollection GroupSummary { get; private set; }
         public GridViewTemplates Templates { get; private set; }
         public GridViewSelection Selection { get; private set; }
-        public GridViewDetailRows DetailRows { get; private set; }
+        internal GridViewDetailRows DetailRows { get; private set; }
         public Dictionary<string, object> JSProperties { get; private set; }
         public int FocusedRowIndex { get; set; }
         public int PageIndex { get; set; }
-        public bool EnableRowsCache { get; set; }
-        public bool EnableCallBacks { get; set; }
 
         public int VisibleRowCount { get { return rows.Count; } }
         public int PageCount
@@ -287,15 +243,11 @@ namespace DevExpress.Web
             }
         }
         public int GroupCount { get { return columns.OfType<GridViewDataColumn>().Count(c => c.GroupIndex >= 0); } }
-        public bool IsEditing { get { return editingRowVisibleIndex >= 0 || IsNewRowEditing; } }
         public bool IsNewRowEditing { get; private set; }
-        public int EditingRowVisibleIndex { get { return editingRowVisibleIndex; } }
-        public bool IsCallback { get { return callbackArgument != null; } }
 
-        int PageSizeInUse { get { return SettingsPager.Mode == PagerMode.ShowAllRecords ? 0 : SettingsPager.PageSize; } }
+        int PageSizeInUse { get { return SettingsPager.PageSize; } }
 
         public event ASPxGridViewCustomCallbackEventHandler CustomCallback;
-        public event ASPxGridViewCustomButtonCallbackEventHandler CustomButtonCallback;
         public event ASPxGridViewTableRowEventHandler HtmlRowPrepared;
         public event ASPxGridViewTableDataCellEventHandler HtmlDataCellPrepared;
         public event ASPxGridViewRowCommandEventHandler RowCommand;
@@ -305,7 +257,6 @@ namespace DevExpress.Web
         public event ASPxDataDeletingEventHandler RowDeleting;
         public event EventHandler BeforeGetCallbackResult;
         public event EventHandler BeforePerformDataSelect;
-        public event EventHandler CancelRowEditing;
 
         /// <summary>Reads the data source and, when asked to, makes one text column per field.</summary>
         public override void DataBind()
@@ -331,39 +282,12 @@ namespace DevExpress.Web
                     columns.Add(new GridViewDataTextColumn { FieldName = name });
             if (PageIndex >= PageCount) PageIndex = PageCount - 1;
             if (PageIndex < 0) PageIndex = 0;
-            OnDataBound(EventArgs.Empty);
         }
-
-        public event EventHandler DataBound;
-        protected virtual void OnDataBound(EventArgs e) { EventHandler h = DataBound; if (h != null) h(this, e); }
 
         internal object GetRowKey(int visibleIndex)
         {
             if (visibleIndex < 0 || visibleIndex >= rows.Count) return null;
             return string.IsNullOrEmpty(KeyFieldName) ? (object)visibleIndex : DataSourceReader.GetValue(rows[visibleIndex], KeyFieldName);
-        }
-
-        public object GetRowValues(int visibleIndex, params string[] fieldNames)
-        {
-            if (visibleIndex < 0 || visibleIndex >= rows.Count) return null;
-            if (fieldNames.Length == 1 && fieldNames[0].Contains(";")) fieldNames = fieldNames[0].Split(';');
-            if (fieldNames.Length == 1) return DataSourceReader.GetValue(rows[visibleIndex], fieldNames[0]);
-            return fieldNames.Select(f => DataSourceReader.GetValue(rows[visibleIndex], f)).ToArray();
-        }
-
-        public object GetRowValuesByKeyValue(object keyValue, params string[] fieldNames)
-        {
-            return GetRowValues(FindVisibleIndexByKeyValue(keyValue), fieldNames);
-        }
-
-        public object GetRow(int visibleIndex) { return visibleIndex >= 0 && visibleIndex < rows.Count ? rows[visibleIndex] : null; }
-
-        public List<object> GetSelectedFieldValues(params string[] fieldNames)
-        {
-            List<object> result = new List<object>();
-            for (int i = 0; i < rows.Count; i++)
-                if (Selection.IsRowSelected(i)) result.Add(GetRowValues(i, fieldNames));
-            return result;
         }
 
         public int FindVisibleIndexByKeyValue(object keyValue)
@@ -388,14 +312,10 @@ namespace DevExpress.Web
             return null;
         }
 
-        public void StartEdit(int visibleIndex) { editingRowVisibleIndex = visibleIndex; IsNewRowEditing = false; }
-        public void AddNewRow() { IsNewRowEditing = true; editingRowVisibleIndex = -1; }
         public void CancelEdit()
         {
             editingRowVisibleIndex = -1;
             IsNewRowEditing = false;
-            EventHandler h = CancelRowEditing;
-            if (h != null) h(this, EventArgs.Empty);
         }
         /// <summary>Checks that the row in edit has a value for each read-write column the data requires.</summary>
         public void DoRowValidation() { }
@@ -431,7 +351,7 @@ namespace DevExpress.Web
         }
 
         /// <summary>Columns in the order they show: visible ones by visible index.</summary>
-        public IList<GridViewColumn> GetVisibleColumns()
+        internal IList<GridViewColumn> GetVisibleColumns()
         {
             return columns.Select((c, i) => new { c, i }).Where(x => x.c.Visible)
                 .OrderBy(x => x.c.VisibleIndex < 0 ? int.MaxValue : x.c.VisibleIndex).ThenBy(x => x.i).Select(x => x.c).ToList();
@@ -466,9 +386,6 @@ namespace DevExpress.Web
         protected override void RenderContents(HtmlTextWriter writer)
         {
             IList<GridViewColumn> visible = GetVisibleColumns();
-            if (!string.IsNullOrEmpty(SettingsText.Title) && Settings.ShowTitlePanel)
-                RenderSimpleRow(writer, SettingsText.Title, visible.Count, "dxgvTitlePanel");
-            if (Settings.ShowColumnHeaders)
             {
                 TableRow header = new TableRow();
                 header.CssClass = "dxgvHeaderRow";
@@ -481,7 +398,6 @@ namespace DevExpress.Web
                         th.Attributes["data-command"] = "SORT:" + sortable.FieldName;
                     if (!c.Width.IsEmpty) th.Width = c.Width;
                     if (c.MinWidth > 0) th.Style["min-width"] = c.MinWidth + "px";
-                    c.HeaderStyle.AddTo(th);
                     header.Cells.Add(th);
                 }
                 RaiseRowPrepared(header, GridViewRowType.Header, -1, null, null);
@@ -580,10 +496,10 @@ namespace DevExpress.Web
             writer.Write("</td></tr>");
         }
 
-        /// <summary>Runs a client call: CUSTOM, PAGE, SELECT, FOCUS, STARTEDIT, CANCELEDIT, ADDNEWROW, UPDATEEDIT, DELETEROW, CUSTOMBUTTON, SHOWDETAILROW.</summary>
+        /// <summary>Runs a client call: CUSTOM, PAGE, SORT, SELECT, FOCUS, STARTEDIT, CANCELEDIT, ADDNEWROW, UPDATEEDIT, DELETEROW, ROWCOMMAND, SHOWDETAILROW.</summary>
         public void RaiseCallbackEvent(string eventArgument)
         {
-            callbackArgument = eventArgument ?? "";
+            string callbackArgument = eventArgument ?? "";
             int colon = callbackArgument.IndexOf(':');
             string command = colon < 0 ? "CUSTOM" : callbackArgument.Substring(0, colon).ToUpperInvariant();
             string arg = colon < 0 ? callbackArgument : callbackArgument.Substring(colon + 1);
@@ -614,11 +530,12 @@ namespace DevExpress.Web
                         ASPxStartRowEditingEventArgs e = new ASPxStartRowEditingEventArgs(arg);
                         ASPxStartRowEditingEventHandler h = StartRowEditing;
                         if (h != null) h(this, e);
-                        if (!e.Cancel) StartEdit(FindVisibleIndexByKeyValue(arg));
+                        if (!e.Cancel) { editingRowVisibleIndex = FindVisibleIndexByKeyValue(arg); IsNewRowEditing = false; }
                     }
                     break;
                 case "ADDNEWROW":
-                    AddNewRow();
+                    IsNewRowEditing = true;
+                    editingRowVisibleIndex = -1;
                     break;
                 case "CANCELEDIT":
                     CancelEdit();
@@ -652,14 +569,6 @@ namespace DevExpress.Web
                         ASPxDataDeletingEventArgs e = new ASPxDataDeletingEventArgs(keys, RowValues(visibleIndex));
                         ASPxDataDeletingEventHandler h = RowDeleting;
                         if (h != null) h(this, e);
-                    }
-                    break;
-                case "CUSTOMBUTTON":
-                    {
-                        string[] p = arg.Split(':');
-                        int.TryParse(p.Length > 1 ? p[1] : "-1", out index);
-                        ASPxGridViewCustomButtonCallbackEventHandler h = CustomButtonCallback;
-                        if (h != null) h(this, new ASPxGridViewCustomButtonCallbackEventArgs(p[0], index));
                     }
                     break;
                 case "ROWCOMMAND":

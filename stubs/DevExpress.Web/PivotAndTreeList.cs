@@ -62,7 +62,7 @@ namespace DevExpress.Web.ASPxPivotGrid
             return grid.GetTable();
         }
 
-        public void ExportToXls(Stream stream) { TableFileWriter.WriteXls(stream, Table(), ASPxPivotGridID); }
+        public void ExportToXls(Stream stream) { TableFileWriter.WriteXls(stream, Table(), ASPxPivotGridID, null); }
         public void ExportToRtf(Stream stream) { TableFileWriter.WriteRtf(stream, Table()); }
         public void ExportToText(Stream stream) { TableFileWriter.WriteText(stream, Table(), "\t"); }
         public void ExportToHtml(Stream stream, string htmlCharSet, string htmlTitle, bool compressed) { TableFileWriter.WriteHtml(stream, Table(), htmlCharSet, htmlTitle); }

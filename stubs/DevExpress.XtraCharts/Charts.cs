@@ -18,16 +18,15 @@ namespace DevExpress.XtraCharts
     public class NumericOptions
     {
         public NumericFormat Format { get; set; }
-        public int Precision { get; set; }
-        public string FormatValue(double value, double total)
+        internal string FormatValue(double value, double total)
         {
             switch (Format)
             {
-                case NumericFormat.Percent: return (total == 0 ? 0 : value / total).ToString("P" + Precision, CultureInfo.CurrentCulture);
-                case NumericFormat.Currency: return value.ToString("C" + Precision, CultureInfo.CurrentCulture);
-                case NumericFormat.Number: return value.ToString("N" + Precision, CultureInfo.CurrentCulture);
-                case NumericFormat.FixedPoint: return value.ToString("F" + Precision, CultureInfo.CurrentCulture);
-                case NumericFormat.Scientific: return value.ToString("E" + Precision, CultureInfo.CurrentCulture);
+                case NumericFormat.Percent: return (total == 0 ? 0 : value / total).ToString("P0", CultureInfo.CurrentCulture);
+                case NumericFormat.Currency: return value.ToString("C", CultureInfo.CurrentCulture);
+                case NumericFormat.Number: return value.ToString("N", CultureInfo.CurrentCulture);
+                case NumericFormat.FixedPoint: return value.ToString("F", CultureInfo.CurrentCulture);
+                case NumericFormat.Scientific: return value.ToString("E", CultureInfo.CurrentCulture);
                 default: return value.ToString(CultureInfo.CurrentCulture);
             }
         }
@@ -39,7 +38,7 @@ namespace DevExpress.XtraCharts
         public PointOptions() { ValueNumericOptions = new NumericOptions(); PointView = PointView.Values; }
         public PointView PointView { get; set; }
         public NumericOptions ValueNumericOptions { get; private set; }
-        public string GetText(string argument, double value, double total, string seriesName)
+        internal string GetText(string argument, double value, double total, string seriesName)
         {
             string v = ValueNumericOptions.FormatValue(value, total);
             switch (PointView)
@@ -53,7 +52,7 @@ namespace DevExpress.XtraCharts
         }
     }
 
-    public class SeriesPoint
+    internal class SeriesPoint
     {
         public SeriesPoint(string argument, double value) { Argument = argument; Value = value; }
         public string Argument { get; private set; }
@@ -64,7 +63,6 @@ namespace DevExpress.XtraCharts
     public class Series
     {
         public Series() { PointOptions = new PointOptions(); LegendPointOptions = new PointOptions(); View = ViewType.Bar; }
-        public Series(string name, ViewType view) : this() { Name = name; View = view; }
         public string Name { get; set; }
         public ViewType View { get; private set; }
         public string ArgumentDataMember { get; set; }
@@ -74,7 +72,7 @@ namespace DevExpress.XtraCharts
         public PointOptions LegendPointOptions { get; private set; }
         public void ChangeView(ViewType view) { View = view; }
 
-        public IList<SeriesPoint> GetPoints()
+        internal IList<SeriesPoint> GetPoints()
         {
             List<SeriesPoint> points = new List<SeriesPoint>();
             string valueMember = (ValueDataMembersSerializable ?? "").Split(';')[0];
@@ -108,9 +106,8 @@ namespace DevExpress.XtraCharts
 
     public class XYDiagram : Diagram
     {
-        public XYDiagram() { AxisX = new Axis(); AxisY = new Axis(); }
+        public XYDiagram() { AxisX = new Axis(); }
         public Axis AxisX { get; private set; }
-        public Axis AxisY { get; private set; }
     }
 }
 
@@ -140,7 +137,7 @@ namespace DevExpress.XtraCharts.Web
         protected override void RenderContents(HtmlTextWriter writer) { writer.Write(ToSvg()); }
 
         /// <summary>The chart as an SVG document.</summary>
-        public string ToSvg()
+        internal string ToSvg()
         {
             int w = PixelWidth, h = PixelHeight;
             StringBuilder sb = new StringBuilder();

@@ -13,16 +13,12 @@ namespace FastReport.Utils
 
 namespace FastReport.Preview
 {
-    /// <summary>Shows the prepared pages of a report.</summary>
+    /// <summary>Shows the prepared pages of the report it is given to.</summary>
     public class PreviewControl : UserControl
     {
         readonly WebBrowser browser = new WebBrowser { Dock = DockStyle.Fill };
         public PreviewControl() { Controls.Add(browser); }
-        public void Show(Report report)
-        {
-            report.Prepare();
-            browser.DocumentText = string.Concat(report.PreparedPages);
-        }
+        internal void ShowPages(System.Collections.Generic.IList<string> pages) { browser.DocumentText = string.Concat(pages); }
     }
 }
 
@@ -92,7 +88,7 @@ namespace FastReport.Design
         readonly Action defaultAction;
         internal DesignerCommand(Action defaultAction) { this.defaultAction = defaultAction; }
         public event EventHandler CustomAction;
-        public void Invoke()
+        internal void Invoke()
         {
             EventHandler h = CustomAction;
             if (h != null) h(this, EventArgs.Empty);
@@ -143,7 +139,8 @@ namespace FastReport.Design
         void SaveToFile()
         {
             using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Report (*.frx)|*.frx" })
-                if (dialog.ShowDialog(this) == DialogResult.OK) report.Save(dialog.FileName);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    using (FileStream fs = File.Create(dialog.FileName)) report.Save(fs);
         }
 
         public void BeginInit() { }

@@ -12,6 +12,8 @@ using System.Web;
 using System.Xml.Linq;
 using FastReport.Data;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("FastReport.Web")]
+
 namespace FastReport.Data
 {
     /// <summary>A registered table: its name (alias) and rows.</summary>
@@ -77,12 +79,11 @@ namespace FastReport
 
         public void Load(string fileName) { using (FileStream fs = File.OpenRead(fileName)) Load(fs); }
         public void Load(Stream stream) { SetTemplate(XDocument.Load(stream)); }
-        public void LoadFromString(string xml) { SetTemplate(XDocument.Parse(xml)); }
+        internal void LoadFromString(string xml) { SetTemplate(XDocument.Parse(xml)); }
         void SetTemplate(XDocument doc) { template = doc; objects.Clear(); preparedPages.Clear(); }
 
         public void Save(Stream stream) { template.Save(stream); }
-        public void Save(string fileName) { template.Save(fileName); }
-        public string SaveToString() { return template.ToString(); }
+        internal string SaveToString() { return template.ToString(); }
 
         public void RegisterData(DataSet data, string name)
         {
@@ -99,7 +100,6 @@ namespace FastReport
         public DataSourceBase GetDataSource(string alias) { return sources.FirstOrDefault(s => s.Name == alias); }
 
         public void SetParameterValue(string name, object value) { parameters[name] = value; }
-        public object GetParameterValue(string name) { object v; return parameters.TryGetValue(name, out v) ? v : null; }
 
         public Base FindObject(string name)
         {
@@ -129,11 +129,11 @@ namespace FastReport
                 sb.Append("</div>");
                 preparedPages.Add(sb.ToString());
             }
+            if (Preview != null) Preview.ShowPages(preparedPages);
             return true;
         }
 
-        public int PreparedPageCount { get { return preparedPages.Count; } }
-        public IList<string> PreparedPages { get { return preparedPages; } }
+        internal IList<string> PreparedPages { get { return preparedPages; } }
 
         void RenderBand(StringBuilder sb, XElement band, DataRow row)
         {
@@ -170,7 +170,7 @@ namespace FastReport
         }
 
         /// <summary>Replaces each [Name] in a text: a field of the current row ([Source.Field] or [Field]), a parameter, or Date.</summary>
-        public string Evaluate(string text, DataRow row, string sourceName)
+        string Evaluate(string text, DataRow row, string sourceName)
         {
             return Regex.Replace(text, @"\[([^\[\]]+)\]", m =>
             {
@@ -190,20 +190,6 @@ namespace FastReport
                 if (name == "Date") return DateTime.Now.ToString(CultureInfo.CurrentCulture);
                 return "";
             });
-        }
-    }
-}
-
-namespace FastReport.Export.Html
-{
-    /// <summary>Writes the prepared pages of a report as one HTML document.</summary>
-    public class HTMLExport
-    {
-        public void Export(Report report, Stream stream)
-        {
-            if (report.PreparedPageCount == 0) report.Prepare();
-            byte[] bytes = Encoding.UTF8.GetBytes("<html><head><meta charset=\"utf-8\"/></head><body>" + string.Concat(report.PreparedPages.ToArray()) + "</body></html>");
-            stream.Write(bytes, 0, bytes.Length);
         }
     }
 }

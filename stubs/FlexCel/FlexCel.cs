@@ -76,17 +76,17 @@ namespace FlexCel.Core
         protected readonly List<TFlxFormat> formats = new List<TFlxFormat> { new TFlxFormat() };
         protected List<Dictionary<Tuple<int, int>, Tuple<object, int>>> sheets = new List<Dictionary<Tuple<int, int>, Tuple<object, int>>>();
         protected List<Dictionary<int, double>> widths = new List<Dictionary<int, double>>();
-        public int ActiveSheet { get; set; }
+        int activeSheet = 1;
 
         public void NewFile(int sheetCount)
         {
             sheets = new List<Dictionary<Tuple<int, int>, Tuple<object, int>>>();
             widths = new List<Dictionary<int, double>>();
             for (int i = 0; i < Math.Max(1, sheetCount); i++) { sheets.Add(new Dictionary<Tuple<int, int>, Tuple<object, int>>()); widths.Add(new Dictionary<int, double>()); }
-            ActiveSheet = 1;
+            activeSheet = 1;
         }
 
-        Dictionary<Tuple<int, int>, Tuple<object, int>> Cells { get { if (sheets.Count == 0) NewFile(1); return sheets[ActiveSheet - 1]; } }
+        Dictionary<Tuple<int, int>, Tuple<object, int>> Cells { get { if (sheets.Count == 0) NewFile(1); return sheets[activeSheet - 1]; } }
 
         /// <summary>A copy of the default format, to change and add with AddFormat.</summary>
         public TFlxFormat GetDefaultFormat { get { return formats[0].Clone(); } }
@@ -94,20 +94,16 @@ namespace FlexCel.Core
 
         public void SetCellValue(int row, int col, object value) { SetCellValue(row, col, value, 0); }
         public void SetCellValue(int row, int col, object value, int xf) { Cells[Tuple.Create(row, col)] = Tuple.Create(value, xf); }
-        public object GetCellValue(int row, int col) { Tuple<object, int> c; return Cells.TryGetValue(Tuple.Create(row, col), out c) ? c.Item1 : null; }
-        public int RowCount { get { return Cells.Count == 0 ? 0 : Cells.Keys.Max(k => k.Item1); } }
-        public int ColCount { get { return Cells.Count == 0 ? 0 : Cells.Keys.Max(k => k.Item2); } }
 
         /// <summary>Sets a column wide enough for its longest text, times the adjustment.</summary>
         public void AutofitCol(int col, bool ignoreStrings, float adjustment)
         {
             int longest = Cells.Where(c => c.Key.Item2 == col && !(ignoreStrings && c.Value.Item1 is string))
                 .Select(c => Encoding.Default.GetByteCount(Convert.ToString(c.Value.Item1, CultureInfo.CurrentCulture) ?? "")).DefaultIfEmpty(8).Max();
-            widths[ActiveSheet - 1][col] = Math.Min(255, (longest + 2) * adjustment);
+            widths[activeSheet - 1][col] = Math.Min(255, (longest + 2) * adjustment);
         }
 
         public void Save(Stream stream) { Save(stream, TFileFormats.Xls); }
-        public void Save(string fileName) { using (FileStream fs = File.Create(fileName)) Save(fs, fileName.EndsWith("x", StringComparison.OrdinalIgnoreCase) ? TFileFormats.Xlsx : TFileFormats.Xls); }
         public void Save(Stream stream, TFileFormats format)
         {
             if (sheets.Count == 0) NewFile(1);
@@ -256,9 +252,7 @@ namespace FlexCel.XlsAdapter
     /// <summary>A workbook read and written as xls (SpreadsheetML) or xlsx.</summary>
     public class XlsFile : FlexCel.Core.ExcelFile
     {
-        public XlsFile() { }
-        public XlsFile(bool allowOverwritingFiles) { AllowOverwritingFiles = allowOverwritingFiles; }
-        public bool AllowOverwritingFiles { get; set; }
+        public XlsFile(bool allowOverwritingFiles) { }
     }
 }
 
@@ -274,11 +268,9 @@ namespace FlexCel.Report
         readonly List<DataTable> tables = new List<DataTable>();
         readonly Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
-        public FlexCelReport() { }
         public FlexCelReport(bool allowOverwritingFiles) { }
 
         public void AddTable(DataSet data) { if (data != null) foreach (DataTable t in data.Tables) tables.Add(t); }
-        public void AddTable(string name, DataTable table) { table.TableName = name; tables.Add(table); }
         public void SetValue(string name, object value) { values[name] = value; }
 
         DataTable FindTable(string name) { return tables.FirstOrDefault(t => string.Equals(t.TableName, name, StringComparison.OrdinalIgnoreCase)); }

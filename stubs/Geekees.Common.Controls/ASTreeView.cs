@@ -10,19 +10,17 @@ namespace Geekees.Common.Controls
     public class ASTreeViewNode
     {
         public ASTreeViewNode(string nodeText) : this(nodeText, nodeText, null) { }
-        public ASTreeViewNode(string nodeText, string nodeValue) : this(nodeText, nodeValue, null) { }
         public ASTreeViewNode(string nodeText, string nodeValue, string nodeIcon)
         {
             NodeText = nodeText; NodeValue = nodeValue; NodeIcon = nodeIcon; ChildNodes = new List<ASTreeViewNode>();
         }
         public string NodeText { get; set; }
-        public string NodeValue { get; set; }
-        public string NodeIcon { get; set; }
+        internal string NodeValue { get; set; }
+        internal string NodeIcon { get; set; }
         public List<ASTreeViewNode> ChildNodes { get; private set; }
-        public ASTreeViewNode ParentNode { get; private set; }
         internal bool Expanded { get; set; }
 
-        public void AppendChild(ASTreeViewNode child) { child.ParentNode = this; ChildNodes.Add(child); }
+        public void AppendChild(ASTreeViewNode child) { ChildNodes.Add(child); }
 
         internal virtual void RenderLabel(HtmlTextWriter writer) { writer.Write("<span>" + HttpUtility.HtmlEncode(NodeText ?? "") + "</span>"); }
     }
@@ -30,15 +28,13 @@ namespace Geekees.Common.Controls
     /// <summary>A node written as a link, with extra attributes such as title and onclick.</summary>
     public class ASTreeViewLinkNode : ASTreeViewNode
     {
-        public ASTreeViewLinkNode(string nodeText, string nodeValue) : base(nodeText, nodeValue) { AdditionalAttributes = new List<KeyValuePair<string, string>>(); }
+        public ASTreeViewLinkNode(string nodeText, string nodeValue) : base(nodeText, nodeValue, null) { AdditionalAttributes = new List<KeyValuePair<string, string>>(); }
         public string NavigateUrl { get; set; }
-        public string Target { get; set; }
         public List<KeyValuePair<string, string>> AdditionalAttributes { get; private set; }
 
         internal override void RenderLabel(HtmlTextWriter writer)
         {
             writer.Write("<a href=\"" + HttpUtility.HtmlAttributeEncode(NavigateUrl ?? "#") + "\"");
-            if (!string.IsNullOrEmpty(Target)) writer.Write(" target=\"" + HttpUtility.HtmlAttributeEncode(Target) + "\"");
             foreach (KeyValuePair<string, string> a in AdditionalAttributes)
                 writer.Write(" " + a.Key + "=\"" + HttpUtility.HtmlAttributeEncode(a.Value) + "\"");
             writer.Write(">" + HttpUtility.HtmlEncode(NodeText ?? "") + "</a>");
@@ -54,7 +50,6 @@ namespace Geekees.Common.Controls
         public int ExpandDepth { get; set; }
 
         public void CollapseAll() { SetExpanded(RootNode, false); }
-        public void ExpandAll() { SetExpanded(RootNode, true); }
         static void SetExpanded(ASTreeViewNode node, bool expanded)
         {
             node.Expanded = expanded;

@@ -233,12 +233,11 @@ namespace OpenFlashChart
         public OpenFlashChart Chart { get; set; }
         public bool EnableCache { get; set; }
         public string LoadingMsg { get; set; }
-        public string ExternalSWFfile { get; set; }
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
             string json = Chart == null ? "{}" : Chart.ToString();
-            string swf = ResolveClientUrl(ExternalSWFfile ?? "~/open-flash-chart.swf") + (EnableCache ? "" : "?t=" + DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture));
+            string swf = ResolveClientUrl("~/open-flash-chart.swf") + (EnableCache ? "" : "?t=" + DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture));
             string width = Width.IsEmpty ? "100%" : Width.ToString(CultureInfo.InvariantCulture);
             string height = Height.IsEmpty ? "100%" : Height.ToString(CultureInfo.InvariantCulture);
             writer.Write("<object type=\"application/x-shockwave-flash\" data=\"" + HttpUtility.HtmlAttributeEncode(swf) + "\" width=\"" + width + "\" height=\"" + height + "\">");
