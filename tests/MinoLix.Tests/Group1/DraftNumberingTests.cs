@@ -29,25 +29,18 @@ namespace MinoLix.Tests.Group1
         }
 
         [Theory]
-        [InlineData(1, "一")]
-        [InlineData(10, "一十")]
-        [InlineData(20, "二十")]
-        [InlineData(105, "一百零五")]
-        [InlineData(1010, "一千零一十")]
-        public void ChineseNumbersDropTrailingZero(int value, string expected)
+        [InlineData("1", 12, "第12条")]
+        [InlineData("一", 1, "第一条")]
+        [InlineData("一", 10, "第一十条")]
+        [InlineData("一", 105, "第一百零五条")]
+        [InlineData("一", 1010, "第一千零一十条")]
+        [InlineData("a", 27, "第aa条")]
+        [InlineData("a", 52, "第zz条")]
+        [InlineData("A", 3, "第C条")]
+        public void NumberFollowsTheOrderRule(string orderRule, int value, string expected)
         {
-            Assert.Equal(expected, ContractDraftTemplateUtils.IntToChineseSmallChar(value));
-        }
-
-        [Theory]
-        [InlineData(1, true, "a")]
-        [InlineData(26, true, "z")]
-        [InlineData(27, true, "aa")]
-        [InlineData(52, true, "zz")]
-        [InlineData(3, false, "C")]
-        public void LetterNumbersRepeatAfterZ(int value, bool lower, string expected)
-        {
-            Assert.Equal(expected, ContractDraftTemplateUtils.IntToEnglishChar(value, lower));
+            var rule = new ContractDraftNumberRule { OrderRule = orderRule };
+            Assert.Equal(expected, rule.GetNumberRule(value));
         }
 
         [Theory]

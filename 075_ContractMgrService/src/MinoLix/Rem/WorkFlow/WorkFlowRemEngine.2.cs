@@ -5,14 +5,12 @@ using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 using MinoLix.Biz.WorkFlow;
 using MinoLix.DataModel.WorkFlow;
-using MinoLix.Util.XmlProcess;
-using MinoLix.DataAccess;
 
 namespace MinoLix.Rem.WorkFlow
 {
     [Service(Name = "WorkFlowRemEngine", InvokerClass = typeof(WorkFlowRemEngine_Invoker), ActivatorClass = typeof(WorkFlowRemEngine_Activator))]
     [StandardClassFactory]
-    public class WorkFlowRemEngine : Service, IWorkFlowRemEngine
+    public class WorkFlowRemEngine : RemObjects.SDK.Server.Service, IWorkFlowRemEngine
     {
         private System.ComponentModel.Container components = null;
         private IWorkFlowEngine workFlowEngine;
