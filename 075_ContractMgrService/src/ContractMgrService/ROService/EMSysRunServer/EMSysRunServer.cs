@@ -51,7 +51,7 @@ namespace ContractMgrService.ROService.EMSysRunServer
                 // Only the message is kept, and it is logged at Info level instead of through the
                 // exception handler.
                 errMsg = ex.Message;
-                EMLogger.Info("获取系统工作流类型出错：" + errMsg);
+                MinoLix.Common.EmLogger.Info("获取系统工作流类型出错：" + errMsg);
             }
             return emwftype;
         }
@@ -74,7 +74,7 @@ namespace ContractMgrService.ROService.EMSysRunServer
             catch (Exception ex)
             {
                 errMsg = ex.Message;
-                EMLogger.Info("获取系统文档对比接口出错：" + errMsg);
+                MinoLix.Common.EmLogger.Info("获取系统文档对比接口出错：" + errMsg);
             }
             return wordCompareType;
         }
@@ -99,7 +99,7 @@ namespace ContractMgrService.ROService.EMSysRunServer
             catch (Exception ex)
             {
                 errMsg = ex.Message;
-                EMLogger.Info("获取合同管理应用版本出错：" + errMsg);
+                MinoLix.Common.EmLogger.Info("获取合同管理应用版本出错：" + errMsg);
             }
             return toolAbsRoute;
         }

@@ -49,7 +49,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool Calculate(string GUID, int GNID, string KeyFieldName, string KeyFieldVal, out string ErrMsg)
         {
-            CalculateField t_CF = new CalculateField();
+            ContractMgrService.ROService.Logic.Data.RelationTableCalculate.CalculateField t_CF = new ContractMgrService.ROService.Logic.Data.RelationTableCalculate.CalculateField();
             return t_CF.Calculate(GUID, GNID, KeyFieldName, KeyFieldVal, out ErrMsg);
         }
 	}
