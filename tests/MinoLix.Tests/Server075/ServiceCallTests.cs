@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using RemObjects.SDK;
+using RemObjects.SDK.Types;
+using Xunit;
+
+namespace MinoLix.Tests.Server075
+{
+    /// <summary>
+    /// ContractMgrService.exe started in a folder with its DBConfig.xml (a SQL Server on 127.0.0.1 that is not
+    /// there), one call per service folder through the client proxy, the server channel and the service's invoker.
+    /// </summary>
+    public class ServiceCallTests : IClassFixture<ServiceCallTests.Server>
+    {
+        public sealed class Server : IDisposable
+        {
+            readonly string dir = Path.Combine(Path.GetTempPath(), "server075-" + Guid.NewGuid().ToString("N"));
+            readonly Process process;
+            readonly int port;
+
+            public Server()
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "DBConfig.xml"),
+                    "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><DBConnection><IsEncrypt>false</IsEncrypt>"
+                    + "<ConnectionString>Data Source=127.0.0.1;Initial Catalog=CM;Connect Timeout=1</ConnectionString>"
+                    + "</DBConnection><TcpPort>" + port + "</TcpPort></root>");
+                ProcessStartInfo start = new ProcessStartInfo("mono",
+                    "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe") + "\"");
+                start.WorkingDirectory = dir;
+                start.UseShellExecute = false;
+                start.RedirectStandardOutput = true;
+                process = Process.Start(start);
+                string line = process.StandardOutput.ReadLine();
+                if (line == null || !line.StartsWith("ContractMgrService listening")) Dispose();
+                Assert.Equal("ContractMgrService listening on TCP port " + port, line);
+            }
+
+            public T Proxy<T>(Func<IMessage, IClientChannel, T> create)
+            {
+                IpTcpClientChannel channel = new IpTcpClientChannel();
+                channel.Hostname = "127.0.0.1";
+                channel.Port = port;
+                channel.Timeout = 120;
+                return create(new BinMessage(), channel);
+            }
+
+            public void Dispose()
+            {
+                if (!process.HasExited) process.Kill();
+                process.WaitForExit();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        readonly Server server;
+
+        public ServiceCallTests(Server aServer)
+        {
+            server = aServer;
+        }
+
+        [Fact]
+        public void ConfigurationTableNameThatIsNoPlainNameIsRefusedBeforeAnyQuery()
+        {
+            var service = server.Proxy(ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServer.CoColumnVisibilityConfigService.Create);
+            string dataXml, errMsg;
+            Assert.False(service.GetTableSchema("合同表;drop table 合同表", out dataXml, out errMsg));
+            Assert.Equal("", dataXml);
+            Assert.Equal("表或视图名称无效", errMsg);
+        }
+
+        [Fact]
+        public void RemServiceRaisesOnTheServerWhenTheModuleNumberIsNoNumber()
+        {
+            var service = server.Proxy(MinoLix.Rem.ROService.AuditIndividuationConfig.CoAuditIndividuationConfigService.Create);
+            string errMsg;
+            ServerException error = Assert.Throws<ServerException>(() => service.DeleteAuditConfig("U001", "第一", out errMsg));
+            Assert.Equal("FormatException", error.ServerClassName);
+        }
+
+        [Fact]
+        public void JobsThatQueryAnswerFalseWithTheErrorWhenNoSqlServerIsThere()
+        {
+            string answer, errMsg;
+
+            // SystemTools
+            var password = server.Proxy(ContractMgrService.ROService.SystemTools.CoUserPasswordService.Create);
+            Assert.False(password.GetLoginName("U001", out answer, out errMsg));
+            Assert.Equal("", answer);
+            // the connection error is logged; the client gets the general message
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // AdminTools
+            var users = server.Proxy(ContractMgrService.ROService.AdminTools.UserAndRoleService.CoUserAndRoleService.Create);
+            Assert.False(users.GetRoleList(out answer, out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Logic (ProjectTreeBL under the project tree service)
+            var tree = server.Proxy(ContractMgrService.ROService.ProjectTreeService.CoProjectTreeService.Create);
+            Assert.False(tree.GetAllTableData("项目编号", "项目表", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.NotEqual("", errMsg);
+        }
+    }
+}
