@@ -8,7 +8,6 @@ using System.Web;
 using MinoLix.DataBaseClient;
 using MinoLix.SelbeTec;
 using RemObjects.SDK;
-using MinoLix.LoginLogic.Customer;
 
 #endregion
 

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.Hosting;
+using MinoLix.LoginLogic;
+using Xunit;
+
+namespace MinoLix.Tests.Web
+{
+    /// <summary>
+    /// The web site (068_MinoLix/src with its Web.config and bin) run by the ASP.NET runtime in its own
+    /// application domain, as fastcgi-mono-server4 runs it.
+    /// </summary>
+    public class WebSiteTests : IClassFixture<WebSiteTests.Site>
+    {
+        /// <summary>Lives in the site's domain; answers requests through HttpRuntime.</summary>
+        public class SiteHost : MarshalByRefObject
+        {
+            public SiteHost()
+            {
+                Directory.CreateDirectory(AppDomain.CurrentDomain.DynamicDirectory);
+                typeof(ApplicationHost).GetMethod("SetHostingEnvironment", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, null);
+            }
+
+            public override object InitializeLifetimeService()
+            {
+                return null;
+            }
+
+            public Answer Get(string page, string query)
+            {
+                StringWriter output = new StringWriter();
+                Request request = new Request(page, query, output);
+                HttpRuntime.ProcessRequest(request);
+                request.Done.WaitOne(60000);
+                return new Answer { Status = request.Status, Headers = request.Headers, Body = output.ToString(), Bytes = request.Bytes };
+            }
+
+            public string Login(string user, string passwordMd5)
+            {
+                LoginCenter center = new LoginCenter();
+                Token token = new Token(user, passwordMd5, "127.0.0.1");
+                token.AppGuid = Guid.NewGuid().ToString();
+                return center.LoginFromContract(token) ? "logged in" : center.errMsg;
+            }
+        }
+
+        [Serializable]
+        public class Answer
+        {
+            public int Status;
+            public string Headers;
+            public string Body;
+            public int Bytes;
+        }
+
+        class Request : SimpleWorkerRequest
+        {
+            public readonly System.Threading.ManualResetEvent Done = new System.Threading.ManualResetEvent(false);
+            public int Status;
+            public string Headers = "";
+            public int Bytes;
+
+            public Request(string page, string query, TextWriter output) : base(page, query, output) { }
+
+            public override void SendStatus(int statusCode, string statusDescription) { Status = statusCode; }
+            public override void SendKnownResponseHeader(int index, string value) { Headers += GetKnownResponseHeaderName(index) + ": " + value + "\n"; }
+            public override void SendUnknownResponseHeader(string name, string value) { Headers += name + ": " + value + "\n"; }
+            public override void SendResponseFromMemory(byte[] data, int length) { Bytes += length; base.SendResponseFromMemory(data, length); }
+            public override void EndOfRequest() { base.EndOfRequest(); Done.Set(); }
+        }
+
+        static readonly string SiteRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+            "..", "..", "..", "068_MinoLix", "src"));
+
+        /// <summary>One site domain for the tests of the class (Mono mixes up two domains loading the same bin).</summary>
+        public class Site : IDisposable
+        {
+            readonly string temp = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+            public readonly SiteHost Host;
+
+            public Site()
+            {
+                string dir = SiteRoot + "/";
+                AppDomainSetup setup = new AppDomainSetup();
+                setup.ApplicationBase = dir;
+                setup.ConfigurationFile = Path.Combine(dir, "Web.config");
+                setup.PrivateBinPath = Path.Combine(dir, "bin");
+                setup.PrivateBinPathProbe = "*";
+                setup.DisallowCodeDownload = true;
+                setup.ApplicationName = "site";
+                setup.DynamicBase = temp;
+                setup.CachePath = temp;
+                AppDomain domain = AppDomain.CreateDomain("site", null, setup);
+                domain.SetData(".appDomain", "*");
+                domain.SetData(".appPath", dir);
+                domain.SetData(".appVPath", "/");
+                domain.SetData(".appId", "site");
+                domain.SetData(".domainId", "site");
+                domain.SetData(".hostingVirtualPath", "/");
+                domain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.CodeBase));
+                domain.SetData("DataDirectory", Path.Combine(dir, "App_Data"));
+                domain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+                Host = (SiteHost)domain.CreateInstanceFromAndUnwrap(typeof(SiteHost).Assembly.Location, typeof(SiteHost).FullName);
+            }
+
+            public void Dispose()
+            {
+                if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            }
+        }
+
+        readonly Site site;
+
+        public WebSiteTests(Site site)
+        {
+            this.site = site;
+        }
+
+        SiteHost Host()
+        {
+            return site.Host;
+        }
+
+        [Fact]
+        public void LoginCheckCodeImageSetsTheCodeItDraws()
+        {
+            Answer answer = Host().Get("CheckCode.aspx", "");
+            Assert.Equal(200, answer.Status);
+            Assert.Contains("Content-Type: image/Gif", answer.Headers);
+            Assert.Matches("Set-Cookie: CheckCode=[1-9A-Z]{5}", answer.Headers);
+            Assert.True(answer.Bytes > 0);
+        }
+
+        [Fact]
+        public void WrongLoginEndsInTheDataAccessErrorWithoutSqlServer()
+        {
+            // the login form's path: the password is checked against popedom straight through the data access,
+            // whose DBConfig.xml (the working folder's) names a SQL Server that does not run here
+            string message = Host().Login("nobody", "");
+            Assert.NotEqual("logged in", message);
+            Assert.Contains("Snix_Connect", message);
+        }
+    }
+}
