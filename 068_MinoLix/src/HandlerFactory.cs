@@ -6,7 +6,6 @@ using System.Data;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using EMDataCache;
-using ASTreeView;
 
 using MilaVan;
 using MinoLix.Handler;
