@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Web;
 using System.Web.Hosting;
-using MinoLix.LoginLogic;
 using Xunit;
 
 namespace MinoLix.Tests.Web
@@ -40,10 +39,15 @@ namespace MinoLix.Tests.Web
 
             public string Login(string user, string passwordMd5)
             {
-                LoginCenter center = new LoginCenter();
-                Token token = new Token(user, passwordMd5, "127.0.0.1");
-                token.AppGuid = Guid.NewGuid().ToString();
-                return center.LoginFromContract(token) ? "logged in" : center.errMsg;
+                // by name: Mono keeps one table of resolved references per assembly image, so this test assembly
+                // must not resolve MinoLix in the site's domain (the test domain would then get the site's copy)
+                Type centerType = Type.GetType("MinoLix.LoginLogic.LoginCenter, MinoLix", true);
+                Type tokenType = Type.GetType("MinoLix.LoginLogic.Token, MinoLix", true);
+                object center = Activator.CreateInstance(centerType);
+                object token = Activator.CreateInstance(tokenType, user, passwordMd5, "127.0.0.1");
+                tokenType.GetProperty("AppGuid").SetValue(token, Guid.NewGuid().ToString());
+                bool ok = (bool)centerType.GetMethod("LoginFromContract").Invoke(center, new[] { token });
+                return ok ? "logged in" : (string)centerType.GetProperty("errMsg").GetValue(center);
             }
         }
 
