@@ -88,7 +88,21 @@ namespace DevExpress.Web
         public string Caption { get; set; }
         public string ToolTip { get; set; }
         public Unit Width { get; set; }
+        public int MinWidth { get; set; }
+        public int ExportWidth { get; set; }
         public int VisibleIndex { get; set; }
+        /// <summary>The column's place in the grid's columns; setting it moves the column there.</summary>
+        public int Index
+        {
+            get { return Grid == null ? -1 : Grid.Columns.IndexOf(this); }
+            set
+            {
+                if (Grid == null) return;
+                GridViewColumnCollection cols = Grid.Columns;
+                cols.Remove(this);
+                cols.Insert(Math.Max(0, Math.Min(value, cols.Count)), this);
+            }
+        }
         public bool Visible { get { return visible; } set { visible = value; } }
         public AppearanceStyle CellStyle { get; private set; }
         public AppearanceStyle HeaderStyle { get; private set; }
@@ -98,6 +112,13 @@ namespace DevExpress.Web
         internal ASPxGridView Grid { get; set; }
         public virtual string GetCaption() { return Caption ?? Name ?? ""; }
         public override string ToString() { return GetCaption(); }
+
+        /// <summary>Shows or hides the column; a shown column goes back to the end of the visible ones.</summary>
+        public void SetColVisible(bool visible)
+        {
+            if (visible && !Visible && Grid != null) VisibleIndex = Grid.Columns.Where(c => c.Visible).Select(c => c.VisibleIndex).DefaultIfEmpty(-1).Max() + 1;
+            Visible = visible;
+        }
     }
 
     /// <summary>A column showing one field of the data, formatted by its edit properties.</summary>

@@ -3,10 +3,8 @@ namespace MinoLix.Rem.CommonModel
     using System;
     using System.Runtime.CompilerServices;
     using RemObjects.SDK;
-    using MinoLix.Util.DataBase;
     using RemObjects.SDK.Server;
     using MinoLix.Util;
-    using EnitityClassCoop;
 
     /// <summary>
     /// Dispatches incoming RemObjects messages for the CommonModelRem service, with one static

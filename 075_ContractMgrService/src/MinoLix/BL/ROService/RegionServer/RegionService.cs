@@ -1,12 +1,8 @@
-using EmDataAccess;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
 using MinoLix.BL.ROService.RegionServer;
 using System.Resources;
-using MinoLix.Util.Common;
-using EmDataAccess.QueryBuilder.SqlQueryBuilder;
 using RemObjects.SDK.Server.ClassFactories;
-using MinoLix.BL.ROService.DynamicCreateServer;
 
 namespace MinoLix.BL.ROService.RegionServer
 {
