@@ -30,8 +30,14 @@ namespace MinoLix.Tests.Web
 
             public Answer Get(string page, string query)
             {
+                return Post(page, query, null);
+            }
+
+            public Answer Post(string page, string query, string body)
+            {
                 StringWriter output = new StringWriter();
                 Request request = new Request(page, query, output);
+                if (body != null) request.Body = System.Text.Encoding.UTF8.GetBytes(body);
                 HttpRuntime.ProcessRequest(request);
                 request.Done.WaitOne(60000);
                 return new Answer { Status = request.Status, Headers = request.Headers, Body = output.ToString(), Bytes = request.Bytes };
@@ -67,7 +73,19 @@ namespace MinoLix.Tests.Web
             public string Headers = "";
             public int Bytes;
 
+            public byte[] Body;
+
             public Request(string page, string query, TextWriter output) : base(page, query, output) { }
+
+            public override string GetHttpVerbName() { return Body == null ? "GET" : "POST"; }
+            public override byte[] GetPreloadedEntityBody() { return Body; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return Body != null; }
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (Body != null && index == HeaderContentLength) return Body.Length.ToString();
+                if (Body != null && index == HeaderContentType) return "text/xml; charset=utf-8";
+                return base.GetKnownRequestHeader(index);
+            }
 
             public override void SendStatus(int statusCode, string statusDescription) { Status = statusCode; }
             public override void SendKnownResponseHeader(int index, string value) { Headers += GetKnownResponseHeaderName(index) + ": " + value + "\n"; }
@@ -136,6 +154,18 @@ namespace MinoLix.Tests.Web
             Assert.Contains("Content-Type: image/Gif", answer.Headers);
             Assert.Matches("Set-Cookie: CheckCode=[1-9A-Z]{5}", answer.Headers);
             Assert.True(answer.Bytes > 0);
+        }
+
+        [Fact]
+        public void BizHandlerUrlRunsTheHandlerNamedByBizType()
+        {
+            // EMBizHandler.ashx (Web.config) -> FacadeHandler -> HandlerFactory -> BillTempletHandler; a detail row of a
+            // template that was never stored cannot be deleted
+            Answer answer = Host().Post("EMBizHandler.ashx", "bizType=BillTempletHandler",
+                "<root><operatorType>deldetaildate</operatorType><AppGuidStore>none</AppGuidStore>"
+                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>");
+            Assert.Equal(200, answer.Status);
+            Assert.Equal("删除失败！", answer.Body);
         }
 
         [Fact]
