@@ -22,6 +22,8 @@ using System.Data.SqlClient;
 
 using NLog;
 
+namespace MinoLix.EMContractDll
+{
 /// <summary>
 /// 需要合约功能的页面继承此类
 /// </summary>
@@ -273,4 +275,5 @@ public class EMContractSOABasePage : System.Web.UI.Page
         return Userinfoxml.OuterXml;
     }
     #endregion
+}
 }

@@ -6,10 +6,8 @@ using System.Web.UI.HtmlControls;
 using NLog;
 using DevExpress.Web;
 using DevExpress.Data;
-using MinoLix.EMEntity;
 using MinoLix.LoginLogic;
 
-using MinoLix.Admin;
 using MinoLix.Javascript;
 
 public partial class _Default : MinoLix.EMContractDll.EMContractSOABasePage
