@@ -104,9 +104,9 @@ namespace BRIRENEX.WebPlanner
 					if (h > 12)
 						h = h - 12;
 					break;
-				// Unknown format values are treated as AMPMAppended. Hour 12 gets the PM
+				// Unknown format values are treated as AMPM0. Hour 12 gets the PM
 				// designator.
-				case HourFormatType.AMPMAppended:
+				case HourFormatType.AMPM0:
 				default:
 					if (h < 12)
 						s = AMDesignator();

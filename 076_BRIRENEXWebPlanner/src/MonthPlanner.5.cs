@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Runtime.InteropServices;
 using BRIRENEX.WebPlanner.Design;
-using THotNotes;
 using System.Web.Caching;
 using System.Globalization;
 

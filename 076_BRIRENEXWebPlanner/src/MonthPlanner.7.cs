@@ -7,11 +7,39 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
-using AxSHDocVw;
 
 namespace BRIRENEX.WebPlanner {
     public partial class MonthPlanner : DataBoundControl, IPostBackEventHandler, IPostBackDataHandler, IPlanner {
         #region Events
+
+        // delegates behind the events below
+        private PlannerDoubleClickEventDTHandler bf;
+        private MonthPlannerClickHandler bg;
+        private MonthPlannerClickHandler bh;
+        private MonthPlannerClickHandler bi;
+        private MonthPlannerClickHandler bj;
+        private PlannerEventClickHandler bk;
+        private PlannerEventEventHandler bl;
+        private PlannerEventClickHandler bm;
+        private PlannerEventClickHandler bn;
+        private PlannerEventEventHandler bo;
+        private PlannerEventDeletingEventHandler bp;
+        private PlannerEventEventHandler bq;
+        private PlannerEventEventHandler br;
+        private PlannerEventInsertingEventHandler bs;
+        private PlannerEventMoveDTHandler bt;
+        private PlannerEventResizeDTHandler bu;
+        private PlannerEventEventHandler bv;
+        private PlannerCollectionEventHandler bw;
+        private PlannerEventClickHandler bx;
+        private PlannerEventEventHandler bz;
+        private PlannerEventEventHandler ca;
+        private PlannerEventHintHandler cb;
+        private ChangeSelectQueryEventHandler cc;
+        private PlannerEventCreateDTHandler cd;
+        private PlannerEventMoveDTHandler ce;
+        private PlannerEventResizeDTHandler cf;
+        private WaitlistEventDroppedMonthHandler cg;
 
         #region event DoubleClick
 

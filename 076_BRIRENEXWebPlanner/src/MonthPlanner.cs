@@ -99,9 +99,7 @@ namespace BRIRENEX.WebPlanner
 		bool _simulateDesigning = false;
 		int _editedItemIndex = -1;
 		public event LinkRefClickEventHandler LinkClick;
-		public event PlannerCellsSelectedDTEventHandler CellsSelected;
 		public event EventHandler EventEditingModeFinished;
-		public event PlannerDoubleClickEventDTHandler DoubleClick;
 		public event MonthPlannerClickHandler PlannerClick;
 		public event MonthPlannerClickHandler PlannerMouseOver;
 		public event MonthPlannerClickHandler PlannerMouseOut;
@@ -111,23 +109,14 @@ namespace BRIRENEX.WebPlanner
 		public event PlannerEventClickHandler EventMouseOver;
 		public event PlannerEventClickHandler EventMouseOut;
 		public event PlannerEventEventHandler EventMouseLeave;
-		public event PlannerEventDeletingEventHandler EventDeleting;
-		public event PlannerEventEventHandler EventDeleted;
-		public event PlannerEventInsertingEventHandler EventInserting;
-		public event PlannerEventEventHandler EventInserted;
 		public event PlannerEventMoveDTHandler EventMove;
 		public event PlannerEventResizeDTHandler EventResize;
-		public event PlannerEventEventHandler EventRetrieved;
-		public event PlannerEventEventHandler EventUpdating;
-		public event PlannerEventEventHandler EventUpdated;
 		public event PlannerCollectionEventHandler CallbackOutput;
 		public event PlannerEventClickHandler HintNeeded;
 		public event PlannerEventHintHandler HintCreated;
-		public event ChangeSelectQueryEventHandler ChangeSelectQuery;
 		public event PlannerEventCreateDTHandler EventCreateDT;
 		public event PlannerEventMoveDTHandler EventMoveDT;
 		public event PlannerEventResizeDTHandler EventResizeDT;
-        public event WaitlistEventDroppedMonthHandler WaitlistEventDropped;
 
 		#endregion
 

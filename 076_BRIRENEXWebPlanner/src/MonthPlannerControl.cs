@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web;
 using System.Web.Util;
 using System.Text;
-using BRIRENEX.WebPlanner.Editors;
 using BRIRENEX.WebPlanner.Design;
 
 namespace BRIRENEX.WebPlanner

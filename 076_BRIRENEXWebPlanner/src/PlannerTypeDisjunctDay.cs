@@ -15,7 +15,7 @@ namespace BRIRENEX.WebPlanner
     {
       get
       {
-        return PlannerTypeName.DisjunctDay;
+        return PlannerType.DisjunctDay;
       }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using BRIRENEX.Controls;
 
 namespace BRIRENEX.WebPlanner
 {
