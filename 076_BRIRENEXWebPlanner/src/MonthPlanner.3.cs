@@ -108,12 +108,12 @@ namespace BRIRENEX.WebPlanner {
 				} else {
 					if (arg.IndexOf("CellsSel") >= 0) {
 						arg2 = arg.Substring(9);								
-						if(bd!=null) {
+						if(CellsSelected!=null) {
 							CellsSelEv = 
 								new PlannerCellsSelectedDTEventArgs(
 									_selectedEventBegin,
 									_selectedEventEnd);
-							bd(this,CellsSelEv);
+							CellsSelected(this,CellsSelEv);
 						}
 					}
 					DateTime ods, oDataEndTime, oldStartTime, oldEndTime, datum, ds1, ds2;
@@ -155,8 +155,8 @@ namespace BRIRENEX.WebPlanner {
 							arg = arg.Remove(0,12);
 							string[] args2=arg.Split(Convert.ToChar("^"));
 							args=new LinkRefClickEventArgs(args2[0],Int32.Parse(args2[1]));
-							if(bc!=null)
-								bc(this,args);					
+							if(EventLinkClicked!=null)
+								EventLinkClicked(this,args);					
 						}
 						// The argument is "Move<index>*<cell>^<flag>". A flag of "1" means only
 						// this occurrence of a recurring event is moved and recorded as an

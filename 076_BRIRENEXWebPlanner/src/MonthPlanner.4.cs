@@ -43,8 +43,8 @@ namespace BRIRENEX.WebPlanner {
         if (this.Page.Request.UserLanguages != null && StringUtil.HasValue(this.Page.Request.UserLanguages[0])) {
           CultureInfo cul = CultureInfo.CreateSpecificCulture(this.Page.Request.UserLanguages[0]);
           Thread.CurrentThread.CurrentCulture = cul;
-          if (be != null)
-            be(this, new EventArgs());
+          if (CultureChanged != null)
+            CultureChanged(this, new EventArgs());
         }
       }
       if (!this.Designing) {
@@ -276,7 +276,7 @@ namespace BRIRENEX.WebPlanner {
       }
       // The argument order must match the client SetProperties signature. Only ChangeConfirmText
       // has its single quotes escaped. The month is passed zero-based to suit JavaScript Date.
-      string sJS2 = "SetProperties('" + ElementID + "','" + this.UniqueID + "','" + HtmlUtil.RGBtoHex(SelectionColor) + "','" + HtmlUtil.RGBtoHex(SelectionForeColor) + "','" + ReadOnly.ToString() + "','" + _editType + "','" + Alerts.ConfirmNew + "','" + Alerts.ConfirmNewMessage + "','" + Alerts.ConfirmDelete.ToString().ToLower() + "','" + Alerts.ConfirmDeleteMessage + "','" + Alerts.ShowDroppedOutsidePlanner + "','" + Alerts.DroppedOutsidePlanner + "','" + sCE1 + "','" + EventCaption.InputPrompt + "','" + EventCaption.AllowCaptionChange + "','" + EventCaption.ShowChangeConfirm + "','" + EventCaption.ChangeConfirmText.Replace("'", "&#39;") + "','" + Alerts.DroppedInvalidPeriod + "','" + (this.bd != null) + "','" + (this.bn != null) + "','" + (this.bx != null) + "','" + selectionMode + "','" + KeyboardEnabled + "','" + boolDetailedEdit + "'," +
+      string sJS2 = "SetProperties('" + ElementID + "','" + this.UniqueID + "','" + HtmlUtil.RGBtoHex(SelectionColor) + "','" + HtmlUtil.RGBtoHex(SelectionForeColor) + "','" + ReadOnly.ToString() + "','" + _editType + "','" + Alerts.ConfirmNew + "','" + Alerts.ConfirmNewMessage + "','" + Alerts.ConfirmDelete.ToString().ToLower() + "','" + Alerts.ConfirmDeleteMessage + "','" + Alerts.ShowDroppedOutsidePlanner + "','" + Alerts.DroppedOutsidePlanner + "','" + sCE1 + "','" + EventCaption.InputPrompt + "','" + EventCaption.AllowCaptionChange + "','" + EventCaption.ShowChangeConfirm + "','" + EventCaption.ChangeConfirmText.Replace("'", "&#39;") + "','" + Alerts.DroppedInvalidPeriod + "','" + (this.CellsSelected != null) + "','" + (this.bn != null) + "','" + (this.bx != null) + "','" + selectionMode + "','" + KeyboardEnabled + "','" + boolDetailedEdit + "'," +
       "'" + sTgtEdit + "','" + sTgtView + "','" + sTgtRecurr + "','" + sTgtCustom + "','" + DetailEdit.Width.ToString() + "','" + DetailEdit.Height.ToString() + "','" + DetailEdit.Left.ToString() + "','" + DetailEdit.Top.ToString() + "','" + sRequestParams + "','" + sFormPosition + "','" + js5 + "'," + dtStart.Day + "," + (dtStart.Month - 1).ToString() + "," + dtStart.Year + "," +
       Day.ToString() + "," + Month.ToString() + "," + Year.ToString() + ", " + MonthPlannerUtil.DayOfWeekInt(StartDay).ToString() + ", " + this.EventHints.DeltaX.ToString() + ", " + this.EventHints.DeltaY.ToString() + ", " + this.EventHints.Pause.ToString() + ", " + this.EventHints.HidePause.ToString() + ", " + this.EventHints.Fading.ToString().ToLower() + ",'" +
       this.DetailEdit.EmbeddedCaptionText + "','" + this.DetailEdit.CustomCaptionText + "','" + this.DetailEdit.RecurrencyCaptionText + "'," + Alerts.ConfirmRecurrencyException.ToString().ToLower() + ",'" + Alerts.ConfirmRecurrencyExceptionMessage + "','" + Alerts.ConfirmDeleteRecurrentMessage + "');\n" + sKeyboardScroll;

@@ -191,7 +191,7 @@ namespace BRIRENEX.WebPlanner
       mmHint = " onmouseOver=\"return mmO('" + ElementID + "',this,event);\" ";
       // Double-click on a cell is wired only in SingleSelect mode and only when a PlannerDblClick
       // handler is attached.
-      if( SelectionMode == SelectMode.SingleSelect && PlannerDblClick != null )
+      if( SelectionMode == SelectMode.SingleSelect && bf != null )
         mOnDblClickPlanner = " ondblclick=\"mPlannerDblClick('" + ElementID + "',this,event);\" ";
       string keyDown = "";
       if( KeyboardEnabled )

@@ -367,10 +367,10 @@ namespace BRIRENEX.WebPlanner
                 string AllCustomEvents = string.Empty;
 
                 string EventHintText = anEvent.Hint;
-                if (EventHintRequest != null)
+                if (cb != null)
                 {
                     PlannerEventHintEventArgs new_args = new PlannerEventHintEventArgs(Items.IndexOf(anEvent), anEvent, EventHintText);
-                    EventHintRequest(this, new_args);
+                    cb(this, new_args);
                     EventHintText = new_args.Hint.Replace("\"", "'");
                 }
 
@@ -393,7 +393,7 @@ namespace BRIRENEX.WebPlanner
                 if (this.ClientEvents.EventRightClick != string.Empty) CustomEvents = CustomEvents + " onmouseup=\"" + ElementID + "ceRC(" + Items.IndexOf(anEvent).ToString() + ",'" + anEvent.Key + "',event);\" onmouseout=\"document.oncontextmenu=null;\"";
                 if (this.ClientEvents.EventDoubleClick != string.Empty) CustomEvents = CustomEvents + " ondblclick=\"" + ElementID + "ceDC(" + Items.IndexOf(anEvent).ToString() + ",'" + anEvent.Key + "');\"";
 
-                if ((anEvent.Hint != string.Empty) || (EventHintRequest != null))
+                if ((anEvent.Hint != string.Empty) || (cb != null))
                 {
                     _hiddenHints.Append("<DIV id=\"" + ElementID + "HNT" + _events.IndexOf(anEvent).ToString() + "\" class=\"" + ElementID.Replace("_", "") + "Hint\">" + EventHintText + "</DIV>");
                 }
@@ -778,7 +778,7 @@ namespace BRIRENEX.WebPlanner
                                     "','" + HtmlUtil.RGBtoHex(anEvent.SelectionFontColor) + "','" + HtmlUtil.RGBtoHex(anEvent.BackColor) + "','" + HtmlUtil.RGBtoHex(anEvent.ForeColor) + "','" +
                                     anEvent.Key + "','" + allowedit.ToString() + "'," + bodyfix.ToString() + ",event,true,'" + anEvent.ShowViewTarget.ToString().ToLower() + "')";
 
-                            else if (EditControlRequest != null)
+                            else if (bm != null)
                                 eventRef = eventRef + "__doPostBack('" + ElementID + "','CustomClick#" + _events.IndexOf(anEvent).ToString() + "')";
 
 

@@ -126,9 +126,8 @@ namespace BRIRENEX.WebPlanner
 			[Description("The version of the WebPlanner assembly."), Category("About"), DesignOnly(true)]
 			public string About
 			{
-				// The version text comes from the assembly that contains BaseComponent, not from
-				// this control's type.
-				get { return string.Format("{0} {1}", "WebPlanner", typeof(BaseComponent).Assembly.GetName().Version); }
+				// The version text comes from the planner's assembly, the one that holds WebPlanner.
+				get { return string.Format("{0} {1}", "WebPlanner", typeof(WebPlanner).Assembly.GetName().Version); }
 			}
 
 

@@ -53,7 +53,7 @@ namespace BRIRENEX.WebPlanner
 
 			attrsMouse = " onmouseDown=\"return mmD('" + ElementID + "',this,event," + Items.Count + ");\" ";
 			
-			if (SelectionMode == SelectMode.SingleSelect && m_DefaultEvent != null)
+			if (SelectionMode == SelectMode.SingleSelect && _defaultEvent != null)
 				attsURL = " ondblclick=\"mPlannerDblClick('" + ElementID + "',this,event);\" ";
 
 			// Emit one table row per stacked event row. k is 1-based, and the subposition is k-1.
@@ -412,7 +412,7 @@ namespace BRIRENEX.WebPlanner
 
 						while (toP2 < columns-1)
 						{
-							html.Append("<TD " + rowSpan + bgcolor + "height=\""+eventH.ToString()+"\">&nbsp;</TD>\n");
+							html.Append("<TD " + rowSpan + " bgcolor=\"" + HtmlUtil.RGBtoHex(backColor) + "\" " + "height=\""+eventH.ToString()+"\">&nbsp;</TD>\n");
 							toP2++;
 						}
 					}

@@ -10,7 +10,7 @@ namespace BRIRENEX.WebPlanner
 	/// <summary>
 	/// An event (appointment) of a planner. PlannerStartTime and PlannerEndTime hold the times as given;
 	/// the cells, offsets and precisions (minutes from the start of the day) are where the owning planner's
-	/// type places it, and StartTime/EndTime are read and set through the owner.
+	/// type places it, and StartTime/EndTime are read and set through the owner when it computes event times.
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(ExpandableObjectConverter))]
@@ -59,6 +59,12 @@ namespace BRIRENEX.WebPlanner
 			set { _owner = value; }
 		}
 
+		// true when the owner's planner type computes the times (the month planner keeps them as given)
+		private bool OwnerPlaces
+		{
+			get { return _owner != null && _owner.HasFeature(Features.CalculateEventTimes); }
+		}
+
 		/// <summary>The start as given.</summary>
 		public DateTime PlannerStartTime
 		{
@@ -76,10 +82,10 @@ namespace BRIRENEX.WebPlanner
 		/// <summary>The start as the owner's planner type places it; setting it places the event.</summary>
 		public DateTime StartTime
 		{
-			get { return _owner == null ? _plannerStartTime : _owner.GetEventTime(this, TimeBoundaries.Start); }
+			get { return OwnerPlaces ? _owner.GetEventTime(this, TimeBoundaries.Start) : _plannerStartTime; }
 			set
 			{
-				if (_owner == null) _plannerStartTime = value;
+				if (!OwnerPlaces) _plannerStartTime = value;
 				else _owner.SetEventTime(this, TimeBoundaries.Start, value);
 			}
 		}
@@ -87,10 +93,10 @@ namespace BRIRENEX.WebPlanner
 		/// <summary>The end as the owner's planner type places it; setting it places the event.</summary>
 		public DateTime EndTime
 		{
-			get { return _owner == null ? _plannerEndTime : _owner.GetEventTime(this, TimeBoundaries.End); }
+			get { return OwnerPlaces ? _owner.GetEventTime(this, TimeBoundaries.End) : _plannerEndTime; }
 			set
 			{
-				if (_owner == null) _plannerEndTime = value;
+				if (!OwnerPlaces) _plannerEndTime = value;
 				else _owner.SetEventTime(this, TimeBoundaries.End, value);
 			}
 		}
@@ -220,13 +226,13 @@ namespace BRIRENEX.WebPlanner
 		/// <summary>Has the owner compute the cells and precisions from the given times.</summary>
 		public void SetPrecision()
 		{
-			if (_owner != null) _owner.SetPrecision(this);
+			if (_owner != null && _owner.HasFeature(Features.CalculateEventPrecision)) _owner.SetPrecision(this);
 		}
 
 		/// <summary>Places the event again from its given times.</summary>
 		public void UpdateTimes()
 		{
-			if (_owner == null) return;
+			if (!OwnerPlaces) return;
 			_owner.SetEventTime(this, TimeBoundaries.Start, _plannerStartTime);
 			_owner.SetEventTime(this, TimeBoundaries.End, _plannerEndTime);
 		}

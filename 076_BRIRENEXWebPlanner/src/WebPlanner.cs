@@ -24,6 +24,7 @@ namespace BRIRENEX.WebPlanner
 		private PlannerEventCollection _items;
 		private PlannerEvent _defaultEvent = new PlannerEvent();
 		private string _keyField = string.Empty;
+		private bool _designing;
 
 		public WebPlanner()
 		{
@@ -122,6 +123,13 @@ namespace BRIRENEX.WebPlanner
 		{
 			get { return _keyField; }
 			set { _keyField = value; }
+		}
+
+		/// <summary>True while rendered for the designer.</summary>
+		internal bool Designing
+		{
+			get { return _designing || DesignMode; }
+			set { _designing = value; }
 		}
 
 		/// <summary>The controller of the given ID in the planner's naming container, or null.</summary>
