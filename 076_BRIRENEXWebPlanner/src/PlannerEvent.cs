@@ -275,7 +275,11 @@ namespace BRIRENEX.WebPlanner
 
 		public string Text { get { return _text; } set { _text = value == null ? string.Empty : value; } }
 		public string Hint { get { return _hint; } set { _hint = value == null ? string.Empty : value; } }
-		public CaptionType CaptionStyle { get; set; }
+		private CaptionType _captionStyle = CaptionType.TimeText;
+
+		/// <summary>What the caption bar shows: by default the times and the text.</summary>
+		[DefaultValue(CaptionType.TimeText)]
+		public CaptionType CaptionStyle { get { return _captionStyle; } set { _captionStyle = value; } }
 		public WebPlannerAlignment Alignment { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColorTo { get; set; }

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -162,6 +164,109 @@ namespace BRIRENEX.WebPlanner
 			}
 			if (index < 0 || index >= _resources.Count) return null;
 			return (Resource)_resources[index];
+		}
+
+		/// <summary>
+		/// Places the events and captions as the planner type of <see cref="Mode"/> lays them out:
+		/// each event gets its cells (rows of the time unit) and its position (column).
+		/// </summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			Layout();
+		}
+
+		internal void Layout()
+		{
+			PlannerType type = _mode.Type;
+			type.UpdateDisplayBoundaries(this);
+			type.SetCaptions(this);
+			foreach (PlannerEvent item in _items)
+			{
+				type.SetEventTime(this, item, TimeBoundaries.Start, item.PlannerStartTime);
+				type.SetEventTime(this, item, TimeBoundaries.End, item.PlannerEndTime);
+				type.SetPosition(this, item);
+			}
+		}
+
+		/// <summary>
+		/// Writes the planner as a table: a header row with the position captions, then one row per
+		/// time cell with the side bar's text and, per position, the event that covers the cell (its
+		/// caption in a cell spanning its rows) or an empty cell coloured active or inactive.
+		/// Events that do not fit the cells (InHeader) are listed under the captions.
+		/// </summary>
+		protected override void Render(HtmlTextWriter writer)
+		{
+			int rows = Math.Max(0, _display.EndPosition - _display.StartPosition);
+			int columns = _positions.Count;
+			StringBuilder html = new StringBuilder();
+
+			html.Append("<table id=\"" + ClientID + "\" class=\"WebPlanner\" cellspacing=\"0\" border=\"1\" style=\"border-collapse:collapse\">\n<tr><th></th>");
+			for (int c = 0; c < columns; c++)
+				html.Append("<th>" + HttpUtilityEncode(((Position)_positions[c]).Caption) + "</th>");
+			html.Append("</tr>\n");
+
+			html.Append("<tr><td></td>");
+			for (int c = 0; c < columns; c++)
+			{
+				html.Append("<td>");
+				foreach (PlannerEvent item in _items)
+					if (item.InHeader && item.Position == c)
+						html.Append("<div class=\"WebPlannerEvent\">" + EventText(item) + "</div>");
+				html.Append("</td>");
+			}
+			html.Append("</tr>\n");
+
+			int[] coveredUntil = new int[columns];
+			for (int r = 0; r < rows; r++)
+			{
+				html.Append("<tr><td class=\"WebPlannerSideBar\">" + HttpUtilityEncode(_sideBar.GetText(r, 0, _mode, _display)) + "</td>");
+				for (int c = 0; c < columns; c++)
+				{
+					if (coveredUntil[c] > r) continue;
+					PlannerEvent item = EventAt(c, r);
+					if (item != null)
+					{
+						int end = Math.Min(Math.Max(item.EndCell, r + 1), rows);
+						coveredUntil[c] = end;
+						html.Append("<td rowspan=\"" + (end - r) + "\" class=\"WebPlannerEvent\" style=\"background-color:"
+							+ HtmlUtil.RGBtoHex(item.BackColor.IsEmpty ? Color.LightSteelBlue : item.BackColor) + "\">" + EventText(item) + "</td>");
+					}
+					else
+					{
+						bool active = r + _display.StartPosition >= _display.ActiveStartPosition && r + _display.StartPosition < _display.ActiveEndPosition;
+						html.Append("<td style=\"background-color:" + HtmlUtil.RGBtoHex(active ? _display.ColorActive : _display.ColorInactive) + "\">&nbsp;</td>");
+					}
+				}
+				html.Append("</tr>\n");
+			}
+			html.Append("</table>\n");
+			writer.Write(html.ToString());
+		}
+
+		// the event shown in the cell: the first one of the column starting there (or, in the first row, started before)
+		private PlannerEvent EventAt(int column, int row)
+		{
+			foreach (PlannerEvent item in _items)
+			{
+				if (item.InHeader || item.Position != column) continue;
+				if (item.BeginCell == row || (row == 0 && item.BeginCell < 0 && item.EndCell > 0))
+					return item;
+			}
+			return null;
+		}
+
+		private string EventText(PlannerEvent item)
+		{
+			string text = HttpUtilityEncode(_mode.Type.GetCaptionTimeString(this, item));
+			if (item.Caption.Text.Length > 0) text += " <b>" + HttpUtilityEncode(item.Caption.Text) + "</b>";
+			if (!string.IsNullOrEmpty(item.Notes)) text += "<br/>" + HttpUtilityEncode(item.Notes);
+			return text;
+		}
+
+		private static string HttpUtilityEncode(string s)
+		{
+			return System.Web.HttpUtility.HtmlEncode(s);
 		}
 	}
 }

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Web.UI;
+using BRIRENEX.WebPlanner;
+using Xunit;
+
+namespace MinoLix.Tests.Planner
+{
+    // The planner controls rendered with events given to them: the month planner's month view and
+    // the web planner's day view.
+    public class PlannerRenderTests
+    {
+        // the page's last steps for the control: pre-render (when it needs no request), then render
+        static string Render(Control control, bool preRender)
+        {
+            var page = new Page();
+            page.Controls.Add(control);
+            if (preRender) Invoke(control, "OnPreRender", EventArgs.Empty);
+            var writer = new StringWriter();
+            Invoke(control, "Render", new HtmlTextWriter(writer));
+            return writer.ToString();
+        }
+
+        static void Invoke(Control control, string method, object argument)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { argument.GetType() }, null)
+                .Invoke(control, new[] { argument });
+        }
+
+        static PlannerEvent Event(BRIRENEX.WebPlanner.IPlanner owner, DateTime start, DateTime end, string caption)
+        {
+            var item = owner == null ? new PlannerEvent() : new PlannerEvent(owner);
+            item.PlannerStartTime = start;
+            item.PlannerEndTime = end;
+            item.Caption.Text = caption;
+            return item;
+        }
+
+        [Fact]
+        public void MonthViewShowsTheEventsOfTheMonth()
+        {
+            var planner = new MonthPlanner { ID = "mp", Month = 3, Year = 2024, StartDay = DayOfWeek.Monday };
+            planner.Items.Add(Event(planner, new DateTime(2024, 3, 5, 9, 0, 0), new DateTime(2024, 3, 5, 10, 0, 0), "Contract review"));
+            planner.Items.Add(Event(planner, new DateTime(2024, 3, 20, 14, 0, 0), new DateTime(2024, 3, 21, 15, 0, 0), "Site visit"));
+
+            string html = Render(planner, false);   // its pre-render registers scripts for the browser of the request
+
+            Assert.Contains("Contract review", html);
+            Assert.Contains("Site visit", html);
+            Assert.Contains(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.MonthNames[2] + " 2024", html);
+        }
+
+        [Fact]
+        public void DayViewPlacesEventsInTheirColumnsAndRows()
+        {
+            var controller = new DayController { ID = "day" };
+            var planner = new WebPlanner { ID = "wp" };
+            controller.Planner = planner;
+            controller.Date = new DateTime(2024, 3, 4);
+            controller.NumberOfDays = 2;
+            planner.Items.Add(Event(null, new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 30, 0), "Signing"));
+            planner.Items.Add(Event(null, new DateTime(2024, 3, 5, 13, 0, 0), new DateTime(2024, 3, 5, 14, 0, 0), "Handover"));
+
+            string html = Render(planner, true);
+
+            Assert.Contains("rowspan=\"3\"", html);          // 9:00-10:30 covers three 30-minute cells
+            Assert.Contains("Signing", html);
+            Assert.Contains("Handover", html);
+            Assert.Equal(1, planner.Items[1].Position);      // the second day's column
+            Assert.True(html.IndexOf("Signing") < html.IndexOf("Handover"));
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using BRIRENEX.WebPlanner;
+using Xunit;
+
+namespace MinoLix.Tests.Planner
+{
+    // The planner's date and period rules: what a controller makes of its date, where the day type
+    // puts an event's times, and what a recurrence rule generates.
+    public class PlannerRulesTests
+    {
+        static WebPlanner Driven(Controller controller)
+        {
+            var planner = new WebPlanner();
+            controller.Planner = planner;
+            return planner;
+        }
+
+        [Theory]
+        [InlineData(2024, 2, 17, 29)]   // leap February
+        [InlineData(2023, 2, 5, 28)]
+        [InlineData(2024, 12, 31, 31)]
+        public void MonthControllerShowsTheWholeMonth(int year, int month, int day, int lastDay)
+        {
+            var controller = new MonthController();
+            var planner = Driven(controller);
+            controller.Date = new DateTime(year, month, day);
+
+            Assert.Equal("Month", planner.Mode.PlannerType);
+            Assert.Equal(new DateTime(year, month, 1), planner.Mode.PeriodStartDate);
+            Assert.Equal(new DateTime(year, month, lastDay), planner.Mode.PeriodEndDate);
+            Assert.Equal(0, planner.Display.StartPosition);
+            Assert.Equal(lastDay - 1, planner.Display.EndPosition);
+            // retrieval runs up to the day after the period
+            Assert.Equal(new DateTime(year, month, lastDay).AddDays(1), planner.Mode.Type.RetrievalEndDate(planner));
+        }
+
+        [Fact]
+        public void MonthControllerStepsAcrossTheYear()
+        {
+            var controller = new MonthController();
+            var planner = Driven(controller);
+            controller.Date = new DateTime(2024, 12, 10);
+
+            controller.Next();
+            Assert.Equal(new DateTime(2025, 1, 1), planner.Mode.PeriodStartDate);
+            Assert.Equal(new DateTime(2025, 1, 31), planner.Mode.PeriodEndDate);
+            controller.Prev();
+            controller.Prev();
+            Assert.Equal(new DateTime(2024, 11, 1), planner.Mode.PeriodStartDate);
+        }
+
+        static DayController DayView(out WebPlanner planner)
+        {
+            var controller = new DayController();
+            planner = Driven(controller);
+            controller.Date = new DateTime(2024, 3, 4);
+            controller.StartTime = new TimeSpan(6, 0, 0);
+            controller.EndTime = new TimeSpan(19, 0, 0);
+            controller.NumberOfDays = 3;
+            return controller;
+        }
+
+        [Fact]
+        public void DayControllerSetsTheCellsOfTheDay()
+        {
+            WebPlanner planner;
+            DayView(out planner);
+
+            Assert.Equal("Day", planner.Mode.PlannerType);
+            // 30-minute cells: 6:00 is cell 12, 19:00 is cell 38
+            Assert.Equal(12, planner.Display.StartPosition);
+            Assert.Equal(38, planner.Display.EndPosition);
+            Assert.Equal(3, planner.Positions.Count);
+        }
+
+        [Theory]
+        // start, end (hours and minutes on the planner's date + days), begin cell, begin offset, end cell, position
+        [InlineData(9, 0, 10, 30, 0, 6, 0, 9, 0)]     // 9:00-10:30: rows 6 to 8
+        [InlineData(5, 0, 7, 0, 0, 0, 2, 2, 0)]       // starts before 6:00: clipped to row 0, two cells above
+        [InlineData(13, 0, 14, 0, 1, 14, 0, 16, 1)]   // next day: second column
+        public void DayTypePlacesAnEvent(int sh, int sm, int eh, int em, int dayOffset,
+            int beginCell, int beginOffset, int endCell, int position)
+        {
+            WebPlanner planner;
+            DayView(out planner);
+            var day = new DateTime(2024, 3, 4).AddDays(dayOffset);
+            var item = new PlannerEvent { PlannerStartTime = day.AddHours(sh).AddMinutes(sm), PlannerEndTime = day.AddHours(eh).AddMinutes(em) };
+
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.Start, item.PlannerStartTime);
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.End, item.PlannerEndTime);
+            planner.Mode.Type.SetPosition(planner, item);
+
+            Assert.Equal(beginCell, item.BeginCell);
+            Assert.Equal(beginOffset, item.BeginOffset);
+            Assert.Equal(endCell, item.EndCell);
+            Assert.Equal(position, item.Position);
+            Assert.False(item.InHeader);
+        }
+
+        [Fact]
+        public void AnEventOverMidnightGoesToTheHeader()
+        {
+            WebPlanner planner;
+            DayView(out planner);
+            var item = new PlannerEvent { PlannerStartTime = new DateTime(2024, 3, 4, 20, 0, 0), PlannerEndTime = new DateTime(2024, 3, 5, 9, 0, 0) };
+
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.Start, item.PlannerStartTime);
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.End, item.PlannerEndTime);
+
+            Assert.True(item.InHeader);
+        }
+
+        [Fact]
+        public void RecurrenceGeneratesTheOccurrences()
+        {
+            var recurrence = new PlanRecurr();
+            recurrence.StartTime = new DateTime(2024, 3, 1, 9, 0, 0);
+            recurrence.EndTime = new DateTime(2024, 3, 1, 10, 0, 0);
+
+            recurrence.Generate("RRULE:FREQ=DAILY;INTERVAL=2;COUNT=3");
+            Assert.Equal(3, recurrence.Dates.Count);
+            Assert.Equal(new DateTime(2024, 3, 1, 9, 0, 0), recurrence.MinTime);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 0, 0), recurrence.MaxTime);
+
+            recurrence.Generate(string.Empty);
+            Assert.Equal(1, recurrence.Dates.Count);
+        }
+    }
+}
