@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MinoLix.Logic;
 
 namespace ContractMgrService.Logic
 {

@@ -5,10 +5,6 @@ using RemObjects.SDK.Server.ClassFactories;
 using System.ComponentModel;
 using ContractMgrService.ROService.Common;
 using MinoLix.GeneralService;
-using MinoLix.Common.BLLUnit;
-using MinoLix.Common.Container;
-using MinoLix.Customer.IContainer;
-using MinoLix.UnityContainer;
 using NLog;
 using MinoLix.Common.EmException;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 using System.Data;
-using MinoLix.Util.Constants;
 using MinoLix.Util.Str;
-using MinoLix.VSTO;
-using ContractMgrService.Util;
 using MinoLix.Common.EmException;
 using MinoLix.AllaRel;
-using MinoLix.Util.RO;
 using ContractMgrService.Logic;
 using MinoLix.Util.Xml;
 using ContractMgrService.ROService.AdminTools.GlobalConfig;
