@@ -1,136 +1,115 @@
 using System;
+using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Web;
-using System.Web.Hosting;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using MinoLix.LoginLogic;
 using Xunit;
 
 namespace MinoLix.Tests.Web
 {
     /// <summary>
-    /// The web site (068_MinoLix/src with its Web.config and bin) run by the ASP.NET runtime in its own
-    /// application domain, as fastcgi-mono-server4 runs it.
+    /// The web site started as the README starts it (068_MinoLix/host/start-site.sh: fastcgi-mono-server4 behind
+    /// nginx, on free loopback ports, its pid and log files in a temporary folder), asked over HTTP, then stopped.
     /// </summary>
     public class WebSiteTests : IClassFixture<WebSiteTests.Site>
     {
-        /// <summary>Lives in the site's domain; answers requests through HttpRuntime.</summary>
-        public class SiteHost : MarshalByRefObject
-        {
-            public SiteHost()
-            {
-                Directory.CreateDirectory(AppDomain.CurrentDomain.DynamicDirectory);
-                typeof(ApplicationHost).GetMethod("SetHostingEnvironment", BindingFlags.NonPublic | BindingFlags.Static)
-                    .Invoke(null, null);
-            }
-
-            public override object InitializeLifetimeService()
-            {
-                return null;
-            }
-
-            public Answer Get(string page, string query)
-            {
-                return Post(page, query, null);
-            }
-
-            public Answer Post(string page, string query, string body)
-            {
-                StringWriter output = new StringWriter();
-                Request request = new Request(page, query, output);
-                if (body != null) request.Body = System.Text.Encoding.UTF8.GetBytes(body);
-                HttpRuntime.ProcessRequest(request);
-                request.Done.WaitOne(60000);
-                return new Answer { Status = request.Status, Headers = request.Headers, Body = output.ToString(), Bytes = request.Bytes };
-            }
-
-            public string Login(string user, string passwordMd5)
-            {
-                // by name: Mono keeps one table of resolved references per assembly image, so this test assembly
-                // must not resolve MinoLix in the site's domain (the test domain would then get the site's copy)
-                Type centerType = Type.GetType("MinoLix.LoginLogic.LoginCenter, MinoLix", true);
-                Type tokenType = Type.GetType("MinoLix.LoginLogic.Token, MinoLix", true);
-                object center = Activator.CreateInstance(centerType);
-                object token = Activator.CreateInstance(tokenType, user, passwordMd5, "127.0.0.1");
-                tokenType.GetProperty("AppGuid").SetValue(token, Guid.NewGuid().ToString());
-                bool ok = (bool)centerType.GetMethod("LoginFromContract").Invoke(center, new[] { token });
-                return ok ? "logged in" : (string)centerType.GetProperty("errMsg").GetValue(center);
-            }
-        }
-
-        [Serializable]
-        public class Answer
-        {
-            public int Status;
-            public string Headers;
-            public string Body;
-            public int Bytes;
-        }
-
-        class Request : SimpleWorkerRequest
-        {
-            public readonly System.Threading.ManualResetEvent Done = new System.Threading.ManualResetEvent(false);
-            public int Status;
-            public string Headers = "";
-            public int Bytes;
-
-            public byte[] Body;
-
-            public Request(string page, string query, TextWriter output) : base(page, query, output) { }
-
-            public override string GetHttpVerbName() { return Body == null ? "GET" : "POST"; }
-            public override byte[] GetPreloadedEntityBody() { return Body; }
-            public override bool IsEntireEntityBodyIsPreloaded() { return Body != null; }
-            public override string GetKnownRequestHeader(int index)
-            {
-                if (Body != null && index == HeaderContentLength) return Body.Length.ToString();
-                if (Body != null && index == HeaderContentType) return "text/xml; charset=utf-8";
-                return base.GetKnownRequestHeader(index);
-            }
-
-            public override void SendStatus(int statusCode, string statusDescription) { Status = statusCode; }
-            public override void SendKnownResponseHeader(int index, string value) { Headers += GetKnownResponseHeaderName(index) + ": " + value + "\n"; }
-            public override void SendUnknownResponseHeader(string name, string value) { Headers += name + ": " + value + "\n"; }
-            public override void SendResponseFromMemory(byte[] data, int length) { Bytes += length; base.SendResponseFromMemory(data, length); }
-            public override void EndOfRequest() { base.EndOfRequest(); Done.Set(); }
-        }
-
-        static readonly string SiteRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "068_MinoLix", "src"));
-
-        /// <summary>One site domain for the tests of the class (Mono mixes up two domains loading the same bin).</summary>
         public class Site : IDisposable
         {
-            readonly string temp = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
-            public readonly SiteHost Host;
+            static readonly string HostDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "068_MinoLix", "host"));
+
+            readonly string runDir = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+            readonly Process script;
+            public readonly string Url;
+
+            static int FreePort()
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                return port;
+            }
 
             public Site()
             {
-                string dir = SiteRoot + "/";
-                AppDomainSetup setup = new AppDomainSetup();
-                setup.ApplicationBase = dir;
-                setup.ConfigurationFile = Path.Combine(dir, "Web.config");
-                setup.PrivateBinPath = Path.Combine(dir, "bin");
-                setup.PrivateBinPathProbe = "*";
-                setup.DisallowCodeDownload = true;
-                setup.ApplicationName = "site";
-                setup.DynamicBase = temp;
-                setup.CachePath = temp;
-                AppDomain domain = AppDomain.CreateDomain("site", null, setup);
-                domain.SetData(".appDomain", "*");
-                domain.SetData(".appPath", dir);
-                domain.SetData(".appVPath", "/");
-                domain.SetData(".appId", "site");
-                domain.SetData(".domainId", "site");
-                domain.SetData(".hostingVirtualPath", "/");
-                domain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.CodeBase));
-                domain.SetData("DataDirectory", Path.Combine(dir, "App_Data"));
-                domain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
-                Host = (SiteHost)domain.CreateInstanceFromAndUnwrap(typeof(SiteHost).Assembly.Location, typeof(SiteHost).FullName);
+                int sitePort = FreePort();
+                Url = "http://127.0.0.1:" + sitePort + "/";
+                ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(HostDir, "start-site.sh") + "\"");
+                start.UseShellExecute = false;
+                start.RedirectStandardOutput = true;
+                start.EnvironmentVariables["SITE_PORT"] = sitePort.ToString();
+                start.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+                start.EnvironmentVariables["RUN_DIR"] = runDir;
+                script = Process.Start(start);
+                // the first page compiles the site: wait for an answer, at most two minutes
+                DateTime until = DateTime.Now.AddMinutes(2);
+                while (true)
+                {
+                    try
+                    {
+                        // 502 while nginx is up and fastcgi-mono-server4 not yet
+                        using (HttpWebResponse answer = Get("CheckCode.aspx"))
+                            if (answer.StatusCode != HttpStatusCode.BadGateway) break;
+                    }
+                    catch (WebException)
+                    {
+                    }
+                    if (DateTime.Now > until || script.HasExited)
+                    {
+                        Dispose();
+                        throw new TimeoutException("the web site did not answer");
+                    }
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+
+            public HttpWebResponse Send(string path, string body)
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url + path);
+                request.Timeout = 60000;
+                if (body != null)
+                {
+                    byte[] bytes = Encoding.UTF8.GetBytes(body);
+                    request.Method = "POST";
+                    request.ContentType = "text/xml; charset=utf-8";
+                    using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+                }
+                try
+                {
+                    return (HttpWebResponse)request.GetResponse();
+                }
+                catch (WebException e)
+                {
+                    if (e.Response == null) throw;
+                    return (HttpWebResponse)e.Response;
+                }
+            }
+
+            public HttpWebResponse Get(string path)
+            {
+                return Send(path, null);
+            }
+
+            static void Signal(string pidFile)
+            {
+                if (!File.Exists(pidFile)) return;
+                Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + File.ReadAllText(pidFile).Trim()) { UseShellExecute = false });
+                kill.WaitForExit();
             }
 
             public void Dispose()
             {
-                if (Directory.Exists(temp)) Directory.Delete(temp, true);
+                // nginx ends on TERM, then the script ends fastcgi-mono-server4
+                Signal(Path.Combine(runDir, "nginx.pid"));
+                if (!script.WaitForExit(20000))
+                {
+                    Signal(Path.Combine(runDir, "fastcgi.pid"));
+                    if (!script.HasExited) script.Kill();
+                }
+                Directory.Delete(runDir, true);
             }
         }
 
@@ -141,31 +120,44 @@ namespace MinoLix.Tests.Web
             this.site = site;
         }
 
-        SiteHost Host()
+        static string Text(HttpWebResponse response)
         {
-            return site.Host;
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
         }
 
         [Fact]
         public void LoginCheckCodeImageSetsTheCodeItDraws()
         {
-            Answer answer = Host().Get("CheckCode.aspx", "");
-            Assert.Equal(200, answer.Status);
-            Assert.Contains("Content-Type: image/Gif", answer.Headers);
-            Assert.Matches("Set-Cookie: CheckCode=[1-9A-Z]{5}", answer.Headers);
-            Assert.True(answer.Bytes > 0);
+            using (HttpWebResponse answer = site.Get("CheckCode.aspx"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("image/Gif", answer.ContentType);
+                Assert.Matches("(^|,\\s*)CheckCode=[1-9A-Z]{5};", answer.Headers["Set-Cookie"]);
+            }
         }
 
         [Fact]
-        public void BizHandlerUrlRunsTheHandlerNamedByBizType()
+        public void BizHandlerUrlRunsTheHandlerNamedByBizTypeInAnyFolder()
         {
             // EMBizHandler.ashx (Web.config) -> FacadeHandler -> HandlerFactory -> BillTempletHandler; a detail row of a
             // template that was never stored cannot be deleted
-            Answer answer = Host().Post("EMBizHandler.ashx", "bizType=BillTempletHandler",
+            using (HttpWebResponse answer = site.Send("WebPage/FormatBookmark/EMBizHandler.ashx?bizType=BillTempletHandler",
                 "<root><operatorType>deldetaildate</operatorType><AppGuidStore>none</AppGuidStore>"
-                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>");
-            Assert.Equal(200, answer.Status);
-            Assert.Equal("删除失败！", answer.Body);
+                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("删除失败！", Text(answer));
+            }
+        }
+
+        [Fact]
+        public void WcfServiceAnswersAtItsSvcUrl()
+        {
+            using (HttpWebResponse answer = site.Get("SVC/EMMoreSearch.svc?wsdl"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", Text(answer));
+            }
         }
 
         [Fact]
@@ -173,9 +165,11 @@ namespace MinoLix.Tests.Web
         {
             // the login form's path: the password is checked against popedom straight through the data access,
             // whose DBConfig.xml (the working folder's) names a SQL Server that does not run here
-            string message = Host().Login("nobody", "");
-            Assert.NotEqual("logged in", message);
-            Assert.Contains("Snix_Connect", message);
+            LoginCenter center = new LoginCenter();
+            Token token = new Token("nobody", "", "127.0.0.1");
+            token.AppGuid = Guid.NewGuid().ToString();
+            Assert.False(center.LoginFromContract(token));
+            Assert.Contains("Snix_Connect", center.errMsg);
         }
     }
 }
