@@ -110,6 +110,20 @@ namespace MinoLix.Tests.Planner
             Assert.True(item.InHeader);
         }
 
+        [Theory]
+        [InlineData(2024, 3, DayOfWeek.Monday, 2024, 2, 26)]    // 1 March 2024 is a Friday
+        [InlineData(2024, 3, DayOfWeek.Sunday, 2024, 2, 25)]
+        [InlineData(2024, 9, DayOfWeek.Sunday, 2024, 9, 1)]     // the month starts on the week's first day: no days before it
+        public void MonthGridStartsOnTheWeeksFirstDay(int year, int month, DayOfWeek startDay, int y, int m, int d)
+        {
+            var planner = new MonthPlanner { Year = year, Month = month, StartDay = startDay };
+
+            Assert.Equal(new DateTime(y, m, d), MonthPlannerUtil.CellToDate(planner, 0, 0));
+            Assert.Equal(new DateTime(y, m, d), planner.RetrievalStartDate);
+            // six weeks are shown; retrieval runs up to the day after the last
+            Assert.Equal(new DateTime(y, m, d).AddDays(42), planner.RetrievalEndDate);
+        }
+
         [Fact]
         public void RecurrenceGeneratesTheOccurrences()
         {
