@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Windows.Forms;
+using MinoLix.DA;
+
+namespace ContractMgrService.UI.Logic
+{
+    /// <summary>
+    /// The design jobs frmTask's buttons start: the report designer and the numbering rules
+    /// (the prefix table AutoCodeBuilder reads).
+    /// </summary>
+    public class ServerTask
+    {
+        /// <summary>
+        /// 设计报表: the report design centre, 051's EMDesignReportMDI, stays out of the build (its
+        /// dialogs and report types stand nowhere, see 051/part.props), and frmTask keeps this
+        /// button hidden; so this only says so.
+        /// </summary>
+        public void DesignReport()
+        {
+            MessageBox.Show("报表设计中心(EMDesignReportMDI)不在本构建中。");
+        }
+
+        /// <summary>
+        /// 编号规则: the rows of the prefix table (前缀, 间隔符, 嵌入日期, 日期格式, 序号位数 per DBname) in a
+        /// grid, saved back through a command builder.
+        /// </summary>
+        public void ManagePrefix()
+        {
+            try
+            {
+                DAOBase dao = new DAOBase();
+                DbDataAdapter adapter = dao.DataAccess.GetDBDataAdapter();
+                adapter.SelectCommand = dao.DataAccess.GetDbCommand(dao.DataAccess.GetDbConn(), "select * from prefix");
+                dao.DataAccess.GetDBCommandBuilder(adapter);
+                DataTable table = new DataTable("prefix");
+                adapter.Fill(table);
+
+                Form form = new Form();
+                form.Text = "编号规则";
+                form.Size = new System.Drawing.Size(700, 400);
+                DataGridView grid = new DataGridView();
+                grid.Dock = DockStyle.Fill;
+                grid.DataSource = table;
+                Button btnSave = new Button();
+                btnSave.Text = "保 存";
+                btnSave.Dock = DockStyle.Bottom;
+                btnSave.Click += delegate(object sender, EventArgs e)
+                {
+                    try
+                    {
+                        grid.EndEdit();
+                        adapter.Update(table);
+                        MessageBox.Show("保存成功");
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                };
+                form.Controls.Add(grid);
+                form.Controls.Add(btnSave);
+                form.Show();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}
