@@ -5,7 +5,7 @@ namespace ContractMgrService.UI
     /// <summary>
     /// 表格类型
     /// </summary>
-    enum FormType
+    public enum FormType
     { 
         Task,   //工具
         Option, //设置
@@ -15,7 +15,7 @@ namespace ContractMgrService.UI
     /// <summary>
     /// 窗体工厂
     /// </summary>
-    class FormCreateFactory
+    public class FormCreateFactory
     {
         /// <summary>
         /// 构建窗体
