@@ -1,0 +1,175 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using MinoLix.LoginLogic;
+using Xunit;
+
+namespace MinoLix.Tests.Web
+{
+    /// <summary>
+    /// The web site started as the README starts it (068_MinoLix/host/start-site.sh: fastcgi-mono-server4 behind
+    /// nginx, on free loopback ports, its pid and log files in a temporary folder), asked over HTTP, then stopped.
+    /// </summary>
+    public class WebSiteTests : IClassFixture<WebSiteTests.Site>
+    {
+        public class Site : IDisposable
+        {
+            static readonly string HostDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "068_MinoLix", "host"));
+
+            readonly string runDir = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+            readonly Process script;
+            public readonly string Url;
+
+            static int FreePort()
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                return port;
+            }
+
+            public Site()
+            {
+                int sitePort = FreePort();
+                Url = "http://127.0.0.1:" + sitePort + "/";
+                ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(HostDir, "start-site.sh") + "\"");
+                start.UseShellExecute = false;
+                start.RedirectStandardOutput = true;
+                start.EnvironmentVariables["SITE_PORT"] = sitePort.ToString();
+                start.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+                start.EnvironmentVariables["RUN_DIR"] = runDir;
+                script = Process.Start(start);
+                // the first page compiles the site: wait for an answer, at most two minutes
+                DateTime until = DateTime.Now.AddMinutes(2);
+                while (true)
+                {
+                    try
+                    {
+                        // 502 while nginx is up and fastcgi-mono-server4 not yet
+                        using (HttpWebResponse answer = Get("CheckCode.aspx"))
+                            if (answer.StatusCode != HttpStatusCode.BadGateway) break;
+                    }
+                    catch (WebException)
+                    {
+                    }
+                    if (DateTime.Now > until || script.HasExited)
+                    {
+                        Dispose();
+                        throw new TimeoutException("the web site did not answer");
+                    }
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+
+            public HttpWebResponse Send(string path, string body)
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url + path);
+                request.Timeout = 60000;
+                if (body != null)
+                {
+                    byte[] bytes = Encoding.UTF8.GetBytes(body);
+                    request.Method = "POST";
+                    request.ContentType = "text/xml; charset=utf-8";
+                    using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+                }
+                try
+                {
+                    return (HttpWebResponse)request.GetResponse();
+                }
+                catch (WebException e)
+                {
+                    if (e.Response == null) throw;
+                    return (HttpWebResponse)e.Response;
+                }
+            }
+
+            public HttpWebResponse Get(string path)
+            {
+                return Send(path, null);
+            }
+
+            static void Signal(string pidFile)
+            {
+                if (!File.Exists(pidFile)) return;
+                Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + File.ReadAllText(pidFile).Trim()) { UseShellExecute = false });
+                kill.WaitForExit();
+            }
+
+            public void Dispose()
+            {
+                // nginx ends on TERM, then the script ends fastcgi-mono-server4
+                Signal(Path.Combine(runDir, "nginx.pid"));
+                if (!script.WaitForExit(20000))
+                {
+                    Signal(Path.Combine(runDir, "fastcgi.pid"));
+                    if (!script.HasExited) script.Kill();
+                }
+                Directory.Delete(runDir, true);
+            }
+        }
+
+        readonly Site site;
+
+        public WebSiteTests(Site site)
+        {
+            this.site = site;
+        }
+
+        static string Text(HttpWebResponse response)
+        {
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void LoginCheckCodeImageSetsTheCodeItDraws()
+        {
+            using (HttpWebResponse answer = site.Get("CheckCode.aspx"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("image/Gif", answer.ContentType);
+                Assert.Matches("(^|,\\s*)CheckCode=[1-9A-Z]{5};", answer.Headers["Set-Cookie"]);
+            }
+        }
+
+        [Fact]
+        public void BizHandlerUrlRunsTheHandlerNamedByBizTypeInAnyFolder()
+        {
+            // EMBizHandler.ashx (Web.config) -> FacadeHandler -> HandlerFactory -> BillTempletHandler; a detail row of a
+            // template that was never stored cannot be deleted
+            using (HttpWebResponse answer = site.Send("WebPage/FormatBookmark/EMBizHandler.ashx?bizType=BillTempletHandler",
+                "<root><operatorType>deldetaildate</operatorType><AppGuidStore>none</AppGuidStore>"
+                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("删除失败！", Text(answer));
+            }
+        }
+
+        [Fact]
+        public void WcfServiceAnswersAtItsSvcUrl()
+        {
+            using (HttpWebResponse answer = site.Get("SVC/EMMoreSearch.svc?wsdl"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", Text(answer));
+            }
+        }
+
+        [Fact]
+        public void WrongLoginEndsInTheDataAccessErrorWithoutSqlServer()
+        {
+            // the login form's path: the password is checked against popedom straight through the data access,
+            // whose DBConfig.xml (the working folder's) names a SQL Server that does not run here
+            LoginCenter center = new LoginCenter();
+            Token token = new Token("nobody", "", "127.0.0.1");
+            token.AppGuid = Guid.NewGuid().ToString();
+            Assert.False(center.LoginFromContract(token));
+            Assert.Contains("Snix_Connect", center.errMsg);
+        }
+    }
+}
