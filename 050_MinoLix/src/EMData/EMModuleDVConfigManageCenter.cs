@@ -38,6 +38,14 @@ namespace MinoLix.EMData
             set { allowModuleSingleTableCal = value; }
         }
 
+        private bool allowCalStorage;
+        [Field(Name = "是否计算库存")]
+        public bool AllowCalStorage
+        {
+            get { return allowCalStorage; }
+            set { allowCalStorage = value; }
+        }
+
         private bool registerJscript;
         [Field(Name = "是否注册Js脚本验证")]
         public bool RegisterJscript

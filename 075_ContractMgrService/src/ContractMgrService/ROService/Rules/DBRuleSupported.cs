@@ -26,6 +26,12 @@ namespace ContractMgrService.ROService.Rules
         /// 修改后
         /// </summary>
         AfterDataModify,
+        None,
+        Add,
+        Edit,
+        Delete,
+        Append,
+        Import,
     }
 
     /// <summary>
