@@ -99,9 +99,7 @@ namespace BRIRENEX.WebPlanner
 		bool _simulateDesigning = false;
 		int _editedItemIndex = -1;
 		public event LinkRefClickEventHandler LinkClick;
-		public event PlannerCellsSelectedDTEventHandler CellsSelected;
 		public event EventHandler EventEditingModeFinished;
-		public event PlannerDoubleClickEventDTHandler DoubleClick;
 		public event MonthPlannerClickHandler PlannerClick;
 		public event MonthPlannerClickHandler PlannerMouseOver;
 		public event MonthPlannerClickHandler PlannerMouseOut;
@@ -111,23 +109,14 @@ namespace BRIRENEX.WebPlanner
 		public event PlannerEventClickHandler EventMouseOver;
 		public event PlannerEventClickHandler EventMouseOut;
 		public event PlannerEventEventHandler EventMouseLeave;
-		public event PlannerEventDeletingEventHandler EventDeleting;
-		public event PlannerEventEventHandler EventDeleted;
-		public event PlannerEventInsertingEventHandler EventInserting;
-		public event PlannerEventEventHandler EventInserted;
 		public event PlannerEventMoveDTHandler EventMove;
 		public event PlannerEventResizeDTHandler EventResize;
-		public event PlannerEventEventHandler EventRetrieved;
-		public event PlannerEventEventHandler EventUpdating;
-		public event PlannerEventEventHandler EventUpdated;
 		public event PlannerCollectionEventHandler CallbackOutput;
 		public event PlannerEventClickHandler HintNeeded;
 		public event PlannerEventHintHandler HintCreated;
-		public event ChangeSelectQueryEventHandler ChangeSelectQuery;
 		public event PlannerEventCreateDTHandler EventCreateDT;
 		public event PlannerEventMoveDTHandler EventMoveDT;
 		public event PlannerEventResizeDTHandler EventResizeDT;
-        public event WaitlistEventDroppedMonthHandler WaitlistEventDropped;
 
 		#endregion
 
@@ -137,9 +126,8 @@ namespace BRIRENEX.WebPlanner
 			[Description("The version of the WebPlanner assembly."), Category("About"), DesignOnly(true)]
 			public string About
 			{
-				// The version text comes from the assembly that contains BaseComponent, not from
-				// this control's type.
-				get { return string.Format("{0} {1}", "WebPlanner", typeof(BaseComponent).Assembly.GetName().Version); }
+				// The version text comes from the planner's assembly, the one that holds WebPlanner.
+				get { return string.Format("{0} {1}", "WebPlanner", typeof(WebPlanner).Assembly.GetName().Version); }
 			}
 
 
