@@ -1,5 +1,7 @@
 using System;
 using MinoLix.AllaRel;
+using MinoLix.UserRegister.Client;
+using MinoLix.UserRegister.Entity;
 using Xunit;
 
 namespace MinoLix.Tests.Forms075
@@ -26,6 +28,25 @@ namespace MinoLix.Tests.Forms075
         {
             Assert.Null(AppDomain.CurrentDomain.GetData("intWarrantNum"));
             Assert.ThrowsAny<Exception>(() => EMAuthorizationHelper.CheckExceedMaxUserNumber());
+        }
+
+        [Theory]
+        [InlineData(0, "A", "B", "C", 1)]
+        [InlineData(10, "", "B", "C", 1)]
+        [InlineData(0, null, null, null, 4)]
+        public void RegistrationWithoutAuthNumberOrUserCodesIsRefusedWithEveryReason(int authNum, string a, string b, string c, int reasons)
+        {
+            UserRegInfoValidator validator = new UserRegInfoValidator();
+            UserRegisterInfo info = new UserRegisterInfo { AuthNum = authNum, UserCodeA = a, UserCodeB = b, UserCodeC = c };
+
+            Assert.False(validator.Validate(info));
+            Assert.Equal(reasons, validator.Exceptions.Count);
+        }
+
+        [Fact]
+        public void NoRegistrationInfoIsRefused()
+        {
+            Assert.False(new UserRegInfoValidator().Validate(null));
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Text;
+using WebAppServer.WebApp.UserManage;
+using MinoLix.UserRegister.Entity;
 using System.Xml;
 
 namespace MinoLix.UserRegister.Client

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MinoLix.UserRegister.Entity;
 
 namespace MinoLix.UserRegister.Client
 {

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Management;
 using System.Data.Common;
 using MinoLix.Util.DS;
+using WebAppServer.WebApp.UserManage;
 
 namespace MinoLix.UserRegister.Client
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using MinoLix.UserRegister.Entity;
 using MinoLix.Util.DS;
 using MinoLix.DA;
 
