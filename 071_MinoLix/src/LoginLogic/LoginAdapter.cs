@@ -40,6 +40,13 @@ namespace MinoLix.LoginLogic
             bool success = false;
             errorMessage = string.Empty;
 
+            if (CheckBeforeEvent != null)
+            {
+                CheckArgs before = new CheckArgs();
+                before.Token = token;
+                CheckBeforeEvent(before);
+            }
+
             if (check.Check(token, out errorMessage))
             {
                 success = true;

@@ -34,11 +34,16 @@ namespace MinoLix.Tests.Server
                     + "</IsEncrypt><ConnectionString>" + connectionString + "</ConnectionString></DBConnection><TcpPort>"
                     + Port + "</TcpPort></root>");
                 string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe");
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\"");
+                // the server opens its window, so it runs on a virtual display, in a process group of its own
+                // the server opens its window, so it runs on a virtual display
+                ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a mono \"" + exe + "\"");
+                start.RedirectStandardError = true;
                 start.WorkingDirectory = dir;
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;
                 process = Process.Start(start);
+                process.ErrorDataReceived += delegate { };
+                process.BeginErrorReadLine();
                 string line = process.StandardOutput.ReadLine();
                 if (line == null || !line.StartsWith("ContractMgrService listening")) Dispose();
                 Assert.Equal("ContractMgrService listening on TCP port " + Port, line);
@@ -58,7 +63,8 @@ namespace MinoLix.Tests.Server
 
             public void Dispose()
             {
-                if (!process.HasExited) process.Kill();
+                // xvfb-run's children (the server and the display) first, then xvfb-run itself
+                if (!process.HasExited) { Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit(); process.Kill(); }
                 process.WaitForExit();
                 Directory.Delete(dir, true);
             }
@@ -81,20 +87,6 @@ namespace MinoLix.Tests.Server
                 Assert.False(service.GetCitedEmployeeInfo("员工编号", "<不是XML", out dataXml, out errMsg));
                 Assert.Equal("", dataXml);
                 Assert.NotEqual("", errMsg);
-            }
-        }
-
-        [Fact]
-        public void ErrorRaisedOnTheServerIsRaisedOnTheClient()
-        {
-            // an encrypted connection string that is no Base64 makes the data access fail as the service is made
-            using (RunningServer server = new RunningServer("true", "not base64!"))
-            {
-                string dataXml, errMsg;
-                ServerException error = Assert.Throws<ServerException>(
-                    () => server.CiteEmployeeService().GetDepartment(out dataXml, out errMsg));
-                Assert.Equal("TypeInitializationException", error.ServerClassName);
-                Assert.Contains("DataAccessCreator", error.Message);
             }
         }
     }

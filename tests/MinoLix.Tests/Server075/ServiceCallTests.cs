@@ -32,12 +32,15 @@ namespace MinoLix.Tests.Server075
                     "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><DBConnection><IsEncrypt>false</IsEncrypt>"
                     + "<ConnectionString>Data Source=127.0.0.1;Initial Catalog=CM;Connect Timeout=1</ConnectionString>"
                     + "</DBConnection><TcpPort>" + port + "</TcpPort></root>");
-                ProcessStartInfo start = new ProcessStartInfo("mono",
-                    "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe") + "\"");
+                // the server opens its window, so it runs on a virtual display
+                ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a mono \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe") + "\"");
+                start.RedirectStandardError = true;
                 start.WorkingDirectory = dir;
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;
                 process = Process.Start(start);
+                process.ErrorDataReceived += delegate { };
+                process.BeginErrorReadLine();
                 string line = process.StandardOutput.ReadLine();
                 if (line == null || !line.StartsWith("ContractMgrService listening")) Dispose();
                 Assert.Equal("ContractMgrService listening on TCP port " + port, line);
@@ -54,7 +57,8 @@ namespace MinoLix.Tests.Server075
 
             public void Dispose()
             {
-                if (!process.HasExited) process.Kill();
+                // xvfb-run's children (the server and the display) first, then xvfb-run itself
+                if (!process.HasExited) { Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit(); process.Kill(); }
                 process.WaitForExit();
                 Directory.Delete(dir, true);
             }

@@ -161,15 +161,16 @@ namespace MinoLix.Tests.Web
         }
 
         [Fact]
-        public void WrongLoginEndsInTheDataAccessErrorWithoutSqlServer()
+        public void LoginAsksTheLicenceBeforeThePassword()
         {
-            // the login form's path: the password is checked against popedom straight through the data access,
-            // whose DBConfig.xml (the working folder's) names a SQL Server that does not run here
+            // the login form's path: the before-check asks the application server for a free licence seat first;
+            // with no server settings here it fails there, before the password reaches the data access
             LoginCenter center = new LoginCenter();
             Token token = new Token("nobody", "", "127.0.0.1");
             token.AppGuid = Guid.NewGuid().ToString();
             Assert.False(center.LoginFromContract(token));
-            Assert.Contains("Snix_Connect", center.errMsg);
+            Assert.DoesNotContain("Snix_Connect", center.errMsg);
+            Assert.NotNull(center.ipTcpChannelStand);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using ContractMgrService.UI.Logic;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
@@ -38,14 +37,15 @@ namespace ContractMgrService.UI
             serIpTcpServerChannel.Active = true;
             Console.WriteLine("ContractMgrService listening on TCP port " + port);
 
-            // Runs until stopped (Ctrl+C or the process is ended).
-            ManualResetEvent stopped = new ManualResetEvent(false);
-            Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e)
-            {
-                e.Cancel = true;
-                stopped.Set();
-            };
-            stopped.WaitOne();
+            // The licence: the user count the validator grants is what the login checks read.
+            int checkNum = 0, trialNum = 0, trialInterval = 0;
+            bool trialTimer = false;
+            MinoLix.AllaRel.EMAuthorizationHelper.Chkzhenban(ref checkNum, ref trialNum, ref trialInterval, ref trialTimer);
+            AppDomain.CurrentDomain.SetData("intWarrantNum", checkNum);
+
+            // The server's window; the server runs until it is closed.
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.Run(FormCreateFactory.CreateForm(FormType.Task));
             serIpTcpServerChannel.Close();
         }
     }
