@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Web.Services;
-using RemObjects.SDK.AspNet;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -9,19 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using MinoLix.Util.Enum;
-using MinoLix.Util.JSON;
-using MinoLix.Util.Log;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.Log.Constant;
-using EMWebControl;
 using MinoLix.EMData;
-using MinoLix.ModelBase;
-using MinoLix.Util.String;
-using EMModel;
-using EMWF.Client;
-using Mirono.DEO.Services;
-using MinoLix.ModelBase.Util;
 
 public partial class WebPage_SearchTree_AccordionSearchTree
     : EMSessionPage

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using EMPopedomQueryBuilderLib;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

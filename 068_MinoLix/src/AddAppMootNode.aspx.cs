@@ -1,11 +1,9 @@
-using Eap.Util.ServiceLayer;
 using System;
 using System.Data;
 using MilaVan;
 using System.Text;
 
 using System.Web;
-using EM.WebSite;
 
 public partial class WorkFlow_WorkFlow_AddAppMootNode : EMSOABasePage
 {

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Mirono.DEO;
-using EMEW.Utility;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using MinoLix.LoginLogic;

@@ -6,11 +6,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using MinoLix.Attachment.Client;
 
 using System.Collections.Generic;
 using MinoLix.Language;
-using MinoLix.WFDataModel;
 using MilaVan;
 
 

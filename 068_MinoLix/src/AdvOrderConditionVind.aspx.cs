@@ -13,18 +13,10 @@ using System.Xml;
 using MinoLix.Util;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using MinoLix.Attribute;
-using MinoLix.DbFactory;
 using MinoLix.LoginLogic;
 using MinoLix.Javascript;
-using MinoLix.SearchEngine;
-using MinoLix.Util.Template;
-using MinoLix.SequenceEntityClass.MetaClass;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
-using MinoLix.LoginLogic.Type;
-using MinoLix.SequenceEntityClass.EMSet;
-using MinoLix.EMData.SequenceStart;
 
 public partial class AdvOrderConditionVindPage : EMSessionPage
 {

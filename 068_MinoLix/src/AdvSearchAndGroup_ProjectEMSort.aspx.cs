@@ -9,16 +9,12 @@ using System.Web.UI.HtmlControls;
 
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using MinoLix.Util.URL;
 using MinoLix.Javascript;
 using MinoLix.UrlUtil;
-using MinoLix.UrlUtil.URL;
 using MinoLix.EMData;
-using MinoLix.EMBusiness;
 using MinoLix.LoginLogic;
 
 using Mirono.DEO.Typed;
-using MinoLix.SequenceEntityClass.EMSet;
  
 
 

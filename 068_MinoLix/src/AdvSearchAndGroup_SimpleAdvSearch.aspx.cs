@@ -8,39 +8,24 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.ServiceModel;
 using MinoLix.EMData;
-using MinoLix.EMDataCache;
-using MinoLix.SequenceEntityClass.EMSet;
-using MinoLix.EMBusiness.Helper;
 
 using MinoLix.Util;
-using MinoLix.Parser;
-using MinoLix.Util.XML;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Util.URL;
-using MinoLix.Log;
 using MinoLix.Javascript;
-using MinoLix.DbFactory;
 using MinoLix.UrlUtil;
-using MinoLix.UrlUtil.URL;
-using MinoLix.EMData.SequenceStart;
 using Mirono.DEO;
 
 using NLog;
 using MinoLix.Language;
 
 using MinoLix.LoginLogic;
-using MinoLix.LoginLogic.Customer;
 
 using System.Text;
 
 using Mirono.DEO.Typed;
-using MinoLix.WorkflowControl;
 using System.Data.OleDb;
 
-using MinoLix.EMBusiness;
-using Yenisei;
-using MinoLix.SequenceEntityClass.EMEntityUIView;
 
 public partial class WebPage_AdvSearchAndGroup_SimpleAdvSearch : EMSOABasePage
 {

@@ -1,7 +1,6 @@
 using System;
 using MinoLix.Language;
 using MinoLix.Javascript;
-using EMGrid;
 using MilaVan;
 using DevExpress.Web;
 

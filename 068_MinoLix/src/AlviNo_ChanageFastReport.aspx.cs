@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using EMDataCache;
 using MilaVan;
 using MinoLix.EMData;
-using EMFastReportDataLib;
 using MinoLix.Util.DS;
 
 public partial class AlviNo_ChanageFastReport : EMSessionPage

@@ -7,29 +7,16 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Script.Serialization;
-using EmUtil;
 using MinoLix.Util;
 using MinoLix.Util.DS;
 using MinoLix.EMData;
 using MinoLix.EMBatchBalancePlan;
-using EM.WebApp.Session;
-using EM.WebServices.Session;
 using MinoLix.Javascript;
-using MinoLix.DBHelper;
 using MilaVan;
-using MilaVan.Grids;
-using EmCommon;
 using EMDataCache;
-using MinoLix.XmlParser;
 using MinoLix.ZalvoTra;
-using MinoLix.EMData.Interface;
 using MinoLix.Language;
 using MinoLix.DynamicEntity;
-using MinoLix.DynamicEntity.Interface;
-using EM.WebSrv.SysCommon;
-using EMADNewMaint;
-using IoMaint_Contract;
-using EMDataAccRuleContract;
 
 public partial class AlviNo_OtherModule_BatchBalancePlan_BathcBalancePlanOperator1 : EMSessionPage
 {

@@ -6,15 +6,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MinoLix.XmlFormat;
-using MinoLix.EMUIServices.EMASPx;
-using MelsaNia.EMGridSource;
 using MinoLix;
-using MinoLix.ExceptionCenter;
 using MinoLix.Util;
-using MinoLix.XmlData;
 using MinoLix.Util.XmlCondition;
-using EMModuleDataEventExtend;
 using System.Xml;
 using MinoLix.Util.Xml;
 

@@ -7,13 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MinoLix.XmlFormat;
-using MinoLix.EMUIServices.EMASPx;
-using MelsaNia.EMGridSource;
 using MinoLix;
-using MinoLix.ExceptionCenter;
 using MinoLix.Util;
-using MinoLix.XmlData;
 
 public partial class WebPage_ApplyBack_ApplyBackTemp : EMSessionPage
 {

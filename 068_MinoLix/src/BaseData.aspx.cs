@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
-using EMWebDBAccessBaseLib;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 

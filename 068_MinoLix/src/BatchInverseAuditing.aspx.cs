@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EmUtil;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.Util.DS;

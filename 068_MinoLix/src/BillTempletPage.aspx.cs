@@ -10,8 +10,6 @@ using DevExpress.Web;
 using DevExpress.Web.ASPxTreeList;
 using MinoLix.Javascript;
 using MinoLix.EMData;
-using MinoLix.Util.CodeControl;
-using MinoLix.Util.EncryptionUtil;
 using MinoLix.Util.Xml;
 using EMDataCache;
 

@@ -6,20 +6,16 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data;
-using MinoLix.Workflow;
 using System.Collections;
 using MinoLix.Util.Xml;
 using System.Data.SqlClient;
 using System.Text;
-using MinoLix.XmlParser;
-using MinoLix.XmlConditionUtil;
 
-using MinoLix.DynamicEntity.Fun;
 
 using MinoLix.Language;
 using MinoLix.Util;
 
-public class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckUserPage, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckUserPage, System.Web.SessionState.IRequiresSessionState
 {
     AccessROServer link = null;
     public string questionXml = "";

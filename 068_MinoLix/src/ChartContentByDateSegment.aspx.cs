@@ -5,7 +5,6 @@ using System.Xml;
 using DevExpress.XtraCharts;
 using MilaVan;
 using MinoLix.Util.Xml;
-using EnitityClassCoop;
 
 /// <summary>
 /// 这里写的是时间段统计报表

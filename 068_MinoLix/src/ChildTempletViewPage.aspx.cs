@@ -7,7 +7,6 @@ using DevExpress.Web;
 using DevExpress.Data;
 using MinoLix.Util.Xml;
 using EMDataCache;
-using MinoLix.Util.EncryptionUtil;
 using MinoLix.Javascript;
 using MinoLix.BeldeVex;
 

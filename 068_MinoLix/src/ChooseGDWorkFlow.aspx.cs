@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Xml;
-using MinoLix.Util.Db;
 using MinoLix.Language;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;

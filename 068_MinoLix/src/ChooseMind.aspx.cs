@@ -7,16 +7,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.SessionState;
-using MinoLix.Util.ConfigFile;
-using EnitityClassCoop.EntityClassWorkflowParameter;
-using MinoLix.Constant;
 using MinoLix.Util.Xml;
 using MilaVan;
-using MinoLix.ASPxGridView.Web;
-using MinoLix.Constant.Web;
-using MinoLix.EMWidget.Widget;
-using MinoLix.Gather;
-using MinoLix.Gather.Model.Constant;
 
 public partial class ChooseMind : EMSOABasePage
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Data;
 using System.Web;
-using Eap.Util.ServiceLayer;
 using MilaVan;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
 using MinoLix.Util.XmlCondition;
-using MinoLix.DataAccess.Entity;
-using EM.WebSite;
 
 public partial class ChooseMutliMember : EMSOABasePage
 {

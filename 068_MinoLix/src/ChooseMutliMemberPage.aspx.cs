@@ -8,19 +8,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
-using EMWeb.WorkFlow;
 using MinoLix.Util.Xml;
 using MinoLix.Util.XmlCondition;
-using EMWeb.Common;
 using MinoLix.EMGeneral;
-using MinoLix.EMEnum;
 using MinoLix.EMData;
 using MinoLix.Util;
 using MinoLix.Language;
 using DevExpress.Web.ASPxTreeList;
-using MinoLix.ASTree;
-using MinoLix.Cache;
-using MinoLix.WebPagePoplevelConfig;
 using Mirono.DEO.Typed;
 
 public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionState.IRequiresSessionState

@@ -5,16 +5,9 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using EMWorkFlowServices;
-using EMSOARestService;
-using BPMUI;
 using MilaVan;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using EMPersistentLayer;
-using EMPMWeb;
-using EMWorkFlowServices.TaskMangers;
-using MinoLix.Workflow.Client.BLL;
 using MinoLix.Language;
 
 public partial class WorkFlow_WorkFlow_ChooseSimilarWF : EMSOABasePage

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using System.Xml;
 
-using EMPersistentLayer;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 

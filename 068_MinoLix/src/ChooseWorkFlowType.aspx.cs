@@ -5,11 +5,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using EMPersistentLayer;
 
 using System.Data.SqlClient;
 
-using EMPMWeb;
 using MinoLix.Language;
 
 public partial class ChooseWorkFlowType : EMSOABasePage

@@ -2,7 +2,6 @@ using System;
 using RemObjects.SDK;
 using System.Web;
 using MinoLix.Javascript;
-using MinoLix.BLL.Common.DataOperator;
 using MinoLix.Web;
 using System.Data;
 using MinoLix.Util.Xml;

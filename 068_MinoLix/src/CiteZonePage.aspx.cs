@@ -9,10 +9,8 @@ using System.Web.UI.HtmlControls;
 
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Util.Common;
 using MinoLix.Javascript;
 using MinoLix.Language;
-using MinoLix.Language.Control;
 
 using MilaVan;
 

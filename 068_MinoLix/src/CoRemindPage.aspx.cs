@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.BaseBusiness;
-using EM.Remind;
 using System.Collections.Generic;
 using DevExpress.Web;
 using MinoLix.Common.Builder;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using MinoLix.Common;
-using MinoLix.Global.Resource;
-using MinoLix.Json.Data;
 using MinoLix.Util.Xml;
 
 public partial class AlviNo_HiddenAspx_CompanyInformation_CompanyInformation : System.Web.UI.Page

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using MinoLix.Common;
-using MinoLix.Global.Resource;
 using RemObjects.SDK.Types;
 using MinoLix.BaseBusiness;
 using System.Web.UI.WebControls;

@@ -7,11 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Xml;
-using ContractMgrService.RemObject.PdmClientPak;
-using EMClientRuleItemCondition;
-using MinoLix.Entity.Client;
-using WorkFlowLanguage;
-using UILanguageEntity;
 
 public partial class AlviNo_OtherModule_CompanyInformation_CompanyInformationOperator : EMSessionPage
 {

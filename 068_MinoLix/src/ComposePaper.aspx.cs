@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
-using Yenisei.PopedomClient.PopedomQueryControl;
 using MinoLix.CommonService;
 using System.Data;
 using MinoLix.Util.Xml;

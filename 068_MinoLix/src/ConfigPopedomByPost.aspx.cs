@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Text;
 using System.Xml.Linq;
 using MinoLix.MainPage;
-using EMEW.Utility;
 using System.Data.SqlClient;
 using Mirono.DEO;
 using MinoLix.LoginLogic;
@@ -18,7 +17,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using MinoLix.OperateDataSet;
 using EMDataCache;
-using MinoLix.EMDataSet;
 using MinoLix.EMData;
 
 

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Person;
 using MinoLix.EMData;
 using MinoLix.ZalvoTra;
 

@@ -3,13 +3,10 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using MinoLix.EMGridViewConfig;
-using MinoLix.EMQueryBuilder;
 using MinoLix.Util.Xml;
 using System.Data;
 using System.Data.SqlClient;
 using MinoLix.OperateDataSet;
-using MinoLix.SystemManage;
 using MinoLix.EMData;
 using MinoLix.EMGroupBox;
 using MinoLix.CommonService;

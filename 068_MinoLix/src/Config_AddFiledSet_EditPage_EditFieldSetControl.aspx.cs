@@ -4,8 +4,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using MinoLix.EMGridViewConfig;
-using MinoLix.EMQueryBuilder;
 using MinoLix.Util.Xml;
 using System.Xml;
 using System.Data;

@@ -7,12 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using MinoLix.XmlConditionUtil;
-using EnitityClassCoop;
 using System.Data.SqlClient;
-using EmCommon;
 
-using EMWebDBAccessProLib;
 
 public partial class AlviNo_Configure_TabPageConfig_DataGrid : EMSessionPage
 {

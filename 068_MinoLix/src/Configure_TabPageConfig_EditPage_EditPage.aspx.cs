@@ -7,14 +7,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using MinoLix.XmlConditionUtil;
-using EnitityClassCoop;
 using RemObjects.SDK;
 using System.Data.SqlClient;
-using EmCommon;
 using System.Web.Services;
 
-using EMWebDBAccessProLib;
 
 public partial class AlviNo_Configure_TabPageConfig_EditPage_EditPage : EMSessionPage
 {

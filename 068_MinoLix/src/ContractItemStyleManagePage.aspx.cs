@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using MelsaNia;
 using MinoLix.UrlUtil;
 using MilaVan;
-using EMFatorDraft;
 using MinoLix.FormatDraft;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using MelsaNia;
 using MilaVan;
-using EMFatorDraft;
 using MinoLix;
 using MinoLix.FormatDraft;
 using MinoLix.UrlUtil;

@@ -2,12 +2,9 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.UISchema;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Web.SessionState;
-using EMUIWebItem;
-using EMWFDataModule;
 using MinoLix.Javascript;
 
 

@@ -6,16 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
 using System.Data;
-using MinoLix.LogicInterface;
-using MinoLix.DataAccess.HelperClass;
 using MinoLix.Util;
-using MinoLix.Util.DataExtension;
-using MinoLix.DataAccess.BaseLogic;
-using Yenisei.Enum;
 using MinoLix.Common.EmException;
-using MinoLix.Util.EMCommon;
-using MinoLix.Util.Json;
-using MinoLix.DynamicEntity.EMEntityDataSetToolkit;
 using System.Xml;
 using System.IO;
 public class ContrastDataChart

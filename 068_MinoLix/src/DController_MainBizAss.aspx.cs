@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EmUtil;
 
 /// <summary>
 /// 当前页面说明：跳转到主业务关联界面

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using EmUtil;
 using MinoLix.EMDBDControl;
 using MinoLix.EMData;
 using MinoLix.Translate;

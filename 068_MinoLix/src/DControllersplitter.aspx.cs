@@ -16,8 +16,6 @@ using MinoLix.Util.Xml;
 using MinoLix.frameworkCommon.DAL;
 using System.Web.SessionState;
 using System.Resources;
-using MinoLix.Debug.Log;
-using MinoLix.EMException;
 using MinoLix.Language;
 using MinoLix.EMData;
 using MinoLix.Javascript;
@@ -26,14 +24,8 @@ using DevExpress.Web.ASPxTreeList;
 using Mirono.DEO.Typed;
 using MinoLix.Util.DS;
 using MinoLix.Util;
-using MinoLix.Resources;
 using EMDataCache;
-using MinoLix.Util.File;
-using MinoLix.Util.Global;
 using MinoLix.GridView;
-using MinoLix.DynamicEntity.Fundamentals;
-using MinoLix.DynamicEntity.Translators;
-using MinoLix.DynamicEntity.ObjectModel;
 
 public partial class WebPage_DController_DControllersplitter : DControlBasePage, IRequiresSessionState
 {

@@ -9,22 +9,16 @@ using DevExpress.Web;
 using System.Web.UI.HtmlControls;
 using System.Xml;
 using MinoLix.EMData;
-using MinoLix.DVBaseDescription;
 using MinoLix.DataVindicationServer;
 using NLog;
 using Mirono.DEO.Typed;
 using MinoLix.Util.DS;
 using System.Web.Script.Serialization;
 using MinoLix.Util.Xml;
-using MinoLix.BaseDictionary;
 using System.Web;
 using MinoLix.CreateSearchDataXml;
 using MinoLix.EMGeneral;
 using MinoLix.Web.DAL.EMDataCommon;
-using MinoLix.Util.Entity;
-using MinoLix.SessionCommon;
-using MinoLix.Util.Navigator;
-using MinoLix.LoginUser.Entity;
 
 public partial class WebPage_DVindication_DVMultiyModule : EMSessionPage
 {

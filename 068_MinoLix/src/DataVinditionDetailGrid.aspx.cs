@@ -5,15 +5,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using EM_DC.EMInnerControls;
-using EM_DC.EMInnerControls.Util;
 using MinoLix.EMData;
 
-using EM_DC.EMInnerControls.Util.GridView;
 using DevExpress.Web;
-using EM_DC.EMInnerControls.Util.DataEntryGrid;
-using MinoLix.DVBaseDescription;
-using EM_DC.EMInnerControls.Util.ShortCutButton;
 
 public partial class WebPage_DController_DataVinditionDetailGrid : EMSessionPage
 {

@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using MinoLix;
 using DevExpress.Web;
 using MinoLix.ZenroRelBargain;
-using MinoLix.EMWF.Client;
 using MinoLix.Language;
 
 #endregion

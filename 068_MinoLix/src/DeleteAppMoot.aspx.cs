@@ -7,9 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.Data.Client;
-using MinoLix.SqlDataBase.Client;
-using EMWorkFlowBLCommon;
 
 using MinoLix.Language;
 using MilaVan;

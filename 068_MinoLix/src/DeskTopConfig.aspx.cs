@@ -8,9 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DevExpress.XtraCharts;
-using EMXH.ClientServer;
-using MinoLix.Core.Document.ApplicationClass;
-using MinoLix.Core.Document.BaseClass;
 using MinoLix.BaseBusiness;
 
 using DevExpress.XtraCharts.Web;

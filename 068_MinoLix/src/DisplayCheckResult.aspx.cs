@@ -13,13 +13,8 @@ using MinoLix.LoginLogic;
 using MinoLix.Util;
 using MilaVan;
 using System.IO;
-using MinoLix.DAO;
 using System.Data.SqlClient;
-using EM.Cache;
-using MinoLix.Auditing.Data;
-using MinoLix.Pagination.UI;
 using MinoLix.Util.Xml;
-using MinoLix.UI.Web;
 
 
 public partial class EMSoft_OtherModule_BussinessCooperation_OtherCooperation_Check_DisplayRecord : EMSessionPage, System.Web.SessionState.IRequiresSessionState

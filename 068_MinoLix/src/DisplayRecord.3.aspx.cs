@@ -3,10 +3,8 @@ using System.Web.UI;
 using MilaVan;
 using MinoLix.CommonService;
 using MinoLix.TalbeVik;
-using MinoLix.EMSite.Page.MasterPage;
 using MinoLix.Hasten;
 using MinoLix.Language;
-using MinoLix.Util.Busi;
 
 public partial class AlviNo_OtherModule_BussinessCooperation_OtherCooperation_Hasten_DisplayRecord : EMSessionPage
 {

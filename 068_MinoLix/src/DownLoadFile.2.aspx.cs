@@ -7,9 +7,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using MinoLix.Util.DataBase;
-using MinoLix.Configure;
-using MinoLix.Util.DataTransimission;
 
 
 public partial class WF_DownLoadFile : EMSOABasePage

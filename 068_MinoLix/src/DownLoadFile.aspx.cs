@@ -1,5 +1,3 @@
-using MinoLix.SequenceEntity;
-using MinoLix.Util.ClassHelper;
 using MinoLix.Util.Str;
 using System;
 using System.Text;
@@ -8,7 +6,6 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using EMSoft.WorkFlowClient;
 using MinoLix.EMGeneral;
 
 public partial class DownLoadFile : EMSessionPage

@@ -4,8 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using MinoLix.CreateSearchDataXml;
 using XmlParam = MinoLix.Param.XmlParamService;
-using MinoLix.PublicFunc;
-using MinoLix.EMBase;
 using MinoLix.ZenroRelBargain;
 using MinoLix.OperateDataSet;
 using System.Data;

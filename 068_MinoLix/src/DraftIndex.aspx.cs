@@ -5,17 +5,14 @@ using System.Web.UI.WebControls;
 using System.Data;
 using MinoLix.UrlUtil;
 using MelsaNia;
-using MinoLix.DynamicEntity.BaseFunctionLib.SysModuleData.Extend;
-using EMDataSource;
 using MinoLix.Util.Xml;
 using MinoLix.FormatDraft;
-using EMFatorDraft;
 
 /// <summary>
 /// Draft entry page; button availability depends on whether the draft already has a format
 /// template.
 /// </summary>
-public class WebPage_FormatHTDraft_DraftIndex : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_FormatHTDraft_DraftIndex : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlInputHidden draftID;
     protected System.Web.UI.HtmlControls.HtmlInputHidden HidGNID;

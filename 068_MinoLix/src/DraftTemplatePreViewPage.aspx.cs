@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using MinoLix.ASP.ContractFormat;
 using MinoLix.Util.DS;
 
 

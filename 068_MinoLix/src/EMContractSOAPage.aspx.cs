@@ -7,8 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 
-using MinoLix.EMEntity;
-using MinoLix.LoginLogic.DAL;
 using MinoLix.LoginLogic;
 using MinoLix.Javascript;
 using NLog;

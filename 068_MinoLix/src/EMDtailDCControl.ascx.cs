@@ -6,19 +6,12 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.XPath;
-using EMLinqExtend;
 using System.Data.SqlClient;
 using System.Data.Sql;
-using ASPxClasses;
-using EMUtilities;
-using DataTableHelper;
-using EMAfxStd;
 using MelsaNia;
 using MinoLix.DynamicEntity;
-using MelsaNia.ColumnMould;
 using DevExpress.Data;
 using MinoLix.EMSession;
-using EMEasySqlSeverFind;
 
 
 public class EMDtailDCControlBasePage : EMSessionNotCheckUserPage

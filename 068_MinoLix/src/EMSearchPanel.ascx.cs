@@ -14,7 +14,6 @@ using Mirono.DEO.Typed;
 using MinoLix.Util.Xml;
 using System.Xml;
 using EMDataCache;
-using MinoLix.Util.RootConfig;
 
 public partial class EMSearchPanel : System.Web.UI.UserControl
 {

@@ -7,13 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 using System.Xml.XPath;
-using EMLinqExtend;
 using System.Data.SqlClient;
 using System.Data.Sql;
-using ASPxClasses;
-using EMUtilities;
-using DataTableHelper;
-using EMAfxStd;
 using  MelsaNia;
 
 

@@ -8,9 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Language;
 using MinoLix.Javascript;
 using System.Data.SqlClient;
-using MinoLix.DAO;
-using MinoLix.Remoting;
-using MinoLix.EMPopedomFramework;
 
 
 public partial class EMSoft_OtherModule_BussinessCooperateion_Check_EditCheckPage : EMSessionPage, System.Web.SessionState.IRequiresSessionState

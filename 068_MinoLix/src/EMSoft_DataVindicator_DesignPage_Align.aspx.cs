@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Web.SessionState;
-using EMUIWebItem;
 
 
 public partial class EMSoft_DataVindicator_DesignPage_Align : MinoLix.UISchema.EMSessionPage

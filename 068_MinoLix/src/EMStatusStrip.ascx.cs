@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using KUI;
 
 public partial class Contract_UserControl_EMStatusStrip : System.Web.UI.UserControl
 {

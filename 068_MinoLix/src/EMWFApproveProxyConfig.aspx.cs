@@ -5,8 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using EnitityClassCoop;
-using EMAuthen;
 
 public partial class WebPage_SL_EMWFApproveProxyConfig : EMSessionPage
 {

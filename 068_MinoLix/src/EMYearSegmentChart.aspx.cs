@@ -5,11 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using PELMEZA;
-using EnitityClassCoop;
 using MinoLix.Util.Xml;
-using MinoLix.BaseControl.Systems.Interface;
-using MinoLix.ObjectModel.Script;
 
 public partial class WebPage_SL_EMYearSegmentChart_EMYearSegmentChart : EMSessionPage
 {

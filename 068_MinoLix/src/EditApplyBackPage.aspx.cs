@@ -3,16 +3,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using MinoLix.Util.DataBase;
 
 using MinoLix.Javascript;
 
-using MinoLix.Util.DataTransimission;
-using MinoLix.Logic.WorkFlow;
-using Yenisei;
-using MinoLix.Configure;
 using System.Data.SqlClient;
-using MinoLix.LogicalEntity;
 using MinoLix.Util;
 
 public partial class WebPage_ApplyBack_EditApplyBackPage : EMSessionPage

@@ -9,10 +9,7 @@ using System.Xml;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
-using MinoLix.Date;
-using EMRPC;
 using MinoLix.Language;
-using HWQ.Entity.LightClient;
 
 public partial class AlviNo_OtherModule_BussinessCooperateion_Assistance_EditAssistancePage : EMSessionPage
 {

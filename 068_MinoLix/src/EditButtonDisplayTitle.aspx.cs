@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using MinoLix.EMData;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
-using MinoLix.WriteLog;
 
 public partial class AlviNo_OtherModule_ConfigButtonDisplayTitle_EditButtonDisplayTitle : EMSessionPage
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EMEW.Utility;
 using System.Data;
 using Mirono.DEO;
 using MinoLix.Javascript;

@@ -1,7 +1,6 @@
 using MinoLix.CommonService;
 using MinoLix.TalbeVik;
 using MinoLix.Language;
-using MinoLix.Util.Busi;
 using MinoLix.Util.Xml;
 using System;
 using System.Web.UI;

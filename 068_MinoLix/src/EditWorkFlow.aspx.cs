@@ -15,7 +15,6 @@ using System.Web.Security;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util.Xml;
 
-using MinoLix.Workflow.ClientAccess.WorkFlowContracts;
 
 public class WorkFlow_WorkFlowConfig_EditWorkFlow : EMSOABasePage, IRequiresSessionState
 {

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util;
-using MinoLix.Util.Collections;
 using MinoLix.Util.Xml;
 
 public partial class ErrorInfo : System.Web.UI.Page

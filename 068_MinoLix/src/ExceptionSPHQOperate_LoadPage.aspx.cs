@@ -2,12 +2,10 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EMRPC;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.Language;
-using HWQ.Entity.LightClient;
 
 public partial class WorkFlow_ExceptionSPHQOperate_LoadPage : System.Web.UI.Page
 {

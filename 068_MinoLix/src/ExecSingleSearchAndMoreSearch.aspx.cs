@@ -1,7 +1,4 @@
 using DevExpress.Web.ASPxTreeList;
-using EMSoft_UserWebControls;
-using MinoLix.ADO;
-using MinoLix.Customer.BzImpl;
 using MinoLix.EMData;
 using MinoLix.EMGeneral;
 using MinoLix.Util.Xml;

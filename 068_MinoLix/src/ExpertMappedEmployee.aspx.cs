@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using Yenisei.PopedomClient.PopedomQueryControl;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
 

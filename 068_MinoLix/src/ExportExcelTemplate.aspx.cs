@@ -3,18 +3,11 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.Util.Configuration;
-using MinoLix.LogManage;
 using MinoLix.Javascript;
-using MinoLix.DynamicEntity.Global;
 using System.Data;
-using EMAutoCode;
-using MinoLix.QueryBuilder;
 using MinoLix.EMData;
-using MinoLix.ExtendControls;
 using MinoLix.CommonService;
 using MinoLix.Util.Xml;
-using MinoLix.FileAdjunctP.EntityHandle;
 using System.IO;
 
 

@@ -8,14 +8,9 @@ using System.Web.UI.HtmlControls;
 using MinoLix.Web;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
-using MinoLix.DataSource;
-using KD.Users.Common;
 using System.Text;
 using OpenFlashChart;
 using System.Linq;
-using MinoLix.CommonDataBuffer;
-using MinoLix.DataBuffers;
-using MinoLix.UI.Box;
 
 public partial class WebPage_DataStatisticor_FlashChartContent : EMSessionPage
 {

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Web;
-using MinoLix.DataBuffers;
-using MinoLix.CommonDataBuffer;
 using OpenFlashChart;
 
 public partial class WebPage_DataStatisticor_FlashChartForOneContract : EMSessionNotCheckUserPage

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
  
 using MinoLix.Util.Xml;
-using MinoLix.Javascript.JavaScript;
-using EmCommon;
 using MinoLix.Language;
  
 

@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Eap.Util.ServiceLayer;
-using EM.WebSite;
 
 
 public partial class WebPage_WorkFlow_FreeWorkFlowTrans : EMSOABasePage

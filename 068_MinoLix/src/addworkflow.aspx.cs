@@ -14,7 +14,6 @@ using System.Web.Security;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util.Xml;
 
-using MinoLix.Workflow.ClientAccess.WorkFlowContracts;
 
 public class WorkFlowConfig_addworkflow : EMSOABasePage, IRequiresSessionState
 {

@@ -6,12 +6,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using MinoLix.Util.ConfigFile;
 using MinoLix.OperateDataSet;
 using MinoLix.Util.DS;
 using System.Data.SqlClient;
-using MinoLix.Constant;
-using EMWebDBAccessBaseLib;
 
 public partial class AlviNo_OtherModule_ExchangeRate_editPage : EMSessionPage
 {

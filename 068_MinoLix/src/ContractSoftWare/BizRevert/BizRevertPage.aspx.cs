@@ -9,7 +9,7 @@ namespace ContractSoftWare.BizRevert
     using System.Text;
     using System.Web.UI.HtmlControls;
 
-    public class WebPage_BizRevert_BizRevertPage : EMSessionPage
+    public partial class WebPage_BizRevert_BizRevertPage : EMSessionPage
     {
         protected HtmlInputHidden txtGUID;
         protected HtmlInputHidden txtFunId;

@@ -7,7 +7,7 @@ namespace ContractSoftWare.BizRevert
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
 
-    public class WebPage_BizRevert_downLoadFieldPage : System.Web.UI.Page
+    public partial class WebPage_BizRevert_downLoadFieldPage : System.Web.UI.Page
     {
         protected HtmlForm form1;
 

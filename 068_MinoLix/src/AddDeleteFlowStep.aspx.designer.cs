@@ -1,0 +1,4 @@
+public partial class ContractSoftWare_WorkFlow_AddDeleteFlowStep
+{
+    protected global::System.Web.UI.HtmlControls.HtmlSelect SelectedFlowStep;
+}

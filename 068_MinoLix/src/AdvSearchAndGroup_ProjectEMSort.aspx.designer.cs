@@ -1,0 +1,5 @@
+public partial class WebPage_AdvSearchAndGroup_ProjectEMSort
+{
+    protected global::System.Web.UI.HtmlControls.HtmlSelect sel_projectItem;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtTabName;
+}

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="AlviNo_OtherModule_BussinessCooperation_OtherCooperation_Hasten_DisplayRecord" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<div id="div_FatherControl" runat="server"></div>
+<div id="divButton" runat="server"></div>
+<input type="hidden" id="hidGUID" runat="server" />
+<input type="hidden" id="hidLanguage" runat="server" />
+<input type="hidden" id="hidSourceID" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,4 @@
+public partial class BaseDataSortPage
+{
+    protected global::System.Web.UI.WebControls.GridView ListView2;
+}

@@ -1,0 +1,4 @@
+public partial class WebPage_BatchPresent_BatchPresent
+{
+    protected global::DevExpress.Web.ASPxGridView WebEMGrid1;
+}

@@ -1,0 +1,5 @@
+public partial class ChooseMind
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divHistory;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidUserId;
+}

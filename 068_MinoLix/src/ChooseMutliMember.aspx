@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ChooseMutliMember" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="HidChooseMode" runat="server" />
+<input type="hidden" id="HidGuidAftCondition" runat="server" />
+<input type="hidden" id="HidGuidPreCondition" runat="server" />
+<input type="hidden" id="HidMainCondition" runat="server" />
+<input type="hidden" id="HidSelectMode" runat="server" />
+<table><tr><td id="tdgrid" runat="server"></td></tr></table>
+</form>
+</body>
+</html>

@@ -1,0 +1,5 @@
+public partial class AlviNo_OtherModule_CompanyInformation_CompanyInformationDetail
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputButton Button3;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnSave;
+}

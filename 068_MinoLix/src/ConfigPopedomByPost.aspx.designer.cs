@@ -1,0 +1,4 @@
+public partial class WebPage_UserAndRoleManager_ConfigPopedomByPost
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGUID;
+}

@@ -1,0 +1,4 @@
+public partial class WebPage_FormatHTDraft_ContractItemPreViewPage
+{
+    protected global::System.Web.UI.HtmlControls.HtmlTableCell tdpreview;
+}

@@ -1,0 +1,4 @@
+public partial class ContractItemStyleBrowse
+{
+    protected global::System.Web.UI.HtmlControls.HtmlTableCell tdpreview;
+}

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare_OtherModule_UserManager_AddUser" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="confirmPasswordTxt" runat="server" />
+<input type="hidden" id="loginNameTxt" runat="server" />
+<input type="hidden" id="loginPasswordTxt" runat="server" />
+<input type="hidden" id="userIDTxt" runat="server" />
+<input type="hidden" id="userNameTxt" runat="server" />
+</form>
+</body>
+</html>

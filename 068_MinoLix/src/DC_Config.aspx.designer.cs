@@ -1,0 +1,4 @@
+public partial class WebPage_DController_DC_Config
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl menuContainer;
+}

@@ -1,0 +1,10 @@
+public partial class WebPage_DController_DC_DetailEMGrid
+{
+    protected global::DevExpress.Web.ASPxGridView EM_DetailGrid;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_button;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtFunCode;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtGUID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtKeyFieldName;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtLanguage;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtUserCode;
+}

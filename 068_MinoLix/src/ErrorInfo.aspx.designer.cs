@@ -1,0 +1,4 @@
+public partial class ErrorInfo
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInfo;
+}

@@ -1,0 +1,4 @@
+public partial class WebPage_FormatHTDraft_FillDraft
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_content;
+}

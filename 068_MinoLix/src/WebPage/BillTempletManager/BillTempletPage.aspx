@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_BillTempletManager_BillTempletPage" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<dx:ASPxGridView ID="BillTempletGridView" runat="server" />
+<asp:DropDownList ID="BillTree" runat="server" />
+<input type="hidden" id="EMHeight" runat="server" />
+<input type="hidden" id="FocusTable" runat="server" />
+<input type="hidden" id="IfHasDetail" runat="server" />
+</form>
+</body>
+</html>

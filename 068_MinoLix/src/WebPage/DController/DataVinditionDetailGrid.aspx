@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DController_DataVinditionDetailGrid" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<dx:ASPxGridView ID="detailgrid" runat="server" />
+<div id="div_button" runat="server"></div>
+<input type="text" id="txtFunCode" runat="server" />
+<input type="text" id="txtGUID" runat="server" />
+<input type="text" id="txtKeyFieldName" runat="server" />
+<input type="text" id="txtLanguage" runat="server" />
+<input type="text" id="txtOperatorType" runat="server" />
+<input type="text" id="txtUserCode" runat="server" />
+</form>
+</body>
+</html>
