@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using MinoLix.OperateDataSet;
 using MinoLix.Language;
 using MinoLix.Web.BLL.EMDataCommon;
-using MinoLix.XML.RWConfigFile;
 using MinoLix.Web;
 
 public partial class AlviNo_OtherModule_GlobalConfiguration_GlobalConfigurationOperator : EMSessionPage

@@ -5,18 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ContractMgrService.RemObject.PdmClientPak;
 using ContractMgrService.ROService.FunModuleDefaultFieldConfigService;
-using MinoLix.DynamicEntity.DBAccess;
-using MinoLix.Entity.Client;
-using Melritec_EMPOPEDOM;
-using EMFileRepository;
-using EMFileAccess;
 using System.Resources;
 using System.Web.Services;
-using ModuleMenuItem;
-using WorkFlowLanguage;
-using UILanguageEntity;
 public partial class ContractSoftWare_Config_GridCalculateConfig : EMSessionPage
 {
     #region 声明变量

@@ -1,10 +1,5 @@
 using MilaVan;
 using EMDataCache;
-using AlviNo.Miscellaneous.EntityClassCoop;
-using AlviNo.Miscellaneous.Exception;
-using AlviNo.Miscellaneous.Util;
-using AlviNo.Miscellaneous.Util.StringOperator;
-using AlviNo.Miscellaneous.Util.Xml;
 using MinoLix.EMData;
 using MinoLix.Language;
 using System;
@@ -13,7 +8,6 @@ using System.Data;
 using System.Web;
 using System.Web.UI;
 using Mirono.DEO;
-using Mirono.DEO.Constraint;
 using Mirono.DEO.Typed;
 
 public partial class ContractSoftWare_Config_GridColumnVisibilityConfig : EMSessionPage

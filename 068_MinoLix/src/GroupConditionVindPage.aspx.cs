@@ -9,20 +9,15 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Xml;
 using MinoLix.Util.Xml;
-using EMPopedomQueryBuilder;
-using EMPopedomQueryBuilder.ValueObject;
-using MinoLix.GridViewLib;
 using MinoLix.Util;
-using Mirono.DEO.DataEntities.Metadatas;
 using Mirono.DEO;
-using Mirono.DEO.DataEntities;
 using MilaVan;
 using MinoLix.Language;
 /// <summary>
 /// Dialog for editing one grouping condition; it fills the field list from the view schema and,
 /// when opened for edit, restores the row's saved choices into the controls and hidden fields.
 /// </summary>
-public class GroupConditionVindPage : EMSessionPage
+public partial class GroupConditionVindPage : EMSessionPage
 {
     #region 控件及相关属性定义
     protected HtmlHead Head1;

@@ -7,26 +7,19 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Mirono.DEO.Typed;
-using Yenisei.DBAccess;
-using Yenisei.DM.IEM.Entities;
-using Yenisei.SE.DataContainer;
-using Yenisei.SE.DBAdapter.Sql;
-using Yenisei.DBBusiness;
 using Mirono.DEO;
 
 
 using MinoLix.FlowNav;
 using MinoLix.BaseBusiness;
-using MinoLix.Session;
 using MinoLix.EMData;
-using EMWebDBAccessRO;
 using EMDataCache;
 using MinoLix.Util.Xml;
 
 /// <summary>
 /// 主页面
 /// <summary>
-public class WebPage_Remind_GroupFunRemindMain : EMSessionPage
+public partial class WebPage_Remind_GroupFunRemindMain : EMSessionPage
 {
     public string strMode = "";
     public string strGUID = "";

@@ -6,13 +6,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MilaVan;
-using MinoLix.GridViewLib;
 using MinoLix.Language;
 /// <summary>
 /// First step of the group summary wizard: it renders the grid of group conditions kept in
 /// temporary data.
 /// </summary>
-public class GroupSummaryPage : BizPageWithTempDataStore
+public partial class GroupSummaryPage : BizPageWithTempDataStore
 {
     #region 控件属性
     protected HtmlInputHidden txtGUID;

@@ -8,8 +8,6 @@ using MinoLix.DataVindicationServer;
 using DevExpress.Web;
 using MinoLix.EMData;
 using MinoLix.Util.Xml;
-using MinoLix.WebUI.Data;
-using EMData;
 using MinoLix.Javascript;
 
 public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSessionPage

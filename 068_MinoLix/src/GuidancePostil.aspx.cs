@@ -1,5 +1,3 @@
-using EM.EnumData;
-using MinoLix.Util.ClassHelper;
 using MinoLix.Util.Xml;
 using System;
 using System.Web;
@@ -7,15 +5,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using EMSoft.WorkFlowClient;
 using MinoLix.EMGeneral;
 using MinoLix.EMData;
 
-using MinoLix.EMDataBase.ProTy.ClientAdapter;
-using MinoLix.EMDataBase.DBHandle.ProTy.Operation;
-using MinoLix.EMPublish;
 using MinoLix.Util.Str;
-using RalroRiaV11.ProTy.TextEditor;
 using MinoLix.Language;
 
 

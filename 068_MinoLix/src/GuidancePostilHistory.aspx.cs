@@ -1,4 +1,3 @@
-using MinoLix.Util.ClassHelper;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System;
@@ -10,13 +9,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.EMGeneral;
-using EM.EnumData;
 using System.Data.SqlClient;
-using MinoLix.EMDataBase;
 using MinoLix.EMData;
-using EMSoft.WorkFlowClient;
-using MinoLix.EMDataBase.DBHandle.ProTy.Operation;
-using MinoLix.EMDataBase.ProTy.ClientAdapter;
 
 public partial class GuidancePostilHistory : EMSessionPage
 {

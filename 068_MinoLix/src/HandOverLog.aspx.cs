@@ -2,11 +2,8 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.Workflow.Client.UI;
 using MinoLix.Util.Str;
-using MinoLix.Util.IO;
 using MinoLix.OperateDataSet;
-using MinoLix.Util.Common;
 using MinoLix.Util.Xml;
 using System.Data;
 

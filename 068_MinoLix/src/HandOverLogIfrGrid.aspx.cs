@@ -19,7 +19,7 @@ public partial class WebPage_BatchRemove_HandOverIfrGrid : System.Web.UI.Page
     #region 绑定表格
     private void BindGrid()
     {
-        MinoLix.BatchOperateXml.Server.AccessROServer AccessROSer = new MinoLix.BatchOperateXml.Server.AccessROServer();
+        AccessROServer AccessROSer = new AccessROServer();
         System.Data.DataSet ds = null;
         string result;
         string msg;

@@ -1,5 +1,4 @@
 using System;
-using ASTreeView;
 using System.Data;
 using System.Web;
 using System.Web.Security;
@@ -8,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.OperateDataSet;
-using MinoLix.Message;
 using MilaVan;
 
 public partial class WebPage_history_HistoryContent : System.Web.UI.Page

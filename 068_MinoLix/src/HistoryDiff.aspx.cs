@@ -1,5 +1,4 @@
 using System;
-using ASTreeView;
 using System.Data;
 using System.Web;
 using System.Web.Security;
@@ -8,14 +7,11 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.OperateDataSet;
-using MinoLix.Message;
 using MilaVan;
-using MinoLix.JSSingleScript;
 using MinoLix.Util.Xml;
 using FastReport.Web;
 using MinoLix.Javascript;
 using MinoLix.Language;
-using MinoLix.FastReportData;
 
 public partial class WebPage_history_HistoryDiff : EMSessionPage
 {

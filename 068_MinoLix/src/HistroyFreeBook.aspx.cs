@@ -15,7 +15,7 @@ using System.Xml;
 using MinoLix.Util.Xml;
  
 
-public class WebPage_FormatBookmark_HistroyFreeBook : EMSessionPage
+public partial class WebPage_FormatBookmark_HistroyFreeBook : EMSessionPage
 {
     protected HtmlGenericControl div_tab;
     protected HtmlForm form1;

@@ -7,10 +7,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Common;
 using MinoLix.Javascript;
 using MinoLix.Language;
-using MinoLix.Language.Control;
 using DevExpress.Web;
 
 public partial class ImportBaseDataPage : EMSessionPage

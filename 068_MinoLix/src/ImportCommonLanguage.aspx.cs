@@ -9,16 +9,14 @@ using System.Web.UI.HtmlControls;
 using MinoLix.Language;
 using DevExpress.Web;
 using MilaVan;
-using MinoLix.DataBaseCentral;
 using MinoLix.Util.Xml;
 using MinoLix.Javascript;
-using MinoLix.InvokeWebservice;
 
 /// <summary>
 /// Page for citing a user's saved common phrases for one sponsor field; the grid lists them and the
 /// hidden inputs hand the current context to client script.
 /// </summary>
-public class ImportCommonLanguagePage : EMSessionPage
+public partial class ImportCommonLanguagePage : EMSessionPage
 {
     string strImportMode = "";
     string SponsorFieldName = "";

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.IO;
 using System.Data.OleDb;
-using MinoLix.Util.LanguageCustom;
 
 
 /// <summary>

@@ -4,15 +4,10 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using MinoLix.Util.Configuration;
-using MinoLix.LogManage;
 using MinoLix.Javascript;
-using MinoLix.DynamicEntity.Global;
 using System.Data;
-using MinoLix.QueryBuilder;
 using MinoLix.EMData;
 using System.Collections;
-using MinoLix.ExtendControls;
 using System.Data.OleDb;
 using System.IO;
 

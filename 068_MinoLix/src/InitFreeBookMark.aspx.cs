@@ -9,7 +9,7 @@ using MinoLix.Javascript;
  
  
 
-public class WebPage_FormatBookmark_FreeBookMarkInit : System.Web.UI.Page
+public partial class WebPage_FormatBookmark_FreeBookMarkInit : System.Web.UI.Page
 {
     protected HtmlForm form1;
 

@@ -5,14 +5,13 @@ using System.Web.UI.WebControls;
 using System.Data;
 using MelsaNia;
 using MilaVan;
-using EMFatorDraft;
 using MinoLix.FormatDraft;
 using MinoLix.Util.Xml;
 
 /// <summary>
 /// Grid of the parts of one clause, looked up by clause number and template number.
 /// </summary>
-public class WebPage_FormatHTDraft_ItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_FormatHTDraft_ItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlGenericControl div_FatherControl;
     protected System.Web.UI.HtmlControls.HtmlForm form1;

@@ -5,13 +5,12 @@ using System.Web.UI.WebControls;
 using System.Data;
 using MelsaNia;
 using MilaVan;
-using EMFatorDraft;
 using MinoLix.FormatDraft;
 
 /// <summary>
 /// Grid of the parts inside one layout table cell, looked up by cell GUID.
 /// </summary>
-public class WebPage_FormatHTDraft_LayOutCellItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_FormatHTDraft_LayOutCellItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlGenericControl div_FatherControl;

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.UrlUtil;
-using MinoLix.UrlUtil.URL;
 
 
 public partial class WorkFlow_WorkFlowConfig_LoadPage : System.Web.UI.Page

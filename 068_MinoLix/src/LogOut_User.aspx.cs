@@ -7,15 +7,10 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using EMPopedom.Operator;
 using MinoLix.EMData;
-using MinoLix.EMCache;
-using EMPopedom;
 using MinoLix.OperateDataSet;
-using MinoLix.OfflineGridConfig;
 using MinoLix.EMGeneral;
 using MinoLix.Util.Xml;
-using EnitityClassCoop;
 using MinoLix.EMSession;
 
 

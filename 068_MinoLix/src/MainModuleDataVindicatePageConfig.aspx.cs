@@ -5,18 +5,12 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using MinoLix.Query.BaseClient;
-using MinoLix.Attachment.Client;
 using System.Data.Common;
 using System.Collections.Generic;
-using MinoLix.Tree;
 using MinoLix.Language;
-using MinoLix.Data.Common;
-using MinoLix.WFDataModel;
 using MilaVan;
 using MinoLix.EMData;
 using DevExpress.Web.ASPxTreeList;
-using MinoLix.EMData.FormConfigHelper;
 
 public partial class ContractSoftWare_Config_MainModuleDataVindicatePageConfig : EMSessionPage
 {

@@ -6,21 +6,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MinoLix.XmlFormat;
-using MelsaNia.EMGridSource;
 using MilaVan;
-using MilaVan.Menu;
 using MinoLix.Language;
 using MinoLix.EMData;
-using MinoLix.Security.Enum;
-using MinoLix.EMUIServices.EMASPx;
-using MelsaNia.MenuFuncProvider;
-using MinoLix.ExceptionCenter;
 using System.Web.UI.WebControls.Expressions;
 using MinoLix;
-using MinoLix.Event.EMEventServices;
 using MinoLix.ToDoList;
-using MinoLix.Util.EMGridCommon;
 using MinoLix.Util;
 
 public partial class WebPage_ApplyBack_ManageApplyBack :EMSessionNotCheckUserPage

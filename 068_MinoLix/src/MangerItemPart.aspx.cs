@@ -8,14 +8,13 @@ using MinoLix.FormatDraft;
 using MinoLix.Util.Xml;
 using System.Xml;
 using System.Text;
-using EMFatorDraft;
 
 
 /// <summary>
 /// Add/edit page for a clause part and its variable, binding the variable to a data table and
 /// column chosen from drop-downs.
 /// </summary>
-public class WebPage_FormatHTDraft_MangerItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_FormatHTDraft_MangerItemPart : EMFormatDraft, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlInputHidden inputType;

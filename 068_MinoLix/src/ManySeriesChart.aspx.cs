@@ -7,9 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Web;
 using OpenFlashChart;
-using KD.Common;
 using System.Text;
-using MinoLix.DataBuffers;
 
 public partial class WebPage_DataStatisticor_ManySeriesChart : EMSessionNotCheckUserPage
 {

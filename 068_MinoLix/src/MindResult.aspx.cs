@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using EMPMWeb;
 
 public partial class WorkFlow_WorkFlow_MindResult : System.Web.UI.Page
 {

@@ -7,9 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.SessionState;
-using MinoLix.Util.ConfigFile;
-using EnitityClassCoop.EntityClassWorkflowParameter;
-using MinoLix.Constant;
 
 
 public partial class WebPage_WorkFlow_MindTemplateMaintenance : EMSOABasePage

@@ -6,12 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.EMData;
-using EM.CommonWebUtil;
-using EMHelpUnit;
-using MinoLix.BusinessOperation;
-using EMPopedomQueryBuilderLib.QueryBo;
-using EMLibrary.Interface;
-using OADocuments;
 
 public partial class WebPage_Remind_MiniSystemRemind : EMSessionPage
 {

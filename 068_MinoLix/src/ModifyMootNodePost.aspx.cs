@@ -1,4 +1,3 @@
-using Eap.Util.ServiceLayer;
 using System;
 using System.Data;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Linq;
 using System.Web;
-using EM.WebSite;
 
 public partial class WorkFlow_WorkFlow_ModifyMootNodePost : EMSOABasePage
 {    

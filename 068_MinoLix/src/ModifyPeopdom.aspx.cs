@@ -4,12 +4,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
-using EMRPC;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.Language;
-using HWQ.Entity.LightClient;
 
 
 public partial class AlviNo_OtherModule_BussinessCooperateion_Assistance_ModifyPeopdom : EMSessionPage

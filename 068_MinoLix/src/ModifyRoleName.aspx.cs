@@ -7,7 +7,6 @@ using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using Mirono.DEO;
-using EMEW.Utility;
 using MinoLix.Util.Str;
 
 public partial class WebPage_UserAndRoleManager_ModifyRoleName : MinoLix.LoginLogic.EMSessionPage

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MinoLix.EMReport;
-using MinoLix.EMBaseClass;
 using MinoLix.Util.Xml;
 
 public partial class WebPage_OutPutReport_ModuleReport : EMSessionPage

@@ -9,7 +9,6 @@ using System.Xml.Xsl;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 using MinoLix.Util;
-using MinoLix.Util.RootConfig;
 
 public partial class EMSoft_UserWebControls_MoreSearch : System.Web.UI.UserControl
 {

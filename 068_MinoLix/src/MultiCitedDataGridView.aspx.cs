@@ -9,22 +9,19 @@ using System.Web.UI.HtmlControls;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.OperateGUID;
-using EmCommon;
 using System.Xml;
 using MinoLix.Util.Xml;
 using DevExpress.Web;
 using MilaVan;
 using MinoLix.Language;
 using MinoLix.Util.XmlCondition;
-using MinoLix.EMBusinessData.Business;
-using EMBusinessData.Data;
 using MinoLix.Javascript;
 using EMDataCache;
 /// <summary>
 /// Page that loads the records picked in the source module into a temporary store and shows them in
 /// a grid for review and removal.
 /// </summary>
-public class MultiCitedDataGridViewPage : CiteDataBase
+public partial class MultiCitedDataGridViewPage : CiteDataBase
 {
     protected HtmlHead Head1;
     protected HtmlInputHidden txtGUID;

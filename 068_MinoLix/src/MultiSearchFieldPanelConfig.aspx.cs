@@ -10,12 +10,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Data.OleDb;
 using MinoLix.CommonService;
-using MinoLix.AccessOffice;
-using MinoLix.EMMessage;
 using MinoLix.OperateDataSet;
-using MinoLix.CommonServices;
 using MinoLix.EMData;
-using MinoLix.DynamicEntry;
 
 
 #endregion
@@ -23,7 +19,7 @@ using MinoLix.DynamicEntry;
 
 
     
-  public class EMSoft_Configure_SearchFieldConfig_MultiSearchFieldPanelConfig : EMSessionPage
+  public partial class EMSoft_Configure_SearchFieldConfig_MultiSearchFieldPanelConfig : EMSessionPage
     {
         protected HtmlInputHidden hidGUID;
         protected HtmlButton cmdSave;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data;
-using EMWebDBAccessBaseLib;
 using DevExpress.Web;
 using MinoLix.Util;
 using MinoLix.Util.DS;

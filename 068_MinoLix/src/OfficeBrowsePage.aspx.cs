@@ -13,13 +13,9 @@ using MinoLix.Util.Xml;
 using System.Xml;
 using MinoLix.Util;
 using MinoLix.UpLoadFile;
-using MinoLix.UpLoadFile.IService;
-using MinoLix.UpLoadFile.ServiceProxy;
 using MinoLix.Javascript;
-using MinoLix.BizRule;
 using MinoLix.EMData;
 using MinoLix.DataCache;
-using MinoLix.Interceptor.Context;
 using Mirono.DEO.Typed;
 
 public partial class EMSoft_OtherModule_Office_OfficeBrowsePage : EMSessionPage, IRequiresSessionState

@@ -4,16 +4,14 @@ using System;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MinoLix;
-using MinoLix.WordCompare.Client;
 using MinoLix.Language;
-using EnitityClassCoop;
 
 #endregion
 
 /// <summary>
 /// 打开Office文档页
 /// </summary>
-public class WebPage_FormatBookmark_OfficePage : EMSessionNotCheckUserPage
+public partial class WebPage_FormatBookmark_OfficePage : EMSessionNotCheckUserPage
 {
     public string URL = "";
     public int Height = 0;

@@ -7,31 +7,18 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
-using MinoLix.Workflow.Client.UI;
-using MinoLix.BizRule.Portal;
 using MinoLix.CommonService;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 using System.Data.SqlClient;
-using MinoLix.BizRule;
-using MinoLix.DynamicEntity.core;
 using Enity = MinoLix.DynamicEntity.core.Entity;
 using MinoLix.UpLoadFile.BL;
 using MinoLix.UpLoadFile;
-using MinoLix.UpLoadFile.IService;
 using RemObjects.SDK.Types;
-using MinoLix.UpLoadFile.ServiceProxy;
-using MinoLix.UpLoadFile.Service;
 using System.Web.Profile;
 
-using MinoLix.Interceptor.Context;
 using MinoLix.Javascript;
-using InspectMainSer.IService;
-using InspectMainSer.ServiceProxy;
-using WF_InspectDeclare.ServiceProxy;
 
-using EMBaseTab.BaseBiz;
-using EMBaseTab.ServiceProxy;
 
 public partial class EMSoft_OtherModule_Office_OfficePage : EMSessionPage, IRequiresSessionState
 {

@@ -14,7 +14,6 @@ using System.Xml;
 using System.Configuration;
 using MinoLix.Translate;
 using MinoLix.Language;
-using EMDataAcess.ServlerDataCache;
 
 public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 {

@@ -61,27 +61,27 @@ public partial class WebPage_Office_ReadComparesDoc : Page
         if (Comtype == 1) //版本对比
         {
             //处理表单功能号对应数据对比
-            strByte = sC.wdCompareTargetNew(0, GNID, SourceID,ref strAppName, ref HistoryName, spath,ref errMsg);
+            strByte = sC.wdCompareTargetNew(0, GNID, SourceID,ref strAppName, ref HistoryName, spath, out errMsg);
         }
             if (Comtype == 2) //选择对比
             {
                 //当前对比文档抽取后对比数据表中的文档 Gu
-                strByte = sC.wdCompareTargetNewBill(0, GNID, SourceID, ref strAppName, ref HistoryName, spath, ref errMsg);
+                strByte = sC.wdCompareTargetNewBill(0, GNID, SourceID, ref strAppName, ref HistoryName, spath, out errMsg);
         }
         if (Comtype == 3)//本地上传对比
         {
             //当前文档 ，本地文档
-            strByte = sC.wdCompareToUpFileTargetNew(0, GNID, SourceID, ref strAppName, ref HistoryName, spath, ref errMsg);
+            strByte = sC.wdCompareToUpFileTargetNew(0, GNID, SourceID, ref strAppName, ref HistoryName, spath, out errMsg);
         }
         if (Comtype == 4) //在历史版本中对比
         {
             //从数据表中抽取出历史文档  ，数据表中对应的文档
-            strByte = sC.wdCompareHistoryTargetNew(0, ref SourceID, ref HistoryName, spath, ref errMsg);
+            strByte = sC.wdCompareHistoryTargetNew(0, ref SourceID, ref HistoryName, spath, out errMsg);
         }
         if (Comtype == 5) //在本地历史版本中对比
         {
             //当前文档 ，从数据表中抽取出历史文档
-            strByte = sC.wdCompareHistoryToUpFileTargetNew(0, GNID, ref SourceID, ref HistoryName, spath, ref errMsg);
+            strByte = sC.wdCompareHistoryToUpFileTargetNew(0, GNID, ref SourceID, ref HistoryName, spath, out errMsg);
         }
         }
 

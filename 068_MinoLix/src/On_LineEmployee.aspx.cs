@@ -9,13 +9,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using MinoLix.Language;
-using MinoLix.EMCache;
 using MinoLix.EMGeneral;
 using MinoLix.EMData;
 using MilaVan;
-using EMPopedom;
 using MinoLix.OperateDataSet;
-using EMPopedom.Operator;
 public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmployee : EMSessionPage.EMSessionPage
 {
     /// <summary>

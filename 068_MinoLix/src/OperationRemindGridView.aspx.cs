@@ -7,14 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 using System.Web.UI;
 using MinoLix.EMData;
-using EM.CommonWebUtil;
-using EMHelpUnit;
-using MinoLix.BusinessOperation;
-using EMPopedomQueryBuilderLib.QueryBo;
-using EMLibrary.Interface;
-using OADocuments;
-using EM.AutoCodeLib;
-using EM.AutoCodeFactory;
 using MinoLix.DynamicEntity.EMDataSetBase;
 
 public partial class WebPage_Remind_OperationRemindGridView : EMSessionPage

@@ -14,8 +14,6 @@ using MinoLix.Javascript;
 using System.Web.SessionState;
 using MinoLix.Util;
 using System.Web.Profile;
-using EMPopedomQueryBuilderLib;
-using MinoLix.Interceptor.Context;
 
 public partial class WebPage_OutFile_OutExcelTemplate : EMSessionPage
 {

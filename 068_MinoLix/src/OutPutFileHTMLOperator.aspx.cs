@@ -6,16 +6,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;  
 using System.Data;
 using System.Xml;
-using MinoLix.EMEntity;
 using MinoLix.Util.Xml; 
 using MinoLix.EMDBDControl; 
-using MinoLix.UiDesignDAL; 
 using MinoLix.DynamicEntity.EMDataSetBase;
-using MinoLix.DynamicEntity.EMDataSetServices;
-using MinoLix.EMControls;
-using MinoLix.UiDesignBLL;
-using MinoLix.DynamicEntity.EMClientEntity;
-using MinoLix.Util.type;
 
 public partial class EMSoft_OtherModule_OutPutFile_OutPutFileHTMLOperator : EMSessionNotCheckUserPage
 {

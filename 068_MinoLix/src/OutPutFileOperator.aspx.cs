@@ -14,22 +14,14 @@ using System.Data.SqlClient;
 using FlexCel.XlsAdapter;
 using FlexCel.Core;
 using System.Collections.Generic;
-using MinoLix.BaseBusiness.Geometry;
-using MinoLix.BaseBusiness.RectFigure;
-using EmUtil;
-using MinoLix.DynamicComponent;
 using Mirono.DEO.Typed;
-using EnitityClassCoop;
-using EMFastReportDataAccessBase;
 using MinoLix.Util.Str;
 using MinoLix.Util.DS;
 using System.Xml.Xsl;
 using System.Xml;
 using MinoLix.Util.Xml;
-using EMAutoCodeFactory.AutoCodeBuilder;
-using EMAutoCodeFactory.AutoCodeInterface;
 
-public class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessionPage, System.Web.SessionState.IRequiresSessionState
+public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessionPage, System.Web.SessionState.IRequiresSessionState
 {
     protected RadioButton rbExcel;
     protected RadioButton rbHtml;

@@ -8,14 +8,11 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 
-using MinoLix.XmlConditionUtil;
-using EnitityClassCoop;
 using RemObjects.SDK;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
 using System.Text;
 
-using EMWebDBAccessProLib;
 
 public partial class ContractSoftWare_OtherModule_Post_Post : EMSessionPage
 {

@@ -8,15 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using MinoLix.EMData;
-using EM.CommonWebUtil;
-using EMHelpUnit;
-using MinoLix.BusinessOperation;
-using EMPopedomQueryBuilderLib.QueryBo;
-using EMLibrary.Interface;
-using OADocuments;
-using MinoLix.IRoleAuthorize;
 using MinoLix.Util.Xml;
-using Yenisei;
 /// <summary>
 /// 预警字段配置
 /// </summary>

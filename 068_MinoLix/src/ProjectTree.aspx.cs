@@ -5,15 +5,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using System.Web.SessionState;
-using Yenisei.MAS.AQ;
 using System.Data;
 using MinoLix.ProjectTree;
 using System.Xml;
 using System.Xml.Linq;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using MinoLix.UISchema;
-using EMUIWebItem;
 
 public partial class WebPage_ProjectTree_ProjectTree : MinoLix.UISchema.EMSessionPage
 {

@@ -8,18 +8,12 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MinoLix.EMData;
 using MinoLix.OperateDataSet;
-using ESP.Framework.Entity;
 using MinoLix.CommonService;
-using MinoLix.AccessOffice;
-using Yenisei;
-using MinoLix.ContractLogic.Service;
-using MinoLix.CommonServices;
 using MinoLix.BaseBusiness;
-using MinoLix.DynamicEntry;
 
 #endregion
 
-public class WebPage_RandomChooseExpert_RandomChooseExpert : EMSessionPage
+public partial class WebPage_RandomChooseExpert_RandomChooseExpert : EMSessionPage
 {
     protected HtmlGenericControl div_ChooseExpertContent;
     protected HtmlGenericControl div_ExpertList;

@@ -8,23 +8,12 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using RemObjects.SDK.Types;
 using MinoLix.UpLoadFile.BL;
-using MinoLix.UpLoadFile.ServiceProxy;
 using MinoLix.UpLoadFile;
-using MinoLix.Util.HTTP;
 using MinoLix.Util.Str;
-using MinoLix.UpLoadFile.IService;
 using MinoLix.Service;
-using Gios.Pdf;
-using Microsoft.Office.Core;
 using MinoLix.Util;
 using Microsoft.Office.Interop.Word;
-using MinoLix.Interceptor.Context;
-using MinoLix.Util.API;
-using WordOperateSpace;
-using MinoLix.Util.API.WordAPI;
-using MinoLix.Util.API.WordAPI.Convert;
 using MinoLix.Language;
-using EMMySoft.Attachment.Base.Dynamic.BizEntry;
 
 public partial class EMSoft_OtherModule_Office_ReadDoc : EMSessionNotCheckUserPage, IRequiresSessionState
 {

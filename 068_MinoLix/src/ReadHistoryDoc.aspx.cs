@@ -7,8 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using RemObjects.SDK.Types;
-using MinoLix.UpLoadFile.ServiceProxy;
-using MinoLix.UpLoadFile.Entity;
 using MinoLix.UpLoadFile.BL;
 using MinoLix.UpLoadFile;
 

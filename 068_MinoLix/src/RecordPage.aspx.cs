@@ -7,11 +7,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.RelatedRecord;
 using MinoLix.CommonService;
-using MinoLix.Util.LanguageCustom;
 using MilaVan;
 using System.Data;
 using MinoLix.Util.Xml;
-using EMComEditWindow;
 using MinoLix.Util;
 
 /// <summary>

@@ -7,15 +7,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MinoLix.EMUIServices.EMASPx;
-using MelsaNia.EMGridSource;
-using MinoLix.XmlFormat;
 using DevExpress.Web.Data;
 using MinoLix.Language;
 using MinoLix;
 using MinoLix.EMData;
 using MilaVan;
-using MinoLix.ExceptionCenter;
 
 public partial class ContractSoftWare_OtherModule_RelationshipConfig_RelationshipConfig : EMSessionPage
 {

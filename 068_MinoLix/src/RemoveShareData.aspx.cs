@@ -5,15 +5,12 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EmUtil;
 using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using System.Data;
 using System.Xml;
 using MinoLix.Util.DS;
 using MinoLix.EMRemindConfig.Web.WebDal;
-using MinoLix.QueryBuilder.Contracts;
-using MinoLix.QueryBuilder.Json;
 
 /// <summary>
 /// 当前页面说明：客户共享人的移除界面详细逻辑处理

@@ -1,12 +1,10 @@
 using System;
 using System.Web;
-using MinoLix.Log;
 using System.Xml;
 
 using MinoLix.Util.Xml;
 
 using System.IO;
-using MinoLix.Util.Txt;
 
 public partial class AlviNo_OtherModule_OutPutReport_ReportForm : MinoLix.EMBaseClass.EMSessionPage
 {

@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MinoLix.EMData;
 
-public class WebPage_ResourceScheduler_ResourceSchedulerPage : EMSessionPage, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_ResourceScheduler_ResourceSchedulerPage : EMSessionPage, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 

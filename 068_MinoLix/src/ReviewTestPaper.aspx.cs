@@ -1,7 +1,5 @@
 using System;
 
-using EMPlatForm.WS;
-using Yenisei.EMPlatform.WS;
 
 public partial class WebPage_EvaluationPaper_ReviewTestPaper : EMSessionNotCheckUserPage
 {

@@ -7,8 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
-using EnitityClassCoop;
-using EMWebDBAccessBaseLib;
 using DevExpress.Web;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare_DataVindicator_ImportExcelFile" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="txtremind" runat="server" />
+<asp:Label ID="labfirsttitle" runat="server" />
+<asp:Label ID="labTwoTitle" runat="server" />
+<asp:Label ID="lablasttitle" runat="server" />
+<div id="tdSave" runat="server"></div>
+<div id="tdClose" runat="server"></div>
+<div id="sndiv" runat="server"></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="EMSoft_OtherModule_Office_OfficeBrowsePage" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="hidden" id="txtUserCode" runat="server" />
+<input type="hidden" id="txtGUID" runat="server" />
+<input type="hidden" id="txtUserId" runat="server" />
+<input type="hidden" id="txtFieldVal" runat="server" />
+<input type="hidden" id="txtImageField" runat="server" />
+<input type="hidden" id="txtTableName" runat="server" />
+<input type="hidden" id="txtIsZrr" runat="server" />
+<input type="hidden" id="hidIsZsr" runat="server" />
+</form>
+</body>
+</html>

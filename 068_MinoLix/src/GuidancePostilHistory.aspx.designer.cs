@@ -1,0 +1,5 @@
+public partial class GuidancePostilHistory
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_Show;
+}

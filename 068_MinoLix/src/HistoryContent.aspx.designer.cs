@@ -1,0 +1,4 @@
+public partial class WebPage_history_HistoryContent
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,3 @@
+public partial class WebPage_FormatBookmark_HistroyFreeBook
+{
+}

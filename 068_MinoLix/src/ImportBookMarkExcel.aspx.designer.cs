@@ -1,0 +1,4 @@
+public partial class WebPage_FormatBookmark_ImportBookMarkExcel
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

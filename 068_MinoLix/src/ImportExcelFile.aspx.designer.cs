@@ -1,0 +1,9 @@
+public partial class ImportModExcelData_ImportExcelFile
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtremind;
+    protected global::System.Web.UI.WebControls.Label labfirsttitle;
+    protected global::System.Web.UI.WebControls.Label labTwoTitle;
+    protected global::System.Web.UI.WebControls.Label lablasttitle;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl sndiv;
+}

@@ -1,0 +1,7 @@
+public partial class WebPage_OutPutReport_ModuleReport
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidFunID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidKeyValue;
+    protected global::System.Web.UI.WebControls.DropDownList rblTemplates;
+}

@@ -1,0 +1,4 @@
+public partial class EMSoft_UserWebControls_MoreSearch
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_Search;
+}

@@ -1,0 +1,3 @@
+public partial class EMSoft_Configure_SearchFieldConfig_MultiSearchFieldPanelConfig
+{
+}

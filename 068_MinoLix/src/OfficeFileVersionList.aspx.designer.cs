@@ -1,0 +1,4 @@
+public partial class WebPage_Office_FileVersionList
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,8 @@
+public partial class WebPage_DataStatisticor_OneSeriesChart
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl GridDiv;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtSearchYear;
+    protected global::System.Web.UI.WebControls.TextBox hideGrapType;
+    protected global::System.Web.UI.WebControls.TextBox btnSearch;
+}

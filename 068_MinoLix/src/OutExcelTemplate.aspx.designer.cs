@@ -1,0 +1,4 @@
+public partial class WebPage_OutFile_OutExcelTemplate
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

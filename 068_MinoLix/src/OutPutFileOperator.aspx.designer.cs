@@ -1,0 +1,3 @@
+public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator
+{
+}

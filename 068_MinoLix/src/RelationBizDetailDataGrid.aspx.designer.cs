@@ -1,0 +1,3 @@
+public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailDataGrid
+{
+}

@@ -1,0 +1,5 @@
+public partial class ContractSoftWare_OtherModule_UserAndRoleManager_RoleManager
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_RoleListArea;
+}

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="WorkFlow_UserControls_PasteTextArea" %>
