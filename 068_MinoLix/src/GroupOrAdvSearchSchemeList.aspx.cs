@@ -11,7 +11,7 @@ using MinoLix.Javascript;
 using MilaVan;
 using MinoLix.Util.DS;
 
-public partial class GroupOrAdvSearchSchemeList : EMSession.EMSessionPage
+public partial class GroupOrAdvSearchSchemeList : EMSessionPage
 {
     #region 页面设置和初始化
     #region 属性

@@ -14,7 +14,7 @@ using EMDataCache;
 using MinoLix.Language;
 using MinoLix.Util.DS;
 
-public partial class GroupResultContentPage :EMSession.EMSessionPage
+public partial class GroupResultContentPage :EMSessionPage
 {
     private AccessROServer aros; //用于整个页面
 

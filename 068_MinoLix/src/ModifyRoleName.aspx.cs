@@ -9,7 +9,7 @@ using MinoLix.Util.DS;
 using Mirono.DEO;
 using MinoLix.Util.Str;
 
-public partial class WebPage_UserAndRoleManager_ModifyRoleName : MinoLix.LoginLogic.EMSessionPage
+public partial class WebPage_UserAndRoleManager_ModifyRoleName : EMSessionPage
 {
     public string oldRoleName;
     //////////语言的的全局变量集合///////////

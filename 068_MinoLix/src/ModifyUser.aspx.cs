@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
 using System.Web.SessionState;
 
-public partial class ContractSoftWare_OtherModule_UserManager_ModifyUser : MinoLix.EMPage.EMSessionPage, IRequiresSessionState
+public partial class ContractSoftWare_OtherModule_UserManager_ModifyUser : EMSessionPage, IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlInputText userIDTxt;

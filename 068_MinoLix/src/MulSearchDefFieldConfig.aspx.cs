@@ -14,7 +14,7 @@ using MinoLix.Util.Xml;
 using MinoLix.Util;
 using System.Text;
 
-public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig : MinoLix.ViewBase.EMSessionPage
+public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig : EMSessionPage
 {
     public string strViewName = "";
     public string strFormTitle = "";

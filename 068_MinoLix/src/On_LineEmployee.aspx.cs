@@ -13,7 +13,7 @@ using MinoLix.EMGeneral;
 using MinoLix.EMData;
 using MilaVan;
 using MinoLix.OperateDataSet;
-public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmployee : EMSessionPage.EMSessionPage
+public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmployee : EMSessionPage
 {
     /// <summary>
     /// 下线服务端变量

@@ -12,7 +12,7 @@ using System.Xml.Linq;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 
-public partial class WebPage_ProjectTree_ProjectTree : MinoLix.UISchema.EMSessionPage
+public partial class WebPage_ProjectTree_ProjectTree : EMSessionPage
 {
     private AccessROServer link;
 

@@ -6,7 +6,7 @@ using MinoLix.Util.Xml;
 
 using System.IO;
 
-public partial class AlviNo_OtherModule_OutPutReport_ReportForm : MinoLix.EMBaseClass.EMSessionPage
+public partial class AlviNo_OtherModule_OutPutReport_ReportForm : EMSessionPage
 {
     public string strFlowCode = "";
     public string strSourceID = "";

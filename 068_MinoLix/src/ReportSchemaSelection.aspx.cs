@@ -9,7 +9,7 @@ using MinoLix.Util.DS;
 using MilaVan;
 using MinoLix.Util;
 
-public partial class WebPage_OutPutReport_ReportSchemaSelection : MinoLix.EMBaseClass.EMSessionPage
+public partial class WebPage_OutPutReport_ReportSchemaSelection : EMSessionPage
 {
     public int Height;
     public int Width;
