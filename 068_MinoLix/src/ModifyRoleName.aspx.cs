@@ -7,10 +7,9 @@ using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using Mirono.DEO;
-using EMEW.Utility;
 using MinoLix.Util.Str;
 
-public partial class WebPage_UserAndRoleManager_ModifyRoleName : MinoLix.LoginLogic.EMSessionPage
+public partial class WebPage_UserAndRoleManager_ModifyRoleName : EMSessionPage
 {
     public string oldRoleName;
     //////////语言的的全局变量集合///////////
