@@ -29,7 +29,7 @@ public partial class WorkFlow_WorkFlow_LeadPage : System.Web.UI.Page
         {
             lanType = "Chinese";
         }
-        MinoLix.Data.UILanguageTranslate.WFApplictionStore _webStore = new MinoLix.Data.UILanguageTranslate.WFApplictionStore();
+        WFApplictionStore _webStore = new WFApplictionStore();
         _webStore.InitLanConfig();
         //设置当前页面的语言
         _webStore.InitLanUser(this.txtUserCode.Value, lanType);

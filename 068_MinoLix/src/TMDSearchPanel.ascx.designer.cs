@@ -1,0 +1,4 @@
+public partial class TMDSearchPanel
+{
+    protected global::System.Web.UI.WebControls.DropDownList searchFieldList;
+}

@@ -1,0 +1,6 @@
+public partial class WebPage_FlowNavConfig_UpLoadAppendImg
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputFile File1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputButton cmdSaveClick;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
