@@ -4,11 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
  
-using MinoLix.UISchema;
-using Yenisei.MAS.AQ;
-using EMUIWebItem;
 
-public partial class WebPage_SL_AutoCoopConfigurator : MinoLix.UISchema.EMSessionPage
+public partial class WebPage_SL_AutoCoopConfigurator : EMSessionPage
 {
     public string strUserID = "";
     public string strCfgTable = "";

@@ -6,8 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.SessionState;
-using MinoLix.Constant;
-using MinoLix.Util.ConfigFile;
 
 public partial class WorkFlow_WorkFlow_SaveAnnexPage : System.Web.UI.Page
 {

@@ -14,7 +14,7 @@ using MinoLix.Javascript.JavaScript;
 using MinoLix.Language;
  
 
-public class AlviNo_Office_SaveToDataBase : EMSessionNotCheckUserPage
+public partial class AlviNo_Office_SaveToDataBase : EMSessionNotCheckUserPage
 {
     protected void Page_Load(object sender, EventArgs e)
     {

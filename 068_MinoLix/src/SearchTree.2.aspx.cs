@@ -16,7 +16,7 @@ using System.Web.Security;
 /// Page listing departments or posts as a tree; clicking a node calls TreeNodeFocusing on the
 /// parent window with the node's key.
 /// </summary>
-public class WebPage_WorkFlow_SearchTree : System.Web.UI.Page
+public partial class WebPage_WorkFlow_SearchTree : System.Web.UI.Page
 {
     public string ShowNodata = "没有数据输出";
     protected void Page_Load(object sender, EventArgs e)

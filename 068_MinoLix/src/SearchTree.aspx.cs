@@ -1,25 +1,14 @@
 using System;
 using System.Web;
 using System.Web.Services;
-using RemObjects.SDK.AspNet;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util;
 using MinoLix.Util.DS;
-using MinoLix.Util.Enum;
-using MinoLix.Util.JSON;
-using MinoLix.Util.Log;
 using MinoLix.DataBaseClient;
-using MinoLix.Util.Log.Constant;
-using EMWebControl;
 using MinoLix.EMData;
-using MinoLix.ModelBase;
-using MinoLix.Util.String;
-using EMModel;
-using EMWF.Client;
-using EMAutoCode.Web.AutoCode;
 
 public partial class WebPage_SearchTree_SearchTree : EMSessionPage
 {

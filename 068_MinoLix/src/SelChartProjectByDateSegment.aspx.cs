@@ -6,11 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.Web;
 using System.Text;
-using MinoLix.CommonDataBuffer;
 using MinoLix.Util.Xml;
-using MinoLix.EMDataAccess.Chart;
 using MinoLix.Util.DS;
 
 public partial class WebPage_DataStatisticor_SelChartProjectByDateSegment : EMSessionPage

@@ -6,13 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.Web;
 using System.Text;
 using MinoLix.Util.Xml;
-using MinoLix.DataBuffers;
-using MinoLix.EMDataAccess.Chart;
 using MinoLix.Util.DS;
-using MinoLix.CommonDataBuffer;
 
 public partial class WebPage_DataStatisticor_SelectChartProject : EMSessionPage
 {

@@ -8,7 +8,7 @@ using System.Data;
 using MinoLix.Language;
 using System.Text;
 
-public class WebPage_EvaluationPaper_SetPartWeightPage : EMSessionPage
+public partial class WebPage_EvaluationPaper_SetPartWeightPage : EMSessionPage
 {
     protected HtmlInputHidden hidPaperId;
     protected HtmlGenericControl partcontent;

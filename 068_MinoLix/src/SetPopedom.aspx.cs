@@ -15,7 +15,7 @@ using System.Web.SessionState;
 
 
 
-public class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom : MinoLix.EMPage.EMSessionPage, IRequiresSessionState
+public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom : EMSessionPage, IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlGenericControl div_FunType;

@@ -16,7 +16,7 @@ using MinoLix.InfoAccess;
 using EMDataCache;
 using Mirono.DEO.Typed;
 
-public class EMSoft_OtherModule_SysRemind_RemindInfo_SynthesisRemindInfo : EMSessionPage
+public partial class EMSoft_OtherModule_SysRemind_RemindInfo_SynthesisRemindInfo : EMSessionPage
 {
     public string strContractXml = "";
     private EMGetSearchDataXml GetSearchGUID = new EMGetSearchDataXml();

@@ -5,7 +5,7 @@ using MinoLix.Javascript;
 
 using EM.CommonWebUtil;
 using MinoLix.BusinessOperation;
-public partial class AlviNo_OtherModule_SysRemind_SystemRemind : MinoLix.Web.EMSessionPage.EMSessionPage
+public partial class AlviNo_OtherModule_SysRemind_SystemRemind : EMSessionPage
 {
     private MinoLix.Javascript.JavaScriptAdapter js;
     public string strGUID;

@@ -5,7 +5,7 @@ using MinoLix.BusinessOperation;
 using MinoLix.Language;
 using MinoLix.LogClientLog;
 
-public partial class AlviNo_OtherModule_SysRemind_SysRemindMain : MinoLix.Web.EMSessionPage.EMSessionPage
+public partial class AlviNo_OtherModule_SysRemind_SysRemindMain : EMSessionPage
 {
     public string strGUID;
     public string strLanguage;

@@ -5,18 +5,16 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using MinoLix.Javascript.JavaScript;
 using System.Xml.Xsl;
 using MinoLix.Util.Xml;
 using DevExpress.Web;
 using System.Security.Principal;
 using MinoLix.Javascript;
-using EmCommon;
 using MinoLix.Language;
 
  
 
-public class WebPage_FormatBookmark_TemplateDesign : EMSessionPage
+public partial class WebPage_FormatBookmark_TemplateDesign : EMSessionPage
 {
     protected HtmlInputHidden txtTemplateID;
     protected HtmlInputHidden txtOpentype;

@@ -5,8 +5,6 @@ using System.Web;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MinoLix;
-using MinoLix.CoopUtil;
-using MinoLix.EMWF.Client;
 
 #endregion
 
@@ -14,7 +12,7 @@ using MinoLix.EMWF.Client;
 /// Page for designing a seal-usage template and its bookmarks; labels come from the language table,
 /// client messages are registered as script variables.
 /// </summary>
-public class TemplateDesign4IxreTra : EMSessionPage
+public partial class TemplateDesign4IxreTra : EMSessionPage
 {
     public string strCantOpen;
     public int GNID;

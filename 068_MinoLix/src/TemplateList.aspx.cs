@@ -18,7 +18,7 @@ using MenuItem = DevExpress.Web.MenuItem;
 /// <summary>
 /// Grid of bookmark-format templates with a menu for browsing, choosing and maintaining them.
 /// </summary>
-public class WebPage_FormatBookmark_TemplateList : EMSessionPage
+public partial class WebPage_FormatBookmark_TemplateList : EMSessionPage
 {
     protected HtmlInputHidden txtImgFieldName;
     protected HtmlInputHidden txtGUID;

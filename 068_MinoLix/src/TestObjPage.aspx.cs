@@ -8,7 +8,7 @@ using MilaVan;
 using MinoLix.CommonService;
 using MinoLix.Util.Xml;
 
-public class WebPage_EvaluationPaper_TestObjPage : EMSessionPage
+public partial class WebPage_EvaluationPaper_TestObjPage : EMSessionPage
 {
     protected HtmlGenericControl divTestObj;
     protected HtmlForm form1;

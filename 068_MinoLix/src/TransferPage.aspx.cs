@@ -9,7 +9,7 @@ using System.Web.SessionState;
 
 
 
-public class WebPage_UserAndRoleManager_TransferPage : MinoLix.EMPage.EMSessionPage, IRequiresSessionState
+public partial class WebPage_UserAndRoleManager_TransferPage : EMSessionPage, IRequiresSessionState
 {
     public string flag;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.HtmlControls;
 
-public class Contract_Main_TransmitLogin : EMSessionPage
+public partial class Contract_Main_TransmitLogin : EMSessionPage
 {
     #region define
 

@@ -22,7 +22,7 @@ using MinoLix.EMDataCache;
 
 #endregion
 
-public class WebPage_SearchTree_TreeDataView : EMSessionPage
+public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
 {
     protected HtmlHead Head1;
     protected HtmlInputHidden txtGUID;

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using MinoLix.UpLoadFile.BL;
-using MinoLix.Util.DataTransimission;
 using System.IO;
 using MinoLix.Javascript;
 

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
 using System.Web.SessionState;
 
-public class ContractSoftWare_OtherModule_UserAndRoleManager_UserOfRole : MinoLix.EMPage.EMSessionPage, IRequiresSessionState
+public partial class ContractSoftWare_OtherModule_UserAndRoleManager_UserOfRole : EMSessionPage, IRequiresSessionState
 {
     #region 页面语言
     public string StrClose = "关闭";//关闭

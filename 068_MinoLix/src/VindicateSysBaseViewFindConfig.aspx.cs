@@ -21,7 +21,7 @@ using MinoLix.HiperGate;
 using MelsaNia;
 using EMDataCache;
 using EMUIWebItem;
-public partial class EMSoft_DataVindicator_VindicateSysBaseViewFindConfig_VindicateSysBaseViewFindConfig : MinoLix.UISchema.EMSessionPage
+public partial class EMSoft_DataVindicator_VindicateSysBaseViewFindConfig_VindicateSysBaseViewFindConfig : EMSessionPage
 {
     //左侧树标题
     public string titleText = "升级视图字段";

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MinoLix.Common.Util;
 using MinoLix.BeldeVex;
-using MinoLix.Json.Data;
 using System.Linq;
 
 public partial class WebPage_ConfigModuleProperty_ConModAppBtnShow : EMSessionPage

@@ -12,7 +12,6 @@ using MinoLix.EMData;
 using MinoLix.BeldeVex;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
-using EMWebBase;
 using Color = System.Drawing.Color;
 using DataColumn = System.Data.DataColumn;
 using DataRow = System.Data.DataRow;
@@ -29,7 +28,7 @@ using XmlDocument = System.Xml.XmlDocument;
 
 #endregion
 
-public class WebPage_BillTempletManager_AddBillTemplet : EMSessionPage, IRequiresSessionState
+public partial class WebPage_BillTempletManager_AddBillTemplet : EMSessionPage, IRequiresSessionState
 {
 	#region Define Variable
 

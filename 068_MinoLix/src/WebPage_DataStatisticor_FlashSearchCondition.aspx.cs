@@ -20,7 +20,7 @@ using EnitityClassCoop;
 /// <summary>
 /// 统计查询条件界面
 /// </summary>
-public class WebPage_DataStatisticor_FlashSearchCondition : EMSessionPage, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_DataStatisticor_FlashSearchCondition : EMSessionPage, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlInputHidden txtGUID;
     protected HtmlInputHidden ProjectId;

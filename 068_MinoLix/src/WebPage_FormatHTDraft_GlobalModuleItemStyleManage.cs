@@ -9,7 +9,7 @@ using System.Web.Profile;
 using MilaVan;
 using MinoLix.FormatDraft;
 
-public class WebPage_FormatHTDraft_GlobalModuleItemStyleManage : EMFormatDraft, IRequiresSessionState
+public partial class WebPage_FormatHTDraft_GlobalModuleItemStyleManage : EMFormatDraft, IRequiresSessionState
 {
     protected DefaultProfile Profile { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ((DefaultProfile)(this.Context.Profile)); } }
     protected HttpApplication ApplicationInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.Context.ApplicationInstance; } }

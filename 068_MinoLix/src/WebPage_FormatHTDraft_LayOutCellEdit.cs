@@ -13,7 +13,7 @@ using MinoLix.FormatDraft;
 using System.Drawing;
 using MinoLix.Util.Xml;
 
-public class WebPage_FormatHTDraft_LayOutCellEdit : Page, IRequiresSessionState
+public partial class WebPage_FormatHTDraft_LayOutCellEdit : Page, IRequiresSessionState
 {
     protected DefaultProfile Profile { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ((DefaultProfile)(this.Context.Profile)); } }
     protected HttpApplication ApplicationInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.Context.ApplicationInstance; } }

@@ -11,7 +11,7 @@ using System.Drawing;
 using MinoLix.FormatDraft;
 using MinoLix.Util.Xml;
 
-public class WebPage_FormatHTDraft_StyleTemplateOpeartor : EMFormatDraft, IRequiresSessionState
+public partial class WebPage_FormatHTDraft_StyleTemplateOpeartor : EMFormatDraft, IRequiresSessionState
 {
     protected DefaultProfile Profile { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ((DefaultProfile)(this.Context.Profile)); } }
     protected HttpApplication ApplicationInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.Context.ApplicationInstance; } }

@@ -3,13 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.SessionState;
-using MinoLix.EMSqlDataAccess;
-using MinoLix.Param;
-using MinoLix.Convert;
-using MinoLix.PublicFunc;
-using MinoLix.ParamDataBase;
 
-using XmlParam = MinoLix.Param.XmlParamService;
 
 
 public partial class WebPage_GanttSL_GanttChartSL : EMSessionPage

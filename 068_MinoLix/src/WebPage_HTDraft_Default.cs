@@ -13,7 +13,7 @@ using MilaVan;
 using MinoLix.Util.Xml;
 using MinoLix.FormatDraft;
 
-public class WebPage_HTDraft_Default : EMFormatDraft, IRequiresSessionState
+public partial class WebPage_HTDraft_Default : EMFormatDraft, IRequiresSessionState
 {
     protected DefaultProfile Profile { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ((DefaultProfile)(this.Context.Profile)); } }
     protected HttpApplication ApplicationInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.Context.ApplicationInstance; } }

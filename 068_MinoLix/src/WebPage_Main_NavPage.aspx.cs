@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.Web;
 public partial class WebPage_Main_NavPage : EMSessionPage
 {	
 	protected void Page_Load(object sender, EventArgs e)

@@ -16,7 +16,7 @@ using MinoLix.Util.Xml;
 /// Tree of departments, posts or roles shown inside a frame; clicking a node calls the parent
 /// window's RefershGrid with the tree type and the node value.
 /// </summary>
-public class WebPage_UserAndRoleManager_SearchDivIFram : EMSessionPage, IRequiresSessionState
+public partial class WebPage_UserAndRoleManager_SearchDivIFram : EMSessionPage, IRequiresSessionState
 {
 
 

@@ -17,7 +17,7 @@ using MinoLix.EMData;
 /// Preview of one post's field permission list: every field of the function's schema is drawn as a
 /// text box, greyed when the field is in the chosen list.
 /// </summary>
-public class WebPage_UserAndRoleManager_configFieldPopedomPreView : EMSessionPage, IRequiresSessionState
+public partial class WebPage_UserAndRoleManager_configFieldPopedomPreView : EMSessionPage, IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlGenericControl MainDiv;    
     protected System.Web.UI.HtmlControls.HtmlForm form1;

@@ -19,7 +19,7 @@ using System.Data;
 using EMAutoCode;
 
 
-public class WebPage_WorkFlow_ExpressMind : EMSOABasePage
+public partial class WebPage_WorkFlow_ExpressMind : EMSOABasePage
 {
     //工作流代理
     WorkFlowClientAdapter workFlowClientAdapter;

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 using MinoLix.WordCompare;
 
-public partial class WebPage_DocComPares_WordVersionCompare : MinoLix.EMBaseClass.EMSessionPage, System.Web.SessionState.IRequiresSessionState
+public partial class WebPage_DocComPares_WordVersionCompare : EMSessionPage, System.Web.SessionState.IRequiresSessionState
 {
     public string URL = "";//对比文件打开的路径
     public string strOpenType = "";//状态类型

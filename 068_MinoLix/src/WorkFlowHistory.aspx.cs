@@ -19,7 +19,7 @@ using MinoLix.Language;
 /// Read-only grid showing the approval history of the record identified by GNID and PKInfo in
 /// Context.Items.
 /// </summary>
-public class WorkFlowHistory : EMSOABasePage
+public partial class WorkFlowHistory : EMSOABasePage
 {
     private string outStr = "";
     private string ErrMsg = "";

@@ -10,7 +10,7 @@ using MinoLix.Util.Xml;
 using EM.WorkFlow;
 using MinoLix.WorkFlowClient.UI;
 
-public class WorkFlowResult : EMSOABasePage, IRequiresSessionState
+public partial class WorkFlowResult : EMSOABasePage, IRequiresSessionState
 {
     protected System.Web.Profile.DefaultProfile Profile
     {

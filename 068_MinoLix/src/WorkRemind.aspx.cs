@@ -13,7 +13,7 @@ using MinoLix.OperateDataSet;
 using MinoLix.Javascript;
 using Mirono.DEO.Typed;
 
-public class Help_WorkRemind : EMSessionPage
+public partial class Help_WorkRemind : EMSessionPage
 {
     protected HtmlInputHidden txtRefDatetime;
     protected HtmlButton remindCmd;

@@ -2,20 +2,13 @@ using System;
 using System.Web;
 using System.Web.Profile;
 using System.Web.SessionState;
-using Yenisei.DEF;
-using Yenisei.MAS.GH;
-using Yenisei.MAS.GH.Proxy;
-using Yenisei.LN;
 using MinoLix.Javascript;
-using Yenisei.MAS.AQ;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
-using MinoLix.UISchema;
 using MelsaNia;
-using EMUIWebItem;
 
-public partial class ZhiBiaoReport : MinoLix.UISchema.EMSessionPage
+public partial class ZhiBiaoReport : EMSessionPage
 {
     protected DevExpress.Web.ASPxGridView ASPxGridView1;
     protected DevExpress.Web.ASPxGridViewExporter gridExport;

@@ -9,14 +9,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text;
-using MinoLix.SequenceEntityClass;
-using EnitityClass;
-using PortableDataStore.Document;
 using DevExpress.Web;
 using MinoLix.Util.Xml;
-using EnitityClass.Generic;
 using DevExpress.Data;
-using WFAccessRO;
 
 namespace WorkFlow
 {

@@ -1,5 +1,4 @@
 using System;
-using MinoLix.SequenceEntityClass;
 using System.Web.UI;
 using System.Web.Profile;
 using System.Web.UI.WebControls;
@@ -9,14 +8,11 @@ using String = System.String;
 using MinoLix.Util.Xml;
 using System.Linq;
 using System.Collections.Generic;
-using PortableDataStore.Document;
 using System.Data;
 using DevExpress.Web;
 using System.Web;
 using System.Text;
 using DevExpress.Data;
-using EnitityClass;
-using WFAccessRO;
 
 namespace WorkFlow
 {

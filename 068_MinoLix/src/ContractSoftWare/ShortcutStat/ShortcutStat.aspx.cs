@@ -5,7 +5,7 @@ namespace ContractSoftWare.ShortcutStat
     using System.Text;
     using System.Web.UI.HtmlControls;
 
-    public class WebPage_ShortcutStat_ShortcutStat : EMSessionPage
+    public partial class WebPage_ShortcutStat_ShortcutStat : EMSessionPage
     {
         protected HtmlHead Head1;
         protected HtmlInputHidden txtGUID;

@@ -8,7 +8,6 @@ using DevExpress.Web;
 using DevExpress.Web.Data;
 using System.Data;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Configuration;
 using MinoLix.BeldeVex;
 namespace IxvoVia.WebPage.EvaluationPaper
 {

@@ -14,7 +14,7 @@ namespace EM.Member.memberservice.feedback
     /// <summary>
     /// browesFeedBack 的摘要说明。
     /// </summary>
-    public class WebPage_FeedBack_BrowseFeedBackPage : EMSessionPage
+    public partial class WebPage_FeedBack_BrowseFeedBackPage : EMSessionPage
     {
         #region Variables
         #region 页面定义的控件

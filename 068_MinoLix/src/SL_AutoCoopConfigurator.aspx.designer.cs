@@ -1,0 +1,4 @@
+public partial class WebPage_SL_AutoCoopConfigurator
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

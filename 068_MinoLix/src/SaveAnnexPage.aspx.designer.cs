@@ -1,0 +1,4 @@
+public partial class WorkFlow_WorkFlow_SaveAnnexPage
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,10 @@
+public partial class WebPage_SelectFunModule
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl configFrame;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_FunctionList;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_IfrmPan;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidGUID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidPageHeight;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidPageWidth;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,4 @@
+public partial class WebPage_FormatBookmark_TemplateDesign
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

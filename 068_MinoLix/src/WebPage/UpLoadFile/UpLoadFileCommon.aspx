@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_UpLoadFile_UpLoadFileCommon" %>
+<html>
+<head id="Head1" runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<input type="file" id="File1" runat="server" />
+<input type="hidden" id="txtURL" runat="server" />
+<button id="Button1" runat="server"></button>
+<button id="cmdSaveClick" runat="server" onserverclick="cmdSaveClick_ServerClick"></button>
+<button id="cmdClosePage" runat="server"></button>
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_UserAndRoleManager_SearchDivIFram" %>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:TreeView ID="SearchTree" runat="server"></asp:TreeView>
+<div id="TreeDiv" runat="server"></div>
+</form>
+</body>
+</html>

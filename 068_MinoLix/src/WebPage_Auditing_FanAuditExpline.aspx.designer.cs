@@ -1,0 +1,4 @@
+public partial class WebPage_Auditing_FanAuditExpline
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,11 @@
+public partial class WebPage_DocComPares_WordHistoryCompareLocal
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputFile BtnFileUpload;
+    protected global::System.Web.UI.WebControls.TextBox CurrterFilesTxt;
+    protected global::System.Web.UI.WebControls.TextBox FieldIDConTxt;
+    protected global::System.Web.UI.WebControls.TextBox GNIDTxt;
+    protected global::System.Web.UI.WebControls.TextBox SourceIDTxt;
+    protected global::System.Web.UI.WebControls.TextBox TxtHistoryID;
+    protected global::System.Web.UI.WebControls.Button BtnLocalCompare;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

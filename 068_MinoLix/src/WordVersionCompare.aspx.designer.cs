@@ -1,0 +1,8 @@
+public partial class WebPage_DocComPares_WordVersionCompare
+{
+    protected global::System.Web.UI.WebControls.TextBox CurrterFilesTxt;
+    protected global::System.Web.UI.WebControls.TextBox FieldIDConTxt;
+    protected global::System.Web.UI.WebControls.TextBox GNIDTxt;
+    protected global::System.Web.UI.WebControls.TextBox SourceIDTxt;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
