@@ -96,6 +96,11 @@ namespace RemObjects.SDK.Server
     [AttributeUsage(AttributeTargets.Class)]
     public class InvokerAttribute : Attribute
     {
+        public InvokerAttribute() { }
+
+        /// <summary>A proxy's named invoker; the calls do not depend on it.</summary>
+        public InvokerAttribute(string invokerName) { }
+
         /// <summary>The service the invoker calls.</summary>
         public Type TypeName { get; set; }
     }

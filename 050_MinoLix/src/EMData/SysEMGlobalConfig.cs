@@ -30,6 +30,7 @@ namespace MinoLix.EMData
 		private int allowForceRemandCycel; 
 		private bool forceSaveHistoryVer; 
 		private bool systemForceContraint; 
+		private int autoUnLineDate;
 		/// <summary>
 		/// Runs once before the type is first used, so registration happens before any row is read.
 		/// </summary>
@@ -170,6 +171,15 @@ namespace MinoLix.EMData
             get { return systemForceContraint; }
         
         }
+		/// <summary>
+		/// Minutes after which an idle user goes offline; the same column the server's UnOnline form edits.
+		/// </summary>
+		[Field(Name="自动下线时间")]
+		public int AutoUnLineDate
+		{
+			set{ autoUnLineDate = value;}
+			get{return autoUnLineDate;}
+		}
 		#endregion Model
 
         /// <summary>

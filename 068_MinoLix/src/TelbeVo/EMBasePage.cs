@@ -280,7 +280,7 @@ using System.Data;
             //在线用户验证
             string onlineUser = EMOnlineUser.Get(UserID);
             //Cooike验证
-            string userSes=Convert.ToString( MinoLix.EMCommon.EMCookieDisposer.GetCooike("EMUSER-" + UserID));
+            string userSes=Convert.ToString( EMCookieDisposer.GetCooike("EMUSER-" + UserID));
             if (!String.IsNullOrEmpty(userSes) && !String.IsNullOrEmpty(onlineUser))
             {
                 if (userSes == onlineUser)

@@ -1,5 +1,4 @@
 using RemObjects.SDK;
-using RemObjects.SDK.IO;
 
 namespace ContractMgrService.ROService.RemindServer
 {
