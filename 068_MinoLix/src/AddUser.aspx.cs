@@ -13,7 +13,7 @@ using MinoLix.Javascript;
 using EMDataCache;
 
 
-public partial class ContractSoftWare_OtherModule_UserManager_AddUser : MinoLix.LoginLogic.EMSessionPage
+public partial class ContractSoftWare_OtherModule_UserManager_AddUser : EMSessionPage
 {
     MinoLix.Javascript.JavaScriptAdapter JavaScriptManage;
 

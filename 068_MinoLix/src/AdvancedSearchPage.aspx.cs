@@ -4,7 +4,7 @@ using MinoLix.Javascript;
 using MilaVan;
 using DevExpress.Web;
 
-public partial class AdvancedSearchPage : MinoLix.ExtendBizPage.BizPageWithTempDataStore
+public partial class AdvancedSearchPage : BizPageWithTempDataStore
 {
     #region 语言项
 

@@ -20,7 +20,7 @@ using EMDataCache;
 using MinoLix.EMData;
 
 
-public partial class WebPage_UserAndRoleManager_ConfigPopedomByPost : MinoLix.LoginLogic.EMSessionPage
+public partial class WebPage_UserAndRoleManager_ConfigPopedomByPost : EMSessionPage
 {
     public string strPostNameSel = "";
     public string StrSearchG = "没有数据返回";

@@ -8,7 +8,7 @@ using System.Web.Profile;
 using System.Web.SessionState;
 
 
-public partial class EMSoft_DataVindicator_DesignPage_Align : MinoLix.UISchema.EMSessionPage
+public partial class EMSoft_DataVindicator_DesignPage_Align : EMSessionPage
 {
     //无变化
     public string Nochange = "无变化";

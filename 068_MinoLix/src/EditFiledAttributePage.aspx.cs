@@ -11,7 +11,7 @@ using MinoLix.EMData;
 using MinoLix.LoginLogic;
 using EMDataCache;
 
-public partial class WebPage_UserAndRoleManager_EditFiledAttributePage : MinoLix.LoginLogic.EMSessionPage
+public partial class WebPage_UserAndRoleManager_EditFiledAttributePage : EMSessionPage
 {
     public string PostID;
     public string FunID;

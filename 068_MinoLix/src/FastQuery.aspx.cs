@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 using MilaVan;
 
-public partial class WebPage_AdvSearchAndGroup_FastQuery : EMSession.EMSessionPage
+public partial class WebPage_AdvSearchAndGroup_FastQuery : EMSessionPage
 {
     #region Page_Load
     /// <summary>

@@ -9,4 +9,5 @@ public partial class WebPage_DataStatisticor_FlashChartContent
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtSearchXml;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtSeriesCount;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtWidth;
+    protected global::OpenFlashChart.OpenFlashChartControl OpenFlashChartControl1;
 }

@@ -14,13 +14,13 @@ using MinoLix.OperateDataSet;
 using MinoLix.ChartDisplayOperator;
 
 
-public partial class AlviNo_OtherModule_ChartUnfurl_DisplayChar_chartOperator : EMSessionPage.EMSessionPage
+public partial class AlviNo_OtherModule_ChartUnfurl_DisplayChar_chartOperator : EMSessionPage
 {
 
     /// <summary>
     /// webserver端变量
     /// </summary>
-    AccessROServer.AccessROServer link = new AccessROServer.AccessROServer();
+    AccessROServer link = new AccessROServer();
     /// <summary>
     /// 背景色
     /// </summary>

@@ -12,12 +12,12 @@ using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 
 
-public partial class MinoLix_displayChart : EMSessionPage.EMSessionPage
+public partial class MinoLix_displayChart : EMSessionPage
 {
     /// <summary>
     /// 链接Server端
     /// </summary>
-    AccessROServer.AccessROServer link = new AccessROServer.AccessROServer();
+    AccessROServer link = new AccessROServer();
 
     #region 变量定义[多语言]
     /// <summary>

@@ -4,7 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <div id="Button1" runat="server" OnClick="Button1_Click"></div>
-<asp:DropDownList ID="chartType" runat="server" />
+<select id="chartType" runat="server"></select>
 <input type="hidden" id="GUIDHidd" runat="server" />
 </form>
 </body>

@@ -13,6 +13,7 @@ namespace MinoLix.Tests.Web
     /// The web site started as the README starts it (068_MinoLix/host/start-site.sh: fastcgi-mono-server4 behind
     /// nginx, on free loopback ports, its pid and log files in a temporary folder), asked over HTTP, then stopped.
     /// </summary>
+    [Collection("web site")]
     public class WebSiteTests : IClassFixture<WebSiteTests.Site>
     {
         public class Site : IDisposable

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DataStatisticor_FlashChartContent" %>
+<%@ Register Assembly="OpenFlashChart" Namespace="OpenFlashChart" TagPrefix="ofc" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -12,6 +13,7 @@
 <input type="text" id="txtSearchXml" runat="server" />
 <input type="text" id="txtSeriesCount" runat="server" />
 <input type="text" id="txtWidth" runat="server" />
+<ofc:OpenFlashChartControl ID="OpenFlashChartControl1" runat="server" />
 </form>
 </body>
 </html>

@@ -4,6 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="HidGUID" runat="server" />
+<asp:TreeView ID="SysModeListTree" runat="server" />
 </form>
 </body>
 </html>

@@ -6,6 +6,7 @@
 <input type="hidden" id="HidAppType" runat="server" />
 <input type="hidden" id="HidColumnMsg" runat="server" />
 <input type="hidden" id="HidPrincipalID" runat="server" />
+<table id="TabMemberList" runat="server"><tr><td></td></tr></table>
 </form>
 </body>
 </html>

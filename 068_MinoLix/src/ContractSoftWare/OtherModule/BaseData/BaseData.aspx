@@ -10,7 +10,7 @@
 <div id="editCmd" runat="server"></div>
 <input type="hidden" id="Heighthid" runat="server" />
 <div id="InverseAuditingCmd" runat="server"></div>
-<table><tr id="TreeViewBaseData" runat="server"><td></td></tr></table>
+<asp:TreeView ID="TreeViewBaseData" runat="server" />
 <input type="hidden" id="Widthhid" runat="server" />
 </form>
 </body>

@@ -1,8 +1,9 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContrastDataChart" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ErrorMsg" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
+<div id="divErrorInfo" runat="server"></div>
 </form>
 </body>
 </html>

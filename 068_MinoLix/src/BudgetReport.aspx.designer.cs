@@ -1,0 +1,4 @@
+public partial class BudgetReport
+{
+    protected global::FastReport.Web.WebReport rpt;
+}
