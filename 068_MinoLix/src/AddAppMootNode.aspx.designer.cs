@@ -5,4 +5,6 @@ public partial class WorkFlow_WorkFlow_AddAppMootNode
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidSourceID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidUserID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidWfid;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_scrollApp;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_scrollMoot;
 }

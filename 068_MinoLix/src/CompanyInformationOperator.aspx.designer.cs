@@ -19,4 +19,5 @@ public partial class AlviNo_OtherModule_CompanyInformation_CompanyInformationOpe
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtTaxID;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtUsedBlank;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtWebState;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText txtID;
 }

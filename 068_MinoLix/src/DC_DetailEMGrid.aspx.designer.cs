@@ -7,4 +7,5 @@ public partial class WebPage_DController_DC_DetailEMGrid
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtKeyFieldName;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtLanguage;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtUserCode;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_contextMenu;
 }

@@ -162,7 +162,7 @@ public partial class WebPage_DController_DControllersplitter : DControlBasePage,
     
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_funName;
     
-    protected global::EMFastSearchPanel EMFastSearchPanel1;
+    protected global::KdGoodsCat.EMFastSearchPanel EMFastSearchPanel1;
     
     /// <summary>
     /// OperatorBtnMenu 控件。

@@ -13,4 +13,5 @@ public partial class ContractSoftWare_DataVindicator_DefaultValueConfig
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtTabBtnList;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtTabContentList;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtUserCode;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden OpenMode;
 }

@@ -6,6 +6,8 @@
 <div id="Button1" runat="server" OnClick="Button1_Click"></div>
 <select id="chartType" runat="server"></select>
 <input type="hidden" id="GUIDHidd" runat="server" />
+<select id="XAxis" runat="server"></select>
+<select id="YAxis" runat="server"></select>
 </form>
 </body>
 </html>

@@ -16,6 +16,7 @@
 <input type="text" id="txtTabBtnList" runat="server" />
 <input type="text" id="txtTabContentList" runat="server" />
 <input type="text" id="txtUserCode" runat="server" />
+<input type="hidden" id="OpenMode" runat="server" />
 </form>
 </body>
 </html>

@@ -12,6 +12,7 @@
 <input type="text" id="txtKeyFieldName" runat="server" />
 <input type="text" id="txtLanguage" runat="server" />
 <input type="text" id="txtUserCode" runat="server" />
+<div id="div_contextMenu" runat="server"></div>
 </form>
 </body>
 </html>

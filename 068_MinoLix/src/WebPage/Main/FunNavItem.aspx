@@ -5,9 +5,9 @@
 <body>
 <form id="form1" runat="server">
 <dx:ASPxSiteMapDataSource ID="ASPxSiteMapDataSource1" runat="server" />
-<asp:CheckBox ID="cbShowStartingNode" runat="server" />
-<asp:DropDownList ID="ddlSiteMapProvider" runat="server" />
-<asp:DropDownList ID="ddlStartingNodeUrl" runat="server" />
+<dx:ASPxCheckBox ID="cbShowStartingNode" runat="server" />
+<dx:ASPxComboBox ID="ddlSiteMapProvider" runat="server" />
+<dx:ASPxComboBox ID="ddlStartingNodeUrl" runat="server" />
 </form>
 </body>
 </html>

@@ -8,6 +8,8 @@
 <input type="hidden" id="HidSourceID" runat="server" />
 <input type="hidden" id="HidUserID" runat="server" />
 <input type="hidden" id="HidWfid" runat="server" />
+<div id="div_scrollApp" runat="server"></div>
+<div id="div_scrollMoot" runat="server"></div>
 </form>
 </body>
 </html>

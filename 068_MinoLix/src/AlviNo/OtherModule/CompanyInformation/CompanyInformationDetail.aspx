@@ -5,6 +5,7 @@
 <form id="form1" runat="server">
 <div id="btnSave" runat="server"></div>
 <input type="button" id="Button3" runat="server" onserverclick="Button3_ServerClick" />
+<asp:FileUpload ID="lulu" runat="server" />
 </form>
 </body>
 </html>

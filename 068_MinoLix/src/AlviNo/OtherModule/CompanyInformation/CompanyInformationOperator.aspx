@@ -22,6 +22,7 @@
 <input type="text" id="txtTaxID" runat="server" />
 <input type="text" id="txtUsedBlank" runat="server" />
 <input type="text" id="txtWebState" runat="server" />
+<input type="text" id="txtID" runat="server" />
 </form>
 </body>
 </html>
