@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using MinoLix.CommonService;
 using MinoLix.DalraNix;
 using MinoLix.EMFastReportDataLib.BLL;
+using static MinoLix.EMFastReportDataLib.BLL.EMReportType;
 using MinoLix.Util.DS;
 
 public partial class WebPage_FastReport_DotNetFastReportPage
