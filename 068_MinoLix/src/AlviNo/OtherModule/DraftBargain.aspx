@@ -1,10 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="AlviNo_OtherModule_DraftBargain" %>
+<%@ Register Src="~/EMSearchPanel.ascx" TagPrefix="uc" TagName="EMSearchPanel" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
 <asp:Label ID="Label1" runat="server" />
 <asp:Label ID="Label2" runat="server" />
+<uc:EMSearchPanel ID="EMSearchPanel1" runat="server" />
 </form>
 </body>
 </html>

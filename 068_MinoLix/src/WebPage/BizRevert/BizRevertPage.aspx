@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_BizRevert_BizRevertPage" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare.BizRevert.WebPage_BizRevert_BizRevertPage" %>
 <html>
 <head runat="server"><title></title></head>
 <body>

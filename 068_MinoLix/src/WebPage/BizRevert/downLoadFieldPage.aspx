@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_BizRevert_downLoadFieldPage" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare.BizRevert.WebPage_BizRevert_downLoadFieldPage" %>
 <html>
 <head runat="server"><title></title></head>
 <body>

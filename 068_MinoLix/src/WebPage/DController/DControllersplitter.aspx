@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DController_DControllersplitter" %>
+<%@ Register Src="~/KdGoodsCat/EMFastSearchPanel.ascx" TagPrefix="uc" TagName="EMFastSearchPanel" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
@@ -63,6 +64,7 @@
 <input type="hidden" id="txtSearchGUID" runat="server" />
 <input type="hidden" id="txtTitle" runat="server" />
 <input type="hidden" id="txtUserCode" runat="server" />
+<uc:EMFastSearchPanel ID="EMFastSearchPanel1" runat="server" />
 </form>
 </body>
 </html>

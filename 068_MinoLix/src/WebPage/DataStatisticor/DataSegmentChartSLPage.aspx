@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DataStatisticor_DataSegmentChartSLPage" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare.DataStatisticor.WebPage_DataStatisticor_DataSegmentChartSLPage" %>
 <html>
 <head runat="server"><title></title></head>
 <body>

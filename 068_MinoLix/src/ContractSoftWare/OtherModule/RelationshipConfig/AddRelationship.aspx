@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare_OtherModule_RelationshipConfig_AddRelationship" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ContractSoftWare.OtherModule.RelationshipConfig.ContractSoftWare_OtherModule_RelationshipConfig_AddRelationship" %>
 <html>
 <head runat="server"><title></title></head>
 <body>

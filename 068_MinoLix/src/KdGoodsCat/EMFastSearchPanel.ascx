@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" Inherits="EMFastSearchPanel" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="KdGoodsCat.EMFastSearchPanel" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <dx:ASPxMenu ID="ASPxMenu1" runat="server" />
 <div id="FieldListUL" runat="server"></div>
