@@ -1,6 +1,6 @@
 public partial class WebPage_DataStatisticor_FlashChartContent
 {
-    protected global::System.Web.UI.WebControls.DropDownList RadioChartList;
+    protected global::System.Web.UI.WebControls.RadioButtonList RadioChartList;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl ToolDiv;
     protected global::System.Web.UI.WebControls.Button btnSearch;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl divFlashContainer;

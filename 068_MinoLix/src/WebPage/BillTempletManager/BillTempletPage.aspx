@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <dx:ASPxGridView ID="BillTempletGridView" runat="server" />
-<asp:TreeView ID="BillTree" runat="server" />
+<asp:TreeView ID="BillTree" runat="server" OnSelectedNodeChanged="BillTree_SelectedNodeChanged" />
 <input type="hidden" id="EMHeight" runat="server" />
 <input type="hidden" id="FocusTable" runat="server" />
 <input type="hidden" id="IfHasDetail" runat="server" />

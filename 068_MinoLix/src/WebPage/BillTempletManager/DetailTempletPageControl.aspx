@@ -4,7 +4,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<dx:ASPxPageControl ID="ASPxPageControl1" runat="server" />
+<dx:ASPxPageControl ID="ASPxPageControl1" runat="server" OnTabClick="ASPxPageControl1_TabClick" />
 <input type="hidden" id="GuidHidd" runat="server" />
 <input type="hidden" id="Ifhasdetail" runat="server" />
 <input type="hidden" id="TGuid" runat="server" />

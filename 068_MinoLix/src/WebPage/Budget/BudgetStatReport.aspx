@@ -5,7 +5,7 @@
 <form id="form1" runat="server">
 <asp:Button ID="btnXlsExport" runat="server" OnClick="btnXlsExport_Click" />
 <asp:Button ID="btnXlsxExport" runat="server" OnClick="btnXlsxExport_Click" />
-<asp:GridView ID="GridView2" runat="server" />
+<asp:GridView ID="GridView2" runat="server" OnDataBound="GridView2_DataBound" OnRowDataBound="GridView2_RowDataBound" />
 <div id="masterRecordWrapper" runat="server"></div>
 </form>
 </body>

@@ -31,7 +31,7 @@
 <input type="hidden" id="HidRowCountAppKey" runat="server" />
 <input type="hidden" id="hidTreeType" runat="server" />
 <input type="hidden" id="hidtxtTelbeVikFangAn" runat="server" />
-<dx:ASPxGridView ID="MainGridData" runat="server" />
+<dx:ASPxGridView ID="MainGridData" runat="server" OnCustomCallback="MainGridData_CustomCallback" OnBeforeGetCallbackResult="MainGridData_BeforeGetCallbackResult" OnHtmlRowPrepared="MainGridData_HtmlRowPrepared" OnHtmlDataCellPrepared="MainGridData_HtmlDataCellPrepared" />
 <dx:ASPxMenu ID="OperatorBtnMenu" runat="server" />
 <table id="tabFastStat" runat="server"><tr><td></td></tr></table>
 <table><tr><td id="Td1" runat="server"></td></tr></table>

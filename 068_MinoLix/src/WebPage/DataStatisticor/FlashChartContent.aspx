@@ -8,7 +8,7 @@
 <div id="div_SearchPanel" runat="server"></div>
 <div id="div_searchTitle" runat="server"></div>
 <div id="divFlashContainer" runat="server"></div>
-<asp:DropDownList ID="RadioChartList" runat="server" />
+<asp:RadioButtonList ID="RadioChartList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RadioChartList_SelectedIndexChanged"><asp:ListItem Value="BarChart" /><asp:ListItem Value="LineChart" /></asp:RadioButtonList>
 <div id="ToolDiv" runat="server"></div>
 <input type="text" id="txtSearchXml" runat="server" />
 <input type="text" id="txtSeriesCount" runat="server" />

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <div id="divFlashContainer" runat="server"></div>
-<asp:DropDownList ID="RadioChartList" runat="server" />
+<asp:RadioButtonList ID="RadioChartList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RadioChartList_SelectedIndexChanged"><asp:ListItem Value="BarChart" /><asp:ListItem Value="LineChart" /><asp:ListItem Value="AreaChart" /></asp:RadioButtonList>
 <ofc:OpenFlashChartControl ID="OpenFlashChartControl1" runat="server" />
 </form>
 </body>

@@ -10,7 +10,7 @@
 <dx:ASPxButton ID="btnUNSelectAll" runat="server" />
 <div id="div_funName" runat="server"></div>
 <input type="hidden" id="hidGridGuid" runat="server" />
-<dx:ASPxGridView ID="MainGridData" runat="server" />
+<dx:ASPxGridView ID="MainGridData" runat="server" OnCustomCallback="MainGridData_CustomCallback" />
 <input type="hidden" id="txtAppID" runat="server" />
 <input type="hidden" id="txtGUID" runat="server" />
 <input type="hidden" id="txtKeyFieldVal" runat="server" />

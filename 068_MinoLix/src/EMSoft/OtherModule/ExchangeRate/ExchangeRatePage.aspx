@@ -4,7 +4,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<dx:ASPxGridView ID="ExchangeRateGridView" runat="server" />
+<dx:ASPxGridView ID="ExchangeRateGridView" runat="server" OnCustomCallback="ExchangeRateGridView_CustomCallback" />
 </form>
 </body>
 </html>

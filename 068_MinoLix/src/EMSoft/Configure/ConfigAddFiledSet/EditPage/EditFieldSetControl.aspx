@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<button id="cmdAddData" runat="server"></button>
+<button id="cmdAddData" runat="server" onserverclick="cmdAddData_ServerClick1"></button>
 <button id="cmdclose" runat="server"></button>
 <select id="selPage" runat="server"></select>
 <input type="text" id="txtChineseCaption" runat="server" />
