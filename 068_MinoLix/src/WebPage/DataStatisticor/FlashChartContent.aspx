@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DataStatisticor_FlashChartContent" %>
+<%@ Register Assembly="OpenFlashChart" Namespace="OpenFlashChart" TagPrefix="ofc" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -7,11 +8,12 @@
 <div id="div_SearchPanel" runat="server"></div>
 <div id="div_searchTitle" runat="server"></div>
 <div id="divFlashContainer" runat="server"></div>
-<asp:DropDownList ID="RadioChartList" runat="server" />
+<asp:RadioButtonList ID="RadioChartList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RadioChartList_SelectedIndexChanged"><asp:ListItem Value="BarChart" /><asp:ListItem Value="LineChart" /></asp:RadioButtonList>
 <div id="ToolDiv" runat="server"></div>
 <input type="text" id="txtSearchXml" runat="server" />
 <input type="text" id="txtSeriesCount" runat="server" />
 <input type="text" id="txtWidth" runat="server" />
+<ofc:OpenFlashChartControl ID="OpenFlashChartControl1" runat="server" />
 </form>
 </body>
 </html>
