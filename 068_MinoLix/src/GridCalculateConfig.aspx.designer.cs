@@ -5,4 +5,5 @@ public partial class ContractSoftWare_Config_GridCalculateConfig
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl DivContent;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtFunCode;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtGUID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidConfigState;
 }

@@ -1,3 +1,4 @@
 public partial class GroupConditionVindPage
 {
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -11,6 +11,8 @@
 <input type="hidden" id="txtGUID" runat="server" />
 <input type="hidden" id="txtTabname" runat="server" />
 <input type="hidden" id="txtCurrentCode" runat="server" />
+<input type="hidden" id="SchemeDescription" runat="server" />
+<asp:CheckBox ID="OpenMark" runat="server" />
 <asp:CheckBox ID="chkcommonUse" runat="server" />
 </form>
 </body>

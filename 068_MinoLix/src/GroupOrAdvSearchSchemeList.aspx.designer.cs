@@ -9,5 +9,7 @@ public partial class GroupOrAdvSearchSchemeList
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtGUID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtTabname;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtCurrentCode;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden SchemeDescription;
+    protected global::System.Web.UI.WebControls.CheckBox OpenMark;
     protected global::System.Web.UI.WebControls.CheckBox chkcommonUse;
 }

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="GroupResultContentPage" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -7,7 +8,7 @@
 <input type="hidden" id="txtUserId" runat="server" />
 <input type="hidden" id="hidSchemaID" runat="server" />
 <input type="hidden" id="txtFuncCode" runat="server" />
-<asp:GridView ID="ASPxGridView1" runat="server" />
+<dx:ASPxGridView ID="ASPxGridView1" runat="server"></dx:ASPxGridView>
 <input type="hidden" id="txtResultGUID" runat="server" />
 <input type="hidden" id="txtResultCount" runat="server" />
 </form>

@@ -5,7 +5,7 @@ public partial class GroupResultContentPage
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtUserId;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSchemaID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtFuncCode;
-    protected global::System.Web.UI.WebControls.GridView ASPxGridView1;
+    protected global::DevExpress.Web.ASPxGridView ASPxGridView1;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtResultGUID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtResultCount;
 }

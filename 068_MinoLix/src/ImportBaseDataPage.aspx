@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="ImportBaseDataPage" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -17,13 +18,20 @@
 <div id="removeAllCmd" runat="server"></div>
 <div id="tdRemoveAll" runat="server"></div>
 <input type="hidden" id="importModeHidd" runat="server" />
+<input type="hidden" id="Hidkey" runat="server" />
+<input type="hidden" id="HidSearchFiled" runat="server" />
+<dx:ASPxGridView ID="MainGridData" runat="server"></dx:ASPxGridView>
+<div id="MultiSelTab" runat="server"></div>
 <div id="controlButtonDiv" runat="server"></div>
 <div id="importListDiv" runat="server"></div>
 <div id="tdBSGrid" runat="server"></div>
 <div id="sel_RightItemList" runat="server"></div>
+<input type="hidden" id="HidGridWidth" runat="server" />
+<input type="hidden" id="HidGridHeight" runat="server" />
 <input type="hidden" id="txtGUID" runat="server" />
 <input type="hidden" id="keyHidd" runat="server" />
 <input type="hidden" id="dataCountHidd" runat="server" />
+<input type="hidden" id="HidSearchTable" runat="server" />
 </form>
 </body>
 </html>

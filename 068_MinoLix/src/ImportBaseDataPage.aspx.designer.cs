@@ -15,11 +15,18 @@ public partial class ImportBaseDataPage
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl removeAllCmd;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl tdRemoveAll;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden importModeHidd;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden Hidkey;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidSearchFiled;
+    protected global::DevExpress.Web.ASPxGridView MainGridData;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl MultiSelTab;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl controlButtonDiv;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl importListDiv;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl tdBSGrid;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl sel_RightItemList;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGridWidth;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGridHeight;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtGUID;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden keyHidd;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden dataCountHidd;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidSearchTable;
 }

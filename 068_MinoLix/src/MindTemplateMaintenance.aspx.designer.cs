@@ -5,4 +5,5 @@ public partial class WebPage_WorkFlow_MindTemplateMaintenance
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidOperateSign;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidMindId;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtMindType;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden ValueHidd;
 }

@@ -53,7 +53,7 @@ public partial class ContractSoftWare_OtherModule_UserManager_ModifyUser : EMSes
     {
         get { return this.Context.ApplicationInstance; }
     }
-    protected override void Page_Load(object sender, EventArgs e)
+    protected new void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
         JavaScriptManage.Initiator = Response;

@@ -3,24 +3,44 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
+<input type="hidden" id="HidAppType" runat="server" />
 <div id="trUpload" runat="server"></div>
+<input type="hidden" id="HidShowLimit" runat="server" />
+<input type="hidden" id="HidLoginUserID" runat="server" />
+<input type="hidden" id="DplAppResult" runat="server" />
+<input type="hidden" id="HidWorkFlowType" runat="server" />
+<input type="hidden" id="HidGUID" runat="server" />
 <div id="btnConsultMind" runat="server"></div>
 <div id="btnShowMind" runat="server"></div>
 <input type="hidden" id="txtSubmitExpline" runat="server" />
 <div id="btnInsertAppNode" runat="server"></div>
 <div id="btnMoveAppPerson" runat="server"></div>
+<input type="hidden" id="HidExecNodeID" runat="server" />
 <div id="btnModifyMootPostion" runat="server"></div>
 <div id="trSubmitExpline" runat="server"></div>
 <div id="btnSubmitAndStop" runat="server"></div>
 <div id="btnChangeWorkFlow" runat="server"></div>
 <div id="btnSubmitChangeFreeWF" runat="server"></div>
+<input type="hidden" id="HidCollateralApp" runat="server" />
+<input type="hidden" id="HidWFTemplateID" runat="server" />
 <div id="btnLookInnerFlow" runat="server"></div>
 <div id="cmd_sumbitAndFinalWf" runat="server"></div>
+<input type="hidden" id="DBNull" runat="server" />
+<input type="hidden" id="HidGuidPreCondition" runat="server" />
+<input type="hidden" id="HidGuidAftCondition" runat="server" />
 <div id="divAppHistory" runat="server"></div>
+<div id="AppResultListViewTpl" runat="server"></div>
 <div id="btnApplyAppChange" runat="server"></div>
+<input type="hidden" id="ValueHidd" runat="server" />
 <input type="hidden" id="txtModifyLimit" runat="server" />
 <input type="hidden" id="txtFileGUID" runat="server" />
 <input type="hidden" id="txtFileName" runat="server" />
+<input type="hidden" id="HidBolChoose" runat="server" />
+<input type="hidden" id="HidKeyName" runat="server" />
+<input type="hidden" id="HidEmpInfo" runat="server" />
+<input type="hidden" id="HidAppPerson" runat="server" />
+<input type="hidden" id="HidAppPost" runat="server" />
+<input type="hidden" id="HidExecAlert" runat="server" />
 <input type="hidden" id="txtRemindID" runat="server" />
 <input type="hidden" id="txtRemindContext" runat="server" />
 <input type="hidden" id="txtRemindName" runat="server" />
@@ -28,6 +48,7 @@
 <div id="divMain" runat="server"></div>
 <span id="spanWFName" runat="server"></span>
 <div id="div_signBtnList" runat="server"></div>
+<div id="WFRunningThumbTpl" runat="server"></div>
 <div id="tdApplyAppChange" runat="server"></div>
 <div id="tdApproveHistory" runat="server"></div>
 <div id="tdSeekOpinion" runat="server"></div>

@@ -1,4 +1,5 @@
 public partial class EMSoft_OtherModule_OutPutFile_OutPutFileHTMLOperator
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -9,4 +9,6 @@ public partial class AlviNo_OtherModule_RelatedRecord_RecordPage
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidCurrentUser;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidHasRow;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_FatherControl;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl DelRecord;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl AddRecord;
 }

@@ -1,3 +1,4 @@
 public partial class WebPage_RemoveShareData
 {
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -7,6 +7,11 @@
 <asp:Label ID="labfirsttitle" runat="server" />
 <asp:Label ID="labTwoTitle" runat="server" />
 <asp:Label ID="lablasttitle" runat="server" />
+<input type="hidden" id="UploadExcelBtn" runat="server" />
+<asp:FileUpload ID="ExcelUpload" runat="server" />
+<asp:Label ID="ErrLable" runat="server" />
+<input type="hidden" id="ExcelFileName" runat="server" />
+<asp:DropDownList ID="ExcelNameSelect" runat="server" />
 <div id="sndiv" runat="server"></div>
 </form>
 </body>

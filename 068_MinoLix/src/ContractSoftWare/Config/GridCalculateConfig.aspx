@@ -7,6 +7,7 @@
 <div id="DivContent" runat="server"></div>
 <input type="hidden" id="txtFunCode" runat="server" />
 <input type="hidden" id="txtGUID" runat="server" />
+<input type="hidden" id="HidConfigState" runat="server" />
 </form>
 </body>
 </html>

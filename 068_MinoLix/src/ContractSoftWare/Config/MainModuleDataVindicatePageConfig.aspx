@@ -4,6 +4,8 @@
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="txtGUID" runat="server" />
+<table id="FormInputPropTbl" runat="server"></table>
+<table id="DispPropTbl" runat="server"></table>
 </form>
 </body>
 </html>

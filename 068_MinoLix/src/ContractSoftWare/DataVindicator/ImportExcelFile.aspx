@@ -9,6 +9,11 @@
 <asp:Label ID="lablasttitle" runat="server" />
 <div id="tdSave" runat="server"></div>
 <div id="tdClose" runat="server"></div>
+<input type="hidden" id="UploadExcelBtn" runat="server" />
+<asp:FileUpload ID="ExcelUpload" runat="server" />
+<input type="hidden" id="ExcelFileName" runat="server" />
+<asp:Label ID="ErrLable" runat="server" />
+<asp:DropDownList ID="ExcelNameSelect" runat="server" />
 <div id="sndiv" runat="server"></div>
 </form>
 </body>

@@ -4,6 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="txtGUID" runat="server" />
+<input type="hidden" id="OpenType" runat="server" />
 <div id="div_Main" runat="server"></div>
 </form>
 </body>

@@ -3,8 +3,12 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
+<input type="hidden" id="HidGUID" runat="server" />
 <input type="hidden" id="gridwidth" runat="server" />
 <input type="hidden" id="gridheight" runat="server" />
+<input type="hidden" id="HidSourceID" runat="server" />
+<input type="hidden" id="HidGnid" runat="server" />
+<input type="hidden" id="HidPrincipalID" runat="server" />
 <div id="div_FatherControl" runat="server"></div>
 </form>
 </body>

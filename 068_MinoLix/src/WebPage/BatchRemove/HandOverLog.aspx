@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_BatchRemove_HandOverLog" %>
+<%@ Register Src="~/UCFormalWebEMGrid.ascx" TagPrefix="uc" TagName="UCFormalWebEMGrid" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -6,6 +7,7 @@
 <input type="hidden" id="txtFunCode" runat="server" />
 <input type="hidden" id="txtGUID" runat="server" />
 <input type="hidden" id="hidGridGuid" runat="server" />
+<uc:UCFormalWebEMGrid ID="FormalWebEMGrid1" runat="server" />
 </form>
 </body>
 </html>

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_Remind_OperationRemindGridView" %>
+<%@ Register Src="~/WebPage/UserControls/WebEMGrid.ascx" TagPrefix="uc" TagName="WebEMGrid" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -8,6 +9,7 @@
 <input type="hidden" id="hidFunID" runat="server" />
 <input type="hidden" id="hidUserID" runat="server" />
 <input type="hidden" id="txtGUID" runat="server" />
+<uc:WebEMGrid ID="WebEMGrid1" runat="server" />
 </form>
 </body>
 </html>

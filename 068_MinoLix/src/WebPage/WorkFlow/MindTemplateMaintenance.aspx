@@ -7,6 +7,7 @@
 <input type="hidden" id="hidOperateSign" runat="server" />
 <input type="hidden" id="hidMindId" runat="server" />
 <input type="hidden" id="txtMindType" runat="server" />
+<input type="hidden" id="ValueHidd" runat="server" />
 </form>
 </body>
 </html>

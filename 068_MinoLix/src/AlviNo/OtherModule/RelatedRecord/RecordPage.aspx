@@ -11,6 +11,8 @@
 <input type="hidden" id="hidCurrentUser" runat="server" />
 <input type="hidden" id="hidHasRow" runat="server" />
 <div id="div_FatherControl" runat="server"></div>
+<div id="DelRecord" runat="server"></div>
+<div id="AddRecord" runat="server"></div>
 </form>
 </body>
 </html>

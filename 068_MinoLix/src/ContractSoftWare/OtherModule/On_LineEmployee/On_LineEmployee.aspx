@@ -5,6 +5,7 @@
 <form id="form1" runat="server">
 <div id="unLineCmd" runat="server"></div>
 <div id="Div_OnLineEmp" runat="server"></div>
+<input type="hidden" id="OnlineLanguage" runat="server" />
 </form>
 </body>
 </html>

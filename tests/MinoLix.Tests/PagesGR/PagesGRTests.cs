@@ -1,0 +1,47 @@
+using System.IO;
+using System.Net;
+using System.Text;
+using MinoLix.Tests.Web;
+using Xunit;
+
+namespace MinoLix.Tests.PagesGR
+{
+    /// <summary>Pages G-R opened on the running site (the web tests' own host, started for this class).</summary>
+    public class PagesGRTests : IClassFixture<WebSiteTests.Site>
+    {
+        readonly WebSiteTests.Site site;
+
+        public PagesGRTests(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+
+        static string Text(HttpWebResponse response)
+        {
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void OfficeCompareTitleNamesTheSavedVersionAndItsDecodedUser()
+        {
+            // HistoryComPares.aspx.cs: the title gets the save time as given and the user decoded from Base64
+            using (HttpWebResponse answer = site.Get("WebPage/Office/OfficeWordcComPares.aspx?sj=2020-01-02&user=5byg5LiJ"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("与文档对比--版本保存时间：2020-01-02--版本保存人：张三", Text(answer));
+            }
+        }
+
+        [Fact]
+        public void MessagePageSetsThePromptHeightWithoutAPrompt()
+        {
+            using (HttpWebResponse answer = site.Get("MessageInfo.aspx"))
+            {
+                string page = Text(answer);
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("prilelor--提示信息", page);
+                Assert.Contains("<div id=\"divPromptInfo\" style=\"height:525px;\"></div>", page);
+            }
+        }
+    }
+}
