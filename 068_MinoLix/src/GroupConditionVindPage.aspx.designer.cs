@@ -1,4 +1,3 @@
 public partial class GroupConditionVindPage
 {
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -25,7 +25,6 @@
 <input type="hidden" id="HidWFTemplateID" runat="server" />
 <div id="btnLookInnerFlow" runat="server"></div>
 <div id="cmd_sumbitAndFinalWf" runat="server"></div>
-<input type="hidden" id="DBNull" runat="server" />
 <input type="hidden" id="HidGuidPreCondition" runat="server" />
 <input type="hidden" id="HidGuidAftCondition" runat="server" />
 <div id="divAppHistory" runat="server"></div>

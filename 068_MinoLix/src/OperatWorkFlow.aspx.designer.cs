@@ -23,7 +23,6 @@ public partial class OperatWorkFlow
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidWFTemplateID;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnLookInnerFlow;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl cmd_sumbitAndFinalWf;
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGuidPreCondition;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGuidAftCondition;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl divAppHistory;

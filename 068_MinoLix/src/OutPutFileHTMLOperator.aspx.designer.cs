@@ -1,5 +1,4 @@
 public partial class EMSoft_OtherModule_OutPutFile_OutPutFileHTMLOperator
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -1,4 +1,3 @@
 public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator
 {
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -1,4 +1,3 @@
 public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailDataGrid
 {
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

@@ -1,4 +1,3 @@
 public partial class WebPage_RemoveShareData
 {
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DBNull;
 }

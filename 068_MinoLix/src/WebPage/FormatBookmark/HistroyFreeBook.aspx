@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<input type="hidden" id="DBNull" runat="server" />
+<div id="div_tab" runat="server"></div>
 </form>
 </body>
 </html>

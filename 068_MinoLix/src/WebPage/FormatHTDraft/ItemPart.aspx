@@ -3,6 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
+<div id="div_FatherControl" runat="server"></div>
 </form>
 </body>
 </html>

@@ -3,6 +3,9 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
+<input type="hidden" id="txtAppID" runat="server" />
+<div id="tabsContent" runat="server"></div>
+<div id="tabMainBox" runat="server"></div>
 </form>
 </body>
 </html>

@@ -3,7 +3,11 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<input type="hidden" id="DBNull" runat="server" />
+<asp:RadioButton ID="rbExcel" runat="server" />
+<asp:RadioButton ID="rbHtml" runat="server" />
+<asp:RadioButton ID="rbText" runat="server" />
+<div id="SplitOutExcel" runat="server"></div>
+<button id="cmcExport" runat="server"></button>
 </form>
 </body>
 </html>

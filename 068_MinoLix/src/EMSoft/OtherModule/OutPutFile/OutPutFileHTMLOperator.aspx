@@ -3,7 +3,6 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<input type="hidden" id="DBNull" runat="server" />
 </form>
 </body>
 </html>
