@@ -5,6 +5,7 @@
 <form id="form1" runat="server">
 <asp:CheckBox ID="chbAutoprincipal" runat="server" />
 <asp:CheckBox ID="chbRecordPageAccessLog" runat="server" />
+<div id="TrPrintPost" runat="server"></div>
 </form>
 </body>
 </html>
