@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using MinoLix.Tests.Web;
+using Xunit;
+
+namespace MinoLix.Tests.PagesSZ
+{
+    /// <summary>
+    /// Pages S-Z opened on the web site as the README starts it (the web tests' host; the runner runs the classes
+    /// one after another, so no two sites run at once).
+    /// </summary>
+    public class PagesSZTests : IClassFixture<WebSiteTests.Site>
+    {
+        readonly WebSiteTests.Site site;
+
+        public PagesSZTests(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+
+        static string Text(HttpWebResponse response)
+        {
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+        }
+
+        // posts the page's own form back with the upload button pressed and, if given, a file
+        string Upload(string path, string fileName)
+        {
+            string page;
+            using (HttpWebResponse answer = site.Get(path)) page = Text(answer);
+            string viewState = Regex.Match(page, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+            string boundary = "----sz" + Guid.NewGuid().ToString("N");
+            StringBuilder body = new StringBuilder();
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + viewState + "\r\n");
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"cmdSaveClick\"\r\n\r\n上传\r\n");
+            if (fileName != null)
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"File1\"; filename=\"" + fileName
+                    + "\"\r\nContent-Type: application/octet-stream\r\n\r\nnot a picture\r\n");
+            body.Append("--" + boundary + "--\r\n");
+            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString());
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + path);
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            request.Timeout = 60000;
+            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            try
+            {
+                using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse()) return Text(answer);
+            }
+            catch (WebException e)
+            {
+                if (e.Response == null) throw;
+                using (HttpWebResponse answer = (HttpWebResponse)e.Response) return Text(answer);
+            }
+        }
+
+        [Fact]
+        public void FlowNavUploadPageShowsItsFileField()
+        {
+            using (HttpWebResponse answer = site.Get("WebPage/FlowNavConfig/UpLoadAppendImg.aspx"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                string page = Text(answer);
+                Assert.Contains("type=\"file\"", page);
+                Assert.Contains("multipart/form-data", page);
+            }
+        }
+
+        [Theory]
+        [InlineData("WebPage/FlowNavConfig/UpLoadAppendImg.aspx", null, "请选择要上传的文件！")]
+        [InlineData("WebPage/FlowNavConfig/UpLoadFunImg.aspx", "nav.png", "只能上传 GIF 格式！")]
+        public void FlowNavUploadRefusesAMissingOrNonGifFile(string path, string fileName, string message)
+        {
+            string page = Upload(path, fileName);
+            Assert.Contains("alert('" + message + "')", page);
+            Assert.DoesNotContain("HideYM", page);
+        }
+
+        [Fact]
+        public void WorkFlowPromptPageSetsItsTitle()
+        {
+            using (HttpWebResponse answer = site.Get("WorkFlow/PromptInfo.aspx"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", Text(answer));
+            }
+        }
+    }
+}
