@@ -1,6 +1,6 @@
 public partial class WebPage_DocComPares_WordVersionCompareLocal
 {
-    protected global::System.Web.UI.HtmlControls.HtmlInputFile BtnFileUpload;
+    protected global::System.Web.UI.WebControls.FileUpload BtnFileUpload;
     protected global::System.Web.UI.WebControls.TextBox CurrterFilesTxt;
     protected global::System.Web.UI.WebControls.TextBox FieldIDConTxt;
     protected global::System.Web.UI.WebControls.TextBox GNIDTxt;

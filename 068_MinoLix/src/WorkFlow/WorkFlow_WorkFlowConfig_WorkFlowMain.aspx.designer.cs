@@ -2,7 +2,7 @@ namespace WorkFlow
 {
     public partial class WorkFlow_WorkFlowConfig_WorkFlowMain
     {
-        protected global::System.Web.UI.WebControls.GridView MainGrid;
+        protected global::DevExpress.Web.ASPxGridView MainGrid;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_FlowStepDetail;
         protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtHeight;
         protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtSearchKey;

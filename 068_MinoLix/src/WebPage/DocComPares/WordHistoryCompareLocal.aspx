@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<input type="file" id="BtnFileUpload" runat="server" />
+<asp:FileUpload ID="BtnFileUpload" runat="server" />
 <asp:TextBox ID="CurrterFilesTxt" runat="server" />
 <asp:TextBox ID="FieldIDConTxt" runat="server" />
 <asp:TextBox ID="GNIDTxt" runat="server" />
