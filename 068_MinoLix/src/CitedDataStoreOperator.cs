@@ -115,7 +115,7 @@ public class CitedDataStoreOperator:VelriLio
     {
         bool isSuccess = false;
         DataSet citedDS = GetCitedData(); //获取存的引用数据
-        if (citedDS.IsNull())
+        if (DataSetUtil.IsNull(citedDS))
         {
             throw new Exception("临时存储数据出错，存储的数据读取失败");
         }
@@ -162,7 +162,7 @@ public class CitedDataStoreOperator:VelriLio
     public void AddRow(string KeyFieldName, int sourceFunCode, DataSet sourcedata)
     {
         DataSet citedDS = GetCitedData(); //获取存的引用数据
-        if (citedDS.IsNull())
+        if (DataSetUtil.IsNull(citedDS))
         {
             throw new Exception("临时存储数据出错，存储的数据读取失败");
         }

@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.SessionState;
 using System.Data.SqlClient;
 using MinoLix.Handler;
-using Coolite.Ext.Web;
 
 public class CommonLanguageHandler : MinoLix.Handler.HandlerBaseClass
 {

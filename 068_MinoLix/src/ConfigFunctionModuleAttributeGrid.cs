@@ -1,7 +1,6 @@
 using System.Data;
 using System.Linq;
 using MilaVan;
-using RemObjects.SDK.AspNet;
 using MinoLix.OperateDataSet;
 
 public class ConfigFunctionModuleAttributeGrid

@@ -436,7 +436,7 @@ public class DataSetGroupBuilder
         #endregion
 
         #region 取得各种分析值
-        if (!ds.IsNullOrEmpty())
+        if (!DataSetUtil.IsNullOrEmpty(ds))
         {
             DataTable dt = ds.Tables[0];
             foreach (DataRow dr in dt.Rows)

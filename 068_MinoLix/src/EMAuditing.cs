@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using DevExpress.Web;
 using MinoLix.Auditing;
 
-using AutoCodeFactory = MinoLix.AutoCodeRule.AutoCodeRule;
 
 using System.ServiceModel;
 using MinoLix.Common.EmException;

@@ -25,7 +25,7 @@ public partial class EMCutomerContractBDAL : MinoLix.DA.DAOBase
         ParamList.Add("@theId", theId);
         ParamList.Add("@theName", theName);
 
-        DaoService.ExeSql(sql, ParamList);
+        DaoService.ExecuteNonQuery(System.Data.CommandType.Text, sql, ParamList);
     }
     #endregion
 
@@ -50,7 +50,7 @@ public partial class EMCutomerContractBDAL : MinoLix.DA.DAOBase
         ParamList.Add("@theId", theId);
         ParamList.Add("@theName", theName);
 
-        DaoService.ExeSql(sql, ParamList);
+        DaoService.ExecuteNonQuery(System.Data.CommandType.Text, sql, ParamList);
     }
     #endregion
 
@@ -70,7 +70,7 @@ public partial class EMCutomerContractBDAL : MinoLix.DA.DAOBase
         ParamList.Clear();
         ParamList.Add("@pid", pid);
 
-        DaoService.ExeSql(sql, ParamList);
+        DaoService.ExecuteNonQuery(System.Data.CommandType.Text, sql, ParamList);
     }
 
     #endregion

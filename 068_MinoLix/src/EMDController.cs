@@ -357,31 +357,31 @@ public class EMDController
                 {
                     curTitle = "增加";
                     LangManage.getLanguage(102, out curTitle, out curTitle);
-                    ecm.addSubMenu("增加", curTitle, "add", "onclick", "cmd_AddData()");
+                    ecm.addSubMenu("增加", curTitle, "add", "onclick", "cmd_AddData()", false);
                 }
                 if (curPopedom.Modify)
                 {
                     curTitle = "修改";
                     LangManage.getLanguage(104, out curTitle, out curTitle);
-                    ecm.addSubMenu("修改", curTitle, "edit", "onclick", "cmd_ModifyData()");
+                    ecm.addSubMenu("修改", curTitle, "edit", "onclick", "cmd_ModifyData()", false);
                 }
                 if (curPopedom.Complement)
                 {
                     curTitle = "补充";
                     LangManage.getLanguage(122, out curTitle, out curTitle);
-                    ecm.addSubMenu("补充", curTitle, "edit", "onclick", "cmd_SupplyData()");
+                    ecm.addSubMenu("补充", curTitle, "edit", "onclick", "cmd_SupplyData()", false);
                 }
                 if (curPopedom.Browse)
                 {
                     curTitle = "浏览";
                     LangManage.getLanguage(105, out curTitle, out curTitle);
-                    ecm.addSubMenu("浏览", curTitle, "browse", "onclick", "cmd_BrowseData()");
+                    ecm.addSubMenu("浏览", curTitle, "browse", "onclick", "cmd_BrowseData()", false);
                 }
                 if (curPopedom.Delete)
                 {
                     curTitle = "删除";
                     LangManage.getLanguage(106, out curTitle, out curTitle);
-                    ecm.addSubMenu("删除", curTitle, "delete", "onclick", "cmd_DeleteData()");
+                    ecm.addSubMenu("删除", curTitle, "delete", "onclick", "cmd_DeleteData()", false);
 
                 }
 
@@ -390,17 +390,17 @@ public class EMDController
         }
         curTitle = "刷新";
         LangManage.getLanguage(109, out curTitle, out curTitle);
-        ecm.addSubMenu("刷新", curTitle, "refurbish", "onclick", "RefurbishMainData()");
+        ecm.addSubMenu("刷新", curTitle, "refurbish", "onclick", "RefurbishMainData()", false);
 
         if (IsFreeGridCol)
         {
             curTitle = "定格";
             LangManage.getLanguage(1002602, out curTitle, out curTitle);
-            ecm.addSubMenu("定格", curTitle, "dg", "onclick", "cmd_gridOutLoay('save')");
+            ecm.addSubMenu("定格", curTitle, "dg", "onclick", "cmd_gridOutLoay('save')", false);
             curTitle = "取消定格";
             LangManage.getLanguage(1002603, out curTitle, out curTitle);
-            ecm.addSubMenu("取消定格", curTitle, "", "onclick", "cmd_gridOutLoay('del')");
-            ecm.addSubMenu("取消过滤", "取消过滤", "", "onclick", "ClearDevMfilter()");
+            ecm.addSubMenu("取消定格", curTitle, "", "onclick", "cmd_gridOutLoay('del')", false);
+            ecm.addSubMenu("取消过滤", "取消过滤", "", "onclick", "ClearDevMfilter()", false);
         }
 
         oDiv.Controls.Add(ecm.creatMenu());

@@ -2,12 +2,10 @@ using System.Web;
 using MinoLix.Javascript;
 using MinoLix.LoginLogic;
 using Aspose;
-using ASTreeView;
 using MinoLix.Util.Str;
 using Aspose.Words.Tables;
 using MinoLix.DA;
 using MinoLix.Util.Xml;
-using Aspose.Words.Fields;
 using System.Drawing.Printing;
 
 public class EMFunBtnCreator_629 : EMCreateBtnBaseClass

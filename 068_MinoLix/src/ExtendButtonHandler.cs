@@ -61,6 +61,6 @@ public class ExtendButtonHandler : MinoLix.Handler.HandlerBaseClass
         button.ClassName = XmlOperator.GetInnerXml(Document, "ClassName");
         errorInfo = string.Empty;
         var control = ButConfig.GetCheckBtn(button);
-        return control.ICheckButtons(button, ref errorInfo);
+        return control.ICheckButtons(button, out errorInfo);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;

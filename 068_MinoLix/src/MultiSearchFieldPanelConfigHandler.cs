@@ -9,10 +9,8 @@ using DevExpress.Web.Data;
 using MinoLix.Util.DS;
 using System.Web.Util;
 using System.Web.Configuration;
-using database = MinoLix.DataBaseClient.Database;
 using parameter = MinoLix.DataBaseClient.EMParameter;
 using parameterList = MinoLix.DataBaseClient.EMParameterList;
-using unit_test = MinoLix.UnitTest.EMUnitTest;
 
 using String = System.String;
 using NLog;

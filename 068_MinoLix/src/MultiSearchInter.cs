@@ -6,7 +6,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Common.EmException;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;
-using RemObjects.SDK.SimpleAuth;
 using RemObjects.SDK;
 using System.Data.Common;
 using MinoLix.Util.DS;

@@ -1,3 +1,4 @@
+using System;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.Str;

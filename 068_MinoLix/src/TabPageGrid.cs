@@ -1,6 +1,5 @@
 using System.Web.UI.WebControls;
 using System.Data;
-using ASTreeView;
 using System.Web;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;

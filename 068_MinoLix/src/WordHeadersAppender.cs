@@ -55,13 +55,12 @@ public class WordHeadersAppender
             para.ParagraphBreakFont.Size = fontSize;
         }
 
-        para.ParagraphFormat.Alignment = paragraphAlignment switch
+        switch (paragraphAlignment)
         {
-            "Left" => ParagraphAlignment.Left,
-            "Right" => ParagraphAlignment.Right,
-            "Center" => ParagraphAlignment.Center,
-            _ => ParagraphAlignment.Left,
-        };
+            case "Right": para.ParagraphFormat.Alignment = ParagraphAlignment.Right; break;
+            case "Center": para.ParagraphFormat.Alignment = ParagraphAlignment.Center; break;
+            default: para.ParagraphFormat.Alignment = ParagraphAlignment.Left; break;
+        }
         return para;
     }
 }
