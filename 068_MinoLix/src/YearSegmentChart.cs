@@ -20,7 +20,7 @@ public class YearSegmentChart
 
     private int StartYear;  ///起始年
     private int EndYear;    ///结束年
-    private MinoLix.Common.Entity.DateStasticType StasticType; ///统计到什么级
+    private DateStasticType StasticType; ///统计到什么级
     private YearSegmentChartDAO dao;
     private DataTable ConfigDT;    ///配置信息
     private int FunCode;
