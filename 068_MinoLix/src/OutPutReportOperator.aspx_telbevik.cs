@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 
-public partial class WebPage_OutPutReport_Telbevik : MinoLix.EMPlatForms.EM_BSP.WebPopedom.EMSessionPage
+public partial class WebPage_OutPutReport_Telbevik : EMSessionPage
 {
     protected global::System.Web.UI.WebControls.Button Button1;
     protected global::System.Web.UI.WebControls.Button Button2;

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Language;
 
-public partial class WebPage_EMShortcutFunConfig_EMShortcutFunAndAddConfig : MinoLix.EMPlatForms.EM_BSP.WebPopedom.EMSessionPage
+public partial class WebPage_EMShortcutFunConfig_EMShortcutFunAndAddConfig : EMSessionPage
 {
     #region 界面元素
 

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using RemObjects.SDK.Types;
 using System.IO;
 
-public partial class WebPage_Remind_OutputReport : MinoLix.EMPlatForms.EM_BSP.WebPopedom.EMSessionPage
+public partial class WebPage_Remind_OutputReport : EMSessionPage
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 
