@@ -130,3 +130,13 @@ namespace RemObjects.SDK.Server.ClassFactories
     [AttributeUsage(AttributeTargets.Class)]
     public class StandardSingletonClassFactoryAttribute : Attribute { }
 }
+
+namespace RemObjects.SDK
+{
+    /// <summary>Holds the class factory attributes under the short prefix the services write (ClassFactories.StandardClassFactory).</summary>
+    public static class ClassFactories
+    {
+        /// <summary>A new service instance for every call.</summary>
+        public class StandardClassFactoryAttribute : RemObjects.SDK.Server.ClassFactories.StandardClassFactoryAttribute { }
+    }
+}

@@ -52,12 +52,22 @@ namespace RemObjects.SDK.Server
     }
 
     /// <summary>Base of the generated invokers: static Invoke_Method(IROService, IMessage, IServerChannelInfo, out ResponseOptions).</summary>
-    public class Invoker { }
+    public class Invoker
+    {
+        /// <summary>The registry reads a service's invoker and activator from its [Service] attribute, so there is nothing more to set up.</summary>
+        protected void __setupServiceInfo() { }
+    }
+
+    /// <summary>Base of hand-written invokers: dispatches like the generated ones.</summary>
+    public class ServiceInvoker : Invoker { }
 
     /// <summary>Makes the service instance a call runs on.</summary>
     public abstract class ServiceActivator
     {
         public abstract IROService CreateInstance();
+
+        /// <summary>The registry reads a service's invoker and activator from its [Service] attribute, so there is nothing more to set up.</summary>
+        protected void __setupServiceInfo() { }
     }
 
     /// <summary>

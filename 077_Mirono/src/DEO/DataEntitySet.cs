@@ -101,6 +101,22 @@ namespace Mirono.DEO
         }
 
         /// <summary>
+        /// Returns the values of one property of the items whose property equals the value;
+        /// with distinct each value stands once
+        /// </summary>
+        public object[] SelectPropertyArray(string propertyName, object value, string selectPropertyName, bool distinct)
+        {
+            List<object> l = new List<object>();
+            foreach (DataEntity de in SelectEntityList(propertyName, value))
+            {
+                object v = de.GetValue(selectPropertyName);
+                if (!distinct || !l.Contains(v))
+                    l.Add(v);
+            }
+            return l.ToArray();
+        }
+
+        /// <summary>
         /// Returns a new set of the same type holding the items whose property equals the value
         /// </summary>
         public DataEntitySet SelectEntitySet(string propertyName, object value)

@@ -112,6 +112,13 @@ namespace MinoLix.Tests.Server075
             Assert.False(tree.GetAllTableData("项目编号", "项目表", out answer, out errMsg));
             Assert.Equal("", answer);
             Assert.NotEqual("", errMsg);
+
+            // GanttService: the DAO's own error comes back in ErrMsg
+            string plan, detail, assigned;
+            var gantt = server.Proxy(ContractMgrService.ROService.GanttService.CoGanttService.Create);
+            Assert.False(gantt.GetGanttDS("NP001", out plan, out detail, out assigned, out errMsg));
+            Assert.Equal("", plan);
+            Assert.NotEqual("", errMsg);
         }
     }
 }

@@ -27,6 +27,7 @@ using ContractMgrService.ROService.BusinessCooperation;
 using ContractMgrService.UI.Logic;
 using MinoLix.EMData;
 using MinoLix.Util.DS;
+using MinoLix.SelriVio;
 
 namespace ContractMgrService.ROService
 {

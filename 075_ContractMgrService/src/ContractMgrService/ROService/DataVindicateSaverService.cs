@@ -1,5 +1,6 @@
 using ContractMgrService.ROService.DataVindicateServer;
 using RemObjects.SDK.Server;
+using RemObjects.SDK.Server.ClassFactories;
 using ContractMgrService.ROService.CheckDataServer;
 
 namespace ContractMgrService.ROService

@@ -1,4 +1,5 @@
 using RemObjects.SDK.Server;
+using RemObjects.SDK.Server.ClassFactories;
 using EMEnum;
 
 namespace MinoLix.CreateControls

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using RemObjects.SDK;
 using RemObjects.SDK.Server;
+using RemObjects.SDK.Server.ClassFactories;
 using ContractMgrService.ROService.SysModuleAssociateConfigServer;
 
 namespace ContractMgrService.ROService.SysModuleAssociateConfigServer

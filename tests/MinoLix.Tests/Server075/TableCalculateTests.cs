@@ -1,0 +1,53 @@
+using System.Data;
+using MinoLix.Util.Calculator;
+using Xunit;
+
+namespace MinoLix.Tests.Server075
+{
+    /// <summary>The calculated fields of a module's rows, as BusinessData has EMTableCalculate fill them before saving.</summary>
+    public class TableCalculateTests
+    {
+        static DataSet Rows()
+        {
+            DataTable t = new DataTable("合同明细");
+            t.Columns.Add("单价", typeof(decimal));
+            t.Columns.Add("数量", typeof(decimal));
+            t.Columns.Add("金额", typeof(decimal));
+            t.Rows.Add(2.5m, 4m, 0m);
+            t.Rows.Add(10m, 3m, 0m);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(t);
+            return ds;
+        }
+
+        static DataSet Config(params string[] fieldAndExpression)
+        {
+            DataTable t = new DataTable("EMExpressionCalculate");
+            t.Columns.Add("CalculateFieldName");
+            t.Columns.Add("Expression");
+            for (int i = 0; i < fieldAndExpression.Length; i += 2)
+                t.Rows.Add(fieldAndExpression[i], fieldAndExpression[i + 1]);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(t);
+            return ds;
+        }
+
+        [Fact]
+        public void EachRowGetsItsFormulaResultAndTheResultColumnIsGone()
+        {
+            DataSet rows = Rows();
+            new EMTableCalculate().TableCalculator(rows, Config("金额", "单价*数量"));
+            Assert.Equal(10m, rows.Tables[0].Rows[0]["金额"]);
+            Assert.Equal(30m, rows.Tables[0].Rows[1]["金额"]);
+            Assert.Equal(3, rows.Tables[0].Columns.Count);
+        }
+
+        [Fact]
+        public void FormulasForFieldsTheRowsLackAreSkipped()
+        {
+            DataSet rows = Rows();
+            new EMTableCalculate().TableCalculator(rows, Config("税额", "金额*0.17", "金额", "单价+数量"));
+            Assert.Equal(6.5m, rows.Tables[0].Rows[0]["金额"]);
+        }
+    }
+}
