@@ -119,6 +119,12 @@ namespace MinoLix.Tests.Server075
             Assert.False(gantt.GetGanttDS("NP001", out plan, out detail, out assigned, out errMsg));
             Assert.Equal("", plan);
             Assert.NotEqual("", errMsg);
+
+            // OtherServer
+            var other = server.Proxy(ContractMgrService.ROService.OtherServer.CoOtherService.Create);
+            Assert.False(other.SaveContractContent("C001", out answer, out plan, out errMsg));
+            Assert.Equal("", plan);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }
