@@ -58,21 +58,6 @@ namespace RemObjects.SDK
         public MethodType MessageType { get; set; }
     }
 
-    /// <summary>Who wrote a service or method, when, and what it does.</summary>
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class InfoAttribute : Attribute
-    {
-        public InfoAttribute(string anAuthor, string aDate, string aDescription)
-        {
-            Author = anAuthor;
-            Date = aDate;
-            Description = aDescription;
-        }
-        public string Author { get; private set; }
-        public string Date { get; private set; }
-        public string Description { get; private set; }
-    }
-
     /// <summary>Marks a method of a service interface as callable remotely.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class RemoteMethodAttribute : Attribute { }

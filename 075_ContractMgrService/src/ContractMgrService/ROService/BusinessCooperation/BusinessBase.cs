@@ -240,7 +240,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// <param name="imagePath">按钮的图片路径</param>
         /// <param name="enabled">按钮是否有效</param>
         /// <returns>返回按钮，以字符串方式</returns>
-        protected string GenerateSingleButton(string id, string functionName, string caption, string title, string imagePath, bool enabled)
+        protected string GenerateSingleButton(string id, string functionName, string caption, string title, string imagePath, bool enabled = true)
         {
             StringBuilder sb = new StringBuilder();
             string enabledStr = string.Empty;

@@ -131,6 +131,14 @@ namespace ContractMgrService.ROService.RemindServer
          }
 
          /// <summary>
+         /// 添加提醒；邮件、短信及其发送标志不设，保持提醒信息表的默认值
+         /// </summary>
+         public bool AddRemind(string remindSubject, string sourceID, int funCode, string[] remindeeID, string principal, string remindType, object deleteManually)
+         {
+             return AddRemind(remindSubject, sourceID, funCode, remindeeID, principal, remindType, deleteManually, null, null, null, null);
+         }
+
+         /// <summary>
          /// 增加提醒信息
          /// </summary>
          /// <param name="remindSubject">提醒主题</param>
