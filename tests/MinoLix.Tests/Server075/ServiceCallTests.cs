@@ -125,6 +125,11 @@ namespace MinoLix.Tests.Server075
             Assert.False(other.SaveContractContent("C001", out answer, out plan, out errMsg));
             Assert.Equal("", plan);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Remind (BusinessRemind over Logic/BusinessCooperation's BusinessRemin)
+            var remind = server.Proxy(MinoLix.Remind.BusinessRemind.CoBusinessRemind.Create);
+            Assert.False(remind.SaveBusinessRemindInfo(1001, "HT001", "U001", "U002,U003", "请尽快处理", out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }

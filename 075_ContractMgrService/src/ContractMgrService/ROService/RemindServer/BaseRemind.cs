@@ -139,6 +139,14 @@ namespace ContractMgrService.ROService.RemindServer
          }
 
          /// <summary>
+         /// 添加带提醒内容的提醒；可否手动删除、邮件、短信及其发送标志不设，保持提醒信息表的默认值
+         /// </summary>
+         public bool AddRemind(string remindSubject, string sourceID, int funCode, string[] remindeeID, string principal, string content, string remindType)
+         {
+             return AddRemind(remindSubject, sourceID, funCode, remindeeID, principal, content, remindType, null, null, null, null, null);
+         }
+
+         /// <summary>
          /// 增加提醒信息
          /// </summary>
          /// <param name="remindSubject">提醒主题</param>
