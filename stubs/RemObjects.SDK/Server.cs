@@ -58,9 +58,6 @@ namespace RemObjects.SDK.Server
         protected void __setupServiceInfo() { }
     }
 
-    /// <summary>Base of hand-written invokers: dispatches like the generated ones.</summary>
-    public class ServiceInvoker : Invoker { }
-
     /// <summary>Makes the service instance a call runs on.</summary>
     public abstract class ServiceActivator
     {

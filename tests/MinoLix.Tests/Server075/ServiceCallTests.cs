@@ -130,6 +130,12 @@ namespace MinoLix.Tests.Server075
             var remind = server.Proxy(MinoLix.Remind.BusinessRemind.CoBusinessRemind.Create);
             Assert.False(remind.SaveBusinessRemindInfo(1001, "HT001", "U001", "U002,U003", "请尽快处理", out errMsg));
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Rem (EmpRemService over the employee business layer)
+            var employees = server.Proxy(MinoLix.Rem.Employee.CoEmpRemService.Create);
+            Assert.False(employees.GetEmpViewSchema(out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }
