@@ -136,6 +136,12 @@ namespace MinoLix.Tests.Server075
             Assert.False(employees.GetEmpViewSchema(out answer, out errMsg));
             Assert.Equal("", answer);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // SystemTools' log service over MinoLix.BL's LogManager: the connection error itself comes back
+            var log = server.Proxy(ContractMgrService.ROService.SystemTools.CoLogManagerRem.Create);
+            Assert.False(log.GetLogSchema("登录日志", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.NotEqual("", errMsg);
         }
     }
 }
