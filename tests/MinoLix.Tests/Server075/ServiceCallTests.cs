@@ -142,6 +142,12 @@ namespace MinoLix.Tests.Server075
             Assert.False(log.GetLogSchema("登录日志", out answer, out errMsg));
             Assert.Equal("", answer);
             Assert.NotEqual("", errMsg);
+
+            // TempDataStore
+            var store = server.Proxy(ContractMgrService.ROService.TempDataStore.CoTempDataStoreService.Create);
+            Assert.False(store.LoadDataSet("K1", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }
