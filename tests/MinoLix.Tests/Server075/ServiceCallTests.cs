@@ -148,6 +148,11 @@ namespace MinoLix.Tests.Server075
             Assert.False(store.LoadDataSet("K1", out answer, out errMsg));
             Assert.Equal("", answer);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Logic's GridColumnCaptionConfigServer under its service
+            var captions = server.Proxy(Your.Namespaces.Goes.Here.CoGridColumnCaptionConfigService.Create);
+            Assert.False(captions.GetTableSchema("合同表", out answer, out errMsg));
+            Assert.NotEqual("", errMsg);
         }
     }
 }

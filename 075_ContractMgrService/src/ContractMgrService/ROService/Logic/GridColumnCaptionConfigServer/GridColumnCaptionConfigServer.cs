@@ -332,13 +332,13 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
             errMsg = string.Empty;
             MinoLix.DataBaseClient.EMParameterList paraList = null;
 
-            Common.Tran.IEMDbTranOperate dbOpertor = null;
+            ContractMgrService.ROService.Common.Tran.IEMDbTranOperate dbOpertor = null;
             try
             {
                 string sql = SqlUtil.GetSelSql("*", viewName, "1<>1");
                 DataSet viewDs = this.dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dbOpertor = new Common.Tran.EMDbTranOperateFactory().Instance();
+                dbOpertor = new ContractMgrService.ROService.Common.Tran.EMDbTranOperateFactory().Instance();
                 
                 //取字段表数据
                 dbOpertor.Sql = SqlUtil.GetSelSql("*", "SysBaseViewFindConfig", "GNID=@funId and 视图名称=@viewName");
