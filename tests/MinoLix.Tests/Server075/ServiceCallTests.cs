@@ -153,6 +153,12 @@ namespace MinoLix.Tests.Server075
             var captions = server.Proxy(Your.Namespaces.Goes.Here.CoGridColumnCaptionConfigService.Create);
             Assert.False(captions.GetTableSchema("合同表", out answer, out errMsg));
             Assert.NotEqual("", errMsg);
+
+            // Logic/Data's history versions
+            var history = server.Proxy(ContractMgrService.ROService.Logic.Data.HistroyVerManger.CoHistroyVerMangerService.Create);
+            Assert.False(history.Load(1001, "HT001", "Main", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }

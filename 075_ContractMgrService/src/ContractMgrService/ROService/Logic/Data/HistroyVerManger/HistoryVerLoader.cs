@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.EMBase;
-using System.EMBase.DBUtility;
 using ContractMgrService.ROService.Common;
 using MinoLix.Common.EmException;
 using MinoLix.DataBaseClient;

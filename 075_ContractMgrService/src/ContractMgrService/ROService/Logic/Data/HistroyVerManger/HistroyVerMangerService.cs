@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using RemObjects.SDK;
 using RemObjects.SDK.Server;
 namespace ContractMgrService.ROService.Logic.Data.HistroyVerManger
 {
