@@ -3,4 +3,5 @@ public partial class AlviNo_OtherModule_GlobalConfiguration_GlobalConfigurationO
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     protected global::System.Web.UI.WebControls.CheckBox chbAutoprincipal;
     protected global::System.Web.UI.WebControls.CheckBox chbRecordPageAccessLog;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl TrPrintPost;
 }

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DController_DControllersplitter" %>
+<%@ Register Src="~/KdGoodsCat/EMFastSearchPanel.ascx" TagPrefix="uc" TagName="EMFastSearchPanel" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
@@ -30,7 +31,7 @@
 <input type="hidden" id="HidRowCountAppKey" runat="server" />
 <input type="hidden" id="hidTreeType" runat="server" />
 <input type="hidden" id="hidtxtTelbeVikFangAn" runat="server" />
-<dx:ASPxGridView ID="MainGridData" runat="server" />
+<dx:ASPxGridView ID="MainGridData" runat="server" OnCustomCallback="MainGridData_CustomCallback" OnBeforeGetCallbackResult="MainGridData_BeforeGetCallbackResult" OnHtmlRowPrepared="MainGridData_HtmlRowPrepared" OnHtmlDataCellPrepared="MainGridData_HtmlDataCellPrepared" />
 <dx:ASPxMenu ID="OperatorBtnMenu" runat="server" />
 <table id="tabFastStat" runat="server"><tr><td></td></tr></table>
 <table><tr><td id="Td1" runat="server"></td></tr></table>
@@ -63,6 +64,7 @@
 <input type="hidden" id="txtSearchGUID" runat="server" />
 <input type="hidden" id="txtTitle" runat="server" />
 <input type="hidden" id="txtUserCode" runat="server" />
+<uc:EMFastSearchPanel ID="EMFastSearchPanel1" runat="server" />
 </form>
 </body>
 </html>
