@@ -91,6 +91,14 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void CooperationRaisesOnTheServerWhenItsXmlIsNotWellFormed()
+        {
+            var cooperation = server.Proxy(ContractMgrService.ROService.BusinessCooperation.CoCooperationService.Create);
+            ServerException error = Assert.Throws<ServerException>(() => cooperation.PopedomToClick("<root>", "SHARE"));
+            Assert.Equal("XmlException", error.ServerClassName);
+        }
+
+        [Fact]
         public void JobsThatQueryAnswerFalseWithTheErrorWhenNoSqlServerIsThere()
         {
             string answer, errMsg;

@@ -40,7 +40,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             string auditUserID = XmlOperator.GetInnerText(xmlDocument, "审核人编号");
             string auditUserName = XmlOperator.GetInnerText(xmlDocument, "审核人姓名");
             SqlDataAdapter adapter = (SqlDataAdapter)tempinf.GetDBDataAdapter();
-            adapter.SelectCommand = (SqlCommand)tempinf.GetDbCommand("select * from 审核记录表");
+            adapter.SelectCommand = (SqlCommand)tempinf.GetDbCommand("select * from 审核记录表", null);
             SqlCommandBuilder builder = new SqlCommandBuilder(adapter);
 
             DataRow dataRow = cooperationHistory.Tables[0].NewRow();
@@ -437,7 +437,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             SqlCommandBuilder buildre = new SqlCommandBuilder(adapter);
 
             string sql = "select * from 审核记录表 where 1<>1";
-            SqlCommand cmd = (SqlCommand)tempinf.GetDbCommand(sql);
+            SqlCommand cmd = (SqlCommand)tempinf.GetDbCommand(sql, null);
             adapter.SelectCommand = cmd;
 
             DataRow[] dataRow = cooperationHistory.Tables[0].Select(recordFilter);
