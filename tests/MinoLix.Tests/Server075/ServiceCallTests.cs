@@ -162,6 +162,11 @@ namespace MinoLix.Tests.Server075
             Assert.False(captions.GetTableSchema("合同表", out answer, out errMsg));
             Assert.NotEqual("", errMsg);
 
+            // ControlPosServer
+            var positions = server.Proxy(ContractMgrService.ROService.ControlPosServer.CoControlPosService.Create);
+            Assert.False(positions.DeleteControlPos(1001, out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
             // Logic/Data's history versions
             var history = server.Proxy(ContractMgrService.ROService.Logic.Data.HistroyVerManger.CoHistroyVerMangerService.Create);
             Assert.False(history.Load(1001, "HT001", "Main", out answer, out errMsg));

@@ -38,7 +38,7 @@ namespace ContractMgrService.ROService.ControlPosServer
             catch (Exception ex)
             {
                 walkResult = false;
-                errMsg = ex.GetMessageAndLogByException();
+                errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
             }
             return walkResult;
         }
@@ -106,7 +106,7 @@ namespace ContractMgrService.ROService.ControlPosServer
             catch (Exception ex)
             {
                 walkResult = false;
-                errMsg = ex.GetMessageAndLogByException();
+                errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
             }
             return walkResult;
         }
