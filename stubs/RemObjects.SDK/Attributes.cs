@@ -58,21 +58,6 @@ namespace RemObjects.SDK
         public MethodType MessageType { get; set; }
     }
 
-    /// <summary>Who wrote a service or method, when, and what it does.</summary>
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class InfoAttribute : Attribute
-    {
-        public InfoAttribute(string anAuthor, string aDate, string aDescription)
-        {
-            Author = anAuthor;
-            Date = aDate;
-            Description = aDescription;
-        }
-        public string Author { get; private set; }
-        public string Date { get; private set; }
-        public string Description { get; private set; }
-    }
-
     /// <summary>Marks a method of a service interface as callable remotely.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class RemoteMethodAttribute : Attribute { }
@@ -134,4 +119,14 @@ namespace RemObjects.SDK.Server.ClassFactories
     /// <summary>One service instance serves every call.</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public class StandardSingletonClassFactoryAttribute : Attribute { }
+}
+
+namespace RemObjects.SDK
+{
+    /// <summary>Holds the class factory attributes under the short prefix the services write (ClassFactories.StandardClassFactory).</summary>
+    public static class ClassFactories
+    {
+        /// <summary>A new service instance for every call.</summary>
+        public class StandardClassFactoryAttribute : RemObjects.SDK.Server.ClassFactories.StandardClassFactoryAttribute { }
+    }
 }

@@ -91,6 +91,14 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void CooperationRaisesOnTheServerWhenItsXmlIsNotWellFormed()
+        {
+            var cooperation = server.Proxy(ContractMgrService.ROService.BusinessCooperation.CoCooperationService.Create);
+            ServerException error = Assert.Throws<ServerException>(() => cooperation.PopedomToClick("<root>", "SHARE"));
+            Assert.Equal("XmlException", error.ServerClassName);
+        }
+
+        [Fact]
         public void JobsThatQueryAnswerFalseWithTheErrorWhenNoSqlServerIsThere()
         {
             string answer, errMsg;
@@ -112,6 +120,58 @@ namespace MinoLix.Tests.Server075
             Assert.False(tree.GetAllTableData("项目编号", "项目表", out answer, out errMsg));
             Assert.Equal("", answer);
             Assert.NotEqual("", errMsg);
+
+            // GanttService: the DAO's own error comes back in ErrMsg
+            string plan, detail, assigned;
+            var gantt = server.Proxy(ContractMgrService.ROService.GanttService.CoGanttService.Create);
+            Assert.False(gantt.GetGanttDS("NP001", out plan, out detail, out assigned, out errMsg));
+            Assert.Equal("", plan);
+            Assert.NotEqual("", errMsg);
+
+            // OtherServer
+            var other = server.Proxy(ContractMgrService.ROService.OtherServer.CoOtherService.Create);
+            Assert.False(other.SaveContractContent("C001", out answer, out plan, out errMsg));
+            Assert.Equal("", plan);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Remind (BusinessRemind over Logic/BusinessCooperation's BusinessRemin)
+            var remind = server.Proxy(MinoLix.Remind.BusinessRemind.CoBusinessRemind.Create);
+            Assert.False(remind.SaveBusinessRemindInfo(1001, "HT001", "U001", "U002,U003", "请尽快处理", out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Rem (EmpRemService over the employee business layer)
+            var employees = server.Proxy(MinoLix.Rem.Employee.CoEmpRemService.Create);
+            Assert.False(employees.GetEmpViewSchema(out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // SystemTools' log service over MinoLix.BL's LogManager: the connection error itself comes back
+            var log = server.Proxy(ContractMgrService.ROService.SystemTools.CoLogManagerRem.Create);
+            Assert.False(log.GetLogSchema("登录日志", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.NotEqual("", errMsg);
+
+            // TempDataStore
+            var store = server.Proxy(ContractMgrService.ROService.TempDataStore.CoTempDataStoreService.Create);
+            Assert.False(store.LoadDataSet("K1", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Logic's GridColumnCaptionConfigServer under its service
+            var captions = server.Proxy(Your.Namespaces.Goes.Here.CoGridColumnCaptionConfigService.Create);
+            Assert.False(captions.GetTableSchema("合同表", out answer, out errMsg));
+            Assert.NotEqual("", errMsg);
+
+            // ControlPosServer
+            var positions = server.Proxy(ContractMgrService.ROService.ControlPosServer.CoControlPosService.Create);
+            Assert.False(positions.DeleteControlPos(1001, out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // Logic/Data's history versions
+            var history = server.Proxy(ContractMgrService.ROService.Logic.Data.HistroyVerManger.CoHistroyVerMangerService.Create);
+            Assert.False(history.Load(1001, "HT001", "Main", out answer, out errMsg));
+            Assert.Equal("", answer);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
     }
 }
