@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
 using Xunit;
@@ -56,6 +57,38 @@ namespace MinoLix.Tests.Server
             Assert.Throws<ApplicationException>(() => option.FtpPort = 65536);
             Assert.Equal(GloConst.MessageConst.PORT_ERROR, option.ErrorMessage);
             Assert.Equal(65535, option.FtpPort);
+        }
+
+        // what frmOption's Apply rests on: the port it hands to ServerOption is saved into DBConfig.xml
+        [Theory]
+        [InlineData("<root><DBConnection><IsEncrypt>false</IsEncrypt></DBConnection><TcpPort>8090</TcpPort></root>")]
+        [InlineData("<root><DBConnection><IsEncrypt>false</IsEncrypt></DBConnection></root>")]
+        public void SavedTcpPortIsWrittenToDBConfigAndReadBack(string dbConfig)
+        {
+            File.WriteAllText("DBConfig.xml", dbConfig);
+            ServerOption option = new ServerOption();
+            option.Load();
+            option.TcpPort = 9321;
+
+            option.Save();
+
+            XmlDocument saved = new XmlDocument();
+            saved.Load("DBConfig.xml");
+            Assert.Equal("9321", saved.DocumentElement["TcpPort"].InnerText);
+            Assert.Equal("false", saved.DocumentElement["DBConnection"]["IsEncrypt"].InnerText);
+            ServerOption reread = new ServerOption();
+            reread.Load();
+            Assert.Equal(9321, reread.TcpPort);
+        }
+
+        [Fact]
+        public void SaveWithoutASettingsFileFailsAndSaysWhy()
+        {
+            ServerOption option = new ServerOption();
+            option.TcpPort = 9321;
+            Assert.False(option.Save());
+            Assert.NotNull(option.ErrorMessage);
+            Assert.False(File.Exists("DBConfig.xml"));
         }
     }
 }
