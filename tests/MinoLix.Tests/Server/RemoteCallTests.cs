@@ -16,66 +16,24 @@ namespace MinoLix.Tests.Server
     /// </summary>
     public class RemoteCallTests
     {
-        sealed class RunningServer : IDisposable
+        static ICiteEmployeeService CiteEmployeeService(RunningServer server)
         {
-            readonly string dir = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N"));
-            readonly Process process;
-            public readonly int Port;
-
-            public RunningServer(string isEncrypt, string connectionString)
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, "DBConfig.xml"),
-                    "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><DBConnection><IsEncrypt>" + isEncrypt
-                    + "</IsEncrypt><ConnectionString>" + connectionString + "</ConnectionString></DBConnection><TcpPort>"
-                    + Port + "</TcpPort></root>");
-                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe");
-                // the server opens its window, so it runs on a virtual display, in a process group of its own
-                // the server opens its window, so it runs on a virtual display
-                ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a mono \"" + exe + "\"");
-                start.RedirectStandardError = true;
-                start.WorkingDirectory = dir;
-                start.UseShellExecute = false;
-                start.RedirectStandardOutput = true;
-                process = Process.Start(start);
-                process.ErrorDataReceived += delegate { };
-                process.BeginErrorReadLine();
-                string line = process.StandardOutput.ReadLine();
-                if (line == null || !line.StartsWith("ContractMgrService listening")) Dispose();
-                Assert.Equal("ContractMgrService listening on TCP port " + Port, line);
-            }
-
-            public ICiteEmployeeService CiteEmployeeService()
-            {
-                BinMessage message = new BinMessage();
-                message.UseCompression = true;
-                message.MaxMessageSize = 50 * 1024 * 1024;
-                IpTcpClientChannel channel = new IpTcpClientChannel();
-                channel.Port = Port;
-                channel.Hostname = "127.0.0.1";
-                channel.Timeout = 120;
-                return CoCiteEmployeeService.Create(message, channel);
-            }
-
-            public void Dispose()
-            {
-                // xvfb-run's children (the server and the display) first, then xvfb-run itself
-                if (!process.HasExited) { Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit(); process.Kill(); }
-                process.WaitForExit();
-                Directory.Delete(dir, true);
-            }
+            BinMessage message = new BinMessage();
+            message.UseCompression = true;
+            message.MaxMessageSize = 50 * 1024 * 1024;
+            IpTcpClientChannel channel = new IpTcpClientChannel();
+            channel.Port = server.Port;
+            channel.Hostname = "127.0.0.1";
+            channel.Timeout = 120;
+            return CoCiteEmployeeService.Create(message, channel);
         }
 
         [Fact]
         public void CallRunsTheServiceOnTheServerAndBringsBackItsAnswer()
         {
-            using (RunningServer server = new RunningServer("false", "Data Source=127.0.0.1;Initial Catalog=CM"))
+            using (RunningServer server = new RunningServer())
             {
-                ICiteEmployeeService service = server.CiteEmployeeService();
+                ICiteEmployeeService service = CiteEmployeeService(server);
                 string dataXml, errMsg;
 
                 // no condition: no query, an empty answer

@@ -13,60 +13,11 @@ namespace MinoLix.Tests.Server075
     /// ContractMgrService.exe started in a folder with its DBConfig.xml (a SQL Server on 127.0.0.1 that is not
     /// there), one call per service folder through the client proxy, the server channel and the service's invoker.
     /// </summary>
-    public class ServiceCallTests : IClassFixture<ServiceCallTests.Server>
+    public class ServiceCallTests : IClassFixture<MinoLix.Tests.Server.RunningServer>
     {
-        public sealed class Server : IDisposable
-        {
-            readonly string dir = Path.Combine(Path.GetTempPath(), "server075-" + Guid.NewGuid().ToString("N"));
-            readonly Process process;
-            readonly int port;
+        readonly MinoLix.Tests.Server.RunningServer server;
 
-            public Server()
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, "DBConfig.xml"),
-                    "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><DBConnection><IsEncrypt>false</IsEncrypt>"
-                    + "<ConnectionString>Data Source=127.0.0.1;Initial Catalog=CM;Connect Timeout=1</ConnectionString>"
-                    + "</DBConnection><TcpPort>" + port + "</TcpPort></root>");
-                // the server opens its window, so it runs on a virtual display
-                ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a mono \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractMgrService.exe") + "\"");
-                start.RedirectStandardError = true;
-                start.WorkingDirectory = dir;
-                start.UseShellExecute = false;
-                start.RedirectStandardOutput = true;
-                process = Process.Start(start);
-                process.ErrorDataReceived += delegate { };
-                process.BeginErrorReadLine();
-                string line = process.StandardOutput.ReadLine();
-                if (line == null || !line.StartsWith("ContractMgrService listening")) Dispose();
-                Assert.Equal("ContractMgrService listening on TCP port " + port, line);
-            }
-
-            public T Proxy<T>(Func<IMessage, IClientChannel, T> create)
-            {
-                IpTcpClientChannel channel = new IpTcpClientChannel();
-                channel.Hostname = "127.0.0.1";
-                channel.Port = port;
-                channel.Timeout = 120;
-                return create(new BinMessage(), channel);
-            }
-
-            public void Dispose()
-            {
-                // xvfb-run's children (the server and the display) first, then xvfb-run itself
-                if (!process.HasExited) { Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit(); process.Kill(); }
-                process.WaitForExit();
-                Directory.Delete(dir, true);
-            }
-        }
-
-        readonly Server server;
-
-        public ServiceCallTests(Server aServer)
+        public ServiceCallTests(MinoLix.Tests.Server.RunningServer aServer)
         {
             server = aServer;
         }
