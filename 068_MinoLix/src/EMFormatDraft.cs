@@ -103,7 +103,7 @@ public class EMFormatDraft : System.Web.UI.Page
         bool result = true;
         // The service is obtained before the empty-GUID check, so it is created even for requests
         // that get rejected.
-        MinoLix.DA.AccessROServer server = new MinoLix.DA.AccessROServer();
+        AccessROServer server = new AccessROServer();
         MinoLix.FormatDraft.IDraftUrlCheckService srv  = server.GetContraftDraftUrl();
         if(string.IsNullOrEmpty(sGuid))
         {

@@ -1,4 +1,5 @@
 using System.ServiceModel;
+using MinoLix;
 
 /// <summary>
 /// 套打报表WCF服务接口
