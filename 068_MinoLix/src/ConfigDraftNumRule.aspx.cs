@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util.Xml;
 using System.Xml;
+using RalroRiaV11;
 
 public partial class WebPage_FormatHTDraft_ConfigDraftNumRule : System.Web.UI.Page
 {

@@ -4,6 +4,7 @@ using System.Web;
 using System.Data.SqlClient;
 using System.Text;
 using MinoLix.Util.Xml;
+using EntityClass.Sign;
 
 /// <summary>
 /// 处理签名控件请求

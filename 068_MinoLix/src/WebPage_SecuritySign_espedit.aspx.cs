@@ -9,6 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using MinoLix.Language;
+using EntityClass.Sign;
 
 public partial class WebPage_SecuritySign_espedit : EMSessionPage, System.Web.SessionState.IRequiresSessionState
 {

@@ -1,5 +1,6 @@
 using System.Web;
 using MinoLix.Handler;
+using RalroRiaV11;
 
 public class ZenvaLorHandler : HandlerBaseClass
 {

@@ -149,7 +149,7 @@ namespace MinoLix.EMAppendFile
             string outFieldCaption, outerror;
             assist.GetGridFieldCaption("附加文件表", Langguage, out outFieldCaption, out outerror);
             DataSet FieldCaptionDS = DSXmlConvertor.GetDSFromXml(outFieldCaption);
-            MinoLix.ExceptionUtil.TranslateDataSet.ModifyDataSetCaption_Language(ds, FieldCaptionDS);
+            global::TranslateDataSet.ModifyDataSetCaption_Language(ds, FieldCaptionDS);
             #endregion
             EMGrid AppendFileGrid = new EMGrid();
             AppendFileGrid.ID = "AppendFile";
@@ -235,7 +235,7 @@ namespace MinoLix.EMAppendFile
                 MinoLix.frameworkCommon.DAL.FieldCaptionTranslaterDAL fieldCaptionTranslaterDAL = new MinoLix.frameworkCommon.DAL.FieldCaptionTranslaterDAL();
                 DataSet outFieldCaptionDs;
                 fieldCaptionTranslaterDAL.RetrieveConfigTableFieldCaptionDS(lang, "附加文件表", out outFieldCaptionDs);
-                MinoLix.ExceptionUtil.TranslateDataSet.ModifyDataSetCaption_Language(ds_FileData, outFieldCaptionDs);
+                global::TranslateDataSet.ModifyDataSetCaption_Language(ds_FileData, outFieldCaptionDs);
                
                 result = CreateFileListHtml(ds_FileData, bool_appendFileGrid);
 
@@ -260,7 +260,7 @@ namespace MinoLix.EMAppendFile
                 MinoLix.frameworkCommon.DAL.FieldCaptionTranslaterDAL fieldCaptionTranslaterDAL = new MinoLix.frameworkCommon.DAL.FieldCaptionTranslaterDAL();
                 DataSet outFieldCaptionDs;
                 fieldCaptionTranslaterDAL.RetrieveConfigTableFieldCaptionDS(lang, "附加文件表", out outFieldCaptionDs);
-                MinoLix.ExceptionUtil.TranslateDataSet.ModifyDataSetCaption_Language(ds_FileData, outFieldCaptionDs);
+                global::TranslateDataSet.ModifyDataSetCaption_Language(ds_FileData, outFieldCaptionDs);
                 result=CreateFileListHtml(ds_FileData, bool_appendFileGrid);
             }
             return result;
