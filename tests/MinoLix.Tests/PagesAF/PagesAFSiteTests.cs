@@ -10,7 +10,7 @@ namespace MinoLix.Tests.PagesAF
     /// Pages A-F opened on the web site as the README starts it (the web tests' host, one site at a time).
     /// </summary>
     [Collection("web site")]
-    public class PagesAFSiteTests : IClassFixture<WebSiteTests.Site>
+    public class PagesAFSiteTests
     {
         readonly WebSiteTests.Site site;
 

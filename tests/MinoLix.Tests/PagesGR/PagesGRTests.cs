@@ -7,18 +7,14 @@ using Xunit;
 namespace MinoLix.Tests.PagesGR
 {
     /// <summary>Pages G-R opened on the running site (the web tests' own host, started for this class).</summary>
-    public class PagesGRTests : IClassFixture<WebSiteTests.Site>
+    [Collection("web site")]
+    public class PagesGRTests
     {
         readonly WebSiteTests.Site site;
 
         public PagesGRTests(WebSiteTests.Site site)
         {
             this.site = site;
-        }
-
-        static string Text(HttpWebResponse response)
-        {
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
         }
 
         [Fact]
@@ -28,7 +24,7 @@ namespace MinoLix.Tests.PagesGR
             using (HttpWebResponse answer = site.Get("WebPage/Office/OfficeWordcComPares.aspx?sj=2020-01-02&user=5byg5LiJ"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("与文档对比--版本保存时间：2020-01-02--版本保存人：张三", Text(answer));
+                Assert.Contains("与文档对比--版本保存时间：2020-01-02--版本保存人：张三", WebSiteTests.Site.Text(answer));
             }
         }
 
@@ -37,7 +33,7 @@ namespace MinoLix.Tests.PagesGR
         {
             using (HttpWebResponse answer = site.Get("MessageInfo.aspx"))
             {
-                string page = Text(answer);
+                string page = WebSiteTests.Site.Text(answer);
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
                 Assert.Contains("prilelor--提示信息", page);
                 Assert.Contains("<div id=\"divPromptInfo\" style=\"height:525px;\"></div>", page);

@@ -12,7 +12,8 @@ namespace MinoLix.Tests.PagesSZ
     /// Pages S-Z opened on the web site as the README starts it (the web tests' host; the runner runs the classes
     /// one after another, so no two sites run at once).
     /// </summary>
-    public class PagesSZTests : IClassFixture<WebSiteTests.Site>
+    [Collection("web site")]
+    public class PagesSZTests
     {
         readonly WebSiteTests.Site site;
 
@@ -21,16 +22,11 @@ namespace MinoLix.Tests.PagesSZ
             this.site = site;
         }
 
-        static string Text(HttpWebResponse response)
-        {
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
-        }
-
         // posts the page's own form back with the upload button pressed and, if given, a file
         string Upload(string path, string fileName)
         {
             string page;
-            using (HttpWebResponse answer = site.Get(path)) page = Text(answer);
+            using (HttpWebResponse answer = site.Get(path)) page = WebSiteTests.Site.Text(answer);
             string viewState = Regex.Match(page, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             string boundary = "----sz" + Guid.NewGuid().ToString("N");
             StringBuilder body = new StringBuilder();
@@ -48,12 +44,12 @@ namespace MinoLix.Tests.PagesSZ
             using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
             try
             {
-                using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse()) return Text(answer);
+                using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse()) return WebSiteTests.Site.Text(answer);
             }
             catch (WebException e)
             {
                 if (e.Response == null) throw;
-                using (HttpWebResponse answer = (HttpWebResponse)e.Response) return Text(answer);
+                using (HttpWebResponse answer = (HttpWebResponse)e.Response) return WebSiteTests.Site.Text(answer);
             }
         }
 
@@ -63,7 +59,7 @@ namespace MinoLix.Tests.PagesSZ
             using (HttpWebResponse answer = site.Get("WebPage/FlowNavConfig/UpLoadAppendImg.aspx"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = Text(answer);
+                string page = WebSiteTests.Site.Text(answer);
                 Assert.Contains("type=\"file\"", page);
                 Assert.Contains("multipart/form-data", page);
             }
@@ -85,7 +81,7 @@ namespace MinoLix.Tests.PagesSZ
             using (HttpWebResponse answer = site.Get("WorkFlow/PromptInfo.aspx"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", Text(answer));
+                Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", WebSiteTests.Site.Text(answer));
             }
         }
     }

@@ -13,8 +13,13 @@ namespace MinoLix.Tests.Web
     /// The web site started as the README starts it (068_MinoLix/host/start-site.sh: fastcgi-mono-server4 behind
     /// nginx, on free loopback ports, its pid and log files in a temporary folder), asked over HTTP, then stopped.
     /// </summary>
+    [CollectionDefinition("web site")]
+    public class WebSiteCollection : ICollectionFixture<WebSiteTests.Site>
+    {
+    }
+
     [Collection("web site")]
-    public class WebSiteTests : IClassFixture<WebSiteTests.Site>
+    public class WebSiteTests
     {
         public class Site : IDisposable
         {
@@ -94,6 +99,11 @@ namespace MinoLix.Tests.Web
                 return Send(path, null);
             }
 
+            public static string Text(HttpWebResponse response)
+            {
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+            }
+
             static void Signal(string pidFile)
             {
                 if (!File.Exists(pidFile)) return;
@@ -121,11 +131,6 @@ namespace MinoLix.Tests.Web
             this.site = site;
         }
 
-        static string Text(HttpWebResponse response)
-        {
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
-        }
-
         [Fact]
         public void LoginCheckCodeImageSetsTheCodeItDraws()
         {
@@ -147,7 +152,7 @@ namespace MinoLix.Tests.Web
                 + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Equal("删除失败！", Text(answer));
+                Assert.Equal("删除失败！", Site.Text(answer));
             }
         }
 
@@ -157,7 +162,7 @@ namespace MinoLix.Tests.Web
             using (HttpWebResponse answer = site.Get("SVC/EMMoreSearch.svc?wsdl"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", Text(answer));
+                Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", Site.Text(answer));
             }
         }
 
