@@ -5,4 +5,5 @@ public partial class WebPage_BillTempletManager_BillTempletPage
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden EMHeight;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden FocusTable;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden IfHasDetail;
+    protected new global::System.Web.UI.HtmlControls.HtmlInputHidden UserID;
 }

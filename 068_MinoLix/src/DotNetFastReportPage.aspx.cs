@@ -53,7 +53,7 @@ public partial class WebPage_FastReport_DotNetFastReportPage
                 TempMode = HttpUtility.UrlDecode(XmlParam.GetParamValue("TempMode"));
                 GetReportType(type);
 
-                FRDataAccessType.currentAccessType = FRDataAccessEnumType.Server;
+                FRDataAccessType.currentAccessType = FRDataAccessEnumType.ServerType;
                 SysModuleListBiz bizModuleList = new SysModuleListBiz();
                 DataSet set2 = bizModuleList.GetSysModuleListData(_funId);
                 // With no module row the page returns before registering data or preparing a

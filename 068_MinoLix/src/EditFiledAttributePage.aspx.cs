@@ -2,8 +2,10 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
 using System.Data;
 using Mirono.DEO;
+using Mirono.DEO.Typed;
 using MinoLix.Javascript;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
@@ -32,11 +34,11 @@ public partial class WebPage_UserAndRoleManager_EditFiledAttributePage : EMSessi
         base.Page_Load(sender, e);
 
         clientCache.DataCacheContainer = Application;
-        FunID = EMEW.Utility.XmlParam.GetParamValue("FunID");
-        PostID = EMEW.Utility.XmlParam.GetParamValue("PostID");
-        SearchType = EMEW.Utility.XmlParam.GetParamValue("OperationType");
-        DataField = EMEW.Utility.XmlParam.GetParamValue("keyVal");
-        DetailGUID = EMEW.Utility.XmlParam.GetParamValue("DetailGUID");
+        FunID = XmlParam.GetParamValue("FunID");
+        PostID = XmlParam.GetParamValue("PostID");
+        SearchType = XmlParam.GetParamValue("OperationType");
+        DataField = XmlParam.GetParamValue("keyVal");
+        DetailGUID = XmlParam.GetParamValue("DetailGUID");
         HidOperationField.Value = DataField;
         HidFunID.Value = FunID;
         HidPostID.Value = PostID;

@@ -76,11 +76,11 @@ public partial class WebPage_DataStatisticor_FlashChartContent : EMSessionPage
 
                 this.RadioChartList.Items[0].Selected = true;
 
-                MinoLix.CommonClass.Charting.CreatChartWithScheme creater = new MinoLix.CommonClass.Charting.CreatChartWithScheme();
+                CreatChartWithScheme creater = new CreatChartWithScheme();
                 creater.SchemeID = projectId;
                 creater.SearchYear = this.txtSearchXml.Value;
                 creater.UseApointChartType = false;
-                creater.ChartCreatType = MinoLix.CommonClass.Charting.CreatChartWithScheme.CreatType.DeskPage;
+                creater.ChartCreatType = CreatChartWithScheme.CreatType.DeskPage;
                 creater.UserID = EMSessionBaseInfo.CurrentUserID;
                 chart = creater.CreatChart();
 
@@ -101,10 +101,10 @@ public partial class WebPage_DataStatisticor_FlashChartContent : EMSessionPage
 
                 string xml = this.txtSearchXml.Value;
 
-                MinoLix.CommonClass.Charting.CreatChartWithScheme creater = new MinoLix.CommonClass.Charting.CreatChartWithScheme();
+                CreatChartWithScheme creater = new CreatChartWithScheme();
                 creater.SchemeID = projectId;
                 creater.SearchYear = xml;
-                creater.ChartCreatType = MinoLix.CommonClass.Charting.CreatChartWithScheme.CreatType.DeskPage;
+                creater.ChartCreatType = CreatChartWithScheme.CreatType.DeskPage;
                 creater.UseApointChartType = true;
                 creater.ChartTypeXml = tempCharttypeXml.ToString();
                 creater.UserID = EMSessionBaseInfo.CurrentUserID;

@@ -38,11 +38,11 @@ public partial class WebPage_DataStatisticor_FlashChartForOneContract : EMSessio
         int schemeId = int.Parse( XmlParam.GetParamValue("ChartSchemaID"));
 
         OpenFlashChart.OpenFlashChart chart = new OpenFlashChart.OpenFlashChart();
-        MinoLix.CommonClass.Charting.CreatChartWithScheme creater = new MinoLix.CommonClass.Charting.CreatChartWithScheme();
+        CreatChartWithScheme creater = new CreatChartWithScheme();
 
         creater.SchemeID = schemeId;
         creater.SearchYear = DateTime.Now.Year.ToString();
-        creater.ChartCreatType = MinoLix.CommonClass.Charting.CreatChartWithScheme.CreatType.ContractPage;
+        creater.ChartCreatType = CreatChartWithScheme.CreatType.ContractPage;
         creater.GuidList = guid;
         creater.UseApointChartType = false;
         creater.UserID = EMSessionBaseInfo.CurrentUserID;

@@ -134,7 +134,7 @@ public class FusionChartGantt
             // Null actions map to 0 here, so they can never be chosen as the latest.
             long maxTime = project.ActionList.Max(a => a != null ? a.EndTime.Date.ToFileTime() : 0);
 
-            MinoLix.ProjectNodeGantt.Action act = project.ActionList.Where(a => a != null && a.EndTime.Date.ToFileTime() == maxTime).First();
+            global::Action act = project.ActionList.Where(a => a != null && a.EndTime.Date.ToFileTime() == maxTime).First();
             eTime = act.EndTime;
         }
     }
@@ -317,7 +317,7 @@ public class FusionChartGantt
         // The counter is reset so that actual rows reuse the same process ids. A null action still
         // advances id, which keeps ActionList index i paired with task i+1.
         id = 1;
-        foreach (MinoLix.ProjectNodeGantt.Action act in project.ActionList)
+        foreach (global::Action act in project.ActionList)
         {
             if (act != null)
             {

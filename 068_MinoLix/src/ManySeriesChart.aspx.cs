@@ -62,12 +62,12 @@ public partial class WebPage_DataStatisticor_ManySeriesChart : EMSessionNotCheck
 
             if (this.IsPostBack == false)
             {
-                MinoLix.CommonClass.Charting.CreatChartWithScheme creater = new MinoLix.CommonClass.Charting.CreatChartWithScheme();
+                CreatChartWithScheme creater = new CreatChartWithScheme();
                 creater.SchemeID = chartSchemeID;
                 creater.SearchYear = DateTime.Now.Year.ToString();
 
                 creater.UseApointChartType = false;
-                creater.ChartCreatType = MinoLix.CommonClass.Charting.CreatChartWithScheme.CreatType.DeskPage;
+                creater.ChartCreatType = CreatChartWithScheme.CreatType.DeskPage;
                 creater.UserID = EMSessionBaseInfo.CurrentUserID;
                 chart = creater.CreatChart();
 
@@ -87,10 +87,10 @@ public partial class WebPage_DataStatisticor_ManySeriesChart : EMSessionNotCheck
                 }
                 sb.Append("</root>");
 
-                MinoLix.CommonClass.Charting.CreatChartWithScheme creater = new MinoLix.CommonClass.Charting.CreatChartWithScheme();
+                CreatChartWithScheme creater = new CreatChartWithScheme();
                 creater.SchemeID = chartSchemeID;
                 creater.SearchYear = this.txtSearchYear.Value;
-                creater.ChartCreatType = MinoLix.CommonClass.Charting.CreatChartWithScheme.CreatType.DeskPage;
+                creater.ChartCreatType = CreatChartWithScheme.CreatType.DeskPage;
                 creater.UseApointChartType = true;
                 creater.ChartTypeXml = sb.ToString();
                 creater.UserID = EMSessionBaseInfo.CurrentUserID;

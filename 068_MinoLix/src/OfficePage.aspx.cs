@@ -11,13 +11,13 @@ using MinoLix.CommonService;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
 using System.Data.SqlClient;
-using Enity = MinoLix.DynamicEntity.core.Entity;
 using MinoLix.UpLoadFile.BL;
 using MinoLix.UpLoadFile;
 using RemObjects.SDK.Types;
 using System.Web.Profile;
 
 using MinoLix.Javascript;
+using EntityClass.Sign;
 
 
 public partial class EMSoft_OtherModule_Office_OfficePage : EMSessionPage, IRequiresSessionState

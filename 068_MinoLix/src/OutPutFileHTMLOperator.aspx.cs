@@ -82,7 +82,7 @@ public partial class EMSoft_OtherModule_OutPutFile_OutPutFileHTMLOperator : EMSe
     private string ExportHtml()
     {
         string Value = "";  
-        MinoLix.EMDataCache.EMClientDataCache ClientDataCache = new MinoLix.EMDataCache.EMClientDataCache();
+        EMDataCache.EMClientDataCache ClientDataCache = new EMDataCache.EMClientDataCache();
         ClientDataCache.DataCacheContainer = Application;
 
         var entitySet = ClientDataCache.SysBaseViewFindConfig;

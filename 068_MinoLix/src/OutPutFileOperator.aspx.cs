@@ -109,7 +109,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
     {
         // Each config row becomes one radio button with ID "SplitRadio" + ID; the click handler
         // finds it again by that exact prefix and the IDs kept in splitSchemeIDList.
-        DataSet ds = new EnitityClassCoop.DatasetRowSpliterDAO().GetDatasetRowSpliterConfig(funCode);
+        DataSet ds = new DatasetRowSpliterDAO().GetDatasetRowSpliterConfig(funCode);
         int n = 0;
         HtmlGenericControl splitTable = new HtmlGenericControl();
         splitTable.TagName = "table";
@@ -220,7 +220,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
                     var rt = (RadioButton)SplitOutExcel.FindControl("SplitRadio" + item); 
                     if (rt != null && rt.Checked)
                     { 
-                        DataSet dsr = new EnitityClassCoop.DatasetRowSpliterDAO().GetDatasetRowSpliterConfigByID(int.Parse(item));
+                        DataSet dsr = new DatasetRowSpliterDAO().GetDatasetRowSpliterConfigByID(int.Parse(item));
                         DataRow rowConfig;
                         if (!DataSetUtil.IsNullOrEmpty(dsr) && !DataSetUtil.IsEmptyRows(dsr))
                         {  
@@ -233,7 +233,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
                         }
                         // Splitting turns the chosen text option into an Excel export, using the
                         // split rows instead of a text file.
-                        outPutDataSet=new MinoLix.BaseBusiness.RectFigure.DatasetRowSpliter().SplitDatasetRowByConfig(outPutDataSet, rowConfig);
+                        outPutDataSet=new DatasetRowSpliter().SplitDatasetRowByConfig(outPutDataSet, rowConfig);
                         ExportExcel(false);
                         Response.Close();
                         Response.End();

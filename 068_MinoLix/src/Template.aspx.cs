@@ -9,10 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using BusinessPrimitive;
 using MinoLix.UpLoadFile.BL;
 
-using EMPopedomQueryBuilderLib;
 using MinoLix.DataBaseClient;
-using BizLogic;
-using EmLanguageLogic;
 public partial class WebPage_FormatBookmark_Template : EMSessionPage {
     public string strModifyType = "";        //区分是编辑还是复制（复制生成新的模板）
     public string strTemplateId = "";

@@ -9,7 +9,6 @@ using DevExpress.Web;
 using DevExpress.Web.Data;
 using MinoLix;
 using MinoLix.ZenroRelBargain;
-using MinoLix.EMWF.Client;
 using MinoLix.Language;
 using MenuItem = DevExpress.Web.MenuItem;
 

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MinoLix.EMReport;
-using MinoLix.EMBaseClass;
 using RemObjects.SDK.Types;
 
 public partial class WebPage_OutPutReport_TransformReport : EMSessionPage

@@ -7,11 +7,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using MinoLix.Util.DataTransimission;
 using MinoLix.Javascript;
 using MinoLix.Util.Xml;
 using System.Web.Script.Serialization;
-using MinoLix.Configure;
 using DevExpress.Web;
 using DevExpress.Data;
 

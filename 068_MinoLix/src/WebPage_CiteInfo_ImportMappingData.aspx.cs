@@ -1,29 +1,21 @@
 using System;
 using System.Data;
 using System.Web;
-using System.Web.HtmlControls;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Web.Security;
-using System.Web.UI.Control_WebPage_CiteInfo.EMListBox;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using System.Web.UI.Control_WebPage_CiteInfo.EMGridList;
-using System.Web.UI.Control_WebPage_CiteInfo.EMTreeNode;
 using DevExpress.Web.ASPxTreeList;
 using DevExpress.Web.ASPxPivotGrid;
 using System.Web.UI;
 
-using MinoLix.Util.Json;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using MinoLix.Util.Common;
 using MinoLix.Javascript;
 using MinoLix.Language;
-using MinoLix.Language.Control;
 
-using WebInfoReadOnlyServer;
 using DevExpress.Web;
 using MilaVan;
 using Newtonsoft.Json;

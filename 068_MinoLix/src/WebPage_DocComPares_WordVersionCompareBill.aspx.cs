@@ -42,7 +42,7 @@ public partial class WebPage_DocComPares_WordVersionCompareBill : EMSessionPage
     {
         base.Page_Load(sender, e);
 
-        Guid filGuid = GUID;
+        string filGuid = GUID;
         //原本列名
         string strColName = XmlParam.GetParamValue("FieldName");
         //对应的表名
@@ -95,7 +95,7 @@ public partial class WebPage_DocComPares_WordVersionCompareBill : EMSessionPage
         }
         WordCompareHelp wch = new WordCompareHelp();
         string primayFieldName = string.Empty;
-        DataTable dt = wch.GetBillWord(intGNID, strSourceID, TxtBoxBillCode.Value, ref primayFieldName);
+        DataTable dt = wch.GetBillWord(intGNID, strSourceID, TxtBoxBillCode.Value, out primayFieldName);
 
         BindHtml(dt, primayFieldName);
     }

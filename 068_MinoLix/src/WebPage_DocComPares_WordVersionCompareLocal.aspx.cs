@@ -40,7 +40,7 @@ public partial class WebPage_DocComPares_WordVersionCompareLocal : EMSessionPage
     {
         base.Page_Load(sender, e);
 
-        Guid filGuid =GUID;
+        string filGuid = GUID;
         //原本列名
         string strColName = XmlParam.GetParamValue("FieldName");
         //对应的表名

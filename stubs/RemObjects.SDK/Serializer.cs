@@ -207,6 +207,8 @@ namespace RemObjects.SDK.Types
     {
         public Binary() { }
         public Binary(byte[] aBuffer) { Write(aBuffer, 0, aBuffer.Length); Position = 0; }
+        /// <summary>Writes all the bytes held to aStream, whatever the position.</summary>
+        public void SaveToStream(Stream aStream) { WriteTo(aStream); }
     }
 
     /// <summary>A structure sent field by field.</summary>

@@ -9,6 +9,7 @@
 <input type="hidden" id="EMHeight" runat="server" />
 <input type="hidden" id="FocusTable" runat="server" />
 <input type="hidden" id="IfHasDetail" runat="server" />
+<input type="hidden" id="UserID" runat="server" />
 </form>
 </body>
 </html>
