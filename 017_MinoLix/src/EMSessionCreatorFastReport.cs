@@ -249,7 +249,7 @@ public class EMSessionCreatorFastReport
 	/// Writes the default load node: row count, view and key field of the module, plus app,
 	/// language, load style, session and grid mode.
 	/// </summary>
-	private void AddModuleData(XmlDocument oDoc)
+	protected void AddModuleData(XmlDocument oDoc)
 	{
 		string metadataid = "*";
 		int readerNum = getReaderNum();
@@ -259,7 +259,7 @@ public class EMSessionCreatorFastReport
 												ModuleList == null ? "" : ModuleList.KeyFieldName, metadataid, AppID, Language, LoadStyle, SessionID, _GridMode);
 	}
 
-	private void AddPopedomData(XmlDocument oDoc, string strPopedomLevel, string deptcode, string currentuserID, string Updeptcode, string upuserid, string strPostCode, string strAManageDeptCode)
+	protected void AddPopedomData(XmlDocument oDoc, string strPopedomLevel, string deptcode, string currentuserID, string Updeptcode, string upuserid, string strPostCode, string strAManageDeptCode)
 	{
 		EMFRSessionXmlUtil.AddXMLPopedomNode(oDoc, strPopedomLevel, deptcode, currentuserID, Updeptcode, upuserid, strPostCode, strAManageDeptCode);
 	}
@@ -268,7 +268,7 @@ public class EMSessionCreatorFastReport
 	/// Conditions arrive as sibling XML fragments, wrapped in a root element so they can be parsed
 	/// as one document.
 	/// </summary>
-	private void AddConditionData(XmlDocument oDoc)
+	protected void AddConditionData(XmlDocument oDoc)
 	{
 		//查询条件处理
 		XmlElement oFindConditionNode = oDoc.CreateElement("XmlConditionGroup");
@@ -303,7 +303,7 @@ public class EMSessionCreatorFastReport
 		}
 	}
 
-	private void AddOrderXmlData(XmlDocument oDoc)
+	protected void AddOrderXmlData(XmlDocument oDoc)
 	{
 		// The literal text "null" is treated the same as no sort list.
 		if ((!string.IsNullOrEmpty(OrderByFieldList)) && (OrderByFieldList != null) && OrderByFieldList != "null")
@@ -363,7 +363,7 @@ public class EMSessionCreatorFastReport
 	/// <summary>
 	/// Fixed level "A", used only in OpenNewWin mode; Login leaves the level empty.
 	/// </summary>
-	private string getPopedomLevel()
+	protected string getPopedomLevel()
 	{
 		string popedomLevel = "A";
 		return popedomLevel;

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using MinoLix.Tests.Web;
+using Xunit;
+
+namespace MinoLix.Tests.Login
+{
+    /// <summary>
+    /// The login page (Default.aspx, class _Default on EMContractSOABasePage) on the running web site.
+    /// </summary>
+    [Collection("web site")]
+    public class LoginPageTests : IClassFixture<WebSiteTests.Site>
+    {
+        readonly WebSiteTests.Site site;
+
+        public LoginPageTests(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+
+        static string Text(HttpWebResponse response)
+        {
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void LoginPageTakesItsTitleAndHidesTheCheckCodeAsWebConfigSays()
+        {
+            using (HttpWebResponse answer = site.Get("Default.aspx"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                string page = Text(answer);
+                // CompanyTitle is empty, so the code's own default title; ShowCheckedCode is false, so no code row
+                Assert.Matches("<title>\\s*示例办公平台\\s*</title>", page);
+                Assert.Contains("id=\"txtUser\"", page);
+                Assert.DoesNotContain("txtchecked", page);
+            }
+        }
+
+        [Fact]
+        public void EmptyLoginStaysOnTheLoginPageWithTheLoginCentreMessage()
+        {
+            string viewState;
+            using (HttpWebResponse answer = site.Get("Default.aspx"))
+                viewState = Regex.Match(Text(answer), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+            string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(viewState)
+                + "&txtUser=&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
+                + Uri.EscapeDataString("登录");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + "Default.aspx");
+            request.Method = "POST";
+            request.AllowAutoRedirect = false;
+            request.Timeout = 120000;
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] bytes = Encoding.UTF8.GetBytes(form);
+            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse())
+            {
+                // no application server answers here: LoginFromContract fails, and the page alerts its errMsg
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                string page = Text(answer);
+                Assert.Matches("^<script type='text/javascript'>alert\\('[^']+'\\)</script>", page);
+                Assert.DoesNotContain("转到主页失败", page);
+                Assert.Contains("id=\"txtUser\"", page);
+            }
+        }
+    }
+}
