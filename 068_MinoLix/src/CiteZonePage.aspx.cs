@@ -13,6 +13,7 @@ using MinoLix.Javascript;
 using MinoLix.Language;
 
 using MilaVan;
+using LanguageInfo = Mirono.DEO.Typed.EntitySet<MinoLix.EMData.EMUILanguage>;
 
 public partial class CiteZonePage : CiteDataBase
 {

@@ -11,6 +11,7 @@ using FastReport.Web;
 using MinoLix.EvvaFen.PostFreeWorkFlow;
 using MinoLix.EMData;
 using MinoLix.Util.Xml;
+using PririRo.EM.SOA;
 
 public class EMContractSOABLL
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Configuration;
 using System.Web.UI.HtmlControls;
-using MinoLix.BusinessOperation;
 using MinoLix.Language;
-using MinoLix.LogClientLog;
 
 public partial class AlviNo_OtherModule_SysRemind_SysRemindMain : EMSessionPage
 {
@@ -94,7 +92,7 @@ public partial class AlviNo_OtherModule_SysRemind_SysRemindMain : EMSessionPage
         MinoLix.Language.LanguageBase langBase = new LanguageBase();
         langBase.Add(9810053, "桌面配置");
         langBase.Add(9810101, "收起");
-        MinoLix.BusinessOperation.RegisterLanguageVariableOperator regInfo = new MinoLix.BusinessOperation.RegisterLanguageVariableOperator(langBase, this.UILanguageEntity, this.Language);
+        RegisterLanguageVariableOperator regInfo = new RegisterLanguageVariableOperator(langBase, this.UILanguageEntity, this.Language);
         ClientScript.RegisterClientScriptBlock(typeof(string), Guid.NewGuid().ToString(), regInfo.GetJsVarList());
     }
 }

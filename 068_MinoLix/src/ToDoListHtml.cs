@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using System.Text;
+using PririRo.EM.SOA;
 
 /*
  * 功能：获得生成待办提醒是的Html

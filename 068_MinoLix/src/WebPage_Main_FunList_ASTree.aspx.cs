@@ -9,7 +9,6 @@ using DevExpress.Web;
 using MinoLix.Util.DS;
 using MinoLix.NavGroup;
 using MinoLix.Util.Xml;
-using MinoLix.Util.File;
 using MinoLix.Util.Str;
 using Geekees.Common.Controls;
 using MinoLix.Web;

@@ -12,7 +12,7 @@ namespace MinoLix.Tests.Login
     /// The login page (Default.aspx, class _Default on EMContractSOABasePage) on the running web site.
     /// </summary>
     [Collection("web site")]
-    public class LoginPageTests : IClassFixture<WebSiteTests.Site>
+    public class LoginPageTests
     {
         readonly WebSiteTests.Site site;
 
@@ -21,18 +21,13 @@ namespace MinoLix.Tests.Login
             this.site = site;
         }
 
-        static string Text(HttpWebResponse response)
-        {
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
-        }
-
         [Fact]
         public void LoginPageTakesItsTitleAndHidesTheCheckCodeAsWebConfigSays()
         {
             using (HttpWebResponse answer = site.Get("Default.aspx"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = Text(answer);
+                string page = WebSiteTests.Site.Text(answer);
                 // CompanyTitle is empty, so the code's own default title; ShowCheckedCode is false, so no code row
                 Assert.Matches("<title>\\s*示例办公平台\\s*</title>", page);
                 Assert.Contains("id=\"txtUser\"", page);
@@ -45,7 +40,7 @@ namespace MinoLix.Tests.Login
         {
             string viewState;
             using (HttpWebResponse answer = site.Get("Default.aspx"))
-                viewState = Regex.Match(Text(answer), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+                viewState = Regex.Match(WebSiteTests.Site.Text(answer), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(viewState)
                 + "&txtUser=&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
                 + Uri.EscapeDataString("登录");
@@ -60,7 +55,7 @@ namespace MinoLix.Tests.Login
             {
                 // no application server answers here: LoginFromContract fails, and the page alerts its errMsg
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = Text(answer);
+                string page = WebSiteTests.Site.Text(answer);
                 Assert.Matches("^<script type='text/javascript'>alert\\('[^']+'\\)</script>", page);
                 Assert.DoesNotContain("转到主页失败", page);
                 Assert.Contains("id=\"txtUser\"", page);
