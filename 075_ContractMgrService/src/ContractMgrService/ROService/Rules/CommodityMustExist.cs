@@ -37,15 +37,15 @@ namespace ContractMgrService.ROService.Rules
                     if (ds.Tables[0].Rows[i]["商品编号"] is DBNull || ds.Tables[0].Rows[i]["商品编号"].Equals(string.Empty))
                     {
 
-                        errors.Append(string.Format((string)((DataEntity)EMDataCache.EMUILanguage.FindFirst("ID", 1559))[Language], i + 1) + "\r\n");
+                        errors.Append(string.Format((string)((DataEntity)DataCache.EMDataCache.EMUILanguage.FindFirst("ID", 1559))[Language], i + 1) + "\r\n");
                     }
                     else if ((name = DataSetPrimitives.ExecuteScalar(CommandType.Text, "SELECT 商品名称 FROM 商品信息表 WHERE 商品编号=@p1", new string[] { "@p1" }, new object[] { ds.Tables[0].Rows[i]["商品编号"] })) == null)
                     {
-                        errors.Append(string.Format((string)((DataEntity)EMDataCache.EMUILanguage.FindFirst("ID", 1561))[Language], i + 1, ds.Tables[0].Rows[i]["商品编号"]) + "\r\n");
+                        errors.Append(string.Format((string)((DataEntity)DataCache.EMDataCache.EMUILanguage.FindFirst("ID", 1561))[Language], i + 1, ds.Tables[0].Rows[i]["商品编号"]) + "\r\n");
                     }
                     else if (!name.Equals(ds.Tables[0].Rows[i]["商品名称"]))
                     {
-                        errors.Append(string.Format((string)((DataEntity)EMDataCache.EMUILanguage.FindFirst("ID", 1563))[Language], i + 1, ds.Tables[0].Rows[i]["商品编号"], ds.Tables[0].Rows[i]["商品名称"], name) + "\r\n");
+                        errors.Append(string.Format((string)((DataEntity)DataCache.EMDataCache.EMUILanguage.FindFirst("ID", 1563))[Language], i + 1, ds.Tables[0].Rows[i]["商品编号"], ds.Tables[0].Rows[i]["商品名称"], name) + "\r\n");
                     }
                 }
 

@@ -219,6 +219,14 @@ namespace ContractMgrService.ROService.Rules
             return errorMessagePrompt[Language]+ "\r\n" + (eMUILanguage == null ? string.Empty : eMUILanguage[Language]);
         }
 
+        /// <summary>
+        /// 得到指定文字（中文）的错误提示；界面语言表中没有时为该文字本身
+        /// </summary>
+        protected string GetLocalizedString(string id)
+        {
+            return errorMessagePrompt[Language] + "\r\n" + ContractMgrService.ROService.Logic.Common.LanguageTranslator.GetLanguage(id, Language);
+        }
+
         #endregion
     }
     #endregion
