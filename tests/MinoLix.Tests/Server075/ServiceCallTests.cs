@@ -50,6 +50,21 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void GeneralServiceAnswersTheServersTimeAndReportsTheSessionStoreUnreachable()
+        {
+            var general = server.Proxy(MinoLix.GeneralService.CoGeneralService.Create);
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            DateTime serverTime = general.GetServerDateTime();
+            Assert.InRange(serverTime, before, DateTime.Now.AddSeconds(1));
+
+            // the session manager catches the connection error: the read counts as done, the error comes back
+            string errorInfo, sessionXml;
+            Assert.True(general.ReadEMSessionXML("G001", out errorInfo, out sessionXml));
+            Assert.Equal("", sessionXml);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errorInfo);
+        }
+
+        [Fact]
         public void JobsThatQueryAnswerFalseWithTheErrorWhenNoSqlServerIsThere()
         {
             string answer, errMsg;
@@ -116,6 +131,12 @@ namespace MinoLix.Tests.Server075
             // ControlPosServer
             var positions = server.Proxy(ContractMgrService.ROService.ControlPosServer.CoControlPosService.Create);
             Assert.False(positions.DeleteControlPos(1001, out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+
+            // ImportDataServer
+            var import = server.Proxy(ContractMgrService.ROService.ImportDataServer.CoImportHistoryDataService.Create);
+            Assert.False(import.GetCiteBillInfo(1001, 1002, out answer, out errMsg));
+            Assert.Equal("", answer);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
 
             // Logic/Data's history versions
