@@ -34,7 +34,7 @@ public partial class WorkFlow_WorkFlow_AddAppMootNode : EMSOABasePage
 
         StringBuilder sb = new StringBuilder();
 
-        WorkFlowAssistantReferClient WFAsist = WFAdapter.GetWorkFlowAssistantRefer();
+        MinoLix.Rem.WorkFlow.IWorkFlowRemAssistant WFAsist = WFAdapter.GetWorkFlowAssistantRefer();
 
         WFAsist.GetWFPostionUser(wfid, out xml_WFPostion, out xml);
         DataSet dsWFpostion = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xml_WFPostion);

@@ -240,7 +240,7 @@ public partial class WorkFlow_WorkFlowConfig_AddFlowStep : EMSOABasePage
         }
 
         // 业务主模式改变
-        if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.SystemStandard)
+        if (WorkFlowConditionCompile.WorkFlowCompile.GetWFConditionType() == WorkFlowConditionCompile.WorkFlowCompile.WFCompile.projectEditionWF)
         {
             // ParaCheck is cleared after InitTranslate, so the translated label cannot bring it
             // back. Moving this block earlier would undo the clearing.

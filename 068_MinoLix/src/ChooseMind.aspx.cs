@@ -139,7 +139,7 @@ public partial class ChooseMind : EMSOABasePage
     //初始化语言
     private void InitTranslate()
     {
-        UserEntity = (EnitityClassCoop.EntityClassWorkflowParameter.UILanguageUserEntity)AppDomain.CurrentDomain.GetData(UserId);
+        UserEntity = (UILanguageUserEntity)AppDomain.CurrentDomain.GetData(UserId);
         GetEMLanguageRef(4, ref Exict);
         GetEMLanguageRef(55, ref Import);
         GetEMLanguageRef(56, ref Add);

@@ -136,7 +136,7 @@ public partial class WorkFlow_WorkFlow_ChooseSimilarWF : EMSOABasePage
     }
     private void InitTranslate(string userID)
     {
-        base.UserEntity = (MinoLix.LoginLogic.UserEntity.UILanguageUserEntity)AppDomain.CurrentDomain.GetData(userID);
+        base.UserEntity = (UILanguageUserEntity)AppDomain.CurrentDomain.GetData(userID);
         this.GetEMLanguageRef(10, ref ChooseWF, ref ChooseWF);
         this.GetEMLanguageRef(11, ref ShowWFImage, ref ShowWFImage);
         this.GetEMLanguageRef(12, ref WFDetail, ref WFDetail);
@@ -150,10 +150,10 @@ public partial class WorkFlow_WorkFlow_ChooseSimilarWF : EMSOABasePage
         string okMessage = "";
         GetEMLanguageRef(16, ref okMessage, ref okMessage);
         EMLanguageRemindInfo lanInfo = new EMLanguageRemindInfo();
-        lanInfo.Add<int, string>(60, alertMessage);
-        lanInfo.Add<int, string>(61, infoMessage);
-        lanInfo.Add<int, string>(62, confirmMessage);
-        lanInfo.Add<int, string>(16, okMessage);
+        lanInfo.Add(60, alertMessage);
+        lanInfo.Add(61, infoMessage);
+        lanInfo.Add(62, confirmMessage);
+        lanInfo.Add(16, okMessage);
         this.ClientScriptBlockRegister("remind_Info1", lanInfo.JsRemindInfo());
     }
     #endregion

@@ -31,7 +31,7 @@ public partial class WebPage_WorkFlow_ChooseWorkFlowMember : EMSOABasePage
     public string userID = "";
     private void InitTranslate(string userID)
     {
-        UserEntity = (MinoLix.LoginLogic.UserEntity.UILanguageUserEntity)System.AppDomain.CurrentDomain.GetData(userID);
+        UserEntity = (UILanguageUserEntity)System.AppDomain.CurrentDomain.GetData(userID);
         GetEMLanguageRef(17, ref OK, ref OK);
         GetEMLanguageRef(18, ref choose, ref choose);
         GetEMLanguageRef(15, ref ChoseAppTitle, ref ChoseAppTitle);
@@ -39,7 +39,7 @@ public partial class WebPage_WorkFlow_ChooseWorkFlowMember : EMSOABasePage
         GetEMLanguageRef(190, ref postionName);
         GetEMLanguageRef(268, ref depName);
         MinoLix.Language.EMLanguageRemindInfo lanInfo = new MinoLix.Language.EMLanguageRemindInfo();
-        lanInfo.Add<int, string>(15, ChoseAppTitle);
+        lanInfo.Add(15, ChoseAppTitle);
         this.ClientScriptBlockRegister("remind_Info1", lanInfo.JsRemindInfo());
     }
     protected void Page_Load(object sender, EventArgs e)

@@ -226,7 +226,7 @@ public partial class ChooseWorkFlowType : EMSOABasePage
 
     private void InitTranslate()
     {
-        UserEntity = (MinoLix.LoginLogic.UserEntity.UILanguageUserEntity)System.AppDomain.CurrentDomain.GetData(this.WFHP.UserID);
+        UserEntity = (UILanguageUserEntity)System.AppDomain.CurrentDomain.GetData(this.WFHP.UserID);
         GetEMLanguageRef(1, ref StartFixedWF, ref StartFixedWF);
         GetEMLanguageRef(2, ref _StartFreeApp, ref _StartFreeApp);
         GetEMLanguageRef(3, ref _StartFreeMoot, ref _StartFreeMoot);

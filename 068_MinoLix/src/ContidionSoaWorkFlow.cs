@@ -14,9 +14,9 @@ public class ContidionSoaWorkFlow
     /// </summary>
     public void ExectueContidionSOA(HttpContext context, string alertMsg)
     {
-        // Picks the page according to the workflow translation setting: the Prompt setting goes to
+        // Picks the page according to the workflow translation setting: the non-SOA setting goes to
         // the older prompt page, and any other value goes to the conditional page.
-        if (WorkFlowTranslateVer.GetTranslatePage() == TranslateVer.Prompt)
+        if (WorkFlowTranslateVer.GetTranslatePage() == WorkFlowTranslateVer.EMTransferPageControlls.NotSOATransfer)
         {
             //老版本
 

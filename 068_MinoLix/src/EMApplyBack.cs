@@ -154,7 +154,7 @@ public class EMApplyBack
 
                     for (int i = 0; i < idArry.Length; i++)
                     {
-                        builder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Const, idArry[i], 1, MinoLix.Util.XmlCondition.EnumLinkLogic.Or);
+                        builder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, idArry[i], 1, MinoLix.Util.XmlCondition.EnumLinkLogic.OR);
                     }
 
                     string conditionxml = builder.GetXmlCondition();

@@ -303,7 +303,7 @@ public partial class WorkFlow_WorkFlowConfig_EditFlowStep : EMSOABasePage
 
             // The Project condition type hides parallel approval, synchronous node choice and
             // free-flow switching, and blanks the parallel-approval caption.
-            if (WorkFlowCompile.GetWFConditionType() == WorkFlowCompile.WFCompile.Project)
+            if (WorkFlowCompile.GetWFConditionType() == WorkFlowCompile.WFCompile.projectEditionWF)
             {
                 ParaCheck = "";
                 PSCheckbox.Style["display"] = "none";//并行会签

@@ -254,7 +254,7 @@ public partial class ContractSoftWare_WorkFlow_ExceptionSPHQOperator : EMSOABase
     /// </summary>
     private void InitTranslate(string userID)
     {
-        UserEntity = (MinoLix.BaseBusiness.UILanguageUserEntity)AppDomain.CurrentDomain.GetData(userID);
+        UserEntity = (UILanguageUserEntity)AppDomain.CurrentDomain.GetData(userID);
         GetEMLanguageRef(321, ref ApplyDeleteAppMoot);
         GetEMLanguageRef(17, ref OK, ref OK);
         GetEMLanguageRef(4, ref Close, ref Close);

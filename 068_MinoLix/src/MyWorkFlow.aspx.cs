@@ -1,3 +1,4 @@
+using MinoLix.WorkFlow.BL;
 using System;
 using System.Collections.Generic;
 using System.Linq;

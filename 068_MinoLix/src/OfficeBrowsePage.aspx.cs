@@ -135,7 +135,7 @@ public partial class EMSoft_OtherModule_Office_OfficeBrowsePage : EMSessionPage,
             this.txtIsZrr.Value = "false";
         }
         //设置是否是指派任务用户，若是其也可以修改签章
-        MinoLix.Workflow.Client.UI.WorkFlowClientAdapter wfAssistent = new MinoLix.Workflow.Client.UI.WorkFlowClientAdapter();
+        WorkFlowClientAdapter wfAssistent = new WorkFlowClientAdapter();
         string msg;
         if (wfAssistent.GetWorkFlowAssistantRefer().GetLastInstanceUser(EMSessionBaseInfo.CurrentUserID, EMModuleInfo.FunCode, strFieldVal, out msg))
         {

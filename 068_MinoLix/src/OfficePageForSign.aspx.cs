@@ -127,7 +127,7 @@ public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 		{
 			this.divSecSign.Visible = true;
 		}
-		MinoLix.Workflow.Client.UI.WorkFlowClientAdapter clientAdapter = new MinoLix.Workflow.Client.UI.WorkFlowClientAdapter();
+		WorkFlowClientAdapter clientAdapter = new WorkFlowClientAdapter();
 		string lastInstanceUser = "";
 		// Flags whether the current user is the last workflow instance user for this record.
 		if (clientAdapter.GetWorkFlowAssistantRefer().GetLastInstanceUser(base.EMSessionBaseInfo.CurrentUserID, this.EMModuleInfo.FunCode, this.strFieldVal, out lastInstanceUser))

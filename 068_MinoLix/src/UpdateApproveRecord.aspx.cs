@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.Util.XmlCondition;
 using System.Xml;
 using MinoLix.Util.Xml;
-using MinoLix.SearchTemplateClass;
 using EMDataCache;
 using MinoLix.Util;
 

@@ -5,7 +5,6 @@ using MilaVan;
 using MinoLix.Common;
 using MinoLix.BeldeVex;
 using MinoLix.Javascript;
-using MinoLix.Json.Data;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using Yenisei;

@@ -6,17 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using MinoLix.LoginLogic;
-using MinoLix.LoginLogic.Customer;
-using MinoLix.MessageCenter.MessageExtendEvent;
-using MinoLix.XmlConditionOL;
-using MinoLix.Util.Config;
-using MinoLix.EMDataCache;
-using MinoLix.UtilityEx;
 using MinoLix.Util.Xml;
-using MinoLix.EMDataSetAccess;
-using MinoLix.Util.File;
 using System.Data;
-using EMAutoCode;
 
 
 public partial class WebPage_WorkFlow_ExpressMind : EMSOABasePage

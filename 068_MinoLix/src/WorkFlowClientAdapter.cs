@@ -607,8 +607,8 @@ public class WorkFlowClientAdapter
         workFlowOperateState = (WorkFlowOperateState)remWorkFlowOperateState;
         // Every flag is copied by hand. A field added to RemExecOperation stays at its default on
         // ExecOperation until a line is added here.
-        execOperation.IsAbleInsertPre = remExecOperation.IsAbleInsertPre;
-        execOperation.IsAbleInsertAft = remExecOperation.IsAbleInsertAft;
+        execOperation.IsAbleInsertPre = (EnumInsertNode)remExecOperation.IsAbleInsertPre;
+        execOperation.IsAbleInsertAft = (EnumInsertNode)remExecOperation.IsAbleInsertAft;
         execOperation.IsAbleConsultMind = remExecOperation.IsAbleConsultMind;
         execOperation.IsSpecialNode = remExecOperation.IsSpecialNode;
         execOperation.IsAbleLookInnerFlow = remExecOperation.IsAbleLookInnerFlow;

@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Security;
-using MinoLix.Runtime.WorkFlow;
 using MinoLix.Rem.WorkFlow;
-using MinoLix.Data.Client;
 using MilaVan;
 using MinoLix.Language;
 

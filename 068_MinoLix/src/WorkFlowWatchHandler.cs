@@ -1,3 +1,4 @@
+using MinoLix.WorkFlow.BL;
 using System.Web;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MinoLix.Util.Xml;
-using IntCDC_WF;
 
 public partial class WorkFlow_WorkFlow_ApplyAppChange : EMSOABasePage
 {

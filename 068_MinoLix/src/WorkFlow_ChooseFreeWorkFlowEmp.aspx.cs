@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using MinoLix.UrlUtil;
 using MinoLix.Language;
-using MinoLix.Data.UILanguageTranslate;
 using MinoLix.Util.XmlCondition;
 
 public partial class WebPage_WorkFlow_ChooseFreeWorkFlowEmp : EMSOABasePage

@@ -4,7 +4,6 @@ using System.Data;
 using System.Web;
 using MinoLix.Util.Xml;
 using MinoLix.Language;
-using MinoLix.Data.UILanguageTranslate;
 
 public partial class WorkFlow_WorkFlow_ExpertMind : EMSOABasePage
 {

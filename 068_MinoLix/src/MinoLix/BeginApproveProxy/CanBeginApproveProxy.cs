@@ -7,6 +7,7 @@ using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.Util.DS;
 using MinoLix.DA;
+using EmployeeDAO = MinoLix.BaseBusiness.EmployeeDAO;
 
 namespace MinoLix.BeginApproveProxy
 {
@@ -353,22 +354,22 @@ namespace MinoLix.BeginApproveProxy
 
 
         /// <summary>
-        /// Any text not listed below falls back to CurrentDepartment, and so does an unknown scope.
+        /// Any text not listed below falls back to CurrentDep, and so does an unknown scope.
         /// </summary>
         private ReferenceMode getReferenceMode(string strReferenceMode)
         {
-            ReferenceMode toReferenceMode=ReferenceMode.CurrentDepartment;
+            ReferenceMode toReferenceMode=ReferenceMode.CurrentDep;
        
             switch(strReferenceMode)
             {
                 case "本部门":
-                    toReferenceMode=ReferenceMode.CurrentDepartment;
+                    toReferenceMode=ReferenceMode.CurrentDep;
                     break;
                 case "上级部门":
-                    toReferenceMode=ReferenceMode.ParentDepartment;
+                    toReferenceMode=ReferenceMode.ParentDept;
                     break;
                 case "本部门及上级部门":
-                    toReferenceMode=ReferenceMode.CurrentAndParentDepartment;
+                    toReferenceMode=ReferenceMode.CurrentOrParentDep;
                     break;
             }
             return toReferenceMode;

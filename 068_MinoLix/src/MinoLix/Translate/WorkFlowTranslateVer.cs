@@ -31,6 +31,7 @@ namespace MinoLix.Translate
             /// 207 流程
             /// </summary>
             WorkFlow207, 
+            AnTaWorkFlow,
         }
 
         public WorkFlowTranslateVer()

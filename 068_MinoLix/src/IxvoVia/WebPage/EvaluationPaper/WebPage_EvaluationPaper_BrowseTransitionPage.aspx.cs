@@ -87,7 +87,7 @@ namespace IxvoVia.WebPage.EvaluationPaper
             MilaVan.EMGrid evalTargetGrid = new EMGrid();
             evalTargetGrid.ID = "evalTargetGrid";
             evalTargetGrid.SourceData = ds;
-            evalTargetGrid.Width = (Unit)width;
+            evalTargetGrid.Width = width;
             evalTargetGrid.ContentHeight = height;
             evalTargetGrid.IsEditGrid = false;
             evalTargetGrid.ClientInstanceName ="evalTargetGrid";

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Data;
 using System.Text;
-using MinoLix.Util.Configuration;
 using MinoLix.Util.Xml;
 
 namespace IxvoVia.WebPage.EvaluationPaper

@@ -8,6 +8,9 @@ using MinoLix.EMData;
 using MinoLix.Util.Str;
 using MinoLix.BaseBusiness;
 using MinoLix.DataBaseClient;
+using DepartmentDAO = MinoLix.BaseBusiness.DepartmentDAO;
+using PostDAO = MinoLix.BaseBusiness.PostDAO;
+using EmployeeDAO = MinoLix.BaseBusiness.EmployeeDAO;
 
 namespace MinoLix.EMWFApproveProxyConfig.Web.WebDal
 {
