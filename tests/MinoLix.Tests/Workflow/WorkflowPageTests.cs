@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Text;
 using MinoLix.Tests.Web;
@@ -11,7 +10,7 @@ namespace MinoLix.Tests.Workflow
     /// Workflow pages and handlers opened on the web site as the README starts it (the web tests' host).
     /// </summary>
     [Collection("web site")]
-    public class WorkflowPageTests : IClassFixture<WebSiteTests.Site>
+    public class WorkflowPageTests
     {
         readonly WebSiteTests.Site site;
 
@@ -25,7 +24,7 @@ namespace MinoLix.Tests.Workflow
             using (HttpWebResponse answer = site.Get(path))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                using (StreamReader reader = new StreamReader(answer.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+                return WebSiteTests.Site.Text(answer);
             }
         }
 
