@@ -32,7 +32,7 @@ public class DControlMenu
         }
     }
 
-    EMmenu.EMmenuItem LoadBatchMenu()
+    EMmenuItem LoadBatchMenu()
     {
         string s_batch = "批量共享";
         string s_batchTransfer = "批量移交";
@@ -47,7 +47,7 @@ public class DControlMenu
         GetEMLanguageRef(121, ref s_Batch, ref s_Batch);
 
 
-        EMmenu.EMmenuItem batch = new EMmenu.EMmenuItem();
+        EMmenuItem batch = new EMmenuItem();
         batch.ID = "batch_MenuList";    //菜单项编号
         batch.ChildTitle = s_Batch;
         batch.ItemCssClass = "menuItemStyle";
@@ -62,9 +62,9 @@ public class DControlMenu
     }
 
 
-    EMmenu.EMmenuItem LoadImportExcelMenu()
+    EMmenuItem LoadImportExcelMenu()
     {
-        EMmenu.EMmenuItem importExcel = new EMmenu.EMmenuItem();
+        EMmenuItem importExcel = new EMmenuItem();
         importExcel.ID = "ImportExcel_MenuList";    //菜单项编号
         // These captions are not looked up in the language set, so they always show in Chinese.
         importExcel.ChildTitle = "导入数据";
@@ -103,17 +103,17 @@ public class DControlMenu
         GetEMLanguageRef(108, ref s_Summary, ref s_Summary);
 
 
-        EMmenu.EMmenubuilder builder = new EMmenu.EMmenubuilder();
+        EMmenubuilder builder = new EMmenubuilder();
         builder.ID = "menu2";
         builder.CssClass = "mainStyle";
         builder.TitleDivClass = "mainTitleStyle";
 
-        EMmenu.EMmenuItem table;
+        EMmenuItem table;
         // The summary submenu is added only with the summary right, and it is placed before the
         // output submenu.
         if (PopedomOp.Sum)
         {
-            table = new EMmenu.EMmenuItem();
+            table = new EMmenuItem();
             table.ID = "sum_MenuList";    //菜单项编号
             table.ChildTitle = s_Summary;
             table.ItemCssClass = "menuItemStyle";
@@ -126,7 +126,7 @@ public class DControlMenu
 
         // The output submenu is always added, even when no right allows any entry, and then it
         // shows empty.
-        EMmenu.EMmenuItem output = new EMmenu.EMmenuItem();
+        EMmenuItem output = new EMmenuItem();
         output.ID = "Export_MenuList";    //菜单项编号
         output.ChildTitle = s_Output;
         output.ItemCssClass = "menuItemStyle";
@@ -188,11 +188,11 @@ public class DControlMenu
         GetEMLanguageRef(139, ref s_DetailCalConfig, ref s_DetailCalConfig);
         GetEMLanguageRef(139001, ref s_DetailCofig, ref s_DetailCofig);
 
-        EMmenu.EMmenubuilder builder = new EMmenu.EMmenubuilder();
+        EMmenubuilder builder = new EMmenubuilder();
         builder.ID = "menu3";
         builder.CssClass = "mainStyle";
         builder.TitleDivClass = "mainTitleStyle";
-        EMmenu.EMmenuItem table = new EMmenu.EMmenuItem();
+        EMmenuItem table = new EMmenuItem();
 
         table.ID = "Menu_configList";    //菜单项编号 
         table.ChildTitle = s_Configuration;

@@ -494,7 +494,7 @@ public partial class WebPage_DController_DControllersplitter : DControlBasePage,
         {
             div_funName.InnerHtml = Title;
         }
-        this.txtReportVersion.Value = EMUtil.EMCommonUtil.EMCommonConst.GetReportVersion(iFunCode);
+        this.txtReportVersion.Value = EMCommonConst.GetReportVersion(iFunCode);
         XmlDocument doc = SessionXml;
         if (!this.Page.IsPostBack)
         {

@@ -164,8 +164,7 @@ public class EMDataVindicator
     /// <returns></returns>
     public string GetPinYin(string str)
     {
-        PY py = new PY();
-        return py.GetAbbreviation(str).ToUpper();
+        return MinoLix.Util.Str.Spell.GetAllChar(str).ToUpper();
     }
 
     #endregion

@@ -9,6 +9,7 @@ using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using MilaVan;
 using MinoLix.Handler;
+using RalroRia.Webs.EntityClass;
 
 public class GroupCollectHandler : HandlerBaseClass
 {

@@ -13,6 +13,7 @@ using MinoLix.Util;
 using Mirono.DEO;
 using MilaVan;
 using MinoLix.Language;
+using RalroRia.Webs.EntityClass;
 /// <summary>
 /// Dialog for editing one grouping condition; it fills the field list from the view schema and,
 /// when opened for edit, restores the row's saved choices into the controls and hidden fields.

@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using EMDataCache;
 using MinoLix.Language;
 using MinoLix.Util.DS;
+using RalroRia.Webs.EntityClass;
 
 public partial class GroupResultContentPage :EMSessionPage
 {

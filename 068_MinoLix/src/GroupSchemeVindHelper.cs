@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
+using RalroRia.Webs.EntityClass;
 
 public class GroupSchemeVindHelper : SchemeVindHelperBase
 {

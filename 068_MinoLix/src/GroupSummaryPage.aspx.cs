@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MilaVan;
 using MinoLix.Language;
+using RalroRia.Webs.EntityClass;
 /// <summary>
 /// First step of the group summary wizard: it renders the grid of group conditions kept in
 /// temporary data.

@@ -9,6 +9,7 @@ using System.Xml;
 using MinoLix.Util.Xml;
 using System.Web;
 using System.Data;
+using Mirono.DEO.Typed;
     /// <summary>
     /// The widget.
     /// </summary>

@@ -10,7 +10,6 @@ using System.Xml;
 using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Util;
 using System.Web.UI.WebControls;
-using Service = EMCommonCSWebUIManager.Service;
 using DevExpress.XtraPivotGrid;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
@@ -25,7 +24,7 @@ namespace MinoLix.DataVindicationServer
     /// check, UI or cooperation service obtained from the base class, and returns that service's
     /// result unchanged.
     /// </summary>
-    public class EMDataVindicatorSer : ContractMgrService.ROService.AccessROServer
+    public class EMDataVindicatorSer : global::AccessROServer
     {
         #region 构造函数
 

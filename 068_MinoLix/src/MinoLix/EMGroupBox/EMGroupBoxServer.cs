@@ -20,7 +20,7 @@ using MinoLix.Util.DS;
 
 namespace MinoLix.EMGroupBox
 {
-    public class EMGroupBoxServer : MinoLix.Handler.EMGroupBox.AccessROServer
+    public class EMGroupBoxServer : global::AccessROServer
     {
         /// <summary>
         /// 构造函数

@@ -6,6 +6,7 @@ using Mirono.DEO.Typed;
 using MinoLix.EMData;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
+using MilaVan;
 
 namespace EMPro.Search.Method
 {
