@@ -37,8 +37,8 @@ public partial class ContractSoftWare_OtherModule_UserManager_AddRole : EMSessio
 
         // Read on every load so that the Add handler, which runs later in the same postback, has
         // both values.
-        openType = MinoLix.Util.Xml.XmlParam.GetParamValue("openType");
-        coptRoleID = MinoLix.Util.Xml.XmlParam.GetParamValue("copyRoleID");
+        openType = XmlParam.GetParamValue("openType");
+        coptRoleID = XmlParam.GetParamValue("copyRoleID");
     }
     protected void Add(object sender, EventArgs e)
     {

@@ -36,8 +36,8 @@ public partial class WebPage_UserAndRoleManager_ConfigPopedomByPost : EMSessionP
     {
         base.Page_Load(sender, e);
 
-        CurrentPageHeight = int.Parse(EMEW.Utility.XmlParam.GetParamValue("PageHeight"));
-        CurrentPageWidth = int.Parse(EMEW.Utility.XmlParam.GetParamValue("PageWidth"));
+        CurrentPageHeight = int.Parse(XmlParam.GetParamValue("PageHeight"));
+        CurrentPageWidth = int.Parse(XmlParam.GetParamValue("PageWidth"));
         HidGUID.Value = GUID;
         initializeLanguage();
         initializePostNameSel();

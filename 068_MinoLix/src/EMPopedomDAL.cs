@@ -3,7 +3,6 @@ using System.Data;
 using RemObjects.SDK;
 using System.Web.SessionState;
 using System.Web;
-using MinoLix.Web.BLL.EMDataCommon;
 using MinoLix.DA;
 using MinoLix.Util.Str;
 using MinoLix.DataBaseClient;

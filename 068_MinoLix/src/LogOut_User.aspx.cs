@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Web;
+using MinoLix.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;

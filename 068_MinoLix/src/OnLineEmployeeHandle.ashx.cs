@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using MinoLix.Web;
 using MinoLix.Handler;
 using MinoLix.Util.Xml;
 using System.Xml;

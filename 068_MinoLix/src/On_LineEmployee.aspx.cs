@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Web;
+using MinoLix.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;

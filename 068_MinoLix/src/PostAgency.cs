@@ -1,6 +1,7 @@
 using System.ServiceModel;
 using System.Web;
 using System.Xml.Serialization;
+using MinoLix;
 using MinoLix.PostAgency;
 
 /// <summary>

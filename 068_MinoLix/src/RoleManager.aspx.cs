@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MinoLix.Javascript;
+using MinoLix.Language;
 using DevExpress.Web;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;

@@ -54,7 +54,7 @@ public class SetPopdom
         string s = "管理";
         ControlCreateRule EditCreateRule = new ControlCreateRule();
         EditCreateRule.IsEditControl = true;
-        EditCreateRule.AddChoseControlInfo(s,ControlType.dropDownList);
+        EditCreateRule.AddChoseControlInfo(s,ControlType.Select);
         EditCreateRule.AddChoseControlItemInfo(s, "", System.DBNull.Value.ToString());
         EditCreateRule.AddChoseControlItemInfo(s, "A", "A");
         EditCreateRule.AddChoseControlItemInfo(s, "B", "B");
@@ -126,7 +126,7 @@ public class SetPopdom
         string s = "管理";
         ControlCreateRule EditCreateRule = new ControlCreateRule();
         EditCreateRule.IsEditControl = true;
-        EditCreateRule.AddChoseControlInfo(s,ControlType.dropDownList);
+        EditCreateRule.AddChoseControlInfo(s,ControlType.Select);
         EditCreateRule.AddChoseControlItemInfo(s, "", System.DBNull.Value.ToString());
         EditCreateRule.AddChoseControlItemInfo(s, "A", "A");
         EditCreateRule.AddChoseControlItemInfo(s, "B", "B");

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MilaVan;
-using MilaVan.ext;
 using System.Web.SessionState;
 
 
@@ -84,7 +83,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
     {
         get { return this.Context.ApplicationInstance; }
     }
-    protected override void Page_Load(object sender, EventArgs e)
+    protected new void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
         type = XmlParam.GetParamValue("Type");

@@ -162,11 +162,11 @@ public class UserAndRoleManagerHandler : HandlerBaseClass
             {
                 if (i < userListDS.Tables[0].Rows.Count - 1)
                 {
-                    builder.AppendSelCondition(1, "员工编号", EnumOperator.等于, EnumFieldDataType.字符, EnumConditionType.Value, dr["userID"].ToString(), 1, EnumLinkLogic.或者);
+                    builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, dr["userID"].ToString(), 1, EnumLinkLogic.OR);
                 }
                 else
                 {
-                    builder.AppendSelCondition(1, "员工编号", EnumOperator.等于, EnumFieldDataType.字符, EnumConditionType.Value, dr["userID"].ToString(), 1, EnumLinkLogic.并且);
+                    builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, dr["userID"].ToString(), 1, EnumLinkLogic.AND);
                 }
 
                 i++;

@@ -13,11 +13,7 @@ using DevExpress.Data.PivotGrid;
 using DevExpress.Web.ASPxPivotGrid;
 using DevExpress.Web;
 using MinoLix.Language;
-using EMWebDBAccessBaseLib;
-using EnitityClassCoop;
 using MinoLix.Util.DS;
-using Yenisei;
-using EMRes;
 using NLog;
 
 /// <summary>

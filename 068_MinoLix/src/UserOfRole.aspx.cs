@@ -29,7 +29,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_UserOfRole 
     {
         get { return this.Context.ApplicationInstance; }
     }
-    protected override void Page_Load(object sender, EventArgs e)
+    protected new void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
         string roleName = XmlParam.GetParamValue("roleName");

@@ -8,10 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
-using MinoLix.Util.Json;
 using MinoLix.Javascript;
 using MinoLix.Language;
-using MinoLix.Language.Control;
 
 public partial class WebPage_CiteInfo_DeptAndPostIfrm : EMSessionPage
 {

@@ -42,5 +42,20 @@ namespace System.Data
         {
             return DataSetUtil.IsEmptyRows(source);
         }
+        /// <summary>
+        /// 判断DataSet是否为空(null或没有DataTable)
+        /// </summary>
+        public static bool IsNullOrEmpty(this DataSet source)
+        {
+            return DataSetUtil.IsNullOrEmpty(source);
+        }
+
+        /// <summary>
+        /// 将DataSet第一个表的数据行转换为实体列表
+        /// </summary>
+        public static System.Collections.Generic.List<T> DataSetToEntityList<T>(this DataSet source)
+        {
+            return MinoLix.SequenceEntityClass.SequenceEntityClass.DataSetToEntityList<T>(source);
+        }
     }
 }

@@ -19,16 +19,16 @@ namespace MinoLix.Post
     public class Post
     {
         private string returnValue;
-        private EMHelpService.EMHelp_WarpSer RemServ;
+        private EMHelp_WarpSer RemServ;
         public Post()
         {
             this.returnValue = "";
-            this.RemServ = new EMHelpService.EMHelp_WarpSer();
+            this.RemServ = new EMHelp_WarpSer();
         }
         public string RefreshSel()
         {
             StringBuilder strOut = new StringBuilder();
-            EMHelpService.EMHelp_WarpSer objWarpSer = new EMHelpService.EMHelp_WarpSer();
+            EMHelp_WarpSer objWarpSer = new EMHelp_WarpSer();
             DataSet dsResult = objWarpSer.GetProvinceItems();
             if (dsResult.Tables.Count > 0)
             {

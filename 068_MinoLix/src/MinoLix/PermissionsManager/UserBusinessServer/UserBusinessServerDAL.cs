@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Security;
 using MinoLix.DA;
+using MinoLix.DataBaseClient;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.ZalvoTra.EntityRoleAndUser;
