@@ -83,7 +83,7 @@ public partial class AdvOrderConditionVindPage : EMSessionPage
 
         SearchGrid searchGrid = SearchGridFactory.Create("Order");
 
-        MinoLix.EMDataCache.EMClientDataCache clientDataCache = new MinoLix.EMDataCache.EMClientDataCache();
+        EMDataCache.EMClientDataCache clientDataCache = new EMDataCache.EMClientDataCache();
         clientDataCache.DataCacheContainer = Application;
         
 
@@ -197,9 +197,9 @@ public partial class AdvOrderConditionVindPage : EMSessionPage
     /// <summary>
     /// Each call makes a new cache wrapper over the Application state.
     /// </summary>
-    private MinoLix.EMDataCache.EMClientDataCache getClientDataCache()
+    private EMDataCache.EMClientDataCache getClientDataCache()
     {
-        MinoLix.EMDataCache.EMClientDataCache clientDataCache = new MinoLix.EMDataCache.EMClientDataCache();
+        EMDataCache.EMClientDataCache clientDataCache = new EMDataCache.EMClientDataCache();
         clientDataCache.DataCacheContainer = Application;
         return clientDataCache;
     }

@@ -174,7 +174,7 @@ public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckU
         #endregion
 
         #region//普通浏览状态
-        else if (testMode == BaseQuestion.QuestionTestMode.normalBroswer)
+        else if (testMode == BaseQuestion.QuestionTestMode.broswer)
         {
             divHeader.Style["display"] = "none";
             btnSubmit.Style["display"] = "none";

@@ -76,7 +76,7 @@ public class EMDesingBasePage : EMSessionPage
             // sFunCode is the function that opened the page; _FunCode may later be replaced by the
             // input function.
             sFunCode = EMModuleInfo.FunCode.ToString();
-            strLanguage = MinoLix.Language.EMSessionBaseInfo.Language;
+            strLanguage = EMSessionBaseInfo.Language;
             _FunCode = int.Parse(this.sFunCode);
             string strRef = "创建失败";
             // The same variable is passed as both the caption and the title, so either result

@@ -10,6 +10,7 @@ using DevExpress.Web;
 using MinoLix.EMData;
 using System.Collections.Generic;
 using Mirono.DEO.Typed;
+using MinoLix;
 
 
 /// <summary>

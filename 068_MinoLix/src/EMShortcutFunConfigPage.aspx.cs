@@ -40,8 +40,8 @@ public partial class EMShortcutFunConfigPage : EMSessionPage
     protected void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
-        strUserIDShortCut = MinoLix.SequenceEntityClass.EMSessionBaseInfo.CurrentUserID;//当前用户登陆人
-        strUserID = MinoLix.SequenceEntityClass.EMSessionBaseInfo.CurrentUserID;
+        strUserIDShortCut = EMSessionBaseInfo.CurrentUserID;//当前用户登陆人
+        strUserID = EMSessionBaseInfo.CurrentUserID;
 
         txtGUID.Value = GUID;
 
@@ -78,7 +78,7 @@ public partial class EMShortcutFunConfigPage : EMSessionPage
         langauge.Add(616, "保存失败");//616
 
 
-        var registerOperator = new MinoLix.Language.RegisterLanguageVariableOperator(langauge, UILanguageEntity, Language);
+        var registerOperator = new RegisterLanguageVariableOperator(langauge, UILanguageEntity, Language);
         ClientScript.RegisterClientScriptBlock(typeof(string), Guid.NewGuid().ToString(), registerOperator.GetJsVarList());
     }
 

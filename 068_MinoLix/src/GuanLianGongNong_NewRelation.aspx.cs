@@ -9,6 +9,7 @@ using DevExpress.Web;
 using MinoLix.EMData;
 using MinoLix.Util.Xml;
 using MinoLix.Javascript;
+using Mirono.DEO.Typed;
 
 public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSessionPage
 {

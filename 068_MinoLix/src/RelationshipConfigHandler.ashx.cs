@@ -1,3 +1,4 @@
+using RalroRiaV11CustomFunc;
 using System.IO;
 using System.Web;
 using MinoLix.Handler;

@@ -40,7 +40,7 @@ public class RemSysModuleAssociateConfigServiceOp:AccessROServer {
         Mirono.DEO.Typed.EntitySet<MinoLix.EMData.SysBaseViewFindConfig> set = cache.SysBaseViewFindConfig;
         // Both keys must match, function number first and field name second, in the same order as
         // the column names array.
-        return set.FindFirst(new string[] { "GNID", "字段名称" }, funCode, ColumnName);
+        return set.FindFirst(new string[] { "GNID", "字段名称" }, new object[] { funCode, ColumnName });
     }
 
      /// <summary>

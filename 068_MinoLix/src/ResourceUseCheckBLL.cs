@@ -1,3 +1,4 @@
+using MinoLix.ResourceUtil;
 using System.Data;
 using MinoLix.LoginLogic;
 using MinoLix.Util.DS;

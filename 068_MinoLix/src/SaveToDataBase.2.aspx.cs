@@ -10,7 +10,6 @@ using System.IO;
 using MinoLix.UpLoadFile;
 using System.Collections.Specialized;
 using MinoLix.Javascript;
-using MinoLix.Javascript.JavaScript;
 using MinoLix.Language;
  
 

@@ -5,16 +5,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MinoLix.UpLoadFile.ServiceProxy;
 using System.IO;
-using MinoLix.UpLoadFile.Entity;
 using MinoLix.UpLoadFile;
 using MinoLix.UpLoadFile.BL;
 using RemObjects.SDK.Types;
-using MinoLix.UpLoadFile.IService;
 using System.Web.SessionState;
-using MinoLix.Util.API;
-using MinoLix.Interceptor.Context;
 using MinoLix.Javascript;
 
 public partial class EMSoft_OtherModule_Office_SaveToDataBase : EMSessionNotCheckUserPage

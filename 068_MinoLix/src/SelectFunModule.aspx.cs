@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ContractMgrService.RemObject.PdmClientPak;
 using ContractMgrService.ROService.FunModuleDefaultFieldConfigService;
 using RemObjects.SDK.Types;
 using ContractMgrService;

@@ -6,15 +6,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MinoLix.EMUIServices.EMASPx;
-using MelsaNia.EMGridSource;
-using MinoLix.XmlFormat;
 using DevExpress.Web.Data;
 using MinoLix.Language;
 using MinoLix;
 using MinoLix.EMData;
 using MilaVan;
-using MinoLix.ExceptionCenter;
 
 
 public partial class SortRelationshipPage : EMSessionPage

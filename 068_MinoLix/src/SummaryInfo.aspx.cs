@@ -7,9 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using MinoLix.EMReport;
-using MinoLix.Util.Txt;
 using MinoLix.Util.Xml;
-using MinoLix.EMBaseClass;
 using MinoLix.Util.DS;
 
 public partial class WebPage_OutPutReport_SummaryInfo : EMSessionPage

@@ -12,7 +12,6 @@ using MinoLix.EMData;
 using MinoLix.CreateSearchDataXml;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
-using MinoLix.InfoAccess;
 using EMDataCache;
 using Mirono.DEO.Typed;
 

@@ -6,10 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Yenisei;
 using MinoLix.Common;
 using MinoLix.Common.Util;
-using MinoLix.AppEnv;
 
 public partial class AlviNo_OtherModule_SystemEnterLog_SystemEnterLogOperator : EMSessionPage
 {

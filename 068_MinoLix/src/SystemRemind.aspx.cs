@@ -3,8 +3,6 @@ using System.Data;
 using MinoLix.EMData;
 using MinoLix.Javascript;
 
-using EM.CommonWebUtil;
-using MinoLix.BusinessOperation;
 public partial class AlviNo_OtherModule_SysRemind_SystemRemind : EMSessionPage
 {
     private MinoLix.Javascript.JavaScriptAdapter js;

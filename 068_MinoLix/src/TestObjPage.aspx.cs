@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using Yenisei.PopedomClient.PopedomQueryControl;
 using MinoLix.Language;
 using MilaVan;
 using MinoLix.CommonService;

@@ -48,7 +48,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         FieldName = XmlParam.GetParamValue("FieldName");
         FieldVal = XmlParam.GetParamValue("FieldVal");
         ImgFieldName = Server.UrlDecode(XmlParam.GetParamValue("ImgFieldName"));
-        AppIDStr = MinoLix.SequenceEntityClass.EMSessionBaseInfo.AppID;
+        AppIDStr = EMSessionBaseInfo.AppID;
         moduleDvConfigManage = clientCache.EMModuleDVConfigManageCenter.FindFirst("FunctionId", int.Parse(GNID));
         SysModuleOp = clientCache.SysModuleList.FindFirst("FunctionID", int.Parse(GNID));
 
@@ -111,7 +111,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
     public DataSet GetBookMarkTemConfig(int funcode)
     {
         DataSet ds = new DataSet();
-        clientCache.LoadPersonalData<MinoLix.EMData.PopedomOperate>("Popedom" + MinoLix.SequenceEntityClass.EMSessionBaseInfo.SessionID, out EntitySetPopedomOperate);
+        clientCache.LoadPersonalData<MinoLix.EMData.PopedomOperate>("Popedom" + EMSessionBaseInfo.SessionID, out EntitySetPopedomOperate);
         if (EntitySetPopedomOperate != null && EntitySetPopedomOperate.Items.Count>0)
         {
             MinoLix.DataVindicationServer.EMDataVindicatorSer dataVindicationSer = new MinoLix.DataVindicationServer.EMDataVindicatorSer();

@@ -9,18 +9,8 @@ using System.Web.Profile;
 using System.Web.SessionState;
 using MinoLix.Javascript;
 using System.Data;
-using Yenisei.MAS;
-using Yenisei.GGN;
-using Yenisei.GGN.Proxy;
-using Yenisei.LN;
-using Yenisei.SLN;
-using MinoLix.UISchema;
-using Yenisei.ACC;
-using Yenisei.ACC.Proxy;
-using MinoLix.HiperGate;
 using MelsaNia;
 using EMDataCache;
-using EMUIWebItem;
 public partial class EMSoft_DataVindicator_VindicateSysBaseViewFindConfig_VindicateSysBaseViewFindConfig : EMSessionPage
 {
     //左侧树标题

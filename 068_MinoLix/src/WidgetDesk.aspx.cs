@@ -7,12 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using MinoLix.EMData;
-using EM.CommonWebUtil;
-using EMHelpUnit;
-using MinoLix.BusinessOperation;
-using EMPopedomQueryBuilderLib.QueryBo;
-using EMLibrary.Interface;
-using OADocuments;
 
 public partial class WebPage_Remind_WidgetDesk : EMSessionPage
 {

@@ -7,7 +7,6 @@ using System.Web;
 using MinoLix.DataModel.WorkFlow;
 using System.Web.SessionState;
 using MinoLix.Util.Xml;
-using EM.WorkFlow;
 using MinoLix.WorkFlowClient.UI;
 
 public partial class WorkFlowResult : EMSOABasePage, IRequiresSessionState

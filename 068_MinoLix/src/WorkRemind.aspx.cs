@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using MinoLix.EMData;
 using DevExpress.Web;
 using EMDataCache;
-using EMWebDBAccessRO;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.Javascript;

@@ -1,7 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.Runtime.CompilerServices;
 using MinoLix.ZalvoTra;
 namespace MinoLix.ZalvoTra.AutoCoop

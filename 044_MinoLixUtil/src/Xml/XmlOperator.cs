@@ -154,6 +154,14 @@ namespace MinoLix.Util.Xml
         }
 
         /// <summary>
+        /// 在给定的父节点下添加带文本的节点
+        /// </summary>
+        public static XmlElement AddXmlNode(XmlDocument doc, XmlNode parent, string name, string text)
+        {
+            return AddXmlElement(doc, parent, name, text);
+        }
+
+        /// <summary>
         /// 取得指定节点的属性值，节点或属性不存在时为空串
         /// </summary>
         public static string GetAttribute(XmlNode node, string nodeName, string attributeName)

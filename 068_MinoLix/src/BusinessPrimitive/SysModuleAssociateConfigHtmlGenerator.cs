@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using MinoLix.EMData;
 using EMDataCache;
+using Mirono.DEO.Typed;
 
 namespace BusinessPrimitive
 {

@@ -120,9 +120,9 @@ namespace ContractSoftWare.ShortcutStat
             int funCode = base.EMModuleInfo.FunCode;
             try
             {
-                DataSet groupingSchemeDS = new ContractSoftWare.ShortcutStat.ShortcutStat().getGroupingSchemeDS(userID, viewName);
+                DataSet groupingSchemeDS = new global::ShortcutStat().getGroupingSchemeDS(userID, viewName);
                 this.strGroupingScheme = this.CreatFieldSetString(groupingSchemeDS, "GroupingScheme");
-                DataSet acrossSchemeDS = new ContractSoftWare.ShortcutStat.ShortcutStat().getAcrossSchemeDS(funCode.ToString(), userID);
+                DataSet acrossSchemeDS = new global::ShortcutStat().getAcrossSchemeDS(funCode.ToString(), userID);
                 this.strAcrossScheme = this.CreatFieldSetString(acrossSchemeDS, "AcrossScheme");
             }
             catch (Exception exception)

@@ -24,7 +24,7 @@ namespace MinoLix.AutoCoopConfigurator
             this.ParamList.Add("@accepter", cfgInstance.GetPropertyDBValue("accepter"));
             this.ParamList.Add("@zrrid", cfgInstance.GetPropertyDBValue("zrrid"));
             this.ParamList.Add("@isgloble", cfgInstance.GetPropertyDBValue("isgloble"));
-            if (cfgTbl == AutoCoopCfgTable.AutoCoopConfigTable)
+            if (cfgTbl == AutoCoopCfgTable.EMAutoBizAssistCfg)
             {
                 piFields += ",ExtendInfo";
                 piValues += ",@ExtendInfo";
@@ -53,7 +53,7 @@ namespace MinoLix.AutoCoopConfigurator
             this.ParamList.Add("@zrrid", cfgInstance.GetPropertyDBValue("zrrid"));
             this.ParamList.Add("@isgloble", cfgInstance.GetPropertyDBValue("isgloble"));
             string upFields = "gnid=@gnid,kind=@kind,accepter=@accepter,zrrid=@zrrid,isgloble=@isgloble";
-            if (cfgTbl == AutoCoopCfgTable.AutoCoopConfigTable)
+            if (cfgTbl == AutoCoopCfgTable.EMAutoBizAssistCfg)
             {
                 upFields += ",ExtendInfo=@ExtendInfo";
                 this.ParamList.Add("@ExtendInfo", cfgInstance.GetPropertyDBValue("ExtendInfo"));
@@ -116,7 +116,7 @@ namespace MinoLix.AutoCoopConfigurator
         public DataSet GetDSAutoCoopConfigList(AutoCoopCfgTable piCfgTblEnum, string userID)
         {
             string vsField = "id,gnid,kind as gnname,kind,kind as kindname,accepter, accepter as acceptername,zrrid,isgloble";
-            if (piCfgTblEnum == AutoCoopCfgTable.AutoCoopConfigTable)
+            if (piCfgTblEnum == AutoCoopCfgTable.EMAutoBizAssistCfg)
             {
                 vsField += ",ExtendInfo";
             }

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime;
 using NLog;
 
-namespace MinoLix.BusinessServer
+namespace MinoLix.SequenceEntityClass
 {
     public class SequenceEntityClass
     {

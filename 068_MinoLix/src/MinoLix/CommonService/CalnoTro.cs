@@ -1,3 +1,4 @@
+using CommonDAL = ContractMgrService.ROService.Common.IFunIDQueryService;
 using System.Data;
 namespace MinoLix.CommonService
 {

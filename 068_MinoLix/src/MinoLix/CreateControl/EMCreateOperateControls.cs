@@ -20,7 +20,6 @@ using MelsaNia;
 using MinoLix.EMData;
 using System.Data.OleDb;
 using MinoLix.Util.Xml;
-using FormControl = EMProjWfService.FormControl;
 using MinoLix.DataVindicationServer;
 namespace MinoLix.CreateControl
 {

@@ -13,7 +13,7 @@ namespace PririRo.EM.CitedData
         /// <summary>
         /// 引用数据类型用以区分处理被重载方法
         /// </summary>
-        private PririRo.EM.CitedData.CitedData.SearchConditionCreateType _citeCondtionCreateType;
+        private SearchConditionCreateType _citeCondtionCreateType;
         /// <summary>
         /// 源表编码
         /// </summary>
@@ -109,7 +109,7 @@ namespace PririRo.EM.CitedData
         /// <summary>
         /// 引用数据类型用以区分处理被重载方法
         /// </summary>
-        public PririRo.EM.CitedData.CitedData.SearchConditionCreateType CiteCondtionCreateType
+        public SearchConditionCreateType CiteCondtionCreateType
         {
             get { return _citeCondtionCreateType; }
             set { _citeCondtionCreateType = value; }
@@ -288,7 +288,7 @@ namespace PririRo.EM.CitedData
         /// <summary>
         /// 工具使用构造函数
         /// </summary>
-        public CiteDataBiz(int sourcegnid, int destgnid, string sponsorfieldname, string guid, PririRo.EM.CitedData.CitedData.SearchConditionCreateType condtionmodel, string sponsortablereferencefieldvalue, System.Web.HttpApplicationState application, string userId, string language)
+        public CiteDataBiz(int sourcegnid, int destgnid, string sponsorfieldname, string guid, SearchConditionCreateType condtionmodel, string sponsortablereferencefieldvalue, System.Web.HttpApplicationState application, string userId, string language)
         {
             clientcache = new EMDataCache.EMClientDataCache();
             IGridDataSer = GetIGridAndRelationDataService();
@@ -405,7 +405,7 @@ namespace PririRo.EM.CitedData
                 this._appendSearchConditon = GetConditionWidthoutRoot(EMCiteDataSearchConditionConfig.AppendSearchCondition);
                 // In AfterPageLoad mode the pre-condition is built only when the config asks for
                 // an always-binding search. The append condition above is kept in every mode.
-                if (CiteCondtionCreateType == CitedData.SearchConditionCreateType.AfterPageLoad)
+                if (CiteCondtionCreateType == SearchConditionCreateType.AfterPageLoad)
                 {
                     // This re-queries the config rather than reusing the
                     // EMCiteDataSearchConditionConfig property. The result is the same as long as
@@ -431,10 +431,10 @@ namespace PririRo.EM.CitedData
             // Any other create type leaves the result as the empty string.
             switch (CiteCondtionCreateType)
             {
-                case PririRo.EM.CitedData.CitedData.SearchConditionCreateType.AfterPageLoad:
+                case SearchConditionCreateType.AfterPageLoad:
                     result = GetHidPageCreateFundCondition();
                     break;
-                case PririRo.EM.CitedData.CitedData.SearchConditionCreateType.PageLoad:
+                case SearchConditionCreateType.PageLoad:
                     result = GetPageLoadFindCondtion();
                     break;
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using MinoLix.EMRemindConfig.Web.WebDal;
 using MinoLix.Util.DS;
+using MinoLix.BaseBusiness;
 using MinoLix.Util.Xml;
 using NLog;
 using System.Text.RegularExpressions;

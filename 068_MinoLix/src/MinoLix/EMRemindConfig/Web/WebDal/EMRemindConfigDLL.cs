@@ -2,6 +2,7 @@ using System;
 using MinoLix.DataBaseClient;
 using System.Data;
 using MinoLix.DA;
+using MinoLix.BaseBusiness;
 using MinoLix.Util.Str;
 namespace MinoLix.EMRemindConfig.Web.WebDal
 {

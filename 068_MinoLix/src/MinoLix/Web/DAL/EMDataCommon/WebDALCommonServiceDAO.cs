@@ -267,7 +267,7 @@ namespace MinoLix.Web.DAL.EMDataCommon
             }
             catch (Exception exp)
             {
-                EmException.ExceptionHandler.GetMessageAndLogByException(exp);
+                MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(exp);
             }
             return createQuerySql.StrOutSQL;
         }
