@@ -1,0 +1,59 @@
+using System.Linq;
+using System.Data;
+using System.IO;
+using System.Net;
+using MinoLix.EMRemindConfig.Web.WebBll;
+using MinoLix.Tests.Web;
+using Xunit;
+
+namespace MinoLix.Tests.Config
+{
+    /// <summary>
+    /// The configuration handlers on the web site as the README starts it (no application server behind it), and
+    /// the reminder configuration's rule for the conditions of a workflow step.
+    /// </summary>
+    [Collection("web site")]
+    public class ConfigTests
+    {
+        readonly WebSiteTests.Site site;
+
+        public ConfigTests(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void ShortcutConfigSaveAnswersItsFailureWhenTheServerCannotBeReached()
+        {
+            // EMShortcutFunConfigHandler.ashx -> EMShortcutFunConfigBiz -> ShortCutConfig_Ser (the application server)
+            using (HttpWebResponse answer = site.Send("EMShortcutFunConfigHandler.ashx",
+                "<root><ExecMode>SaveShortcutFunList</ExecMode><UserID>u1</UserID></root>"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("保存失败", WebSiteTests.Site.Text(answer));
+            }
+        }
+
+        [Fact]
+        public void StepConditionsSplitTheRulesOfTheStepIntoConditionsAndDefaultPaths()
+        {
+            // the workflow XML keeps " & " unescaped in its conditions
+            string flow = "<Flow>"
+                + "<Rule><BeginActivityID>A</BeginActivityID><EndActivityID>B</EndActivityID><RuleCondition>金额&gt;1 & 状态=2</RuleCondition>"
+                + "<RuleResult>1</RuleResult><RuleResultType>bool</RuleResultType><IsDefaultPath>1</IsDefaultPath></Rule>"
+                + "<Rule><BeginActivityID>A</BeginActivityID><EndActivityID>C</EndActivityID><RuleCondition> </RuleCondition>"
+                + "<RuleResult></RuleResult><RuleResultType></RuleResultType><IsDefaultPath>0</IsDefaultPath></Rule>"
+                + "<Rule><BeginActivityID>D</BeginActivityID><EndActivityID>E</EndActivityID><RuleCondition>x=1</RuleCondition>"
+                + "<RuleResult></RuleResult><RuleResultType></RuleResultType><IsDefaultPath>0</IsDefaultPath></Rule>"
+                + "</Flow>";
+            DataSet steps = new DataSet();
+            steps.ReadXml(new StringReader(new EMRemindConfigBLL().ChangerConstraintsXMLStr(flow, "A")));
+
+            DataRow condition = Assert.Single(steps.Tables["Condition"].Rows.Cast<DataRow>());
+            Assert.Equal("金额>1 & 状态=2", condition["Expression"]);
+            Assert.Equal("B", condition["ActivityId"]);
+            Assert.Equal("bool", condition["ResultType"]);
+            Assert.Equal("C", Assert.Single(steps.Tables["Default"].Rows.Cast<DataRow>())["ActivityId"]);
+        }
+    }
+}
