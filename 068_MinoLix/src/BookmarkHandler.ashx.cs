@@ -1,4 +1,5 @@
 using System;
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Web;
 using MinoLix.EMData;
 using System.Text;

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MinoLix.CreateSearchDataXml;
-using XmlParam = MinoLix.Param.XmlParamService;
 using MinoLix.ZenroRelBargain;
 using MinoLix.OperateDataSet;
 using System.Data;

@@ -1,4 +1,5 @@
 using System;
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Data;
 using System.Web;
 using System.Web.Security;

@@ -1,3 +1,4 @@
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Web;
 using System.Xml;
 using MinoLix.Handler;

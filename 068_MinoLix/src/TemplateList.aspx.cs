@@ -1,6 +1,7 @@
 #region
 
 using System;
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.UI.HtmlControls;

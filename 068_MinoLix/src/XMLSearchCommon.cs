@@ -256,8 +256,8 @@ public class XmlSearchCommon
         {
             MinoLix.Util.XmlCondition.XmlConditionBuilder xmlBuilder = new MinoLix.Util.XmlCondition.XmlConditionBuilder();
             xmlBuilder.AppendSelCondition(1, "1", MinoLix.Util.XmlCondition.EnumOperator.Equal,
-            MinoLix.Util.XmlCondition.EnumFieldDataType.Integer, MinoLix.Util.XmlCondition.EnumConditionType.Select, "1",
-            1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+            MinoLix.Util.XmlCondition.EnumFieldDataType.Int, MinoLix.Util.XmlCondition.EnumConditionType.Value, "1",
+            1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
             XmlDocument oXml = new XmlDocument();
             oXml.LoadXml(xmlBuilder.GetXmlCondition());
             strXMLQuery = XmlOperator.GetInnerXml(oXml, "XmlConditionGroup");

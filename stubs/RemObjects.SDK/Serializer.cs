@@ -209,6 +209,8 @@ namespace RemObjects.SDK.Types
         public Binary(byte[] aBuffer) { Write(aBuffer, 0, aBuffer.Length); Position = 0; }
         /// <summary>Writes all the bytes held to aStream, whatever the position.</summary>
         public void SaveToStream(Stream aStream) { WriteTo(aStream); }
+        /// <summary>Replaces the bytes held with the rest of aStream, from its position on.</summary>
+        public void LoadFromStream(Stream aStream) { SetLength(0); aStream.CopyTo(this); Position = 0; }
     }
 
     /// <summary>A structure sent field by field.</summary>

@@ -187,10 +187,10 @@ namespace MinoLix.FeedBack
             string UserID = MinoLix.Util.Xml.XmlOperator.GetInnerText(Document, "UserID");
             string GUID = MinoLix.Util.Xml.XmlOperator.GetInnerText(Document, "GUID");
             MinoLix.Util.XmlCondition.XmlConditionBuilder xmlCtn = new MinoLix.Util.XmlCondition.XmlConditionBuilder();
-            xmlCtn.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.EqualTo, MinoLix.Util.XmlCondition.EnumFieldDataType.emString, MinoLix.Util.XmlCondition.EnumConditionType.emSelectCondition, UserID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.emAnd);
+            xmlCtn.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, UserID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
             string orderFieldXml = xmlCtn.GetXmlCondition();
 
-            MinoLix.EMData.EMSessionCreator sessioncreate = new MinoLix.EMData.EMSessionCreator();
+            EMSessionCreator sessioncreate = new EMSessionCreator();
             sessioncreate.FunCode = 104;
             EMDataCache.EMClientDataCache chache = new EMDataCache.EMClientDataCache();
             chache.DataCacheContainer = context.Application;
