@@ -54,9 +54,9 @@ namespace MinoLix.Tests.Server
 
         public void Dispose()
         {
-            // xvfb-run's children (the server and the display) first, then xvfb-run itself
-            if (!process.HasExited) { Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit(); process.Kill(); }
-            process.WaitForExit();
+            // xvfb-run's children (the server and the display) first; xvfb-run then ends by itself
+            if (!process.HasExited) Process.Start("pkill", "-TERM -P " + process.Id).WaitForExit();
+            if (!process.WaitForExit(20000)) process.Kill();
             Directory.Delete(dir, true);
         }
     }
