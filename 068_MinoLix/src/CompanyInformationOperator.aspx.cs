@@ -206,7 +206,7 @@ public partial class AlviNo_OtherModule_CompanyInformation_CompanyInformationOpe
         language.Add(216, PhoneError);
         language.Add(150002, EMailError);
         language.Add(150001, CompanyLogo);
-        EMClientRuleItemCondition.RegisterLanguageVariableOperator rlvo = new EMClientRuleItemCondition.RegisterLanguageVariableOperator(language, this.UILanguageEntity, Language);
+        RegisterLanguageVariableOperator rlvo = new RegisterLanguageVariableOperator(language, this.UILanguageEntity, Language);
         // A fresh Guid is used as the script key so this block can never share a key with another
         // registered block.
         ClientScript.RegisterClientScriptBlock(typeof(string), Guid.NewGuid().ToString(), rlvo.GetJsVarList());
