@@ -52,6 +52,14 @@ using System.Xml;
         }
 
         /// <summary>
+        /// 主模块: the session of the module the page was opened with (EMModuleMain.EMModuleInfo)
+        /// </summary>
+        public EMSessionPage EMModuleMain
+        {
+            get { return this; }
+        }
+
+        /// <summary>
         /// When from Search to get the Seach parameter.
         /// </summary>
         public SearchConditionInfo EMSearchCondition
