@@ -7,5 +7,6 @@ public partial class WebPage_WorkFlowWatch_MyWorkFlow
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidgridHeight;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_ApproveRecordGrid;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl GnNameList;
-    protected global::WebPage_UserControls_WebEMGrid FlowInstanceGrid;
+    protected global::DevExpress.Web.ASPxSplitter ASPxSplitter1;
+    protected global::UCFormalWebEMGrid FlowInstanceGrid;
 }

@@ -9,7 +9,6 @@ public partial class EMSoft_OtherModule_Office_OfficePageForSign
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtTableName;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtIsZrr;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl divSecSign;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl TranslateVerSign;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidIsZsr;
     protected global::System.Web.UI.WebControls.DropDownList ddl_SignList;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl cmdAddData;

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_WorkFlowWatch_MyWorkFlow" %>
-<%@ Register Src="~/WebPage/UserControls/WebEMGrid.ascx" TagPrefix="uc" TagName="WebEMGrid" %>
+<%@ Register Src="~/UCFormalWebEMGrid.ascx" TagPrefix="uc" TagName="UCFormalWebEMGrid" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -10,7 +11,8 @@
 <input type="hidden" id="HidgridHeight" runat="server" />
 <div id="div_ApproveRecordGrid" runat="server"></div>
 <div id="GnNameList" runat="server"></div>
-<uc:WebEMGrid ID="FlowInstanceGrid" runat="server" />
+<dx:ASPxSplitter ID="ASPxSplitter1" runat="server" />
+<uc:UCFormalWebEMGrid ID="FlowInstanceGrid" runat="server" />
 </form>
 </body>
 </html>

@@ -11,7 +11,6 @@
 <input type="hidden" id="txtTableName" runat="server" />
 <input type="hidden" id="txtIsZrr" runat="server" />
 <div id="divSecSign" runat="server"></div>
-<div id="TranslateVerSign" runat="server"></div>
 <input type="hidden" id="hidIsZsr" runat="server" />
 <asp:DropDownList ID="ddl_SignList" runat="server" />
 <div id="cmdAddData" runat="server"></div>
