@@ -56,7 +56,7 @@ public partial class WebPage_ApplyBack_ApplyBackPage : EMSessionPage
         XmlConditionBuilder xmlCndtBuilder = new XmlConditionBuilder();
         // Builds a single condition restricting 员工编号 to the current user, so the search only
         // covers that user's records.
-        xmlCndtBuilder.AppendSelCondition(1, "员工编号", EnumOperator.EqualTo, EnumFieldDataType.String, EnumConditionType.None, UserID, 1, EnumLinkLogic.None);
+        xmlCndtBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, UserID, 1, EnumLinkLogic.AND);
         string strAfterCondition = xmlCndtBuilder.GetXmlCondition();
         EMSessionCreator sessionCreator = new EMSessionCreator();
         sessionCreator.FunCode = 104;

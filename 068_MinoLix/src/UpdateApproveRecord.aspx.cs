@@ -25,7 +25,7 @@ public partial class WebPage_WorkFlowWatch_UpdateApproveRecord : EMSessionPage
             XmlConditionBuilder xmlBuild = new XmlConditionBuilder();
             // This builds a single condition, 岗位编号 equals the GWID parameter, and passes it as a
             // string value.
-            xmlBuild.AppendSelCondition(1, "岗位编号", EnumOperator.Equal, EnumFieldDataType.valuestring, EnumConditionType.InputOne, gwid, 1, EnumLinkLogic.and);
+            xmlBuild.AppendSelCondition(1, "岗位编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, gwid, 1, EnumLinkLogic.AND);
             string xmlSelCondition = xmlBuild.GetXmlCondition();
             HidGUID.Value = GUID;
             EMSessionCreator creator = new EMSessionCreator();

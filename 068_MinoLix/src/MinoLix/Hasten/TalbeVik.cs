@@ -127,7 +127,7 @@ namespace MinoLix.Hasten
              string userId = XmlOperator.GetInnerText(Document, "UserID");
              string oldGUID = XmlOperator.GetInnerText(Document, "GUID");
              XmlConditionBuilder builder = new XmlConditionBuilder();
-             builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Normal, userId, 1, EnumLinkLogic.And);
+             builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, userId, 1, EnumLinkLogic.AND);
              string conditionXml = builder.GetXmlCondition();
 
              EMSessionCreator creator = new EMSessionCreator();

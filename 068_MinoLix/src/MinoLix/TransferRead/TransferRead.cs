@@ -124,8 +124,8 @@ namespace MinoLix.TransferRead
             XmlConditionBuilder xmlConditionBuilder = new XmlConditionBuilder();
 
             xmlConditionBuilder.AppendSelCondition(1, "员工编号",
-                EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Input, Userid,
-                1, EnumLinkLogic.And);
+                EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, Userid,
+                1, EnumLinkLogic.AND);
 
             string Xml = xmlConditionBuilder.GetXmlCondition();
 
