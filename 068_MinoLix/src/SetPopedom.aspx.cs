@@ -114,7 +114,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
             if (boolValue)
             {
                 DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
-                MinoLix.Language.TranslateDataSet.ModifyDataSetCaption_Language(ds, dsModel);
+                TranslateDataSet.ModifyDataSetCaption_Language(ds, dsModel);
             }
             popedomEmGrid = new SetPopdom().CreatPopdomGrid(ds, "PopdomGridLeft", strPageWidth, strPageHeight);
             popedomEmGrid.ClientScript = this.ClientScript;
@@ -263,7 +263,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
         if (boolValue)
         {
             DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
-            MinoLix.Language.TranslateDataSet.ModifyDataSetCaption_Language(FunTypeDs, dsModel);
+            TranslateDataSet.ModifyDataSetCaption_Language(FunTypeDs, dsModel);
         }
 
         GridFunType.SourceData = FunTypeDs;
