@@ -2,6 +2,7 @@ using System.Linq;
 using System.Data;
 using System.IO;
 using System.Net;
+using System.Text;
 using MinoLix.EMRemindConfig.Web.WebBll;
 using MinoLix.Tests.Web;
 using Xunit;
@@ -9,8 +10,9 @@ using Xunit;
 namespace MinoLix.Tests.Config
 {
     /// <summary>
-    /// The configuration handlers on the web site as the README starts it (no application server behind it), and
-    /// the reminder configuration's rule for the conditions of a workflow step.
+    /// The configuration handler and the reminder configuration service on the web site as the README starts it (no
+    /// application server or database behind it), and the reminder configuration's rule for the conditions of a
+    /// workflow step.
     /// </summary>
     [Collection("web site")]
     public class ConfigTests
@@ -32,6 +34,23 @@ namespace MinoLix.Tests.Config
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
                 Assert.Equal("保存失败", WebSiteTests.Site.Text(answer));
             }
+        }
+
+        [Fact]
+        public void ReminderConfigServiceStoresNoSetThatLacksItsOwnerColumn()
+        {
+            // EMRemindConfigService.svc called as the Silverlight client (036) calls it; a set without 责任人 is refused
+            // with -1 before the database is asked
+            string set = WebUtility.HtmlEncode("<NewDataSet><T><功能编号>12</功能编号><来源编号>S1</来源编号></T></NewDataSet>");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + "SVC/EMRemindConfigService.svc");
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=utf-8";
+            request.Headers["SOAPAction"] = "\"http://tempuri.org/IEMRemindConfigService/SetRemindConfig\"";
+            byte[] body = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                + "<SetRemindConfig xmlns=\"http://tempuri.org/\"><strxml>" + set + "</strxml></SetRemindConfig></s:Body></s:Envelope>");
+            using (Stream stream = request.GetRequestStream()) stream.Write(body, 0, body.Length);
+            using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse())
+                Assert.Contains("<SetRemindConfigResult>-1</SetRemindConfigResult>", WebSiteTests.Site.Text(answer));
         }
 
         [Fact]

@@ -5,7 +5,8 @@ using System.Data;
 using MinoLix.Util.Xml;
 using System.ServiceModel.Activation;
 using MinoLix.EMRemindConfig.Web.WebDal;
-using MinoLix.Util.DS; 
+using MinoLix.Util.DS;
+using MinoLix.BaseBusiness;
 
 namespace MinoLix.EMRemindConfig.Web
 {
