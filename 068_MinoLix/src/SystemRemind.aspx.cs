@@ -72,7 +72,7 @@ public partial class AlviNo_OtherModule_SysRemind_SystemRemind : EMSessionPage
         // The user id is added to the XML without escaping, so an id with XML markup characters
         // would break the condition.
         string strConditionXml = "<SearchXml><XFieldName>被提醒人编号</XFieldName><XOperator>Equal</XOperator><XDataType>string</XDataType><XConditionValue>" + EMSessionBaseInfo.CurrentUserID + "</XConditionValue><XLinkLogic>and</XLinkLogic><XLeftParenthesis>(</XLeftParenthesis><XConditionType>isvalue</XConditionType><XRightParenthesis>)</XRightParenthesis></SearchXml>";
-        MinoLix.Library.EMSessionNotFunId SearchGuid = new MinoLix.Library.EMSessionNotFunId();
+        EMSessionNotFunId SearchGuid = new EMSessionNotFunId();
         SearchGuid.FindCondition = strConditionXml;
         SearchGuid.DataViewName = "提醒信息视图";
         // 30 records are loaded per fetch, but the grid below shows 5 per page.

@@ -90,7 +90,7 @@ namespace MinoLix.AutoCoopConfigurator
                            break;
                        // Table-field acceptors keep the raw acceptername text, because it names a
                        // column rather than an id.
-                       case AccepterKind.TableSingleCol:
+                       case AccepterKind.TabField:
                            dr["kindName"] = "表字段";
                            break;
                        default:

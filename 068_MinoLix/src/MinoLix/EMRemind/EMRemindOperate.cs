@@ -4,8 +4,6 @@ using MinoLix.EMData;
 using System.Data;
 using MinoLix.DataBaseClient;
 
-using EMDataCache = MinoLix.EMData.DataCache;
-using ComLib = MinoLix.Dynamic.FlexSearch.Composite.Library;
 using MinoLix.Util.Xml;
 using MinoLix.OperateDataSet;
 using MinoLix.CreateSearchDataXml;
@@ -62,7 +60,7 @@ namespace MinoLix.EMRemind
                     string user_setting;
                     oRemind.GetRemindCaption(out strCaptionXml, out user_setting);
 
-                    DataSet objSet = OperateDataSet.ToDataSet(strCaptionXml);
+                    DataSet objSet = OperateDataSet.OperateDataSet.ToDataSet(strCaptionXml);
                     DataRow[] arrRows = objSet.Tables[0].Select("EMCaption='" + EscapeFilterValue(strCaption) + "'");
 
                     if (arrRows.Length > 0)
@@ -114,7 +112,7 @@ namespace MinoLix.EMRemind
                         string setting;
                         oTempServive.GetSynthesisRemind(strFiledVal, out strTempCaptionXml, out setting);
 
-                        DataSet TempObjSet = OperateDataSet.ToDataSet(strTempCaptionXml);
+                        DataSet TempObjSet = OperateDataSet.OperateDataSet.ToDataSet(strTempCaptionXml);
                         string strTempInputTime = TempObjSet.Tables[0].Rows[0]["SearchXml"].ToString().Replace("@strZrrCode", strUserid);
                         strTempInputTime = strTempInputTime.Replace("@Count+", DateTime.Now.AddDays(-3).ToString());
 
@@ -284,7 +282,7 @@ namespace MinoLix.EMRemind
             string setting;
             if (remindService.GetRemindInfoByPageIndex(UserId, pageSize, currPage, out PageCount, out Ds, out setting))
             {
-                MyDs = OperateDataSet.ToDataSet(Ds);
+                MyDs = OperateDataSet.OperateDataSet.ToDataSet(Ds);
             }
             return MyDs;
            

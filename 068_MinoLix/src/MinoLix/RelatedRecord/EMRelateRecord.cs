@@ -174,7 +174,7 @@ namespace MinoLix.RelatedRecord
             DataSet dsRelateRecord = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(relateRecord);
 
             //语言
-            MinoLix.EMGeneral.EMAssistanceServer proxy = new MinoLix.EMGeneral.EMAssistanceServer();
+            global::EMAssistanceServer proxy = new global::EMAssistanceServer();
 
             //语言代码，字段描述
             string gridFieldCaption = "", strMessage = "";

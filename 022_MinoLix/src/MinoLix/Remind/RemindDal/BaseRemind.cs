@@ -515,5 +515,17 @@ namespace MinoLix.Remind.RemindDal
 
             return strInfo;
         }
+
+        /// <summary>
+        /// 根据提醒信息编号取一条提醒（from the 068 copy of this class）
+        /// </summary>
+        public DataSet GetRemindInfoByKey(string keyVal)
+        {
+            string query = "select * from 提醒信息视图 where 编号=@编号";
+            this.ParamList.Clear();
+            this.ParamList.Add("@编号", keyVal);
+            DataSet ds = this.DataAccess.GetDBDataSet(CommandType.Text, query, this.ParamList);
+            return ds;
+        }
     }
 }
