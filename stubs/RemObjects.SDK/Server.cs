@@ -10,6 +10,10 @@ using RemObjects.SDK.Server.Internal;
 
 namespace RemObjects.SDK
 {
+    public enum InstanceFlags : uint { Shared = 1 }
+
+    public enum MessageFormat { Binary }
+
     /// <summary>Any service a server runs.</summary>
     public interface IROService { }
 
@@ -61,7 +65,17 @@ namespace RemObjects.SDK.Server
     /// <summary>Makes the service instance a call runs on.</summary>
     public abstract class ServiceActivator
     {
+        protected ServiceActivator() { Channels = new List<Channel>(); }
+
         public abstract IROService CreateInstance();
+
+        /// <summary>The activator's description as the generated ones set it; the registry reads the service's attributes.</summary>
+        public Guid InstanceID { get; set; }
+        public Guid ClassID { get; set; }
+        public string Description { get; set; }
+        public string Server { get; set; }
+        public uint Flags { get; set; }
+        public List<Channel> Channels { get; private set; }
 
         /// <summary>The registry reads a service's invoker and activator from its [Service] attribute, so there is nothing more to set up.</summary>
         protected void __setupServiceInfo() { }
@@ -187,6 +201,27 @@ namespace RemObjects.SDK.Server
             public ServerChannelInfo(IMessage aMessage) { Message = aMessage; }
             public IMessage Message { get; private set; }
         }
+    }
+
+    /// <summary>A channel a generated activator names for its service.</summary>
+    public class Channel
+    {
+        public StandardChannelInfo standardChannelInfo = new StandardChannelInfo();
+    }
+
+    public class StandardChannelInfo
+    {
+        public Guid fID;
+        public string fName;
+        public string fDescription;
+        public string fShortName;
+        public Message fMessage;
+    }
+
+    /// <summary>The message format a channel names.</summary>
+    public class Message
+    {
+        public MessageFormat Format { get; set; }
     }
 
     /// <summary>The message kinds a server channel accepts, by name.</summary>

@@ -65,6 +65,21 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void WorkFlowEngineCarriesTheSignToTheEngineAndAnswersItsErrorWhenNoSqlServerIsThere()
+        {
+            var engine = server.Proxy(MinoLix.Rem.WorkFlow.CoWorkFlowRemEngine.Create);
+            MinoLix.Rem.WorkFlow.RemWorkFlowSign sign = new MinoLix.Rem.WorkFlow.RemWorkFlowSign();
+            sign.Gnid = 1001;
+            sign.KeyFieldValue = "HT001";
+            sign.UserID = "U001";
+            sign.PostId = "P001";
+            string resultXml, errorInfo;
+            Assert.False(engine.GetUsuableWFTempable(sign, out resultXml, out errorInfo));
+            Assert.Equal("", resultXml);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errorInfo);
+        }
+
+        [Fact]
         public void JobsThatQueryAnswerFalseWithTheErrorWhenNoSqlServerIsThere()
         {
             string answer, errMsg;
