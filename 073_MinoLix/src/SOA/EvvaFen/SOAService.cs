@@ -186,7 +186,7 @@ public class SOAService:ISOAService
       }
       else
       {
-        string passWord=Base64Helper.Base64Decode(obj.密码);
+        string passWord=Encryptor.Base64deCode(obj.密码);
         return Encryptor.MD5Encrypt(passWord);
 
       }

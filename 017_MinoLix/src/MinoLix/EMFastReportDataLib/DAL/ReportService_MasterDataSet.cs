@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using MinoLix.DataBaseClient;
+using MinoLix.EMPopedomQuery;
 using MinoLix.Util.Str;
 using MinoLix.DalraNix;
 namespace MinoLix.EMFastReportDataLib.DAL
@@ -20,7 +21,7 @@ namespace MinoLix.EMFastReportDataLib.DAL
             string sMsg = "";
             EMPopedomSearchDataByGUID popedomSearchTxt = new EMPopedomSearchDataByGUID();
             //根据全文检索的结果 得到对应的数据
-            popedomSearchTxt.GetGridDataByGUID(sGuid, -100, out iRowCount, out stabName, out dsMainData, out sMsg);
+            dsMainData = popedomSearchTxt.RetrieveGridDataByGUID(sGuid, -100, out iRowCount, out stabName, out sMsg);
             return dsMainData;
         }
         /// <summary>
