@@ -298,7 +298,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
                 sessionCreator.ClientCache = clientCache;
                 sessionCreator.OrderByFieldList = OrderXml;
                 sessionCreator.UserID = UserId;
-                string ResultGUID = sessionCreator.GetSearchGUID(MinoLix.CreateSearchDataXml.EMSessionCreator.ExecMode.OpenNewWin);
+                string ResultGUID = sessionCreator.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
                 context.Response.Write(ResultGUID);
             }
         }

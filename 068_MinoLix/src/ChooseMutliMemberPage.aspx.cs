@@ -16,6 +16,7 @@ using MinoLix.Util;
 using MinoLix.Language;
 using DevExpress.Web.ASPxTreeList;
 using Mirono.DEO.Typed;
+using PririRo.EM.CitedData;
 
 public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionState.IRequiresSessionState
 {

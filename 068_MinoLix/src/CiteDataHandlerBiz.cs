@@ -22,6 +22,7 @@ using System.Text.RegularExpressions;
 using System.Text;
 using static MinoLix.OperateGUID.EMLoaderGUID;
 using NLog;
+using PririRo.EM.CitedData;
 
 
 #endregion

@@ -159,7 +159,7 @@ public class EMApplyBack
 
                     string conditionxml = builder.GetXmlCondition();
 
-                    MinoLix.Session.EMSessionCreator ses = new MinoLix.Session.EMSessionCreator();
+                    EMSessionCreator ses = new EMSessionCreator();
 
                     ses.FunCode = 104;
                     EMClientDataCache cache = new EMClientDataCache();
@@ -171,7 +171,7 @@ public class EMApplyBack
                     ses.OldGUID =XmlOperator.GetInnerText(xmldoc, "GUID");
                     ses.OrderByFieldList = string.Empty;
                     ses.UserID = PrincipalID;
-                    returnInfo = ses.GetSearchGUID(MinoLix.Session.EMSessionCreator.ExecMode.OpenNewWin);
+                    returnInfo = ses.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
 
                 }
                 break;

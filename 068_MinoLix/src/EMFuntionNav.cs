@@ -347,7 +347,7 @@ public class EMFuntionNav
                     // cache is always offered.
                     if (System.Configuration.ConfigurationManager.AppSettings["UserCompanyCode"] != "ALNELIO")
                     {
-                        if (MinoLix.Translate.TranslateVer.GetCurrentTranslateVerSign() == MinoLix.Translate.TranslateVer.EMTranslateVerSign.UnionOriginalEdition)
+                        if (MinoLix.Translate.TranslateVer.GetCurrentTranslateVerSign() == MinoLix.Translate.TranslateVer.EMTranslateVerSignControlls.VERCoopSign)
                             navbar.Groups[this.groupIndex].Items.Add(this.clientlang.GetLanguageCaption(9810102), "维护电子签章|维护电子签章|维护电子签章", this.imgUrl);
                         navbar.Groups[this.groupIndex].Items.Add("工作流辅助设置", "工作流权限|工作流权限|工作流权限", this.imgUrl);
                     }

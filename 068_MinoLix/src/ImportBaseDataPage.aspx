@@ -21,6 +21,7 @@
 <input type="hidden" id="Hidkey" runat="server" />
 <input type="hidden" id="HidSearchFiled" runat="server" />
 <dx:ASPxGridView ID="MainGridData" runat="server"></dx:ASPxGridView>
+<table id="AllTab" runat="server"><tr><td></td></tr></table>
 <div id="MultiSelTab" runat="server"></div>
 <div id="controlButtonDiv" runat="server"></div>
 <div id="importListDiv" runat="server"></div>

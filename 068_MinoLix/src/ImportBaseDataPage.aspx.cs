@@ -10,6 +10,7 @@ using MinoLix.Util.Xml;
 using MinoLix.Javascript;
 using MinoLix.Language;
 using DevExpress.Web;
+using LanguageInfo = Mirono.DEO.Typed.EntitySet<MinoLix.EMData.EMUILanguage>;
 
 public partial class ImportBaseDataPage : EMSessionPage
 {

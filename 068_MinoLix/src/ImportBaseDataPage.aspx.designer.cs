@@ -18,6 +18,7 @@ public partial class ImportBaseDataPage
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden Hidkey;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidSearchFiled;
     protected global::DevExpress.Web.ASPxGridView MainGridData;
+    protected global::System.Web.UI.HtmlControls.HtmlTable AllTab;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl MultiSelTab;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl controlButtonDiv;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl importListDiv;

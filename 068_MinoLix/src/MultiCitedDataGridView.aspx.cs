@@ -17,6 +17,7 @@ using MinoLix.Language;
 using MinoLix.Util.XmlCondition;
 using MinoLix.Javascript;
 using EMDataCache;
+using PririRo.EM.CitedData;
 /// <summary>
 /// Page that loads the records picked in the source module into a temporary store and shows them in
 /// a grid for review and removal.

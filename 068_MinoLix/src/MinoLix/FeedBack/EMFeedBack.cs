@@ -190,7 +190,7 @@ namespace MinoLix.FeedBack
             xmlCtn.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.EqualTo, MinoLix.Util.XmlCondition.EnumFieldDataType.emString, MinoLix.Util.XmlCondition.EnumConditionType.emSelectCondition, UserID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.emAnd);
             string orderFieldXml = xmlCtn.GetXmlCondition();
 
-            MinoLix.EMData.EMSessionCreator sessioncreate = new MinoLix.EMData.EMSessionCreator();
+            EMSessionCreator sessioncreate = new EMSessionCreator();
             sessioncreate.FunCode = 104;
             EMDataCache.EMClientDataCache chache = new EMDataCache.EMClientDataCache();
             chache.DataCacheContainer = context.Application;

@@ -574,7 +574,7 @@ namespace PririRo.EM.CitedData
         public string GetSearchGUID(string SponsorGUID, System.Web.Caching.Cache clientCache,
             string userid, int sourceFuncCode, string sessionid)
         {
-            PririRo.EM.GeneralDataMgn.EMSessionCreator esc =GetEMSessionCreatorIns();
+            EMSessionCreator esc =GetEMSessionCreatorIns();
             esc.OldGUID =SponsorGUID;
             esc.FunCode = sourceFuncCode;
             esc.ModuleList = clientcache.SysModuleList.FindFirst("FunctionID", esc.FunCode);
@@ -622,14 +622,14 @@ namespace PririRo.EM.CitedData
             }
             #endregion
 
-            string guid = esc.GetSearchGUID(PririRo.EM.GeneralDataMgn.EMSessionCreator.ExecMode.OpenNewWin);
+            string guid = esc.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
             return guid;//此guid只作为查询数据引用的GUID
         }
 
 
-        private PririRo.EM.GeneralDataMgn.EMSessionCreator GetEMSessionCreatorIns()
+        private EMSessionCreator GetEMSessionCreatorIns()
         {
-            PririRo.EM.GeneralDataMgn.EMSessionCreator esc = new PririRo.EM.GeneralDataMgn.EMSessionCreator();
+            EMSessionCreator esc = new EMSessionCreator();
             esc.ClientCache = clientcache;
             return esc;
         }
