@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using MinoLix.BeldeVex;
 using MinoLix.Util.DS;
+using PririRo.EM.CitedData;
 
 /// <summary>
 /// 引用单据操作临时数据存储的操作类

@@ -316,7 +316,7 @@ namespace PririRo.EM.CitedData
         /// </summary>
         private void InitGridLayOut(string language)
         {
-            PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap wra = new PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap();
+            EMGridLoayOutSer_Wrap wra = new EMGridLoayOutSer_Wrap();
             string DisplayFieldList;string CiteLayOutXml;
             // When no cite layout is returned, or reading it fails, FieldList and ConfigFildList
             // both fall back to "*", meaning all fields.
