@@ -316,7 +316,7 @@ namespace PririRo.EM.CitedData
         /// </summary>
         private void InitGridLayOut(string language)
         {
-            EMGridLoayOutSer_Wrap wra = new EMGridLoayOutSer_Wrap();
+            PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap wra = new PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap();
             string DisplayFieldList;string CiteLayOutXml;
             // When no cite layout is returned, or reading it fails, FieldList and ConfigFildList
             // both fall back to "*", meaning all fields.
@@ -574,7 +574,7 @@ namespace PririRo.EM.CitedData
         public string GetSearchGUID(string SponsorGUID, System.Web.Caching.Cache clientCache,
             string userid, int sourceFuncCode, string sessionid)
         {
-            EMSessionCreator esc =GetEMSessionCreatorIns();
+            global::EMSessionCreator esc =GetEMSessionCreatorIns();
             esc.OldGUID =SponsorGUID;
             esc.FunCode = sourceFuncCode;
             esc.ModuleList = clientcache.SysModuleList.FindFirst("FunctionID", esc.FunCode);
@@ -622,14 +622,14 @@ namespace PririRo.EM.CitedData
             }
             #endregion
 
-            string guid = esc.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
+            string guid = esc.GetSearchGUID(global::EMSessionCreator.ExecMode.OpenNewWin);
             return guid;//此guid只作为查询数据引用的GUID
         }
 
 
-        private EMSessionCreator GetEMSessionCreatorIns()
+        private global::EMSessionCreator GetEMSessionCreatorIns()
         {
-            EMSessionCreator esc = new EMSessionCreator();
+            global::EMSessionCreator esc = new global::EMSessionCreator();
             esc.ClientCache = clientcache;
             return esc;
         }
