@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using MinoLix.Tests.Server;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -35,14 +36,14 @@ namespace MinoLix.Tests.Login
             }
         }
 
-        [Fact]
-        public void EmptyLoginStaysOnTheLoginPageWithTheLoginCentreMessage()
+        // posts the login form as its button does; the page answers without redirecting when the login fails
+        string Login(string user)
         {
             string viewState;
             using (HttpWebResponse answer = site.Get("Default.aspx"))
                 viewState = Regex.Match(WebSiteTests.Site.Text(answer), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(viewState)
-                + "&txtUser=&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
+                + "&txtUser=" + user + "&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
                 + Uri.EscapeDataString("登录");
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + "Default.aspx");
             request.Method = "POST";
@@ -53,13 +54,28 @@ namespace MinoLix.Tests.Login
             using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
             using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse())
             {
-                // no application server answers here: LoginFromContract fails, and the page alerts its errMsg
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
                 string page = WebSiteTests.Site.Text(answer);
-                Assert.Matches("^<script type='text/javascript'>alert\\('[^']+'\\)</script>", page);
                 Assert.DoesNotContain("转到主页失败", page);
                 Assert.Contains("id=\"txtUser\"", page);
+                return page;
             }
+        }
+
+        [Fact]
+        public void EmptyLoginStaysOnTheLoginPageWithTheLoginCentreMessage()
+        {
+            // no application server answers here: LoginFromContract fails, and the page alerts its errMsg
+            Assert.Matches("^<script type='text/javascript'>alert\\('[^']+'\\)</script>", Login(""));
+        }
+
+        [Fact]
+        public void LoginReachesTheApplicationServerWhoseLicenceCheckRefusesIt()
+        {
+            // the server on the port Web.config names (TcpPort 8090); it grants no licence seat, so the login's
+            // before-check refuses the user before the password is looked at
+            using (new RunningServer(8090))
+                Assert.Contains("alert('对不起，用户登录已经超过最大授权数目", Login("admin"));
         }
     }
 }

@@ -18,12 +18,22 @@ namespace MinoLix.Tests.Server
         readonly Process process;
         public readonly int Port;
 
-        public RunningServer()
+        public RunningServer() : this(FreePort())
+        {
+        }
+
+        static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        public RunningServer(int port)
+        {
+            Port = port;
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "DBConfig.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><DBConnection><IsEncrypt>false</IsEncrypt>"
