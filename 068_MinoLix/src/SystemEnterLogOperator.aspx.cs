@@ -21,7 +21,7 @@ public partial class AlviNo_OtherModule_SystemEnterLog_SystemEnterLogOperator : 
         Height = PageHeight - 88;
 
         CurrentUserID = UserID;
-        lang = MinoLix.SessionSecurity.EMSessionBaseInfo.Language;
+        lang = EMSessionBaseInfo.Language;
         hidLanguage.Value = lang;
         
         this.hidoldguid.Value = this.GUID;

@@ -100,7 +100,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         MinoLix.ZenroRelBargain.ZenroRelBargainServer draftBargainSer = new MinoLix.ZenroRelBargain.ZenroRelBargainServer();
         string stempletConfig;
         string sImportTemConfig;
-        MinoLix.ZenroRelBargain.EMTemplateConfigService service = draftBargainSer.ImportTemplateService();
+        Your.Namespaces.Goes.Here.IImportTemplateService service = draftBargainSer.ImportTemplateService();
         service.GetImportConfigByFunID(funCode, out stempletConfig,out sImportTemConfig);
         return MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(stempletConfig);
     }

@@ -254,8 +254,8 @@ public partial class EMSoft_DataVindicator_VindicateSysBaseViewFindConfig_Vindic
         obj.Add(1002601, "查询的视图不存在");
         obj.Add(967, "信息不能为空");
         obj.Add(1002611, "请选择要升级的功能");
-        EMUIWebItem.RegisterLanguageVariableOperator lovp =
-       new EMUIWebItem.RegisterLanguageVariableOperator(obj, UILanguageEntity, Language);
+        RegisterLanguageVariableOperator lovp =
+       new RegisterLanguageVariableOperator(obj, UILanguageEntity, Language);
         // Registers the message variables above as client script in the page's language.
         this.ClientScript.RegisterClientScriptBlock(typeof(string), System.Guid.NewGuid().ToString(), lovp.GetJsVarList());
     }
