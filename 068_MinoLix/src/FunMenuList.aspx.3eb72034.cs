@@ -338,7 +338,7 @@ public partial class WebPage_Main_FunMenuList : EMSessionPage
             string funcode = dr["功能名称"].ToString();
             AddFunContentTr(b, dr["功能编号"].ToString(), funcode, funcode);
         }
-        if (TranslateVer.GetCurrentTranslateVerSign() == (E_Sign.HaveSign))
+        if (TranslateVer.GetCurrentTranslateVerSign() == (TranslateVer.EMTranslateVerSignControlls.VERCoopSign))
         {
             AddFunContentTr(b, "维护电子签章", "维护电子签章", "维护电子签章");
         }
