@@ -71,7 +71,7 @@ public class BaseDataHandler : HandlerBaseClass
                     if (BizOpertor.GetSpecialTableInfo(GUID, TableName, KeyField, KeyWords, out TableDefault, out TableColumnSet))
                     {
                         DataSet SearchDStable = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(TableDefault);
-                        MinoLix.ModuleEngine.CiteBaseDataEMGridOp citeBaseDataEMGridOp = new MinoLix.ModuleEngine.CiteBaseDataEMGridOp();
+                        CiteBaseDataEMGridOp citeBaseDataEMGridOp = new CiteBaseDataEMGridOp();
                         MilaVan.EMGrid citeBaseDataEMGrid = citeBaseDataEMGridOp.GetEMGridIns(null, SearchDStable, KeyField, Height, Width);
                         resultValue = citeBaseDataEMGrid.GetContentTableHtml();
                     }
