@@ -57,7 +57,7 @@ public class ResourceSchedulerService : IResourceSchedulerService
         int iBat = 0;
         string strErrMsg, strDataInfo, strErrSrc;
         //修改缓存对应的Search配置
-        MinoLix.Cybeza.EMServerOperaBase.EMUserLoginInfoBLL userBll = new MinoLix.Cybeza.EMServerOperaBase.EMUserLoginInfoBLL();
+        EMUserLoginInfoBLL userBll = new EMUserLoginInfoBLL();
         DataSet dsSearchData = userBll.getEMSessionData(searchGuid);
         if (!DataSetUtil.IsEmptyRows(dsSearchData))
         {

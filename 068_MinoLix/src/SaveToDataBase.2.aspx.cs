@@ -11,6 +11,7 @@ using MinoLix.UpLoadFile;
 using System.Collections.Specialized;
 using MinoLix.Javascript;
 using MinoLix.Language;
+using MinoLix.Biz.EMBookMarkTemplate;
  
 
 public partial class AlviNo_Office_SaveToDataBase : EMSessionNotCheckUserPage
