@@ -49,7 +49,7 @@ public partial class WebPage_AuditIndividuationConfig_AuditIndividuationConfig :
     private string GetProCondition(string userID)
     {
         XmlConditionBuilder xcb = new XmlConditionBuilder();
-        xcb.AppendSelCondition(1, "员工编号", EnumOperator.类似, EnumFieldDataType.文本, EnumConditionType.Normal, userID, 1, EnumLinkLogic.逻辑与);
+        xcb.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value, userID, 1, EnumLinkLogic.AND);
         string condition = XmlOperator.GetOuterXml(XmlOperator.Load(xcb.GetXmlCondition()), "root");
 
 

@@ -449,7 +449,7 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
 
             // This builds a condition comparing the constant "1" with "1", which matches every
             // row, so the creator always has a FindCondition.
-            tNoCon.AppendSelCondition(0, "1", EnumOperator.Like, EnumFieldDataType.Int, EnumConditionType.Filed, "1", 0, EnumLinkLogic.And);
+            tNoCon.AppendSelCondition(0, "1", EnumOperator.Like, EnumFieldDataType.Int, EnumConditionType.Field, "1", 0, EnumLinkLogic.AND);
 
             mySessionCreator.FindCondition = GetConditionWidthOutRoot(tNoCon.GetXmlCondition());
         }
@@ -489,8 +489,8 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
 
         // Only rows whose 在职标志 is true are fetched, so the unfiltered first load lists active
         // employees only.
-        myCondition.AppendSelCondition(0, "在职标志", EnumOperator.Equals, EnumFieldDataType.Bool,
-                 EnumConditionType.Filed, "true", 0, EnumLinkLogic.And);
+        myCondition.AppendSelCondition(0, "在职标志", EnumOperator.Equal, EnumFieldDataType.Boolean,
+                 EnumConditionType.Field, "true", 0, EnumLinkLogic.AND);
 
         myEMSessionCreator.FindCondition = GetConditionWidthOutRoot(myCondition.GetXmlCondition());
         string tempGuid = myEMSessionCreator.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
@@ -659,8 +659,8 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
 
         // The active-employee filter is added after any preset conditions, so it applies whatever
         // the calling form passes.
-        builder.AppendSelCondition(0, "在职标志", EnumOperator.Equals, EnumFieldDataType.Bool,
-                 EnumConditionType.Filed, "true", 0, EnumLinkLogic.And);
+        builder.AppendSelCondition(0, "在职标志", EnumOperator.Equal, EnumFieldDataType.Boolean,
+                 EnumConditionType.Field, "true", 0, EnumLinkLogic.AND);
 
         // FullConditionXml stays empty unless at least one condition was added to the builder.
         if (builder.GetSelConditionCount() > 0)

@@ -141,10 +141,10 @@ public class EMProjectTreeService : IEMProjectTreeService
             string[] childNodes = children.Split(',');
             foreach (string node in childNodes)
             {
-                builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.Auto, EnumConditionType.isvalue, node, 1, EnumLinkLogic.AND);
+                builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, node, 1, EnumLinkLogic.AND);
             }
         }
-        builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.Auto, EnumConditionType.isvalue, fieldValue, 1, EnumLinkLogic.AND);
+        builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, fieldValue, 1, EnumLinkLogic.AND);
 
         string xmlSearch = builder.GetXmlCondition();
         xmldom = new XmlDocument();

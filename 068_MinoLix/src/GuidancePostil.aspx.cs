@@ -94,7 +94,7 @@ public partial class GuidancePostil : EMSessionPage
             txtZRR.Value = strUserName + "(" + strUserId + ")";
             this.txtFileChanged.Value = "false";
 
-            if (PostilDBHelp.SelPostilInfoByUserID(strSourceID, iCode, strUserId))
+            if (!MinoLix.Util.DS.DataSetUtil.IsEmptyRows(PostilDBHelp.SelPostilInfoByUserID(strSourceID, iCode, strUserId)))
             {
                 this.HidIsEdit.Value = "false";
             }

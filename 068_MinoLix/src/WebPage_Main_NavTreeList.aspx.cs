@@ -176,7 +176,7 @@ using MinoLix.EMData;
 			// deployment; the cache refresh entry is always added.
 			if (ConfigurationManager.AppSettings["UserCompanyCode"] != "ALNELIO")
 			{
-				if (TranslateVer.GetCurrentTranslateVerSign() == TranslateVer.EMTranslateVerSignType.ChtS)
+				if (TranslateVer.GetCurrentTranslateVerSign() == TranslateVer.EMTranslateVerSignControlls.VERCoopSign)
 				{
 					AdminNode.Nodes.Add(
 					clientlang.GetLanguageCaption(9810102),

@@ -95,7 +95,7 @@ namespace MinoLix.UpLoadFile.DAL
             try
             {
 
-                DataSet dsSysModuleList = (new MinoLix.UpLoadFile.DAL.DownLoadFileDal()).GetSysModuleListData(FunId);
+                DataSet dsSysModuleList = (new DownLoadFileDal()).GetSysModuleListData(FunId);
                 DataRow rowSysModuleList = dsSysModuleList.Tables[0].Rows[0];
                 string keyField = rowSysModuleList["关键字段名称"].ToString();
                 string tableName = rowSysModuleList["数据表名称"].ToString();

@@ -316,7 +316,7 @@ namespace PririRo.EM.CitedData
         /// </summary>
         private void InitGridLayOut(string language)
         {
-            PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap wra = new PririRo.EM.Popedom.EMGridLoayOutSer.EMGridLoayOutSer_Wrap();
+            EMGridLoayOutSer_Wrap wra = new EMGridLoayOutSer_Wrap();
             string DisplayFieldList;string CiteLayOutXml;
             // When no cite layout is returned, or reading it fails, FieldList and ConfigFildList
             // both fall back to "*", meaning all fields.
@@ -520,8 +520,8 @@ namespace PririRo.EM.CitedData
                 MinoLix.Util.XmlCondition.XmlConditionBuilder builder = new MinoLix.Util.XmlCondition.XmlConditionBuilder();//先填入引用表绑定字段的值
                 // This builds a single string-equality condition: desField equals the sponsor's
                 // reference value, with no link logic to other conditions.
-                builder.AppendSelCondition(0, desField, MinoLix.Util.XmlCondition.EnumOperator.eEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.eStringType,
-                    MinoLix.Util.XmlCondition.EnumConditionType.eByFieldValue, SponsorTableReferenceFieldValue, 0, MinoLix.Util.XmlCondition.EnumLinkLogic.eNone);
+                builder.AppendSelCondition(0, desField, MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String,
+                    MinoLix.Util.XmlCondition.EnumConditionType.Value, SponsorTableReferenceFieldValue, 0, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 Condtion = GetConditionWidthoutRoot(builder.GetXmlCondition());
                 return Condtion;
             }
