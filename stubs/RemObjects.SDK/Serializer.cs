@@ -207,6 +207,10 @@ namespace RemObjects.SDK.Types
     {
         public Binary() { }
         public Binary(byte[] aBuffer) { Write(aBuffer, 0, aBuffer.Length); Position = 0; }
+        /// <summary>Writes the first aCount bytes of aBuffer at the current position.</summary>
+        public void Write(byte[] aBuffer, int aCount) { Write(aBuffer, 0, aCount); }
+        /// <summary>Writes what aStream holds from its position to its end.</summary>
+        public void LoadFromStream(Stream aStream) { aStream.CopyTo(this); }
     }
 
     /// <summary>A structure sent field by field.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using MinoLix.Util.DS;
+using MinoLix.Common.EmException;
 
 namespace BraleTor.EvalPaperDisposer
 {

@@ -2,8 +2,6 @@ namespace MinoLix.Rem.WorkFlow {
 	using RemObjects.SDK;
 	using RemObjects.SDK.Server;
 	using RemObjects.SDK.Client;
-	using AnyDAC = RemObjects.SDK.AnyDAC;
-	using Sparkle = RemObjects.SDK.Sparkle;
 	
 	
 	/// <summary>

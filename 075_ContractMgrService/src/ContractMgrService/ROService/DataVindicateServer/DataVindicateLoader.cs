@@ -10,13 +10,6 @@ using MinoLix.EMData;
 using MinoLix.DataBaseClient;
 using Mirono.DEO;
 using MinoLix.DataCache;
-using LCconstants = MinoLix.Common.UtilConstant.LanguageConstant;
-using EMConstants = MinoLix.Common.UtilConstant.EMConstantClass;
-using EMCommCls = MinoLix.Common.UtilConstant.EMCommMethodClass;
-using EMSubSysCls = MinoLix.Common.UtilConstant.EMSubSystemClass;
-using EMMethodCls = MinoLix.Common.UtilConstant.EMMethodClass;
-using EMStrCls = MinoLix.Common.UtilConstant.EMStringClass;
-using DBLanConst = MinoLix.Common.UtilConstant.DBLanguageConstant;
 
 namespace ContractMgrService.ROService.DataVindicateServer
 {

@@ -8,6 +8,7 @@ using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
 using ContractMgrService.Logic;
 using MinoLix.Util.Str;
+using MinoLix.DataBaseClient;
 
 namespace ContractMgrService.ROService.MyDeskTopServer
 {

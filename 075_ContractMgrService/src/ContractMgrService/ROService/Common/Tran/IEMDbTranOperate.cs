@@ -10,7 +10,7 @@ namespace ContractMgrService.ROService.Common.Tran
 
         void AddCmdParamList(string paramName, object paramValue);
 
-        void AddCmdParamList(string[] paramNameList, object[] paramValueList);
+        void AddCmdParamList(string[] paramNameList, params object[] paramValueList);
 
         DbCommandBuilder CmdBuilder { get; set; }
 

@@ -51,7 +51,7 @@ namespace ContractMgrService.ROService.Configuration.MulQueryFieldConfigServer
             catch (Exception ex)
             {
                 tranOperate.Trans.Rollback();
-                errMsg = ex.GetMessageAndLogByException();
+                errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
                 walkResult = false;
             }
             return walkResult;
@@ -96,7 +96,7 @@ namespace ContractMgrService.ROService.Configuration.MulQueryFieldConfigServer
             catch (Exception ex)
             {
                 walkResult = false;
-                errMsg = ex.GetMessageAndLogByException();
+                errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
             }
             return walkResult;
         }

@@ -86,7 +86,7 @@ namespace ContractMgrService.ROService.Logic.Data
             catch (Exception ex)
             {
                 this.outErrMsg = ex.Message;
-                ex.GetMessageAndLogByException();
+                ExceptionHandler.GetMessageAndLogByException(ex);
             }
         }
 
@@ -186,7 +186,7 @@ namespace ContractMgrService.ROService.Logic.Data
                 }
                 catch (Exception ex)
                 {
-                    ex.GetMessageAndLogByException();
+                    ExceptionHandler.GetMessageAndLogByException(ex);
                     throw new Exception("没有找到要修改的数据，修改失败！");
                 }
                 #endregion

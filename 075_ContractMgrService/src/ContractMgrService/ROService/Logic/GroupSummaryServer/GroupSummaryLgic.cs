@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using ContractMgrService.ROService.Common;
 using MinoLix.BL.ROService.Common;
 using MinoLix.DataBaseClient;
-using MinoLix.DataBaseClient.EMDataAccess;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;

@@ -120,7 +120,7 @@ namespace ContractMgrService.ROService.Logic.GroupSummaryServer
         private void InitUILanguage(string language)
         {
             //SQL语言
-            string strSql = MinoLix.Util.Str.SqlUtil.GetSelSql(language, MinoLix.EMEnum.SysBaseViewTable.EMUILanguage.ToString(), "ID in(292,293,294,295,296,297,298,299,300,301)");
+            string strSql = MinoLix.Util.Str.SqlUtil.GetSelSql(language, EMEnum.SysBaseViewTable.EMUILanguage.ToString(), "ID in(292,293,294,295,296,297,298,299,300,301)");
             //数据库操作
             using (DataSet ds = DataAccessCreator.Create().GetDBDataSetWithSchema(strSql, null, SchemaType.Mapped))
             {

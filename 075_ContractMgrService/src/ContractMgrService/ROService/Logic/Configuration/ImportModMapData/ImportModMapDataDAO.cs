@@ -1,6 +1,7 @@
 using MinoLix.DA;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Data.Common;
 
