@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MilaVan;
-using MilaVan.ext;
 using System.Web.SessionState;
 
 
@@ -84,7 +83,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
     {
         get { return this.Context.ApplicationInstance; }
     }
-    protected override void Page_Load(object sender, EventArgs e)
+    protected new void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
         type = XmlParam.GetParamValue("Type");
@@ -115,7 +114,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
             if (boolValue)
             {
                 DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
-                MinoLix.Language.TranslateDataSet.ModifyDataSetCaption_Language(ds, dsModel);
+                TranslateDataSet.ModifyDataSetCaption_Language(ds, dsModel);
             }
             popedomEmGrid = new SetPopdom().CreatPopdomGrid(ds, "PopdomGridLeft", strPageWidth, strPageHeight);
             popedomEmGrid.ClientScript = this.ClientScript;
@@ -264,7 +263,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
         if (boolValue)
         {
             DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
-            MinoLix.Language.TranslateDataSet.ModifyDataSetCaption_Language(FunTypeDs, dsModel);
+            TranslateDataSet.ModifyDataSetCaption_Language(FunTypeDs, dsModel);
         }
 
         GridFunType.SourceData = FunTypeDs;

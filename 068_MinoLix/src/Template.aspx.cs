@@ -1,4 +1,5 @@
 using System;
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -9,10 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using BusinessPrimitive;
 using MinoLix.UpLoadFile.BL;
 
-using EMPopedomQueryBuilderLib;
 using MinoLix.DataBaseClient;
-using BizLogic;
-using EmLanguageLogic;
 public partial class WebPage_FormatBookmark_Template : EMSessionPage {
     public string strModifyType = "";        //区分是编辑还是复制（复制生成新的模板）
     public string strTemplateId = "";
