@@ -1,6 +1,7 @@
 using RemObjects.SDK.Server;
 using RemObjects.SDK.Server.ClassFactories;
 using System.ComponentModel;
+using MinoLix.BL.GridLoayout;
 
 namespace MinoLix.GridLoayOutServer
 {

@@ -7,6 +7,7 @@ using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
 using System.Data;
 using MinoLix.DataCache;
+using MinoLix.BL.CalculateField;
 namespace ContractMgrService.ROService.Logic.CalculateField
 {
     /// <summary>

@@ -3,6 +3,7 @@ using ContractMgrService.ROService.Logic.CalculateField;
 using MinoLix.EMData;
 using MinoLix.Util.Str;
 using MinoLix.Util.Xml;
+using MinoLix.BL.CalculateField;
 
 namespace ContractMgrService.ROService.Logic.Data.RelationTableCalculate
 {
