@@ -139,6 +139,15 @@ namespace MinoLix.Tests.Server075
             Assert.Equal("", answer);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
 
+            // WorkSupplyNameSpace and ApplyBack: the DAO's own error comes back in errMsg
+            var supply = server.Proxy(WorkSupplyNameSpace.CoWorkSupplyService.Create);
+            Assert.False(supply.GetZrPerson(out errMsg, out answer));
+            Assert.Equal("", answer);
+            Assert.NotEqual("", errMsg);
+            var applyBack = server.Proxy(MinoLix.ApplyBack.CoApplyBackService.Create);
+            Assert.False(applyBack.GetSelType("退回类型", "退回类型表", out answer, out errMsg));
+            Assert.NotEqual("", errMsg);
+
             // Logic/Data's history versions
             var history = server.Proxy(ContractMgrService.ROService.Logic.Data.HistroyVerManger.CoHistroyVerMangerService.Create);
             Assert.False(history.Load(1001, "HT001", "Main", out answer, out errMsg));
