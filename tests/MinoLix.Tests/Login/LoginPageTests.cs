@@ -74,7 +74,7 @@ namespace MinoLix.Tests.Login
         {
             // the server on the port Web.config names (TcpPort 8090); it grants no licence seat, so the login's
             // before-check refuses the user before the password is looked at
-            using (new RunningServer(8090))
+            using (RunningServer.OnPort(8090))
                 Assert.Contains("alert('对不起，用户登录已经超过最大授权数目", Login("admin"));
         }
     }

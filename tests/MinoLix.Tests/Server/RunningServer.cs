@@ -31,7 +31,13 @@ namespace MinoLix.Tests.Server
             return port;
         }
 
-        public RunningServer(int port)
+        // a fixture may have one public constructor only
+        public static RunningServer OnPort(int port)
+        {
+            return new RunningServer(port);
+        }
+
+        RunningServer(int port)
         {
             Port = port;
             Directory.CreateDirectory(dir);
