@@ -207,6 +207,8 @@ namespace RemObjects.SDK.Types
     {
         public Binary() { }
         public Binary(byte[] aBuffer) { Write(aBuffer, 0, aBuffer.Length); Position = 0; }
+        /// <summary>Writes the first aCount bytes of aBuffer at the current position.</summary>
+        public void Write(byte[] aBuffer, int aCount) { Write(aBuffer, 0, aCount); }
         /// <summary>Writes all the bytes held to aStream, whatever the position.</summary>
         public void SaveToStream(Stream aStream) { WriteTo(aStream); }
         /// <summary>Replaces the bytes held with the rest of aStream, from its position on.</summary>
