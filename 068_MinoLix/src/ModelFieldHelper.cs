@@ -58,7 +58,7 @@ public class ModelFieldHelper
     public static string FindFieldCaption(int FunCode, string FieldName, Object Application)
     {
         string vLabel = "";
-        MinoLix.EMData.EMDataCache.EMClientDataCache emDataCache = new MinoLix.EMData.EMDataCache.EMClientDataCache();
+        global::EMDataCache.EMClientDataCache emDataCache = new global::EMDataCache.EMClientDataCache();
         emDataCache.DataCacheContainer = Application;
         if (emDataCache.SysBaseViewFindConfig == null)        //数表缓存对象为空时
         {
@@ -94,7 +94,7 @@ public class ModelFieldHelper
     public static string GetFindFieldCaptionForViewName(string ViewName, string FieldName, Object Application)
     {
         string vLabel = "";
-        MinoLix.EMData.EMDataCache.EMClientDataCache emDataCache = new MinoLix.EMData.EMDataCache.EMClientDataCache();
+        global::EMDataCache.EMClientDataCache emDataCache = new global::EMDataCache.EMClientDataCache();
         emDataCache.DataCacheContainer = Application;
         Mirono.DEO.Typed.EntitySet<MinoLix.EMData.SysBaseViewFindConfig>
             sysBaseViewConfigList = emDataCache.SysBaseViewFindConfig;
@@ -125,7 +125,7 @@ public class ModelFieldHelper
     public static string GetFindFieldCaptionForGNID(int GNID, string FieldName, Object Application)
     {
         string vLabel = "";
-        MinoLix.EMData.EMDataCache.EMClientDataCache emDataCache = new MinoLix.EMData.EMDataCache.EMClientDataCache();
+        global::EMDataCache.EMClientDataCache emDataCache = new global::EMDataCache.EMClientDataCache();
         emDataCache.DataCacheContainer = Application;
         Mirono.DEO.Typed.EntitySet<MinoLix.EMData.SysBaseViewFindConfig>
             sysBaseViewConfigList = emDataCache.SysBaseViewFindConfig;
@@ -149,7 +149,7 @@ public class ModelFieldHelper
     /// </param>
     public static MinoLix.EMData.SysBaseViewFindConfig[] GetAllFindFieldConfig(Object Application, object[] objs)
     {
-        MinoLix.EMData.EMDataCache.EMClientDataCache emDataCache = new MinoLix.EMData.EMDataCache.EMClientDataCache();
+        global::EMDataCache.EMClientDataCache emDataCache = new global::EMDataCache.EMClientDataCache();
         emDataCache.DataCacheContainer = Application;
 
         return emDataCache.SysBaseViewFindConfig.FindAll(new string[] { "FunctionCode", "ViewName", "FieldName", "IsFindField" }, objs);

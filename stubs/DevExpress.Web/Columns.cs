@@ -12,7 +12,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.Web
 {
-    public enum GridHeaderFilterMode { Default, List, CheckedList }
+    public enum HeaderFilterMode { Default, List, CheckedList }
     public enum EditFormat { Date, DateTime, Time, Custom }
 
     /// <summary>A style kept as values and written to a table cell.</summary>
@@ -47,7 +47,7 @@ namespace DevExpress.Web
     {
         public DefaultBoolean AllowDragDrop { get; set; }
         public DefaultBoolean AllowSort { get; set; }
-        public GridHeaderFilterMode HeaderFilterMode { get; set; }
+        public HeaderFilterMode HeaderFilterMode { get; set; }
     }
 
     /// <summary>A column of the grid: caption, width, visibility and place.</summary>
