@@ -154,12 +154,12 @@ public class EMApplyBack
 
                     for (int i = 0; i < idArry.Length; i++)
                     {
-                        builder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Const, idArry[i], 1, MinoLix.Util.XmlCondition.EnumLinkLogic.Or);
+                        builder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, idArry[i], 1, MinoLix.Util.XmlCondition.EnumLinkLogic.OR);
                     }
 
                     string conditionxml = builder.GetXmlCondition();
 
-                    MinoLix.Session.EMSessionCreator ses = new MinoLix.Session.EMSessionCreator();
+                    EMSessionCreator ses = new EMSessionCreator();
 
                     ses.FunCode = 104;
                     EMClientDataCache cache = new EMClientDataCache();
@@ -171,7 +171,7 @@ public class EMApplyBack
                     ses.OldGUID =XmlOperator.GetInnerText(xmldoc, "GUID");
                     ses.OrderByFieldList = string.Empty;
                     ses.UserID = PrincipalID;
-                    returnInfo = ses.GetSearchGUID(MinoLix.Session.EMSessionCreator.ExecMode.OpenNewWin);
+                    returnInfo = ses.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
 
                 }
                 break;

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using MinoLix.Biz.EMBookMarkTemplate;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.UI.HtmlControls;
@@ -9,7 +10,6 @@ using DevExpress.Web;
 using DevExpress.Web.Data;
 using MinoLix;
 using MinoLix.ZenroRelBargain;
-using MinoLix.EMWF.Client;
 using MinoLix.Language;
 using MenuItem = DevExpress.Web.MenuItem;
 
