@@ -14,6 +14,7 @@ using Mirono.DEO;
 using MilaVan;
 using MinoLix.Language;
 using EMEnum;
+using ContractMgrService.Search;
 /// <summary>
 /// 查询条件设置界面
 /// </summary>

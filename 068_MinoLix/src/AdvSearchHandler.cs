@@ -8,6 +8,8 @@ using MinoLix.Util.Xml;
 using EMDataCache;
 using MinoLix.CreateSearchDataXml;                 
 using MilaVan;
+using ContractMgrService.Search;
+using EMPro.Search.Method;
 
 public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
 {
@@ -298,7 +300,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
                 sessionCreator.ClientCache = clientCache;
                 sessionCreator.OrderByFieldList = OrderXml;
                 sessionCreator.UserID = UserId;
-                string ResultGUID = sessionCreator.GetSearchGUID(MinoLix.CreateSearchDataXml.EMSessionCreator.ExecMode.OpenNewWin);
+                string ResultGUID = sessionCreator.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
                 context.Response.Write(ResultGUID);
             }
         }

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using MinoLix.Util.Str;
 using MinoLix.BL.ROService.AdvanceSearchServer;
 using MilaVan;
+using ContractMgrService.Search;
 
 public class AdvSearchSchemeVindHelper : SchemeVindHelperBase
 {

@@ -3,6 +3,7 @@ using MinoLix.Language;
 using MinoLix.Javascript;
 using MilaVan;
 using DevExpress.Web;
+using EMPro.Search.Method;
 
 public partial class AdvancedSearchPage : BizPageWithTempDataStore
 {

@@ -224,7 +224,7 @@ public partial class GroupResultContentPage :EMSessionPage
         XmlSerializer serializer = new XmlSerializer(typeof(List<EMSerialPara>));
         StringReader sr = new StringReader(paraList);
         List<EMSerialPara> parList= serializer.Deserialize(sr) as List<EMSerialPara>;
-        EMGroupQuery.EMClientQuery EMQuery = new EMGroupQuery.EMClientQuery();
+        EMClientQuery EMQuery = new EMClientQuery();
         result = EMQuery.GetDataset(groupSql, parList);
         // Empty cells are filled in before the data is bound and serialized, so the grid and the
         // saved XML never hold DBNull.

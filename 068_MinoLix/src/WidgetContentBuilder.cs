@@ -5,6 +5,7 @@ using System.Web;
 
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
+using ContractMgrService.WigetCenter;
 
 /// <summary>
 /// Summary description for WidgetContentBuilder.

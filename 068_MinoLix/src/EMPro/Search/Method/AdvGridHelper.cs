@@ -7,6 +7,7 @@ using MinoLix.EMData;
 using MinoLix.Util.Xml;
 using MinoLix.Util.Str;
 using MilaVan;
+using ContractMgrService.Search;
 
 namespace EMPro.Search.Method
 {

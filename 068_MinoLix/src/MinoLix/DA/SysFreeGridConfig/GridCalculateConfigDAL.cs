@@ -169,7 +169,7 @@ namespace MinoLix.DA.SysFreeGridConfig
             }
             catch (Exception exp)
             {
-                ErrLog.ErrLogger.Error(exp);
+                ErrLogger.Error(exp);
                 return false;
             }
         }
