@@ -20,6 +20,6 @@ public partial class WebPage_DController_DC_Config : EMSessionPage
 
         this.menuContainer.Style.Add("width", this.PageWidth.ToString());
         this.menuContainer.Style.Add("height", this.PageHeight.ToString());
-        menuContainer.Controls.Add(this.configMenu.LoadConfigMenu(dataCache.SysModuleList.FindFirst("FunctionID", EMModuleInfo.FunCode), Request.Browser, base.Application, MinoLix.EMData.EMSessionBaseInfo.CurrentUserID));
+        menuContainer.Controls.Add(this.configMenu.LoadConfigMenu(dataCache.SysModuleList.FindFirst("FunctionID", EMModuleInfo.FunCode), Request.Browser, base.Application, EMSessionBaseInfo.CurrentUserID));
     }
 }

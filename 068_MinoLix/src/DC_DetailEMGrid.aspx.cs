@@ -60,7 +60,7 @@ public partial class WebPage_DController_DC_DetailEMGrid : EMSessionPage
         // request.
         if (!Page.IsPostBack)
         {
-            EMBiz.EMPopedomBiz oEMPopedomBiz = new EMBiz.EMPopedomBiz();
+            EMPopedomBiz oEMPopedomBiz = new EMPopedomBiz();
             EntitySet<PopedomOperate> oPopeDom = new EntitySet<PopedomOperate>(oEMPopedomBiz.GetPopedomData(this.EMSessionBaseInfo.CurrentUserID, iFunCode));
             PopedomOperate currentUserPopedomOperate = oPopeDom.FindFirst("FunctionID", module.FunctionID);
             if (currentUserPopedomOperate == null)

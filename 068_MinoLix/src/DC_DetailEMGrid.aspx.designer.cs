@@ -1,6 +1,6 @@
 public partial class WebPage_DController_DC_DetailEMGrid
 {
-    protected global::DevExpress.Web.ASPxGridView EM_DetailGrid;
+    protected global::WebPage_UserControls_WebEMGrid EM_DetailGrid;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_button;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtFunCode;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtGUID;

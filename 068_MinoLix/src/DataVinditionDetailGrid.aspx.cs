@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using MinoLix.EMData;
 
 using DevExpress.Web;
+using Mirono.DEO.Typed;
 
 public partial class WebPage_DController_DataVinditionDetailGrid : EMSessionPage
 {

@@ -16,7 +16,7 @@ using System.Xml;
 using global::MinoLix.EMData;
 using global::MinoLix.Util.Xml;
 using global::MinoLix.DBQuery;
-using global::EMBiz;
+using Mirono.DEO.Typed;
 
 public partial class WebPage_DController_DetailGrid : EMSessionPage
 {
@@ -57,7 +57,7 @@ public partial class WebPage_DController_DetailGrid : EMSessionPage
         // every request because its data is not kept between callbacks.
         if (!Page.IsPostBack)
         {
-            EntitySet<PopedomOperate> oPopeDom = new EntitySet<PopedomOperate>(new EMBiz.EMPopedomBiz().GetPopedomData(this.EMSessionBaseInfo.CurrentUserID, iFunCode));
+            EntitySet<PopedomOperate> oPopeDom = new EntitySet<PopedomOperate>(new EMPopedomBiz().GetPopedomData(this.EMSessionBaseInfo.CurrentUserID, iFunCode));
             PopedomOperate currentUserPopedomOperate = oPopeDom.FindFirst("FunctionID", module.FunctionID);
             if (currentUserPopedomOperate == null)
             {
