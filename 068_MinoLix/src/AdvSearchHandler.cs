@@ -8,6 +8,8 @@ using MinoLix.Util.Xml;
 using EMDataCache;
 using MinoLix.CreateSearchDataXml;                 
 using MilaVan;
+using ContractMgrService.Search;
+using EMPro.Search.Method;
 
 public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
 {
