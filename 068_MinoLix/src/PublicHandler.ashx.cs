@@ -11,6 +11,7 @@ using System.Data;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using MinoLix.EMData;
+using MinoLix.Web;
 
 
 public class PublicHandler : MinoLix.Handler.HandlerBaseClass
