@@ -1,0 +1,34 @@
+using System.Net;
+using MinoLix.Tests.Web;
+using Xunit;
+
+namespace MinoLix.Tests.Drafts
+{
+    /// <summary>
+    /// The bookmark-template handler (BookmarkHandler.ashx) on the web site as the README starts it.
+    /// </summary>
+    [Collection("web site")]
+    public class BookmarkHandlerTests
+    {
+        readonly WebSiteTests.Site site;
+
+        public BookmarkHandlerTests(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void ChoosingATemplateAnswersErrorWithTheReasonWhenTheDatabaseCannotStoreIt()
+        {
+            // BookmarkHandler -> BMTemplateBLL.ChooseTemplate -> BMTemplateDAL: the delete/insert of EMBMTemplateChosen
+            // fails without SQL Server, and the handler answers "ERROR" followed by the exception text
+            using (HttpWebResponse answer = site.Get("BookmarkHandler.ashx?ExecMode=ChooseTemplate&TemplateID=t1&SourceID=s1&GNID=7"))
+            {
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                string text = WebSiteTests.Site.Text(answer);
+                Assert.StartsWith("ERROR", text);
+                Assert.Contains("Exception", text);
+            }
+        }
+    }
+}
