@@ -22,6 +22,7 @@ using System.Web.Script.Serialization;
 using ContractMgrService;
 using MinoLix.DataVindicationServer;
 using System.Web.SessionState;
+using EntityClass.Sign;
 
 namespace MinoLix.CreateControl
 {
@@ -629,7 +630,7 @@ namespace MinoLix.CreateControl
         {
             DataSet dsResult = new DataSet();
             AccessROServer ro = new AccessROServer();
-            ImportHistoryDataService service = ro.GetImportHistoryDataService();
+            ContractMgrService.ROService.ImportDataServer.IImportHistoryDataService service = ro.GetImportHistoryDataService();
             string xml = "", reMsg = "";
             // On service failure this returns a DataSet with no tables, which callers must treat
             // as empty, as IsEmptyRows does.
@@ -667,7 +668,7 @@ namespace MinoLix.CreateControl
                 // WorkFlowMode key must exist in web.config, because ToString() is called on the
                 // value it returns.
                 this.checkedEditData = new AccessROServer().GetCheckDataServer().IsCheckDataModification(FunCode, UserCode, "Chinese", KeyFieldValue
-                    , "Edit", MinoLix.Util.CommClass.EMWebCommonTool.GetWebconfigKeyObj("WorkFlowMode").ToString(), out reMsg) && string.IsNullOrEmpty(reMsg);
+                    , "Edit", EMWebCommonTool.GetWebconfigKeyObj("WorkFlowMode").ToString(), out reMsg) && string.IsNullOrEmpty(reMsg);
                 if (this.checkedEditData)
                 {
                     string errmsg = "";
