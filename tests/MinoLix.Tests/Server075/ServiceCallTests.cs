@@ -50,6 +50,15 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void ModuleSearchFieldsThatCannotBeClearedAnswerTheServersDeleteFailure()
+        {
+            var service = server.Proxy(ContractMgrService.ROService.FunModuleMulSearchDefField.CoFunModuleMulSearchDefFieldService.Create);
+            string errMsg;
+            Assert.False(service.UpdateConfig(1001, "", out errMsg));
+            Assert.Equal("删除失败！", errMsg);
+        }
+
+        [Fact]
         public void GeneralServiceAnswersTheServersTimeAndReportsTheSessionStoreUnreachable()
         {
             var general = server.Proxy(MinoLix.GeneralService.CoGeneralService.Create);
