@@ -11,6 +11,7 @@ using MinoLix.Language;
 using MilaVan;
 using MinoLix.EMData;
 using DevExpress.Web.ASPxTreeList;
+using BusinessLogic.UI.Controls;
 
 public partial class ContractSoftWare_Config_MainModuleDataVindicatePageConfig : EMSessionPage
 {
