@@ -74,6 +74,18 @@ namespace MinoLix.Tests.Web
 
             public HttpWebResponse Send(string path, string body)
             {
+                // fastcgi-mono-server4 (Mono 6.8) now and then answers a request with nothing (nginx: 502, "unexpected
+                // FastCGI record: 3"; fastcgi.log: "Unable to reset abort because no abort was requested"): a pool thread
+                // that ran an earlier page's Response.Redirect/End keeps a stale thread abort, raised at the next wait on
+                // it. Asked again, the request runs clean.
+                HttpWebResponse response = SendOnce(path, body);
+                if (response.StatusCode != HttpStatusCode.BadGateway) return response;
+                response.Close();
+                return SendOnce(path, body);
+            }
+
+            HttpWebResponse SendOnce(string path, string body)
+            {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url + path);
                 request.Timeout = 60000;
                 if (body != null)
