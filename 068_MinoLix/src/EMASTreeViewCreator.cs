@@ -187,7 +187,7 @@ public class EMASTreeViewCreator
             childNode.AdditionalAttributes.Add(new KeyValuePair<string, string>("onclick", "parent.changeItem('','" + dr["功能编号"].ToString() + "','" + strTitle + "','" + strTitle + "');"));
             Admin.AppendChild(childNode);
         }
-        if (MinoLix.Translate.TranslateVer.GetCurrentTranslateVerSign() == MinoLix.Translate.TranslateVer.EMTranslateVerSignControlls.VERCoop)
+        if (MinoLix.Translate.TranslateVer.GetCurrentTranslateVerSign() == MinoLix.Translate.TranslateVer.EMTranslateVerSignControlls.VERCoopSign)
         {
             ASTreeViewLinkNode myApproveNode = new ASTreeViewLinkNode(clientlang.GetLanguageCaption(9810102), "a");
             string strMyApproveLang = clientlang.GetLanguageCaption(9810102);

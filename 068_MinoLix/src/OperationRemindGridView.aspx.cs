@@ -97,7 +97,7 @@ public partial class WebPage_Remind_OperationRemindGridView : EMSessionPage
         WebEMGrid1.ClientInstanceName = "MainGrid";
         // Captions are translated for the current language before binding, so the grid shows
         // translated column names.
-        MinoLix.EMData.TranslateDataSet translateDS = new MinoLix.EMData.TranslateDataSet(ds, view.iFunCode, this.Language, this.Application);
+        TranslateDataSet translateDS = new TranslateDataSet(ds, view.iFunCode, this.Language, this.Application);
         WebEMGrid1.EMGridDataSet = translateDS.TranslateBaseView();
         WebEMGrid1.ClientScript = this.ClientScript;
         WebEMGrid1.KeyFieldName = this.EMModuleInfo.KeyField;

@@ -7,7 +7,6 @@ using MinoLix.BeldeVex;
 using MinoLix.Javascript;
 using MinoLix.Util.DS;
 using MinoLix.Util.Xml;
-using Yenisei;
 
 public partial class WebPage_ConfigModuleProperty_ConfigBtnPopedom : EMSessionPage
 {
