@@ -28,19 +28,19 @@ public partial class ContractSoftWare_DataVindicator_DesignPage : EMDesingBasePa
     /// </summary>
     private void CreateTabSheetAndControls(string DesignMode)
     {
-        Yenisei.WebCtrl.DataVindicatorTab VindicatorTab = new Yenisei.WebCtrl.DataVindicatorTab();
+        DataVindicatorTab VindicatorTab = new DataVindicatorTab();
 
         /*通过不同的反射设计界面赋给创建界面操作一个标识，主表还是明细表的标识*/
 
         if (DesignMode == "Detail")
         {
-            VindicatorTab.CreatePageControlType = Yenisei.WebCtrl.DataVindicatorTab.CreateType.Detail;
+            VindicatorTab.CreatePageControlType = DataVindicatorTab.CreateType.Detail;
         }
         else
         {
-            VindicatorTab.CreatePageControlType = Yenisei.WebCtrl.DataVindicatorTab.CreateType.Main;
+            VindicatorTab.CreatePageControlType = DataVindicatorTab.CreateType.Main;
         }
-        VindicatorTab.UserType = Yenisei.WebCtrl.DataVindicatorTab.User_ChangHe.Design; //决定是在什么场合下使用标识
+        VindicatorTab.UserType = DataVindicatorTab.User_ChangHe.Design; //决定是在什么场合下使用标识
         VindicatorTab.FunCode = EMModuleInfo.FunCode;
         VindicatorTab.MsIE = Request.Browser;
         VindicatorTab.OpenType = "Browse";

@@ -2,6 +2,7 @@ public partial class ContractSoftWare_DataVindicator_DefaultValueConfig
 {
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl ConMenuDiv;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl DeleteDefaultBtn;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden FunCode;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden OpenType;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl div_LeftButton;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl tabSingleData;

@@ -22,7 +22,7 @@ public class EMModuleExecProcedureDal : MinoLix.DA.DAOBase
         this.ParamList.Add("@funId", funId);
         // Only rows with the module button click trigger type are selected; funId goes in as a SQL
         // parameter.
-        var sql = SqlUtil.GetSelSql("*", "EMModuleExecProcedureConfig", "TriggerType=" + (int)EMModuleExecProcedureConfig.TriggerType.ModuleBtnClick + " and EMGNID=@funId ");
+        var sql = SqlUtil.GetSelSql("*", "EMModuleExecProcedureConfig", "TriggerType=" + (int)ExecProcedureTriggerTypeEnum.BtnTrigger + " and EMGNID=@funId ");
         return this.DataAccess.GetDBDataSet(sql, this.ParamList);
     }
 
@@ -31,7 +31,7 @@ public class EMModuleExecProcedureDal : MinoLix.DA.DAOBase
         this.ParamList.Clear();
         this.ParamList.Add("@funId", funId);
         this.ParamList.Add("@ProcedureName", procedureName);
-        var sql = SqlUtil.GetSelSql("*", "EMModuleExecProcedureConfig", "TriggerType=" + (int)EMModuleExecProcedureConfig.TriggerType.ModuleBtnClick + " and ProcedureName=@ProcedureName and EMGNID=@funId  ");
+        var sql = SqlUtil.GetSelSql("*", "EMModuleExecProcedureConfig", "TriggerType=" + (int)ExecProcedureTriggerTypeEnum.BtnTrigger + " and ProcedureName=@ProcedureName and EMGNID=@funId  ");
         return this.DataAccess.GetDBDataSet(sql, this.ParamList);
     }
 

@@ -6,6 +6,7 @@
 <div id="ConMenuDiv" runat="server"></div>
 <div id="DeleteDefaultBtn" runat="server"></div>
 <div id="div_LeftButton" runat="server"></div>
+<input type="hidden" id="FunCode" runat="server" />
 <input type="hidden" id="OpenType" runat="server" />
 <div id="tabSingleData" runat="server"></div>
 <input type="text" id="txtFunCode" runat="server" />
