@@ -1,6 +1,5 @@
 using CommonDAL = ContractMgrService.ROService.Common.IFunIDQueryService;
 using System.Data;
-using ContractMgrService.ROService.Common;
 namespace MinoLix.CommonService
 {
     /// <summary>
@@ -13,36 +12,36 @@ namespace MinoLix.CommonService
     public class CalnoTro:AccessROServer
     { 
         /// <summary>
-        /// Every bool method here creates a fresh IFunIDQueryService proxy or helper from the base class for each
+        /// Every bool method here creates a fresh CommonDAL or helper from the base class for each
         /// call and passes back its result and out values unchanged.
         /// </summary>
         public bool GetDataXml(int funCode, string keyVal, out string strDataXml, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetTableDataXml(funCode, keyVal,out strDataXml, out errMsg);
         }
 
         public bool SavePageUrl(string sUrl)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.SavePageUrl(sUrl);
         }
 
         public bool DeletePageUrl(string sUrl)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.DeletePageUrl(sUrl);
         }
 
         public bool GetPageUrl(string sUrl)
         {
            
-                IFunIDQueryService cd = CommonService();
+                CommonDAL cd = CommonService();
                 return cd.GetPageUrl(sUrl);
         }
         public bool GetViewDataXml(int funCode, string keyVal, out string strDataXml, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetViewDataXml(funCode, keyVal, out strDataXml, out errMsg);
 
         }
@@ -63,20 +62,20 @@ namespace MinoLix.CommonService
         public bool GetViewSchemaXml(int funCode, out string strDataXml, out string errMsg)
         {
 
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             
             return cd.GetViewSchemaXml(funCode, out strDataXml, out errMsg);
         }
 
         public bool GetViewSchemaAndViewName(int funCode, out string strDataXml, out string viewName, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetSchemaXmlAndViewName(funCode, out strDataXml, out viewName, out errMsg);
         }
 
         public bool GetSchemaXml(int funCode, out string strDataXml, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetTableSchemaXml(funCode, out strDataXml, out errMsg);
         }
         //查询GUID记录的简单条件
@@ -108,12 +107,12 @@ namespace MinoLix.CommonService
 
         public bool GetExcelTempleXml(int funcode, out string dataXml, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetExcelTempleXml(funcode, out dataXml, out errMsg);
         }
         public bool GetTableData(int funId, string fieldName, string fieldValue, out string dataXml, out string errMsg)
         {
-            IFunIDQueryService cd = CommonService();
+            CommonDAL cd = CommonService();
             return cd.GetTableData(funId, fieldName, fieldValue, out dataXml, out errMsg);
         }
     }
