@@ -1,4 +1,4 @@
 public partial class WebPage_BatchPresent_BatchPresent
 {
-    protected global::DevExpress.Web.ASPxGridView WebEMGrid1;
+    protected global::WebPage_UserControls_WebEMGrid WebEMGrid1;
 }

@@ -1,4 +1,4 @@
 public partial class AlviNo_OtherModule_ConfigButtonDisplayTitle_ButtonTitleDisplay
 {
-    protected global::DevExpress.Web.ASPxGridView WebEMGrid1;
+    protected global::WebPage_UserControls_WebEMGrid WebEMGrid1;
 }
