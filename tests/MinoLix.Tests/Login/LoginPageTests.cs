@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using MinoLix.Tests.Server;
 using MinoLix.Tests.Web;
@@ -45,14 +43,7 @@ namespace MinoLix.Tests.Login
             string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(viewState)
                 + "&txtUser=" + user + "&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
                 + Uri.EscapeDataString("登录");
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + "Default.aspx");
-            request.Method = "POST";
-            request.AllowAutoRedirect = false;
-            request.Timeout = 120000;
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] bytes = Encoding.UTF8.GetBytes(form);
-            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
-            using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse())
+            using (HttpWebResponse answer = site.Send("Default.aspx", form, "application/x-www-form-urlencoded", false))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
                 string page = WebSiteTests.Site.Text(answer);

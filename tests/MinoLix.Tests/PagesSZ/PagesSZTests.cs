@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -36,21 +35,8 @@ namespace MinoLix.Tests.PagesSZ
                 body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"File1\"; filename=\"" + fileName
                     + "\"\r\nContent-Type: application/octet-stream\r\n\r\nnot a picture\r\n");
             body.Append("--" + boundary + "--\r\n");
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString());
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(site.Url + path);
-            request.Method = "POST";
-            request.ContentType = "multipart/form-data; boundary=" + boundary;
-            request.Timeout = 60000;
-            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
-            try
-            {
-                using (HttpWebResponse answer = (HttpWebResponse)request.GetResponse()) return WebSiteTests.Site.Text(answer);
-            }
-            catch (WebException e)
-            {
-                if (e.Response == null) throw;
-                using (HttpWebResponse answer = (HttpWebResponse)e.Response) return WebSiteTests.Site.Text(answer);
-            }
+            using (HttpWebResponse answer = site.Send(path, body.ToString(), "multipart/form-data; boundary=" + boundary, true))
+                return WebSiteTests.Site.Text(answer);
         }
 
         [Fact]

@@ -74,25 +74,32 @@ namespace MinoLix.Tests.Web
 
             public HttpWebResponse Send(string path, string body)
             {
+                return Send(path, body, "text/xml; charset=utf-8", true);
+            }
+
+            // body posted as the given content type (a get without a body); followRedirect false shows a redirect itself
+            public HttpWebResponse Send(string path, string body, string contentType, bool followRedirect)
+            {
                 // fastcgi-mono-server4 (Mono 6.8) now and then answers a request with nothing (nginx: 502, "unexpected
                 // FastCGI record: 3"; fastcgi.log: "Unable to reset abort because no abort was requested"): a pool thread
                 // that ran an earlier page's Response.Redirect/End keeps a stale thread abort, raised at the next wait on
                 // it. Asked again, the request runs clean.
-                HttpWebResponse response = SendOnce(path, body);
+                HttpWebResponse response = SendOnce(path, body, contentType, followRedirect);
                 if (response.StatusCode != HttpStatusCode.BadGateway) return response;
                 response.Close();
-                return SendOnce(path, body);
+                return SendOnce(path, body, contentType, followRedirect);
             }
 
-            HttpWebResponse SendOnce(string path, string body)
+            HttpWebResponse SendOnce(string path, string body, string contentType, bool followRedirect)
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url + path);
-                request.Timeout = 60000;
+                request.Timeout = 120000;
+                request.AllowAutoRedirect = followRedirect;
                 if (body != null)
                 {
                     byte[] bytes = Encoding.UTF8.GetBytes(body);
                     request.Method = "POST";
-                    request.ContentType = "text/xml; charset=utf-8";
+                    request.ContentType = contentType;
                     using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
                 }
                 try
