@@ -314,6 +314,12 @@ namespace MinoLix.EMPopedomQueryBuilderLib
                 case "notequalnull":
                     strRet = "IS NOT NULL";
                     break;
+                case "in":
+                    strRet = "IN";
+                    break;
+                case "notin":
+                    strRet = "NOT IN";
+                    break;
             }
             return strRet;
         }
@@ -606,7 +612,19 @@ namespace MinoLix.EMPopedomQueryBuilderLib
             }
             else {
                 if (strXOperator != "IS NULL" && strXOperator != "IS NOT NULL") {
+                    // IN / NOT IN: each value of the comma-separated list is a parameter of its own, in brackets
+                    bool boolValueList = strXOperator == "IN" || strXOperator == "NOT IN";
+                    String[] strXValues = boolValueList ? strXConditionValue.Split(',') : new String[] { strXConditionValue };
+                    if (boolValueList) {
+                        strquery.Append("(");
+                    }
+                    for (int intValue = 0; intValue < strXValues.Length; intValue++)
                     {
+                        if (intValue > 0) {
+                            strquery.Append(",");
+                            strEMParam = '@' + "emParaAuto" + intParamNum.ToString();
+                        }
+                        strXConditionValue = strXValues[intValue];
                         this.StrParamsNameList.Add(strEMParam);
                         intParamNum = intParamNum + 1;
                         strquery.Append(strEMParam);
@@ -637,11 +655,19 @@ namespace MinoLix.EMPopedomQueryBuilderLib
 
 
                     }
+                    if (boolValueList) {
+                        strquery.Append(")");
+                    }
 
                 }
             }
             strquery.Append(strXRightParenthesis);
             if (boolEndCond == false) {
+                // None names no link: the next condition is then joined by AND (inferred from the callers,
+                // which exclude a list of IDs, one condition each, linked by None)
+                if (string.Equals(strXLinkLogicChar, "None", StringComparison.OrdinalIgnoreCase)) {
+                    strXLinkLogicChar = "AND";
+                }
                 strquery.Append(strXLinkLogicChar);
             }
         }

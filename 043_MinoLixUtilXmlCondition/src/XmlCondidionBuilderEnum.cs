@@ -43,6 +43,14 @@ namespace MinoLix.Util.XmlCondition
         /// 小于等于(<=)
         /// </summary>
         LessEqual,
+        /// <summary>
+        /// IN：条件值为逗号分隔的值列表
+        /// </summary>
+        In,
+        /// <summary>
+        /// NOT IN：条件值为逗号分隔的值列表
+        /// </summary>
+        NotIn,
     }
 
     /// <summary>
@@ -61,6 +69,14 @@ namespace MinoLix.Util.XmlCondition
         Decimal = 15,//System.TypeCode.Decimal = 15,
         Boolean = 3,//System.TypeCode.Boolean = 3,
         DateTime = 16,//System.TypeCode.DateTime = 16,
+        /// <summary>
+        /// No TypeCode: the value of a general edit box, whose type the server's field decides; not checked here.
+        /// </summary>
+        UniversalEditBox = 19,
+        /// <summary>
+        /// No TypeCode: the field is no column of the view (such as the constant "1"); not checked here.
+        /// </summary>
+        EMNotSchemaTable = 20,
     }
     /// <summary>
     /// conditionType：EnumConditionType 包括Value，Field  Value表示以FieldDataType指定的数据类型与fieldName指定的字段进行操作，Field表示让conditionValue与另一个字段fieldName进行操作
@@ -88,6 +104,10 @@ namespace MinoLix.Util.XmlCondition
         /// </summary>
         AND,
         OR,
+        /// <summary>
+        /// No link given: between two conditions the server joins them by AND.
+        /// </summary>
+        None,
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ using MinoLix.LoginLogic;
 using MinoLix.Javascript;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
+using ContractMgrService.Search;
 
 public partial class AdvOrderConditionVindPage : EMSessionPage
 {
@@ -104,7 +105,7 @@ public partial class AdvOrderConditionVindPage : EMSessionPage
             }
 
             string dataViewName = clientDataCache.SysModuleList.FindFirst("FunctionID", EMModuleInfo.FunCode).DataViewName;
-            SqlStructCols colsNameConfig = clientDataCache.SysBaseViewFindConfig.FindAll("FunctionCode", EMModuleInfo.FunCode);
+            SysBaseViewFindConfig[] colsNameConfig = clientDataCache.SysBaseViewFindConfig.FindAll("FunctionCode", EMModuleInfo.FunCode);
 
             //加“,”为了下面的判断
             StringBuilder sbType = new StringBuilder();

@@ -1030,11 +1030,11 @@ public class CiteDataHandlerBiz
 
         if (SearchKey == "岗位编号")
         {
-            b.AppendSelCondition(1, SearchKey, EnumOperator.In, EnumFieldDataType.UniversalEditBox, EnumConditionType.Normal, KeyVal, 1, EnumLinkLogic.And);
+            b.AppendSelCondition(1, SearchKey, EnumOperator.In, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, KeyVal, 1, EnumLinkLogic.AND);
         }
         else
         {
-            b.AppendSelCondition(1, SearchKey, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Normal, KeyVal, 1, EnumLinkLogic.And);
+            b.AppendSelCondition(1, SearchKey, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, KeyVal, 1, EnumLinkLogic.AND);
         }
 
         string ss1 = b.GetXmlCondition();
@@ -1096,17 +1096,17 @@ public class CiteDataHandlerBiz
             {
                 if (node.LocalName.Contains("ZJL_"))
                 {
-                    b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Normal, node.LocalName.Replace (("ZJL_"), ""), 1, EnumLinkLogic.Or);
+                    b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, node.LocalName.Replace (("ZJL_"), ""), 1, EnumLinkLogic.OR);
                 }
                 else
                 {
-                    b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Normal, node.LocalName, 1, EnumLinkLogic.Or);
+                    b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, node.LocalName, 1, EnumLinkLogic.OR);
                 }
 
             }
         }
         curNode = (curNode.Replace("ZJL_", ""));
-        b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Normal, curNode, 1, EnumLinkLogic.Or);
+        b.AppendSelCondition(1, fieldName, EnumOperator.Like, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, curNode, 1, EnumLinkLogic.OR);
         string ss1 = b.GetXmlCondition();
         XmlDocument dom2 = new XmlDocument();
         dom2.LoadXml(ss1);

@@ -73,7 +73,7 @@ public class EMGridHandler : MinoLix.Handler.HandlerBaseClass
             string sUserID;
             string sViewName;
             
-            MinoLix.Biz.DCViewDataGridView.Interface.DCGridViewImpl_EMGrid dcGridViewImpl = new MinoLix.Biz.DCViewDataGridView.Interface.DCGridViewImpl_EMGrid();
+            DCGridViewImpl_EMGrid dcGridViewImpl = new DCGridViewImpl_EMGrid();
             MinoLix.EMGeneral.EMGeneralSer ser = new MinoLix.EMGeneral.EMGeneralSer();
             string xml = string.Empty;
             string tmpGUID = string.Empty;

@@ -203,12 +203,12 @@ public class EMSoft_OtherModule_ExchangeRate_ExchangeRatePage : EMSessionPage
             {
                 if (tmpParm[1] == "equal")
                 {
-                    conditionXml.AppendSelCondition(1, "货币类别", EnumOperator.Equal, EnumFieldDataType.SysString, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "货币类别", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
                 else
                 {
                     // For the currency field, any operator other than "equal" becomes not-equal.
-                    conditionXml.AppendSelCondition(1, "货币类别", EnumOperator.unEqual, EnumFieldDataType.SysString, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "货币类别", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
 
 
@@ -217,20 +217,20 @@ public class EMSoft_OtherModule_ExchangeRate_ExchangeRatePage : EMSessionPage
             {
                 if (tmpParm[1] == "equal")
                 {
-                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.Equal, EnumFieldDataType.DateTimeType, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.Equal, EnumFieldDataType.DateTime, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
                 else if (tmpParm[1] == "unEqual")
                 {
-                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.unEqual, EnumFieldDataType.DateTimeType, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.NotEqual, EnumFieldDataType.DateTime, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
                 else if (tmpParm[1] == "greatEqual")
                 {
-                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.BiggerThenOrEqual, EnumFieldDataType.DateTimeType, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.GreaterEqual, EnumFieldDataType.DateTime, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
                 else
                 {
                     // Any date operator not listed above falls through to less-than-or-equal.
-                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.LessThenOrEqual, EnumFieldDataType.DateTimeType, EnumConditionType.SelectSql, tmpParm[2], 1, EnumLinkLogic.And);
+                    conditionXml.AppendSelCondition(1, "日期", EnumOperator.LessEqual, EnumFieldDataType.DateTime, EnumConditionType.Value, tmpParm[2], 1, EnumLinkLogic.AND);
                 }
             }
 

@@ -225,7 +225,7 @@ public partial class MultiCitedDataGridViewPage : CiteDataBase
         else
         {
             XmlConditionBuilder xmlBuilder = new XmlConditionBuilder();
-            xmlBuilder.AppendSelCondition(0, "1", EnumOperator.Not_Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.EMNotSchemaTable, MinoLix.Util.XmlCondition.EnumConditionType.NormalCondition, "1", 0, EnumLinkLogic.None);
+            xmlBuilder.AppendSelCondition(0, "1", EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.EMNotSchemaTable, MinoLix.Util.XmlCondition.EnumConditionType.Value, "1", 0, EnumLinkLogic.None);
             searhCondition = xmlBuilder.GetXmlCondition();
         }
         XmlDocument doc = XmlOperator.Load(searhCondition);

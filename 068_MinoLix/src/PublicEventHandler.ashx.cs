@@ -71,19 +71,19 @@ public class PublicEventHandler : IHttpHandler
                 string principle = XmlOperator.GetInnerText(recvDoc, "Principle");
                 MinoLix.Util.XmlCondition.XmlConditionBuilder xmlCdtBuilder = new MinoLix.Util.XmlCondition.XmlConditionBuilder();
                 //主表：所有在职人员
-                xmlCdtBuilder.AppendSelCondition(1, "在职标志", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.Integer, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, "1", 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+                xmlCdtBuilder.AppendSelCondition(1, "在职标志", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.Int, MinoLix.Util.XmlCondition.EnumConditionType.Value, "1", 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 //主表：责任人
-                xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, currUserID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+                xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, currUserID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 //主表：责任人对应的职务
-                xmlCdtBuilder.AppendSelCondition(1, "岗位编号", MinoLix.Util.XmlCondition.EnumOperator.NotIn, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, currPostID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+                xmlCdtBuilder.AppendSelCondition(1, "岗位编号", MinoLix.Util.XmlCondition.EnumOperator.NotIn, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, currPostID, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 //子表：只取参与审签的，用于过滤和审批人重名的情况
-                xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, principle, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
-                xmlCdtBuilder.AppendSelCondition(1, "是否参与审签", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.Integer, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, "1", 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+                xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, principle, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
+                xmlCdtBuilder.AppendSelCondition(1, "是否参与审签", MinoLix.Util.XmlCondition.EnumOperator.Equal, MinoLix.Util.XmlCondition.EnumFieldDataType.Int, MinoLix.Util.XmlCondition.EnumConditionType.Value, "1", 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 //主表：前一步审批人意见中的每个审批人必须过滤
                 string[] userIDs = preStepApproveUserID.Split(',');
                 foreach (string userid in userIDs)
                 {
-                    xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Fixed, userid, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.And);
+                    xmlCdtBuilder.AppendSelCondition(1, "员工编号", MinoLix.Util.XmlCondition.EnumOperator.NotEqual, MinoLix.Util.XmlCondition.EnumFieldDataType.String, MinoLix.Util.XmlCondition.EnumConditionType.Value, userid, 1, MinoLix.Util.XmlCondition.EnumLinkLogic.AND);
                 }
                 new WorkFlowClientAdapter().GetCommonModel().SaveXmlConditionToDB(xmlCdtBuilder.GetXmlCondition(), out retVal, out errMsg);
                 response.Write(retVal);

@@ -134,7 +134,7 @@ public class SearchTreeJsonHandler : HandlerBaseClass
         string RelatingField = "";//关联字段
 
         //搜索树形缓存配置表
-        MinoLix.EMData.SysSearchTreeConfig tree = clientCache.SysSearchTreeConfig.FindFirst(new string[] { "FunctionID", "SortTableName" }, funCode, tableName);
+        MinoLix.EMData.SysSearchTreeConfig tree = clientCache.SysSearchTreeConfig.FindFirst(new string[] { "FunctionID", "SortTableName" }, new object[] { funCode, tableName });
 
         switch (SearchType)
         {
@@ -255,7 +255,7 @@ public class SearchTreeJsonHandler : HandlerBaseClass
             SearchType = "年度查询";
         }
 
-        searchTreeList = clientCache.SysSearchTreeConfig.FindAll(new string[] { "FunctionID", "SearchType" }, funId, SearchType);
+        searchTreeList = clientCache.SysSearchTreeConfig.FindAll(new string[] { "FunctionID", "SearchType" }, new object[] { funId, SearchType });
         return searchTreeList;
     }
 

@@ -11,13 +11,9 @@ using System.Web.UI.WebControls;
 using System.Xml.Linq;
 
 using MinoLix.EMData;
-using MinoLix.DynamicEntry;
 using MinoLix.EMDBDControl;
 using MinoLix.OperateDataSet;
-using ESP.Framework.Entity;
 using MinoLix.CommonService;
-using MinoLix.AccessOffice;
-using MinoLix.EMDataCache;
 
 
 #endregion

@@ -116,10 +116,10 @@ public partial class WebPage_WorkFlow_ChooseFreeWorkFlowEmp : EMSOABasePage
             }
         }
 
-        xmlConditionBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotIn, EnumFieldDataType.String, EnumConditionType.String, WFHP.PrincipalID, 1, EnumLinkLogic.And);
-        xmlConditionBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotIn, EnumFieldDataType.String, EnumConditionType.String, WFHP.UserID, 1, EnumLinkLogic.And);
-        xmlConditionBuilder.AppendSelCondition(1, "在职标志", EnumOperator.Equal, EnumFieldDataType.Bool, EnumConditionType.String, "1", 1, EnumLinkLogic.And);
-        xmlConditionBuilder.AppendSelCondition(1, "是否参与审签", EnumOperator.Equal, EnumFieldDataType.Bool, EnumConditionType.String, "1", 1, EnumLinkLogic.And);
+        xmlConditionBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotIn, EnumFieldDataType.String, EnumConditionType.Value, WFHP.PrincipalID, 1, EnumLinkLogic.AND);
+        xmlConditionBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotIn, EnumFieldDataType.String, EnumConditionType.Value, WFHP.UserID, 1, EnumLinkLogic.AND);
+        xmlConditionBuilder.AppendSelCondition(1, "在职标志", EnumOperator.Equal, EnumFieldDataType.Int, EnumConditionType.Value, "1", 1, EnumLinkLogic.AND);
+        xmlConditionBuilder.AppendSelCondition(1, "是否参与审签", EnumOperator.Equal, EnumFieldDataType.Int, EnumConditionType.Value, "1", 1, EnumLinkLogic.AND);
         new WorkFlowClientAdapter().GetCommonModel().SaveXmlConditionToDB(xmlConditionBuilder.GetXmlCondition(), out result, out message);
         HidGuidAftCondition.Value = result;
     }

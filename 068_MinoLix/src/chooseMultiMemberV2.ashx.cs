@@ -148,7 +148,7 @@ public class ChooseMultiMemberHandler : IHttpHandler
             XmlConditionBuilder conBui = new XmlConditionBuilder();
 
             conBui.AppendSelCondition(1, strFieldName,
-                   EnumOperator.IN, EnumFieldDataType.String, EnumConditionType.Static, keyfieldVal, 1, EnumLinkLogic.And);
+                   EnumOperator.In, EnumFieldDataType.String, EnumConditionType.Value, keyfieldVal, 1, EnumLinkLogic.AND);
             MainConditionXml = conBui.GetXmlCondition();
         }
         //条件字符串
@@ -239,8 +239,8 @@ public class ChooseMultiMemberHandler : IHttpHandler
         XmlConditionBuilder conBui = new XmlConditionBuilder();
         //不删
         conBui.AppendSelCondition(1, "在职标志",
-            EnumOperator.EqualTo, EnumFieldDataType.Bool,
-            EnumConditionType.Static, "1", 1, EnumLinkLogic.And);
+            EnumOperator.Equal, EnumFieldDataType.Int,
+            EnumConditionType.Value, "1", 1, EnumLinkLogic.AND);
 
         //创建参数值列表
         string[] arrayDepartmentValue = strDepart.Split(',');
@@ -248,8 +248,8 @@ public class ChooseMultiMemberHandler : IHttpHandler
         {
             conBui.AppendSelCondition(
                  1, "部门编号",
-                 EnumOperator.EqualTo, EnumFieldDataType.String,
-                 EnumConditionType.Static, departmentValue, 1, EnumLinkLogic.Or);
+                 EnumOperator.Equal, EnumFieldDataType.String,
+                 EnumConditionType.Value, departmentValue, 1, EnumLinkLogic.OR);
         }
 
         return conBui;

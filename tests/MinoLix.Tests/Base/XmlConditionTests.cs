@@ -1,5 +1,7 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Xml;
+using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.Util;
 using MinoLix.Util.XmlCondition;
 using Xunit;
@@ -70,6 +72,8 @@ namespace MinoLix.Tests.Base
         [InlineData(EnumFieldDataType.Boolean, EnumConditionType.Value, "yes", false)]
         [InlineData(EnumFieldDataType.DateTime, EnumConditionType.Value, "not a date", false)]
         [InlineData(EnumFieldDataType.Int, EnumConditionType.Field, "OtherField", true)]
+        // no TypeCode: a general edit box's value (here an IN list) is left to the server
+        [InlineData(EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, "P1,P2", true)]
         public void ValueConditionsMustFitTheirDataType(EnumFieldDataType type, EnumConditionType kind, string value, bool accepted)
         {
             var b = new XmlConditionBuilder();
@@ -107,6 +111,27 @@ namespace MinoLix.Tests.Base
             other.AppendSelCondition(0, "B", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, "2", 0, EnumLinkLogic.AND);
             b.PrependSelCondition(other.GetXmlCondition());
             Assert.Equal(new[] { "A", "B", "Amount", "Name" }, Fields(Root(b)));
+        }
+
+        [Fact]
+        public void ServerQuerySpreadsInListsIntoParametersAndJoinsANoneLinkByAnd()
+        {
+            var b = new XmlConditionBuilder();
+            b.AppendSelCondition(1, "岗位编号", EnumOperator.In, EnumFieldDataType.UniversalEditBox, EnumConditionType.Value, "P1,P2", 1, EnumLinkLogic.None);
+            b.AppendSelCondition(1, "员工编号", EnumOperator.NotIn, EnumFieldDataType.String, EnumConditionType.Value, "u1", 1, EnumLinkLogic.AND);
+            b.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value, "u2", 1, EnumLinkLogic.None);
+
+            // the query builder (020) the server's searches go through; the admin gets no rights filter
+            var q = new EMPopedomQueryBuilder();
+            q.StrViewName = "员工视图";
+            q.StrUserID = "admin";
+            q.StrXMLQuery = b.GetXmlCondition();
+            q.ExecuteBuild();
+
+            Assert.Equal("SELECT * FROM 员工视图 WHERE ( ( 岗位编号 IN (@emParaAuto0,@emParaAuto1) ) AND ( 员工编号 NOT IN (@emParaAuto2) ) AND ( 员工编号 <> @emParaAuto3 ) ) ",
+                Regex.Replace(q.StrOutSQL, "\\s+", " "));
+            Assert.Equal("@emParaAuto0 @emParaAuto1 @emParaAuto2 @emParaAuto3", string.Join(" ", q.StrParamsNameList.ToArray()));
+            Assert.Equal("P1 P2 u1 u2", string.Join(" ", q.ParamsValueList.ToArray()));
         }
 
         [Fact]

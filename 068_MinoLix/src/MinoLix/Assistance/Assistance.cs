@@ -157,8 +157,8 @@ namespace MinoLix.Assistance
             string ZRRID = XmlOperator.GetInnerText(Document, "ZRRID");
 
             XmlConditionBuilder builder = new XmlConditionBuilder();
-            builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.ftString, EnumConditionType.NormalType, UserID);
-            builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.ftString, EnumConditionType.NormalType, ZRRID);
+            builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, UserID, 1, EnumLinkLogic.OR);
+            builder.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, ZRRID, 1, EnumLinkLogic.OR);
 
             string findCon = builder.GetXmlCondition();
             #region

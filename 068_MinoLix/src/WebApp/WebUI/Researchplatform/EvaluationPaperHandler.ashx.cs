@@ -227,12 +227,12 @@ namespace WebApp.WebUI.Researchplatform
             {
                 if (i < evalPaperDetailDataSet.Tables[0].Rows.Count - 1)
                 {
-                    condiBuilder.AppendSelCondition(1, "评测卷编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                    condiBuilder.AppendSelCondition(1, "评测卷编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                     evalPaperDetailDataSet.Tables[0].Rows[i]["评测卷编号"].ToString(), 1, EnumLinkLogic.AND);
                 }
                 else
                 {
-                    condiBuilder.AppendSelCondition(1, "评测卷编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                    condiBuilder.AppendSelCondition(1, "评测卷编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                                        evalPaperDetailDataSet.Tables[0].Rows[i]["评测卷编号"].ToString(), 1, EnumLinkLogic.None);
                 }
             }
@@ -786,12 +786,12 @@ namespace WebApp.WebUI.Researchplatform
                 {
                     if (i < tempCompanyEvalorID.Length - 1)
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                         tempCompanyEvalorID[i], 1, EnumLinkLogic.AND);
                     }
                     else
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                                           tempCompanyEvalorID[i], 1, EnumLinkLogic.None);
                     }
                 }
@@ -840,7 +840,7 @@ namespace WebApp.WebUI.Researchplatform
                     foreach (DataRow rs in allOutSidePersonDS.Tables[0].Rows)
                     {
 
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                     rs["员工编号"].ToString(), 1, EnumLinkLogic.None);
 
                     }
@@ -909,13 +909,13 @@ namespace WebApp.WebUI.Researchplatform
                 {
                     if (i < tempExpertEvalorID.Length - 1)
                     {
-                        condiBuilder.AppendSelCondition(1, expertEvalorField, EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, expertEvalorField, EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                         tempExpertEvalorID[i], 1, EnumLinkLogic.AND);
                
                     }
                     else
                     {
-                        condiBuilder.AppendSelCondition(1, expertEvalorField, EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, expertEvalorField, EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                                           tempExpertEvalorID[i], 1, EnumLinkLogic.None);
                     }
                  
@@ -1004,24 +1004,24 @@ namespace WebApp.WebUI.Researchplatform
                     {
                         if (i == 0)
                         {
-                            condiBuilder.AppendSelCondition(2, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                            condiBuilder.AppendSelCondition(2, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                         empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.AND);
                         }
                         else
                         {
-                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                         empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.AND);
                         }
                     }
                     else if (i==0)
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                       empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.None); 
 
                     }
                     else
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.LIKE, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.Like, EnumFieldDataType.String, EnumConditionType.Value,
                                       empoyeeForEVal["员工编号"].ToString(), 2, EnumLinkLogic.None); 
 
                     }
@@ -1038,24 +1038,24 @@ namespace WebApp.WebUI.Researchplatform
                     {
                         if (i == 0)
                         {
-                            condiBuilder.AppendSelCondition(2, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                            condiBuilder.AppendSelCondition(2, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                         empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.AND);
                         }
                         else
                         {
-                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                         empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.AND);
                         }
                     }
                     else if (i == 0)
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                     empoyeeForEVal["员工编号"].ToString(), 1, EnumLinkLogic.None);
 
                     }
                     else
                     {
-                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                        condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                      empoyeeForEVal["员工编号"].ToString(), 2, EnumLinkLogic.None);
 
                     }
@@ -1072,7 +1072,7 @@ namespace WebApp.WebUI.Researchplatform
                     {
                         if(!string .IsNullOrEmpty(citeExpert))
                         {
-                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NOT_EQUAL, EnumFieldDataType.ADT_STRING, EnumConditionType.SelCondition,
+                            condiBuilder.AppendSelCondition(1, "员工编号", EnumOperator.NotEqual, EnumFieldDataType.String, EnumConditionType.Value,
                                     citeExpert, 1, EnumLinkLogic.None);
                         }
                         
