@@ -83,7 +83,8 @@ namespace MinoLix.BaseBusiness
         /// <summary>协同功能
         ///
         /// </summary> 
-        CoordinateFunc
+        CoordinateFunc,
+        FGFunction
     }
     /// <summary>参考范围
     ///

@@ -61,6 +61,7 @@ namespace MinoLix.Util.XmlCondition
         Decimal = 15,//System.TypeCode.Decimal = 15,
         Boolean = 3,//System.TypeCode.Boolean = 3,
         DateTime = 16,//System.TypeCode.DateTime = 16,
+        Bool,
     }
     /// <summary>
     /// conditionType：EnumConditionType 包括Value，Field  Value表示以FieldDataType指定的数据类型与fieldName指定的字段进行操作，Field表示让conditionValue与另一个字段fieldName进行操作
@@ -75,6 +76,7 @@ namespace MinoLix.Util.XmlCondition
         /// 查询字段值
         /// </summary>
         Field,
+        Static,
     }
 
     /// <summary>
@@ -88,6 +90,7 @@ namespace MinoLix.Util.XmlCondition
         /// </summary>
         AND,
         OR,
+        And,
     }
 
     /// <summary>

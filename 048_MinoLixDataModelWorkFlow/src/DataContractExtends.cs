@@ -358,7 +358,26 @@ namespace MinoLix.DataModel.WorkFlow
         OtherCounterSign,
         Modified,
         PostModified,
-        LastsExamine
+        LastsExamine,
+
+        // States that the web site's workflow handlers and pages switch on.
+        AutoRule,
+        AppMoot,
+        Suspended,
+        WaitApprove,
+        AutoAssign,
+        CounterSignWait,
+        CounterSignAppreicate,
+        Initial,
+        CanStart,
+        WaitReview,
+        ExpressOpinion,
+        OtherApproving,
+        NotSubmitted,
+        SubmitApp,
+        SubApproveMoot,
+        FINISH_WF,
+        STOP_WF
 
     }
 

@@ -6,5 +6,10 @@ public enum EMWFTypeEnum
 	NoneWorkFlow = 1,
 	FreeWorkFlow,
 	GDWorkFlow,
-	FormWorkFlow
+	FormWorkFlow,
+	GudingliuWF,
+	WeichuangyiWF,
+	FreeType,
+	MixType,
+	NoType
 }

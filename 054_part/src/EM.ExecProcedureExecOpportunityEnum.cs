@@ -1,5 +1,5 @@
 /// <summary>
-/// Values run 1 to 5 in declared order; inserting a member renumbers those after it.
+/// Values run 1 to 6 in declared order; inserting a member renumbers those after it.
 /// </summary>
 public enum ExecProcedureExecOpportunityEnum
 {
@@ -7,5 +7,6 @@ public enum ExecProcedureExecOpportunityEnum
 	AfterSave,
 	BeforDelete,
 	AfterDelete,
-	AfterWorkFlowFinish
+	AfterWorkFlowFinish,
+	WFFinished
 }

@@ -5,7 +5,7 @@ public partial class OperatWorkFlow
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl trUpload;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidShowLimit;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidLoginUserID;
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden DplAppResult;
+    protected global::System.Web.UI.HtmlControls.HtmlSelect DplAppResult;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidWorkFlowType;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidGUID;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnConsultMind;

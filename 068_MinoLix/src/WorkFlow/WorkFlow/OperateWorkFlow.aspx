@@ -7,7 +7,7 @@
 <div id="trUpload" runat="server"></div>
 <input type="hidden" id="HidShowLimit" runat="server" />
 <input type="hidden" id="HidLoginUserID" runat="server" />
-<input type="hidden" id="DplAppResult" runat="server" />
+<select id="DplAppResult" runat="server"></select>
 <input type="hidden" id="HidWorkFlowType" runat="server" />
 <input type="hidden" id="HidGUID" runat="server" />
 <div id="btnConsultMind" runat="server"></div>
