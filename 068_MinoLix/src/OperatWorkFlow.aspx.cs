@@ -270,10 +270,10 @@ public partial class OperatWorkFlow : EMSOABasePage
             WFHP.PrincipalID = returnEmpId;
         }
 
-        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Static
-           , WFHP.PrincipalID, 1, EnumLinkLogic.And);
-        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Static
-            , WFHP.UserID, 1, EnumLinkLogic.And);
+        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value
+           , WFHP.PrincipalID, 1, EnumLinkLogic.AND);
+        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value
+            , WFHP.UserID, 1, EnumLinkLogic.AND);
         var wfAdapter = new WorkFlowClientAdapter();
         // On success msg carries the identifier of the saved condition, which the client reads
         // from the hidden field.
@@ -287,14 +287,14 @@ public partial class OperatWorkFlow : EMSOABasePage
         string result = string.Empty;
         XmlConditionBuilder xmlConditionBuild = new XmlConditionBuilder();
 
-        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Static
-            , WFHP.PrincipalID, 1, EnumLinkLogic.And);
-        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Static
-            , WFHP.UserID, 1, EnumLinkLogic.And);
+        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value
+            , WFHP.PrincipalID, 1, EnumLinkLogic.AND);
+        xmlConditionBuild.AppendSelCondition(1, "员工编号", EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value
+            , WFHP.UserID, 1, EnumLinkLogic.AND);
         // This adds a third condition on the employment flag, which the pre-condition does not
         // have.
-        xmlConditionBuild.AppendSelCondition(1, "在职标志", EnumOperator.EqualNull, EnumFieldDataType.Bool, EnumConditionType.Static
-          , "1", 1, EnumLinkLogic.And);
+        xmlConditionBuild.AppendSelCondition(1, "在职标志", EnumOperator.EqualNull, EnumFieldDataType.Int, EnumConditionType.Value
+          , "1", 1, EnumLinkLogic.AND);
         var wfAdapter = new WorkFlowClientAdapter();
         wfAdapter.GetCommonModel().SaveXmlConditionToDB(xmlConditionBuild.GetXmlCondition(), out msg, out result);
         HidGuidAftCondition.Value = msg;
