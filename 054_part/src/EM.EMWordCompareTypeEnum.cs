@@ -4,5 +4,7 @@
 public enum EMWordCompareTypeEnum
 {
 	NoneWordCompare = 1,
-	WordCompare
+	WordCompare,
+	// what EMHandCream reports
+	standard
 }

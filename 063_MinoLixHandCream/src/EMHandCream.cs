@@ -3,7 +3,7 @@ namespace MinoLix.HandCream
 {
     using EMEnum;
 
-    public class EMHandCream
+    public class EMHandCream : IEMHandCreamForServer
     {
         public EMWFTypeEnum GetEMWFType()
         {

@@ -243,5 +243,25 @@ namespace MinoLix.Biz.FormatContractDraft
 
         }
 
+        //取得模板使用的编号规则
+        public bool GetTemplateUsingNumRule(string TemplateID, out string dataXml, out string errMsg)
+        {
+            bool result = false;
+            dataXml = "";
+            errMsg = "";
+            try
+            {
+                MinoLix.DA.FormatDraft.FormatterDraftDA fd = new MinoLix.DA.FormatDraft.FormatterDraftDA();
+                DataSet ds = fd.GetContractDraftNumberRuleDS(TemplateID);
+                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                result = true;
+            }
+            catch (System.Exception e)
+            {
+                errMsg = e.ToString();
+            }
+            return result;
+        }
+
     }
 }

@@ -8,12 +8,4 @@ namespace EMEnum
         fromCam,
         fromPen
     }
-
-    /// <summary>
-    /// The Word compare kind EMHandCream reports.
-    /// </summary>
-    public enum EMWordCompareTypeEnum
-    {
-        standard
-    }
 }

@@ -21,7 +21,8 @@ namespace MinoLix.Tests.Group1
             return ds;
         }
 
-        /// <summary>A template with a title, a numbered body clause holding a free and a system variable, and a goods table.</summary>
+        /// <summary>A template with a title, a numbered body clause holding a free and a system variable, and a goods table,
+        /// for a contract record (合同表) with its goods (合同物表).</summary>
         static AsposeWordDraftCreator Creator(string partyB)
         {
             var creator = new AsposeWordDraftCreator();
@@ -30,28 +31,32 @@ namespace MinoLix.Tests.Group1
                 Tuple.Create("TemplateDS", Set(new[] { "纸张类型", "Orientation", "TopMargin", "BottomMargin", "LeftMargin", "RightMargin", "HeaderDistance", "FooterDistance" },
                     new object[] { "1", "1", "25.4", "25.4", "31.75", "31.75", "12.7", "12.7" })),
                 Tuple.Create("ContractDraftNumberRuleDS", Set(new[] { "排序规则", "编号前缀", "编号后缀", "是否自增" }, new object[] { "一", "第", "条", "True" })),
-                Tuple.Create("ItemDS", Set(new[] { "条款职责", "条款编号", "条款类型" },
-                    new object[] { "标题", "1", "文本条款" }, new object[] { "正文", "2", "文本条款" }, new object[] { "过渡段", "3", "合同物条款" })),
+                Tuple.Create("ItemDS", Set(new[] { "条款职责", "条款编号", "条款类型", "与上一表格相连" },
+                    new object[] { "标题", "1", "文本条款", null }, new object[] { "正文", "2", "文本条款", null }, new object[] { "过渡段", "3", "草案商品表格条款", "False" })),
                 Tuple.Create("ItemPartDS", Set(new[] { "条款编号", "排序编号", "条款段类型", "条款段内容", "是否新建段落", "变量编号" },
                     new object[] { "1", "1", "文本", "采购合同", "False", null },
                     new object[] { "2", "1", "文本", "甲方：", "False", null },
                     new object[] { "2", "2", "变量", "", "False", "1" },
                     new object[] { "2", "3", "文本", "，乙方：", "False", null },
                     new object[] { "2", "4", "变量", "", "False", "2" },
-                    new object[] { "3", "1", "文本", "名称", "False", null },
-                    new object[] { "3", "2", "文本", "数量", "False", null })),
-                Tuple.Create("VariableDS", Set(new[] { "变量编号", "变量性质", "变量名称", "长度" },
-                    new object[] { "1", "自由变量", "甲方", "10" }, new object[] { "2", "系统变量", "乙方名称", "10" })),
-                Tuple.Create("FillVariableDS", Set(new[] { "格式化合同模板编号", "草案变量值列表", "乙方名称" },
-                    new object[] { "T1", "<es><freevar id=\"1\">北京公司</freevar></es>", partyB })),
-                Tuple.Create("ContractDraftWareDS", Set(new[] { "名称", "数量" }, new object[] { "螺栓", "100" }, new object[] { "螺母", "200" })),
-                Tuple.Create("ModelStyleDs", Set(new[] { "条款编号", "itemDuty", "fontName", "fontSize", "fontUnderLine", "fontBold", "TextAlign" },
-                    new object[] { null, "标题", "黑体", "16", "False", "True", "0" },
-                    new object[] { null, "正文", "宋体", "12", "False", "False", "1" },
-                    new object[] { null, "过渡段", "宋体", "10", "False", "False", "1" })),
+                    new object[] { "3", "1", "变量", "名称", "False", "3" },
+                    new object[] { "3", "2", "变量", "数量", "False", "4" })),
+                Tuple.Create("VariableDS", Set(new[] { "变量编号", "变量性质", "变量名称", "长度", "引用表格名称", "引用表格列名称" },
+                    new object[] { "1", "自由变量", "甲方", "10", null, null }, new object[] { "2", "系统变量", "乙方名称", "10", "合同表", "乙方名称" },
+                    new object[] { "3", "系统变量", "名称", "10", "合同物表", "名称" }, new object[] { "4", "系统变量", "数量", "10", "合同物表", "数量" })),
+                Tuple.Create("EMFromatTemplateVariablePacketDS", Set(new[] { "FormatTemplateID", "FormatVarValList" },
+                    new object[] { "T1", "<es><freevar id=\"1\">北京公司</freevar></es>" })),
+                Tuple.Create("ModelStyleDs", Set(new[] { "条款编号", "itemDuty", "fontName", "fontSize", "fontUnderLine", "fontBold", "TextAlign", "SpecialIndent", "SpecialStyle", "LeftIndent", "RightIndent" },
+                    new object[] { null, "标题", "黑体", "16", "False", "True", "0", "0", "0", "0", "0" },
+                    new object[] { null, "正文", "宋体", "12", "False", "False", "1", "0", "0", "0", "0" },
+                    new object[] { null, "过渡段", "宋体", "10", "False", "False", "1", "0", "0", "0", "0" })),
             };
             foreach (var g in given)
                 typeof(AsposeWordDraftCreator).GetField(g.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(creator, g.Item2);
+            creator.MasterTableName = "合同表";
+            creator.MasterTableInfoDS = Set(new[] { "乙方名称" }, new object[] { partyB });
+            creator.detailTableName = new[] { "合同物表" };
+            creator.DetailTableInfoDS = new[] { Set(new[] { "名称", "数量" }, new object[] { "螺栓", "100" }, new object[] { "螺母", "200" }) };
             return creator;
         }
 
@@ -84,7 +89,8 @@ namespace MinoLix.Tests.Group1
             var paragraphs = body.ChildNodes.OfType<Paragraph>().Select(p => p.GetText().TrimEnd('\r')).Where(t => t.Length > 0).ToList();
 
             Assert.Equal("采购合同", paragraphs[0]);
-            Assert.Equal("第一条    甲方：北京公司，乙方：上海公司", paragraphs[1]);
+            // the system variable is filled up to its length (10) with wide spaces
+            Assert.Equal("第一条    甲方：北京公司，乙方：上海公司　　　　　　", paragraphs[1]);
 
             Run number = body.ChildNodes.OfType<Paragraph>().SelectMany(p => p.Runs).First(r => r.Text == "第一条");
             Assert.True(number.Font.Bold);
@@ -109,8 +115,8 @@ namespace MinoLix.Tests.Group1
         {
             Document doc = WriteAndReadBack(Creator(""));
             string text = doc.FirstSection.Body.GetText();
-            // a length of 10 gives 10 / 2.5 = 4 underscores and one more
-            Assert.Contains("乙方：_____\r", text);
+            // a length of 10 gives 10 wide spaces
+            Assert.Contains("乙方：" + new string('　', 10) + "\r", text);
         }
     }
 }

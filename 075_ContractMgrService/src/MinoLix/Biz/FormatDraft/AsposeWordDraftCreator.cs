@@ -12,6 +12,9 @@ using Aspose.Words.Tables;
 
 namespace MinoLix.Biz.FormatDraft
 {       
+    // MinoLix.ConvertUtil is a namespace, which would hide the Aspose class in this namespace
+    using ConvertUtil = Aspose.Words.ConvertUtil;
+
     /// <summary>
     /// 创建草案
     /// </summary>
