@@ -21,6 +21,14 @@ namespace EMOnWorkTime
         /// <summary>
         /// 分钟
         /// </summary>
-        Minute
+        Minute,
+        /// <summary>
+        /// 工时的小时数（计划任务用；GetWorkDate 同 Hour 按工作时间推算）
+        /// </summary>
+        HourSpan,
+        /// <summary>
+        /// 工时的小时数（计划节点用；GetWorkDate 同 Hour 按工作时间推算）
+        /// </summary>
+        Min
     }
 }

@@ -127,7 +127,7 @@ public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSess
     private void AddNavDCList(EntitySet<PopedomOperate> oPopeDom, string slanguage, VindicateCoorpOpBtnCreator VCOB,
         string appendDocumentName, string linkRecordTitle, string feedBackTitle, string SPHQTitle)
     {
-        MinoLix.WebUI.Data.EMmenubuilder MENU1 = new MinoLix.WebUI.Data.EMmenubuilder();
+        EMmenubuilder MENU1 = new EMmenubuilder();
 
         string RetMessage = "协同信息";
         this.GetEMLanguageRef(306, ref RetMessage, ref RetMessage);
@@ -170,7 +170,7 @@ public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSess
         MinoLix.EMGeneral.IEMGetDataServer GetData = new MinoLix.EMGeneral.EMGetDataServer();
         m_FunItemList = GetData.GetRelationFunctionList(iFunCode, 1, strUserCode, slanguage, "内容关联", "0");
 
-        MinoLix.WebUI.Data.EMmenubuilder MENU1 = new MinoLix.WebUI.Data.EMmenubuilder();
+        EMmenubuilder MENU1 = new EMmenubuilder();
         MENU1.ID = "menu1";
         MENU1.CssClass = "mainStyle";
         MENU1.TitleDivClass = "mainTitleStyle";
@@ -198,12 +198,12 @@ public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSess
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 repItem.AddChildContent(ds.Tables[0].Rows[i]["模板名称"].ToString(), "MenuListclickReport('" +
-                    ds.Tables[0].Rows[i]["编号"].ToString() + "','" + ds.Tables[0].Rows[i]["出现场合"].ToString() + "','" + ds.Tables[0].Rows[i]["类型"].ToString() + "')");
+                    ds.Tables[0].Rows[i]["编号"].ToString() + "','" + ds.Tables[0].Rows[i]["出现场合"].ToString() + "','" + ds.Tables[0].Rows[i]["类型"].ToString() + "')", null);
             }
             // An empty template table still gets one blank entry, matching CreatMenuItem's
             // handling of an empty function list.
             if (ds.Tables[0].Rows.Count < 1)
-                repItem.AddChildContent("", "");
+                repItem.AddChildContent("", "", null);
         }
         MENU1.AddItemMenu(repItem);//添加到菜单
         div_Main.Controls.Add(MENU1);
@@ -226,12 +226,12 @@ public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSess
                     {
                         // text is placed inside single quotes in the client script, so a title
                         // containing a single quote breaks the generated call.
-                        group.AddChildContent(text, "MenuListClick(\"" + FunId + "\",\"关联增加\",'" + text + "')");
+                        group.AddChildContent(text, "MenuListClick(\"" + FunId + "\",\"关联增加\",'" + text + "')", null);
                     }
                 }
                 else
                 {
-                    group.AddChildContent(text, "MenuListClick(\"" + FunId + "\",\"内容关联\",'" + text + "')");
+                    group.AddChildContent(text, "MenuListClick(\"" + FunId + "\",\"内容关联\",'" + text + "')", null);
                 }
             }
         }
@@ -254,7 +254,7 @@ public partial class EMSoft_DataController_GuanLianGongNong_NewRelation : EMSess
             return item;
         XmlDocument xdoc = XmlOperator.Load(m_FunItemList);
         if (xdoc.DocumentElement.ChildNodes.Count < 1)
-            item.AddChildContent("", "");
+            item.AddChildContent("", "", null);
         for (int i = 0; i < xdoc.DocumentElement.ChildNodes.Count; i++)
         {
             string[] funIdParts = xdoc.DocumentElement.ChildNodes[i].ChildNodes[1].InnerText.Split('|');

@@ -4,7 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <div id="RemindCntDiv" runat="server"></div>
-<input type="hidden" id="hiddenPageSize" runat="server" />
+<input type="hidden" id="hiddenPageSize" runat="server" value="10" />
 </form>
 </body>
 </html>

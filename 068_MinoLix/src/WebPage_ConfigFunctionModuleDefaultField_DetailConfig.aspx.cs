@@ -8,21 +8,13 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using MenuAccRule;
-using EmUtil;
-using MinoLix.DBHelper;
 using MinoLix.Language;
 using System.Data.SqlTypes;
-using EM.WebApp.Session;
-using EM.WebServices.Session;
 using System.Collections.Generic;
-using MinoLix.DBHelper.Sql;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using ContractMgrService.BPService.ConfigFunctionModuleDefaultField;
 using ContractMgrService.ROService.FunModuleDefaultFieldConfigService;
 using EMDataCache;
-using EM.WebSrv.SysCommon;
 
 public partial class WebPage_ConfigFunctionModuleDefaultField_DetailConfig : EMSessionPage
 {

@@ -9,17 +9,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using EmUtil;
-using EM.WebApp.Session;
-using EM.WebServices.Session;
-using MinoLix.DBHelper;
 using MinoLix.Language;
 using MinoLix.Util;
 using MinoLix.Util.Xml;
-using ContractMgrService.BPService.ConfigFunctionModuleDefaultField;
 using ContractMgrService.ROService.FunModuleDefaultFieldConfigService;
 using EMDataCache;
-using EM.WebSrv.SysCommon;
 
 
 public partial class WebPage_ConfigFunctionModuleDefaultField_FunctionModuleShowPage : EMSessionPage

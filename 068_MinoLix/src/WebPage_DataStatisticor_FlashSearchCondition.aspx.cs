@@ -10,12 +10,8 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 
 using MinoLix.Util.Str;
-using MinoLix.BaseBusiness.Chart;
 using MinoLix.EMData;
-using Yenisei.DAL;
-using Yenisei.DAL.ORMapping;
 using Mirono.DEO.Typed;
-using EnitityClassCoop;
 
 /// <summary>
 /// 统计查询条件界面

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MinoLix.Language;
 using MinoLix.Util.Xml;
-using MinoLix.FileOperator;
 using MilaVan;
 using MinoLix;
 

@@ -352,6 +352,16 @@ namespace DevExpress.Web
         public void RaisePostDataChangedEvent() { }
     }
 
+    /// <summary>A list of items shown open (every item a row); the selected value comes back with the post.</summary>
+    public class ASPxListBox : ASPxComboBox
+    {
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            writer.AddAttribute(HtmlTextWriterAttribute.Size, Math.Max(Items.Count, 2).ToString(CultureInfo.InvariantCulture));
+            base.AddAttributesToRender(writer);
+        }
+    }
+
     /// <summary>A check box whose state comes back with the post.</summary>
     public class ASPxCheckBox : ASPxWebControl, IPostBackDataHandler
     {

@@ -112,6 +112,7 @@ namespace DevExpress.Web
     public class ListEditItemCollection : List<ListEditItem>
     {
         public ListEditItem Add(string text, object value) { ListEditItem i = new ListEditItem(text, value); Add(i); return i; }
+        public ListEditItem Add(string text) { return Add(text, text); }
         public ListEditItem FindByValue(object value)
         {
             string v = Convert.ToString(value, CultureInfo.InvariantCulture);

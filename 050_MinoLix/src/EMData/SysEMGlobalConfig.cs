@@ -31,6 +31,7 @@ namespace MinoLix.EMData
 		private bool forceSaveHistoryVer; 
 		private bool systemForceContraint; 
 		private int autoUnLineDate;
+		private string allowUseList;
 		/// <summary>
 		/// Runs once before the type is first used, so registration happens before any row is read.
 		/// </summary>
@@ -179,6 +180,17 @@ namespace MinoLix.EMData
 		{
 			set{ autoUnLineDate = value;}
 			get{return autoUnLineDate;}
+		}
+		/// <summary>
+		/// The users (ids, comma-separated) besides admin who may force others offline (On_LineEmployee).
+		/// The column name is inferred from the property's name, after the code's other lists of user ids (允许修改用户编号列表):
+		/// no line of the code tells it.
+		/// </summary>
+		[Field(Name="允许使用用户编号列表")]
+		public string AllowUseList
+		{
+			set{ allowUseList = value;}
+			get{return allowUseList;}
 		}
 		#endregion Model
 

@@ -9,7 +9,7 @@ namespace MinoLix.EMGeneral
     /// 类名：GetDataServer 
     /// 功能描述：获取数据
     /// </summary>
-    public class EMGetDataServer : AccessROServer
+    public class EMGetDataServer : AccessROServer, IEMGetDataServer
     {
         /// <summary>
         /// 构造函数

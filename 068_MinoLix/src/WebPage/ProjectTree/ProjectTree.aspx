@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div id="tvDiv" runat="server"></div>
+<div id="tvDiv" runat="server"><asp:TreeView ID="ProjectTree" runat="server" /></div>
 <div id="hidTree" runat="server"></div>
 </form>
 </body>

@@ -401,6 +401,21 @@ namespace MinoLix.Remind.RemindDal
         }
 
         /// <summary>
+        /// Deletes straight in the database by function, source and remindee, without touching
+        /// remindDataSet; returns the affected row count. (068's copy of this class has it; its
+        /// BusinessRevertBll calls it once a reply is saved.)
+        /// </summary>
+        public int DeleteRemind(int funId, string sourceId, string remindMan)
+        {
+            string delete = SqlUtil.GetDelsql("提醒信息表", "功能编号=@funId and 来源编号=@sourceId and 被提醒人编号=@remindMan");
+            this.ParamList.Clear();
+            this.ParamList.Add("@funId", funId);
+            this.ParamList.Add("@sourceId", sourceId);
+            this.ParamList.Add("@remindMan", remindMan);
+            return dataAccessIntf.ExecuteNonQuery(CommandType.Text, delete, this.ParamList);
+        }
+
+        /// <summary>
         /// 获取 业务主体数据表数据
         /// </summary>
         /// <param name="funCode"></param>

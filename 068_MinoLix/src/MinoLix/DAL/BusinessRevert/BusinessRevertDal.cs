@@ -49,6 +49,47 @@ namespace MinoLix.DAL.BusinessRevert
             return result;
         }
 
+        // DelRevertData and AddRevertData: taken from 022's copy of this class (which stays out), for
+        // BusinessRevertBll.AddRevertData.
+        /// <summary>
+        /// 删除业务回复
+        /// </summary>
+        /// <param name="funId"></param>
+        /// <param name="sourceId"></param>
+        /// <param name="revertMain"></param>
+        /// <returns></returns>
+        public int DelRevertData(int funId, string sourceId, string revertMain)
+        {
+            string sql = SqlUtil.GetDelsql("业务回复表", "功能编号=@funId and 来源编号=@sourceId and 承办人编号=@RevertCode");
+            this.ParamList.Clear();
+            this.ParamList.Add("@funId", funId);
+            this.ParamList.Add("@sourceId", sourceId);
+            this.ParamList.Add("@RevertCode", revertMain);
+            return this.DaoService.ExecuteNonQuery(CommandType.Text,sql,this.ParamList);
+        }
+
+        /// <summary>
+        /// 回复前插入数据库
+        /// </summary>
+        /// <param name="funId"></param>
+        /// <param name="sourceId"></param>
+        /// <param name="zrrCode"></param>
+        /// <param name="revertMain"></param>
+        /// <returns></returns>
+        public int AddRevertData(int funId,string sourceId,string zrrCode,string RevertMain)
+        {
+            string sql = SqlUtil.GetInsertsql("业务回复表", "功能编号,来源编号,编号,承办人编号,责任人,登记日期",
+                                                "@funId,@sourceId,@keyCode,@RevertCode,@zrrCode,@sDate");
+            this.ParamList.Clear();
+            this.ParamList.Add("@funId",funId);
+            this.ParamList.Add("@sourceId",sourceId);
+            this.ParamList.Add("@keyCode", Guid.NewGuid().ToString());
+            this.ParamList.Add("@RevertCode", RevertMain);
+            this.ParamList.Add("@zrrCode",zrrCode);
+            this.ParamList.Add("@sDate", DateTime.Now);
+            return this.DaoService.ExecuteNonQuery(CommandType.Text,sql,this.ParamList);            
+        }
+
         /// <summary>
         /// 更新回复数据
         /// </summary>
