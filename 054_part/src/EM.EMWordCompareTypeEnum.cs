@@ -4,5 +4,9 @@
 public enum EMWordCompareTypeEnum
 {
 	NoneWordCompare = 1,
-	WordCompare
+	WordCompare,
+	/// <summary>
+	/// The site's compare interface: 1, as the server's GetWordCompareType tells it (0 none, 1 the site's, 2 the employee's own).
+	/// </summary>
+	WebCompare = 1
 }

@@ -20,6 +20,7 @@ using System.Data;
 using MinoLix.OperateDataSet;
 using System.Text.RegularExpressions;
 using Mirono.DEO.Typed;
+using EXEInterface;
 
 public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid : EMSessionNotCheckUserPage
 {

@@ -6,4 +6,5 @@ public partial class ChooseMutliMember
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidMainCondition;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidSelectMode;
     protected global::System.Web.UI.HtmlControls.HtmlTableCell tdgrid;
+    protected global::WebPage_UserControl_WorkFlowEMSearchControl EMSPEmployee;
 }

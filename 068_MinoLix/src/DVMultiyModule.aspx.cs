@@ -95,7 +95,7 @@ public partial class WebPage_DVindication_DVMultiyModule : EMSessionPage
                 List<string> visibleFields = _removeColumnHelper.GetMainVisibleFields(configDC.ElementAt(_cnt).Key, UserID);
                 if (visibleFields.Count > 0) //如果有可显示的列
                 {
-                    IKendoGridHelper gridHelper = new KendoGridHelper(visibleFields);
+                    IKendoGridHelper gridHelper = new KendoGridHelper(visibleFields, null, null);
                     columnsModel = gridHelper.GetKendoGridColumnNamesByArray();
                     sb.Append(string.Format(liFormat,
                                                    configDC.ElementAt(_cnt).Value, retRows, searchGuid, "GridDiv" + _cnt,

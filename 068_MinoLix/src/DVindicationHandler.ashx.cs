@@ -3,6 +3,7 @@ using System.Web.SessionState;
 using System.IO;
 using System.Xml;
 using MinoLix.Util.Xml;
+using EXEInterface;
 
 public class DVindicationHandler : MinoLix.Handler.HandlerBaseClass
 {

@@ -13,6 +13,7 @@ using System.Data.Odbc;
 using Mirono.DEO.Typed;
 using MinoLix.DataBaseClient;
 using System.Xml;
+using MilaVan;
 
 /// <summary>
 /// Loads the record set a form opens with. Add and RelationAdd fetch an empty template, apply

@@ -55,7 +55,7 @@ public class DetailDvindicationHandler : MinoLix.Handler.HandlerBaseClass
         {
             EMSysModuleDetailConfig cfg = Instance.EMSysModuleDetailConfig.FindFirst("DetailTableGNID", iDetailTableGNID);
 
-            EMAgiotageClientBll.EMAgiotageClientJsBll bllAgiotage = new EMAgiotageClientBll.EMAgiotageClientJsBll();
+            EMAgiotageClientJsBll bllAgiotage = new EMAgiotageClientJsBll();
             
             DataSet dsAgiotage = bllAgiotage.GetAgiotageData(iAgiotageDataGNID);
             if (!DataSetUtil.IsEmptyRows(dsAgiotage))

@@ -7,7 +7,7 @@ using System.Data;
 /// <summary>
 ///封装当前项目的操作类来生成Kendo Grid组件的Column内容
 /// </summary>
-public class KendoGridHelper
+public class KendoGridHelper : IKendoGridHelper
 {
     private StringBuilder sbColumnNames;
     private StringBuilder sbColumnModels;

@@ -61,7 +61,7 @@ public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig 
 
         this.hidGUID.Value = this.GUID;
 
-        EntitySet<EnumLoginPath.基本枚举.LoginLanguage> strLanguage = this.UILanguageEntity;
+        Mirono.DEO.Typed.EntitySet<MinoLix.EMData.EMUILanguage> strLanguage = this.UILanguageEntity;
         GetEMLanguage(950, out strAlertInfo, out strAlertInfo);
 
         // funId is expected as "code-name". Without a '-', index [1] throws, and a non-numeric
@@ -72,7 +72,7 @@ public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig 
         // throws.
         MinoLix.EMData.SysModuleList model = ClientData.SysModuleList.SelectEntitySet("FunctionID", int.Parse(strFunCode)).FindFirst("FunctionID", int.Parse(strFunCode));
         strViewName = model.DataViewName;
-        string language = MinoLix.Util.EMSessionBaseInfo.Language;
+        string language = this.EMSessionBaseInfo.Language;
         SetButtonTitleAndButtonName(language);
         CreateUI(strViewName, language, int.Parse(strFunCode));
     }
@@ -84,7 +84,7 @@ public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig 
 
     private void SetButtonTitleAndButtonName(string Language)
     {
-        EntitySet<EnumLoginPath.基本枚举.LoginLanguage> strLanguage = this.UILanguageEntity;
+        Mirono.DEO.Typed.EntitySet<MinoLix.EMData.EMUILanguage> strLanguage = this.UILanguageEntity;
         GetEMLanguage(239, out strFormTitle, out strFormTitle);
         GetEMLanguage(101, out strcmdSaveName, out strcmdSaveTitle);
         GetEMLanguage(124, out strcmdCloseName, out strcmdCloseTitle);

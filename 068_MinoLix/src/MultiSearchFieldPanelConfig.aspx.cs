@@ -59,7 +59,7 @@ using MinoLix.EMData;
             this.hidGUID.Value = this.GUID;
             
 
-            DataSet UILanguageEntity = base.UILanguageEntity;
+            Mirono.DEO.Typed.EntitySet<EMUILanguage> UILanguageEntity = base.UILanguageEntity;
 
             // Text id 950 supplies the page's alert message. Both out arguments point to the same
             // field, so it ends up holding whichever value is written last.
@@ -79,7 +79,7 @@ using MinoLix.EMData;
         private void SetButtonTitleAndButtonName(string Language)
         {
            
-            DataSet	 UILanguageEntity = base.UILanguageEntity;
+            Mirono.DEO.Typed.EntitySet<EMUILanguage> UILanguageEntity = base.UILanguageEntity;
 
             GetEMLanguage(239, out strFormTitle, out strFormTitle);   //显示字段：显示字段
             GetEMLanguage(101, out strcmdSaveName, out strcmdSaveTitle);      //保存：保存

@@ -14,6 +14,7 @@ using System.Xml;
 using System.Configuration;
 using MinoLix.Translate;
 using MinoLix.Language;
+using EntityClass.Sign;
 
 public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 {
@@ -56,7 +57,7 @@ public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 		this.txtFieldVal.Value = this.strFieldVal;
 		this.txtImageField.Value = this.strImageField;
 		this.txtTableName.Value = this.strTableName;
-		UILanguage uiLanguageEntity = base.UILanguageEntity;
+		EntitySet<MinoLix.EMData.EMUILanguage> uiLanguageEntity = base.UILanguageEntity;
         JavaScriptAdapter javaScriptAdapter = JavaScriptAdapter.UniqueInstance;
 		javaScriptAdapter.Initiator = base.Response;
         // The officeSignMode app setting overrides the default "Server" seal mode when set and
@@ -123,7 +124,7 @@ public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 		}
 		// The secure seal block is shown only under the simplified Chinese translation version.
 		this.divSecSign.Visible = false;
-		if (TranslateVer.GetCurrentTranslateVerSign() == TranslateVerSign.ChinaSimplified)
+		if (TranslateVer.GetCurrentTranslateVerSign() == TranslateVer.EMTranslateVerSignControlls.ChinaSimplified)
 		{
 			this.divSecSign.Visible = true;
 		}
@@ -137,7 +138,7 @@ public partial class EMSoft_OtherModule_Office_OfficePageForSign : EMSessionPage
 		EMDataCache.EMClientDataCache CacheProvider = new EMDataCache.EMClientDataCache();
         CacheProvider.DataCacheContainer = base.Application;
 
-        MinoLix.EMData.Popedom.EMPopedomBiz pb = new MinoLix.EMData.Popedom.EMPopedomBiz();
+        EMPopedomBiz pb = new EMPopedomBiz();
         var rls = pb.GetPopedomData(base.EMSessionBaseInfo.CurrentUserID, this.EMModuleInfo.FunCode);
 
 

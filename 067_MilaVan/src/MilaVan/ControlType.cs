@@ -6,8 +6,13 @@ namespace MilaVan
     public enum ControlType
     {
         /// <summary>
-        /// Select is the only value, so any SelControl entry is compared against it.
+        /// Any SelControl entry is compared against Select.
         /// </summary>
         Select = 0,
+        /// <summary>
+        /// The drop-down whose items are the text list EMComboItemsText: a form field's EMImputType 18
+        /// (HtmlControlType18), as DVindicatorDataSet compares it.
+        /// </summary>
+        ComboxForText = 18,
     }
 }

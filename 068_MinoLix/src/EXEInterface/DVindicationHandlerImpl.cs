@@ -27,6 +27,8 @@ using MinoLix.DataVindicationServer;
 using MinoLix.CreateControl;
 using MinoLix.frameworkCommon.DAL;
 using MinoLix.UpLoadFile.DAL;
+using MinoLix.Biz.EMBookMarkTemplate;
+using EntityClass.CostNObjMgn;
 using EMDataCache;
 using ContractMgrService.ROService.Logic.Data.Calculate;
 namespace EXEInterface
@@ -512,7 +514,7 @@ namespace EXEInterface
                         Mirono.DEO.Typed.EntitySet<PopedomOperate> popedomOperateList = null;
                         this._clientCache.LoadPersonalData<PopedomOperate>("Popedom" + sSessionId, out popedomOperateList);
                         PopedomOperate popedomOperate = popedomOperateList.FindFirst("FunctionID", iFunCode);
-                        string sLanguage = this._clientCache.EMUILanguage;
+                        EntitySet<EMUILanguage> sLanguage = this._clientCache.EMUILanguage;
                     }
                     break;
                 case "ClearImageField":

@@ -106,7 +106,11 @@ namespace MinoLix.Translate
             /// <summary>
             /// EMV10基础节点不带出口报关单和流程
             /// </summary>
-            EMV10BSCoopNoWFandFAC
+            EMV10BSCoopNoWFandFAC,
+            /// <summary>
+            /// EMV11基础版
+            /// </summary>
+            EMV11Base
         }
         #endregion
 
@@ -120,7 +124,11 @@ namespace MinoLix.Translate
             /// <summary>
             /// 无签批版本
             /// </summary>
-            VERCoopNoSign
+            VERCoopNoSign,
+            /// <summary>
+            /// 简体中文版本
+            /// </summary>
+            ChinaSimplified
         }
         #endregion
 

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="WebPage_DVindication_DVindicator" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <html>
 <head runat="server"><title></title></head>
 <body>
@@ -45,6 +46,7 @@
 <input type="text" id="txtUserCopmanyCode" runat="server" />
 <input type="text" id="txtWFMode" runat="server" />
 <input type="text" id="txtwidth" runat="server" />
+<dx:ASPxMenu ID="ASPxMenu1" runat="server"></dx:ASPxMenu>
 </form>
 </body>
 </html>

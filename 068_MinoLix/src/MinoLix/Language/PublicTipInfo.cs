@@ -1,0 +1,26 @@
+namespace MinoLix.Language
+{
+    /// <summary>
+    /// IDs in the UI language table (EMUILanguage) of the public tips a bill page hands its script (AddBillTemplet).
+    /// The code tells none of their numbers: they take the next free IDs after the highest the code names (9811007),
+    /// in one run with the other page caption IDs written so; an ID the table lacks leaves the caller's own text.
+    /// </summary>
+    public enum PublicTipInfo
+    {
+        PlesfulNum = 9811115,
+        PlesfullPrice,
+        PlesfulsPrice,
+        PlesfulsTotallPrice,
+        ImportArgot,
+        DefaultVal,
+        UpdateDefaultVal,
+        Ds_BT,
+        Ds_BF,
+        Ds_FSTH,
+        DS_CZcg,
+        DS_CZsb,
+        DTS_CG,
+        DTS_UNFILLINGW,
+        DTS_YIFILLINGW
+    }
+}
