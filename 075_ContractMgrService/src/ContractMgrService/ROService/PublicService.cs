@@ -5,13 +5,11 @@ using ContractMgrService.ROService.Logic;
 using RemObjects.SDK.Server.ClassFactories;
 using MinoLix.GeneralService;
 using ContractMgrService.ROService.Public;
-using ContractMgrService.ROService.Logic.GJGL;
 using System.Data.SqlClient;
 using MinoLix.DA;
-using MinoLix.DataOperation;
 using System.Data.Common;
 using MinoLix.Util.Xml;
-using MinoLixEMAutoCodeFactorys;
+using EMAutoCodeFactory;
 
 namespace ContractMgrService.ROService
 {

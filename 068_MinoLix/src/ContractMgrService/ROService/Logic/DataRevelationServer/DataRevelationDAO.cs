@@ -333,7 +333,8 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
         {
             int iReader;
             #region 如果选择了统计某些栏位
-            if (iCurrentPage == -1)
+            // -1 (these pages) and -100 (the server's grid callers) both ask for every row
+            if (iCurrentPage == -1 || iCurrentPage == -100)
             {
                 // 统计,设置每页数据为最大值
                 iReader = int.MaxValue;
@@ -531,6 +532,101 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
         }
 
 
+        #endregion
+        #region 服务端表格数据（GridAndRelationData）
+        /// <summary>
+        /// 获得数据地图表格数据：the page of the session's query, with its page count, key field and page size
+        /// </summary>
+        public DataSet GetGridData(string strGUId, int iCurrentPage, out int iPageCount, out string strKeyFieldName, out int iReader)
+        {
+            int iDataCount;
+            return this.GetGridData(strGUId, iCurrentPage, out iPageCount, out iDataCount, out strKeyFieldName, out iReader);
+        }
+
+        /// <summary>
+        /// 获得数据地图表格数据，并返回记录数；null when the session is not found
+        /// </summary>
+        public DataSet GetGridData(string strGUId, int iCurrentPage, out int iPageCount, out int iDataCount, out string strKeyFieldName, out int iReader)
+        {
+            iPageCount = 0;
+            iDataCount = 0;
+            strKeyFieldName = string.Empty;
+            iReader = 10;
+            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
+            if (xmlDoc == null)
+            {
+                return null;
+            }
+            strKeyFieldName = XmlOperator.GetInnerText(xmlDoc, "KeyField");
+            iReader = this.GetPageRecordNum(ref iCurrentPage, xmlDoc);
+            EMPopedomQueryBuilder builder = new EMPopedomQueryBuilder();
+            string sql = this.BuildSessionQuery(xmlDoc, builder);
+            iDataCount = this.GetDataCount(this.paraList, builder.StrOutSQLNoOrder);
+            iPageCount = this.GetPageCount(iDataCount, iReader);
+            return this.GetSelectedPageData(strKeyFieldName, iReader, iPageCount, iCurrentPage, builder.StrOutSQLNoOrder, sql);
+        }
+
+        /// <summary>
+        /// 前TopCount条数据（活桌面）；null when the session is not found
+        /// </summary>
+        public DataSet GetTopGridData(string strGUId, int TopCount, out string strkeyFieldName)
+        {
+            strkeyFieldName = "";
+            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
+            return xmlDoc == null ? null : this.GetGridData(xmlDoc.InnerXml, TopCount, out strkeyFieldName);
+        }
+
+        /// <summary>
+        /// 按查询配置XML取前TopCount条数据
+        /// </summary>
+        public DataSet GetGridData(string XmlConfig, int TopCount, out string strKeyFieldName)
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.LoadXml(XmlConfig);
+            XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "top " + TopCount + " " + XmlOperator.GetInnerText(xmlDoc, "SearchFieldItem"));
+            strKeyFieldName = XmlOperator.GetInnerText(xmlDoc, "KeyField");
+            return DaoService.GetDBDataSet(this.BuildSessionQuery(xmlDoc, new EMPopedomQueryBuilder()), this.paraList);
+        }
+
+        /// <summary>
+        /// 会话查询的全部字段数据；null when the session is not found
+        /// </summary>
+        public DataSet GetGridData(string strGUId)
+        {
+            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
+            if (xmlDoc == null)
+            {
+                return null;
+            }
+            XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "*");
+            return DaoService.GetDBDataSet(this.BuildSessionQuery(xmlDoc, new EMPopedomQueryBuilder()), this.paraList);
+        }
+
+        private XmlDocument GetEMSessionXml(string strGUId)
+        {
+            DataSet dsConfig = this.GetEMSession(strGUId);
+            if (DataSetUtil.IsEmptyRows(dsConfig))
+            {
+                return null;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.LoadXml(dsConfig.Tables[0].Rows[0]["EMSessionXML"].ToString());
+            return xmlDoc;
+        }
+
+        /// <summary>
+        /// The server's search SQL for the session XML (DataServer), its parameters put in paraList
+        /// </summary>
+        private string BuildSessionQuery(XmlDocument xmlDoc, EMPopedomQueryBuilder builder)
+        {
+            DataServer server = new DataServer();
+            string sql = server.GetCreateSearchSql(xmlDoc, builder);
+            this.paraList.Clear();
+            server.GetParaList(this.paraList, builder);
+            return sql;
+        }
         #endregion
         #endregion
     }

@@ -11,7 +11,7 @@ namespace MinoLix.BL.ROService.RemindServer
     /// </summary>
     [RemObjects.SDK.Server.ClassFactories.StandardClassFactoryAttribute()]
     [RemObjects.SDK.Server.ServiceAttribute(Name="RemindService", InvokerClass=typeof(MinoLix.BL.ROService.RemindServer.RemindService_Invoker), ActivatorClass=typeof(MinoLix.BL.ROService.RemindServer.RemindService_Activator))]
-    public class RemindService : RemObjects.SDK.Server.Service, IRemindService
+    public class RemindService : RemObjects.SDK.Server.Service, RemObjects.SDK.IROService
     {    
         /// <summary> 
         /// Required designer variable.

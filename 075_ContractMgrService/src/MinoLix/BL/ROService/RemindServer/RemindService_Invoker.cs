@@ -18,7 +18,7 @@ namespace MinoLix.BL.ROService.RemindServer
 		public static void Invoke_GetWorkRemind( RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, IServerChannelInfo __ServerChannelInfo, out ResponseOptions __oResponseOptions)
 		{
 			string userId = __Message.ReadAnsiString("userId");
-			Boolean __result = ((IRemindService)__Instance).GetWorkRemind(userId, out var dataXml, out var errMsg);
+			Boolean __result = ((RemindService)__Instance).GetWorkRemind(userId, out var dataXml, out var errMsg);
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "RemindService", "RemindService", "GetWorkRemind");
 			__Message.WriteBoolean("Result", __result);
 			__Message.WriteAnsiString("dataXml", dataXml);
@@ -30,7 +30,7 @@ namespace MinoLix.BL.ROService.RemindServer
 		public static void Invoke_GetNotifyRemind( RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, IServerChannelInfo __ServerChannelInfo, out ResponseOptions __oResponseOptions)
 		{
 			string userId = __Message.ReadAnsiString("userId");
-			Boolean __result = ((IRemindService)__Instance).GetNotifyRemind(userId, out var dataXml, out var errMsg);
+			Boolean __result = ((RemindService)__Instance).GetNotifyRemind(userId, out var dataXml, out var errMsg);
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "RemindService", "RemindService", "GetNotifyRemind");
 			__Message.WriteBoolean("Result", __result);
 			__Message.WriteAnsiString("dataXml", dataXml);

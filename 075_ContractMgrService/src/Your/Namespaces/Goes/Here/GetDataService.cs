@@ -20,7 +20,7 @@ using MinoLix.BL.ROService;
 namespace Your.Namespaces.Goes.Here
 {
     /// <summary>
-    /// Remote service that passes each chart request straight to one FlashChartBL instance created
+    /// Remote service that passes each chart request straight to one FlashChartDAO instance created
     /// per service object; it adds no checks or logic of its own.
     /// </summary>
     [Service(Name="GetDataService", InvokerClass=typeof(GetDataService_Invoker), ActivatorClass=typeof(GetDataService_Activator))]
@@ -32,7 +32,7 @@ namespace Your.Namespaces.Goes.Here
         /// Created in InitializeComponent, so every method below depends on the constructor having
         /// run.
         /// </summary>
-        private ContractMgrService.ROService.Logic.DataStat.FlashChartBL FCB;
+        private ContractMgrService.ROService.Logic.DataStat.FlashChartDAO FCB;
 
         public GetDataService() : base()
         {
@@ -45,7 +45,7 @@ namespace Your.Namespaces.Goes.Here
         /// </summary>
         private void InitializeComponent()
         {
-            FCB=new ContractMgrService.ROService.Logic.DataStat.FlashChartBL();
+            FCB=new ContractMgrService.ROService.Logic.DataStat.FlashChartDAO();
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace Your.Namespaces.Goes.Here
         }
 
         /// <summary>
-        /// Result, dataXml and errMsg all come unchanged from FlashChartBL; true means the scheme
+        /// Result, dataXml and errMsg all come unchanged from FlashChartDAO; true means the scheme
         /// data was built.
         /// </summary>
         public virtual bool GetFlashChartSchemeDS(int SchemeID, out string dataXml, out string errMsg)
