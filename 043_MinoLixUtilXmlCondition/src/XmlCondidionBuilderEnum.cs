@@ -77,6 +77,10 @@ namespace MinoLix.Util.XmlCondition
         /// No TypeCode: the field is no column of the view (such as the constant "1"); not checked here.
         /// </summary>
         EMNotSchemaTable = 20,
+        /// <summary>
+        /// No TypeCode: a key of uniqueidentifier type, handed on as text; not checked here.
+        /// </summary>
+        UniqueIdentifier = 21,
     }
     /// <summary>
     /// conditionType：EnumConditionType 包括Value，Field  Value表示以FieldDataType指定的数据类型与fieldName指定的字段进行操作，Field表示让conditionValue与另一个字段fieldName进行操作

@@ -285,7 +285,7 @@ public partial class ChooseMutliMember : EMSOABasePage
 
             //构造查询语句==///
             XmlConditionBuilder xmlBuilder = new XmlConditionBuilder();
-            xmlBuilder.AppendSelCondition(1, keyField, EnumOperator.Equal, EnumFieldDataType.UniqueIdentifier, EnumConditionType.Filter, QueryParam, 1, EnumLinkLogic.AND);
+            xmlBuilder.AppendSelCondition(1, keyField, EnumOperator.Equal, EnumFieldDataType.UniqueIdentifier, EnumConditionType.Value, QueryParam, 1, EnumLinkLogic.AND);
             MainConditionXml = xmlBuilder.GetXmlCondition();
         }
         //如果是ConditionXml

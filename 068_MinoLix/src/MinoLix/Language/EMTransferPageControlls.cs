@@ -2,7 +2,8 @@ namespace MinoLix.Language
 {
     /// <summary>
     /// 多语言控件编号：页面按编号取其控件的多语言文字(GetEMLanguageRef)与提示(EMLanguageRemindInfo)。
-    /// The numbers of the two lists do not overlap, because one page adds ids of both to one remind list.
+    /// The code tells none of their numbers: they take the next free IDs after the other page caption IDs
+    /// (MenCodeConstInt), in one run, so the lists do not overlap (one page adds ids of two lists to one remind list).
     /// </summary>
     public static class EMTransferPageControlls
     {
@@ -11,7 +12,7 @@ namespace MinoLix.Language
         /// </summary>
         public enum CommonTransferPageEMControllsValue
         {
-            FlowStepIDInfo,
+            FlowStepIDInfo = 9811160,
             WorkFlowIDInfo,
             NodeClassInfo,
             NodeNameInfo,
@@ -60,6 +61,19 @@ namespace MinoLix.Language
             AllUserInfo,
             AppStage,
             PositionIsNull
+        }
+
+        /// <summary>
+        /// 业务协助页面(DisplayRecord)的控件
+        /// </summary>
+        public enum AssistanceControls
+        {
+            assistance = WorkflowTransferPageEMControllsValue.PositionIsNull + 1,
+            isdelete,
+            isAssUp,
+            isDuty,
+            strAddass,
+            strEditAssis
         }
     }
 }
