@@ -346,7 +346,9 @@ public class EMSessionCreatorFastReport
 	public enum ExecMode
 	{
 		Login,
-		OpenNewWin
+		OpenNewWin,
+		// the report design centre's (051) mode, numbered next
+		Normal
 	}
 	#endregion
 

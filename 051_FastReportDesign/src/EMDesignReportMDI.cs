@@ -6,6 +6,7 @@ using System.Data;
 using MinoLix.Util.DS;
 using MinoLix.EMFastReportDataLib.BLL;
 using FastReport;
+using MinoLix.DataBaseClient.DatabaseClientMSSQL;
 
 namespace FastReportDesign
 {

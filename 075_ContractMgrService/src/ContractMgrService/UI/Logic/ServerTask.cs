@@ -13,13 +13,12 @@ namespace ContractMgrService.UI.Logic
     public class ServerTask
     {
         /// <summary>
-        /// 设计报表: the report design centre, 051's EMDesignReportMDI, stays out of the build (its
-        /// dialogs and report types stand nowhere, see 051/part.props), and frmTask keeps this
-        /// button hidden; so this only says so.
+        /// 设计报表: opens the report design centre (051's EMDesignReportMDI): the functions, the records
+        /// of the chosen one and its report kinds, whose template choice opens the designer.
         /// </summary>
         public void DesignReport()
         {
-            MessageBox.Show("报表设计中心(EMDesignReportMDI)不在本构建中。");
+            new FastReportDesign.EMDesignReportMDI().Show();
         }
 
         /// <summary>
