@@ -24,5 +24,21 @@ namespace MinoLix.BL.WordSaveFormat
         {
             return dal.ScanQueue();
         }
+
+        /// <summary>
+        /// The Word document kept in the record's field of the function's table (null when empty).
+        /// </summary>
+        public byte[] GetBuffer(int GNID, string sourceId, string sourceField)
+        {
+            return dal.GetBuffer(GNID, sourceId, sourceField);
+        }
+
+        /// <summary>
+        /// Saves the converted content of a record's field and removes its queue entry, in one transaction.
+        /// </summary>
+        public void SaveForat(int GNID, string queueID, string SourceId, int formatType, string Content, string sourceField)
+        {
+            dal.SaveForat(GNID, queueID, SourceId, formatType, Content, sourceField);
+        }
     }
 }
