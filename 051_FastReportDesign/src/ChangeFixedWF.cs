@@ -33,7 +33,7 @@ namespace FastReportDesign
         public int FunID { get; set; }
 
         public ChangeFixedWF()
-            : this(EMReportType.ReportType.Workflow, "选择固定工作流")
+            : this(EMReportType.ReportType.FixedWorkFlow, "选择固定工作流")
         {
         }
 

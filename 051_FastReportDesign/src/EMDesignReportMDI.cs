@@ -137,11 +137,11 @@ namespace FastReportDesign
 
         private void btn_Grid_Click(object sender, EventArgs e)
         {
-            SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.GridData);
+            SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.MainControl);
             oSelReportBillTemplate.FunId = currentFunID;
             oSelReportBillTemplate.SourceID = this.FunGrid.SelectedRows[0].Cells[keyFieldName].Value.ToString();
             oSelReportBillTemplate.SysModuleListDRow = sysModuleListDRow;
-            oSelReportBillTemplate.ReportType = EMReportType.ReportType.GridData;
+            oSelReportBillTemplate.ReportType = EMReportType.ReportType.MainControl;
             EMSessionCreatorFastReport sc = new EMSessionCreatorFastReport();
             sc.FunCode = currentFunID;
             // Only the grid report gets a search GUID, issued in Normal mode for the current
@@ -152,11 +152,11 @@ namespace FastReportDesign
         
         private void btn_Bill_Click(object sender, EventArgs e)
         {
-            SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.GridData);
+            SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.MainControl);
             oSelReportBillTemplate.FunId = currentFunID;
             oSelReportBillTemplate.SourceID = this.FunGrid.SelectedRows[0].Cells[keyFieldName].Value.ToString();
             oSelReportBillTemplate.SysModuleListDRow = sysModuleListDRow;
-            oSelReportBillTemplate.ReportType = EMReportType.ReportType.InstBill;
+            oSelReportBillTemplate.ReportType = EMReportType.ReportType.SingleRecord;
             oSelReportBillTemplate.SearchGUID = "";
 
             oSelReportBillTemplate.ShowDialog();
@@ -175,11 +175,11 @@ namespace FastReportDesign
             }
             else
             {
-                SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.GridData);
+                SelReportTemplate oSelReportBillTemplate = new SelReportTemplate(EMReportType.ReportType.MainControl);
                 oSelReportBillTemplate.FunId = currentFunID;
                 oSelReportBillTemplate.SourceID = strReportID;
                 oSelReportBillTemplate.SysModuleListDRow = sysModuleListDRow;
-                oSelReportBillTemplate.ReportType = EMReportType.ReportType.FreeFlow;
+                oSelReportBillTemplate.ReportType = EMReportType.ReportType.FreeWorkFlowRecord;
                 oSelReportBillTemplate.SearchGUID = "";
 
                 oSelReportBillTemplate.ShowDialog();

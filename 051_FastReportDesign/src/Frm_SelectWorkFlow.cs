@@ -11,7 +11,7 @@ namespace FastReportDesign
     public class Frm_SelectWorkFlow : ChangeFixedWF
     {
         public Frm_SelectWorkFlow()
-            : base(EMReportType.ReportType.MultiBranceWorkflow, "选择多分支工作流")
+            : base(EMReportType.ReportType.BranchWorkFlow, "选择多分支工作流")
         {
         }
 

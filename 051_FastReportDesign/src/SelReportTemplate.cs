@@ -419,7 +419,7 @@ namespace FastReportDesign {
 
             // Only multi-branch workflows use per-step templates, so the step chooser stays hidden
             // for every other type.
-            if (parmaReportType == EMReportType.ReportType.MultiBranceWorkflow)
+            if (parmaReportType == EMReportType.ReportType.BranchWorkFlow)
             {
                 this.btn_ChooseStep.Visible = true;
             }
@@ -554,7 +554,7 @@ namespace FastReportDesign {
             // A multi-branch workflow needs the post id and name lists stored in the template
             // config. If the config is missing or either list is blank, the message is shown and
             // the data set is still loaded, just without the branch lists.
-            if (this.ReportType == EMReportType.ReportType.MultiBranceWorkflow)
+            if (this.ReportType == EMReportType.ReportType.BranchWorkFlow)
             {
                 try
                 {
@@ -670,7 +670,7 @@ namespace FastReportDesign {
                 // For workflow types the fixed workflow id is saved in the function-name field.
                 // Other types use the module row's function name, or an empty string when no row
                 // was given.
-                if (this._reportType == EMReportType.ReportType.Workflow || this._reportType == EMReportType.ReportType.MultiBranceWorkflow)
+                if (this._reportType == EMReportType.ReportType.FixedWorkFlow || this._reportType == EMReportType.ReportType.BranchWorkFlow)
                 {
                     funcName = this._fixedWFID;
                 }

@@ -38,5 +38,18 @@ namespace MinoLix.Tests.Conditions
                 Assert.Contains(call, text);
             }
         }
+
+        [Fact]
+        public void MemberChooserLogsItsServerErrorAndShowsItsForm()
+        {
+            // its load catches the failed server call and logs it; the chooser's form and condition captions stand
+            using (HttpWebResponse answer = site.Get("ChooseMutliMember.aspx"))
+            {
+                string text = WebSiteTests.Site.Text(answer);
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("id=\"HidMainCondition\"", text);
+                Assert.Contains("var r_272=\"等于\"", text);
+            }
+        }
     }
 }

@@ -56,7 +56,6 @@ namespace MinoLix.Tests.DataVind
                 { "EMSoft/OtherModule/Office/OfficePageForSign.aspx", "EMSoft_OtherModule_Office_OfficePageForSign" },
                 { "WebPage/FunModuleMulSearchDefField/MulSearchDefFieldConfig.aspx", "WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig" },
                 { "EMSoft/Configure/SearchFieldConfig/MultiSearchFieldPanelConfig.aspx", "EMSoft_Configure_SearchFieldConfig_MultiSearchFieldPanelConfig" },
-                { "ChooseMutliMember.aspx", "ChooseMutliMember" },
                 { "AlviNo/OtherModule/BussinessCooperateion/Assistance/DisplayRecord.aspx", "AlviNo_OtherModule_BussinessCooperateion_Assistance_DisplayRecord" },
             };
             for (int i = 0; i < pages.GetLength(0); i++)

@@ -75,26 +75,5 @@ namespace MinoLix.Tests.Report
             Assert.NotNull(loadError);
             Assert.Contains("LoadFunTree", loadError.StackTrace);
         }
-
-        [Theory]
-        [InlineData(EMReportType.ReportType.GridData, "LoadMainControlData")]
-        [InlineData(EMReportType.ReportType.InstBill, "LoadMasterData")]
-        public void DesignCentreReportTypesLoadTheirRecordsAsTheServersTypesDo(EMReportType.ReportType type, string loader)
-        {
-            DataTable module = new DataTable();
-            foreach (string column in new[] { "功能编号", "数据表名称", "关键字段名称", "录入模式", "数据视图名称" })
-            {
-                module.Columns.Add(column);
-            }
-            module.Rows.Add("7", "合同表", "合同编号", "单表模式", "合同视图");
-            ReportService_DataOperate report = new ReportService_DataOperate
-            {
-                FunId = 7, SourceID = "HT-001", SysModuleListDRow = module.Rows[0], ReportType = type, PageMode = "单据页面"
-            };
-
-            Exception error = Assert.ThrowsAny<Exception>(() => report.LoadReportDataSet());
-            // no SQL Server here: the record query of the type's loader is the one that meets the connection error
-            Assert.Contains(loader, error.StackTrace);
-        }
     }
 }

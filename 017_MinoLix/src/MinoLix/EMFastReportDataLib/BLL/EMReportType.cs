@@ -27,31 +27,10 @@ namespace MinoLix.EMFastReportDataLib.BLL
             /// 分支流程
             /// </summary>
             BranchWorkFlow = 4,
-            // The names the report design centre (051) gives its types, numbered from the next free value.
             /// <summary>
-            /// 网格页面报表
+            /// 未指定 (the report design centre's template list before a type is chosen; the next free number)
             /// </summary>
-            GridData = 5,
-            /// <summary>
-            /// 单据报表
-            /// </summary>
-            InstBill = 6,
-            /// <summary>
-            /// 自由流报表
-            /// </summary>
-            FreeFlow = 7,
-            /// <summary>
-            /// 未指定
-            /// </summary>
-            None = 8,
-            /// <summary>
-            /// 固定流报表
-            /// </summary>
-            Workflow = 9,
-            /// <summary>
-            /// 多分支工作流报表
-            /// </summary>
-            MultiBranceWorkflow = 10,
+            None = 5,
         }
     }
 }

@@ -137,7 +137,6 @@ namespace MinoLix.EMFastReportDataLib.BLL
             switch (_reportType)
             {
                 case EMReportType.ReportType.MainControl:
-                case EMReportType.ReportType.GridData:
                     {
                         LoadMainControlData(reportTemplateAndBusinessDataDB, funCode, inputMode);
                     }
@@ -146,10 +145,6 @@ namespace MinoLix.EMFastReportDataLib.BLL
                 case EMReportType.ReportType.FreeWorkFlowRecord:
                 case EMReportType.ReportType.FixedWorkFlow:
                 case EMReportType.ReportType.BranchWorkFlow:
-                case EMReportType.ReportType.InstBill:
-                case EMReportType.ReportType.FreeFlow:
-                case EMReportType.ReportType.Workflow:
-                case EMReportType.ReportType.MultiBranceWorkflow:
                     {
                         LoadTemplate(reportTemplateAndBusinessDataDB, funCode, tabName, keyFieldName, inputMode, ViewName);
                     }
@@ -211,14 +206,14 @@ namespace MinoLix.EMFastReportDataLib.BLL
             {
                 LoadSuzerainRelationDataAndDisRelationData(reportTemplateAndBusinessDataDB, funCode, masterData);
             }
-            if (ReportType == EMReportType.ReportType.FixedWorkFlow || ReportType == EMReportType.ReportType.Workflow)
+            if (ReportType == EMReportType.ReportType.FixedWorkFlow)
             {
                 // Fixed workflows lay out the history one column group per configured step, so the
                 // history must be loaded before it is pivoted.
                 DataSet spHq = LoadShenPiHuiQianHistoryData(reportTemplateAndBusinessDataDB);
                 LoadExamineAndApproveData(reportTemplateAndBusinessDataDB, spHq);
             }
-            if (ReportType == EMReportType.ReportType.BranchWorkFlow || ReportType == EMReportType.ReportType.MultiBranceWorkflow)
+            if (ReportType == EMReportType.ReportType.BranchWorkFlow)
             {
                 DataSet spHq = LoadShenPiHuiQianHistoryData(reportTemplateAndBusinessDataDB);
                 // When no node lists are set, the post lists stand in for them. Both lists are
@@ -238,7 +233,7 @@ namespace MinoLix.EMFastReportDataLib.BLL
                 LoadWorkFlowTemplate(reportTemplateAndBusinessDataDB, BranceReportNodeIdList, BranceReportNodeNameList);
                 LoadBranchWorkFlowApproveData(reportTemplateAndBusinessDataDB, spHq);
             }
-            if (ReportType == EMReportType.ReportType.FreeWorkFlowRecord || ReportType == EMReportType.ReportType.FreeFlow)
+            if (ReportType == EMReportType.ReportType.FreeWorkFlowRecord)
             {
                 // Free workflows have no fixed steps to pivot. They get only the raw history plus
                 // the stored summaries.
