@@ -3,6 +3,7 @@ using System.Linq.Expressions;
 using System.Text;
 using MinoLix.Core;
 using System.Data.Common;
+using System.Data;
 
 namespace MinoLix.BudgetControl
 {

@@ -141,5 +141,53 @@ namespace MinoLix.EMData
             get { return isExistAutoAssociateConfig; }
             set { isExistAutoAssociateConfig = value; }
         }
+
+        private bool allowCheckLevel;
+        [Field(Name = "是否检查上下级关系")]
+        public bool AllowCheckLevel
+        {
+            get { return allowCheckLevel; }
+            set { allowCheckLevel = value; }
+        }
+
+        private bool allowModuleSelfCal;
+        [Field(Name = "是否模块自计算")]
+        public bool AllowModuleSelfCal
+        {
+            get { return allowModuleSelfCal; }
+            set { allowModuleSelfCal = value; }
+        }
+
+        private bool allowModuleDateSelfChecked;
+        [Field(Name = "是否模块日期自比较")]
+        public bool AllowModuleDateSelfChecked
+        {
+            get { return allowModuleDateSelfChecked; }
+            set { allowModuleDateSelfChecked = value; }
+        }
+
+        private bool allowModuleComplexSingleTableCal;
+        [Field(Name = "是否单表模块间复杂表计算")]
+        public bool AllowModuleComplexSingleTableCal
+        {
+            get { return allowModuleComplexSingleTableCal; }
+            set { allowModuleComplexSingleTableCal = value; }
+        }
+
+        private bool allowModuleMasterAndDetailTablesCal;
+        [Field(Name = "是否主从表模块间表间计算")]
+        public bool AllowModuleMasterAndDetailTablesCal
+        {
+            get { return allowModuleMasterAndDetailTablesCal; }
+            set { allowModuleMasterAndDetailTablesCal = value; }
+        }
+
+        private bool allowAutoFill;
+        [Field(Name = "是否自动拷贝数据")]
+        public bool AllowAutoFill
+        {
+            get { return allowAutoFill; }
+            set { allowAutoFill = value; }
+        }
     }
 }

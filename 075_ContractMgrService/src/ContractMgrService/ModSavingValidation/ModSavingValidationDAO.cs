@@ -30,6 +30,15 @@ namespace ContractMgrService.ModSavingValidation
             return DaoService.GetDBDataSet(sql, ParamList);
         }
 
+        /// <summary>
+        /// 按参数条件获取的数据
+        /// </summary>
+        public DataSet GetModuleData(String tableName, String whereStr, MinoLix.DataBaseClient.EMParameterList paramList)
+        {
+            string sql = SqlUtil.GetSelSql("*", tableName, whereStr);
+            return DaoService.GetDBDataSet(sql, paramList);
+        }
+
         public DataSet GetCalcConfig(int gnid)
         {
             string sql = SqlUtil.GetSelSql("*", "EMModSavingCalcValidationView", "SponsorGNID=@GNID");

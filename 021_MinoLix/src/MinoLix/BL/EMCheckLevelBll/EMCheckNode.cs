@@ -233,5 +233,6 @@ namespace MinoLix.BL.EMCheckLevelBll
         #endregion
     }
 
-    public enum EMNodeCheckResult { Successed, ChildrenError, SelfError, NotConfig };
+    // Success: the name the save (BusinessDataManager) checks a passed check by, the same value as Successed
+    public enum EMNodeCheckResult { Successed, ChildrenError, SelfError, NotConfig, Success = Successed };
 }
