@@ -1,14 +1,17 @@
 namespace ContractMgrService.ROService.Logic.Data
 {
     /// <summary>
-    /// 关联模块计算字段的执行时机 (TriggerType of EMRelationModuleCalculateFieldConfig): 0 runs when the
-    /// record is saved; these run on approval. The code tells none of their numbers: they take the next
-    /// free ones after 0.
+    /// When a relation calculation config runs (its TriggerType). 0 is the save itself, which
+    /// the save and the calculate-field service tell by number; the members named by the code
+    /// take the next free numbers.
     /// </summary>
     public enum OperTimeType
     {
+        //审核通过时
         ottWhenCheckPass = 1,
+        //终审通过时
         ottWhenfinalCheckPass = 2,
+        //审批中（终审或审核通过）
         ottWhenAuditing = 3
     }
 }
