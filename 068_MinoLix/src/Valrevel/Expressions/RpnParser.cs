@@ -1,48 +1,109 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace Valrevel.Expressions
 {
     /// <summary>
-    /// Evaluates an infix expression (numbers, quoted strings, variable names, + - * / %, = == != &lt;&gt; &lt; &lt;= &gt; &gt;=,
-    /// &amp;&amp; || and parentheses) by turning it into reverse Polish order; variables are looked up through getValue.
+    /// Evaluates an infix expression (numbers, quoted text, true/false, variable names, [bracketed names], + - * / %,
+    /// = == != &lt;&gt; &lt; &lt;= &gt; &gt;=, &amp;&amp; || and/or, unary - and !, parentheses) in reverse Polish
+    /// order through the arithmetic, comparison and logical operators; variables are looked up through getValue.
     /// </summary>
     public class RpnParser
     {
+        static readonly string[] Symbols = { "||", "&&", "==", "!=", "<>", "<=", ">=", "=", "<", ">", "+", "-", "*", "/", "%", "!" };
+        const string Negate = "neg";
+
         static readonly Dictionary<string, int> Precedence = new Dictionary<string, int>
         {
             { "||", 1 }, { "&&", 2 },
             { "=", 3 }, { "==", 3 }, { "!=", 3 }, { "<>", 3 }, { "<", 3 }, { "<=", 3 }, { ">", 3 }, { ">=", 3 },
-            { "+", 4 }, { "-", 4 }, { "*", 5 }, { "/", 5 }, { "%", 5 }
+            { "+", 4 }, { "-", 4 }, { "*", 5 }, { "/", 5 }, { "%", 5 }, { Negate, 6 }, { "!", 6 }
         };
 
+        /// <summary>
+        /// One item of the reverse Polish order: a constant, a variable's name, a binary operator or a unary one.
+        /// </summary>
         class Token
         {
-            public string Op;
-            public object Value;
+            public IOperand Operand;
             public string Name;
+            public Operator Operator;
+            public string Unary;
         }
+
+        List<Token> postfix;
 
         public object Evaluate(string expression, object sender, GetValueDelegate getValue)
         {
-            Stack<object> values = new Stack<object>();
-            foreach (Token t in ToRpn(expression))
+            Parse(expression);
+            return Evaluate(sender, getValue);
+        }
+
+        /// <summary>
+        /// Puts the expression into reverse Polish order; unbalanced parentheses or an unclosed quote throw.
+        /// </summary>
+        public void Parse(string expression)
+        {
+            postfix = ToRpn(expression ?? "");
+        }
+
+        /// <summary>
+        /// The value of the parsed expression: the operand left when every operator has taken its operands.
+        /// </summary>
+        public object Evaluate(object sender, GetValueDelegate getValue)
+        {
+            Stack<IOperand> values = new Stack<IOperand>();
+            foreach (Token t in postfix)
             {
-                if (t.Op == null)
+                if (t.Operand != null || t.Name != null)
+                    values.Push(t.Name != null ? Operand.Of(getValue(sender, t.Name)) : t.Operand);
+                else if (t.Unary == Negate)
+                    values.Push(new ArithmeticOperator('-').Eval(new NumberOperand { Value = 0 }, Pop(values)));
+                else if (t.Unary != null)
+                    values.Push(new ComparisonOperator("==").Eval(Pop(values), new BoolOperand { Value = false }));
+                else
                 {
-                    values.Push(t.Name != null ? getValue(sender, t.Name) : t.Value);
-                    continue;
+                    IOperand rhs = Pop(values);
+                    values.Push(t.Operator.Eval(Pop(values), rhs));
                 }
-                if (values.Count < 2)
-                    throw new ArgumentException("Invalid expression: " + expression);
-                object rhs = values.Pop();
-                object lhs = values.Pop();
-                values.Push(Apply(t.Op, lhs, rhs));
             }
             if (values.Count != 1)
-                throw new ArgumentException("Invalid expression: " + expression);
+                throw new RPN_Exception("Invalid expression: an operator is missing");
+            return values.Pop().Value;
+        }
+
+        static IOperand Pop(Stack<IOperand> values)
+        {
+            if (values.Count == 0)
+                throw new RPN_Exception("Invalid expression: an operand is missing");
             return values.Pop();
+        }
+
+        static string SymbolAt(string s, int i)
+        {
+            foreach (string symbol in Symbols)
+                if (string.CompareOrdinal(s, i, symbol, 0, symbol.Length) == 0)
+                    return symbol;
+            return null;
+        }
+
+        static Token OperatorToken(string op)
+        {
+            if (op == Negate || op == "!")
+                return new Token { Unary = op };
+            if ("+-*/%".Contains(op))
+                return new Token { Operator = new ArithmeticOperator(op) };
+            if (op == "&&" || op == "||")
+                return new Token { Operator = new LogicalOperator(op) };
+            return new Token { Operator = new ComparisonOperator(op) };
+        }
+
+        static void PushOperator(string op, Stack<string> ops, List<Token> output)
+        {
+            // a unary operator takes the operand that follows it, so nothing before it is finished yet
+            while (op != Negate && op != "!" && ops.Count > 0 && ops.Peek() != "(" && Precedence[ops.Peek()] >= Precedence[op])
+                output.Add(OperatorToken(ops.Pop()));
+            ops.Push(op);
         }
 
         static List<Token> ToRpn(string s)
@@ -54,150 +115,78 @@ namespace Valrevel.Expressions
             while (i < s.Length)
             {
                 char c = s[i];
-                if (char.IsWhiteSpace(c)) { i++; continue; }
-                if (c == '(') { ops.Push("("); i++; expectOperand = true; continue; }
+                string symbol = SymbolAt(s, i);
+                if (char.IsWhiteSpace(c))
+                {
+                    i++;
+                    continue;
+                }
+                if (c == '(')
+                {
+                    ops.Push("(");
+                    i++;
+                    expectOperand = true;
+                    continue;
+                }
                 if (c == ')')
                 {
-                    while (ops.Count > 0 && ops.Peek() != "(") output.Add(new Token { Op = ops.Pop() });
-                    if (ops.Count == 0) throw new ArgumentException("Unbalanced ')' in " + s);
+                    while (ops.Count > 0 && ops.Peek() != "(")
+                        output.Add(OperatorToken(ops.Pop()));
+                    if (ops.Count == 0)
+                        throw new RPN_Exception("Unbalanced ')' in " + s);
                     ops.Pop();
-                    i++; expectOperand = false; continue;
+                    i++;
+                    expectOperand = false;
+                    continue;
                 }
-                if (c == '\'' || c == '"')
+                if (symbol != null)
                 {
-                    int end = s.IndexOf(c, i + 1);
-                    if (end < 0) throw new ArgumentException("Unclosed string in " + s);
-                    output.Add(new Token { Value = s.Substring(i + 1, end - i - 1) });
-                    i = end + 1; expectOperand = false; continue;
+                    if (expectOperand && symbol == "-")
+                        symbol = Negate;
+                    PushOperator(symbol, ops, output);
+                    i += symbol == Negate ? 1 : symbol.Length;
+                    expectOperand = true;
+                    continue;
                 }
-                if (char.IsDigit(c) || (c == '.' && i + 1 < s.Length && char.IsDigit(s[i + 1]))
-                    || (c == '-' && expectOperand && i + 1 < s.Length && (char.IsDigit(s[i + 1]) || s[i + 1] == '.')))
+                if (c == '\'' || c == '"' || c == '[')
                 {
-                    int start = i++;
-                    while (i < s.Length && (char.IsDigit(s[i]) || s[i] == '.')) i++;
-                    output.Add(new Token { Value = decimal.Parse(s.Substring(start, i - start), CultureInfo.InvariantCulture) });
-                    expectOperand = false; continue;
+                    int end = s.IndexOf(c == '[' ? ']' : c, i + 1);
+                    if (end < 0)
+                        throw new RPN_Exception("Unclosed " + c + " in " + s);
+                    string text = s.Substring(i + 1, end - i - 1);
+                    output.Add(c == '[' ? new Token { Name = text } : new Token { Operand = new TextOperand { Value = text } });
+                    i = end + 1;
+                    expectOperand = false;
+                    continue;
                 }
-                if (char.IsLetter(c) || c == '_' || c == '[')
+                int start = i;
+                while (i < s.Length && !char.IsWhiteSpace(s[i]) && "()'\"[".IndexOf(s[i]) < 0 && SymbolAt(s, i) == null)
+                    i++;
+                string word = s.Substring(start, i - start);
+                if (word.Equals("and", StringComparison.OrdinalIgnoreCase) || word.Equals("or", StringComparison.OrdinalIgnoreCase))
                 {
-                    int start = i;
-                    string name;
-                    if (c == '[')
-                    {
-                        int end = s.IndexOf(']', i);
-                        if (end < 0) throw new ArgumentException("Unclosed '[' in " + s);
-                        name = s.Substring(i + 1, end - i - 1);
-                        i = end + 1;
-                    }
-                    else
-                    {
-                        while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '.')) i++;
-                        name = s.Substring(start, i - start);
-                    }
-                    if (c != '[' && (name.Equals("true", StringComparison.OrdinalIgnoreCase) || name.Equals("false", StringComparison.OrdinalIgnoreCase)))
-                        output.Add(new Token { Value = bool.Parse(name) });
-                    else if (c != '[' && name.Equals("and", StringComparison.OrdinalIgnoreCase))
-                    { PushOperator("&&", ops, output); expectOperand = true; continue; }
-                    else if (c != '[' && name.Equals("or", StringComparison.OrdinalIgnoreCase))
-                    { PushOperator("||", ops, output); expectOperand = true; continue; }
-                    else
-                        output.Add(new Token { Name = name });
-                    expectOperand = false; continue;
+                    PushOperator(word.Length == 3 ? "&&" : "||", ops, output);
+                    expectOperand = true;
+                    continue;
                 }
-                string op = i + 1 < s.Length ? s.Substring(i, 2) : null;
-                if (op == null || !Precedence.ContainsKey(op)) op = s.Substring(i, 1);
-                if (!Precedence.ContainsKey(op)) throw new ArgumentException("Unknown symbol '" + c + "' in " + s);
-                PushOperator(op, ops, output);
-                i += op.Length; expectOperand = true;
+                bool flag;
+                object number = NumberOperand.Read(word);
+                if (bool.TryParse(word, out flag))
+                    output.Add(new Token { Operand = new BoolOperand { Value = flag } });
+                else if (number != null)
+                    output.Add(new Token { Operand = new NumberOperand { Value = number } });
+                else
+                    output.Add(new Token { Name = word });
+                expectOperand = false;
             }
             while (ops.Count > 0)
             {
                 string op = ops.Pop();
-                if (op == "(") throw new ArgumentException("Unbalanced '(' in " + s);
-                output.Add(new Token { Op = op });
+                if (op == "(")
+                    throw new RPN_Exception("Unbalanced '(' in " + s);
+                output.Add(OperatorToken(op));
             }
             return output;
-        }
-
-        static void PushOperator(string op, Stack<string> ops, List<Token> output)
-        {
-            while (ops.Count > 0 && ops.Peek() != "(" && Precedence[ops.Peek()] >= Precedence[op])
-                output.Add(new Token { Op = ops.Pop() });
-            ops.Push(op);
-        }
-
-        static bool IsNumber(object o)
-        {
-            return o is decimal || o is double || o is float || o is int || o is long || o is short || o is byte;
-        }
-
-        static object Apply(string op, object lhs, object rhs)
-        {
-            if (op == "&&") return Convert.ToBoolean(lhs) && Convert.ToBoolean(rhs);
-            if (op == "||") return Convert.ToBoolean(lhs) || Convert.ToBoolean(rhs);
-            if (lhs is DateTime || rhs is DateTime || lhs is TimeSpan || rhs is TimeSpan)
-                return ApplyTime(op, lhs, rhs);
-            if (IsNumber(lhs) && IsNumber(rhs))
-            {
-                decimal a = Convert.ToDecimal(lhs), b = Convert.ToDecimal(rhs);
-                switch (op)
-                {
-                    case "+": return a + b;
-                    case "-": return a - b;
-                    case "*": return a * b;
-                    case "/": return a / b;
-                    case "%": return a % b;
-                }
-                return Compare(op, a.CompareTo(b));
-            }
-            string sa = Convert.ToString(lhs, CultureInfo.InvariantCulture) ?? "";
-            string sb = Convert.ToString(rhs, CultureInfo.InvariantCulture) ?? "";
-            decimal na, nb;
-            if (op != "+" && decimal.TryParse(sa, NumberStyles.Number, CultureInfo.InvariantCulture, out na)
-                && decimal.TryParse(sb, NumberStyles.Number, CultureInfo.InvariantCulture, out nb))
-                return Apply(op, na, nb);
-            if (op == "+") return sa + sb;
-            return Compare(op, string.CompareOrdinal(sa, sb));
-        }
-
-        static object ApplyTime(string op, object lhs, object rhs)
-        {
-            if (lhs is DateTime && rhs is TimeSpan)
-            {
-                if (op == "+") return (DateTime)lhs + (TimeSpan)rhs;
-                if (op == "-") return (DateTime)lhs - (TimeSpan)rhs;
-            }
-            if (lhs is TimeSpan && rhs is DateTime && op == "+") return (DateTime)rhs + (TimeSpan)lhs;
-            if (lhs is DateTime && rhs is DateTime)
-            {
-                if (op == "-") return (DateTime)lhs - (DateTime)rhs;
-                return Compare(op, ((DateTime)lhs).CompareTo((DateTime)rhs));
-            }
-            if (lhs is TimeSpan && rhs is TimeSpan)
-            {
-                if (op == "+") return (TimeSpan)lhs + (TimeSpan)rhs;
-                if (op == "-") return (TimeSpan)lhs - (TimeSpan)rhs;
-                return Compare(op, ((TimeSpan)lhs).CompareTo((TimeSpan)rhs));
-            }
-            if (lhs is DateTime && rhs != null)
-                return Compare(op, ((DateTime)lhs).CompareTo(Convert.ToDateTime(rhs, CultureInfo.InvariantCulture)));
-            throw new ArgumentException("Operator " + op + " does not apply to " + lhs + " and " + rhs);
-        }
-
-        static object Compare(string op, int c)
-        {
-            switch (op)
-            {
-                case "=":
-                case "==": return c == 0;
-                case "!=":
-                case "<>": return c != 0;
-                case "<": return c < 0;
-                case "<=": return c <= 0;
-                case ">": return c > 0;
-                case ">=": return c >= 0;
-            }
-            throw new ArgumentException("Operator " + op + " does not apply here");
         }
     }
 }
