@@ -227,6 +227,15 @@ public class EMSessionCreatorFastReport
 		// Holds null when no module row matches FunCode; the module and sort steps below fall back
 		// to blank values or skip the default sort.
 		_moduleList = new EntitySet<SysModuleList>(emSessionDataDAL.GetSysModuleListData(FunCode)).FindFirst("FunctionID", FunCode);
+		return SaveSearch(popedomLevel, deptCode, upDeptCode, upUserCode, strPostCode, strAManageDeptCode);
+	}
+
+	/// <summary>
+	/// Builds the search settings of the user values given and of the properties set, and saves them under a
+	/// new GUID, which it returns.
+	/// </summary>
+	protected string SaveSearch(string popedomLevel, string deptCode, string upDeptCode, string upUserCode, string strPostCode, string strAManageDeptCode)
+	{
 		//构造XML
 		XmlDocument oDocTemp = new XmlDocument();
 		// Steps run in a fixed order: declaration, module node, permission node, conditions, then
@@ -241,15 +250,23 @@ public class EMSessionCreatorFastReport
 		//Session编码
 		string guidStr = Guid.NewGuid().ToString();
 		//进行分布式的Session处理
-		emSessionDataDAL.SaveSearchCondition(guidStr, oDocTemp.InnerXml);
+		SaveSearchCondition(guidStr, oDocTemp.InnerXml);
 		return guidStr;
+	}
+
+	/// <summary>
+	/// Stores the search settings under their GUID through the data access of this library.
+	/// </summary>
+	protected virtual void SaveSearchCondition(string guid, string searchXml)
+	{
+		new EMSessionDAL().SaveSearchCondition(guid, searchXml);
 	}
 
 	/// <summary>
 	/// Writes the default load node: row count, view and key field of the module, plus app,
 	/// language, load style, session and grid mode.
 	/// </summary>
-	protected void AddModuleData(XmlDocument oDoc)
+	private void AddModuleData(XmlDocument oDoc)
 	{
 		string metadataid = "*";
 		int readerNum = getReaderNum();
@@ -259,7 +276,7 @@ public class EMSessionCreatorFastReport
 												ModuleList == null ? "" : ModuleList.KeyFieldName, metadataid, AppID, Language, LoadStyle, SessionID, _GridMode);
 	}
 
-	protected void AddPopedomData(XmlDocument oDoc, string strPopedomLevel, string deptcode, string currentuserID, string Updeptcode, string upuserid, string strPostCode, string strAManageDeptCode)
+	private void AddPopedomData(XmlDocument oDoc, string strPopedomLevel, string deptcode, string currentuserID, string Updeptcode, string upuserid, string strPostCode, string strAManageDeptCode)
 	{
 		EMFRSessionXmlUtil.AddXMLPopedomNode(oDoc, strPopedomLevel, deptcode, currentuserID, Updeptcode, upuserid, strPostCode, strAManageDeptCode);
 	}
@@ -268,7 +285,7 @@ public class EMSessionCreatorFastReport
 	/// Conditions arrive as sibling XML fragments, wrapped in a root element so they can be parsed
 	/// as one document.
 	/// </summary>
-	protected void AddConditionData(XmlDocument oDoc)
+	private void AddConditionData(XmlDocument oDoc)
 	{
 		//查询条件处理
 		XmlElement oFindConditionNode = oDoc.CreateElement("XmlConditionGroup");
@@ -303,7 +320,7 @@ public class EMSessionCreatorFastReport
 		}
 	}
 
-	protected void AddOrderXmlData(XmlDocument oDoc)
+	private void AddOrderXmlData(XmlDocument oDoc)
 	{
 		// The literal text "null" is treated the same as no sort list.
 		if ((!string.IsNullOrEmpty(OrderByFieldList)) && (OrderByFieldList != null) && OrderByFieldList != "null")

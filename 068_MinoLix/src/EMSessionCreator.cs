@@ -85,14 +85,14 @@ public class EMSessionCreator : EMSessionCreatorFastReport
         {
             ModuleList = ClientCache.SysModuleList.FindFirst("FunctionID", FunCode);
         }
-        XmlDocument oDocTemp = new XmlDocument();
-        XmlOperator.CreateUtf8XmlDeclaration(oDocTemp);
-        AddModuleData(oDocTemp);
-        AddPopedomData(oDocTemp, popedomLevel, deptCode, UserID, upDeptCode, upUserCode, strPostCode, strAManageDeptCode);
-        AddConditionData(oDocTemp);
-        AddOrderXmlData(oDocTemp);
-        string guidStr = Guid.NewGuid().ToString();
-        new DBInsert().SaveSearchConditionXml(guidStr, oDocTemp.InnerXml);
-        return guidStr;
+        return SaveSearch(popedomLevel, deptCode, upDeptCode, upUserCode, strPostCode, strAManageDeptCode);
+    }
+
+    /// <summary>
+    /// The settings are saved through the application server.
+    /// </summary>
+    protected override void SaveSearchCondition(string guid, string searchXml)
+    {
+        new DBInsert().SaveSearchConditionXml(guid, searchXml);
     }
 }
