@@ -30,7 +30,8 @@ public partial class PlannerExample : System.Web.UI.Page
         DayView.Items.Add(Event(null, today.AddDays(1).AddHours(14), today.AddDays(1).AddHours(15), "Signing"));
     }
 
-    static PlannerEvent Event(BRIRENEX.WebPlanner.IPlanner owner, DateTime start, DateTime end, string caption)
+    // an event of the planner owner (none: of the web planner's day view) from start to end, with its caption
+    public static PlannerEvent Event(BRIRENEX.WebPlanner.IPlanner owner, DateTime start, DateTime end, string caption)
     {
         PlannerEvent item = owner == null ? new PlannerEvent() : new PlannerEvent(owner);
         item.PlannerStartTime = start;

@@ -49,14 +49,8 @@ namespace DevExpress.Web
         {
             foreach (MenuItem item in items.Where(i => i.Visible))
             {
-                writer.Write("<li" + (string.IsNullOrEmpty(item.Name) ? "" : " data-name=\"" + HttpUtility.HtmlAttributeEncode(item.Name) + "\"") + ">");
                 string href = !string.IsNullOrEmpty(item.NavigateUrl) ? item.NavigateUrl : "javascript:void(0)";
-                writer.Write("<a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\""
-                    + (string.IsNullOrEmpty(item.ToolTip) ? "" : " title=\"" + HttpUtility.HtmlAttributeEncode(item.ToolTip) + "\"") + ">");
-                if (!string.IsNullOrEmpty(item.Image.Url))
-                    writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(item.Image.Url)) + "\" alt=\"\" />");
-                writer.Write(HttpUtility.HtmlEncode(item.Text ?? ""));
-                writer.Write("</a>");
+                WriteLinkItem(writer, item.Name, href, item.ToolTip, item.Image.Url, item.Text);
                 if (item.Items.Count > 0)
                 {
                     writer.Write("<ul" + (item.DropDownMode ? " class=\"dxm-dropDown\"" : "") + ">");

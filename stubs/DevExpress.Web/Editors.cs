@@ -76,6 +76,18 @@ namespace DevExpress.Web
         public Paddings Paddings { get; private set; }
         public DevExpress.Utils.DefaultBoolean RightToLeft { get; set; }
 
+        // an item of a list of links (menu, tree): <li data-name><a href title><img />text</a>, left open for its children
+        internal void WriteLinkItem(HtmlTextWriter writer, string name, string href, string toolTip, string imageUrl, string text)
+        {
+            writer.Write("<li" + (string.IsNullOrEmpty(name) ? "" : " data-name=\"" + HttpUtility.HtmlAttributeEncode(name) + "\"") + ">");
+            writer.Write("<a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\""
+                + (string.IsNullOrEmpty(toolTip) ? "" : " title=\"" + HttpUtility.HtmlAttributeEncode(toolTip) + "\"") + ">");
+            if (!string.IsNullOrEmpty(imageUrl))
+                writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(imageUrl)) + "\" alt=\"\" />");
+            writer.Write(HttpUtility.HtmlEncode(text ?? ""));
+            writer.Write("</a>");
+        }
+
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             base.AddAttributesToRender(writer);

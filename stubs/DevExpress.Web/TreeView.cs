@@ -40,12 +40,7 @@ namespace DevExpress.Web
         {
             foreach (TreeViewNode node in nodes)
             {
-                writer.Write("<li" + (string.IsNullOrEmpty(node.Name) ? "" : " data-name=\"" + HttpUtility.HtmlAttributeEncode(node.Name) + "\"") + ">");
-                writer.Write("<a href=\"javascript:void(0)\">");
-                if (!string.IsNullOrEmpty(node.Image.Url))
-                    writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(node.Image.Url)) + "\" alt=\"\" />");
-                writer.Write(HttpUtility.HtmlEncode(node.Text ?? ""));
-                writer.Write("</a>");
+                WriteLinkItem(writer, node.Name, "javascript:void(0)", null, node.Image.Url, node.Text);
                 if (node.Nodes.Count > 0)
                 {
                     writer.Write("<ul" + (node.Expanded ? "" : " style=\"display:none\"") + ">");

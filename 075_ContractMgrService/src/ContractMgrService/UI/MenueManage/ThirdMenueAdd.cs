@@ -1,7 +1,5 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
-using MinoLix.DAL.MenueManageDAL;
 
 namespace ContractMgrService.UI.MenueManage
 {
@@ -9,15 +7,11 @@ namespace ContractMgrService.UI.MenueManage
     /// 三级菜单(EMModuleGroupConfig: a function of SysModuleList under the menu menuename)的增加与修改;
     /// after saving, the manager's grid shows the menu's functions again.
     /// </summary>
-    public class ThirdMenueAdd : Form
+    public class ThirdMenueAdd : MenueAddForm
     {
-        MenueDal dal = new MenueDal();
         string menuename, guid;
-        bool editMode;
-        DataGridView managerGrid;
         ComboBox cboFunction = new ComboBox();
         TextBox txtEMSort = new TextBox();
-        Button btnOk = new Button();
 
         public ThirdMenueAdd(string menuename, string guid, string emsortno, string emgroupname, string groupid, Button editButton, DataGridView grid)
             : this(menuename, guid, groupid, editButton, grid)
@@ -32,49 +26,24 @@ namespace ContractMgrService.UI.MenueManage
             this.menuename = menuename;
             this.guid = guid;
             this.managerGrid = grid;
-            Controls.Add(new Label { Text = "功能名称：", Location = new System.Drawing.Point(15, 18), AutoSize = true });
-            cboFunction.Location = new System.Drawing.Point(90, 15);
-            cboFunction.Size = new System.Drawing.Size(180, 21);
-            DataSet functions = dal.GetThirdMunueCollection();
-            foreach (DataRow row in functions.Tables[0].Rows)
+            foreach (DataRow row in dal.GetThirdMunueCollection().Tables[0].Rows)
             {
                 cboFunction.Items.Add(row["功能名称"].ToString());
             }
-            Controls.Add(cboFunction);
-            Controls.Add(new Label { Text = "排序：", Location = new System.Drawing.Point(15, 48), AutoSize = true });
-            txtEMSort.Location = new System.Drawing.Point(90, 45);
-            txtEMSort.Size = new System.Drawing.Size(80, 21);
-            Controls.Add(txtEMSort);
-            btnOk.Text = okButton.Text;
-            btnOk.Location = new System.Drawing.Point(195, 80);
-            btnOk.Click += new EventHandler(btnOk_Click);
-            Controls.Add(btnOk);
-            ClientSize = new System.Drawing.Size(290, 115);
-            Text = "三级菜单 - " + menuename;
+            LayOut("三级菜单 - " + menuename, okButton.Text, new[] { "功能名称：", "排序：" }, new Control[] { cboFunction, txtEMSort });
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override bool SaveItem()
         {
-            try
-            {
-                string funid = dal.GetThirdMenueFunidByFunction(cboFunction.Text.Trim());
-                bool done = editMode
-                    ? dal.UpdatealineinThirdMenue(menuename, funid, txtEMSort.Text.Trim(), guid)
-                    : dal.ThirdMenueAddItem(menuename, guid, txtEMSort.Text.Trim(), funid);
-                if (done)
-                {
-                    managerGrid.DataSource = dal.Thirdmennueselect(menuename).Tables[0];
-                }
-                MessageBox.Show(done ? "保存成功" : "保存失败");
-                if (done)
-                {
-                    Close();
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
+            string funid = dal.GetThirdMenueFunidByFunction(cboFunction.Text.Trim());
+            return editMode
+                ? dal.UpdatealineinThirdMenue(menuename, funid, txtEMSort.Text.Trim(), guid)
+                : dal.ThirdMenueAddItem(menuename, guid, txtEMSort.Text.Trim(), funid);
+        }
+
+        protected override DataSet LevelRows()
+        {
+            return dal.Thirdmennueselect(menuename);
         }
     }
 }

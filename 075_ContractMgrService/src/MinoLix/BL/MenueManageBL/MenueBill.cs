@@ -14,142 +14,52 @@ namespace MinoLix.BL.MenueManageBL
 
         public DataSet firstmenueselect(out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.firstmennueselect();
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.firstmennueselect(), null, out errMsg);
         }
 
         public DataSet seccondmenueselect(string groupid, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.secondmenueselect(groupid);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.secondmenueselect(groupid), null, out errMsg);
         }
 
         public DataSet Thirdmennueselect(string menuName, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.Thirdmennueselect(menuName);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.Thirdmennueselect(menuName), null, out errMsg);
         }
 
         public DataSet GetalinefromFirstMenue(string groupid, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetalinefromFirstMenue(groupid);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.GetalinefromFirstMenue(groupid), null, out errMsg);
         }
 
         public DataSet GetalinefromSecondMenue(string no, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetalinefromSecondMenue(no);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.GetalinefromSecondMenue(no), null, out errMsg);
         }
 
         public DataSet GetalinefromThirdMenue(string guid, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetalinefromThirdMenue(guid);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.GetalinefromThirdMenue(guid), null, out errMsg);
         }
 
         public DataSet GetThirdMunueCollection(out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetThirdMunueCollection();
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return Call(() => dal.GetThirdMunueCollection(), null, out errMsg);
         }
 
         public string GetEmsortByFunctionName(string functionName, string menuName, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetEmsortByFunctionName(functionName, menuName);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return string.Empty;
-            }
+            return Call(() => dal.GetEmsortByFunctionName(functionName, menuName), string.Empty, out errMsg);
         }
 
         public string GetGuidinThirdMenue(string menuName, string functionName, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.GetGuidinThirdMenue(menuName, functionName);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return string.Empty;
-            }
+            return Call(() => dal.GetGuidinThirdMenue(menuName, functionName), string.Empty, out errMsg);
         }
 
         public bool UpdatealineinThirdMenue(string menuName, string funid, string emsort, string guid, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.UpdatealineinThirdMenue(menuName, funid, emsort, guid);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return false;
-            }
+            return Call(() => dal.UpdatealineinThirdMenue(menuName, funid, emsort, guid), false, out errMsg);
         }
 
         /// <summary>
@@ -157,16 +67,7 @@ namespace MinoLix.BL.MenueManageBL
         /// </summary>
         public bool isExistSonMenueOfFirstMenue(string groupid, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return HasRows(dal.isExistSonMenueOfFirstMenue(groupid));
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return false;
-            }
+            return Call(() => HasRows(dal.isExistSonMenueOfFirstMenue(groupid)), false, out errMsg);
         }
 
         /// <summary>
@@ -174,30 +75,12 @@ namespace MinoLix.BL.MenueManageBL
         /// </summary>
         public bool isExistSonMenueOfSecondMenue(string menuName, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return HasRows(dal.isExistSonMenueOfSecondMenue(menuName));
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return false;
-            }
+            return Call(() => HasRows(dal.isExistSonMenueOfSecondMenue(menuName)), false, out errMsg);
         }
 
         public bool deletealineinMenue(string tableName, string no, string keyField, out string errMsg)
         {
-            errMsg = string.Empty;
-            try
-            {
-                return dal.deletealineinMenue(tableName, no, keyField);
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return false;
-            }
+            return Call(() => dal.deletealineinMenue(tableName, no, keyField), false, out errMsg);
         }
 
         /// <summary>
@@ -205,25 +88,37 @@ namespace MinoLix.BL.MenueManageBL
         /// </summary>
         public int GetMaxtNoFromMenue(string field, string tableName, out string errMsg)
         {
+            return Call(() => Max(dal.GetMaxtNoFromMenue(field, tableName)), 0, out errMsg);
+        }
+
+        private static int Max(DataSet ds)
+        {
+            int max = 0;
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                int value;
+                if (row[0] != DBNull.Value && int.TryParse(row[0].ToString(), out value) && value > max)
+                {
+                    max = value;
+                }
+            }
+            return max;
+        }
+
+        /// <summary>
+        /// The DAL call's result with an empty error text, or failed with the exception's message.
+        /// </summary>
+        private static T Call<T>(Func<T> call, T failed, out string errMsg)
+        {
             errMsg = string.Empty;
             try
             {
-                int max = 0;
-                DataSet ds = dal.GetMaxtNoFromMenue(field, tableName);
-                foreach (DataRow row in ds.Tables[0].Rows)
-                {
-                    int value;
-                    if (row[0] != DBNull.Value && int.TryParse(row[0].ToString(), out value) && value > max)
-                    {
-                        max = value;
-                    }
-                }
-                return max;
+                return call();
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message;
-                return 0;
+                return failed;
             }
         }
 
