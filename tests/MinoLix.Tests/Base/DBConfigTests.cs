@@ -10,21 +10,12 @@ namespace MinoLix.Tests.Base
 {
     /// <summary>DBConfig.xml: written and read back by SysConfig, read by DataConnManager and DAOBase.</summary>
     [Collection("working folder")]
-    public class DBConfigTests : IDisposable
+    public class DBConfigTests : WorkingFolderTest
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "dbconfig-" + Guid.NewGuid().ToString("N"));
-        readonly string oldCwd = Environment.CurrentDirectory;
-
-        public DBConfigTests()
+        public override void Dispose()
         {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = oldCwd;
             SysConfig.DbConnectionStr = null;
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         string ConfigPath { get { return Path.Combine(dir, "DBConfig.xml"); } }

@@ -15,25 +15,18 @@ namespace MinoLix.Tests.Config
     /// workflow step.
     /// </summary>
     [Collection("web site")]
-    public class ConfigTests
+    public class ConfigTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public ConfigTests(WebSiteTests.Site site)
+        public ConfigTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]
         public void ShortcutConfigSaveAnswersItsFailureWhenTheServerCannotBeReached()
         {
             // EMShortcutFunConfigHandler.ashx -> EMShortcutFunConfigBiz -> ShortCutConfig_Ser (the application server)
-            using (HttpWebResponse answer = site.Send("EMShortcutFunConfigHandler.ashx",
-                "<root><ExecMode>SaveShortcutFunList</ExecMode><UserID>u1</UserID></root>"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Equal("保存失败", WebSiteTests.Site.Text(answer));
-            }
+            Assert.Equal("保存失败", site.Open("EMShortcutFunConfigHandler.ashx",
+                "<root><ExecMode>SaveShortcutFunList</ExecMode><UserID>u1</UserID></root>"));
         }
 
         [Fact]

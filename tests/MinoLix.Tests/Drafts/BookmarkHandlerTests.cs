@@ -1,4 +1,3 @@
-using System.Net;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -8,13 +7,10 @@ namespace MinoLix.Tests.Drafts
     /// The bookmark-template handler (BookmarkHandler.ashx) on the web site as the README starts it.
     /// </summary>
     [Collection("web site")]
-    public class BookmarkHandlerTests
+    public class BookmarkHandlerTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public BookmarkHandlerTests(WebSiteTests.Site site)
+        public BookmarkHandlerTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]
@@ -22,13 +18,9 @@ namespace MinoLix.Tests.Drafts
         {
             // BookmarkHandler -> BMTemplateBLL.ChooseTemplate -> BMTemplateDAL: the delete/insert of EMBMTemplateChosen
             // fails without SQL Server, and the handler answers "ERROR" followed by the exception text
-            using (HttpWebResponse answer = site.Get("BookmarkHandler.ashx?ExecMode=ChooseTemplate&TemplateID=t1&SourceID=s1&GNID=7"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string text = WebSiteTests.Site.Text(answer);
-                Assert.StartsWith("ERROR", text);
-                Assert.Contains("Exception", text);
-            }
+            string text = site.Open("BookmarkHandler.ashx?ExecMode=ChooseTemplate&TemplateID=t1&SourceID=s1&GNID=7");
+            Assert.StartsWith("ERROR", text);
+            Assert.Contains("Exception", text);
         }
     }
 }

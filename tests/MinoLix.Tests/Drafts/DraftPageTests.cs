@@ -10,13 +10,10 @@ namespace MinoLix.Tests.Drafts
     /// share (TranslateDataSet).
     /// </summary>
     [Collection("web site")]
-    public class DraftPageTests
+    public class DraftPageTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public DraftPageTests(WebSiteTests.Site site)
+        public DraftPageTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using MinoLix.Tests.Group1;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 using Xunit;
@@ -57,13 +58,13 @@ namespace MinoLix.Tests.Entity
             c.Title = "新";
             c.Approved = true;
 
-            FakeDataAccess db = new FakeDataAccess();
+            InMemoryDataAccess db = new InMemoryDataAccess();
             db.Answers.Enqueue(ContractTable(new object[] { 7L, Signed, "旧", false, "保留" }));
             c.Update(db);
 
-            Assert.Equal(new[] { "SELECT * FROM 合同 WHERE 合同编号=@spk0 AND 签订日期=@spk1" }, db.Sql.ToArray());
-            Assert.Equal(7, db.Parameters[0][0].EMParamValue);
-            DataTable written = db.Adapter.Written.Tables[0];
+            Assert.Equal("SELECT * FROM 合同 WHERE 合同编号=@spk0 AND 签订日期=@spk1", Assert.Single(db.Queried).Key);
+            Assert.Equal(7, db.Queried[0].Value[0].EMParamValue);
+            DataTable written = db.Updates[0];
             Assert.Equal(1, written.Rows.Count);
             Assert.Equal(8L, written.Rows[0]["合同编号"]);
             Assert.Equal("新", written.Rows[0]["合同名称"]);
@@ -80,12 +81,12 @@ namespace MinoLix.Tests.Entity
             c.SignDate = Signed;
             c.Title = "新增";
 
-            FakeDataAccess db = new FakeDataAccess();
+            InMemoryDataAccess db = new InMemoryDataAccess();
             db.Answers.Enqueue(ContractTable());
             c.Update(db);
 
-            Assert.Single(db.Sql);
-            DataTable written = db.Adapter.Written.Tables[0];
+            Assert.Single(db.Queried);
+            DataTable written = db.Updates[0];
             Assert.Equal(1, written.Rows.Count);
             Assert.Equal(DataRowState.Added, written.Rows[0].RowState);
             Assert.Equal(9L, written.Rows[0]["合同编号"]);
@@ -98,13 +99,13 @@ namespace MinoLix.Tests.Entity
             TestContract c = new TestContract();
             c.ContractId = 5;
 
-            FakeDataAccess db = new FakeDataAccess();
+            InMemoryDataAccess db = new InMemoryDataAccess();
             c.Delete(db);
 
-            Assert.Equal("DELETE FROM 合同 WHERE 合同编号=@dpk0 AND 签订日期=@dpk1", db.Sql[0]);
-            Assert.Equal("@dpk0", db.Parameters[0][0].EMParamName);
-            Assert.Equal(5, db.Parameters[0][0].EMParamValue);
-            Assert.Equal(DBNull.Value, db.Parameters[0][1].EMParamValue);
+            Assert.Equal("DELETE FROM 合同 WHERE 合同编号=@dpk0 AND 签订日期=@dpk1", db.Executed[0].Key);
+            Assert.Equal("@dpk0", db.Executed[0].Value[0].EMParamName);
+            Assert.Equal(5, db.Executed[0].Value[0].EMParamValue);
+            Assert.Equal(DBNull.Value, db.Executed[0].Value[1].EMParamValue);
         }
 
         [Fact]
@@ -122,11 +123,11 @@ namespace MinoLix.Tests.Entity
 
             Assert.Equal(8, received.ContractId);
             Assert.Equal("改过", received.Title);
-            FakeDataAccess db = new FakeDataAccess();
+            InMemoryDataAccess db = new InMemoryDataAccess();
             db.Answers.Enqueue(ContractTable(new object[] { 7L, Signed, "旧", false, null }));
             received.Update(db);
-            Assert.Equal(7, db.Parameters[0][0].EMParamValue);
-            Assert.Equal(Signed, db.Parameters[0][1].EMParamValue);
+            Assert.Equal(7, db.Queried[0].Value[0].EMParamValue);
+            Assert.Equal(Signed, db.Queried[0].Value[1].EMParamValue);
         }
 
         [Fact]

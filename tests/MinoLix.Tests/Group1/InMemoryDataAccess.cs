@@ -12,14 +12,47 @@ using MinoLix.DataBaseClient;
 namespace MinoLix.Tests.Group1
 {
     /// <summary>
-    /// Test double for IEMDataAccess: answers the SELECTs the DA classes build (SqlUtil's
-    /// "SELECT f FROM t [WHERE c] [ORDER BY o]") from in-memory tables, and records adapter updates.
+    /// Test double for IEMDataAccess: answers a query by the first rule whose SQL fragment it contains (On), else
+    /// with the next queued answer (Answers), else from in-memory tables when the query is one of the SELECTs the DA
+    /// classes build (SqlUtil's "SELECT f FROM t [WHERE c] [ORDER BY o]") on a table it holds, else with an empty
+    /// set. It records the queries and the commands it is given and what its adapter's Update would write.
     /// </summary>
     public class InMemoryDataAccess : IEMDataAccess
     {
         public readonly DataSet Tables = new DataSet();
         public readonly List<DataTable> Updates = new List<DataTable>();
+        public readonly Queue<DataSet> Answers = new Queue<DataSet>();
+        public readonly List<KeyValuePair<string, EMParameterList>> Queried = new List<KeyValuePair<string, EMParameterList>>();
+        public readonly List<KeyValuePair<string, EMParameterList>> Executed = new List<KeyValuePair<string, EMParameterList>>();
+        readonly List<KeyValuePair<string, Func<EMParameterList, DataSet>>> rules = new List<KeyValuePair<string, Func<EMParameterList, DataSet>>>();
         public Exception Failure;
+
+        public InMemoryDataAccess On(string sqlPart, Func<EMParameterList, DataSet> answer)
+        {
+            rules.Add(new KeyValuePair<string, Func<EMParameterList, DataSet>>(sqlPart, answer));
+            return this;
+        }
+
+        public InMemoryDataAccess On(string sqlPart, DataSet answer)
+        {
+            return On(sqlPart, p => answer);
+        }
+
+        /// <summary>A data set of one table "T" of text columns.</summary>
+        public static DataSet Table(string columns, params object[][] rows)
+        {
+            DataSet ds = new DataSet();
+            DataTable t = ds.Tables.Add("T");
+            foreach (string c in columns.Split(',')) t.Columns.Add(c);
+            foreach (object[] r in rows) t.Rows.Add(r);
+            return ds;
+        }
+
+        public static object Param(EMParameterList pl, string name)
+        {
+            foreach (EMParameter p in pl) if (p.EMParamName == name) return p.EMParamValue;
+            return null;
+        }
 
         /// <summary>Points a DAO built by the program at this double (no SQL Server runs here).</summary>
         public static T Attach<T>(T dao, InMemoryDataAccess data) where T : DAOBase
@@ -49,8 +82,8 @@ namespace MinoLix.Tests.Group1
             if (Failure != null) throw Failure;
             Match m = Regex.Match(sql.Trim(), @"^SELECT\s+(.+?)\s+FROM\s+(\S+)(?:\s+WHERE\s+(.+?))?(?:\s+ORDER BY\s+(.+))?$",
                 RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            if (!m.Success) throw new NotSupportedException(sql);
-            DataTable source = Tables.Tables[m.Groups[2].Value];
+            DataTable source = m.Success ? Tables.Tables[m.Groups[2].Value] : null;
+            if (source == null) return null;
             string where = m.Groups[3].Value;
             foreach (EMParameter p in (parameters ?? new EMParameter[0]).OrderByDescending(p => p.EMParamName.Length))
                 where = where.Replace(p.EMParamName, "'" + Convert.ToString(p.EMParamValue).Replace("'", "''") + "'");
@@ -69,8 +102,13 @@ namespace MinoLix.Tests.Group1
 
         public DataSet GetDBDataSet(string cmdtext, EMParameterList cmdparamList)
         {
+            Queried.Add(new KeyValuePair<string, EMParameterList>(cmdtext, cmdparamList));
+            foreach (KeyValuePair<string, Func<EMParameterList, DataSet>> r in rules)
+                if (cmdtext.Contains(r.Key)) return r.Value(cmdparamList);
+            if (Answers.Count > 0) return Answers.Dequeue();
             DataSet ds = new DataSet();
-            ds.Tables.Add(Query(cmdtext, cmdparamList));
+            DataTable t = Query(cmdtext, cmdparamList);
+            if (t != null) ds.Tables.Add(t);
             return ds;
         }
 
@@ -140,11 +178,22 @@ namespace MinoLix.Tests.Group1
 
         public void SetDALConnectionString(string ConnString) { }
         public DbConnection GetTransDbConn() { throw new NotSupportedException(); }
-        public DbCommand GetDbCommand() { throw new NotSupportedException(); }
+        public DbCommand GetDbCommand() { return new SqlCommand(); }
         public DbCommand GetDbCommand(DbConnection conn) { throw new NotSupportedException(); }
         public DbCommand GetDbCommand(DbConnection conn, string cmdtext) { throw new NotSupportedException(); }
         public DataSet GetDBDataSetWithSchema(string cmdtext, EMParameterList cmdparamList, SchemaType ASchemaType) { throw new NotSupportedException(); }
-        public int ExecuteNonQuery(CommandType cmdtype, string cmdtext, EMParameterList cmdparamList) { throw new NotSupportedException(); }
-        public object ExecuteScalar(CommandType cmdtype, string cmdtext, EMParameterList cmdparamList) { throw new NotSupportedException(); }
+
+        public int ExecuteNonQuery(CommandType cmdtype, string cmdtext, EMParameterList cmdparamList)
+        {
+            Executed.Add(new KeyValuePair<string, EMParameterList>(cmdtext, cmdparamList));
+            if (Failure != null) throw Failure;
+            return 1;
+        }
+
+        public object ExecuteScalar(CommandType cmdtype, string cmdtext, EMParameterList cmdparamList)
+        {
+            DataSet ds = GetDBDataSet(cmdtext, cmdparamList);
+            return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0][0] : null;
+        }
     }
 }

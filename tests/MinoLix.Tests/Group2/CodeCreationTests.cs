@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using MinoLix.AutoCodeCreator;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Group2
@@ -10,23 +11,23 @@ namespace MinoLix.Tests.Group2
     {
         static DataSet Change(string owner)
         {
-            return FakeDataAccess.Table("责任人,变更后合同编号,流水号", new object[] { owner, "", "" });
+            return InMemoryDataAccess.Table("责任人,变更后合同编号,流水号", new object[] { owner, "", "" });
         }
 
-        static FakeDataAccess Db()
+        static InMemoryDataAccess Db()
         {
-            return new FakeDataAccess()
-                .On("FROM 员工表", p => (string)FakeDataAccess.Param(p, "@员工编号") == "E1"
-                    ? FakeDataAccess.Table("员工编号,部门编号", new object[] { "E1", "D01" }) : new DataSet())
-                .On("FROM 部门表", FakeDataAccess.Table("部门编号,部门代码", new object[] { "D01", "HT" }));
+            return new InMemoryDataAccess()
+                .On("FROM 员工表", p => (string)InMemoryDataAccess.Param(p, "@员工编号") == "E1"
+                    ? InMemoryDataAccess.Table("员工编号,部门编号", new object[] { "E1", "D01" }) : new DataSet())
+                .On("FROM 部门表", InMemoryDataAccess.Table("部门编号,部门代码", new object[] { "D01", "HT" }));
         }
 
         [Fact]
         public void NewNumberTakesTheSmallestFreeSerialOfDraftsAndChanges()
         {
             var db = Db()
-                .On("合同草案视图", FakeDataAccess.Table("流水号", new object[] { "1" }, new object[] { "2" }, new object[] { "4" }))
-                .On("合同变更细节视图", FakeDataAccess.Table("流水号", new object[] { "3" }, new object[] { "6" }));
+                .On("合同草案视图", InMemoryDataAccess.Table("流水号", new object[] { "1" }, new object[] { "2" }, new object[] { "4" }))
+                .On("合同变更细节视图", InMemoryDataAccess.Table("流水号", new object[] { "3" }, new object[] { "6" }));
             var ds = Change("E1");
 
             new EMCreatorAutoCode_3812().CreatAutoCode(ds, "变更后合同编号", 3812, "", db);
@@ -39,7 +40,7 @@ namespace MinoLix.Tests.Group2
         [Fact]
         public void RejectedDraftNumberIsReusedAndTheOldRecordVoided()
         {
-            var db = Db().On("from 合同草案表", FakeDataAccess.Table("合同编号,流水号", new object[] { "HT-2026-004", "4" }));
+            var db = Db().On("from 合同草案表", InMemoryDataAccess.Table("合同编号,流水号", new object[] { "HT-2026-004", "4" }));
             var ds = Change("E1");
 
             new EMCreatorAutoCode_3810().CreatAutoCode(ds, "变更后合同编号", 3810, "", db);
@@ -47,7 +48,7 @@ namespace MinoLix.Tests.Group2
             Assert.Equal("HT-2026-004", ds.Tables[0].Rows[0]["变更后合同编号"]);
             Assert.Equal("4", ds.Tables[0].Rows[0]["流水号"]);
             var voided = db.Executed.First(e => e.Key.StartsWith("update 合同草案表"));
-            Assert.StartsWith("HT-2026-004_作废_", (string)FakeDataAccess.Param(voided.Value, "@合同编号"));
+            Assert.StartsWith("HT-2026-004_作废_", (string)InMemoryDataAccess.Param(voided.Value, "@合同编号"));
             Assert.Contains(db.Executed, e => e.Key.StartsWith("update 审批记录表"));
             Assert.Contains(db.Executed, e => e.Key.StartsWith("update 流程实例表"));
         }
@@ -58,7 +59,7 @@ namespace MinoLix.Tests.Group2
             var empty = new DataSet();
             empty.Tables.Add();
             Assert.Throws<Exception>(() => new EMCreatorAutoCode_303().CreatAutoCode(empty, "合同编号", 303, "", Db()));
-            var unknown = FakeDataAccess.Table("责任人,合同编号,流水号", new object[] { "E9", "", "" });
+            var unknown = InMemoryDataAccess.Table("责任人,合同编号,流水号", new object[] { "E9", "", "" });
             var ex = Assert.Throws<Exception>(() => new EMCreatorAutoCode_303().CreatAutoCode(unknown, "合同编号", 303, "", Db()));
             Assert.Contains("部门编号为空", ex.Message);
         }

@@ -1,28 +1,29 @@
 using System.Data;
 using MinoLix.EMValidation;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Group2
 {
     public class SaveValidationTests
     {
-        static IBeforeSaveValidateLib Validator(FakeDataAccess db, string direction, string supplier, string category)
+        static IBeforeSaveValidateLib Validator(InMemoryDataAccess db, string direction, string supplier, string category)
         {
             IBeforeSaveValidateLib v = new ValidationContractBLL_3810();
             v.dataAccess = db;
-            v.MasterData = FakeDataAccess.Table("供应商编号,客户编号,分类编号,收付方向", new object[] { supplier, "", category, direction });
+            v.MasterData = InMemoryDataAccess.Table("供应商编号,客户编号,分类编号,收付方向", new object[] { supplier, "", category, direction });
             return v;
         }
 
-        static FakeDataAccess Db(params string[] uploaded)
+        static InMemoryDataAccess Db(params string[] uploaded)
         {
-            var files = FakeDataAccess.Table("供应商编号,资质文件类别");
+            var files = InMemoryDataAccess.Table("供应商编号,资质文件类别");
             foreach (var u in uploaded) files.Tables[0].Rows.Add("S1", u);
             // category C has no settings of its own; its parent B requires L1 and L2
-            return new FakeDataAccess()
-                .On("合同分类表", FakeDataAccess.Table("分类编号,上级分类编号", new object[] { "B", "-1" }, new object[] { "C", "B" }))
-                .On("资质审查设置表", p => (string)FakeDataAccess.Param(p, "@合同类别") == "B"
-                    ? FakeDataAccess.Table("合同类别,所需资质文件明细", new object[] { "B", "L1,L2" })
+            return new InMemoryDataAccess()
+                .On("合同分类表", InMemoryDataAccess.Table("分类编号,上级分类编号", new object[] { "B", "-1" }, new object[] { "C", "B" }))
+                .On("资质审查设置表", p => (string)InMemoryDataAccess.Param(p, "@合同类别") == "B"
+                    ? InMemoryDataAccess.Table("合同类别,所需资质文件明细", new object[] { "B", "L1,L2" })
                     : new DataSet())
                 .On("资质文件信息表", files);
         }

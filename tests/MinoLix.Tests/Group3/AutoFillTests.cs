@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 using MinoLix.DataBaseClient;
 using BetweenModulesAutoFillData;
 using EMBetweenModelAutoFillDataDataOjectStackADT;
-using MinoLix.Tests.Group2;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Group3
@@ -42,7 +42,7 @@ namespace MinoLix.Tests.Group3
 
         // Built without its constructor, which would read DBConfig.xml through EMDataAccessCreator's
         // once-per-domain static initializer; the data access is the fake.
-        static AutoFillDataBetweenModules Filler(FakeDataAccess db)
+        static AutoFillDataBetweenModules Filler(InMemoryDataAccess db)
         {
             var flags = BindingFlags.NonPublic | BindingFlags.Instance;
             var filler = (AutoFillDataBetweenModules)FormatterServices.GetUninitializedObject(typeof(AutoFillDataBetweenModules));
@@ -57,19 +57,19 @@ namespace MinoLix.Tests.Group3
         [Fact]
         public void MissingSourceRecordFillsNothing()
         {
-            var db = new FakeDataAccess()
-                .On("SysModuleList", FakeDataAccess.Table("功能编号,数据视图名称,关键字段名称", new object[] { "5", "合同视图", "合同编号" }))
-                .On("合同视图", FakeDataAccess.Table("合同编号,合同名称"));
+            var db = new InMemoryDataAccess()
+                .On("SysModuleList", InMemoryDataAccess.Table("功能编号,数据视图名称,关键字段名称", new object[] { "5", "合同视图", "合同编号" }))
+                .On("合同视图", InMemoryDataAccess.Table("合同编号,合同名称"));
             Assert.True(Filler(db).FillData("<root><GNID>5</GNID><KeyFieldVal>HT-1</KeyFieldVal></root>"));
             // the source record is looked up in the module's view by its key field, and nothing is written
-            Assert.Contains(db.Queried, q => q.Contains("合同视图") && q.Contains("合同编号=@KeyVal"));
+            Assert.Contains(db.Queried, q => q.Key.Contains("合同视图") && q.Key.Contains("合同编号=@KeyVal"));
             Assert.Empty(db.Executed);
         }
 
         [Fact]
         public void UnknownModuleIsAnError()
         {
-            var db = new FakeDataAccess().On("SysModuleList", FakeDataAccess.Table("功能编号,数据视图名称,关键字段名称"));
+            var db = new InMemoryDataAccess().On("SysModuleList", InMemoryDataAccess.Table("功能编号,数据视图名称,关键字段名称"));
             Assert.Throws<Exception>(() => Filler(db).FillData("<root><GNID>9</GNID><KeyFieldVal>X</KeyFieldVal></root>"));
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Text.RegularExpressions;
 using MinoLix.Tests.Server;
 using MinoLix.Tests.Web;
 using Xunit;
@@ -11,36 +10,26 @@ namespace MinoLix.Tests.Login
     /// The login page (Default.aspx, class _Default on EMContractSOABasePage) on the running web site.
     /// </summary>
     [Collection("web site")]
-    public class LoginPageTests
+    public class LoginPageTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public LoginPageTests(WebSiteTests.Site site)
+        public LoginPageTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]
         public void LoginPageTakesItsTitleAndHidesTheCheckCodeAsWebConfigSays()
         {
-            using (HttpWebResponse answer = site.Get("Default.aspx"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = WebSiteTests.Site.Text(answer);
-                // CompanyTitle is empty, so the code's own default title; ShowCheckedCode is false, so no code row
-                Assert.Matches("<title>\\s*示例办公平台\\s*</title>", page);
-                Assert.Contains("id=\"txtUser\"", page);
-                Assert.DoesNotContain("txtchecked", page);
-            }
+            string page = site.Open("Default.aspx");
+            // CompanyTitle is empty, so the code's own default title; ShowCheckedCode is false, so no code row
+            Assert.Matches("<title>\\s*示例办公平台\\s*</title>", page);
+            Assert.Contains("id=\"txtUser\"", page);
+            Assert.DoesNotContain("txtchecked", page);
         }
 
         // posts the login form as its button does; the page answers without redirecting when the login fails
         string Login(string user)
         {
-            string viewState;
-            using (HttpWebResponse answer = site.Get("Default.aspx"))
-                viewState = Regex.Match(WebSiteTests.Site.Text(answer), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
-            string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(viewState)
+            string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState("Default.aspx"))
                 + "&txtUser=" + user + "&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
                 + Uri.EscapeDataString("登录");
             using (HttpWebResponse answer = site.Send("Default.aspx", form, "application/x-www-form-urlencoded", false))

@@ -1,6 +1,4 @@
-using System.IO;
 using System.Net;
-using System.Text;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -10,28 +8,16 @@ namespace MinoLix.Tests.PagesAF
     /// Pages A-F opened on the web site as the README starts it (the web tests' host, one site at a time).
     /// </summary>
     [Collection("web site")]
-    public class PagesAFSiteTests
+    public class PagesAFSiteTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public PagesAFSiteTests(WebSiteTests.Site site)
+        public PagesAFSiteTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
-        }
-
-        static string Open(WebSiteTests.Site site, string path)
-        {
-            using (HttpWebResponse answer = site.Get(path))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                using (StreamReader reader = new StreamReader(answer.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
-            }
         }
 
         [Fact]
         public void WorkFlowExceptionLoadPageKeepsTheQueryInItsHiddenFields()
         {
-            string html = Open(site, "WorkFlow/ExceptionSPHQOperate/LoadPage.aspx?GNID=12&exceMode=reject&sourceID=S-7&UserID=u9");
+            string html = site.Open("WorkFlow/ExceptionSPHQOperate/LoadPage.aspx?GNID=12&exceMode=reject&sourceID=S-7&UserID=u9");
             Assert.Matches("<input[^>]*id=\"HidGnid\"[^>]*value=\"12\"", html);
             Assert.Matches("<input[^>]*id=\"HidType\"[^>]*value=\"reject\"", html);
             Assert.Matches("<input[^>]*id=\"HidKeyValue\"[^>]*value=\"S-7\"", html);
@@ -42,14 +28,14 @@ namespace MinoLix.Tests.PagesAF
         public void ErrorInfoShowsTheDecodedMessageAsText()
         {
             // errorInfo is URL-decoded once more by the page, then written as text (HTML-encoded)
-            string html = Open(site, "ErrorInfo.aspx?errorInfo=" + WebUtility.UrlEncode(WebUtility.UrlEncode("无权限 <b>")));
+            string html = site.Open("ErrorInfo.aspx?errorInfo=" + WebUtility.UrlEncode(WebUtility.UrlEncode("无权限 <b>")));
             Assert.Contains("<div id=\"divInfo\">无权限 &lt;b&gt;</div>", html);
         }
 
         [Fact]
         public void AboutPageWithoutTheServicesAssemblyShowsNoVersion()
         {
-            string html = Open(site, "WebPage/Main/AboutSoftPage.aspx");
+            string html = site.Open("WebPage/Main/AboutSoftPage.aspx");
             Assert.Contains("<div id=\"div_Title\">示例管理软件系列之 协同合同管理平台 CMExpert </div>", html);
             Assert.Contains("<div id=\"div_email\">Mail:info@vendor.example</div>", html);
         }

@@ -1,6 +1,3 @@
-using System.IO;
-using System.Net;
-using System.Text;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -8,36 +5,26 @@ namespace MinoLix.Tests.PagesGR
 {
     /// <summary>Pages G-R opened on the running site (the web tests' own host, started for this class).</summary>
     [Collection("web site")]
-    public class PagesGRTests
+    public class PagesGRTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public PagesGRTests(WebSiteTests.Site site)
+        public PagesGRTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]
         public void OfficeCompareTitleNamesTheSavedVersionAndItsDecodedUser()
         {
             // HistoryComPares.aspx.cs: the title gets the save time as given and the user decoded from Base64
-            using (HttpWebResponse answer = site.Get("WebPage/Office/OfficeWordcComPares.aspx?sj=2020-01-02&user=5byg5LiJ"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("与文档对比--版本保存时间：2020-01-02--版本保存人：张三", WebSiteTests.Site.Text(answer));
-            }
+            Assert.Contains("与文档对比--版本保存时间：2020-01-02--版本保存人：张三",
+                site.Open("WebPage/Office/OfficeWordcComPares.aspx?sj=2020-01-02&user=5byg5LiJ"));
         }
 
         [Fact]
         public void MessagePageSetsThePromptHeightWithoutAPrompt()
         {
-            using (HttpWebResponse answer = site.Get("MessageInfo.aspx"))
-            {
-                string page = WebSiteTests.Site.Text(answer);
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("prilelor--提示信息", page);
-                Assert.Contains("<div id=\"divPromptInfo\" style=\"height:525px;\"></div>", page);
-            }
+            string page = site.Open("MessageInfo.aspx");
+            Assert.Contains("prilelor--提示信息", page);
+            Assert.Contains("<div id=\"divPromptInfo\" style=\"height:525px;\"></div>", page);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -12,21 +11,16 @@ namespace MinoLix.Tests.PagesSZ
     /// one after another, so no two sites run at once).
     /// </summary>
     [Collection("web site")]
-    public class PagesSZTests
+    public class PagesSZTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public PagesSZTests(WebSiteTests.Site site)
+        public PagesSZTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         // posts the page's own form back with the upload button pressed and, if given, a file
         string Upload(string path, string fileName)
         {
-            string page;
-            using (HttpWebResponse answer = site.Get(path)) page = WebSiteTests.Site.Text(answer);
-            string viewState = Regex.Match(page, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+            string viewState = site.ViewState(path);
             string boundary = "----sz" + Guid.NewGuid().ToString("N");
             StringBuilder body = new StringBuilder();
             body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + viewState + "\r\n");
@@ -42,13 +36,9 @@ namespace MinoLix.Tests.PagesSZ
         [Fact]
         public void FlowNavUploadPageShowsItsFileField()
         {
-            using (HttpWebResponse answer = site.Get("WebPage/FlowNavConfig/UpLoadAppendImg.aspx"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = WebSiteTests.Site.Text(answer);
-                Assert.Contains("type=\"file\"", page);
-                Assert.Contains("multipart/form-data", page);
-            }
+            string page = site.Open("WebPage/FlowNavConfig/UpLoadAppendImg.aspx");
+            Assert.Contains("type=\"file\"", page);
+            Assert.Contains("multipart/form-data", page);
         }
 
         [Theory]
@@ -64,11 +54,7 @@ namespace MinoLix.Tests.PagesSZ
         [Fact]
         public void WorkFlowPromptPageSetsItsTitle()
         {
-            using (HttpWebResponse answer = site.Get("WorkFlow/PromptInfo.aspx"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", WebSiteTests.Site.Text(answer));
-            }
+            Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", site.Open("WorkFlow/PromptInfo.aspx"));
         }
     }
 }

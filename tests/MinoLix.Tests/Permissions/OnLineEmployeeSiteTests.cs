@@ -1,4 +1,3 @@
-using System.Net;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -6,13 +5,10 @@ namespace MinoLix.Tests.Permissions
 {
     /// <summary>The on-line users handler of the user management pages, asked on the running site.</summary>
     [Collection("web site")]
-    public class OnLineEmployeeSiteTests
+    public class OnLineEmployeeSiteTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public OnLineEmployeeSiteTests(WebSiteTests.Site site)
+        public OnLineEmployeeSiteTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Theory]
@@ -23,14 +19,10 @@ namespace MinoLix.Tests.Permissions
         [InlineData("other", true)]
         public void HandlerAnswersOneOrTheFailureOfTheServerCall(string operatorType, bool done)
         {
-            using (HttpWebResponse answer = site.Send("OnLineEmployeeHandle.ashx",
-                "<root><operatorType>" + operatorType + "</operatorType><userID>u1</userID></root>"))
-            {
-                string text = WebSiteTests.Site.Text(answer);
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Equal(done, text == "1");
-                Assert.NotEqual("", text);
-            }
+            string text = site.Open("OnLineEmployeeHandle.ashx",
+                "<root><operatorType>" + operatorType + "</operatorType><userID>u1</userID></root>");
+            Assert.Equal(done, text == "1");
+            Assert.NotEqual("", text);
         }
     }
 }

@@ -28,21 +28,12 @@ namespace MinoLix.Tests.Planner
                 .Invoke(control, new[] { argument });
         }
 
-        static PlannerEvent Event(BRIRENEX.WebPlanner.IPlanner owner, DateTime start, DateTime end, string caption)
-        {
-            var item = owner == null ? new PlannerEvent() : new PlannerEvent(owner);
-            item.PlannerStartTime = start;
-            item.PlannerEndTime = end;
-            item.Caption.Text = caption;
-            return item;
-        }
-
         [Fact]
         public void MonthViewShowsTheEventsOfTheMonth()
         {
             var planner = new MonthPlanner { ID = "mp", Month = 3, Year = 2024, StartDay = DayOfWeek.Monday };
-            planner.Items.Add(Event(planner, new DateTime(2024, 3, 5, 9, 0, 0), new DateTime(2024, 3, 5, 10, 0, 0), "Contract review"));
-            planner.Items.Add(Event(planner, new DateTime(2024, 3, 20, 14, 0, 0), new DateTime(2024, 3, 21, 15, 0, 0), "Site visit"));
+            planner.Items.Add(PlannerExample.Event(planner, new DateTime(2024, 3, 5, 9, 0, 0), new DateTime(2024, 3, 5, 10, 0, 0), "Contract review"));
+            planner.Items.Add(PlannerExample.Event(planner, new DateTime(2024, 3, 20, 14, 0, 0), new DateTime(2024, 3, 21, 15, 0, 0), "Site visit"));
 
             string html = Render(planner, false);   // its pre-render registers scripts for the browser of the request
 
@@ -59,8 +50,8 @@ namespace MinoLix.Tests.Planner
             controller.Planner = planner;
             controller.Date = new DateTime(2024, 3, 4);
             controller.NumberOfDays = 2;
-            planner.Items.Add(Event(null, new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 30, 0), "Signing"));
-            planner.Items.Add(Event(null, new DateTime(2024, 3, 5, 13, 0, 0), new DateTime(2024, 3, 5, 14, 0, 0), "Handover"));
+            planner.Items.Add(PlannerExample.Event(null, new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 30, 0), "Signing"));
+            planner.Items.Add(PlannerExample.Event(null, new DateTime(2024, 3, 5, 13, 0, 0), new DateTime(2024, 3, 5, 14, 0, 0), "Handover"));
 
             string html = Render(planner, true);
 

@@ -22,7 +22,7 @@ namespace MinoLix.Tests.Server
         {
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -3,27 +3,18 @@ using System.IO;
 using System.Xml;
 using ContractMgrService.Logic;
 using ContractMgrService.UI.Logic;
+using MinoLix.Tests.Base;
 using Xunit;
 
 namespace MinoLix.Tests.Server
 {
     /// <summary>The server's settings: the TCP port it listens on comes from DBConfig.xml of the working folder.</summary>
     [Collection("working folder")]
-    public class ServerOptionTests : IDisposable
+    public class ServerOptionTests : WorkingFolderTest
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "serveroption-" + Guid.NewGuid().ToString("N"));
-        readonly string oldCwd = Environment.CurrentDirectory;
-
         public ServerOptionTests()
         {
-            Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = oldCwd;
-            Directory.Delete(dir, true);
         }
 
         [Theory]

@@ -1,8 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using Xunit;

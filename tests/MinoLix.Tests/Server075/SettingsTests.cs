@@ -1,31 +1,23 @@
 using System;
 using System.IO;
 using ContractMgrService.Logic;
+using MinoLix.Tests.Base;
 using Xunit;
 
 namespace MinoLix.Tests.Server075
 {
     /// <summary>The server's Settings.xml of the working folder: values out of range fall back and are saved back.</summary>
     [Collection("working folder")]
-    public class SettingsTests : IDisposable
+    public class SettingsTests : WorkingFolderTest
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-        readonly string oldCwd = Environment.CurrentDirectory;
         readonly string ftpDir;
 
         public SettingsTests()
         {
-            Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
             // the settings keep folders in the form "...\": a folder of that name stands here
             ftpDir = Path.Combine(dir, "ftp\\");
             Directory.CreateDirectory(ftpDir);
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = oldCwd;
-            Directory.Delete(dir, true);
         }
 
         static Settings Saved(int hour, int minute, int ftpPort, int ftpTimeout, string ftpPath)

@@ -2,9 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using MinoLix.LoginLogic;
+using MinoLix.Tests.Server;
 using Xunit;
 
 namespace MinoLix.Tests.Web
@@ -18,8 +19,21 @@ namespace MinoLix.Tests.Web
     {
     }
 
+    /// <summary>
+    /// A test class on the one web site, the "web site" collection's fixture.
+    /// </summary>
+    public abstract class SiteTest
+    {
+        protected readonly WebSiteTests.Site site;
+
+        protected SiteTest(WebSiteTests.Site site)
+        {
+            this.site = site;
+        }
+    }
+
     [Collection("web site")]
-    public class WebSiteTests
+    public class WebSiteTests : SiteTest
     {
         public class Site : IDisposable
         {
@@ -30,24 +44,15 @@ namespace MinoLix.Tests.Web
             readonly Process script;
             public readonly string Url;
 
-            static int FreePort()
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                return port;
-            }
-
             public Site()
             {
-                int sitePort = FreePort();
+                int sitePort = RunningServer.FreePort();
                 Url = "http://127.0.0.1:" + sitePort + "/";
                 ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(HostDir, "start-site.sh") + "\"");
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;
                 start.EnvironmentVariables["SITE_PORT"] = sitePort.ToString();
-                start.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+                start.EnvironmentVariables["FCGI_PORT"] = RunningServer.FreePort().ToString();
                 start.EnvironmentVariables["RUN_DIR"] = runDir;
                 script = Process.Start(start);
                 // the first page compiles the site: wait for an answer, at most two minutes
@@ -123,6 +128,22 @@ namespace MinoLix.Tests.Web
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
             }
 
+            // the text of the page at path (body, when given, posted as Send posts it); the answer must be 200 OK
+            public string Open(string path, string body = null)
+            {
+                using (HttpWebResponse answer = Send(path, body))
+                {
+                    Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                    return Text(answer);
+                }
+            }
+
+            // the view state of the page's form, to post the form back
+            public string ViewState(string path)
+            {
+                return Regex.Match(Open(path), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+            }
+
             static void Signal(string pidFile)
             {
                 if (!File.Exists(pidFile)) return;
@@ -143,11 +164,8 @@ namespace MinoLix.Tests.Web
             }
         }
 
-        readonly Site site;
-
-        public WebSiteTests(Site site)
+        public WebSiteTests(Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]
@@ -166,23 +184,15 @@ namespace MinoLix.Tests.Web
         {
             // EMBizHandler.ashx (Web.config) -> FacadeHandler -> HandlerFactory -> BillTempletHandler; a detail row of a
             // template that was never stored cannot be deleted
-            using (HttpWebResponse answer = site.Send("WebPage/FormatBookmark/EMBizHandler.ashx?bizType=BillTempletHandler",
+            Assert.Equal("删除失败！", site.Open("WebPage/FormatBookmark/EMBizHandler.ashx?bizType=BillTempletHandler",
                 "<root><operatorType>deldetaildate</operatorType><AppGuidStore>none</AppGuidStore>"
-                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Equal("删除失败！", Site.Text(answer));
-            }
+                + "<DetailTableName>明细</DetailTableName><DetailIndex>0</DetailIndex></root>"));
         }
 
         [Fact]
         public void WcfServiceAnswersAtItsSvcUrl()
         {
-            using (HttpWebResponse answer = site.Get("SVC/EMMoreSearch.svc?wsdl"))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", Site.Text(answer));
-            }
+            Assert.Contains("soapAction=\"http://tempuri.org/IEMMoreSearch/GetComboBoxData\"", site.Open("SVC/EMMoreSearch.svc?wsdl"));
         }
 
         [Fact]

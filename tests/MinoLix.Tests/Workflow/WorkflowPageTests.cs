@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using System.Text;
 using MinoLix.Tests.Web;
 using Xunit;
@@ -10,22 +9,10 @@ namespace MinoLix.Tests.Workflow
     /// Workflow pages and handlers opened on the web site as the README starts it (the web tests' host).
     /// </summary>
     [Collection("web site")]
-    public class WorkflowPageTests
+    public class WorkflowPageTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public WorkflowPageTests(WebSiteTests.Site site)
+        public WorkflowPageTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
-        }
-
-        static string Open(WebSiteTests.Site site, string path)
-        {
-            using (HttpWebResponse answer = site.Get(path))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                return WebSiteTests.Site.Text(answer);
-            }
         }
 
         static string Base64(string text)
@@ -38,7 +25,7 @@ namespace MinoLix.Tests.Workflow
         {
             // EMSOABasePage decodes XmlParam (Base64 of XML whose values are Base64 again); the page keeps the user
             string xmlParam = Base64("<root><UserID>" + Base64("u7") + "</UserID></root>");
-            string html = Open(site, "WebPage/WorkFlow/MindTemplateMaintenance.aspx?XmlParam=" + Uri.EscapeDataString(xmlParam));
+            string html = site.Open("WebPage/WorkFlow/MindTemplateMaintenance.aspx?XmlParam=" + Uri.EscapeDataString(xmlParam));
             Assert.Contains("意见维护模板", html);
             Assert.Matches("<input[^>]*id=\"hidUesrId\"[^>]*value=\"u7\"", html);
         }
@@ -47,7 +34,7 @@ namespace MinoLix.Tests.Workflow
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
             // ContidionSoaWorkFlow: the workflow pages run in the non-SOA setting, whose messages go to PromptInfo.aspx
-            string html = Open(site, "ErrorHandler.ashx");
+            string html = site.Open("ErrorHandler.ashx");
             Assert.Contains("action=\"/WorkFlow/PromptInfo.aspx\"", html);
             Assert.Contains("<div id=\"divPromptInfo\"></div>", html);
         }
