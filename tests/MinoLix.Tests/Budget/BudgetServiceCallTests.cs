@@ -7,13 +7,10 @@ namespace MinoLix.Tests.Budget
     /// The save and budget services of the running server (no SQL Server there), one call each through
     /// the client proxy, the server channel and the service's invoker.
     /// </summary>
-    public class BudgetServiceCallTests : IClassFixture<MinoLix.Tests.Server.RunningServer>
+    public class BudgetServiceCallTests : MinoLix.Tests.Server.ServerTest
     {
-        readonly MinoLix.Tests.Server.RunningServer server;
-
-        public BudgetServiceCallTests(MinoLix.Tests.Server.RunningServer aServer)
+        public BudgetServiceCallTests(MinoLix.Tests.Server.RunningServer server) : base(server)
         {
-            server = aServer;
         }
 
         [Fact]

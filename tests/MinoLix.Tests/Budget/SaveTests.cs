@@ -92,7 +92,7 @@ namespace MinoLix.Tests.Budget
             Assert.Equal(new object[] { "FY001", "财务部", 150m }, written.Rows[0].ItemArray);
             Assert.Equal(DataRowState.Modified, written.Rows[0].RowState);
             // the record's earlier version goes to the module's log table in the same transaction
-            Assert.Contains(data.Executed, sql => sql.StartsWith("INSERT INTO LogRE9001"));
+            Assert.Contains(data.Executed, sql => sql.Key.StartsWith("INSERT INTO LogRE9001"));
         }
 
         [Fact]

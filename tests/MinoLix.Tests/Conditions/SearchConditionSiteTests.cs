@@ -9,13 +9,10 @@ namespace MinoLix.Tests.Conditions
     /// builds its XmlCondition and takes it to the server, whose call fails to connect.
     /// </summary>
     [Collection("web site")]
-    public class SearchConditionSiteTests
+    public class SearchConditionSiteTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public SearchConditionSiteTests(WebSiteTests.Site site)
+        public SearchConditionSiteTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Theory]
@@ -43,13 +40,9 @@ namespace MinoLix.Tests.Conditions
         public void MemberChooserLogsItsServerErrorAndShowsItsForm()
         {
             // its load catches the failed server call and logs it; the chooser's form and condition captions stand
-            using (HttpWebResponse answer = site.Get("ChooseMutliMember.aspx"))
-            {
-                string text = WebSiteTests.Site.Text(answer);
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                Assert.Contains("id=\"HidMainCondition\"", text);
-                Assert.Contains("var r_272=\"等于\"", text);
-            }
+            string text = site.Open("ChooseMutliMember.aspx");
+            Assert.Contains("id=\"HidMainCondition\"", text);
+            Assert.Contains("var r_272=\"等于\"", text);
         }
     }
 }

@@ -10,13 +10,10 @@ namespace MinoLix.Tests.DataVind
     /// The data-maintenance pages and handlers opened on the web site as the README starts it (the web tests' host).
     /// </summary>
     [Collection("web site")]
-    public class DataVindSiteTests
+    public class DataVindSiteTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public DataVindSiteTests(WebSiteTests.Site site)
+        public DataVindSiteTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
         }
 
         [Fact]

@@ -8,13 +8,10 @@ namespace MinoLix.Tests.Drafts
     /// The contract-draft services (075 MinoLix/FormatDraft) and ClientUIControlsService called on the running server
     /// through their proxies, the server channel and their invokers (no SQL Server runs).
     /// </summary>
-    public class DraftServiceCallTests : IClassFixture<MinoLix.Tests.Server.RunningServer>
+    public class DraftServiceCallTests : MinoLix.Tests.Server.ServerTest
     {
-        readonly MinoLix.Tests.Server.RunningServer server;
-
-        public DraftServiceCallTests(MinoLix.Tests.Server.RunningServer aServer)
+        public DraftServiceCallTests(MinoLix.Tests.Server.RunningServer server) : base(server)
         {
-            server = aServer;
         }
 
         [Fact]

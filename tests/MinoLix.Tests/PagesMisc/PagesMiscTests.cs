@@ -12,29 +12,16 @@ namespace MinoLix.Tests.PagesMisc
     /// Server answer there, so each goes as far as its first call to one of them and answers that call's error.
     /// </summary>
     [Collection("web site")]
-    public class PagesMiscTests
+    public class PagesMiscTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public PagesMiscTests(WebSiteTests.Site site)
+        public PagesMiscTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
-        }
-
-        // the answer (or error page) of a get, or of a post of the given XML
-        string Open(string path, string xml, HttpStatusCode status)
-        {
-            using (HttpWebResponse answer = site.Send(path, xml))
-            {
-                Assert.Equal(status, answer.StatusCode);
-                return WebSiteTests.Site.Text(answer);
-            }
         }
 
         // a session page reads its session through the application server first (EMSessionPage.Page_Load)
         void OpensToItsSessionRead(string path, string pageClass)
         {
-            string page = Open(path, null, HttpStatusCode.InternalServerError);
+            string page = site.Open(path, null, HttpStatusCode.InternalServerError);
             Assert.Contains("<h1>System.Net.Sockets.SocketException</h1>", page);
             Assert.Contains("at EMSessionPage.Page_Load", page);
             Assert.Contains("at " + pageClass + ".Page_Load", page);
@@ -66,7 +53,7 @@ namespace MinoLix.Tests.PagesMisc
         {
             // EMBizHandler.ashx -> PlanTaskCalculationHandler -> PlanTaskCalculator: the calculator's failure comes back
             // as the handler's "ERROR" text
-            Assert.StartsWith("ERRORSnix_Connect", Open("EMBizHandler.ashx?bizType=PlanTaskCalculationHandler",
+            Assert.StartsWith("ERRORSnix_Connect", site.Open("EMBizHandler.ashx?bizType=PlanTaskCalculationHandler",
                 "<root><FunCode>7</FunCode></root>", HttpStatusCode.OK));
             // the Gantt client's service: its DAO reads the non-working days when it is made
             string fault = Soap("ProjectNodePlanService.svc", "IProjectNodePlanService", "IsConfiged", "<gnid>7</gnid>");
@@ -78,7 +65,7 @@ namespace MinoLix.Tests.PagesMisc
         [Fact]
         public void MessageBoxAsksTheDataAccessForTheUsersNewMessages()
         {
-            string page = Open("PublicHandler.ashx", "<root><ExecMode>SelectNewMessage</ExecMode><UserCode>u1</UserCode></root>",
+            string page = site.Open("PublicHandler.ashx", "<root><ExecMode>SelectNewMessage</ExecMode><UserCode>u1</UserCode></root>",
                 HttpStatusCode.InternalServerError);
             Assert.Contains("Snix_Connect", page);
             Assert.Contains("at MessagesDAL.GetNewMessages", page);
@@ -87,9 +74,9 @@ namespace MinoLix.Tests.PagesMisc
         [Fact]
         public void BusinessReplyPagesReachTheReplyData()
         {
-            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.GetRevertData", Open(
+            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.GetRevertData", site.Open(
                 "WebPage/BizRevert/downLoadFieldPage.aspx?FunId=5&SourceId=S1&revertMan=u1", null, HttpStatusCode.InternalServerError));
-            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.UpdateRevertConfirmFlag", Open("EMBizRevertHandle.ashx",
+            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.UpdateRevertConfirmFlag", site.Open("EMBizRevertHandle.ashx",
                 "<root><ExecMode>RevertFlag</ExecMode><FunId>5</FunId><SourceId>S1</SourceId><revertMan>u1</revertMan></root>",
                 HttpStatusCode.InternalServerError));
             OpensToItsSessionRead("WebPage/BizRevert/BizRevertPage.aspx?funId=5&sourceId=UzE=",
@@ -111,7 +98,7 @@ namespace MinoLix.Tests.PagesMisc
         [Fact]
         public void ToDoListPageLooksUpTheUserOfItsLoginName()
         {
-            Assert.Contains("at MinoLix.ToDoList.Bravolor.RemindBLL.GetUserId", Open("ToDoListPage.aspx", null,
+            Assert.Contains("at MinoLix.ToDoList.Bravolor.RemindBLL.GetUserId", site.Open("ToDoListPage.aspx", null,
                 HttpStatusCode.InternalServerError));
         }
 

@@ -9,6 +9,19 @@ using Xunit;
 namespace MinoLix.Tests.Server
 {
     /// <summary>
+    /// A test class calling the services of one running server, its class fixture.
+    /// </summary>
+    public abstract class ServerTest : IClassFixture<RunningServer>
+    {
+        protected readonly RunningServer server;
+
+        protected ServerTest(RunningServer server)
+        {
+            this.server = server;
+        }
+    }
+
+    /// <summary>
     /// ContractMgrService.exe started as the README starts it, in a folder holding its DBConfig.xml (a SQL Server on
     /// 127.0.0.1 that is not there), on a free loopback port.
     /// </summary>
@@ -22,7 +35,7 @@ namespace MinoLix.Tests.Server
         {
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -6,14 +6,12 @@ namespace MinoLix.Tests.Server075
     /// More of the server's services, each called once through its client proxy, the server channel and its
     /// invoker; the SQL Server of the server's DBConfig.xml is not there, so each answers its own error.
     /// </summary>
-    public class MoreServiceCallTests : IClassFixture<MinoLix.Tests.Server.RunningServer>
+    public class MoreServiceCallTests : MinoLix.Tests.Server.ServerTest
     {
         const string ServerError = "系统运行出错，请联系系统管理员！";
-        readonly MinoLix.Tests.Server.RunningServer server;
 
-        public MoreServiceCallTests(MinoLix.Tests.Server.RunningServer aServer)
+        public MoreServiceCallTests(MinoLix.Tests.Server.RunningServer server) : base(server)
         {
-            server = aServer;
         }
 
         [Fact]

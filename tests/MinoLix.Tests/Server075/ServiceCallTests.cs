@@ -1,8 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using Xunit;
@@ -13,13 +9,10 @@ namespace MinoLix.Tests.Server075
     /// ContractMgrService.exe started in a folder with its DBConfig.xml (a SQL Server on 127.0.0.1 that is not
     /// there), one call per service folder through the client proxy, the server channel and the service's invoker.
     /// </summary>
-    public class ServiceCallTests : IClassFixture<MinoLix.Tests.Server.RunningServer>
+    public class ServiceCallTests : MinoLix.Tests.Server.ServerTest
     {
-        readonly MinoLix.Tests.Server.RunningServer server;
-
-        public ServiceCallTests(MinoLix.Tests.Server.RunningServer aServer)
+        public ServiceCallTests(MinoLix.Tests.Server.RunningServer server) : base(server)
         {
-            server = aServer;
         }
 
         [Fact]

@@ -10,22 +10,10 @@ namespace MinoLix.Tests.Workflow
     /// Workflow pages and handlers opened on the web site as the README starts it (the web tests' host).
     /// </summary>
     [Collection("web site")]
-    public class WorkflowPageTests
+    public class WorkflowPageTests : SiteTest
     {
-        readonly WebSiteTests.Site site;
-
-        public WorkflowPageTests(WebSiteTests.Site site)
+        public WorkflowPageTests(WebSiteTests.Site site) : base(site)
         {
-            this.site = site;
-        }
-
-        static string Open(WebSiteTests.Site site, string path)
-        {
-            using (HttpWebResponse answer = site.Get(path))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                return WebSiteTests.Site.Text(answer);
-            }
         }
 
         static string Base64(string text)
@@ -38,19 +26,9 @@ namespace MinoLix.Tests.Workflow
         {
             // EMSOABasePage decodes XmlParam (Base64 of XML whose values are Base64 again); the page keeps the user
             string xmlParam = Base64("<root><UserID>" + Base64("u7") + "</UserID></root>");
-            string html = Open(site, "WebPage/WorkFlow/MindTemplateMaintenance.aspx?XmlParam=" + Uri.EscapeDataString(xmlParam));
+            string html = site.Open("WebPage/WorkFlow/MindTemplateMaintenance.aspx?XmlParam=" + Uri.EscapeDataString(xmlParam));
             Assert.Contains("意见维护模板", html);
             Assert.Matches("<input[^>]*id=\"hidUesrId\"[^>]*value=\"u7\"", html);
-        }
-
-        // a page or handler that runs to the application server or the database, neither of which runs for the web tests
-        static string Fails(WebSiteTests.Site site, string path)
-        {
-            using (HttpWebResponse answer = site.Get(path))
-            {
-                Assert.Equal(HttpStatusCode.InternalServerError, answer.StatusCode);
-                return WebSiteTests.Site.Text(answer);
-            }
         }
 
         [Fact]
@@ -58,37 +36,39 @@ namespace MinoLix.Tests.Workflow
         {
             // the step editor of a user whose language the config loader stored (Server/WorkFlowLanguage.xml) takes
             // its captions, then asks the server for the step
-            Open(site, "WorkFlow/WorkFlowConfig/LoadPage.aspx?userID=" + Uri.EscapeDataString(Base64("u7"))
+            site.Open("WorkFlow/WorkFlowConfig/LoadPage.aspx?userID=" + Uri.EscapeDataString(Base64("u7"))
                 + "&lanType=" + Uri.EscapeDataString(Base64("Chinese")));
             Assert.Contains("workFlowConService_Proxy.ViewFlowStep",
-                Fails(site, "WorkFlow/WorkFlowConfig/EditFlowStep.aspx?userID=u7&workFlowID=3&flowStepID=2"));
+                site.Open("WorkFlow/WorkFlowConfig/EditFlowStep.aspx?userID=u7&workFlowID=3&flowStepID=2", null, HttpStatusCode.InternalServerError));
 
             // the execute handler gets its parameters from XmlParam through SoaHttpHandlerFactory, then asks the state
             string user = Base64("u7");
             string xmlParam = Base64("<root><UserID>" + user + "</UserID><GNID>" + Base64("101") + "</GNID><PKInfo>"
                 + Base64("k1") + "</PKInfo><PrincipalID>" + user + "</PrincipalID><PostID>" + Base64("p1") + "</PostID></root>");
             Assert.Contains("WorkFlowRemAssistant_Proxy.GetWorkFlowOperateState",
-                Fails(site, "WorkFlowExecuteHandler.ashx?XmlParam=" + Uri.EscapeDataString(xmlParam)));
+                site.Open("WorkFlowExecuteHandler.ashx?XmlParam=" + Uri.EscapeDataString(xmlParam), null, HttpStatusCode.InternalServerError));
 
             // the launch handler reads the data's approval records first
-            Assert.Contains("WorkFlowAssistantDAO.RetrieveSimpleApproveRecord", Fails(site, "WorkFlowLaunchHandler.ashx?GNID=101&PKInfo="
-                + Uri.EscapeDataString(Base64("k1")) + "&UserID=" + Uri.EscapeDataString(user) + "&PostID=&PrincipalID=&FirstUserID="));
+            Assert.Contains("WorkFlowAssistantDAO.RetrieveSimpleApproveRecord", site.Open("WorkFlowLaunchHandler.ashx?GNID=101&PKInfo="
+                + Uri.EscapeDataString(Base64("k1")) + "&UserID=" + Uri.EscapeDataString(user) + "&PostID=&PrincipalID=&FirstUserID=",
+                null, HttpStatusCode.InternalServerError));
 
             // the module's workflow settings page reads the session first
-            Assert.Contains("EMSessionPage.ObtainEMSession", Fails(site, "AlviNo/OtherModule/ConfigFunctionModuleAttribute/DetailConfig.aspx"));
+            Assert.Contains("EMSessionPage.ObtainEMSession", site.Open("AlviNo/OtherModule/ConfigFunctionModuleAttribute/DetailConfig.aspx",
+                null, HttpStatusCode.InternalServerError));
 
             // the pages the handlers transfer to, opened without their context, log the lack and show their form
-            Assert.Matches("<input[^>]*id=\"HidAppType\"[^>]*value=\"审批\"", Open(site, "WorkFlow/WorkFlow/OperateWorkFlow.aspx"));
-            Assert.Contains("审批人选择下一步提交方式", Open(site, "WorkFlow/WorkFlow/FreeWorkFlowTrans.aspx"));
-            Assert.Contains("id=\"BtnStartFixWf\"", Open(site, "WorkFlow/WorkFlow/ChooseWorkFlowType.aspx"));
-            Assert.Contains("id=\"WorkFlowResultDiv\"", Open(site, "WorkFlow/WorkFlow/WorkFlowResult.aspx"));
+            Assert.Matches("<input[^>]*id=\"HidAppType\"[^>]*value=\"审批\"", site.Open("WorkFlow/WorkFlow/OperateWorkFlow.aspx"));
+            Assert.Contains("审批人选择下一步提交方式", site.Open("WorkFlow/WorkFlow/FreeWorkFlowTrans.aspx"));
+            Assert.Contains("id=\"BtnStartFixWf\"", site.Open("WorkFlow/WorkFlow/ChooseWorkFlowType.aspx"));
+            Assert.Contains("id=\"WorkFlowResultDiv\"", site.Open("WorkFlow/WorkFlow/WorkFlowResult.aspx"));
         }
 
         [Fact]
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
             // ContidionSoaWorkFlow: the workflow pages run in the non-SOA setting, whose messages go to PromptInfo.aspx
-            string html = Open(site, "ErrorHandler.ashx");
+            string html = site.Open("ErrorHandler.ashx");
             Assert.Contains("action=\"/WorkFlow/PromptInfo.aspx\"", html);
             Assert.Contains("<div id=\"divPromptInfo\"></div>", html);
         }
