@@ -20,7 +20,7 @@ using MinoLix.BL.ROService;
 namespace Your.Namespaces.Goes.Here
 {
     /// <summary>
-    /// Remote service that passes each chart request straight to one FlashChartDAO instance created
+    /// Remote service that passes each chart request straight to one FlashChartBL instance created
     /// per service object; it adds no checks or logic of its own.
     /// </summary>
     [Service(Name="GetDataService", InvokerClass=typeof(GetDataService_Invoker), ActivatorClass=typeof(GetDataService_Activator))]
@@ -61,7 +61,7 @@ namespace Your.Namespaces.Goes.Here
         }
 
         /// <summary>
-        /// Result, dataXml and errMsg all come unchanged from FlashChartDAO; true means the scheme
+        /// Result, dataXml and errMsg all come unchanged from FlashChartBL; true means the scheme
         /// data was built.
         /// </summary>
         public virtual bool GetFlashChartSchemeDS(int SchemeID, out string dataXml, out string errMsg)
