@@ -16,23 +16,13 @@ namespace MinoLix.Tests.Report
     /// it one with xvfb-run) and runs on an STA thread as a window's click would.
     /// </summary>
     [Collection("working folder")]
-    public class DesignCentreTests : IDisposable
+    public class DesignCentreTests : MinoLix.Tests.Base.WorkingFolderTest
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "designcentre-" + Guid.NewGuid().ToString("N"));
-        readonly string oldCwd = Environment.CurrentDirectory;
-
         public DesignCentreTests()
         {
-            Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "DBConfig.xml"), "<root><DBConnection><IsEncrypt>false</IsEncrypt>"
                 + "<ConnectionString>Data Source=127.0.0.1;Initial Catalog=CM;Connect Timeout=1</ConnectionString></DBConnection></root>");
             Environment.CurrentDirectory = dir;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = oldCwd;
-            Directory.Delete(dir, true);
         }
 
         [Fact]
