@@ -317,7 +317,7 @@ namespace MinoLix.Util.XmlCondition
         private void ValidateInput(EnumFieldDataType fieldDataType, EnumConditionType conditionType, string conditionValue)
         {
             //conditionType为Value时，检查数据类型是否正确
-            // A data type that is no TypeCode (UniversalEditBox, EMNotSchemaTable) has no type to test.
+            // A data type that is no TypeCode (UniversalEditBox, EMNotSchemaTable, UniqueIdentifier) has no type to test.
             if (conditionType == EnumConditionType.Value && Enum.IsDefined(typeof(TypeCode), (int)fieldDataType))
             {
                 try
