@@ -74,5 +74,15 @@ namespace MinoLix.Tests.Server075
             Assert.Equal("", dataXml);
             Assert.NotEqual("", errMsg);
         }
+
+        [Fact]
+        public void ChartDataSaveAnswersItsGuidAndTheDatabaseErrorItself()
+        {
+            var stat = server.Proxy(Your.Namespaces.Goes.Here.CoDataStatService.Create);
+            string guid, errMsg;
+            Assert.False(stat.SaveChartDataXml("<root><ListTableName>SupplyRelation</ListTableName></root>", out guid, out errMsg));
+            Assert.Equal(36, guid.Length);
+            Assert.StartsWith("Snix_Connect", errMsg);
+        }
     }
 }
