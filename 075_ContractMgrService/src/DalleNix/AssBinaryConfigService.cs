@@ -13,6 +13,7 @@ namespace DalleNix
     /// <summary>
     /// 资产管理二进制定制服务
     /// </summary>
+    [Service(Name = "AssBinaryConfigService", InvokerClass = typeof(AssBinaryConfigService_Invoker), ActivatorClass = typeof(AssBinaryConfigService_Activator))]
     public partial class AssBinaryConfigService : EMServerAppBase, IAssBinaryConfigService
     {
         public AssBinaryConfigService()

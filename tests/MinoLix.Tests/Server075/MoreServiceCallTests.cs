@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace MinoLix.Tests.Server075
@@ -73,6 +74,17 @@ namespace MinoLix.Tests.Server075
             Assert.False(reports.GetSchemas(1001, "动态运营", out dataXml, out errMsg));
             Assert.Equal("", dataXml);
             Assert.NotEqual("", errMsg);
+        }
+
+        [Fact]
+        public void AssetImportButtonsComeBackAsTheToolbarAndButtonTables()
+        {
+            var service = server.Proxy(DalleNix.CoAssBinaryConfigService.Create);
+            string dataXml, errMsg;
+            Assert.True(service.CreateAssBtn(24000309, out dataXml, out errMsg));
+            Assert.Equal("", errMsg);
+            System.Data.DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml);
+            Assert.Equal(new[] { "ListToolStrip", "ButtonList" }, ds.Tables.Cast<System.Data.DataTable>().Select(t => t.TableName));
         }
     }
 }
