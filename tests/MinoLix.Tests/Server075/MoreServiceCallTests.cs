@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace MinoLix.Tests.Server075
@@ -83,6 +84,17 @@ namespace MinoLix.Tests.Server075
             Assert.False(stat.SaveChartDataXml("<root><ListTableName>SupplyRelation</ListTableName></root>", out guid, out errMsg));
             Assert.Equal(36, guid.Length);
             Assert.StartsWith("Snix_Connect", errMsg);
+        }
+
+        [Fact]
+        public void AssetImportButtonsComeBackAsTheToolbarAndButtonTables()
+        {
+            var service = server.Proxy(DalleNix.CoAssBinaryConfigService.Create);
+            string dataXml, errMsg;
+            Assert.True(service.CreateAssBtn(24000309, out dataXml, out errMsg));
+            Assert.Equal("", errMsg);
+            System.Data.DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml);
+            Assert.Equal(new[] { "ListToolStrip", "ButtonList" }, ds.Tables.Cast<System.Data.DataTable>().Select(t => t.TableName));
         }
     }
 }
