@@ -15,7 +15,7 @@ using MinoLix.Util.Xml;
 /// Read-only grid of permissions, filtered by the displayFlag and searchKey request parameters,
 /// sized from the height and width parameters.
 /// </summary>
-public class ContractSoftWare_OtherModule_UserManager_PopedomShowPage : EMSessionPage, IRequiresSessionState
+public partial class ContractSoftWare_OtherModule_UserManager_PopedomShowPage : EMSessionPage, IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlGenericControl containerDiv;

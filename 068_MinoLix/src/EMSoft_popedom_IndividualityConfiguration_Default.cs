@@ -20,7 +20,7 @@ using MinoLix.Util.DS;
 /// numeric fields on save, then inserts or updates and refreshes the cached copy in application
 /// state.
 /// </summary>
-public class EMSoft_popedom_IndividualityConfiguration_Default : EMSessionPage, IRequiresSessionState
+public partial class EMSoft_popedom_IndividualityConfiguration_Default : EMSessionPage, IRequiresSessionState
     {
         protected System.Web.UI.HtmlControls.HtmlInputText CountOfLeaveMes;
         protected System.Web.UI.HtmlControls.HtmlInputText WorkAwokeCyc;

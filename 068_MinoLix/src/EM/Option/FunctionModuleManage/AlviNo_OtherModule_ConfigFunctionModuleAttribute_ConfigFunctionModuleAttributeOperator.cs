@@ -24,7 +24,7 @@ namespace EM.Option.FunctionModuleManage
 	/// <summary>
 	/// configFunctionModuleAttributeOperator 的摘要说明。
 	/// </summary>
-	public class AlviNo_OtherModule_ConfigFunctionModuleAttribute_ConfigFunctionModuleAttributeOperator : EMSessionPage
+	public partial class AlviNo_OtherModule_ConfigFunctionModuleAttribute_ConfigFunctionModuleAttributeOperator : EMSessionPage
 	{
         #region variables
         #region 页面使用的变量和控件

@@ -15,7 +15,7 @@ namespace EM.Member.memberservice.feedback
     /// <summary>
     /// editFeedBack 的摘要说明。
     /// </summary>
-    public class AlviNo_OtherModule_BussinessCooperation_OtherCooperation_FeedBack_EditFeedBackPage : EMSessionPage
+    public partial class AlviNo_OtherModule_BussinessCooperation_OtherCooperation_FeedBack_EditFeedBackPage : EMSessionPage
     {
         #region 页面定义的控件
         protected System.Web.UI.HtmlControls.HtmlInputHidden txtGUID;

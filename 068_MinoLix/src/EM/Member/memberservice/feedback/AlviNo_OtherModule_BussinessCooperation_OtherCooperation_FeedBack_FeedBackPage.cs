@@ -13,7 +13,7 @@ namespace EM.Member.memberservice.feedback
 	/// <summary>
 	/// feedback 的摘要说明。
 	/// </summary>
-	public class AlviNo_OtherModule_BussinessCooperation_OtherCooperation_FeedBack_FeedBackPage : EMSessionPage
+	public partial class AlviNo_OtherModule_BussinessCooperation_OtherCooperation_FeedBack_FeedBackPage : EMSessionPage
 	{
         #region Variables
         #region 页面控件

@@ -1,0 +1,3 @@
+public partial class ContractSoftWare_OtherModule_UserManager_PopedomShowPage
+{
+}

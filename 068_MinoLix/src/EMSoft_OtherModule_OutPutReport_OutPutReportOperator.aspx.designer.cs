@@ -1,0 +1,3 @@
+public partial class EMSoft_OtherModule_OutPutReport_OutPutReportOperator
+{
+}

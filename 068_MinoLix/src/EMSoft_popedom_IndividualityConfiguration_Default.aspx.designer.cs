@@ -1,0 +1,3 @@
+public partial class EMSoft_popedom_IndividualityConfiguration_Default
+{
+}

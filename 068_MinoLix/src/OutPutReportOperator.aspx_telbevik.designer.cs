@@ -1,0 +1,3 @@
+public partial class WebPage_OutPutReport_Telbevik
+{
+}
