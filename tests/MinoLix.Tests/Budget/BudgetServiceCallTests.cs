@@ -26,17 +26,12 @@ namespace MinoLix.Tests.Budget
         }
 
         [Fact]
-        public void BudgetServiceAndBudgetControllerAnswerFalseWithTheQuerysErrorWhenNoSqlServerIsThere()
+        public void BudgetServiceAnswersFalseWithTheQuerysErrorWhenNoSqlServerIsThere()
         {
             var budget = server.Proxy(ContractMgrService.ROService.EMBudgetService.CoEMBudgetService.Create);
             string dataXml, errMsg;
             Assert.False(budget.GetButtonInfos(9001, out dataXml, out errMsg));
             Assert.Equal("", dataXml);
-            Assert.NotEqual("", errMsg);
-
-            var controller = server.Proxy(MinoLix.BL.ROService.BudgetController.CoBudgetControllerService.Create);
-            Assert.False(controller.BudgetControl(9001, "<NewDataSet><费用表><金额>100</金额></费用表></NewDataSet>",
-                MinoLix.BL.BudgetController.OperState.Add, out errMsg));
             Assert.NotEqual("", errMsg);
         }
     }

@@ -533,99 +533,170 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
 
 
         #endregion
-        #region 服务端表格数据（GridAndRelationData）
-        /// <summary>
-        /// 获得数据地图表格数据：the page of the session's query, with its page count, key field and page size
-        /// </summary>
-        public DataSet GetGridData(string strGUId, int iCurrentPage, out int iPageCount, out string strKeyFieldName, out int iReader)
-        {
-            int iDataCount;
-            return this.GetGridData(strGUId, iCurrentPage, out iPageCount, out iDataCount, out strKeyFieldName, out iReader);
-        }
+        private int funCode = 0;
+        private IEMDataAccess dataAccessIntf { get { return DaoService; } } // 075's name (DataAccessBase) for the data access
 
         /// <summary>
-        /// 获得数据地图表格数据，并返回记录数；null when the session is not found
+        /// 获得数据地图表格数据
         /// </summary>
+        /// <param name="strGUId"></param>
+        /// <param name="iCurrentPage"></param>
+        /// <param name="iPageCount"></param>
+        /// <param name="strKeyFieldName"></param>
+        /// <param name="iReader"></param>
+        /// <returns></returns>
+        public DataSet GetGridData(string strGUId, int iCurrentPage, out int iPageCount, out string strKeyFieldName, out int iReader)
+        {
+            iPageCount = 0;
+            strKeyFieldName = string.Empty;
+            iReader = 10;
+            DataSet dataSet = null;
+            //查找该构件服务端配置实体
+            DataSet dsConfig = GetEMSession(strGUId);
+            if (DataSetUtil.IsEmptyRows(dsConfig))
+            {
+                iPageCount = 0;
+                strKeyFieldName = "";
+            }
+            else
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.LoadXml(dsConfig.Tables[0].Rows[0]["EMSessionXML"].ToString());
+                string strKeyField = XmlOperator.GetInnerText(xmlDoc, "KeyField");
+                strKeyFieldName = strKeyField;
+                this.funCode = int.Parse(XmlOperator.GetInnerText(xmlDoc, "FunCode"));
+                iReader = GetPageRecordNum(ref iCurrentPage, xmlDoc);
+                //创建含分类统计查询的sql语句
+                MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder oEMPopedomQueryBuilder = new MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder();
+                DataServer sev = new DataServer();
+                string sql = sev.GetCreateSearchSql(xmlDoc, oEMPopedomQueryBuilder);
+
+
+                paraList.Clear();
+                sev.GetParaList(paraList, oEMPopedomQueryBuilder); //处理参数
+
+                string sqlNoOrder = oEMPopedomQueryBuilder.StrOutSQLNoOrder;
+                int iCount = GetDataCount(paraList, sqlNoOrder);
+                iPageCount = GetPageCount(iCount, iReader);
+                dataSet = GetSelectedPageData(strKeyFieldName,iReader, iPageCount, iCurrentPage, sqlNoOrder, sql);
+
+
+            }
+
+            return dataSet;
+        }
+
+
+
+        /// <summary>
+        /// 获得数据地图表格数据
+        /// </summary>
+        /// <param name="strGUId"></param>
+        /// <param name="iCurrentPage"></param>
+        /// <param name="iPageCount"></param>
+        /// <param name="strKeyFieldName"></param>
+        /// <param name="iReader"></param>
+        /// <returns></returns>
         public DataSet GetGridData(string strGUId, int iCurrentPage, out int iPageCount, out int iDataCount, out string strKeyFieldName, out int iReader)
         {
             iPageCount = 0;
-            iDataCount = 0;
             strKeyFieldName = string.Empty;
             iReader = 10;
-            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
-            if (xmlDoc == null)
+            DataSet dataSet = null;
+            iDataCount = 0;
+            //查找该构件服务端配置实体
+            DataSet dsConfig = GetEMSession(strGUId);
+            if (DataSetUtil.IsEmptyRows(dsConfig))
             {
-                return null;
+                iPageCount = 0;
+                strKeyFieldName = "";
             }
-            strKeyFieldName = XmlOperator.GetInnerText(xmlDoc, "KeyField");
-            iReader = this.GetPageRecordNum(ref iCurrentPage, xmlDoc);
-            EMPopedomQueryBuilder builder = new EMPopedomQueryBuilder();
-            string sql = this.BuildSessionQuery(xmlDoc, builder);
-            iDataCount = this.GetDataCount(this.paraList, builder.StrOutSQLNoOrder);
-            iPageCount = this.GetPageCount(iDataCount, iReader);
-            return this.GetSelectedPageData(strKeyFieldName, iReader, iPageCount, iCurrentPage, builder.StrOutSQLNoOrder, sql);
+            else
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.LoadXml(dsConfig.Tables[0].Rows[0]["EMSessionXML"].ToString());
+                string strKeyField = XmlOperator.GetInnerText(xmlDoc, "KeyField");
+                strKeyFieldName = strKeyField;
+                iReader = GetPageRecordNum(ref iCurrentPage, xmlDoc);
+                //创建含分类统计查询的sql语句
+                MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder oEMPopedomQueryBuilder = new MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder();
+                DataServer sev = new DataServer();
+                string sql = sev.GetCreateSearchSql(xmlDoc, oEMPopedomQueryBuilder);
+
+                paraList.Clear();
+                sev.GetParaList(paraList, oEMPopedomQueryBuilder); //处理参数
+
+                string sqlNoOrder = oEMPopedomQueryBuilder.StrOutSQLNoOrder;
+                iDataCount = GetDataCount(paraList, sqlNoOrder);
+                iPageCount = GetPageCount(iDataCount, iReader);
+                dataSet = GetSelectedPageData(strKeyFieldName, iReader, iPageCount, iCurrentPage, sqlNoOrder, sql);
+
+
+            }
+
+            return dataSet;
         }
 
-        /// <summary>
-        /// 前TopCount条数据（活桌面）；null when the session is not found
-        /// </summary>
-        public DataSet GetTopGridData(string strGUId, int TopCount, out string strkeyFieldName)
+        public DataSet GetTopGridData(string strGUId,int TopCount, out string strkeyFieldName)
         {
+            DataSet ds = null;
+            DataSet dataSet = GetEMSession(strGUId);
             strkeyFieldName = "";
-            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
-            return xmlDoc == null ? null : this.GetGridData(xmlDoc.InnerXml, TopCount, out strkeyFieldName);
+            if (!DataSetUtil.IsEmptyRows(dataSet))
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.LoadXml(dataSet.Tables[0].Rows[0]["EMSessionXML"].ToString());
+                ds = GetGridData(xmlDoc.InnerXml, TopCount, out strkeyFieldName);
+            }
+            return ds;
         }
-
-        /// <summary>
-        /// 按查询配置XML取前TopCount条数据
-        /// </summary>
-        public DataSet GetGridData(string XmlConfig, int TopCount, out string strKeyFieldName)
+        #region
+        public DataSet GetGridData(string XmlConfig, int TopCount,out string strKeyFieldName)
         {
+            DataSet dataSet = null;
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.LoadXml(XmlConfig);
-            XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "top " + TopCount + " " + XmlOperator.GetInnerText(xmlDoc, "SearchFieldItem"));
-            strKeyFieldName = XmlOperator.GetInnerText(xmlDoc, "KeyField");
-            return DaoService.GetDBDataSet(this.BuildSessionQuery(xmlDoc, new EMPopedomQueryBuilder()), this.paraList);
+            string SearchFieldItem=XmlOperator.GetInnerText(xmlDoc, "SearchFieldItem");
+            XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "top " + TopCount + " " + SearchFieldItem);
+            string strKeyField = XmlOperator.GetInnerText(xmlDoc, "KeyField");
+            strKeyFieldName = strKeyField;
+            MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder oEMPopedomQueryBuilder = new MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder();
+            DataServer sev = new DataServer();
+            string sql = sev.GetCreateSearchSql(xmlDoc, oEMPopedomQueryBuilder);
+            paraList.Clear();
+            sev.GetParaList(paraList, oEMPopedomQueryBuilder); //处理参数
+            dataSet=dataAccessIntf.GetDBDataSet(sql, paraList);
+            
+            return dataSet;
         }
+        #endregion
 
-        /// <summary>
-        /// 会话查询的全部字段数据；null when the session is not found
-        /// </summary>
+        #region
         public DataSet GetGridData(string strGUId)
         {
-            XmlDocument xmlDoc = this.GetEMSessionXml(strGUId);
-            if (xmlDoc == null)
+            DataSet dataSet = null;
+            //查找该构件服务端配置实体
+            DataSet dsConfig = GetEMSession(strGUId);
+            if (!DataSetUtil.IsEmptyRows(dsConfig))
             {
-                return null;
-            }
-            XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "*");
-            return DaoService.GetDBDataSet(this.BuildSessionQuery(xmlDoc, new EMPopedomQueryBuilder()), this.paraList);
-        }
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.LoadXml(dsConfig.Tables[0].Rows[0]["EMSessionXML"].ToString());
+                XmlOperator.ModifyNodeText(xmlDoc, "SearchFieldItem", "*");
+                MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder oEMPopedomQueryBuilder = new MinoLix.EMPopedomQueryBuilderLib.EMPopedomQueryBuilder();
+                DataServer sev = new DataServer();
+                string sql = sev.GetCreateSearchSql(xmlDoc, oEMPopedomQueryBuilder);
+                paraList.Clear();
+                sev.GetParaList(paraList, oEMPopedomQueryBuilder); //处理参数
+                dataSet = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-        private XmlDocument GetEMSessionXml(string strGUId)
-        {
-            DataSet dsConfig = this.GetEMSession(strGUId);
-            if (DataSetUtil.IsEmptyRows(dsConfig))
-            {
-                return null;
             }
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.XmlResolver = null;
-            xmlDoc.LoadXml(dsConfig.Tables[0].Rows[0]["EMSessionXML"].ToString());
-            return xmlDoc;
-        }
-
-        /// <summary>
-        /// The server's search SQL for the session XML (DataServer), its parameters put in paraList
-        /// </summary>
-        private string BuildSessionQuery(XmlDocument xmlDoc, EMPopedomQueryBuilder builder)
-        {
-            DataServer server = new DataServer();
-            string sql = server.GetCreateSearchSql(xmlDoc, builder);
-            this.paraList.Clear();
-            server.GetParaList(this.paraList, builder);
-            return sql;
+         
+            return dataSet;
         }
         #endregion
         #endregion
