@@ -8,22 +8,12 @@ namespace MinoLix.DataBaseClient
     public static class ZALMETECFactory
     {
         /// <summary>
-        /// The data access CreateInstance hands out in place of a database's, when set. Nothing in
-        /// the program sets it: the tests do, standing their double in for SQL Server.
-        /// </summary>
-        private static IEMDataAccess standIn;
-
-        /// <summary>
         /// 创建EMDataAccess实例
         /// </summary>
         /// <param name="enumDBType">数据启库的枚举</param>
         /// <returns>EMDataAccess的实例</returns>
         public static IEMDataAccess CreateInstance(EnumDBType enumDBType)
         {
-            if (standIn != null)
-            {
-                return standIn;
-            }
             // Oracle, MySql, DB2 and unknown values all fall through and get this SQL Server
             // instance.
             IEMDataAccess myReturnValue=new EMSQLDataAccess();

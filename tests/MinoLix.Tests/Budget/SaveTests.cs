@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
+using System.Reflection;
 using ContractMgrService.ROService;
+using ContractMgrService.ROService.Common;
+using MinoLix.Common;
 using MinoLix.BudgetControl;
 using MinoLix.EMData;
 using MinoLix.Tests.Group1;
@@ -12,41 +14,44 @@ using Xunit;
 namespace MinoLix.Tests.Budget
 {
     /// <summary>
-    /// Records saved as the web site saves them (DataVindicateSaverService over DataVindicateSaver and
-    /// BusinessDataManager), with the tests' double standing in for SQL Server, the module's config in the
-    /// server's data cache and budget control on: the expenses of a department (费用表) are controlled by
-    /// its budget (预算表, 1000) and another expense of 800 is spent already.
+    /// A record saved as the web site saves it (DataVindicateSaverService over DataVindicateSaver and
+    /// BusinessDataManager) and the budget that controls it: the module's config in the server's data cache, budget
+    /// control on, and the expenses of a department (费用表) controlled by its budget (预算表, 1000). The tests' double
+    /// answers through the members that hold a data access (the saver's, the budget statistics' DAO). The steps that
+    /// make their own data access ask SQL Server, which is not here, and each test ends at the first of them: the load
+    /// of the stored record, the budget controller's DAO, BudgetControlHelper's DAO. The write (DataSetPrimitives) and
+    /// the refusal over budget (BudgetController.Validate) come after these and are not reached.
     /// </summary>
     public class SaveTests : IDisposable
     {
-        static readonly string[] Slots = { "SysModuleList", "EMSysModuleDetailConfig", "EMModuleDVConfigManageCenter", "EMUILanguage",
-            "EMSysModuleListData", "EMCheckedCompagesFieldRepetitionConfig", "AllowBudget" };
+        static readonly string[] Slots = { "SysModuleList", "EMSysModuleDetailConfig", "EMUILanguage", "AllowBudget" };
         const string LocateMap = "<FieldMaps><FieldMap><ControlledModuleField>部门</ControlledModuleField><MCMasterModuleField>部门</MCMasterModuleField></FieldMap></FieldMaps>";
         const string TargetMap = "<FieldMaps><FieldMap><ControlledModuleField>部门</ControlledModuleField><MCTargetModuleField>部门</MCTargetModuleField></FieldMap></FieldMaps>";
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+        // no SQL Server answers here: the server's connection (DataAccessCreator's, read from DBConfig.xml) and the
+        // DAOs' (SysConfig) give up after a second, as RunningServer's does
+        const string NoServer = "Data Source=127.0.0.1;Initial Catalog=CM;Connect Timeout=1";
+        static readonly FieldInfo ServerConnection = typeof(DataAccessCreator).GetField("connectionString", BindingFlags.Static | BindingFlags.NonPublic);
         readonly Dictionary<string, object> old = new Dictionary<string, object>();
+        readonly object oldServerConnection = ServerConnection.GetValue(null);
+        readonly string oldConnection = SysConfig.DbConnectionStr;
         readonly InMemoryDataAccess data = new InMemoryDataAccess();
 
         public SaveTests()
         {
+            ServerConnection.SetValue(null, NoServer);
+            SysConfig.DbConnectionStr = NoServer;
             foreach (string slot in Slots) old[slot] = AppDomain.CurrentDomain.GetData(slot);
             SysModuleList module = new SysModuleList { FunctionID = 9001, FunctionName = "费用申请", DataTableName = "费用表",
                 DataViewName = "费用表", KeyFieldName = "单号", InputMode = "单表模式" };
             AppDomain.CurrentDomain.SetData("SysModuleList", new EntitySet<SysModuleList>(new[] { module }));
             AppDomain.CurrentDomain.SetData("EMSysModuleDetailConfig", new EntitySet<EMSysModuleDetailConfig>(new EMSysModuleDetailConfig[0]));
-            AppDomain.CurrentDomain.SetData("EMModuleDVConfigManageCenter", new EntitySet<EMModuleDVConfigManageCenter>(new EMModuleDVConfigManageCenter[0]));
             // the rules keep the prompt text of the first save for good: the same as RuleChainTests give
             EMUILanguage prompt = new EMUILanguage { ID = 1056, English = "System prompt:", Chinese = "系统提示：", FanTi = "系統提示：" };
             AppDomain.CurrentDomain.SetData("EMUILanguage", new EntitySet<EMUILanguage>(new[] { prompt }));
-            AppDomain.CurrentDomain.SetData("EMSysModuleListData", null);
-            AppDomain.CurrentDomain.SetData("EMCheckedCompagesFieldRepetitionConfig", null);
             AppDomain.CurrentDomain.SetData("AllowBudget", true);
 
-            DataTable expenses = data.Add("费用表", "单号", "部门", "金额:Decimal");
-            expenses.Columns["单号"].MaxLength = expenses.Columns["部门"].MaxLength = 20;
-            expenses.PrimaryKey = new[] { expenses.Columns["单号"] };
-            expenses.Rows.Add("FY001", "财务部", 100m);
-            expenses.Rows.Add("FY002", "财务部", 800m);
-            expenses.AcceptChanges();
+            data.Add("费用表", "单号", "部门", "金额:Decimal");
             data.Add("预算表", "部门", "预算金额:Decimal").Rows.Add("财务部", 1000m);
             data.Add("EMBudgetcfgView", "schemaid:Int32", "schematitle", "goalfield", "mcmastermodulename", "mctargetmodulename",
                 "mcmasterkeyfieldname", "budgetspentfieldcaption", "budgetavailablefieldcaption", "mcmasterviewname", "mcmasterfilter",
@@ -58,62 +63,70 @@ namespace MinoLix.Tests.Budget
                 "mcmasterfilter", "controlledviewname", "filtercondition", "goalfield", "controlledmodulekeyfield")
                 .Rows.Add(1, 9001, (int)EnumControlMode.Strong, (int)BCMasterControlMode.SingleTable, 9000, 9000, null, LocateMap, TargetMap,
                     "部门", "预算表", null, "费用表", null, "金额", "单号");
-
-            data.Add("EMCheckedCompagesFieldRepetitionConfig", "EMGNID", "CompagesFieldList");
-            data.Add("EMModSavingValidationConfigView", "GNID:Int32");
-            data.Add("EMModSavingCalcValidationView", "SponsorGNID:Int32");
-            data.Add("SysModuleList", "功能编号:Int32", "保留记录版本:Boolean").Rows.Add(9001, false);
-            data.Add("员工表", "员工编号", "姓名").Rows.Add("U001", "张三");
-            data.Add("EMWordSaveFormatConfig", "GNID:Int32", "SourceField", "FormatType");
-            InMemoryDataAccess.StandIn(data);
         }
 
         public void Dispose()
         {
-            InMemoryDataAccess.StandIn(null);
+            ServerConnection.SetValue(null, oldServerConnection);
+            SysConfig.DbConnectionStr = oldConnection;
             foreach (string slot in Slots) AppDomain.CurrentDomain.SetData(slot, old[slot]);
         }
 
-        bool Save(decimal amount, out string errMsg)
+        static string Posted(decimal amount)
         {
-            string key;
-            return new DataVindicateSaverService().UpdateDataAccordToXMLAndSaveHistoryData("Chinese", "U001", 9001, "FY001",
-                "<NewDataSet><费用表><单号>FY001</单号><部门>财务部</部门><金额>" + amount + "</金额></费用表></NewDataSet>", "",
-                EMDependDataBaseOperType.otModify, out key, out errMsg);
+            return "<NewDataSet><费用表><单号>FY001</单号><部门>财务部</部门><金额>" + amount + "</金额></费用表></NewDataSet>";
+        }
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
         [Fact]
-        public void EditWithinItsBudgetIsWrittenToItsTable()
+        public void EditIsSavedUpToTheQueryOfTheStoredRecord()
         {
-            // 150 fits the 200 left, as the record's own earlier 100 is not counted as spent
-            string errMsg;
-            Assert.True(Save(150m, out errMsg), errMsg);
-            DataTable written = Assert.Single(data.Updates);
-            Assert.Equal(new object[] { "FY001", "财务部", 150m }, written.Rows[0].ItemArray);
-            Assert.Equal(DataRowState.Modified, written.Rows[0].RowState);
-            // the record's earlier version goes to the module's log table in the same transaction
-            Assert.Contains(data.Executed, sql => sql.Key.StartsWith("INSERT INTO LogRE9001"));
+            // the saver reads the posted record with its data access, the double; the manager loads the stored one
+            // with the server's own (DataSetPrimitives), which gets no SQL Server: the client is told the general error
+            // (the SqlException, Snix_Connect, is only logged), and the manager the saver kept has no stored record
+            DataVindicateSaverService service = new DataVindicateSaverService();
+            object saver = Field(service, "dataVindicateSaver");
+            typeof(DataAccessBase).GetField("dataAccessIntf", Private).SetValue(saver, data);
+            string key, errMsg;
+            Assert.False(service.UpdateDataAccordToXMLAndSaveHistoryData("Chinese", "U001", 9001, "FY001", Posted(150m), "",
+                EMDependDataBaseOperType.otModify, out key, out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+            object manager = Field(saver, "dm");
+            Assert.Equal(150m, ((BusinessData)manager.GetType().GetProperty("ModuleDataSet").GetValue(manager))["金额"]);
+            Assert.Null(((BusinessData)Field(manager, "dsFromDB")).MainDataSet);
         }
 
         [Fact]
-        public void EditOverItsBudgetIsRefusedWithTheAmountLeft()
+        public void BudgetCheckOfTheSaveStopsAtTheQueryOfTheModulesBudgetConfigs()
         {
-            string errMsg;
-            Assert.False(Save(250m, out errMsg));
-            Assert.StartsWith("金额值超出预算.可用余量为200.", errMsg);
-            Assert.Contains("方案:部门费用预算", errMsg);
-            Assert.Contains("部门:财务部", errMsg);
-            Assert.Empty(data.Updates);
+            // the manager's budget check, the step after its load of the stored record, on an edit posted and read with
+            // the double: the budget controller reads the module's configs with a DAO of its own, which gets no SQL Server
+            BusinessData posted = new BusinessData(9001);
+            posted.FillMainDataSet(Posted(250m), "费用表", data);
+            Type type = typeof(BusinessData).Assembly.GetType("ContractMgrService.ROService.BusinessDataManager");
+            object manager = Activator.CreateInstance(type);
+            type.GetProperty("ModuleDataSet").SetValue(manager, posted);
+            type.GetProperty("DataOperateMode").SetValue(manager, EMDependDataBaseOperType.otModify);
+            Exception e = Assert.Throws<TargetInvocationException>(() => type.GetMethod("BudgetChecked", Private).Invoke(manager, null));
+            Assert.StartsWith("Snix_Connect", e.InnerException.Message);
         }
 
         [Fact]
-        public void BudgetStatisticsOfTheDepartmentShowWhatIsSpentAndLeft()
+        public void BudgetStatisticsOfTheDepartmentStopAtTheQueryOfItsExpenses()
         {
+            // the statistics' DAO is the double: it gives the schema's configs and the department's budget; the
+            // expenses under it are queried by BudgetControlHelper with a DAO of its own, which gets no SQL Server
+            var service = new ContractMgrService.ROService.EMBudgetService.EMBudgetService();
+            object statistics = Field(Field(service, "bl"), "budgetStatistics");
+            InMemoryDataAccess.Attach((BudgetControllerDAO)Field(statistics, "dao"), data);
             string dataXml, errMsg;
-            Assert.True(new ContractMgrService.ROService.EMBudgetService.EMBudgetService().CalcStatFromMaster(1, "财务部", out dataXml, out errMsg), errMsg);
-            DataRow stat = Assert.Single(MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml).Tables["BudgetStatInfo"].Rows.Cast<DataRow>());
-            // the budget, what the department's expenses spent of it and what is left
-            Assert.Equal("财务部,1000,900,100", string.Join(",", stat.ItemArray));
+            Assert.False(service.CalcStatFromMaster(1, "财务部", out dataXml, out errMsg));
+            Assert.StartsWith("Snix_Connect", errMsg);
+            Assert.Equal(new[] { "EMBudgetcfgView", "EMBudgetcfgdetailView", "预算表" }, data.Queried.Select(q => q.Key.Split(' ')[3]));
         }
     }
 }

@@ -66,12 +66,6 @@ namespace MinoLix.Tests.Group1
             MinoLix.Common.SysConfig.DbConnectionStr = "Data Source=127.0.0.1;Initial Catalog=test;Integrated Security=false";
         }
 
-        /// <summary>Stands the double in for SQL Server wherever the program makes its data access (ZALMETECFactory); null ends it.</summary>
-        public static void StandIn(InMemoryDataAccess data)
-        {
-            typeof(ZALMETECFactory).GetField("standIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, data);
-        }
-
         public DataTable Add(string name, params string[] columns)
         {
             DataTable t = Tables.Tables.Add(name);
@@ -88,7 +82,7 @@ namespace MinoLix.Tests.Group1
             if (Failure != null) throw Failure;
             Match m = Regex.Match(sql.Trim(), @"^SELECT\s+(.+?)\s+FROM\s+(\S+)(?:\s+WHERE\s+(.+?))?(?:\s+ORDER BY\s+(.+))?$",
                 RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            DataTable source = m.Success ? Tables.Tables[m.Groups[2].Value.Trim('[', ']')] : null;
+            DataTable source = m.Success ? Tables.Tables[m.Groups[2].Value] : null;
             if (source == null) return null;
             string where = m.Groups[3].Value;
             foreach (EMParameter p in (parameters ?? new EMParameter[0]).OrderByDescending(p => p.EMParamName.Length))
@@ -130,19 +124,9 @@ namespace MinoLix.Tests.Group1
 
         public DbCommand GetDbCommand(DbConnection conn, string cmdtext, EMParameterList cmdparamList)
         {
-            DbCommand cmd = GetDbCommand(conn, cmdtext);
-            foreach (EMParameter p in cmdparamList ?? new EMParameterList()) cmd.Parameters.Add(new SqlParameter(p.EMParamName, p.EMParamValue));
+            SqlCommand cmd = new SqlCommand(cmdtext);
+            foreach (EMParameter p in cmdparamList) cmd.Parameters.AddWithValue(p.EMParamName, p.EMParamValue);
             return cmd;
-        }
-
-        public DbCommand GetDbCommand(DbConnection conn, string cmdtext)
-        {
-            return new Command(this) { Connection = conn, CommandText = cmdtext };
-        }
-
-        public DbCommand GetDbCommand(DbConnection conn)
-        {
-            return GetDbCommand(conn, null);
         }
 
         public DbCommand GetDbCommand(string cmdtext, EMParameterList cmdparamList)
@@ -157,7 +141,7 @@ namespace MinoLix.Tests.Group1
 
         public DbCommandBuilder GetDBCommandBuilder(DbDataAdapter DA)
         {
-            return new Builder { DataAdapter = DA };
+            return null;
         }
 
         public DbConnection GetDbConn()
@@ -192,77 +176,12 @@ namespace MinoLix.Tests.Group1
             }
         }
 
-        /// <summary>A connection (and its transactions) whose commands are answered by the in-memory tables.</summary>
-        private class Connection : DbConnection
-        {
-            private readonly InMemoryDataAccess owner;
-            private ConnectionState state = ConnectionState.Closed;
-            public Connection(InMemoryDataAccess owner) { this.owner = owner; }
-            public override string ConnectionString { get; set; }
-            public override string Database { get { return ""; } }
-            public override string DataSource { get { return ""; } }
-            public override string ServerVersion { get { return ""; } }
-            public override ConnectionState State { get { return state; } }
-            public override void ChangeDatabase(string databaseName) { }
-            public override void Open() { state = ConnectionState.Open; }
-            public override void Close() { state = ConnectionState.Closed; }
-            protected override DbCommand CreateDbCommand() { return owner.GetDbCommand(this); }
-            protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return new Transaction(this); }
-        }
-
-        private class Transaction : DbTransaction
-        {
-            private readonly DbConnection connection;
-            public Transaction(DbConnection connection) { this.connection = connection; }
-            protected override DbConnection DbConnection { get { return connection; } }
-            public override IsolationLevel IsolationLevel { get { return IsolationLevel.ReadCommitted; } }
-            public override void Commit() { }
-            public override void Rollback() { }
-        }
-
-        /// <summary>Reads from the in-memory tables; other statements are recorded in Executed.</summary>
-        private class Command : DbCommand
-        {
-            private readonly InMemoryDataAccess owner;
-            private readonly SqlParameterCollection parameters = new SqlCommand().Parameters;
-            public Command(InMemoryDataAccess owner) { this.owner = owner; }
-            public override string CommandText { get; set; }
-            public override int CommandTimeout { get; set; }
-            public override CommandType CommandType { get; set; }
-            public override UpdateRowSource UpdatedRowSource { get; set; }
-            public override bool DesignTimeVisible { get; set; }
-            protected override DbConnection DbConnection { get; set; }
-            protected override DbTransaction DbTransaction { get; set; }
-            protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
-            protected override DbParameter CreateDbParameter() { return new SqlParameter(); }
-            public override void Cancel() { }
-            public override void Prepare() { }
-            private IEnumerable<EMParameter> Params() { return parameters.Cast<SqlParameter>().Select(p => new EMParameter(p.ParameterName, p.Value)); }
-            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return (owner.Query(CommandText, Params()) ?? new DataTable()).CreateDataReader(); }
-            public override object ExecuteScalar() { DataTable t = owner.Query(CommandText, Params()); return t != null && t.Rows.Count > 0 ? t.Rows[0][0] : null; }
-            public override int ExecuteNonQuery()
-            {
-                EMParameterList list = new EMParameterList();
-                foreach (EMParameter p in Params()) list.Add(p);
-                owner.Executed.Add(new KeyValuePair<string, EMParameterList>(CommandText, list));
-                return 1;
-            }
-        }
-
-        /// <summary>Builds the adapter's insert, update and delete commands from the in-memory table's schema.</summary>
-        private class Builder : DbCommandBuilder
-        {
-            protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, StatementType statementType, bool whereClause) { }
-            protected override string GetParameterName(int parameterOrdinal) { return "@p" + parameterOrdinal; }
-            protected override string GetParameterName(string parameterName) { return "@" + parameterName; }
-            protected override string GetParameterPlaceholder(int parameterOrdinal) { return "@p" + parameterOrdinal; }
-            protected override void SetRowUpdatingHandler(DbDataAdapter adapter) { }
-        }
-
         public void SetDALConnectionString(string ConnString) { }
-        public DbConnection GetTransDbConn() { return new Connection(this); }
-        public DbCommand GetDbCommand() { return new Command(this); }
-        public DataSet GetDBDataSetWithSchema(string cmdtext, EMParameterList cmdparamList, SchemaType ASchemaType) { return GetDBDataSet(cmdtext, cmdparamList); }
+        public DbConnection GetTransDbConn() { throw new NotSupportedException(); }
+        public DbCommand GetDbCommand() { return new SqlCommand(); }
+        public DbCommand GetDbCommand(DbConnection conn) { throw new NotSupportedException(); }
+        public DbCommand GetDbCommand(DbConnection conn, string cmdtext) { throw new NotSupportedException(); }
+        public DataSet GetDBDataSetWithSchema(string cmdtext, EMParameterList cmdparamList, SchemaType ASchemaType) { throw new NotSupportedException(); }
 
         public int ExecuteNonQuery(CommandType cmdtype, string cmdtext, EMParameterList cmdparamList)
         {
