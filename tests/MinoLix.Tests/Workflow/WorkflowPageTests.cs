@@ -65,6 +65,22 @@ namespace MinoLix.Tests.Workflow
         }
 
         [Fact]
+        public void WorkflowHandlersRoutedThroughTheFactoryTakeTheirParametersFromXmlParam()
+        {
+            // SoaHttpHandlerFactory fills Context.Items from XmlParam before the handler (or the page it transfers to) reads it
+            string user = Base64("u7");
+            string xmlParam = Uri.EscapeDataString(Base64("<P><UserID>" + user + "</UserID><GNID>" + Base64("101") + "</GNID><PKInfo>"
+                + Base64("k1") + "</PKInfo><PrincipalID>" + user + "</PrincipalID><PostID>" + Base64("p1") + "</PostID></P>"));
+            Assert.Matches("<input[^>]*id=\"SourceIDHid\"[^>]*value=\"k1\"", site.Open("WorkFlowHistoryHandler.ashx?XmlParam=" + xmlParam));
+            Assert.Contains("WorkFlowRemEngine_Proxy.DeleteAppMoot",
+                site.Open("DelAppMootHandler.ashx?XmlParam=" + xmlParam, "r1", HttpStatusCode.InternalServerError));
+            Assert.Contains("WorkFlowRemEngine_Proxy.AddExpertMindRec", site.Open("ChooseExpertMindEmpHandler.ashx?XmlParam=" + xmlParam,
+                "<R><UserIdList>u8</UserIdList><TimeSpan>2</TimeSpan></R>", HttpStatusCode.InternalServerError));
+            Assert.Contains("WorkFlowRemAssistant_Proxy.GetWorkFlowOperateState", site.Open("RemindDeleteHandler.ashx?mainName=insertAlert&XmlParam="
+                + xmlParam, null, HttpStatusCode.InternalServerError));
+        }
+
+        [Fact]
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
             // ContidionSoaWorkFlow: the workflow pages run in the non-SOA setting, whose messages go to PromptInfo.aspx
