@@ -21,6 +21,14 @@ namespace MinoLix.Tests.Workflow
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
+        // a workflow step's parameters as WFUrlParamTransition reads them (user u7, function 101, record k1), escaped for a URL
+        static string WorkflowXmlParam()
+        {
+            string user = Base64("u7");
+            return Uri.EscapeDataString(Base64("<root><UserID>" + user + "</UserID><GNID>" + Base64("101") + "</GNID><PKInfo>"
+                + Base64("k1") + "</PKInfo><PrincipalID>" + user + "</PrincipalID><PostID>" + Base64("p1") + "</PostID></root>"));
+        }
+
         [Fact]
         public void MindTemplatePageTakesTheUserFromItsXmlParam()
         {
@@ -42,15 +50,12 @@ namespace MinoLix.Tests.Workflow
                 site.Open("WorkFlow/WorkFlowConfig/EditFlowStep.aspx?userID=u7&workFlowID=3&flowStepID=2", null, HttpStatusCode.InternalServerError));
 
             // the execute handler gets its parameters from XmlParam through SoaHttpHandlerFactory, then asks the state
-            string user = Base64("u7");
-            string xmlParam = Base64("<root><UserID>" + user + "</UserID><GNID>" + Base64("101") + "</GNID><PKInfo>"
-                + Base64("k1") + "</PKInfo><PrincipalID>" + user + "</PrincipalID><PostID>" + Base64("p1") + "</PostID></root>");
             Assert.Contains("WorkFlowRemAssistant_Proxy.GetWorkFlowOperateState",
-                site.Open("WorkFlowExecuteHandler.ashx?XmlParam=" + Uri.EscapeDataString(xmlParam), null, HttpStatusCode.InternalServerError));
+                site.Open("WorkFlowExecuteHandler.ashx?XmlParam=" + WorkflowXmlParam(), null, HttpStatusCode.InternalServerError));
 
             // the launch handler reads the data's approval records first
             Assert.Contains("WorkFlowAssistantDAO.RetrieveSimpleApproveRecord", site.Open("WorkFlowLaunchHandler.ashx?GNID=101&PKInfo="
-                + Uri.EscapeDataString(Base64("k1")) + "&UserID=" + Uri.EscapeDataString(user) + "&PostID=&PrincipalID=&FirstUserID=",
+                + Uri.EscapeDataString(Base64("k1")) + "&UserID=" + Uri.EscapeDataString(Base64("u7")) + "&PostID=&PrincipalID=&FirstUserID=",
                 null, HttpStatusCode.InternalServerError));
 
             // the module's workflow settings page reads the session first
@@ -68,9 +73,7 @@ namespace MinoLix.Tests.Workflow
         public void WorkflowHandlersRoutedThroughTheFactoryTakeTheirParametersFromXmlParam()
         {
             // SoaHttpHandlerFactory fills Context.Items from XmlParam before the handler (or the page it transfers to) reads it
-            string user = Base64("u7");
-            string xmlParam = Uri.EscapeDataString(Base64("<P><UserID>" + user + "</UserID><GNID>" + Base64("101") + "</GNID><PKInfo>"
-                + Base64("k1") + "</PKInfo><PrincipalID>" + user + "</PrincipalID><PostID>" + Base64("p1") + "</PostID></P>"));
+            string xmlParam = WorkflowXmlParam();
             Assert.Matches("<input[^>]*id=\"SourceIDHid\"[^>]*value=\"k1\"", site.Open("WorkFlowHistoryHandler.ashx?XmlParam=" + xmlParam));
             Assert.Contains("WorkFlowRemEngine_Proxy.DeleteAppMoot",
                 site.Open("DelAppMootHandler.ashx?XmlParam=" + xmlParam, "r1", HttpStatusCode.InternalServerError));
