@@ -1,6 +1,6 @@
 public partial class AlviNo_OtherModule_CompanyInformation_CompanyInformationOperator
 {
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl save;
+    protected global::System.Web.UI.HtmlControls.HtmlButton save;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtAddress;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtBlankID;
     protected global::System.Web.UI.HtmlControls.HtmlInputText txtCName;

@@ -5,6 +5,7 @@
 <form id="form1" runat="server">
 <input type="hidden" id="txtOld" runat="server" />
 <input type="hidden" id="txtNew" runat="server" />
+<asp:Button ID="enterCmd" runat="server" OnClick="Modify" />
 </form>
 </body>
 </html>

@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div id="save" runat="server"></div>
+<button id="save" runat="server" onserverclick="SaveCompanyInfo"></button>
 <input type="text" id="txtAddress" runat="server" />
 <input type="text" id="txtBlankID" runat="server" />
 <input type="text" id="txtCity" runat="server" />

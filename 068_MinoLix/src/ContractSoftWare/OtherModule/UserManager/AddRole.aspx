@@ -4,6 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="roleNameTxt" runat="server" />
+<asp:Button ID="enterCmd" runat="server" OnClick="Add" />
 </form>
 </body>
 </html>

@@ -8,6 +8,8 @@
 <input type="hidden" id="loginPasswordTxt" runat="server" />
 <input type="hidden" id="userIDTxt" runat="server" />
 <input type="hidden" id="userNameTxt" runat="server" />
+<asp:Button ID="saveAndCloseCmd" runat="server" OnClick="SaveAndClose" />
+<asp:Button ID="saveAndAddCmd" runat="server" OnClick="SaveAndAdd" />
 </form>
 </body>
 </html>

@@ -6,8 +6,8 @@
 <input type="text" id="userIDTxt" runat="server" />
 <input type="text" id="userNameTxt" runat="server" />
 <asp:TextBox ID="loginNameTxt" runat="server" />
-<button id="reSetCmd" runat="server"></button>
-<button id="saveCmd" runat="server"></button>
+<button id="reSetCmd" runat="server" onserverclick="ReSet"></button>
+<button id="saveCmd" runat="server" onserverclick="Save"></button>
 </form>
 </body>
 </html>
