@@ -11,5 +11,6 @@
 <div id="dvbtnremove" runat="server"></div>
 <asp:Label ID="LabGridShowField" runat="server" />
 </form>
+<select><%= optionHtml %></select>
 </body>
 </html>

@@ -24,5 +24,6 @@
 <input type="hidden" id="txtTreeMode" runat="server" />
 <input type="hidden" id="txtUserCode" runat="server" />
 </form>
+<div><%= systemInfoBox %></div>
 </body>
 </html>

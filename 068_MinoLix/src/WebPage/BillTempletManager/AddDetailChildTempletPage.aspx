@@ -9,5 +9,6 @@
 <input type="hidden" id="ThisType" runat="server" />
 <input type="text" id="txtGUID" runat="server" />
 </form>
+<div><%= ChildTableControl %></div>
 </body>
 </html>

@@ -7,5 +7,6 @@
 <input type="hidden" id="hidTemplateId" runat="server" />
 <select id="selectedItemID" runat="server"></select>
 </form>
+<ul><%= ItemString %></ul>
 </body>
 </html>

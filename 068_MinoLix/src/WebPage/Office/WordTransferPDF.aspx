@@ -10,5 +10,6 @@
 <input type="hidden" id="hiddUserId" runat="server" />
 <input type="hidden" id="hiddkeyFieldValue" runat="server" />
 </form>
+<iframe src="<%= URL %>"></iframe>
 </body>
 </html>

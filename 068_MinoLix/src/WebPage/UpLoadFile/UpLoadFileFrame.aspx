@@ -4,5 +4,6 @@
 <body>
 <form id="form1" runat="server">
 </form>
+<div><%= RadioBtnHtml %></div>
 </body>
 </html>

@@ -6,5 +6,6 @@
 <input type="hidden" id="HidGUID" runat="server" />
 <asp:TreeView ID="SysModeListTree" runat="server" />
 </form>
+<select><%= strPostNameSel %></select>
 </body>
 </html>

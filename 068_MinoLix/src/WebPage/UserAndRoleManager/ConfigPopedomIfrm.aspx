@@ -7,5 +7,6 @@
 <input type="hidden" id="HidGUID" runat="server" />
 <input type="hidden" id="HidPostID" runat="server" />
 </form>
+<div><%= ShowHtml %></div>
 </body>
 </html>
