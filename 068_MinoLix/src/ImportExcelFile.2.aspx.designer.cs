@@ -7,7 +7,7 @@ public partial class ContractSoftWare_DataVindicator_ImportExcelFile
     protected global::System.Web.UI.WebControls.Label lablasttitle;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl tdSave;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl tdClose;
-    protected global::System.Web.UI.HtmlControls.HtmlInputHidden UploadExcelBtn;
+    protected global::System.Web.UI.HtmlControls.HtmlInputButton UploadExcelBtn;
     protected global::System.Web.UI.WebControls.FileUpload ExcelUpload;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden ExcelFileName;
     protected global::System.Web.UI.WebControls.Label ErrLable;

@@ -9,5 +9,5 @@ public partial class WebPage_DataStatisticor_OneSeriesChart
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtSearchYear;
     protected global::System.Web.UI.WebControls.TextBox hideGrapType;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl EmGridDiv;
-    protected global::System.Web.UI.WebControls.TextBox btnSearch;
+    protected global::System.Web.UI.WebControls.Button btnSearch;
 }

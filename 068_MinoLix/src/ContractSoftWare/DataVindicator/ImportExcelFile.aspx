@@ -9,7 +9,7 @@
 <asp:Label ID="lablasttitle" runat="server" />
 <div id="tdSave" runat="server"></div>
 <div id="tdClose" runat="server"></div>
-<input type="hidden" id="UploadExcelBtn" runat="server" />
+<input type="button" id="UploadExcelBtn" runat="server" onserverclick="UploadExcelBtn_ServerClick" />
 <asp:FileUpload ID="ExcelUpload" runat="server" />
 <input type="hidden" id="ExcelFileName" runat="server" />
 <asp:Label ID="ErrLable" runat="server" />

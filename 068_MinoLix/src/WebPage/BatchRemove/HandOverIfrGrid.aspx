@@ -3,7 +3,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<asp:GridView ID="GridView1" runat="server" />
+<asp:GridView ID="GridView1" runat="server" AllowPaging="true" OnPageIndexChanging="GridView1_PageIndexChanging" />
 </form>
 </body>
 </html>

@@ -4,6 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <input type="hidden" id="txtreturndate" runat="server" />
+<asp:Button ID="btnSave" runat="server" OnClick="UpdateContractReturnDate" />
 </form>
 </body>
 </html>

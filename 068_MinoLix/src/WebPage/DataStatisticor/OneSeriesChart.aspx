@@ -12,7 +12,7 @@
 <input type="hidden" id="txtSearchYear" runat="server" />
 <asp:TextBox ID="hideGrapType" runat="server" />
 <div id="EmGridDiv" runat="server"></div>
-<asp:TextBox ID="btnSearch" runat="server" />
+<asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
 </form>
 </body>
 </html>

@@ -4,6 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <input type="file" id="File1" runat="server" />
+<input type="button" id="cmdSaveClick" runat="server" onserverclick="cmdSaveClick_ServerClick" />
 </form>
 </body>
 </html>

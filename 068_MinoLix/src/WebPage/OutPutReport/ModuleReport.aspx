@@ -6,6 +6,7 @@
 <input type="hidden" id="hidFunID" runat="server" />
 <input type="hidden" id="hidKeyValue" runat="server" />
 <asp:DropDownList ID="rblTemplates" runat="server" />
+<asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />
 </form>
 </body>
 </html>

@@ -8,6 +8,7 @@
 <asp:RadioButton ID="rbText" runat="server" />
 <div id="SplitOutExcel" runat="server"></div>
 <button id="cmcExport" runat="server"></button>
+<input type="button" id="Button1" runat="server" onserverclick="Button1_ServerClick" />
 </form>
 </body>
 </html>
