@@ -8,7 +8,7 @@
 <input type="hidden" id="txtUserId" runat="server" />
 <input type="hidden" id="hidSchemaID" runat="server" />
 <input type="hidden" id="txtFuncCode" runat="server" />
-<dx:ASPxGridView ID="ASPxGridView1" runat="server"></dx:ASPxGridView>
+<dx:ASPxGridView ID="ASPxGridView1" runat="server" OnCustomCallback="GroupResultGridView_CustomCallback"></dx:ASPxGridView>
 <input type="hidden" id="txtResultGUID" runat="server" />
 <input type="hidden" id="txtResultCount" runat="server" />
 </form>

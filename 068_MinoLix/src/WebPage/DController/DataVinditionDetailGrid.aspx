@@ -4,8 +4,9 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<dx:ASPxGridView ID="detailgrid" runat="server" />
+<dx:ASPxGridView ID="detailgrid" runat="server" OnCustomCallback="ASPxGridView1_CustomCallback" OnBeforeGetCallbackResult="ASPxGridView1_BeforeGetCallbackResult" />
 <div id="div_button" runat="server"></div>
+<div id="div_contextMenu" runat="server"></div>
 <input type="text" id="txtFunCode" runat="server" />
 <input type="text" id="txtGUID" runat="server" />
 <input type="text" id="txtKeyFieldName" runat="server" />

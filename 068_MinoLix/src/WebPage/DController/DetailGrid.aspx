@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <asp:Button ID="btnDetailExportExcel" runat="server" OnClick="btnDetailExportExcel_Click" />
-<dx:ASPxGridView ID="detailgrid" runat="server" />
+<dx:ASPxGridView ID="detailgrid" runat="server" OnCustomCallback="ASPxGridView1_CustomCallback" OnBeforeGetCallbackResult="ASPxGridView1_BeforeGetCallbackResult" />
 <div id="div_button" runat="server"></div>
 <input type="text" id="txtFunCode" runat="server" />
 <input type="text" id="txtGUID" runat="server" />

@@ -4,10 +4,9 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<dx:ASPxGridView ID="settingGrid" runat="server"></dx:ASPxGridView>
+<dx:ASPxGridView ID="settingGrid" runat="server" OnRowUpdating="settingGrid_RowUpdating" OnRowCommand="settingGrid_RowCommand" OnCustomCallback="settingGrid_CustomCallBack" OnRowDeleting="settingGrid_RowDeleting" OnStartRowEditing="settingGrid_StartRowEditing"></dx:ASPxGridView>
 <input type="hidden" id="HidAppQue" runat="server" />
 <input type="hidden" id="HidAppQuestGuid" runat="server" />
-<asp:GridView ID="settingGrid" runat="server" OnRowCommand="settingGrid_RowCommand"></asp:GridView>
 </form>
 </body>
 </html>

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <dx:ASPxCallback ID="ASPxCallback1" runat="server" OnCallback="ASPxCallback1_Callback" />
-<dx:ASPxGridView ID="ASPxGridView1" runat="server" OnStartRowEditing="ASPxGridView1_StartRowEditing" OnRowInserting="ASPxGridView1_RowInserting" OnRowDeleting="ASPxGridView1_RowDeleting" />
+<dx:ASPxGridView ID="ASPxGridView1" runat="server" OnCustomCallback="MainGridData_CustomCallback" OnStartRowEditing="Grid_StartRowEditing" OnRowUpdating="settingGrid_RowUpdating" OnRowInserting="ASPxGridView1_RowInserting" OnRowDeleting="ASPxGridView1_RowDeleting" />
 <div id="div_detailcontrols" runat="server"></div>
 <div id="div_EMWebDetailGrid" runat="server"></div>
 <div id="divDetailBtn" runat="server"></div>

@@ -11,7 +11,7 @@
 <input type="hidden" id="txtOpenType" runat="server" />
 <input type="hidden" id="txtDetailRelationFieldName" runat="server" />
 <input type="hidden" id="txtMasterFunId" runat="server" />
-<dx:ASPxGridView ID="ASPxGridView1" runat="server"></dx:ASPxGridView>
+<dx:ASPxGridView ID="ASPxGridView1" runat="server" OnStartRowEditing="Grid_StartRowEditing" OnRowUpdating="settingGrid_RowUpdating" OnRowInserting="ASPxGridView1_RowInserting" OnRowDeleting="ASPxGridView1_RowDeleting"></dx:ASPxGridView>
 </form>
 </body>
 </html>

@@ -1,0 +1,39 @@
+using System;
+using System.Net;
+using Xunit;
+
+namespace MinoLix.Tests.Web
+{
+    /// <summary>
+    /// Grid pages whose markup binds the grid's events to the page's handlers (issue 34), asked on the web site: a
+    /// callback of the grid, as the DevExpress stand-in reads it (__CALLBACKID, __CALLBACKPARAM), runs the page's handler.
+    /// </summary>
+    [Collection("web site")]
+    public class GridPageBindingTests : SiteTest
+    {
+        public GridPageBindingTests(WebSiteTests.Site site) : base(site)
+        {
+        }
+
+        [Fact]
+        public void GroupResultGridCallbackRunsThePagesCallbackHandler()
+        {
+            // the page's load catches the session it cannot read; the grid's callback then runs
+            // GroupResultGridView_CustomCallback, which binds the group result again and fails at the module the session lacks
+            const string path = "GroupResultContentPage.aspx";
+            string body = "__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState(path))
+                + "&__CALLBACKID=ASPxGridView1&__CALLBACKPARAM=refresh";
+            using (HttpWebResponse answer = site.Send(path, body, "application/x-www-form-urlencoded", true))
+                Assert.Contains("at GroupResultContentPage.GroupResultGridView_CustomCallback ", WebSiteTests.Site.Text(answer));
+        }
+
+        [Fact]
+        public void PartMangerOpensPastTheParserToItsOwnLoad()
+        {
+            // one settingGrid: the page compiles and runs its own Page_Load, which stops at the session it reads
+            string page = site.Open("WebPage/EvaluationPaper/PartManger.aspx", null, HttpStatusCode.InternalServerError);
+            Assert.DoesNotContain("Parser Error", page);
+            Assert.Contains("at IxvoVia.WebPage.EvaluationPaper.WebPage_EvaluationPaper_PartManger.Page_Load ", page);
+        }
+    }
+}
