@@ -16,7 +16,7 @@ public partial class OperatWorkFlow
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidExecNodeID;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnModifyMootPostion;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl trSubmitExpline;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnSubmitAndStop;
+    protected global::System.Web.UI.WebControls.Button btnSubmitAndStop;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnChangeWorkFlow;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl btnSubmitChangeFreeWF;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidCollateralApp;

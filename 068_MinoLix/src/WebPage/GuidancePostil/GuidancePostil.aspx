@@ -12,6 +12,7 @@
 <input type="hidden" id="txtFileGUID" runat="server" />
 <input type="hidden" id="txtFileName" runat="server" />
 <input type="hidden" id="HidPostilID" runat="server" />
+<asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
 </form>
 </body>
 </html>

@@ -8,6 +8,7 @@
 <input type="hidden" id="hidMindId" runat="server" />
 <input type="hidden" id="txtMindType" runat="server" />
 <input type="hidden" id="ValueHidd" runat="server" />
+<asp:Button ID="btnSaveMind" runat="server" OnClick="btnSaveMind_Click" />
 </form>
 </body>
 </html>

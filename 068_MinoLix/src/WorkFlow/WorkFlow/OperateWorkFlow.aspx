@@ -18,7 +18,7 @@
 <input type="hidden" id="HidExecNodeID" runat="server" />
 <div id="btnModifyMootPostion" runat="server"></div>
 <div id="trSubmitExpline" runat="server"></div>
-<div id="btnSubmitAndStop" runat="server"></div>
+<asp:Button ID="btnSubmitAndStop" runat="server" OnClick="btnSubmitAndStop_Click" />
 <div id="btnChangeWorkFlow" runat="server"></div>
 <div id="btnSubmitChangeFreeWF" runat="server"></div>
 <input type="hidden" id="HidCollateralApp" runat="server" />
@@ -86,6 +86,13 @@
 <input type="hidden" id="hidResumeWFAlert" runat="server" />
 <input type="hidden" id="btnChooseMindEmp" runat="server" />
 <div id="tdSubmitAndStop" runat="server"></div>
+<input type="button" id="btnChooseEmp" runat="server" OnServerClick="btnChooseEmp_ServerClick" />
+<asp:Button ID="btnRefuseApp" runat="server" OnClick="btnRefuseApp_Click" />
+<asp:Button ID="BtnSubmitAppResult" runat="server" OnClick="BtnSubmitAppResult_Click" />
+<asp:Button ID="ChoseWorkFlow" runat="server" OnClick="ChoseWorkFlow_Click" />
+<asp:Button ID="btnCommitRemind" runat="server" OnClick="btnCommitRemind_Click" />
+<asp:Button ID="BtnSumbitAndFinalWF" runat="server" OnClick="BtnSumbitAndFinalWF_click" />
+<asp:Button ID="btnSubmitFreeWF" runat="server" OnClick="btnSubmitFreeWF_Click" />
 </form>
 </body>
 </html>

@@ -20,26 +20,26 @@
 <input type="hidden" id="HidWFType" runat="server" />
 <input type="hidden" id="HidSequenceNo" runat="server" />
 <div id="divAppMootHistory" runat="server"></div>
-<button id="SrvBtnSubmitApproveMoot" runat="server"></button>
+<button id="SrvBtnSubmitApproveMoot" runat="server" OnServerClick="BtnSubmitApproveMoot_Click"></button>
 <table><tr><td id="tdSumbitAppMoot" runat="server"></td></tr></table>
 <div id="BtnSubmitApproveMoot" runat="server"></div>
-<button id="SrvbtnSubmitApp" runat="server"></button>
+<button id="SrvbtnSubmitApp" runat="server" OnServerClick="btnSubmitApp_Click"></button>
 <table><tr><td id="tdSumbitApp" runat="server"></td></tr></table>
 <div id="btnSubmitApp" runat="server"></div>
-<button id="SrvbtnSubmitMoot" runat="server"></button>
+<button id="SrvbtnSubmitMoot" runat="server" OnServerClick="btnSubmitMoot_Click"></button>
 <table><tr><td id="tdSumbitMoot" runat="server"></td></tr></table>
 <div id="btnSubmitMoot" runat="server"></div>
 <div id="btnLookInnerFlow" runat="server"></div>
 <table><tr><td id="tdSubmitToNextNode" runat="server"></td></tr></table>
 <div id="btnSubmitToNextNode" runat="server"></div>
-<button id="SrvbtnResumeWF" runat="server"></button>
+<button id="SrvbtnResumeWF" runat="server" OnServerClick="btnResumeWF_Click"></button>
 <table><tr><td id="tdResumeWF" runat="server"></td></tr></table>
 <div id="btnResumeWF" runat="server"></div>
 <table><tr><td id="tdReApprpve" runat="server"></td></tr></table>
 <div id="btnReApp" runat="server"></div>
 <table><tr><td id="tdContineApp" runat="server"></td></tr></table>
 <div id="btnContinueApp" runat="server"></div>
-<button id="SrvbtnFinishWF" runat="server"></button>
+<button id="SrvbtnFinishWF" runat="server" OnServerClick="btnFinishWF_Click"></button>
 <table><tr><td id="tdWFEnd" runat="server"></td></tr></table>
 <div id="btnFinishWF" runat="server"></div>
 <div id="btnChangAppEmp" runat="server"></div>
@@ -51,12 +51,12 @@
 <div id="BtnExportPdf" runat="server"></div>
 <div id="divPrevious_resUser" runat="server"></div>
 <div id="divPrevious_resMind" runat="server"></div>
-<button id="btnPrevious_resUser" runat="server"></button>
-<button id="btnPrevious_resMind" runat="server"></button>
+<button id="btnPrevious_resUser" runat="server" OnServerClick="btnPrevious_resUser_Click"></button>
+<button id="btnPrevious_resMind" runat="server" OnServerClick="btnPrevious_resMind_Click"></button>
 <asp:Button ID="btnResumeWFExec" runat="server" OnClick="btnResumeWFExec_Click" />
 <asp:Button ID="btnChangeEmpExec" runat="server" OnClick="btnChangeEmpExec_Click" />
-<input type="button" id="btnReStartWorkFlow" runat="server" />
-<input type="button" id="btnServerContinueApp" runat="server" />
+<input type="button" id="btnReStartWorkFlow" runat="server" OnServerClick="btnReApp_Click" />
+<input type="button" id="btnServerContinueApp" runat="server" OnServerClick="btnContinueApp_Click" />
 <table><tr><td id="tdShowAppImage" runat="server"></td></tr></table>
 <div id="divShowAppImage" runat="server"></div>
 <div id="divPromptInfo" runat="server"></div>
