@@ -29,17 +29,12 @@ namespace MinoLix.Tests.Login
         // posts the login form as its button does; the page answers without redirecting when the login fails
         string Login(string user)
         {
-            string form = "__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState("Default.aspx"))
-                + "&txtUser=" + user + "&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
-                + Uri.EscapeDataString("登录");
-            using (HttpWebResponse answer = site.Send("Default.aspx", form, "application/x-www-form-urlencoded", false))
-            {
-                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-                string page = WebSiteTests.Site.Text(answer);
-                Assert.DoesNotContain("转到主页失败", page);
-                Assert.Contains("id=\"txtUser\"", page);
-                return page;
-            }
+            string page = site.PostBack("Default.aspx", "__EVENTTARGET=&__EVENTARGUMENT=&txtUser=" + user
+                + "&txtpwdmd5=&sel_Ch=Chinese&sel_OpenPageMode=_self&sel_funTree=nav&sel_OpenFunMode=Tab&btn_Login="
+                + Uri.EscapeDataString("登录"));
+            Assert.DoesNotContain("转到主页失败", page);
+            Assert.Contains("id=\"txtUser\"", page);
+            return page;
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.Net;
 using Xunit;
 
@@ -20,11 +19,8 @@ namespace MinoLix.Tests.Web
         {
             // the page's load catches the session it cannot read; the grid's callback then runs
             // GroupResultGridView_CustomCallback, which binds the group result again and fails at the module the session lacks
-            const string path = "GroupResultContentPage.aspx";
-            string body = "__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState(path))
-                + "&__CALLBACKID=ASPxGridView1&__CALLBACKPARAM=refresh";
-            using (HttpWebResponse answer = site.Send(path, body, "application/x-www-form-urlencoded", true))
-                Assert.Contains("at GroupResultContentPage.GroupResultGridView_CustomCallback ", WebSiteTests.Site.Text(answer));
+            Assert.Contains("at GroupResultContentPage.GroupResultGridView_CustomCallback ",
+                site.PostBack("GroupResultContentPage.aspx", "__CALLBACKID=ASPxGridView1&__CALLBACKPARAM=refresh"));
         }
 
         [Fact]

@@ -1,5 +1,3 @@
-using System;
-using System.Net;
 using Xunit;
 
 namespace MinoLix.Tests.Web
@@ -20,10 +18,8 @@ namespace MinoLix.Tests.Web
             // the submit button's handler: Server.Transfer("ChooseFreeWorkFlowEmp.aspx?appType=审批"), which resolves in
             // WorkFlow/WorkFlow/; the handler's catch swallows a "file not found", and the page answers with itself.
             // Without a workflow's context the target's load fails and sends its error to the prompt page.
-            string path = "WorkFlow/WorkFlow/FreeWorkFlowTrans.aspx";
-            string body = "__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState(path)) + "&BtnSubmitApp=x";
-            using (HttpWebResponse answer = site.Send(path, body, "application/x-www-form-urlencoded", true))
-                Assert.Contains("at WebPage_WorkFlow_ChooseFreeWorkFlowEmp.Page_Load", WebSiteTests.Site.Text(answer));
+            Assert.Contains("at WebPage_WorkFlow_ChooseFreeWorkFlowEmp.Page_Load",
+                site.PostBack("WorkFlow/WorkFlow/FreeWorkFlowTrans.aspx", "BtnSubmitApp=x"));
         }
     }
 }

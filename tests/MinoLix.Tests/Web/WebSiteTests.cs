@@ -144,6 +144,18 @@ namespace MinoLix.Tests.Web
                 return Regex.Match(Open(path), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             }
 
+            // the page's form posted back as the browser posts it (its view state and the given fields); the answer must have
+            // the status
+            public string PostBack(string path, string fields, HttpStatusCode status = HttpStatusCode.OK)
+            {
+                string form = "__VIEWSTATE=" + Uri.EscapeDataString(ViewState(path)) + "&" + fields;
+                using (HttpWebResponse answer = Send(path, form, "application/x-www-form-urlencoded", false))
+                {
+                    Assert.Equal(status, answer.StatusCode);
+                    return Text(answer);
+                }
+            }
+
             static void Signal(string pidFile)
             {
                 if (!File.Exists(pidFile)) return;

@@ -84,33 +84,22 @@ namespace MinoLix.Tests.Workflow
                 + xmlParam, null, HttpStatusCode.InternalServerError));
         }
 
-        // the page's form posted back (its view state and the given fields) as the browser posts it; the answer must have the status
-        string PostBack(string path, string fields, HttpStatusCode status)
-        {
-            string form = "__VIEWSTATE=" + Uri.EscapeDataString(site.ViewState(path)) + "&" + fields;
-            using (HttpWebResponse answer = site.Send(path, form, "application/x-www-form-urlencoded", false))
-            {
-                Assert.Equal(status, answer.StatusCode);
-                return WebSiteTests.Site.Text(answer);
-            }
-        }
-
         [Fact]
         public void ApprovalResultAndMindTemplatePagesRunTheHandlerOfThePostedButton()
         {
             // the approval page's submit-as-free-workflow button first turns the record's flow into a free one: the
             // DAO's update, with no database here (Page_Load alone logs what fails and answers 200)
-            Assert.Contains("WorkFlowAssistantDAO.ModifyAppWFType", PostBack("WorkFlow/WorkFlow/OperateWorkFlow.aspx",
+            Assert.Contains("WorkFlowAssistantDAO.ModifyAppWFType", site.PostBack("WorkFlow/WorkFlow/OperateWorkFlow.aspx",
                 "btnSubmitFreeWF=x", HttpStatusCode.InternalServerError));
 
             // the result page's server button of resume-workflow reads the next node's people and opens their chooser
-            Assert.Contains("ChooseEmpForFixWF('", PostBack("WorkFlow/WorkFlow/WorkFlowResult.aspx", "__EVENTTARGET=SrvbtnResumeWF&__EVENTARGUMENT="
+            Assert.Contains("ChooseEmpForFixWF('", site.PostBack("WorkFlow/WorkFlow/WorkFlowResult.aspx", "__EVENTTARGET=SrvbtnResumeWF&__EVENTARGUMENT="
                 + "&HidNextNodeEmpInfo=" + Uri.EscapeDataString("<Root><IsPositionApp>false</IsPositionApp></Root>"), HttpStatusCode.OK));
 
             // the mind template's save asks the application server (on the port Web.config names) to add the template;
             // its store fails without the database, and the page answers with its failure script
             using (RunningServer.OnPort(8090))
-                Assert.Contains("SaveMindfailedHandle();", PostBack("WebPage/WorkFlow/MindTemplateMaintenance.aspx",
+                Assert.Contains("SaveMindfailedHandle();", site.PostBack("WebPage/WorkFlow/MindTemplateMaintenance.aspx",
                     "hidOperateSign=add&txtMindType=t&ValueHidd=m&btnSaveMind=x", HttpStatusCode.OK));
         }
 
