@@ -152,6 +152,11 @@ namespace C1.Silverlight.DataGrid.Ria
         this.Data.DataGrid = this.DataGrid;
       }
 
+      if (this.DataGrid == null)
+      {
+        return;
+      }
+
       // Runs the column handler by hand so that columns already in the grid are hooked before the
       // subscription below. The handler reads neither argument, so null is accepted.
       this.DataGrid_ColumnsCollectionChanged(null, null);
