@@ -37,6 +37,12 @@ namespace ChartsForFENNEDEX
         /// </summary>
         void client_GetBarContrastDataCompleted(object sender, GetBarContrastDataCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+
             if (e.Result.ChartData == null || e.Result.ChartData.Count == 0)
             {
                 MessageBox.Show("没有获取到相关数据！");
