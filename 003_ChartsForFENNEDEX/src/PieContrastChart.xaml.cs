@@ -42,6 +42,11 @@ namespace ChartsForFENNEDEX
 
         void client_GetPieChartDataCompleted(object sender, GetPieChartDataCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             if (e.Result == null || e.Result.Count == 0)
             {
                 MessageBox.Show("没有获取到相关数据！");
