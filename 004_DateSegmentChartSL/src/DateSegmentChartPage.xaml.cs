@@ -96,6 +96,11 @@ namespace DateSegmentChartSL
         /// <param name="e"></param>
         void client_GetSegChartSchemasCompleted(object sender, GetSegChartSchemasCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("获取数据出错！");
+                return;
+            }
             // With no schemas there is nothing to chart, so the page shows the message and asks
             // the hosting browser window to close itself.
             if (e.Result == null || e.Result.Count == 0)
@@ -141,7 +146,7 @@ namespace DateSegmentChartSL
         {
             // The chart and table are only rebuilt when ChartEntity is present; on a null entity
             // the previous chart stays on screen.
-            if (e.Result.ChartEntity == null)
+            if (e.Error != null || e.Result.ChartEntity == null)
             {
                 MessageBox.Show("获取数据出错！");
                 return;
