@@ -331,11 +331,14 @@ namespace DepPerson
                             string deptCode = EMDataLeft.EMData[i, "部门编号"].ToString();
                             string deptName = EMDataLeft.EMData[i, "部门名称"].ToString();
 
+                            int toIndex = toDeptCodeLists.IndexOf(deptCode);
                             fromDeptCodeLists.Add(deptCode);
-                            toDeptCodeLists.Remove(deptCode);
-
                             fromDepNameLists.Add(deptName);
-                            toDepNameLists.Remove(deptName);
+                            if (toIndex >= 0)
+                            {
+                                toDeptCodeLists.RemoveAt(toIndex);
+                                toDepNameLists.RemoveAt(toIndex);
+                            }
 
 
 
