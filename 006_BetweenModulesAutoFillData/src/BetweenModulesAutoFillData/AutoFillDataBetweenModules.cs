@@ -97,8 +97,11 @@ namespace BetweenModulesAutoFillData
                 XmlDocument InFillDataXmlDOC = XmlOperator.Load(DataXml);
                 this.KeyValueXml = new XmlDocument();
                 // Each call starts from an empty "<root></root>" document that stores the
-                // generated master keys. After a master pass the template is set to "", and
-                // loading "" on a later call on the same instance is left to XmlOperator.
+                // generated master keys. A master pass clears the template, so it is set again
+                // here, and the handled-module list and auto flag start empty.
+                this.MasterTableKeyValue = "<root></root>";
+                this.AlreadyFillGNID = "";
+                this.MasterTableAuotFill = false;
                 KeyValueXml = XmlOperator.Load(this.MasterTableKeyValue);
                 Int32 GNID = Int32.Parse(XmlOperator.GetInnerText(InFillDataXmlDOC, "GNID"));
                 string MasterTableKeyFieldVal = XmlOperator.GetInnerText(InFillDataXmlDOC, "KeyFieldVal");
@@ -553,7 +556,7 @@ namespace BetweenModulesAutoFillData
                 {
                     FillDataByDetailTableRow(
                         ConfigedDetailSourceTableDS.Tables[0].Rows[i],
-                        transConn, trans, MainFunDs, GNID, MasterDestGNID, MasterTableAuotFill, MasterRecordIndex);
+                        transConn, trans, MainFunDs, GNID, MasterDestGNID, MasterTableAuotFill, 0);//主表关键字按MainFunDs行索引0保存
                 }
                 MasterRecordIndex = MasterRecordIndex + 1;
                 #endregion
@@ -1082,9 +1085,9 @@ namespace BetweenModulesAutoFillData
                                 string DetailTableRelationFieldName = MyTableMapDS.Tables[0].Rows[0]["DetailTableRelationFieldName"].ToString();
                                 string DetailTableGNIDValue = MyTableMapDS.Tables[0].Rows[0]["MasterTableRelationFieldName"].ToString();
                                 // The child source rows are found by matching their relation field
-                                // against this source row's key value, so grandchild rows follow
-                                // the parent row j currently being copied.
-                                string DetailTableValue = DetailTableDataDS.Tables[0].Rows[j][FillTableKeyField].ToString();
+                                // against this source row's master relation field value, so
+                                // grandchild rows follow the parent row j currently being copied.
+                                string DetailTableValue = DetailTableDataDS.Tables[0].Rows[j][DetailTableGNIDValue].ToString();
                                 DataSet DetailTableTArget = GeDSFromTableByNameFileAndVal(DetailTableSourceNameInDS, DetailTableRelationFieldName, DetailTableValue, transConn, trans);
                                 int DestGNIDInDS = int.Parse(DSFroCreatAutoFill.Tables[0].Rows[k]["DestGNID"].ToString());
 
