@@ -211,8 +211,11 @@ namespace MinoLix.Common
 
             XmlNode xnParentDBConn = doc.DocumentElement.SelectSingleNode(@"" + ConfigContent.DB_CONNECTION_SECTION + "");
 
-            // If the DBConnection section is absent, xnParentDBConn is null and this throws
-            // NullReferenceException.
+            // If the DBConnection section is absent, there is no connection string to read.
+            if (xnParentDBConn == null)
+            {
+                return string.Empty;
+            }
             XmlNode xnEncryptDB = xnParentDBConn.SelectSingleNode(ConfigContent.DB_CONNECTION_ISENCRYPT);
             if (xnEncryptDB != null)
             {
