@@ -186,8 +186,8 @@ namespace MinoLix.Common
                 StreamReader textReader = new StreamReader(SettingFileName);
                 instance = (Settings)xmlSerializer.Deserialize(textReader);
                 textReader.Close();
-                // SetFtpPath runs on the old object but fixes the new instance's path, checking
-                // the old object's ftpFilePath.
+                // SetFtpPath runs on the old object but checks and fixes the new instance's
+                // ftpFilePath.
                 if (SetFtpPath())
                 {
                     // Saving the new instance also applies AdjustSettings to its values.
@@ -297,7 +297,7 @@ namespace MinoLix.Common
             bool isSaved = false;
 
             // Reset only when the directory is missing; the path is not validated any further.
-            if (!Directory.Exists(ftpFilePath))
+            if (!Directory.Exists(instance.ftpFilePath))
             {
                 instance.ftpFilePath = Application.StartupPath + "\\FtpFiles\\";
                 Directory.CreateDirectory(instance.ftpFilePath);
