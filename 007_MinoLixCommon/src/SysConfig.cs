@@ -73,7 +73,10 @@ namespace MinoLix.Common
             {
                 // Reloads from disk first so only these two values change and other nodes in the
                 // file are kept.
-                cfDao.LoadConfigFile(ConfigFileName);
+                if (!cfDao.LoadConfigFile(ConfigFileName))
+                {
+                    return false;
+                }
                 cfDao.DBConnectionStr = DbConnectionStr;
                 cfDao.RoServerTcpPro = RoTcpProt;
 

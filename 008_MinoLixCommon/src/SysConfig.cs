@@ -51,7 +51,10 @@ namespace MinoLix.Common
             {
                 // The file is reloaded before writing so that nodes not managed here are kept and
                 // the encryption flag matches the file.
-                cfDao.LoadConfigFile(ConfigFileName);
+                if (!cfDao.LoadConfigFile(ConfigFileName))
+                {
+                    return false;
+                }
 
                 // An empty connection string is skipped by the DAO, keeping the stored one.
                 cfDao.DBConnectionStr = DbConnectionStr;
