@@ -198,9 +198,13 @@ namespace MinoLix.Common
         private string ReadDbConnectionstring()
         {
             string result = ReadNodeValueByName(ConfigContent.DB_CONNECTION_SECTION);
-            // Throws NullReferenceException if the DBConnection section is absent; callers
-            // catching exceptions see this as a load failure.
-            XmlNode node = doc.DocumentElement.SelectSingleNode(ConfigContent.DB_CONNECTION_SECTION).SelectSingleNode(ConfigContent.DB_CONNECTION_ISENCRYPT);
+            // Returns an empty string if the DBConnection section is absent.
+            XmlNode section = doc.DocumentElement.SelectSingleNode(ConfigContent.DB_CONNECTION_SECTION);
+            if (section == null)
+            {
+                return string.Empty;
+            }
+            XmlNode node = section.SelectSingleNode(ConfigContent.DB_CONNECTION_ISENCRYPT);
 
             if (node != null)
             {

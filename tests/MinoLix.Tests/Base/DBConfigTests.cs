@@ -64,10 +64,11 @@ namespace MinoLix.Tests.Base
         }
 
         [Fact]
-        public void LoadFailsWithoutConnectionSection()
+        public void LoadWithoutConnectionSectionGivesNoConnection()
         {
             File.WriteAllText(ConfigPath, "<root><RoServerTcpPort>x</RoServerTcpPort></root>");
-            Assert.False(SysConfig.LoadConfig(dir));
+            Assert.True(SysConfig.LoadConfig(dir));
+            Assert.Equal("", SysConfig.DbConnectionStr);
         }
 
         [Theory]
