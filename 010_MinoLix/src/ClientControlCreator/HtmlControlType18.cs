@@ -69,8 +69,8 @@ namespace MinoLix.ClientControlCreator
                     {
                         if (ds.Tables[0].Rows[fRow]["EMFieldName"].ToString() == ControlFieldDr["EMFieldName"].ToString())
                         {
-                            // This list needs at least as many entries as cText. If no row
-                            // matches, cValue stays null and indexing it below fails.
+                            // Entries missing from this list, or no matching row at all,
+                            // fall back to the stored texts below.
                             cValue = ds.Tables[0].Rows[fRow][Language].ToString().Trim().Split(',');
                         }
                     }
@@ -78,13 +78,14 @@ namespace MinoLix.ClientControlCreator
 
                 for (int j = 0; j < cText.Length; j++)
 				{
+                    String vText = (cValue != null && j < cValue.Length) ? cValue[j] : cText[j];
                     // If the same text appears twice, the last match sets the default.
                     if (ControlValue == cText[j]){
                         Select.DefaultValue = cText[j];
-                        Select.DefaultText = cValue[j];
+                        Select.DefaultText = vText;
                     }
 
-                    strBuilder.Append("<table><selT>" + cText[j] + "</selT><selV>" + cValue[j] + "</selV></table>");
+                    strBuilder.Append("<table><selT>" + cText[j] + "</selT><selV>" + vText + "</selV></table>");
                 }
             }
 
