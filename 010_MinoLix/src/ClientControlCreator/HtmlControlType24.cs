@@ -69,7 +69,7 @@ namespace MinoLix.ClientControlCreator
             _texta.Style.Add("LEFT", itxtLeft + @strUnit);
             _texta.Style.Add("TOP", itxtTop + @strUnit);
             _texta.Style.Add("Background-Color", this.controlBackColor);
-            _texta.Attributes.Add("value", ControlValue);
+            _texta.Value = ControlValue;
             EMHtmlInputControl _button = new EMHtmlInputControl("button");
             _button.Name = "btnCite";
             _button.ID = "btn" + sControlID; //EMGNID_EMFieldName
