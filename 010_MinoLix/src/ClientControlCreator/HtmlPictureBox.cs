@@ -103,9 +103,9 @@ namespace MinoLix.ClientControlCreator
 
             // 清除按钮
             EMHtmlInputControl cleanBut = new EMHtmlInputControl("button");
-            // This ID is fixed, so each picture field on a page renders a clear button with the
-            // same ID.
-            cleanBut.ID = "btnClear";
+            // The ID carries the control ID, so each picture field on a page renders a clear
+            // button with its own ID.
+            cleanBut.ID = "btnClear" + this.sControlID;
             cleanBut.Style.Add("display", this.sDisplay);
             cleanBut.Style.Add("Height", 22 + strUnit);
             cleanBut.Style.Add("Width", 50 + strUnit);
