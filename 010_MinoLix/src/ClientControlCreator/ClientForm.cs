@@ -191,10 +191,13 @@ namespace MinoLix.ClientControlCreator
 
             //刷新tabPages
             tabPages.Clear();
-            //扩展界面
-            GetExtensionFormInputUIControls(emgnid, language);
-            //获取Groupbox
-            GetGroupBoxFormInputUIControls(emgnid, language);
+            if (!_InputUIControl.Tables[0].Columns.Contains("IsExtensionControl"))
+            {
+                //扩展界面
+                GetExtensionFormInputUIControls(emgnid, language);
+                //获取Groupbox
+                GetGroupBoxFormInputUIControls(emgnid, language);
+            }
             //刷新界面
             foreach (DataRow r in _TabSheetUIControl.Tables[0].Rows)
             {
@@ -232,8 +235,8 @@ namespace MinoLix.ClientControlCreator
 
         /// <summary>
         /// Adding the IsExtensionControl column throws DuplicateNameException if it already exists.
-        /// So this method, and with it CreateTabPages, can run only once per InputUIControl
-        /// DataSet. Each DispUIControl row is copied in as read-only, not mandatory, with no exit
+        /// So this method can run only once per InputUIControl DataSet; a later CreateTabPages
+        /// skips it. Each DispUIControl row is copied in as read-only, not mandatory, with no exit
         /// event.
         /// </summary>
         private void GetExtensionFormInputUIControls(int emgnid, string language)

@@ -114,8 +114,11 @@ namespace MinoLix.ClientDesignControlCreator
                 tabPages.Clear();
                 // Display and group box rows must be merged into InputUIControl before the per-tab
                 // Select below, or they would not appear on any tab.
-                GetExtensionFormInputUIControls(emgnid,language);
-                GetGroupBoxFormInputUIControls(emgnid,language);
+                if (!_InputUIControl.Tables[0].Columns.Contains("IsExtensionControl"))
+                {
+                    GetExtensionFormInputUIControls(emgnid,language);
+                    GetGroupBoxFormInputUIControls(emgnid,language);
+                }
                 int thispageifm=0;
                 foreach (DataRow dr in _TabSheetUIControl.Tables[0].Rows)
                 {
