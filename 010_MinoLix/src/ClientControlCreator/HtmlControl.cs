@@ -661,7 +661,7 @@ namespace MinoLix.ClientControlCreator
             }
 
             //是否可见
-            if (controlFieldDr["EMFieldVisible"] != null && !(bool)controlFieldDr["EMFieldVisible"])
+            if (controlFieldDr["EMFieldVisible"] != null && controlFieldDr["EMFieldVisible"] != System.DBNull.Value && !(bool)controlFieldDr["EMFieldVisible"])
             {
                 sDisplay = "none";
             }
@@ -689,8 +689,8 @@ namespace MinoLix.ClientControlCreator
 
             //附标题  为扩展属性
             strAttachCaptionName = controlFieldDr["EMAttachLableCaption"] == null ? string.Empty : controlFieldDr["EMAttachLableCaption"].ToString().Trim().ToLower();
-            // A DBNull in EMMustFillMark throws on the cast.
-            isMandatory = controlFieldDr["EMMustFillMark"] != null && (bool)controlFieldDr["EMMustFillMark"];
+            // A DBNull in EMMustFillMark counts as not mandatory.
+            isMandatory = controlFieldDr["EMMustFillMark"] != null && controlFieldDr["EMMustFillMark"] != System.DBNull.Value && (bool)controlFieldDr["EMMustFillMark"];
 
             // Boolean fields get no red asterisk even when they are mandatory. sTitle feeds the
             // caption div, while strtxtCaptionName was taken earlier and stays unmarked.

@@ -577,14 +577,14 @@ namespace MinoLix.ClientDesignControlCreator {
 				}
 			}
 
-            // Only an explicit false hides the control. DBNull reaches the bool cast and throws.
-            sDisplay = (controlFieldDr["EMFieldVisible"] == null || (bool)controlFieldDr["EMFieldVisible"]) ? sDisplay : "none";  
+            // Only an explicit false hides the control. DBNull counts as visible.
+            sDisplay = (controlFieldDr["EMFieldVisible"] == null || controlFieldDr["EMFieldVisible"] == DBNull.Value || (bool)controlFieldDr["EMFieldVisible"]) ? sDisplay : "none";  
 
             //单位后标签
             strAttachCaptionName = controlFieldDr["EMAttachLableCaption"] == null ? string.Empty : controlFieldDr["EMAttachLableCaption"].ToString().Trim().ToLower();
             
             //必填标志
-            isMandatory = controlFieldDr["EMMustFillMark"] != null && (bool)controlFieldDr["EMMustFillMark"];
+            isMandatory = controlFieldDr["EMMustFillMark"] != null && controlFieldDr["EMMustFillMark"] != DBNull.Value && (bool)controlFieldDr["EMMustFillMark"];
             // Boolean fields get no mark, since a checkbox always has a value.
             if (isMandatory && strType != "Boolean") {
                 sTitle += MandatoryFieldMarking;
