@@ -75,7 +75,7 @@ namespace MinoLix.ClientDesignControlCreator
             textBox.Style.Add("LEFT", this.itxtLeft + this.strUnit);
             textBox.Style.Add("TOP", this.itxtTop + this.strUnit);
             textBox.Style.Add("Background-Color", this.controlBackColor);
-            textBox.Attributes.Add("value", this.ControlValue);
+            textBox.Value = this.ControlValue;
 
             tabpageControl.Controls.Add(textBox);
         }
