@@ -21,8 +21,9 @@ namespace MinoLix.DA
                 // Only the key value is parameterised; table, key and field names are joined into
                 // the SQL text as given.
                 string selSql = SqlUtil.GetSelSql(selectedField, tableName, primaryKey + "=@primaryKeyValue");
-                // ParamList is shared by the instance and never cleared here, so a second call on
-                // the same object adds "@primaryKeyValue" again.
+                // ParamList is shared by the instance, so it is cleared before "@primaryKeyValue"
+                // is added.
+                ParamList.Clear();
                 ParamList.Add("@primaryKeyValue", primaryKeyValue);
                 return DaoService.ExecuteScalar(CommandType.Text, selSql, ParamList);
             }
@@ -43,6 +44,7 @@ namespace MinoLix.DA
             try
             {
                 string selSql = SqlUtil.GetSelSql("*", tableName, primaryKey + "=@primaryKeyValue");
+                ParamList.Clear();
                 ParamList.Add("@primaryKeyValue", primaryKeyValue);
                 DataSet ds = DaoService.GetDBDataSet(selSql, ParamList);
                 // The table name is stored as the data set name because the update methods build
