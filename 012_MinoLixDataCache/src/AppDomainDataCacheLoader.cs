@@ -41,9 +41,8 @@ namespace MinoLix.DataCache
 
             #endregion
             #region 录入窗体UI控件
-            // This loads the table directly and does not go through LoadItem, so pinyin fields are
-            // not filled here.
-            LoadTable<FormInputUIControl>();
+            // Goes through LoadItem so pinyin fields are filled after the table is stored.
+            LoadItem<FormInputUIControl>();
             #endregion
             #region 明细窗体UI控件
             LoadTableOrderBy<FormDetailGridUIControl>();
