@@ -202,8 +202,11 @@ namespace MinoLix.DataCache
                 // This type is not reloaded; its current cached contents are returned as they are.
                 case DataCacheEntityType.EMCiteDataSearchConditionConfig:
                     ds = factory.EMDataCache.EMCiteDataSearchConditionConfig.ToDataSet();
-                    // EMModuleDVConfigManageCenter has no case here, so it leaves ds null,
-                    // although Load does handle it.
+                    // EMModuleDVConfigManageCenter has its own case below, as in Load.
+                    break;
+                case DataCacheEntityType.EMModuleDVConfigManageCenter:
+                    factory.EMDataCache.Refresh<EMModuleDVConfigManageCenter>();
+                    ds = factory.EMDataCache.EMModuleDVConfigManageCenter.ToDataSet();
                     break;
             }
 
