@@ -566,8 +566,8 @@ namespace MinoLix.Biz.FormatContractDraft
             BaseFont baseFont = BaseFont.CreateFont(GetFontPath(fontName), BaseFont.IDENTITY_H, false);//字体路径，Identity编码，是否自动嵌入文件
 
             Font CurrentFont;
-            // Variables are always underlined so the filled or blank value stands out. Bold only
-            // shows when underlining is on, because the plain branch never sets it.
+            // Variables are always underlined so the filled or blank value stands out. Bold
+            // applies with or without underlining.
             if (fontUnderLine || isVariable||isSysVariable)
             {
                 if (fontBold)
@@ -581,7 +581,7 @@ namespace MinoLix.Biz.FormatContractDraft
             }
             else
             {
-                CurrentFont = new Font(baseFont, fontSize);
+                CurrentFont = fontBold ? new Font(baseFont, fontSize, Font.BOLD) : new Font(baseFont, fontSize);
             }
 
             //插入条款内容
@@ -676,7 +676,7 @@ namespace MinoLix.Biz.FormatContractDraft
                     string font_name = (string.IsNullOrEmpty(dr_cell["CellFontName"].ToString()) ? GlobalfontName : dr_cell["CellFontName"].ToString());
                     int font_size = (string.IsNullOrEmpty(dr_cell["CellFontSize"].ToString()) ? GlobalfontSize : int.Parse(dr_cell["CellFontSize"].ToString()));
                     int text_align = (string.IsNullOrEmpty(dr_cell["CellFontAlign"].ToString()) ? GlobaltextAlign : int.Parse(dr_cell["CellFontAlign"].ToString()));
-                    bool font_blod = (string.IsNullOrEmpty(dr_cell["CellFontName"].ToString()) ? GlobalfontBold : bool.Parse(dr_cell["CellFontBold"].ToString()));
+                    bool font_blod = (string.IsNullOrEmpty(dr_cell["CellFontBold"].ToString()) ? GlobalfontBold : bool.Parse(dr_cell["CellFontBold"].ToString()));
                     int vAlign = string.IsNullOrEmpty(dr_cell["CellFontVAlign"].ToString()) ? 0 : int.Parse(dr_cell["CellFontVAlign"].ToString());//单元格中段落的垂直对齐属性
                     double cellWidth = string.IsNullOrEmpty(dr_cell["CellWidth"].ToString()) ? 0 : double.Parse(dr_cell["CellWidth"].ToString());
                     double cellHeight = string.IsNullOrEmpty(dr_cell["CellHeight"].ToString()) ? 0 : double.Parse(dr_cell["CellHeight"].ToString());

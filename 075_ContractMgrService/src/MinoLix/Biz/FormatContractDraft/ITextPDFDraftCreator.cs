@@ -944,8 +944,8 @@ namespace MinoLix.Biz.FormatContractDraft
                     BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
             Font tfont;
 
-            // Variables and system variables are always underlined, and then bold follows
-            // fontBold; plain text is underlined only when the style asks.
+            // Variables and system variables are always underlined; plain text is underlined only
+            // when the style asks. Bold follows fontBold either way.
             if (fontUnderLine == true || isVariable == true || isSysVariable == true )
             {
                 
@@ -963,7 +963,7 @@ namespace MinoLix.Biz.FormatContractDraft
             else
             {
                 
-                tfont = new Font(baseFt, fontSize);
+                tfont = fontBold == true ? new Font(baseFt, fontSize, Font.BOLD) : new Font(baseFt, fontSize);
 
             }
 
@@ -1109,10 +1109,7 @@ namespace MinoLix.Biz.FormatContractDraft
                     string FontName = string.IsNullOrEmpty(cellrow["CellFontName"].ToString()) ? GlobalfontName : cellrow["CellFontName"].ToString();
                     int fontSize = string.IsNullOrEmpty(cellrow["CellFontSize"].ToString()) ? GlobalfontSize : int.Parse(cellrow["CellFontSize"].ToString());
                     int fontalign = string.IsNullOrEmpty(cellrow["CellFontAlign"].ToString()) ? GlobaltextAlign : int.Parse(cellrow["CellFontAlign"].ToString());
-                    // The bold fallback checks CellFontName, not CellFontBold, so a cell with a
-                    // font name but an empty CellFontBold reaches bool.Parse with an empty string
-                    // and throws.
-                    bool fontbold = string.IsNullOrEmpty(cellrow["CellFontName"].ToString()) ? GlobalfontBold : bool.Parse(cellrow["CellFontBold"].ToString());
+                    bool fontbold = string.IsNullOrEmpty(cellrow["CellFontBold"].ToString()) ? GlobalfontBold : bool.Parse(cellrow["CellFontBold"].ToString());
                     int vFontalign = string.IsNullOrEmpty(cellrow["CellFontVAlign"].ToString()) ? 0 : int.Parse(cellrow["CellFontVAlign"].ToString());
                     if(!string.IsNullOrEmpty(cellrow["CellWidth"].ToString()))
                     {
