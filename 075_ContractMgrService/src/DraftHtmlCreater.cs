@@ -263,7 +263,7 @@ public class DraftHtmlCreater
                     int CellFontVAlign = string.IsNullOrEmpty(drLayOutCell["CellFontVAlign"].ToString()) ? 0 : int.Parse(drLayOutCell["CellFontVAlign"].ToString());//垂直
                     double CellWidth = string.IsNullOrEmpty(drLayOutCell["CellWidth"].ToString()) ? 0 : double.Parse(drLayOutCell["CellWidth"].ToString());//宽
                     double CellHeight = string.IsNullOrEmpty(drLayOutCell["CellHeight"].ToString()) ? 0 : double.Parse(drLayOutCell["CellHeight"].ToString());//高
-                    bool CellFontBold = !string.IsNullOrEmpty(drLayOutCell["CellFontName"].ToString()) ? bool.Parse(drLayOutCell["CellFontBold"].ToString()) : false;//加粗
+                    bool CellFontBold = !string.IsNullOrEmpty(drLayOutCell["CellFontBold"].ToString()) ? bool.Parse(drLayOutCell["CellFontBold"].ToString()) : false;//加粗
                     sbHTML.Append("<td");
                     if (CellColspan > 1)
                     {

@@ -132,9 +132,9 @@ namespace MinoLix.Biz.FormatContractDraft
                         //进行字体等处理
                         int fontSize = string.IsNullOrEmpty(drCell["CellFontSize"].ToString()) ? 9 : int.Parse(drCell["CellFontSize"].ToString());
                         int algin = string.IsNullOrEmpty(drCell["CellFontAlign"].ToString()) ? 1 : int.Parse(drCell["CellFontAlign"].ToString());
-                        // Bold is only parsed when a font name is present, so bold on a cell with
-                        // no font name is ignored.
-                        bool isBold = string.IsNullOrEmpty(drCell["CellFontName"].ToString()) ? false : bool.Parse(drCell["CellFontBold"].ToString());
+                        // Bold is parsed only when a bold value is present; an empty value means
+                        // not bold.
+                        bool isBold = string.IsNullOrEmpty(drCell["CellFontBold"].ToString()) ? false : bool.Parse(drCell["CellFontBold"].ToString());
                         int vAlign = string.IsNullOrEmpty(drCell["CellFontVAlign"].ToString()) ? 0 :int.Parse( drCell["CellFontVAlign"].ToString());
                         double width = string.IsNullOrEmpty(drCell["CellWidth"].ToString()) ? 0 : double.Parse(drCell["CellWidth"].ToString());
                         double height = string.IsNullOrEmpty(drCell["CellHeight"].ToString()) ? 0 : double.Parse(drCell["CellHeight"].ToString());

@@ -960,9 +960,7 @@ namespace MinoLix.Biz.FormatDraft
                         layOutTextAlign= int.Parse(cellDR["CellFontAlign"].ToString());                        
                     }
                     bool layOutfontBold=false;
-                    // This tests CellFontName, not CellFontBold. bool.Parse throws if the font
-                    // name is set and the bold value is empty.
-                    if(!string.IsNullOrEmpty(cellDR["CellFontName"].ToString()))
+                    if(!string.IsNullOrEmpty(cellDR["CellFontBold"].ToString()))
                     {
                         layOutfontBold= bool.Parse(cellDR["CellFontBold"].ToString());                        
                     }
