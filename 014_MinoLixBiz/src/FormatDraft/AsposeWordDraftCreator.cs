@@ -203,7 +203,7 @@ namespace MinoLix.Biz.FormatDraft
                 {
                     HoldOn = false;
                 }
-                bool NewRow = bool.Parse(Drs[i]["是否新建段落"].ToString());
+                bool NewRow = Drs[i]["是否新建段落"] != System.DBNull.Value && bool.Parse(Drs[i]["是否新建段落"].ToString());
                 if (NewRow)
                 {
                     builder.InsertParagraph();
@@ -246,8 +246,8 @@ namespace MinoLix.Biz.FormatDraft
                         string tempVarType = tempVariableDrs[0]["变量性质"].ToString();//变量性质
                         string tempVarName = tempVariableDrs[0]["变量名称"].ToString();//变量名称
                         bool tempBeginVar = false;
-                        // This guard against DBNull comes after the unguarded bool.Parse at the
-                        // top of the loop, which already throws on DBNull.
+                        // This guard against DBNull matches the guarded parse at the top of the
+                        // loop.
                         if (!(Drs[i]["是否新建段落"] == System.DBNull.Value))
                         {
                             tempBeginVar = bool.Parse(Drs[i]["是否新建段落"].ToString());//是否新建段落
@@ -375,9 +375,9 @@ namespace MinoLix.Biz.FormatDraft
                 }
                 if (ItemPartDrs.Length > 0)
                 {
-                    // When there are no stored columns, the header row closes the table itself
+                    // When there are no stored columns or rows, the header row closes the table itself
                     // (isLink false). Otherwise the data rows that follow continue the same table.
-                    if (tempTable.Columns.Count == 0)
+                    if (tempTable.Columns.Count == 0 || tempTable.Rows.Count < 1)
                     {
                         BuildDraftWareTable(builder, TableHeader, false, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
                     }
@@ -442,9 +442,9 @@ namespace MinoLix.Biz.FormatDraft
                 {
                     TableHeader[i] = ItemPartDrs[i]["条款段内容"].ToString();//条款头
                 }
-                // The header is always written as continuing. With zero goods rows, nothing ever
-                // calls EndTable for this table.
-                BuildDraftWareTable(builder, TableHeader, true, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
+                // The header continues the table only when goods rows follow; otherwise it
+                // closes the table itself.
+                BuildDraftWareTable(builder, TableHeader, ContractDraftWareDS.Tables[0].Rows.Count > 0, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
                 if (ContractDraftWareDS.Tables[0].Rows.Count < 1)
                 {
 

@@ -284,9 +284,8 @@ namespace MinoLix.Biz.FormatDraft
                     isHoldOn = false;
                 }
 
-                // bool.Parse throws on DBNull or an empty value here. The variable branch below
-                // checks for DBNull again before parsing, but this line runs first for every part.
-                bool isEnterPara = bool.Parse(ItemPartDR[i]["是否新建段落"].ToString());
+                // A DBNull value means no new paragraph, as in the variable branch below.
+                bool isEnterPara = ItemPartDR[i]["是否新建段落"] != DBNull.Value && bool.Parse(ItemPartDR[i]["是否新建段落"].ToString());
                 if (isEnterPara)
                 {
                     builder.InsertParagraph();                    
