@@ -160,6 +160,7 @@ namespace MinoLix.Biz.FormatDraft
             }
             //使用正则表达式进行字符批量替换
             resultStr = Regex.Replace(resultStr, @"零零*零*", "零");
+            resultStr = resultStr.TrimEnd('零');
             return resultStr;
         }
         /// <summary>
