@@ -1085,7 +1085,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
         {
             if (varValueXml != null)
             {
-                XmlNode actNode = varValueXml.SelectSingleNode("/es/freeItem/tbody");
+                XmlNode actNode = varValueXml.SelectSingleNode("/es/freeItem[@id='" + ItemID.ToString() + "']/tbody");
                 if (actNode != null)
                 {
                     ListTableBody.Append(actNode.InnerXml);

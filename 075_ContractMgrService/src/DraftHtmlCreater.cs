@@ -579,7 +579,7 @@ public class DraftHtmlCreater
         {
             if (_varValueXml != null)
             {
-                XmlNode node = _varValueXml.SelectSingleNode("/es/freeItem/tbody");
+                XmlNode node = _varValueXml.SelectSingleNode("/es/freeItem[@id='" + itemCode.ToString() + "']/tbody");
                 if (node != null)
                 {
                     sb.Append(node.OuterXml);

@@ -473,7 +473,7 @@ public class DraftHtmlCreater
         {
             if (this._varValueXml != null)
             {
-                XmlNode xn = this._varValueXml.SelectSingleNode("/es/freeItem/tbody");
+                XmlNode xn = this._varValueXml.SelectSingleNode("/es/freeItem[@id='" + itemCode.ToString() + "']/tbody");
                 if (xn != null)
                 {
                     sb.Append(xn.OuterXml);
@@ -504,6 +504,7 @@ public class DraftHtmlCreater
             DataRow dr = drList[num];
             systemTableFieldList += dc.ColumnName + ",";
             sb.Append(string.Format("<td id=\"{1}\">{0}</td>", dc.ColumnName, dr["变量编号"].ToString()));
+            num++;
         }
         sb.Append("</tr></thead>");
 
