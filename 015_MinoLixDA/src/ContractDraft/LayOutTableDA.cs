@@ -624,7 +624,7 @@ namespace MinoLix.DA.ContractDraft
 
                     if (varID > 0)
                     {
-                        cmd = DaoService.GetDbCommand(conn, "delete from 格式化模板条款变量表 where 条款编号=@varID and 合同模板编号=@templateID", ParamList);
+                        cmd = DaoService.GetDbCommand(conn, "delete from 格式化模板条款变量表 where 变量编号=@varID and 合同模板编号=@templateID", ParamList);
                         cmd.Transaction = trans;
                         cmd.ExecuteNonQuery();
                     }

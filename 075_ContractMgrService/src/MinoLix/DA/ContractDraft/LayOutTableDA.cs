@@ -548,7 +548,7 @@ namespace MinoLix.DA.ContractDraft
 					if (varID>0)
 					{
 						command = DaoService.GetDbCommand(connection,
-							"delete from 格式化模板条款变量表 where 条款编号=@varID and 合同模板编号=@templateID", ParamList);
+							"delete from 格式化模板条款变量表 where 变量编号=@varID and 合同模板编号=@templateID", ParamList);
 						command.Transaction = tans;
 						command.ExecuteNonQuery();
 					}
