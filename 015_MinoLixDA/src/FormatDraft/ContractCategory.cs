@@ -735,7 +735,7 @@ namespace MinoLix.DA.FormatDraft
 				Bao.ParamList.Add("@template",template);
 				Bao.DaoService.ExecuteNonQuery(
 					CommandType.Text,
-					"update 合同草案编号 set 草案模板=@template where 合同草案编号=@id",
+					"update 合同草案表 set 草案模板=@template where 合同草案编号=@id",
 					Bao.ParamList);
 				errMsg="";
 				return true;
@@ -763,7 +763,7 @@ namespace MinoLix.DA.FormatDraft
 				Bao.ParamList.Add("@varList",varList);
 				Bao.DaoService.ExecuteNonQuery(
 					CommandType.Text,
-					"update 合同草案编号 set 草案变量列表=@varList where 合同草案编号=@id",
+					"update 合同草案表 set 草案变量列表=@varList where 合同草案编号=@id",
 					Bao.ParamList);
 				errMsg="";
 				return true;
@@ -1001,7 +1001,7 @@ namespace MinoLix.DA.FormatDraft
 					Bao.ParamList.Add("@itemID",varID);
 					if(varID>0)
 					{						
-						DbCommand cmd=Bao.DaoService.GetDbCommand(conn, "delete from 格式化模板条款变量表 where 条款编号=@itemID and 合同模板编号=@templateID", Bao.ParamList);
+						DbCommand cmd=Bao.DaoService.GetDbCommand(conn, "delete from 格式化模板条款变量表 where 变量编号=@itemID and 合同模板编号=@templateID", Bao.ParamList);
 						cmd.Transaction = trans;
 						cmd.ExecuteNonQuery();
 
@@ -1556,7 +1556,8 @@ namespace MinoLix.DA.FormatDraft
 					CommandType.Text, 
 					"SELECT max(变量编号)+1 FROM [格式化模板条款变量表] where [合同模板编号]=@tid",
 					Bao.ParamList);
-				varID=Convert.ToInt32(ds.Tables[0].Rows[0][0]);
+				object obj = ds.Tables[0].Rows[0][0];
+				varID = obj == System.DBNull.Value ? 1 : Convert.ToInt32(obj);
 				errMsg="";
 				return true;
 			}
@@ -2434,7 +2435,7 @@ namespace MinoLix.DA.FormatDraft
 					tempContainer.Append(string.Format(
 						"<li id=\"{0}\" style=\"height:25px; font-family:Arial Greek; font-size:10px;\"><a href=\"javascript:void(0)\" style=\"color:blue\" ItemId=\"{0}\" TId=\"{2}\" Ttype=\"{4}\" onclick=\"GetItemPart(this)\">({3}){1}</a></li>",
 						drs[i]["条款编号"].ToString(),
-						drs[i]["条款名称"].ToString(),
+						System.Security.SecurityElement.Escape(drs[i]["条款名称"].ToString()),
 						drs[i]["合同模板编号"].ToString(),
 						drs[i]["序号"].ToString(),
 						drs[i]["条款类型"].ToString()));

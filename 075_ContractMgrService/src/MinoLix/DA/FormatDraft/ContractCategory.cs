@@ -580,7 +580,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
                 Bao.ParamList.Add("@template", template);
-                Bao.DaoService.ExecuteNonQuery(CommandType.Text, "update 合同草案编号 set 草案模板=@template where 合同草案编号=@id", Bao.ParamList);
+                Bao.DaoService.ExecuteNonQuery(CommandType.Text, "update 合同草案表 set 草案模板=@template where 合同草案编号=@id", Bao.ParamList);
                 errMsg = "";
                 return true;
             }
@@ -605,7 +605,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
                 Bao.ParamList.Add("@varList", varList);
-                Bao.DaoService.ExecuteNonQuery(CommandType.Text, "update 合同草案编号 set 草案变量列表=@varList where 合同草案编号=@id", Bao.ParamList);
+                Bao.DaoService.ExecuteNonQuery(CommandType.Text, "update 合同草案表 set 草案变量列表=@varList where 合同草案编号=@id", Bao.ParamList);
                 errMsg = "";
                 return true;
             }
@@ -1309,7 +1309,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Add("@itemID", itemID);
                 Bao.ParamList.Add("@tid", tid);
                 DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT max(变量编号)+1 FROM [格式化模板条款变量表] where [合同模板编号]=@tid", Bao.ParamList);
-                varID = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
+                varID = ds.Tables[0].Rows[0][0] == DBNull.Value ? 1 : Convert.ToInt32(ds.Tables[0].Rows[0][0]);
                 errMsg = "";
                 return true;
             }
@@ -2129,7 +2129,7 @@ namespace MinoLix.DA.FormatDraft
                 {
                     builder.Append(string.Format("<li id=\"{0}\" style=\"height:25px; font-family:Arial Greek; font-size:10px;\">" +
                         "<a href=\"javascript:void(0)\" style=\"color:blue\" ItemId=\"{0}\" TId=\"{2}\" Ttype=\"{4}\" onclick=\"GetItemPart(this)\">({3}){1}</a></li>",
-                        drs[i]["条款编号"].ToString(), drs[i]["条款名称"].ToString(), drs[i]["合同模板编号"].ToString(), drs[i]["序号"].ToString(), drs[i]["条款类型"].ToString()));
+                        drs[i]["条款编号"].ToString(), System.Security.SecurityElement.Escape(drs[i]["条款名称"].ToString()), drs[i]["合同模板编号"].ToString(), drs[i]["序号"].ToString(), drs[i]["条款类型"].ToString()));
                 }
             }
             return builder.ToString();
