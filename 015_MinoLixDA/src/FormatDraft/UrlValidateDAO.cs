@@ -17,6 +17,8 @@ namespace MinoLix.DA.FormatDraft
         {
             string strSql = SqlUtil.GetInsertsql("EMWorkFlowUrlSecurityValidate", "UrlValidateSign", "@UrlValidateSign");
 
+            ParamList.Clear();
+
             ParamList.Add("@UrlValidateSign", strGUID);
 
             return DaoService.ExecuteNonQuery (CommandType.Text, strSql, ParamList);
@@ -30,6 +32,8 @@ namespace MinoLix.DA.FormatDraft
         {
             string strSql = SqlUtil.GetSelSql( "*","EMWorkFlowUrlSecurityValidate", "UrlValidateSign = @UrlValidateSign");
 
+            ParamList.Clear();
+
             ParamList.Add("@UrlValidateSign", strGUID);
 
             return DaoService.GetDBDataSet(strSql,ParamList);
@@ -42,6 +46,8 @@ namespace MinoLix.DA.FormatDraft
         public int LogoutContractDraftSign(string strGUID)
         {
             string strSql = SqlUtil.GetDelsql("EMWorkFlowUrlSecurityValidate", "UrlValidateSign = @UrlValidateSign");
+
+            ParamList.Clear();
 
             ParamList.Add("@UrlValidateSign", strGUID);
 

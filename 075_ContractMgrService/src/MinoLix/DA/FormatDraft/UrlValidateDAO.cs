@@ -18,6 +18,7 @@ namespace MinoLix.DA.FormatDraft
         public int RecordContractDraftUrlSign(string strGUID)
         {
             string sql = SqlUtil.GetInsertsql("EMWorkFlowUrlSecurityValidate", "UrlValidateSign", "@UrlValidateSign");
+            this.ParamList.Clear();
             this.ParamList.Add("@UrlValidateSign", strGUID);
             int iResult = this.DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
             return iResult;
@@ -32,6 +33,7 @@ namespace MinoLix.DA.FormatDraft
         {
             string sql = SqlUtil.GetSelSql(
                 "*", "EMWorkFlowUrlSecurityValidate", "UrlValidateSign = @UrlValidateSign");
+            this.ParamList.Clear();
             this.ParamList.Add("@UrlValidateSign", strGUID);
             DataSet ds = this.DaoService.GetDBDataSet(sql, this.ParamList);
             return ds;
@@ -45,6 +47,7 @@ namespace MinoLix.DA.FormatDraft
         public int LogoutContractDraftSign(string strGUID)
         {
             string sql = SqlUtil.GetDelsql("EMWorkFlowUrlSecurityValidate", "UrlValidateSign = @UrlValidateSign");
+            this.ParamList.Clear();
             this.ParamList.Add("@UrlValidateSign", strGUID);
             int iResult = this.DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
             return iResult;
