@@ -305,10 +305,11 @@ public class EMSessionCreatorFastReport
 			for (int i = 0; i < XFieldNameNodeList.Count; i++)
 			{
 				string XConditionType = "isValue";
-				// XConditionType is read from the whole document, so one value applies to every
-				// condition rather than one per entry.
-				if (XmlOperator.GetInnerText(documentProperty, "XConditionType") != "")
-					XConditionType = XmlOperator.GetInnerText(documentProperty, "XConditionType");
+				// XConditionType is read from the same parent as this entry's XFieldName, so each
+				// condition keeps its own type.
+				XmlNode oConditionTypeNode = XFieldNameNodeList[i].ParentNode.SelectSingleNode("XConditionType");
+				if (oConditionTypeNode != null && oConditionTypeNode.InnerText != "")
+					XConditionType = oConditionTypeNode.InnerText;
 				EMFRSessionXmlUtil.AddXMLConditionNode(oDoc, XFieldNameNodeList[i].InnerText, XOperatorNodeList[i].InnerText, XDataTypeNodeList[i].InnerText,
 				                                       XConditionValueNodeList[i].InnerText, XLinkLogicNodeList[i].InnerText, XLeftParenthesisNodeList[i].InnerText,XConditionType,XRightParenthesisNodeList[i].InnerText);
 			}
