@@ -86,13 +86,13 @@ namespace MinoLix.EMFastReportDataLib.BLL
                 string linkField = keyStr[1];
                 string linkFiledReferField = keyStr[2];
 
-                // The link value always comes from the first row of the target table, so an empty
-                // table throws here.
+                // The link value comes from the first row of the target table; an empty table
+                // gives an empty link value.
                 if (keyValue.Value != null && keyValue.Value.Count > 0)
                 {
                     //取得引用外关键表的数据记录
                     DataSet sourceRow = constraintAPI.GetDispExtFieldValueDS(keyValue.Value.EMJoin(","),
-                        tableName, linkField, _DestDataSet.Tables[0].Rows[0][linkFiledReferField].ToString());
+                        tableName, linkField, _DestDataSet.Tables[0].Rows.Count > 0 ? _DestDataSet.Tables[0].Rows[0][linkFiledReferField].ToString() : string.Empty);
 
                     // Runs when the lookup returns no rows: the extra columns are still added,
                     // left empty, so the report layout stays the same.
