@@ -509,7 +509,7 @@ namespace MinoLix.EMFastReportDataLib.BLL
                     string nodeId = nodeIds[i];
                     string nodeName = nodeNames[i];
                     // In DataView filters, "and" binds tighter than "or", the same as in SQL.
-                    approveRecordView.RowFilter = "活动编号='" + nodeId + "' and 流程走向='继续' or 流程走向='终审同意'";
+                    approveRecordView.RowFilter = "活动编号='" + nodeId + "' and (流程走向='继续' or 流程走向='终审同意')";
                     if (approveRecordView.Count > 0)
                     {
                         string postName = "";
@@ -612,7 +612,7 @@ namespace MinoLix.EMFastReportDataLib.BLL
                                       where r.Field<int>("流程步骤编号") == stepID
                                       orderby r.Field<DateTime>("提交时间") descending
                                       select r).ToList();
-                if (rows.Count() < 1)
+                if (rows.Count() < 1 && sType != "会签")
                 {
                     // NewRow gives an unattached row with default values. AddRow only reads it, so
                     // the history table is not changed.
@@ -801,13 +801,16 @@ namespace MinoLix.EMFastReportDataLib.BLL
                             try
                             {
                                 // A failed relation is left out, and that data set is kept without
-                                // a link. Removing a name that was never added does not throw.
+                                // a link. Only a relation that was added is removed.
                                 ds.Relations.Add("明细关联_" + mainRelationFieldName + i.ToString(), ds.Tables["MasterDataSet"].Columns[mainRelationFieldName], ds.Tables["明细关联_" + detailConfigRow["功能名称"].ToString()].Columns[contentRelationFieldName]);
                                 //主从表建立连接
                             }
                             catch (Exception)
                             {
-                                ds.Relations.Remove("明细关联_" + mainRelationFieldName + i.ToString());
+                                if (ds.Relations.Contains("明细关联_" + mainRelationFieldName + i.ToString()))
+                                {
+                                    ds.Relations.Remove("明细关联_" + mainRelationFieldName + i.ToString());
+                                }
 
                             }
                         }
