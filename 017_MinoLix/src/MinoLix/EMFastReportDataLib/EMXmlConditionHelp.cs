@@ -145,13 +145,19 @@ namespace MinoLix.EMFastReportDataLib
             case "float":
             case "double":
             case "decimal":
-              valueSql = conditionValue;
+              double number;
+              if (!double.TryParse(conditionValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) || double.IsNaN(number) || double.IsInfinity(number))
+                throw new FormatException("Invalid numeric condition value.");
+              valueSql = conditionValue.Trim();
               break;
             case "boolean":
               if (bool.Parse(conditionValue))
                 valueSql = "1";
               else
-                valueSql = "0 or " + fieldName + " is null";
+              {
+                stringBuilder.Insert((leftParenthesis ?? "").Length, "(");
+                valueSql = "0 or " + fieldName + " is null)";
+              }
               break;
             default:
               valueSql = "'" + EMXmlConditionHelp.EscapeSqlString(conditionValue) + "'";
