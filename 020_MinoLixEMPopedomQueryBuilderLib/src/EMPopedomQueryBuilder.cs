@@ -279,6 +279,37 @@ namespace MinoLix.EMPopedomQueryBuilderLib
         }
 
         /// <summary>
+        /// 判断字段名称是否只包含字母、数字、下划线、点号、方括号及成对的圆括号（如 year([签订日期])）
+        /// </summary>
+        private Boolean IsSafeSqlName(String strName) {
+            if (strName == null) {
+                return true;
+            }
+            int intDepth = 0;
+            foreach (char c in strName.Trim()) {
+                if (c == '(') {
+                    intDepth++;
+                }
+                else if (c == ')') {
+                    if (--intDepth < 0) {
+                        return false;
+                    }
+                }
+                else if (!(char.IsLetterOrDigit(c) || c == '_' || c == '.' || c == '[' || c == ']')) {
+                    return false;
+                }
+            }
+            return intDepth == 0;
+        }
+
+        /// <summary>
+        /// 判断字符串是否只包含指定字符及空白
+        /// </summary>
+        private Boolean IsOnlyChar(String strText, char chAllowed) {
+            return strText == null || strText.All(c => c == chAllowed || char.IsWhiteSpace(c));
+        }
+
+        /// <summary>
         /// 把界面过来的逻辑运算符解释成SQL语句中的逻辑运算符
         /// </summary>
         private String TranslateStrOpertorToSQLOpertor(string AstrOpertor) {
@@ -342,6 +373,9 @@ namespace MinoLix.EMPopedomQueryBuilderLib
             CreateCountQueryHead(strCountSQL);
             // 先创建查询条件
             CreateQueryConditionPart(strQueryCondition);
+            if (strQueryCondition.ToString().Trim() == "") {
+                strQueryCondition.Append(" 1=1 ");
+            }
             strQueryCondition.Append(" ) ");
             if (this.FQueryBuilderVersion == 0) {
                 CreateQueryPopedomPart(strQueryCondition);
@@ -535,9 +569,16 @@ namespace MinoLix.EMPopedomQueryBuilderLib
                         XmlElement XEL = (XmlElement)XN;
                         switch (XN.Name.ToLower()) {
                             case "xfieldname":
+                                if (!IsSafeSqlName(XEL.InnerText)) {
+                                    throw (new ArgumentException("排序字段名称无效"));
+                                }
                                 strorderpart.Append(" " + XEL.InnerText + " ");
                                 break;
                             case "xorder":
+                                String strOrderDir = XEL.InnerText.Trim().ToUpper();
+                                if (strOrderDir != "ASC" && strOrderDir != "DESC" && strOrderDir != "") {
+                                    throw (new ArgumentException("排序方式无效"));
+                                }
                                 strorderpart.Append(" " + XEL.InnerText + " ");
                                 break;
                         }
@@ -602,6 +643,21 @@ namespace MinoLix.EMPopedomQueryBuilderLib
                     case "XLinkLogic":
                         strXLinkLogicChar = XEL.InnerText;
                         break;
+                }
+            }
+            if (!IsOnlyChar(strXLeftParenthesis, '(') || !IsOnlyChar(strXRightParenthesis, ')')) {
+                throw (new ArgumentException("查询条件括号无效"));
+            }
+            if (!IsSafeSqlName(strXFieldName)) {
+                throw (new ArgumentException("查询字段名称无效"));
+            }
+            if (strXConditionType != null && strXConditionType.ToLower() == "isfield" && !IsSafeSqlName(strXConditionValue)) {
+                throw (new ArgumentException("查询条件字段无效"));
+            }
+            if (boolEndCond == false && strXLinkLogicChar != null) {
+                String strLink = strXLinkLogicChar.Trim().ToUpper();
+                if (strLink != "AND" && strLink != "OR" && strLink != "NONE" && strLink != "") {
+                    throw (new ArgumentException("查询条件连接符无效"));
                 }
             }
             strquery.Append(strXLeftParenthesis);
