@@ -165,6 +165,16 @@ namespace MinoLix.BL.EMCheckLevelBll
         private void GetParentNodeList(EMCheckNode node)
         {
             node.GetParentNode();
+            // The edited node's row is excluded from the data source, so it is taken from CurrentNode.
+            if (node != CurrentNode && node.BeParent.NodeValue == CurrentNode.NodeValue)
+            {
+                ParentNodeList.Add(CurrentNode);
+                if (CurrentNode.BeParent != null && CurrentNode.BeParent.NodeValue != "")
+                {
+                    GetParentNodeList(CurrentNode);
+                }
+                return;
+            }
             EMCheckNode parent;
             foreach (DataRow dr in TreeDataSource.Tables[0].Rows)
             {
