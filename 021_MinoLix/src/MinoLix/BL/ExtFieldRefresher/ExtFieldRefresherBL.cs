@@ -106,7 +106,7 @@ namespace MinoLix.BL.ExtFieldRefresher
                 if (dispDict.Value != null && dispDict.Value.Count > 0)
                 {
                     DataSet extDispDs = dal.GetDispExtFieldValueDS(dispDict.Value.EMJoin(","), tableName, linkKeyField,
-                                                              destTable.Rows[0][sponserField].ToString());
+                                                              destTable.Rows.Count > 0 ? destTable.Rows[0][sponserField].ToString() : string.Empty);
                     // With no related row, the columns are still added, left empty, so the form
                     // layout stays the same.
                     if (DataSetUtil.IsEmptyRows(extDispDs))
