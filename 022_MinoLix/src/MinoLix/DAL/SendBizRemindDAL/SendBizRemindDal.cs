@@ -210,15 +210,18 @@ namespace MinoLix.DAL.SendBizRemindDAL
                         continue;
                     cmd = SqlUtil.GetSelSql(null, "员工表", "岗位编号 like @PostID");
                     this.ParamList.Clear();
-                    // Matches by substring, so post "1" also matches staff whose post field
-                    // contains "12", and one person can be added more than once.
+                    // The query matches by substring; rows are then kept only when the post field
+                    // holds this exact id, and each person is added once.
                     this.ParamList.Add("@PostID", "%" + item + "%");
                      ds = this.DataAccess.GetDBDataSet(cmd, ParamList);
                     if (ds.Tables[0].Rows.Count > 0)
                     {
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {
-                            relList.Add(ds.Tables[0].Rows[i][0].ToString());
+                            string empId = ds.Tables[0].Rows[i][0].ToString();
+                            string[] posts = ds.Tables[0].Rows[i]["岗位编号"].ToString().Split(',');
+                            if (posts.Contains(item) && !relList.Contains(empId))
+                                relList.Add(empId);
                         }
                     }
                 }
