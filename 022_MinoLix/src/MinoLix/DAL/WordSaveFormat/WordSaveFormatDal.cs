@@ -66,9 +66,9 @@ namespace MinoLix.DAL.WordSaveFormat
             this.ParamList.Clear();
             this.ParamList.Add("@GNID", GNID);
             this.ParamList.Add("@SourceId", SourceId);
-            DbCommand cmd = DaoService.GetDbCommand(this.DbConn, "", this.ParamList);
+            DbCommand cmd = DaoService.GetDbCommand(conn, "", this.ParamList);
             cmd.Transaction = trans;
-            cmd.CommandText = MinoLix.Util.Str.SqlUtil.GetDelsql("EMWordSaveFormatQueue", "GNID=@GNID and SourceID=@SourceID and SourceField=@SourceField");
+            cmd.CommandText = MinoLix.Util.Str.SqlUtil.GetDelsql("EMWordSaveFormatQueue", "GNID=@GNID and SourceID=@SourceID");
             cmd.ExecuteNonQuery(); 
 
 
