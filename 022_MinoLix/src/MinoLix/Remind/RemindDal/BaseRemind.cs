@@ -389,8 +389,12 @@ namespace MinoLix.Remind.RemindDal
             System.Data.SqlClient.SqlCommand cmd = (System.Data.SqlClient.SqlCommand)dataAccessIntf.GetDbCommand(strSelSql, paramList);
             daRefresh.SelectCommand = cmd;
             // Looks up only rows loaded by a constructor. If the id is not among them, drs is
-            // empty and drs[0] throws IndexOutOfRangeException.
+            // empty and the method returns false.
             System.Data.DataRow[] drs = this.remindDataSet.Tables[0].Select("编号='" + FilterLiteral(id) + "'");
+            if (drs.Length == 0)
+            {
+                return false;
+            }
             drs[0].Delete();
             int result = daRefresh.Update(this.remindDataSet);
             if (result != 0)

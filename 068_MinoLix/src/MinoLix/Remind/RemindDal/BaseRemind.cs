@@ -385,7 +385,9 @@ namespace MinoLix.Remind.RemindDal
             SqlCommandBuilder scb = new SqlCommandBuilder(sda);
             sda.SelectCommand = dataAccessIntf.GetDbCommand(sSql, pList) as SqlCommand;
             DataRow[] rows = remindDataSet.Tables[0].Select("编号='" + EscapeFilter(id) + "'");
-            // Throws if no loaded row has this id, since rows[0] is read without a check.
+            // Returns false if no loaded row has this id.
+            if (rows.Length == 0)
+                return false;
             rows[0].Delete();
             int iCount = sda.Update(remindDataSet);
             if (iCount == 0)
