@@ -34,7 +34,7 @@ namespace MinoLix.Remind.EMSysRemindBLL
             dao = new SysRemindDAL();
             InitEmployeeData();
             // Employee data is loaded before the work-day helper is built, and stays loaded for
-            // the lifetime of the service; only schema and log are refreshed per Start.
+            // the lifetime of the service; Start loads it again only while it is missing.
             workDayBiz = new EMWorkDayBiz(dao.GetNoWorkDays(), dao.GetWorkTimeSpanDS());
         }
 
@@ -44,6 +44,8 @@ namespace MinoLix.Remind.EMSysRemindBLL
         public void Start()
         {
             //初始化数据
+            if (EmployeeData == null)
+                InitEmployeeData();
             InitRemindData();
 
             //循环配置信息，检测时间，发送提醒
