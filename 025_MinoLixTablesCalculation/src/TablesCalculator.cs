@@ -73,8 +73,13 @@ namespace MinoLix.TablesCalculation
             }
             // The event is raised asynchronously even when validation fails, so subscribers can
             // read Message.
-            if (TablesCalculateComplete != null)
-                TablesCalculateComplete.BeginInvoke(this, null, null, null);
+            EventHandler completeHandlers = TablesCalculateComplete;
+            if (completeHandlers != null)
+                foreach (EventHandler h in completeHandlers.GetInvocationList())
+                {
+                    EventHandler handler = h;
+                    System.Threading.Tasks.Task.Factory.StartNew(() => handler(this, null));
+                }
         }
         /// <summary>
         /// 根据单据类型进行相关计算
