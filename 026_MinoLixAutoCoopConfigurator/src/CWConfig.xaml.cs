@@ -225,6 +225,11 @@ namespace MinoLix.AutoCoopConfigurator
 
         void emclient_InsertConfigTableCompleted(object sender, InsertConfigCompletedEventArgs e)
         {
+            // A failed insert leaves the record new, so the next save inserts again.
+            if (null != e.Error || !e.Result)
+            {
+                CfgInstance.ID = string.Empty;
+            }
             if (null == e.Error)
             {
                 if (e.Result)
