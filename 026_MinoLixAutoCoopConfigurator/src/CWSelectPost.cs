@@ -23,6 +23,8 @@ namespace MinoLix.AutoCoopConfigurator
 
         ObservableCollection<PostEntity> QuerypostList = new ObservableCollection<PostEntity>();
 
+        List<PostEntity> m_checkedPosts = new List<PostEntity>();
+
     
         public CWSelectPost(String PostAll)
         {
@@ -35,8 +37,8 @@ namespace MinoLix.AutoCoopConfigurator
         {
             PostEntity post = new PostEntity();
             CheckBox ck;
-                // Only rows that have generated cell content can be read. A ticked post whose row
-                // has no content is therefore not returned.
+                // Rows that have generated cell content are read from their checkbox; other rows
+                // use the ticks recorded while their rows were shown.
                 foreach (var p in this.dg_postList.ItemsSource)
                 {
                     if (dg_postList.Columns[0].GetCellContent(p) != null)
@@ -52,6 +54,10 @@ namespace MinoLix.AutoCoopConfigurator
                             // the previous picks.
                             SelectPostList.Add(post);
                         }
+                    }
+                    else if (m_checkedPosts.Contains(p as PostEntity))
+                    {
+                        SelectPostList.Add((PostEntity)p);
                     }
                 }
 
@@ -125,10 +131,39 @@ namespace MinoLix.AutoCoopConfigurator
         {
             // The pre-ticking runs again on every row's Loaded event, so a row that is recreated
             // gets its tick back for posts already assigned.
+            SyncRowCheck(e.Row);
             e.Row.Loaded += (s1, e1) => 
             { 
+                SyncRowCheck(e.Row);
                 LoadUser(PostAllID);
             };
+        }
+
+        private void SyncRowCheck(DataGridRow row)
+        {
+            FrameworkElement content = dg_postList.Columns[0].GetCellContent(row);
+            CheckBox cb = content == null ? null : content.FindName("chkSelect") as CheckBox;
+            if (cb == null) return;
+            cb.Checked -= chkSelect_Changed;
+            cb.Unchecked -= chkSelect_Changed;
+            cb.IsChecked = m_checkedPosts.Contains(row.DataContext as PostEntity);
+            cb.Checked += chkSelect_Changed;
+            cb.Unchecked += chkSelect_Changed;
+        }
+
+        private void chkSelect_Changed(object sender, RoutedEventArgs e)
+        {
+            CheckBox cb = sender as CheckBox;
+            PostEntity post = cb == null ? null : cb.DataContext as PostEntity;
+            if (post == null) return;
+            if (cb.IsChecked == true)
+            {
+                if (!m_checkedPosts.Contains(post)) m_checkedPosts.Add(post);
+            }
+            else
+            {
+                m_checkedPosts.Remove(post);
+            }
         }
 
         private void ChildWindow_Loaded(object sender, RoutedEventArgs e)
@@ -165,9 +200,9 @@ namespace MinoLix.AutoCoopConfigurator
                 {
                     notenode = (PostEntity)s;
 
-                    // The test is a substring match against the whole PostAll string, so a PostID
-                    // that is part of a longer ID also counts as assigned.
-                    if (PostAllID != null && PostAllID.Contains(notenode.PostID))
+                    // A PostID counts as assigned when it is a whole comma-separated item of the
+                    // PostAll string.
+                    if (PostAllID != null && PostAllID.Split(',').Contains(notenode.PostID))
                     {
                         if (dg_postList.Columns[0].GetCellContent(s) != null)
                         {
