@@ -63,7 +63,7 @@ namespace MinoLix.BaseBusiness
         /// </summary>
         public DataSet GetPostListByPostId(string postIdList)
         {
-            string sql = SqlUtil.GetSelSql("* ", "岗位表", "@postID LIKE '%'+岗位编号+'%'");
+            string sql = SqlUtil.GetSelSql("* ", "岗位表", "','+@postID+',' LIKE '%,'+岗位编号+',%'");
 
 
             ParamList.Add("@postID", postIdList);

@@ -80,10 +80,9 @@ namespace MinoLix.EMRemindConfig.Web.WebDal {
         /// </summary>
         /// <returns>包含岗位列表的数据集</returns>
         public DataSet GetPostListByPostId(string postIdList) {
-            // Matches by substring, so a position is returned whenever its code appears anywhere
-            // in the passed string. A code that is contained in a longer code also matches, and an
-            // empty or null string yields no rows.
-            string sql = SqlUtil.GetSelSql("* ", "岗位表", "@postID LIKE '%'+岗位编号+'%'");
+            // Matches whole comma-separated entries, so a code that is only contained in a longer
+            // code does not match, and an empty or null string yields no rows.
+            string sql = SqlUtil.GetSelSql("* ", "岗位表", "','+@postID+',' LIKE '%,'+岗位编号+',%'");
             ParamList.Clear();
             ParamList.Add("@postID", postIdList);
             return DaoService.GetDBDataSet(sql, ParamList);
