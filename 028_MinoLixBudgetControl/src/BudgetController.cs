@@ -109,7 +109,7 @@ namespace MinoLix.BudgetControl
                     Message += "指标记录\n";
                     DataRow dr_SpecTargetRecord = context.GetSpecTargetRecord(inputControlledGNID, dr_InputData);
                     string targetFieldMapXmlStr = dr_DetailCfg.EMGet<string>("targetfieldmap");
-                    string fieldsStr = BudgetControlHelper.ExtractElementValues(targetFieldMapXmlStr, "ControlledModuleField");
+                    string fieldsStr = BudgetControlHelper.ExtractElementValues(targetFieldMapXmlStr, "MCTargetModuleField");
 
                     string[] cols = fieldsStr.Split(',');
                     foreach (string col in cols)
