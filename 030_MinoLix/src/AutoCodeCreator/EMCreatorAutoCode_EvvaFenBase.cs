@@ -204,13 +204,14 @@ namespace MinoLix.AutoCodeCreator
             primarykeyValue="";
             string id = "";
             //筛选条件;1.已审批结束.2.已经废弃的合同.3.本年份的合同.  4. 当前部门的合同编号
-            string sql = "select a.*,b.终审标志,c.部门编号 from 合同草案表 as a left join 审批记录表 as b on  a.合同编号=b.来源编号  left join 员工表 as c on a.责任人=c.员工编号 where  c.部门编号=@部门编号 and b.功能编号=@功能编号 and year(a.登记日期)=@年份 and b.审批结果<>@审批结果 and b.终审标志=@终审标志  and (a.废弃标志 is null or a.废弃标志=0)";
+            string sql = "select a.*,b.终审标志,c.部门编号 from 合同草案表 as a left join 审批记录表 as b on  a.合同编号=b.来源编号  left join 员工表 as c on a.责任人=c.员工编号 where  c.部门编号=@部门编号 and b.功能编号=@功能编号 and year(a.登记日期)=@年份 and b.审批结果<>@审批结果 and b.终审标志=@终审标志  and a.审批状态=@审批状态 and (a.废弃标志 is null or a.废弃标志=0)";
             var pl = new EMParameterList();
             pl.Clear();
             pl.Add("@年份", DateTime.Now.Year);//年份
             // 303 is the function number for contract drafts; it matches the EMCreatorAutoCode_303
             // generator.
             pl.Add("@功能编号", 303); //303表示表合同草案
+            pl.Add("@审批状态", Const.VERIFY_STATE);
             pl.Add("@审批结果", "同意");//审批结果不是同意
             pl.Add("@终审标志", true);//终审标志  true表示已经审批结束
             pl.Add("@部门编号", departId);
@@ -236,13 +237,14 @@ namespace MinoLix.AutoCodeCreator
             serialNumber = -1;
             primarykeyValue = "";
             string id = "";                    //筛选条件;     1.已审批结束.2.已经废弃的合同.3.本年份的合同.  4. 当前部门的合同编号
-            string sql = "select a.*,b.终审标志,c.部门编号 from 合同变更细节表 as a left join 审批记录表 as b on  a.变更后合同编号=b.来源编号 left join 员工表 as c on a.责任人=c.员工编号 where  c.部门编号=@部门编号 and (b.功能编号=@功能编号_1 or b.功能编号=@功能编号_2) and year(a.登记日期)=@年份 and b.审批结果<>@审批结果 and b.终审标志=@终审标志 and (a.废弃标志 is null or a.废弃标志=0)";
+            string sql = "select a.*,b.终审标志,c.部门编号 from 合同变更细节表 as a left join 审批记录表 as b on  a.变更后合同编号=b.来源编号 left join 员工表 as c on a.责任人=c.员工编号 where  c.部门编号=@部门编号 and (b.功能编号=@功能编号_1 or b.功能编号=@功能编号_2) and year(a.登记日期)=@年份 and b.审批结果<>@审批结果 and b.终审标志=@终审标志 and a.审批状态=@审批状态 and (a.废弃标志 is null or a.废弃标志=0)";
            
             EMParameterList  pl = new EMParameterList();
             pl.Clear();
             pl.Add("@年份", DateTime.Now.Year);//年份
             pl.Add("@功能编号_1", 3810);//3810表示合同变更
             pl.Add("@功能编号_2", 3812);//3812表示限量允许状态下的合同变更
+            pl.Add("@审批状态", Const.VERIFY_STATE);
             pl.Add("@审批结果", "同意");//审批结果不是同意
             pl.Add("@终审标志", true);//终审标志  true表示已经审批结束
             pl.Add("@部门编号", departId);
