@@ -140,7 +140,7 @@ namespace MinoLix.DataShareConfig
             client.SaveDataSharingCompleted+=new EventHandler<SaveDataSharingCompletedEventArgs>((s, e) =>
             {
                 // A negative result from the service means the save failed.
-                if (e.Result < 0)
+                if (e.Error != null || e.Result < 0)
                 {
                     Message.InfoMessage("保存失败！");
                 }
