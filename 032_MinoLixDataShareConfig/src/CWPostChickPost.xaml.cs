@@ -87,7 +87,7 @@ namespace MinoLix.DataShareConfig
             DataShareConfigServiceClient proxy = ServiceUtil.GetServiceClient();
             proxy.GetPostCompleted += (s1, e1) =>
             {
-                if (e1.Result != null)
+                if (e1.Error == null && e1.Result != null)
                 {
                     // The first table of the returned XML supplies the post rows; its columns are
                     // read by the names 岗位编号 and 岗位名称.
