@@ -32,8 +32,7 @@ namespace MinoLix.DataShareConfig
 
         private DataSet dsPost = new DataSet();
         /// <summary>
-        /// Filled only on OK, which adds dtselect to it. A second OK on the same instance adds the
-        /// same table again.
+        /// Filled only on OK, which replaces its table with a copy of dtselect.
         /// </summary>
         public DataSet DsSelect = new DataSet();
 
@@ -50,9 +49,9 @@ namespace MinoLix.DataShareConfig
         {
             selectedUserId = SelectALLId();
             selectedUserName = SelectALLName();
-            // Adding dtselect, which may belong to the caller's DataSet, hands that table over to
-            // DsSelect.
-            DsSelect.Tables.Add(dtselect);
+            // A copy of dtselect is added, so the caller's DataSet keeps its own table.
+            DsSelect.Tables.Clear();
+            DsSelect.Tables.Add(dtselect.Copy());
             this.DialogResult = true;
         }
 
@@ -71,9 +70,8 @@ namespace MinoLix.DataShareConfig
             client.GetDepInfoCompleted += new EventHandler<GetDepInfoCompletedEventArgs>(
                 (s1, e1) =>
                 {
-                    // Only a null result is checked. A service error makes reading Result throw
-                    // here.
-                    if (e1.Result == null) return;
+                    // A service error or a null result leaves the tree empty.
+                    if (e1.Error != null || e1.Result == null) return;
                     dsPost.ReadXmlFromString(e1.Result);      //将字符串转成DataSet
                     if (dsPost != null && dsPost.Tables.Count > 0 && dsPost.Tables[0].Rows.Count > 0)
                     {
@@ -243,10 +241,10 @@ namespace MinoLix.DataShareConfig
             client.GetUserByDepCompleted += new EventHandler<GetUserByDepCompletedEventArgs>(
                 (s1, e1) =>
                 {
-                    // The grid is cleared before the checks, so an empty department shows nothing,
-                    // while dtAll keeps the previous department's rows until the grids are next
-                    // bound.
+                    // The grid and dtAll are cleared before the checks, so an empty department
+                    // shows nothing.
                     dgrdAll.ItemsSource = null;
+                    dtAll = UserTableStruct();
                     if (e1.Result == null || string.IsNullOrEmpty(e1.Result)) return;
                     DataSet dsSelect = new DataSet();
                     dsSelect.ReadXmlFromString(e1.Result);      //将字符串转成DataSet
