@@ -55,6 +55,7 @@ namespace MinoLix.DataShareConfig
             {
                 if (e1.Result != null)
                 {
+                    Modelds = new C1.Silverlight.Data.DataSet();
                     Modelds.ReadXmlFromString(e1.Result);
                     dg_postList.ItemsSource = Modelds.Tables[0].DefaultView;
 
@@ -77,10 +78,15 @@ namespace MinoLix.DataShareConfig
                 DataRow[] dr = Modelds.Tables[0].Select("功能名称 like '%" + name + "%'");
                 // The table is overwritten with the matches, so later searches only narrow this
                 // result; 全部 reloads the full list from the service.
-                Modelds.Tables[0].Rows.Clear();
-                foreach (DataRow row in dr)
+                object[][] items = new object[dr.Length][];
+                for (int i = 0; i < dr.Length; i++)
                 {
-                    Modelds.Tables[0].Rows.Add(row.ItemArray);
+                    items[i] = dr[i].ItemArray;
+                }
+                Modelds.Tables[0].Rows.Clear();
+                foreach (object[] values in items)
+                {
+                    Modelds.Tables[0].Rows.Add(values);
                 }
                 dg_postList.ItemsSource = Modelds.Tables[0].DefaultView;
             }
