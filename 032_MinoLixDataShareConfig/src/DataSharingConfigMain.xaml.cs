@@ -47,10 +47,12 @@ namespace MinoLix.DataShareConfig
         {
             if (e.Error == null)
             {
-                // An empty reply returns without rebinding, so the grid keeps the rows from the
-                // previous load.
+                // An empty reply clears the grid, so no rows from the previous load remain.
                 if (e.Result == null || e.Result == "")
+                {
+                    dgDataSharing.ItemsSource = null;
                     return;
+                }
                 ds.ReadXmlFromString(e.Result);
                 // The checkbox column exists only on the client; it is added after parsing so the
                 // server XML never needs it.
@@ -89,6 +91,8 @@ namespace MinoLix.DataShareConfig
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             delids = string.Empty;
+            if (ds.Tables.Count == 0)
+                return;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 bool value = Convert.ToBoolean(dr["Selected"]);
@@ -158,6 +162,8 @@ namespace MinoLix.DataShareConfig
 
         private void btnSelectAll_Click(object sender, RoutedEventArgs e)
         {
+            if (ds.Tables.Count == 0)
+                return;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 dr["Selected"] = true;
@@ -170,6 +176,8 @@ namespace MinoLix.DataShareConfig
 
         private void btnUnselectAll_Click(object sender, RoutedEventArgs e)
         {
+            if (ds.Tables.Count == 0)
+                return;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 dr["Selected"] = false;
