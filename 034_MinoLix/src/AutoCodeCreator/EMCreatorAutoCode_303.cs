@@ -160,10 +160,9 @@ namespace MinoLix.AutoCodeCreator
             primarykeyValue = "";
             string contractid = "";
 
-            // A 36-character number is taken as the GUID left by a release, and the year filter
-            // uses the register date. The @审批状态 parameter added below is not referenced here, so
-            // rejection is not checked in this query.
-            string sql = @"select a.*,b.终审标志 from 合同草案表 as a,审批记录表 as b where a.合同草案编号=b.来源编号 and b.流程编号='303' and year(a.登记日期)=@年份 and len(a.合同编号)=36";
+            // A 36-character number is taken as the GUID left by a release and is skipped, and the
+            // year filter uses the register date. Only drafts in the rejected status are matched.
+            string sql = @"select a.*,b.终审标志 from 合同草案表 as a,审批记录表 as b where a.合同草案编号=b.来源编号 and b.流程编号='303' and a.审批状态=@审批状态 and year(a.登记日期)=@年份 and len(a.合同编号)<>36";
 
             EMParameterList pam = new EMParameterList();
             pam.Clear();
@@ -222,7 +221,7 @@ namespace MinoLix.AutoCodeCreator
             emps.Clear();
             emps.Add("@审批状态", "未通过审批会签");
             // A new GUID marks the row's number as released; its 36-character length is what the
-            // draft lookup matches on.
+            // draft lookup skips.
             emps.Add("@合同编号", Guid.NewGuid());
             emps.Add("@PrimaryKeyValue", primarykeyValue);
             DataAccess.ExecuteNonQuery(CommandType.Text, sql, emps);
