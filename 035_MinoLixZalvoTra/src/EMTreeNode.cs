@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 
 namespace MinoLix.ZalvoTra
 {
-    [DataContract]
+    [DataContract(IsReference = true)]
     public class EMTreeNode
     {
         private string text;
