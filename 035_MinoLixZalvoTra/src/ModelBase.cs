@@ -62,7 +62,7 @@ namespace MinoLix.ZalvoTra
                     {
                         // Other types go through Convert.ChangeType, so a stored "12" reads as int
                         // 12 and "abc" reads as 0.
-                        tValue = (T)Convert.ChangeType(v, typeof(T), null);
+                        tValue = v is T ? (T)v : (T)Convert.ChangeType(v, typeof(T), null);
                     }
                     catch { }
                 }
