@@ -53,6 +53,7 @@ namespace MinoLix.DorriVio
         {
             // The new row uses the loaded table's schema. It is passed to the dialog, not added to
             // the table here.
+            if (dsfun.Tables.Count <= 0) return;
             ShowWindows(dsfun.Tables[0].NewRow()); 
         }
         private void GetData(string Funid)
@@ -63,10 +64,13 @@ namespace MinoLix.DorriVio
             {                
                 if (e.Error != null || string.IsNullOrWhiteSpace(e.Result))
                 {
+                    LoadingPageResult.LoadingRun = false;
+                    if (e.Error != null) Message.InfoMessage(e.Error.Message);
                     return;
                 }
+                dsfun = new C1.Silverlight.Data.DataSet();
                 dsfun.ReadXmlFromString(e.Result);
-                if (dsfun == null || dsfun.Tables.Count <= 0) return;
+                if (dsfun == null || dsfun.Tables.Count <= 0) { LoadingPageResult.LoadingRun = false; return; }
                 dsfun.Tables[0] = ListConst.ChangeFieldKey(dsfun.Tables[0], "细分类型", ListConst.DetailTypelist);
                 dsfun.Tables[0] = ListConst.ChangeFieldKey(dsfun.Tables[0], "部门范围", ListConst.DepTypelist);
                 // The function list is rebuilt only for a blank id; for any other id the existing
@@ -93,7 +97,7 @@ namespace MinoLix.DorriVio
         private void DataSetUpdateAll(bool bFlag)
         {
             if (dsfun.Tables.Count <= 0) return;
-            foreach (var dr in dsfun.Tables[0].Rows)
+            foreach (var dr in configtable.Rows)
             {
                 dr["选择"] = bFlag;
             }
