@@ -75,13 +75,16 @@ namespace MinoLix.EMRemindConfig
                 // On error or empty XML the grid keeps its previous rows.
                 if (e.Error != null || string.IsNullOrWhiteSpace(e.Result))
                 {
+                    LoadingPageResult.LoadingRun = false;
+                    Message.InfoMessage("加载失败！！");
                     return;
                 }
+                dsfun = new DataSet();
                 dsfun.ReadXmlFromString(e.Result);
                 if (dsfun != null && dsfun.Tables.Count > 0)
                 {
                     DataGridBinding(dsfun.Tables[0]);
-                    // The loading overlay is hidden only after a table has been bound.
+                    // On success the loading overlay is hidden after a table has been bound.
                     LoadingPageResult.LoadingRun = false;
                 }
             };
@@ -215,10 +218,10 @@ namespace MinoLix.EMRemindConfig
         private void btnUpdateStatus_Click(object sender, RoutedEventArgs e)
         {
             CheckBox checkbox = sender as CheckBox;
-            // The row acted on is the grid's selected item. The 状态 binding is one-way, so the
+            // The row acted on is the one whose checkbox was clicked. The 状态 binding is one-way, so the
             // table changes only after the reload.
-            if (checkbox == null || dgDataSharing.SelectedItem == null) return;
-            DataRow row = (dgDataSharing.SelectedItem as DataRowView).GetRow();
+            if (checkbox == null || !(checkbox.DataContext is DataRowView)) return;
+            DataRow row = (checkbox.DataContext as DataRowView).GetRow();
             // After the click, IsChecked is the requested new state: true starts the workflow,
             // false stops it.
             bool bFlag = ((bool?)checkbox.IsChecked).EMTo<bool>(); 
