@@ -174,13 +174,13 @@ namespace MinoLix.EMRemindConfig
         private void ComboBoxSelect(ComboBox cb, string value)
         {
             // A null, empty or whitespace value leaves the selection as it is.
-            if (string.IsNullOrWhiteSpace(value.ToString())) return;
+            if (string.IsNullOrWhiteSpace(value)) return;
             foreach (ComboBoxItem item in cb.Items)
             {
                 // The value may match either an item's caption or its Tag. If several items match,
                 // the last match is selected.
                 if (item.Content.ToString() == value ||
-                    item.Tag.ToString() == value)
+                    (item.Tag != null && item.Tag.ToString() == value))
                 {
                     cb.SelectedItem = item;
                 }
