@@ -57,7 +57,11 @@ namespace MinoLix.EMRemindConfig
             emClient.SetModuleDataCompleted += (s, e) =>
             {
                 if (e.Error != null)
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    Message.ErrorMessage(e.Error.Message);
                     return;
+                }
                 var result = "设置失败！！";
                 if (e.Result >= 0)
                 {
