@@ -178,8 +178,17 @@ namespace MinoLix.EMRemindConfig
             LoadingPageResult.LoadingRun = true;
             emClient.GetRemindConfigBySourceIdAndFuncIdCompleted += ((s, e) =>
             {
-                if (e.Error != null) return;
-                if (string.IsNullOrWhiteSpace(e.Result)) return;
+                if (e.Error != null)
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    Message.ErrorMessage(e.Error.Message);
+                    return;
+                }
+                if (string.IsNullOrWhiteSpace(e.Result))
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    return;
+                }
                 dsRemindcfg.ReadXmlFromString(e.Result);
                 if(dsRemindcfg!=null && dsRemindcfg.Tables.Count>0)
                 {
@@ -242,12 +251,19 @@ namespace MinoLix.EMRemindConfig
         {
             GetGridData();
             LoadingPageResult.LoadingRun = true;
-            rootGrid.Children.Add(LoadingPageResult);
+            if (!rootGrid.Children.Contains(LoadingPageResult))
+                rootGrid.Children.Add(LoadingPageResult);
             EMRemindConfigServiceClient emClient = ServiceUtil.GetServiceClient();
             //服务器端返回服务操作结果
             emClient.SetRemindConfigCompleted += ((s, e) =>
             {
-                if (e.Error != null) return;
+                if (e.Error != null)
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    rootGrid.Children.Remove(LoadingPageResult);
+                    Message.ErrorMessage(e.Error.Message);
+                    return;
+                }
                 string showMsg = "设置失败！！";
                 if (e.Result >= 0)
                 {
