@@ -134,8 +134,8 @@ namespace MinoLix.EMRemindConfig
             foreach (DataRow dr in dt.Rows)
             {
                 dr["选择"] = false;
-                // A row is pre-ticked on a substring match, so "Age" is ticked for "PageNo,Name".
-                if (strReturnID.Contains(dr["name"].ToString()) || strReturnID.Contains(dr["name"].ToString()))
+                // A row is pre-ticked when its name is a whole comma-separated item of the list.
+                if (strReturnID.Split(',').Contains(dr["name"].ToString()))
                 {
                     dr["选择"] = true;
                 }
@@ -181,6 +181,8 @@ namespace MinoLix.EMRemindConfig
                 // so ticks made while filtered do not reach ds.
                 string _field = this.txt_FieldName.Text.ToString().Trim();
                 //按照字段名称，单个字段
+                if (ds == null || ds.Tables.Count < 1)
+                    return;
                 DataRow[] allRows = ds.Tables[0].Select("name like '%" + _field.Replace("'", "''") + "%'");
                 DataTable tw = DataTableClone.Clone(ds.Tables[0]);
                 //输出
@@ -210,6 +212,7 @@ namespace MinoLix.EMRemindConfig
 
         private void dg_postList_LoadingRow(object sender, DataGridRowEventArgs e)
         {
+            e.Row.MouseLeftButtonUp -= new MouseButtonEventHandler(Row_MouseLeftButtonUp);
             e.Row.MouseLeftButtonUp += new MouseButtonEventHandler(Row_MouseLeftButtonUp);
         }
         private void Row_Loaded(object sender, RoutedEventArgs e)
