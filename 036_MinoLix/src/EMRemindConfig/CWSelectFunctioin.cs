@@ -32,7 +32,9 @@ namespace MinoLix.EMRemindConfig
             // Scans the rows of whichever view is showing, filtered or not, and the last checked
             // row wins. With none checked, strReturnID keeps the constructor argument and
             // strReturnName stays null.
-            foreach(DataRow _dr in ((dg_funcList.ItemsSource as DataView).Table.Rows ))
+            DataView _view = dg_funcList.ItemsSource as DataView;
+            if (_view != null)
+            foreach(DataRow _dr in _view.Table.Rows)
             {
                 if (Convert.ToBoolean(_dr["选择"].ToString()))
                 {
@@ -110,6 +112,7 @@ namespace MinoLix.EMRemindConfig
         }
         private void dg_funcList_LoadingRow(object sender, DataGridRowEventArgs e)
         {
+            e.Row.MouseLeftButtonUp -= Row_MouseLeftButtonUp;
             e.Row.MouseLeftButtonUp += Row_MouseLeftButtonUp;
         }
 
@@ -142,6 +145,7 @@ namespace MinoLix.EMRemindConfig
 
         private void btn_all_Click(object sender, RoutedEventArgs e)
         {
+            if (ds.Tables.Count > 0)
             dg_funcList.ItemsSource = ds.Tables[0].DefaultView;
         }
         /// <summary>
