@@ -41,7 +41,9 @@ namespace MinoLix.EMRemindConfig
             // This loops over the table behind the current view, so after a search only the
             // filtered copy is read. The last ticked row wins, and with none ticked the
             // constructor's value comes back unchanged.
-            foreach (DataRow dr in (dg_OlnlyField.ItemsSource as DataView).Table.Rows)
+            DataView view = dg_OlnlyField.ItemsSource as DataView;
+            if (view != null)
+            foreach (DataRow dr in view.Table.Rows)
             {
                 // The untyped column holds bools or the strings "true"/"false", so it goes through
                 // ToString before converting.
@@ -116,6 +118,7 @@ namespace MinoLix.EMRemindConfig
 
         private void dg_funcList_LoadingRow(object sender, DataGridRowEventArgs e)
         {
+            e.Row.MouseLeftButtonUp -= new MouseButtonEventHandler(Row_MouseLeftButtonUp);
             e.Row.MouseLeftButtonUp += new MouseButtonEventHandler(Row_MouseLeftButtonUp);
         }
 
