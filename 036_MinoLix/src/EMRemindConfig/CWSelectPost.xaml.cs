@@ -29,9 +29,23 @@ namespace MinoLix.EMRemindConfig
             strReturnID = string.Empty;
             strReturnName = string.Empty;
             
-            // This reads the table behind the current view. After a search, that is the filtered
-            // copy, so only ticked rows that matched the search are returned.
-            foreach (DataRow dr in (dg_postList.ItemsSource as DataView).Table.Rows)
+            // After a search, ticks in the filtered copy are carried back to the full table, and the
+            // full table is read so that earlier ticks outside the search are kept.
+            DataTable shown = (dg_postList.ItemsSource as DataView).Table;
+            if (shown != ds.Tables[0])
+            {
+                foreach (DataRow sr in shown.Rows)
+                {
+                    foreach (DataRow fr in ds.Tables[0].Rows)
+                    {
+                        if (fr["岗位编号"].ToString() == sr["岗位编号"].ToString())
+                        {
+                            fr["选择"] = Convert.ToBoolean(sr["选择"].ToString());
+                        }
+                    }
+                }
+            }
+            foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 if (Convert.ToBoolean(dr["选择"].ToString()))
                 {
@@ -82,10 +96,10 @@ namespace MinoLix.EMRemindConfig
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
                         dr["选择"] = false;
-                        // A row starts ticked when its 岗位编号 or its 岗位名称 appears anywhere inside
-                        // the string passed to the constructor. This is a substring test, not a
-                        // match on whole comma-separated entries.
-                        if (this.strReturnID.Contains(dr["岗位编号"].ToString()) || this.strReturnID.Contains(dr["岗位名称"].ToString()))
+                        // A row starts ticked when its 岗位编号 or its 岗位名称 equals one of the
+                        // comma-separated entries in the string passed to the constructor.
+                        string[] presetIDs = this.strReturnID.Split(',');
+                        if (Array.IndexOf(presetIDs, dr["岗位编号"].ToString()) >= 0 || Array.IndexOf(presetIDs, dr["岗位名称"].ToString()) >= 0)
                         {
                             dr["选择"] = true;
                         }
@@ -130,8 +144,8 @@ namespace MinoLix.EMRemindConfig
                 // LIKE pattern.
                 DataRow[] res = this.ds.Tables[0].Select("岗位名称 like '%" + searchContext.Replace("'", "''") + "%'");
 
-                // The search grid holds copies of the matching rows. Ticks made there do not reach
-                // ds.Tables[0], and going back to the full list shows the earlier ticks.
+                // The search grid holds copies of the matching rows. Ticks made there reach
+                // ds.Tables[0] only on OK, and going back to the full list shows the earlier ticks.
                 DataTable dt = DataTableClone.Clone(this.ds.Tables[0]);
                 foreach (DataRow dr in res)
                 {
@@ -156,8 +170,9 @@ namespace MinoLix.EMRemindConfig
 
         private void dg_postList_LoadingRow(object sender, DataGridRowEventArgs e)
         {
-            // Rows are recycled when scrolling, so this handler can be attached more than once to
-            // the same row.
+            // Rows are recycled when scrolling, so the handler is removed before it is attached to
+            // keep a single subscription per row.
+            e.Row.MouseLeftButtonUp -= new MouseButtonEventHandler(Row_MouseLeftButtonUp);
             e.Row.MouseLeftButtonUp += new MouseButtonEventHandler(Row_MouseLeftButtonUp);
         }
 
