@@ -122,9 +122,9 @@ namespace MinoLix.EMRemindConfig
                 {
                     childList.Add((T)child);
                 }
-                // Recursion passes "", so below the first level every T is collected whatever its
-                // name; a named search only filters direct children.
-                childList.AddRange(GetChildObjects<T>(child, ""));
+                // Recursion passes the same name, so the filter applies at every level of the
+                // tree.
+                childList.AddRange(GetChildObjects<T>(child, name));
             }
             return childList;
         }
