@@ -79,6 +79,7 @@ namespace MinoLix.EMRemindConfig
                     if (e.Error != null || e.Result == "") return;
                     DataSet ds = new DataSet();
                     ds.ReadXmlFromString(e.Result);
+                    FieldNameList.Clear();
                     if (ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
                     {
                         dtField = ds.Tables[0];
@@ -250,6 +251,11 @@ namespace MinoLix.EMRemindConfig
                 {
                     funcTxt.Text = chd.strReturnName;
                     funcTxt.Tag = chd.strReturnID;
+                    foreach (C1.Silverlight.Data.DataRow row in dtconfig.Rows)
+                    {
+                        row["功能编号"] = chd.strReturnID;
+                        row["功能名称"] = chd.strReturnName;
+                    }
                     // Cleared so the field callback loads the picked function's saved settings
                     // through GetData.
                     bFlagUserPropertryCW = false;
