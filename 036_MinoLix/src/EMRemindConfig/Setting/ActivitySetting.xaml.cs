@@ -64,6 +64,10 @@ namespace MinoLix.EMRemindConfig.Setting
                         }
                         SetStepInformtaion(drNode);
                     }
+                    else if (e.Error != null)
+                    {
+                        Message.ErrorMessage(e.Error.Message);
+                    }
                 };
                 // The request is keyed by node ID alone; the flow ID is used only to fill a new
                 // row.
@@ -208,8 +212,8 @@ namespace MinoLix.EMRemindConfig.Setting
                 EMRemindConfigServiceClient client = ServiceUtil.GetServiceClient();
                 client.SetBusinessDetialDataCompleted += (s, e) =>
                 {
-                    // On a service error or null result nothing is shown and the dialog stays
-                    // open.
+                    // On a null result nothing is shown and the dialog stays open; a service
+                    // error is shown to the user.
                     if (e.Error == null && e.Result != null)
                     {
                         // The service signals failure with a negative count; zero still counts as
@@ -223,6 +227,10 @@ namespace MinoLix.EMRemindConfig.Setting
                         {
                             Message.InfoMessage("保存失败！");
                         }
+                    }
+                    else if (e.Error != null)
+                    {
+                        Message.ErrorMessage(e.Error.Message);
                     }
                 };
                 //调用服务端方法
