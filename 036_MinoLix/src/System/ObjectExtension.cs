@@ -32,7 +32,7 @@ namespace System
                 {
                     // The null provider means strings such as "1.5" are parsed with the current
                     // culture.
-                    rslt = Convert.ChangeType(source, typeof(T), null);
+                    rslt = Convert.ChangeType(source, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), null);
                 }
             }
             catch { }
