@@ -81,6 +81,7 @@ namespace MinoLix.EMStartApproveProxyConfig
                     DataSet backdata = new DataSet();
                     backdata.Tables.Add(tempdt);
                     string strXML = backdata.GetXml();
+                    backdata.Tables.Remove(tempdt);
 
                     EMStartApproveProxyConfigServiceClient emClient = ServiceUtil.GetServiceClient();
                     emClient.SetApproveProxyDataAsync(strXML);
@@ -103,6 +104,10 @@ namespace MinoLix.EMStartApproveProxyConfig
                     this.DialogResult = true;
                 }
                 Message.InfoMessage(strMessage);
+            }
+            else
+            {
+                Message.ErrorMessage("保存失败！" + e.Error.Message);
             }
         }
 
