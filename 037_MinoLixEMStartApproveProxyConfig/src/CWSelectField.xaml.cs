@@ -30,6 +30,10 @@ namespace MinoLix.EMStartApproveProxyConfig
         private void OKButton_Click(object sender, RoutedEventArgs e)
         {
             
+            if (dg_FieldList.ItemsSource == null)
+            {
+                return;
+            }
             strReturnID = string.Empty;
             strReturnName = string.Empty;
             foreach (C1.Silverlight.Data.DataRow row in (dg_FieldList.ItemsSource as C1.Silverlight.Data.DataView).Table.Rows)
@@ -77,9 +81,9 @@ namespace MinoLix.EMStartApproveProxyConfig
                         foreach (C1.Silverlight.Data.DataRow row in ds.Tables[0].Rows)
                         {
                             row["选择"] = false;
-                            // A row is pre-ticked when its name occurs anywhere in the incoming
-                            // list as a substring, not only as a whole comma-separated item.
-                            if (strReturnID.Contains(row["name"].ToString()) || strReturnID.Contains(row["name"].ToString()))
+                            // A row is pre-ticked when its name is a whole comma-separated item
+                            // of the incoming list.
+                            if (strReturnID.Split(',').Contains(row["name"].ToString()))
                             {
                                 row["选择"] = true;
                             }                            
@@ -124,6 +128,8 @@ namespace MinoLix.EMStartApproveProxyConfig
             if (txt_FieldName.Text.Length > 0)
             {
                 string strKey = txt_FieldName.Text.ToString().Trim();
+                if (ds == null || ds.Tables.Count < 1)
+                    return;
                 // Doubling single quotes keeps the key inside the filter literal: O'Neil becomes
                 // 'O''Neil'.
                 C1.Silverlight.Data.DataRow[] dataRows = ds.Tables[0].Select("name like '%" + strKey.Replace("'", "''") + "%'");
@@ -150,6 +156,7 @@ namespace MinoLix.EMStartApproveProxyConfig
         }
         private void dg_postList_LoadingRow(object sender, DataGridRowEventArgs e)
         {
+            e.Row.MouseLeftButtonUp -= Row_MouseLeftButtonUp;
             e.Row.MouseLeftButtonUp += Row_MouseLeftButtonUp;
         }
 
