@@ -33,7 +33,9 @@ namespace MinoLix.EMStartApproveProxyConfig
         {
             // The last checked row wins. If nothing is checked, the id keeps its initial value and
             // the name stays null.
-            foreach (DataRow item in (dg_funcList.ItemsSource as DataView).Table.Rows)
+            DataView view = dg_funcList.ItemsSource as DataView;
+            if (view != null)
+            foreach (DataRow item in view.Table.Rows)
             {
                 if (Convert.ToBoolean(item["选择"].ToString()))
                 {
@@ -110,6 +112,7 @@ namespace MinoLix.EMStartApproveProxyConfig
         {
             // Hooks each generated row so a click can select it and a quick second click can
             // confirm it.
+            e.Row.MouseLeftButtonUp -= new MouseButtonEventHandler(Row_MouseLeftButtonUp);
             e.Row.MouseLeftButtonUp += new MouseButtonEventHandler(Row_MouseLeftButtonUp);
         }
         private void btn_search_Click(object sender, RoutedEventArgs e)
@@ -143,6 +146,7 @@ namespace MinoLix.EMStartApproveProxyConfig
 
         private void btn_all_Click(object sender, RoutedEventArgs e)
         {
+            if (ds.Tables.Count > 0)
             dg_funcList.ItemsSource = ds.Tables[0].DefaultView;
         }
    
