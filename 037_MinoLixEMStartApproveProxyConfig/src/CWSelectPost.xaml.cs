@@ -117,13 +117,15 @@ namespace MinoLix.EMStartApproveProxyConfig
                         DataColumn dc = new DataColumn("选择", typeof(bool));
                         //增加列
                         ds.Tables[0].Columns.Add(dc);
+                        //拆分已选择的id
+                        string[] selectedIds = strReturnID.Split(',').Select(x => x.Trim()).ToArray();
                         //遍历表
                         foreach (DataRow dr in ds.Tables[0].Rows)
                         {
                             //设置为false
                             dr["选择"] = false;
                             //定义id checkbox状态
-                            if (strReturnID.Contains(dr["岗位编号"].ToString()) || strReturnID.Contains(dr["岗位名称"].ToString()))
+                            if (selectedIds.Contains(dr["岗位编号"].ToString()) || selectedIds.Contains(dr["岗位名称"].ToString()))
                             {
                                 //给选择赋值
                                 dr["选择"] = true;
@@ -175,7 +177,7 @@ namespace MinoLix.EMStartApproveProxyConfig
                 //按照岗位名称检索结果
                 string SeachName = txt_postName.Text.ToString().Trim();
 
-                DataRow[] dataRows = this.ds.Tables[0].Select("岗位名称 like '%" + SeachName + "%'");
+                DataRow[] dataRows = this.ds.Tables[0].Select("岗位名称 like '%" + SeachName.Replace("'", "''") + "%'");
 
                 DataTable dataTable = DataTableClone.Clone(ds.Tables[0]);
                 foreach (DataRow dataRow in dataRows)
