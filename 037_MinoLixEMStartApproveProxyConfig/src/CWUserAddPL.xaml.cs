@@ -60,10 +60,11 @@ namespace MinoLix.EMStartApproveProxyConfig
 
         private void OKButton_Click(object sender, RoutedEventArgs e)
         {
-            for (int i = 0; i < dtSelectEmp.Rows.Count; i++)
+            DataTable dtResult = dtSelectEmp ?? usertable;
+            for (int i = 0; dtResult != null && i < dtResult.Rows.Count; i++)
             {
-                this.strReturnID = strReturnID + dtSelectEmp.Rows[i]["员工编号"].ToString() + ",";
-                this.strReturnName = strReturnName + dtSelectEmp.Rows[i]["姓名"].ToString() + ",";
+                this.strReturnID = strReturnID + dtResult.Rows[i]["员工编号"].ToString() + ",";
+                this.strReturnName = strReturnName + dtResult.Rows[i]["姓名"].ToString() + ",";
             }
             if (string.IsNullOrWhiteSpace(strReturnID))
             {
@@ -113,12 +114,15 @@ namespace MinoLix.EMStartApproveProxyConfig
                 if (ds == null || ds.Tables.Count <= 0)
                     return;
                 dtAllEmp = ds.Tables[0];
-                dtSelectEmp = DataTableClone.Clone(ds.Tables[0]);
-                if (usertable != null && usertable.Rows.Count > 0)
+                if (dtSelectEmp == null)
                 {
-                    foreach (DataRow dr in usertable.Rows)
+                    dtSelectEmp = DataTableClone.Clone(ds.Tables[0]);
+                    if (usertable != null && usertable.Rows.Count > 0)
                     {
-                        dtSelectEmp.Rows.Add(dr.ItemArray);
+                        foreach (DataRow dr in usertable.Rows)
+                        {
+                            dtSelectEmp.Rows.Add(dr.ItemArray);
+                        }
                     }
                 }
                 dgrdAlluser.ItemsSource = dtAllEmp.DefaultView;
