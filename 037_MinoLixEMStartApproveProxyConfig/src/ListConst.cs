@@ -115,7 +115,7 @@ namespace MinoLix.EMStartApproveProxyConfig
                 {
                     childList.Add((T)child);
                 }
-                childList.AddRange(GetChildObjects<T>(child, ""));
+                childList.AddRange(GetChildObjects<T>(child, name));
             }
             return childList;
         }
@@ -176,7 +176,7 @@ namespace System
             {
                 if (source != null)
                 {
-                    result = Convert.ChangeType(source, typeof(T), null);
+                    result = Convert.ChangeType(source, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), null);
                 }
             }
             catch { }

@@ -35,7 +35,7 @@ namespace System
             }
             try
             {
-                var tempvalue = (T)Convert.ChangeType(source, typeof(T));
+                var tempvalue = (T)Convert.ChangeType(source, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 return tempvalue;
             }
             catch (Exception ex)
