@@ -93,7 +93,8 @@ namespace MinoLix.EMStartApproveProxyConfig
             EMStartApproveProxyConfigServiceClient client = ServiceUtil.GetServiceClient();
             //添加加载窗体
             LoadingPageResult.LoadingRun = true;//是否加载
-            LayoutRoot.Children.Add(LoadingPageResult);
+            if (!LayoutRoot.Children.Contains(LoadingPageResult))
+                LayoutRoot.Children.Add(LoadingPageResult);
 
             //得到数据
             client.GetBeginApproveConfigDataCompleted += (Object s, GetBeginApproveConfigDataCompletedEventArgs e) =>
@@ -104,6 +105,7 @@ namespace MinoLix.EMStartApproveProxyConfig
                     LayoutRoot.Children.Remove(LoadingPageResult);
                     return;
                 }
+                dsfun = new DataSet();
                 dsfun.ReadXmlFromString(e.Result);
                 if ((dsfun == null) || (dsfun.Tables.Count <= 0))
                     return;
@@ -174,7 +176,7 @@ namespace MinoLix.EMStartApproveProxyConfig
                 //遍历表，得到选择的表格
                 foreach (DataRow row in dsfun.Tables[0].Rows)
                 {
-                    if (row["选择"] != null && Convert.ToBoolean(row["选择"].ToString()))
+                    if (row["选择"] is bool && (bool)row["选择"])
                     {
                         dt.Rows.Add(row.ItemArray);
                     }
