@@ -199,6 +199,7 @@ namespace MinoLix.PermissionsManager
                         strDepartment = TvItem.Header.ToString() + ">" + strDepartment;
                         strDepartmentID = TvItem.DataContext.ToString() + ">" + strDepartmentID;
                     }
+                    GetAllDepartMent((TreeViewItem)TvItem.Parent);
                 }
             }
             catch (Exception)
