@@ -474,7 +474,12 @@ namespace MinoLix.PermissionsManager
             View = new PagedCollectionView(ChangerSelectPer);
             foreach (var item in dataGrid1.ItemsSource)
             {
-                CheckBox chk = this.dataGrid1.Columns[0].GetCellContent(item).FindName("chkSelectAll") as CheckBox;
+                FrameworkElement cell = this.dataGrid1.Columns[0].GetCellContent(item);
+                if (cell == null)
+                {
+                    continue;
+                }
+                CheckBox chk = cell.FindName("chkSelectAll") as CheckBox;
                 chk.IsChecked = cbk.IsChecked.Value;
             }
         }
@@ -646,7 +651,7 @@ namespace MinoLix.PermissionsManager
         {
             // A positive count from the service means the save succeeded. Zero or a negative value
             // is reported as a failure.
-            int i = e.Result;
+            int i = e.Error == null ? e.Result : 0;
             if (i > 0)
             {
                 Message.InfoMessage("保存成功！");
@@ -747,7 +752,7 @@ namespace MinoLix.PermissionsManager
         /// <param name="e"></param>
         private void emclient_UserPermissionsSaveCompleted(object sender, UserPermissionsSaveCompletedEventArgs e)
         {
-            int i = e.Result;
+            int i = e.Error == null ? e.Result : 0;
             if (i > 0)
             {
                 Message.InfoMessage("保存成功！");
