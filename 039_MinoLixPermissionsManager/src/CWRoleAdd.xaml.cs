@@ -110,10 +110,9 @@ namespace MinoLix.PermissionsManager
 
                     emClient.CopyRolePermissionsCompleted += new EventHandler<CopyRolePermissionsCompletedEventArgs>(ServerClient_CopyRolePermissionsCompleted);
                     emClient.CopyRolePermissionsAsync(CommontPublic.piToken,this.UpdateRole.RoleID.ToString(),this.MyRole.RoleID.ToString(),this.MyRole.RoleNAME);
-
+                    return;
                 }
-                // The copy call above is asynchronous, so at this point iErroe still holds the
-                // value from before this click, not this copy's result.
+                // A copy inserts the role from its completion handler once the copy result is known.
                 if (iErroe >= 0)
                 {
 
@@ -139,6 +138,17 @@ namespace MinoLix.PermissionsManager
             if (e.Error == null)
             {
                 iErroe = e.Result;
+            }
+            if (e.Error == null && iErroe >= 0)
+            {
+                EMUserRoleManagerServerClient emClient = ServiceUtil.GetServiceClient();
+
+                emClient.InsertRoleCompleted += new EventHandler<InsertRoleCompletedEventArgs>(ServerClient_InsertRoleCompleted);
+                emClient.InsertRoleAsync(RoleList, CommontPublic.piToken, this.CallType);
+            }
+            else
+            {
+                Message.InfoMessage("复制失败！");
             }
         }
         /// <summary>
@@ -203,7 +213,12 @@ namespace MinoLix.PermissionsManager
                     }
                 }
             }
-            // The dialog closes even on a service error, and without any message in that case.
+            else
+            {
+                Message.InfoMessage("操作失败！");
+                return;
+            }
+            // The dialog closes once the service has answered without an error.
             this.DialogResult = true;
         }
 
@@ -247,8 +262,8 @@ namespace MinoLix.PermissionsManager
                 // "Admin-1".
                 this.tbxRoleName.Text = UpdateRole.RoleNAME + "-1";
                 this.tbxDepartment.Text = UpdateRole.DepartmentNAME;
-                // Copy keeps strDepartmentid from the constructor rather than the source role's
-                // department ID, while the displayed name comes from the source role.
+                // Copy takes both the department name and ID from the source role.
+                this.strDepartmentid = UpdateRole.DepartmentID;
                 chkIsOpen.IsChecked = UpdateRole.IsOpen;
             }
         }
