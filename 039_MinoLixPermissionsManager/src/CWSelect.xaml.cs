@@ -555,6 +555,10 @@ namespace MinoLix.PermissionsManager
                     Message.InfoMessage("保存失败！");
                 }
             }
+            else
+            {
+                Message.InfoMessage("保存失败！" + e.Error.Message);
+            }
         }
         #endregion
     }
