@@ -281,7 +281,10 @@ namespace MinoLix.PermissionsManager
                             // Adding a user back to the end of both lists does not restore its
                             // original position. Users move back even if they did not come from
                             // the current filter.
-                            OPopedomList.Add(moveinfolist);
+                            if (!OPopedomList.Any(t => t.UserID == moveinfolist.UserID))
+                            {
+                                OPopedomList.Add(moveinfolist);
+                            }
                             SelectPopedomList.Remove(moveinfolist);
 
                             dgrdAlluser.ItemsSource = null;
@@ -489,10 +492,9 @@ namespace MinoLix.PermissionsManager
             {
                 foreach (Popedom info in To)
                 {
-                    // This is a substring match, not an equality test. A selected UserID removes
-                    // every available user whose UserID contains it, so selecting "12" also hides
-                    // "112" and "120".
-                    List<Popedom> moveitemlist = From.Where(t => t.UserID.IndexOf(info.UserID) >= 0).ToList();
+                    // This is an equality test on UserID, so selecting "12" does not hide
+                    // "112" or "120".
+                    List<Popedom> moveitemlist = From.Where(t => t.UserID == info.UserID).ToList();
                     foreach (var moveinfo in moveitemlist)
                     {
                         Tolist.Remove(moveinfo);
