@@ -449,8 +449,13 @@ namespace MinoLix.PermissionsManager
         #region//查看权限维护
         private void btnPermissionBrowser_Click(object sender, RoutedEventArgs e)
         {
-            // This assumes a row is selected. A null SelectedItem makes the UserID access throw.
+            // With no row selected, a message is shown and nothing opens.
             Popedom UserModel = (Popedom)dgUser.SelectedItem;
+            if (null == UserModel)
+            {
+                Message.InfoMessage("请选择用户！");
+                return;
+            }
 
             string a = "查看权限";
             CWQueryPermissions wp = new CWQueryPermissions(UserModel.UserID, UserModel.UserName, a);
@@ -462,6 +467,11 @@ namespace MinoLix.PermissionsManager
         private void btnPermissionsUpdate_Click(object sender, RoutedEventArgs e)
         {
             Popedom UserModel = (Popedom)dgUser.SelectedItem;
+            if (null == UserModel)
+            {
+                Message.InfoMessage("请选择用户！");
+                return;
+            }
 
             string a = "设置权限";
             CWQueryPermissions wp = new CWQueryPermissions(UserModel.UserID, UserModel.UserName, a);
