@@ -37,14 +37,15 @@ namespace MinoLix.Remind
         public virtual bool IsValid(DataSet ds,EMSign sign)
         {
             RPN rpn = new RPN();
+            string expression = Expression;
 
             if (!DataSetUtil.IsEmptyRows(ds))
             {
-                // Field references in Expression are replaced from the data, and the result is
-                // written back to Expression, so later calls see the replaced text.
-                Expression = ExpressionHelper.GetReplaceExpression(Expression, ds);
+                // Field references in Expression are replaced from the data into a local copy,
+                // so Expression itself keeps its original text for later calls.
+                expression = ExpressionHelper.GetReplaceExpression(Expression, ds);
             }
-            if (rpn.Parse(Expression))
+            if (rpn.Parse(expression))
             {
                 object result = rpn.Evaluate();
 
