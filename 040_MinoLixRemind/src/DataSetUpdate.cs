@@ -152,8 +152,8 @@ namespace MinoLix.Remind
         /// <param name="dataTable"></param>
         public void ClearAddStateRow(DbDataAdapter da, DataTable dataTable)
         {
-            // Only added rows are considered. For each key column, an IN list of that column's
-            // values from the added rows is built, and the lists are joined with AND.
+            // Only added rows are considered. For each added row, its key columns are compared
+            // with AND, and the per-row conditions are joined with OR.
             DataTable changesDataTable = dataTable.GetChanges(DataRowState.Added);
             if (changesDataTable == null || changesDataTable.Rows.Count == 0) return;
 
@@ -162,21 +162,21 @@ namespace MinoLix.Remind
             // reuse. Parameter names run @p0, @p1 and so on across all key columns.
             ParamList.Clear();
             int paramIndex = 0;
-            foreach (DataColumn primaryColumn in StrongTableSchema.PrimaryKey)
+            foreach (DataRow dr in changesDataTable.Rows)
             {
                 List<string> key = new List<string>();
-                foreach (DataRow dr in changesDataTable.Rows)
+                foreach (DataColumn primaryColumn in StrongTableSchema.PrimaryKey)
                 {
                     string paramName = "@p" + paramIndex++;
                     ParamList.Add(paramName, dr.EMGet<string>(primaryColumn.ColumnName));
-                    key.Add(paramName);
+                    key.Add(primaryColumn.ColumnName + "=" + paramName);
                 }
-                criteria.AppendFormat(" {0} in ({1}) and",primaryColumn.ColumnName,key.EMToString(","));
+                criteria.AppendFormat(" ({0}) or", key.EMToString(" and "));
             }
 
-            // TrimEnd removes any trailing 'a', 'n' or 'd' characters, not just the word, so it
-            // strips the final " and". The SQL assumes the table has at least one key column.
-            string criteriaSql = criteria.ToString().TrimEnd("and".ToCharArray());
+            // TrimEnd removes any trailing 'o' or 'r' characters, not just the word, so it
+            // strips the final " or". The SQL assumes the table has at least one key column.
+            string criteriaSql = criteria.ToString().TrimEnd("or".ToCharArray());
             string deleteSql = SqlUtil.GetDelsql(TableName, criteriaSql);
 
             DbCommand dbCmd = DataAccess.GetDbCommand(deleteSql, ParamList);
