@@ -96,9 +96,8 @@ namespace MinoLix.Remind
                     // source id.
                     string primaryKey = funcModuleDAO.GetFuncModuleViewName(config.FuncId, out tableName);
                     string strCon = conditionHelper.GetWhereConditionString(config.FuncId, primaryKey, config.ConditionExpression);
-                    // The query is built from config.ConditionExpression directly, so strCon from
-                    // the line above never reaches the data load.
-                    DataSet ds = businessDAL.GetBusinessData(config.ConditionExpression);
+                    // The rule's view is queried with strCon, the where condition from the line above.
+                    DataSet ds = businessDAL.GetBusinessDataByCondition(config.FuncId, strCon);
 
                     if (!DataSetUtil.IsEmptyRows(ds))
                     {
@@ -192,10 +191,9 @@ namespace MinoLix.Remind
             List<string> whoSendList = null;
             try
             {
-                // The fallback load only feeds this check: row data below is always read from ds.
-                // If ds is empty while the stored record exists, indexing Tables[0].Rows[0] throws
-                // and the exception is logged.
-                if (funcId <= 0 || (DataSetUtil.IsEmptyRows(ds) && DataSetUtil.IsEmptyRows(GetBusinessData(funcId, sourceId))))
+                // When ds is empty, the stored record is loaded into ds, and row data below is
+                // read from ds.
+                if (funcId <= 0 || (DataSetUtil.IsEmptyRows(ds) && DataSetUtil.IsEmptyRows(ds = GetBusinessData(funcId, sourceId))))
                 {
                     return null;
                 }
