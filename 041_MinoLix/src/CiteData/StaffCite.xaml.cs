@@ -428,8 +428,8 @@ namespace MinoLix.CiteData
                 if (clickTime - previouseClickTime < TimeSpan.FromMilliseconds(300))
                 {
                     Popedom info = (Popedom)this.dgrdUser.SelectedItem;
-                    // This path fills UserID, UserName and LoginName and leaves SelectList
-                    // unchanged, so a caller reading SelectList gets nothing from a double-click.
+                    // This path fills UserID, UserName and LoginName and adds the row to SelectList.
+                    this.SelectList.Add(info);
                     this.UserID = info.UserID;
                     this.UserName = info.UserName;
                     this.LoginName = info.LoginName;
@@ -471,10 +471,13 @@ namespace MinoLix.CiteData
                         PopedomList = OPopedomList.Where(t => t.LoginName.IndexOf(FieldValue) > -1).ToList();
                         break;
                     case "部门名称":
-                        // Department, post and role IDs are matched by containment like the text
-                        // fields, so a filter value of "1" also keeps users whose ID is "10" or
-                        // "21".
-                        PopedomList = OPopedomList.Where(t => t.DepartmentID.IndexOf(FieldValue) > -1).ToList();
+                        // Department names are matched by containment like the text fields. Post
+                        // and role IDs are matched by containment too, so a filter value of "1"
+                        // also keeps users whose ID is "10" or "21".
+                        PopedomList = OPopedomList.Where(t => DepartmentList.Any(d => d.DepartmentID == t.DepartmentID && d.DepartmentName.IndexOf(FieldValue) > -1)).ToList();
+                        break;
+                    case "部门编号":
+                        PopedomList = OPopedomList.Where(t => t.DepartmentID == FieldValue).ToList();
                         break;
                     case "岗位名称":
                         PopedomList = OPopedomList.Where(t => t.PostID.IndexOf(FieldValue) > -1).ToList();
@@ -511,7 +514,7 @@ namespace MinoLix.CiteData
                     {
                         DepartmentID = DepartmentId;
                     }
-                    SelectUser("部门名称", DepartmentID);
+                    SelectUser("部门编号", DepartmentID);
                 }
             }
             catch { }
