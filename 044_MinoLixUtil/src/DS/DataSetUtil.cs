@@ -144,6 +144,7 @@ namespace MinoLix.Util.DS
                         }
                     }
                 }
+                o = true;
             }
             return o;
         }
@@ -177,6 +178,7 @@ namespace MinoLix.Util.DS
                         }
                     }
                 }
+                o = true;
             }
             return o;
         }
@@ -205,6 +207,7 @@ namespace MinoLix.Util.DS
                     }
                 }
                 ds.Tables[0].Rows.Add(ndr);
+                o = true;
             }
             return o;
         }
@@ -225,7 +228,7 @@ namespace MinoLix.Util.DS
             }
             else
             {
-                string strWhere = colName + " is null";
+                string strWhere = "[" + colName + "] is null";
                 DataRow[] drs = QueryRows(ds, strWhere);
                 if (drs.Length > 0)
                 {
@@ -249,7 +252,7 @@ namespace MinoLix.Util.DS
             }
             else
             {
-                string strWhere = colName + "=''";
+                string strWhere = "Convert([" + colName + "], 'System.String')=''";
                 DataRow[] drs = QueryRows(ds, strWhere);
                 if (drs.Length > 0)
                 {
