@@ -17,7 +17,7 @@ namespace MinoLix.Util.Str
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsNum(string sourceStr)
         {
-            if (Regex.IsMatch(sourceStr, @"[^\d.]"))//非数字
+            if (!Regex.IsMatch(sourceStr, @"^(\d+\.?\d*|\.\d+)$"))//非数字
             {
                 return false;
             }
@@ -151,7 +151,7 @@ namespace MinoLix.Util.Str
         public static bool IsLetter(string sourceStr)
         {
             bool o = false;
-            string pattern = @"[A-Z a-z]+$";
+            string pattern = @"^[A-Z a-z]+$";
             Regex reg = new Regex(pattern);
             if (reg.IsMatch(sourceStr))
             {
