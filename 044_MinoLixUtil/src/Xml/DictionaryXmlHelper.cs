@@ -28,7 +28,7 @@ namespace MinoLix.Util.Xml
                     XmlOperator.AddXmlElement(doc, null, dirKey.Key, dirKey.Value.ToString());
                 }
             }
-            XmlOperator.SetAttribute(doc, doc.FirstChild, "SourceType", "Dirctionary");
+            XmlOperator.SetAttribute(doc, doc.DocumentElement, "SourceType", "Dirctionary");
             return doc.OuterXml;
         }
 
@@ -46,9 +46,9 @@ namespace MinoLix.Util.Xml
                 return null;
             }
             Dictionary<string, object> dir = new Dictionary<string, object>();
-            for (int i = 0; i <= doc.ChildNodes.Count - 1; i++)
+            for (int i = 0; i <= doc.DocumentElement.ChildNodes.Count - 1; i++)
             {
-                dir.Add(doc.ChildNodes.Item(i).Name, doc.ChildNodes.Item(i).Value);
+                dir.Add(doc.DocumentElement.ChildNodes.Item(i).Name, doc.DocumentElement.ChildNodes.Item(i).InnerText);
             }
             return dir;
         }
