@@ -143,10 +143,11 @@ namespace MinoLix.Tests.Base
             b.AppendSelCondition(0, "Closed", EnumOperator.EqualNull, EnumFieldDataType.String, EnumConditionType.Value, "", 0, EnumLinkLogic.AND);
 
             var q = EMCustomQueryCondition.GetConditionByEMConditionXml(b.GetXmlCondition());
-            Assert.Equal("((Amount>=@Amount) OR Name<>@Name) AND Closed is null ", q.WhereCondition);
+            var names = new System.Collections.Generic.List<string>(q.ConditionParams.Keys);
+            Assert.Equal("((Amount>=" + names[0] + ") OR Name<>" + names[1] + ") AND Closed is null ", q.WhereCondition);
             Assert.Equal(2, q.EMParaList.Count);
-            Assert.Equal("12", q.ConditionParams["@Amount"]);
-            Assert.Equal("a'b", q.ConditionParams["@Name"]);
+            Assert.Equal("12", q.ConditionParams[names[0]]);
+            Assert.Equal("a'b", q.ConditionParams[names[1]]);
             Assert.Equal("((Amount>='12') OR Name<>'a''b') AND Closed is null ", q.WhereConditionWithValues);
         }
     }

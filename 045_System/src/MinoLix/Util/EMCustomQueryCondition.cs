@@ -182,7 +182,14 @@ namespace MinoLix.Util
         /// <param name="otherCondition"></param>
         public void Merge(EMCustomQueryCondition otherCondition)
         {
-            WhereCondition = "({0}) and ({1})".EMFormat(this.WhereCondition, otherCondition.WhereCondition);
+            if (string.IsNullOrWhiteSpace(this.WhereCondition))
+            {
+                WhereCondition = otherCondition.WhereCondition;
+            }
+            else if (!string.IsNullOrWhiteSpace(otherCondition.WhereCondition))
+            {
+                WhereCondition = "({0}) and ({1})".EMFormat(this.WhereCondition, otherCondition.WhereCondition);
+            }
             foreach (var item in otherCondition.ConditionParams)
             {
                 if (!this.ConditionParams.ContainsKey(item.Key))
@@ -214,26 +221,28 @@ namespace MinoLix.Util
                     {
                         sb.Append(" ");
                     }
-                    sb.Append(item.SelectSingleNode("XLeftParenthesis").InnerText);
-                    sb.Append(item.SelectSingleNode("XFieldName").InnerText);
+                    string fieldName = CheckSqlPart(item.SelectSingleNode("XFieldName").InnerText, "^[\\w\\.\\[\\]]+$");
+                    string paramName = "@param" + Guid.NewGuid().ToString().Replace("-", "");
+                    sb.Append(CheckSqlPart(item.SelectSingleNode("XLeftParenthesis").InnerText, "^[\\s\\(]*$"));
+                    sb.Append(fieldName);
                     string linkLogic = GetLinkLogic(item.SelectSingleNode("XOperator").InnerText);
                     sb.Append(linkLogic);
                     if (linkLogic.ToLower() == "like")
                     {
-                        sb.Append("@" + item.SelectSingleNode("XFieldName").InnerText);
-                        parms["@" + item.SelectSingleNode("XFieldName").InnerText] = GetConditionValue(item.SelectSingleNode("XConditionValue").InnerText, "like");
+                        sb.Append(paramName);
+                        parms[paramName] = GetConditionValue(item.SelectSingleNode("XConditionValue").InnerText, "like");
                     }
                     else if (!item.SelectSingleNode("XOperator").InnerText.Contains("EqualNull"))
                     {
 
-                        sb.Append("@" + item.SelectSingleNode("XFieldName").InnerText);
-                        parms["@" + item.SelectSingleNode("XFieldName").InnerText] = item.SelectSingleNode("XConditionValue").InnerText;
+                        sb.Append(paramName);
+                        parms[paramName] = item.SelectSingleNode("XConditionValue").InnerText;
 
                     }
-                    sb.Append(item.SelectSingleNode("XRightParenthesis").InnerText + " ");
+                    sb.Append(CheckSqlPart(item.SelectSingleNode("XRightParenthesis").InnerText, "^[\\s\\)]*$") + " ");
                     if (index < totalCount - 1)
                     {
-                        sb.Append(item.SelectSingleNode("XLinkLogic").InnerText);
+                        sb.Append(CheckSqlPart(item.SelectSingleNode("XLinkLogic").InnerText, "^\\s*(?i:and|or)?\\s*$"));
                     }
                     index++;
                 }
@@ -243,6 +252,18 @@ namespace MinoLix.Util
 
             return result;
         }
+        /// <summary>
+        /// 校验写入条件字符串的片段
+        /// </summary>
+        private static string CheckSqlPart(string text, string pattern)
+        {
+            if (!Regex.IsMatch(text, pattern))
+            {
+                throw new ArgumentException("Invalid condition xml: " + text);
+            }
+            return text;
+        }
+
         /// <summary>
         /// 转换符号
         /// </summary>
