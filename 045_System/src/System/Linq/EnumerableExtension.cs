@@ -22,7 +22,7 @@ namespace System.Linq
             {
                 sb.AppendFormat("{0}{1}", str.ToString(), spliter);
             }
-            return sb.ToString().TrimEnd(spliter.ToCharArray());
+            return sb.Length > 0 ? sb.ToString(0, sb.Length - spliter.Length) : string.Empty;
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace System.Linq
             {
                 sb.AppendFormat("{0}{1}", converter != null ? converter(t) : t.EMToString(), spliter);
             }
-            return sb.ToString().TrimEnd(spliter.ToCharArray());
+            return sb.Length > 0 ? sb.ToString(0, sb.Length - spliter.Length) : string.Empty;
         }
 
         /// <summary>
