@@ -234,10 +234,9 @@ namespace MinoLix.Biz.WFPDFCreator
                 for (int i = 0; i < rowNo; i++)
                 {
 
-                    // Each pass repeats the lookup by GNID, so every entry of DetailRecordDS is
-                    // read from the same view and key column as the master record; iGnId is passed
-                    // to getSysModuleListDS but no row of this lookup is keyed by it.
-                    string DetailTableName = masterTableName.Tables[0].Select("功能编号=" + GNID)[0]["数据视图名称"].ToString();
+                    // Each pass looks up the detail module's view by its own GNID in iGnId, and the
+                    // detail record is read by the master's key column and SourceID.
+                    string DetailTableName = masterTableName.Tables[0].Select("功能编号=" + iGnId[i])[0]["数据视图名称"].ToString();
                     DetailRecordDS[i] = dalObj.getAppointTableDS(DetailTableName, keyColumnName, SourceID);
 
                 }
