@@ -141,9 +141,9 @@ namespace MinoLix.Biz.WorkFlow
 
             for (int p = 0; p < approvePostIDArray.Length; p++)
             {
-                // A LIKE match with wildcards, so a post ID such as 1 also matches rows for 12 or
-                // 21.
-                DataRow[] drRegion = empDS.Tables[0].Select("岗位编号 LIKE '%" + approvePostIDArray[p].ToString() + "%'");
+                // Matches whole comma-separated post IDs, so a post ID such as 1 does not match
+                // rows for 12 or 21.
+                DataRow[] drRegion = SelectByPostId(empDS.Tables[0], approvePostIDArray[p].ToString());
 
                 //当岗位人数不够是，提示没有引用人员
                 if (drRegion == null || drRegion.Length == 0)
@@ -174,6 +174,27 @@ namespace MinoLix.Biz.WorkFlow
             return firstFlage;
         }
         #endregion
+
+        private static DataRow[] SelectByPostId(DataTable table, string postId)
+        {
+            List<DataRow> rows = new List<DataRow>();
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached)
+                {
+                    continue;
+                }
+                foreach (string id in row["岗位编号"].ToString().Split(','))
+                {
+                    if (id.Trim() == postId.Trim())
+                    {
+                        rows.Add(row);
+                        break;
+                    }
+                }
+            }
+            return rows.ToArray();
+        }
 
         /// <summary>
         /// 内联方法，根据部门引用关系来过滤不合适的人员，2013年9月4日16:52:03
@@ -611,7 +632,7 @@ namespace MinoLix.Biz.WorkFlow
             // chooseDS.
             for (int i = 0; i < ApprovePostIDArray.Length; i++)
             {
-                DataRow []rowArray= chooseDS.Tables[0].Select("岗位编号 like '%"+ApprovePostIDArray[i].ToString()+"%'");
+                DataRow []rowArray= SelectByPostId(chooseDS.Tables[0], ApprovePostIDArray[i].ToString());
 
                 foreach (DataRow row in rowArray)
                 {

@@ -1576,10 +1576,10 @@ namespace MinoLix.Biz.WorkFlow
                 var empDataSet = DSXmlConvertor.GetDSFromXml(xmlEmpInfo);
                 for (int i = 0; i < postIdArray.Length; i++)
                 {
-                    // A LIKE match is used because the employee XML can list several posts in one
-                    // field. The first matching employee per post is chosen, and a post with no
-                    // match throws.
-                    DataRow[] rows = empDataSet.Tables[0].Select("岗位编号 LIKE '%" + postIdArray[i].ToString() + "%'");
+                    // A whole-item LIKE match is used because the employee XML can list several posts
+                    // in one field, so post "1" does not match "12". The first matching employee per
+                    // post is chosen, and a post with no match throws.
+                    DataRow[] rows = empDataSet.Tables[0].Select("',' + 岗位编号 + ',' LIKE '%," + postIdArray[i].ToString() + ",%'");
                     appEmpList += rows[0]["员工编号"].ToString() + ",";
                 }
                 appEmpList = appEmpList.Trim(',');
