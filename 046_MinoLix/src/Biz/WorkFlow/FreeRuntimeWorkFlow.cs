@@ -75,8 +75,8 @@ namespace MinoLix.Biz.WorkFlow
         /// </summary>
         public FreeWorkFlowNode StartNode
         {
-            get { return endNode; }
-            set { endNode = value; }
+            get { return startNode; }
+            set { startNode = value; }
         }
 
         /// <summary>
