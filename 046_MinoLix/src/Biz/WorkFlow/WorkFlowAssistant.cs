@@ -1160,7 +1160,7 @@ namespace MinoLix.Biz.WorkFlow
             }
 
             int dsAppRecordRowCounts = dsAppRecord.Tables[0].Rows.Count;
-            int wfCurStepNum = (int)dsAppRecord.Tables[0].Select("本次流程序号=" + dsAppRecordRowCounts)[0]["流程步骤编号"];
+            int wfCurStepNum = (int)dsAppRecord.Tables[0].Rows[dsAppRecordRowCounts - 1]["流程步骤编号"];
             string wfId = dsAppRecord.Tables[0].Rows[0]["流程编号"].ToString();
             int wfLastStepNum = new FlowStepDAO().GetCountFromFlowStep(wfId);
 
@@ -1544,14 +1544,13 @@ namespace MinoLix.Biz.WorkFlow
             {
                 DataSet ds = new RemindViewDAO().GetDataSet(userId, "审批会签提醒");
                 remindInfo = DSXmlConvertor.GetXmlFromDS(ds);
-
+                flag = true;
             }
             catch (Exception ex)
             {
                 errorInfo = ExceptionHandler.GetMessageAndLogByException(ex);
             }
-            // flag is never set to true, so success is reported as false. The XML may still be
-            // filled, and a caller can tell real failure only from a non-empty errorInfo.
+            // flag is true only when the reminder XML was loaded without an exception.
             return flag;
         }
         #endregion
@@ -2295,8 +2294,8 @@ namespace MinoLix.Biz.WorkFlow
             {
                 userid = new ApproveRecordDAO().GetIsFirstAppUser(gnid, sourceid);
                 errMsg = "";
-                // isSuccess is never set to true, so this returns false even on success. The
-                // result is only in userid.
+                // The result is in userid.
+                isSuccess = true;
                 return isSuccess;
             }
             catch (Exception ex)
