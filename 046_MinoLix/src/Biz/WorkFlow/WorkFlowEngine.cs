@@ -356,6 +356,7 @@ namespace MinoLix.Biz.WorkFlow
         public void addCommonRemind(string AppId, WorkFlowSign workFlowSign, string[] uIdList, string[] uNameList, string explain, double timeSpan, string remindAnnexName, string remindAnnexGuid)
         {
             DataSet ds = new ConsultMindDAO().GetExpertMindInfoForAdd(AppId);
+            double inputSpan = timeSpan;
             WorkFlowRemindBL workFlowRemindBL = new WorkFlowRemindBL(workFlowSign);
             for (int i = 0; i < uIdList.Length; i++)
             {
@@ -377,10 +378,9 @@ namespace MinoLix.Biz.WorkFlow
                 dr["提交说明"] = explain;
                 dr["被征询人部门名称"] = new DepartmentDAO().GetDepartmentNameByUID(uIdList[i]);
                 dr["提交时间"] = DateTime.Now;
-                // timeSpan is the method parameter and is overwritten here. Once the first
-                // consultee's post period is loaded, later consultees in the same call keep that
-                // value. For example, with a parameter of 0 and A's post giving 24, consultee B
-                // also gets 24 hours.
+                // timeSpan is reset to the passed value for each consultee, so a zero value
+                // looks up that consultee's own post period.
+                timeSpan = inputSpan;
                 if (timeSpan == 0)
                 {
                     // 取出征询人岗位期限
@@ -437,6 +437,7 @@ namespace MinoLix.Biz.WorkFlow
         public void addFinanceMind(string AppId, WorkFlowSign workFlowSign, string[] uIdList, string[] uNameList, string explain, double timeSpan, string remindAnnexName, string remindAnnexGuid)
         {
             DataSet ds = new ConsultMindFinanceDAO().GetExpertMindInfoForAdd(AppId);
+            double inputSpan = timeSpan;
             WorkFlowRemindBL workFlowRemindBL = new WorkFlowRemindBL(workFlowSign);
             for (int i = 0; i < uIdList.Length; i++)
             {
@@ -458,9 +459,9 @@ namespace MinoLix.Biz.WorkFlow
                 dr["提交说明"] = explain;
                 dr["被征询人部门名称"] = new DepartmentDAO().GetDepartmentNameByUID(uIdList[i]);
                 dr["提交时间"] = DateTime.Now;
-                // timeSpan is the method parameter and is overwritten here. Once the first
-                // consultee's post period is loaded, later consultees keep that value instead of
-                // looking up their own post.
+                // timeSpan is reset to the passed value for each consultee, so a zero value
+                // looks up that consultee's own post period.
+                timeSpan = inputSpan;
                 if (timeSpan == 0)
                 {
                     // 取出征询人岗位期限
