@@ -238,8 +238,8 @@ namespace MinoLix.Biz.WorkFlow
 
             foreach (DataRow dr in dsPost.Tables[0].Rows)
             {
-                // This is a substring test on the joined string, so post "1" matches inside "12".
-                if (!postList.Contains(dr["岗位编号"].ToString()))
+                // Whole-item test on the comma-joined string, so post "1" does not match "12".
+                if (!("," + postList + ",").Contains("," + dr["岗位编号"].ToString() + ","))
                 {
                     return false;
                 }
@@ -248,11 +248,11 @@ namespace MinoLix.Biz.WorkFlow
                 {
                     if (dr["岗位编号"].ToString() == principlePostIdList[i])
                     {
-                        // LIKE '%id%' also matches IDs that contain this one. When filtering
+                        // Matches rows whose comma-separated post list holds this exact ID. When filtering
                         // principals is enabled, a principal post held by exactly one matching
                         // employee row makes the template unusable.
-                        DataRow[] drArr = dsEmpPost.Tables[0].Select("岗位编号 like '%" +
-                            principlePostIdList[i] + "%'");
+                        DataRow[] drArr = dsEmpPost.Tables[0].Select("',' + 岗位编号 + ',' like '%," +
+                            principlePostIdList[i] + ",%'");
                         if (allowFiltrationPrincipal && drArr.Length == 1)
                         {
                             return false;
