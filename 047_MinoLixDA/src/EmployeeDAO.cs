@@ -179,8 +179,8 @@ namespace MinoLix.DA
         /// <returns></returns>
         public DataSet GetAllEmpInfo()
         {
-            // This filter column is spelled 在职标记, while the other queries use 在职标志.
-            string sqlText = SqlUtil.GetSelSql("*", "员工表", "在职标记=1");
+            // This filter column is 在职标志, as in the other queries.
+            string sqlText = SqlUtil.GetSelSql("*", "员工表", "在职标志=1");
             return DaoService.GetDBDataSet(sqlText, null);
         }
 
