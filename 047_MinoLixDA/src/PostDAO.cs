@@ -33,9 +33,9 @@ namespace MinoLix.DA
             if (sbPostIdList.Length > 0)
             {
                 string postIdList = sbPostIdList.ToString().TrimEnd(',');
-                // CHARINDEX matches any post id that appears inside the list, so an id that is
-                // part of another id also matches.
-                strSQL = SqlUtil.GetSelSql("* ", "岗位表", "启用标志=1 and CHARINDEX(岗位编号,@postIdList)>0");
+                // CHARINDEX matches each post id wrapped in commas against the comma-wrapped list,
+                // so only whole ids match.
+                strSQL = SqlUtil.GetSelSql("* ", "岗位表", "启用标志=1 and CHARINDEX(','+岗位编号+',',','+@postIdList+',')>0");
                 this.ParamList.Add("@postIdList", postIdList);
                 return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
             }
@@ -77,9 +77,9 @@ namespace MinoLix.DA
         /// </summary>
         public DataSet GetDSByPostIdList(string postIdList)
         {
-            // Same substring matching against the given list, so ids contained in longer ids match
-            // too.
-            string strSQL = SqlUtil.GetSelSql("* ", "岗位表", "@postID LIKE '%'+岗位编号+'%'");
+            // Each post id wrapped in commas is matched against the comma-wrapped list, so only
+            // whole ids match.
+            string strSQL = SqlUtil.GetSelSql("* ", "岗位表", "','+@postID+',' LIKE '%,'+岗位编号+',%'");
             this.ParamList.Add("@postID", postIdList);
             return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
