@@ -39,6 +39,7 @@ namespace MinoLix.DA.WorkFlow
             string strSQL = SqlUtil.GetUpdatesql("审批评语表",
                 "类别=@mindType,审批意见=@mind",
                 "编号=@mindId");
+            this.ParamList.Clear();
             this.ParamList.Add("@mindType", mindType);
             this.ParamList.Add("@mind", mind);
             this.ParamList.Add("@mindId", mindId);
@@ -48,6 +49,7 @@ namespace MinoLix.DA.WorkFlow
         public void DeleteData(int mindId)
         {
             string strSQL = SqlUtil.GetDelsql("审批评语表", "编号=@mindId");
+            this.ParamList.Clear();
             this.ParamList.Add("@mindId", mindId);
             this.DaoService.ExecuteNonQuery(CommandType.Text, strSQL, this.ParamList);
         }
@@ -61,6 +63,7 @@ namespace MinoLix.DA.WorkFlow
                                                 "审批评语表",
                                                 "编号=@mindID",
                                                 "编号");
+            this.ParamList.Clear();
             this.ParamList.Add("@mindID", mindID);
             return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
