@@ -138,9 +138,9 @@ namespace MinoLix.DA.WorkFlow
             {
                 ParamList.Clear();
                 ParamList.Add("@责任人", userId);
-                // Comparing with the current time including its time of day, an agency ending
-                // today drops out once its stored end value is earlier than now.
-                ParamList.Add("@代理结束日期", DateTime.Now);
+                // Comparing with today's date at midnight, an agency ending today stays current
+                // for the whole day.
+                ParamList.Add("@代理结束日期", DateTime.Today);
                 ParamList.Add("@启用标志", true);
                 result = DaoService.GetDBDataSet(sql, ParamList);
                 errorMsg = "";
