@@ -42,8 +42,9 @@ namespace MinoLix.DA.WorkFlow
         {
             string plainFields = dao.PlainFields.EMJoin(",");
             string selSqlStr = SqlUtil.GetSelSql(plainFields, TABLE_NAME, "功能编号=@gnid  AND 来源编号=@keyValue", "本次流程序号");
-            // The parameter list is not cleared first, so names left from an earlier call on this
-            // DAO are sent again, and a repeated name can clash.
+            // The parameter list is cleared first, so no names from an earlier call on this
+            // DAO are sent again.
+            dao.ParamList.Clear();
             dao.ParamList.Add("@gnid", workFlowSign.Gnid);
             dao.ParamList.Add("@keyValue", workFlowSign.KeyFieldValue);
             DataSet ds = dao.DaoService.GetDBDataSet(selSqlStr, dao.ParamList);
@@ -125,8 +126,9 @@ namespace MinoLix.DA.WorkFlow
         {
             string strSql = SqlUtil.GetSelSql("审批附件文件名,审批附件", TABLE_NAME, "编号=@approveId");
 
-            // The parameter list is not cleared here either, so leftover parameters go along with
+            // The parameter list is cleared here too, so no leftover parameters go along with
             // the query.
+            dao.ParamList.Clear();
             dao.ParamList.Add("@approveId", approveId);
 
             return dao.DaoService.GetDBDataSet(strSql, dao.ParamList);
@@ -136,8 +138,9 @@ namespace MinoLix.DA.WorkFlow
         public int UpdateAppSign(WorkFlowSign workFlowSign)
         {
             string updateSql = MinoLix.Util.Str.SqlUtil.GetUpdatesql(TABLE_NAME, "终审标志=@sign", "功能编号=@gnid  AND 来源编号=@keyValue");
-            // No clear before adding, as above; the final-approval flag is cleared for every step
+            // Cleared before adding, as above; the final-approval flag is cleared for every step
             // of this source, not one step.
+            dao.ParamList.Clear();
             dao.ParamList.Add("@gnid", workFlowSign.Gnid);
             dao.ParamList.Add("@keyValue", workFlowSign.KeyFieldValue);
             // The flag is always set to false here, whatever the steps' current values.
@@ -239,11 +242,15 @@ namespace MinoLix.DA.WorkFlow
             // so that select must keep returning the table's key column.
             cmd.Update(flowCDS, TABLE_NAME);
 
+            if (flowCDS.Tables[0].Rows.Count == 0)
+            {
+                return true;
+            }
             string WFInstanceID = flowCDS.Tables[0].Rows[0]["流程实例编号"].ToString();
             dao.ParamList.Clear();
             dao.ParamList.Add("@newWFID", newWFID);
-            // Assumes the select returned at least one row; with none, Rows[0] throws here, after
-            // the adapter update has already run on an empty table.
+            // Reached only when the select returned at least one row; with none, the method
+            // returns above after the adapter update has run on an empty table.
             dao.ParamList.Add("@WFInstanceID", WFInstanceID);
             selectSQLStr = SqlUtil.GetUpdatesql("流程实例表", "流程编号=@newWFID", "流程实例编号=@WFInstanceID");
             dao.DaoService.ExecuteNonQuery(CommandType.Text, selectSQLStr, dao.ParamList);
@@ -295,9 +302,10 @@ namespace MinoLix.DA.WorkFlow
             dao.ParamList.Clear();
             dao.ParamList.Add("@sourceid", sourceid);
             dao.ParamList.Add("@gnid", gnid);
-            // ExecuteScalar returns null when the view has no row, and ToString then throws, so
-            // callers get an exception instead of an empty string.
-            return this.dao.DaoService.ExecuteScalar(CommandType.Text, strSql, dao.ParamList).ToString();
+            // ExecuteScalar returns null when the view has no row, and callers then get an
+            // empty string.
+            object firstAppUser = this.dao.DaoService.ExecuteScalar(CommandType.Text, strSql, dao.ParamList);
+            return firstAppUser == null ? "" : firstAppUser.ToString();
         }
 
         /// <summary>
@@ -453,9 +461,8 @@ namespace MinoLix.DA.WorkFlow
                     dr.EMSetField("审批附件文件名", null);
                     dr.EMSetField("审批附件", null);
                 }
-                 // The update result is ignored; only an exception makes this method return false.
-                 dao.Update(tableCDS);
-                return true;
+                 // The update result is returned; an exception also makes this method return false.
+                 return dao.Update(tableCDS);
             }
             catch(Exception ex)
             {
@@ -507,8 +514,7 @@ namespace MinoLix.DA.WorkFlow
                 }
 
                 //批量更新到数据库
-                dao.Update(dt);
-                return true;
+                return dao.Update(dt);
             }
             catch (Exception ex)
             {
