@@ -113,8 +113,8 @@ namespace MinoLix.DA.WorkFlow
 
         public DataSet GetAnnexById(string recordId)
         {
-            // Reads from the general consultation table, not the finance one.
-            string strSQL = SqlUtil.GetSelSql("意见附件,附件文件名", "审批意见征询表", "编号=@recordId");
+            // Reads from the finance consultation table.
+            string strSQL = SqlUtil.GetSelSql("意见附件,附件文件名", "征询财务意见表", "编号=@recordId");
             this.ParamList.Clear();
             this.ParamList.Add("@recordId", recordId);
             DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
@@ -129,9 +129,9 @@ namespace MinoLix.DA.WorkFlow
         /// <returns>包含要求的资料的结果集</returns>
         public DataSet GetAllExpertMindInfoByUId(WorkFlowSign workFlowSign)
         {
-            // Reads the general consultation table, filtered by the person who asked.
+            // Reads the finance consultation table, filtered by the person who asked.
             string strSQL = SqlUtil.GetSelSql(@"编号,被征询人编号,被征询人姓名,意见内容,附件文件名,发表意见时间",
-                                              "审批意见征询表",
+                                              "征询财务意见表",
                                               "功能编号=@GNID AND 来源编号=@SourceId AND 责任人=@UserId");
 
             this.ParamList.Clear();
@@ -139,15 +139,15 @@ namespace MinoLix.DA.WorkFlow
             this.ParamList.Add("@SourceId", workFlowSign.KeyFieldValue);
             this.ParamList.Add("@UserId", workFlowSign.UserId);
             DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
-            ds.DataSetName = "审批意见征询表";
+            ds.DataSetName = "征询财务意见表";
             return ds;
         }
 
         public int deleteUnReportMind(string appMootID)
         {
-            // Deletes unanswered questions from the general consultation table for the approval
+            // Deletes unanswered questions from the finance consultation table for the approval
             // record.
-            string strSQL = SqlUtil.GetDelsql("审批意见征询表", "审批记录编号=@appMootID AND 发表意见时间 IS NULL");
+            string strSQL = SqlUtil.GetDelsql("征询财务意见表", "审批记录编号=@appMootID AND 发表意见时间 IS NULL");
             this.ParamList.Clear();
             this.ParamList.Add("@appMootID", appMootID);
             return this.DaoService.ExecuteNonQuery(CommandType.Text, strSQL, this.ParamList);
