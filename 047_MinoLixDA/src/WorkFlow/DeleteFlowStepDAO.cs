@@ -140,6 +140,7 @@ namespace MinoLix.DA.WorkFlow
 
         private DataSet GetDS(WorkFlowSign workFlowSign,string sqlStr)
         {
+            base.ParamList.Clear();
             base.ParamList.Add("@gnid", workFlowSign.Gnid);
             base.ParamList.Add("@keyValue", workFlowSign.KeyFieldValue);
 
@@ -167,6 +168,7 @@ namespace MinoLix.DA.WorkFlow
            
             // The key is a fresh Guid; the deletion time stays null, which marks the request as
             // pending for the queries above.
+            base.ParamList.Clear();
             base.ParamList.Add("@GUID", Guid.NewGuid());
             base.ParamList.Add("@sourceID",workFlowSign.KeyFieldValue);
             base.ParamList.Add("@funCode",workFlowSign.Gnid );
@@ -193,6 +195,7 @@ namespace MinoLix.DA.WorkFlow
             string sqlStr = SqlUtil.GetSelSql("会签组号", "审批记录表"
                 , "功能编号=@funCode " +
                 " AND 来源编号=@sourceID AND 本次流程序号=@flowStepID");
+            base.ParamList.Clear();
             base.ParamList.Add("@sourceID", workFlowSign.KeyFieldValue);
             base.ParamList.Add("@funCode", workFlowSign.Gnid);
             base.ParamList.Add("@flowStepID", flowStepID);
