@@ -18,6 +18,7 @@ namespace MinoLix.DA.WorkFlow
             // The cast expects COUNT(*) to come back as an int, and zero is returned when the
             // template has no steps.
             string sql = SqlUtil.GetSelSql("COUNT(*)", "流程步骤表", "流程编号=@workflowTemplateID");
+            this.ParamList.Clear();
             this.ParamList.Add("@workflowTemplateID", workflowTemplateID);
             return (int)this.DaoService.ExecuteScalar(CommandType.Text, sql, this.ParamList);
         }
@@ -29,6 +30,7 @@ namespace MinoLix.DA.WorkFlow
         {
             // Rows are ordered by step number, which is the order the workflow runs in.
             string sql = SqlUtil.GetSelSql("*", "流程步骤表", "流程编号=@workflowTemplateID", "流程步骤编号");
+            this.ParamList.Clear();
             this.ParamList.Add("@workflowTemplateID", workflowTemplateID);
             return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
@@ -41,6 +43,7 @@ namespace MinoLix.DA.WorkFlow
         {
             // No ordering is requested here, so the database decides the row order for display.
             string sql = SqlUtil.GetSelSql("流程步骤编号,审批方式,节点名称,节点类别,审批岗位名称,同步节点编号,执行条件", "流程步骤表", "流程编号=@workflowTemplateID");
+            this.ParamList.Clear();
             this.ParamList.Add("@workflowTemplateID", workflowTemplateID);
             return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
@@ -54,6 +57,7 @@ namespace MinoLix.DA.WorkFlow
         public DataSet GetDataFromFlowStep(string workflowTemplateID, int flowNodeID)
         {
             string sql = SqlUtil.GetSelSql("*", "流程步骤表", "流程编号=@workflowTemplateID AND 流程步骤编号=@flowNodeID");
+            this.ParamList.Clear();
             this.ParamList.Add("@workflowTemplateID", workflowTemplateID);
             this.ParamList.Add("@flowNodeID", flowNodeID);
 
@@ -70,6 +74,7 @@ namespace MinoLix.DA.WorkFlow
             // Takes the lowest-numbered step of type 中间节点 rather than step 1, which skips any
             // start node. The result set is empty when the template has no such step.
             string sql = SqlUtil.GetSelSql("TOP 1 * ", "流程步骤表", "流程编号=@workflowTemplateID AND 节点类别=@nodeType ORDER BY 流程步骤编号");
+            this.ParamList.Clear();
             this.ParamList.Add("@workflowTemplateID", workflowTemplateID);
             // The node type goes in as a parameter, so the comparison must match the stored text
             // exactly.
