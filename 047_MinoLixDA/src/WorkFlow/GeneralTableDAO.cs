@@ -387,9 +387,10 @@ namespace MinoLix.DA.WorkFlow
             catch (Exception ex)
             {
                 NLog.LogManager.GetCurrentClassLogger().Error(ex.ToString());
-                // Errors are logged and rolled back but not rethrown, so the caller cannot tell
-                // that the insert failed.
+                // Errors are logged, rolled back and rethrown, so the caller can tell that the
+                // insert failed.
                 trans.Rollback();
+                throw;
             }
             finally
             {
