@@ -25,6 +25,7 @@ namespace MinoLix.DA.WorkFlow
 
             StringBuilder sql = new StringBuilder();
             sql.Append("SELECT * from 业务代理细节视图 where 责任人 in (");
+            this.ParamList.Clear();
             int principalIndex = 0;
             foreach (string tmpPrincipalID in principalIDArray)
             {
@@ -39,11 +40,12 @@ namespace MinoLix.DA.WorkFlow
             sql.Append(") ");
 
             // A delegation only counts when it is active, enabled, and GETDATE() falls within its
-            // start and end dates inclusive.
-            sql.Append("and 功能编号=@gnid and 生效标志=1 and 启用标志=1 AND 代理开始日期<=GETDATE() AND 代理结束日期 >=GETDATE()");
+            // start and end dates inclusive; the end date is compared with today at midnight, so a
+            // delegation ending today stays current for the whole day.
+            sql.Append("and 功能编号=@gnid and 生效标志=1 and 启用标志=1 AND 代理开始日期<=GETDATE() AND 代理结束日期 >=DATEADD(day,DATEDIFF(day,0,GETDATE()),0)");
 
-            // ParamList is never cleared here, so names left over from an earlier call on this
-            // instance could collide with @principalID0.. or @gnid.
+            // ParamList is cleared before the IN list is built, so names from an earlier call on
+            // this instance do not collide with @principalID0.. or @gnid.
             this.ParamList.Add("@gnid", gnid);
 
             return this.DaoService.GetDBDataSet(sql.ToString(), this.ParamList);
@@ -60,7 +62,7 @@ namespace MinoLix.DA.WorkFlow
             // One person may match as principal or as delegate, so each row carries both columns
             // for the caller to tell which.
             string sql = "select 代理人编号,责任人 from 业务代理细节视图 where 功能编号=@gnid and 生效标志=1 and "
-                        + " 启用标志=1 and 代理开始日期<=GETDATE() and 代理结束日期 >=GETDATE() and (责任人=@personID or 代理人编号=@personID)";
+                        + " 启用标志=1 and 代理开始日期<=GETDATE() and 代理结束日期 >=DATEADD(day,DATEDIFF(day,0,GETDATE()),0) and (责任人=@personID or 代理人编号=@personID)";
             
             // Clearing first keeps parameters from an earlier call on this instance out of this
             // query.
