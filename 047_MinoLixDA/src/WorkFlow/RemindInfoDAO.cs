@@ -84,6 +84,7 @@ namespace MinoLix.DA.WorkFlow
         {
             //审批
             string strSQL = SqlUtil.GetDelsql("提醒信息表", "发起记录编号=@approveRecordID AND 被提醒人编号=@appreverID");
+            this.ParamList.Clear();
             this.ParamList.Add("@approveRecordID", approveRecordID);
             this.ParamList.Add("@appreverID", appreverID);
             this.DaoService.ExecuteNonQuery(CommandType.Text, strSQL, this.ParamList);
@@ -95,6 +96,7 @@ namespace MinoLix.DA.WorkFlow
             string strSQL = SqlUtil.GetDelsql("提醒信息表",
                                               "功能编号=@GNID AND 来源编号=@keyFieldValue" +
                                               " AND 被提醒人编号=@remindedUserId AND 提醒主题=@remindTitle");
+            this.ParamList.Clear();
             this.ParamList.Add("@GNID", GNID);
             this.ParamList.Add("@keyFieldValue", keyFieldValue);
             this.ParamList.Add("@remindedUserId", remindedUserId);
