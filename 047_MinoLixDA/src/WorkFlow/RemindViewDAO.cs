@@ -16,6 +16,7 @@ namespace MinoLix.DA.WorkFlow
             string strSQL = SqlUtil.GetSelSql("编号,提醒主题,功能名称,提醒内容,来源编号,提供人姓名,登记日期",
                                                 "提醒信息视图", 
                                                 "被提醒人编号=@userId AND 提醒类别=@remindType");
+            this.ParamList.Clear();
             this.ParamList.Add("@userId", userId);
             this.ParamList.Add("@remindType", remindType);
             DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
