@@ -37,6 +37,7 @@ namespace MinoLix.DA.WorkFlow
                                               "EMWorkFlowUrlSecurityValidate",
                                                "UrlValidateSign = @UrlValidateSign" );
 
+            ParamList.Clear();
             ParamList.Add( "@UrlValidateSign", strGUID );
             
             return this.DaoService.GetDBDataSet( strSQL, this.ParamList );
@@ -49,6 +50,7 @@ namespace MinoLix.DA.WorkFlow
         {
             string strSQL = SqlUtil.GetDelsql( "EMWorkFlowUrlSecurityValidate",
                                                "UrlValidateSign = @UrlValidateSign" );
+            ParamList.Clear();
             ParamList.Add( "@UrlValidateSign", strGUID );
 
             return this.DaoService.ExecuteNonQuery( CommandType.Text, strSQL, ParamList );
