@@ -146,13 +146,14 @@ namespace MinoLix.DA.WorkFlow
             #region 获取必要数据
             // Read before the transaction opens: the highest step number already recorded in
             // approvals for this form. When nothing is recorded, ExecuteScalar returns DBNull,
-            // TryParse fails and the result is 0, not the initial 1.
+            // TryParse fails and the result falls back to 1.
             int appMootRecode = GetAppMootRecode(workFlowID, gnid, sourceid);
             DbConnection conn = DaoService.GetTransDbConn();
             conn.Open();
             // Cloning the workflow row and its steps happens in one transaction, so a failure
             // leaves neither the copy nor its steps behind.
             DbTransaction transaction = conn.BeginTransaction();
+            bool committed = false;
             #endregion
             try
             {
@@ -258,6 +259,7 @@ namespace MinoLix.DA.WorkFlow
                 // approvals and instances and deleting the old temporary flow run afterwards on
                 // separate connections and are not undone if they fail.
                 transaction.Commit();
+                committed = true;
                 operateAppRecode(gnid, sourceid, sWFID);
                 updateWFInstate(gnid, sourceid, sWFID);
                 // An old temporary copy is dropped once nothing points at it any more; original
@@ -271,7 +273,8 @@ namespace MinoLix.DA.WorkFlow
             }
             catch (Exception ex)
             {
-                transaction.Rollback();
+                if (!committed)
+                    transaction.Rollback();
                 errMsg = ex.ToString();
                 return false;
             }
@@ -294,8 +297,9 @@ namespace MinoLix.DA.WorkFlow
             ParamList.Add("@sourceid", sourceid);
             int appMootRecode = 1;
             // ExecuteScalar result is turned into text before parsing, so DBNull becomes an empty
-            // string and TryParse writes 0 into the output.
-            int.TryParse(DaoService.ExecuteScalar(CommandType.Text, sql, ParamList).ToString(), out appMootRecode);
+            // string and TryParse writes 0 into the output, so the default 1 is restored then.
+            if (!int.TryParse(DaoService.ExecuteScalar(CommandType.Text, sql, ParamList).ToString(), out appMootRecode))
+                appMootRecode = 1;
             return appMootRecode;
         }
 
@@ -384,7 +388,7 @@ namespace MinoLix.DA.WorkFlow
             // because it is the key for removing the linked reminders.
             string appID = command.ExecuteScalar().ToString();
             //删
-            string sqlDeleteApp = SqlUtil.GetDelsql("审批记录表", "功能编号=@gnid and 来源编号=@sourceID and (审批人编号=@userID or 最初审批人编号=@userID)");
+            string sqlDeleteApp = SqlUtil.GetDelsql("审批记录表", "功能编号=@gnid and 来源编号=@sourceID and 流程步骤编号=@step and (审批人编号=@userID or 最初审批人编号=@userID)");
             DbCommand command1 = this.DaoService.GetDbCommand();
             command1.Transaction = tran;
             command1.CommandText = sqlDeleteApp;
