@@ -187,7 +187,7 @@ namespace MinoLix.DA
                 string sqlCmd=SqlUtil.GetSelSql("流程编号","审批记录表","流程编号=@workFlowID");
                 DataSet isUsedDS = DB.DaoService.GetDBDataSet(sqlCmd, DB.ParamList);
                 errMsg = "";
-                return (isUsedDS!=null)? true:false;
+                return (isUsedDS.Tables[0].Rows.Count > 0)? true:false;
             }
             catch (Exception err)
             {
@@ -624,6 +624,7 @@ namespace MinoLix.DA
         {
             try {
                 DataSet judgeLastStepDS = new DataSet();
+                DB.ParamList.Clear();
                 DB.ParamList.Add("@workFlowID", workFlowID);
                 string judgeLastStepSql = "select 流程步骤编号,审批方式 from 流程步骤表 where 流程编号=@workFlowID";
                 judgeLastStepDS = DB.DaoService.GetDBDataSet(CommandType.Text, judgeLastStepSql, DB.ParamList);
@@ -661,6 +662,7 @@ namespace MinoLix.DA
         public bool deleteFlowStep(string workFlowID, int flowStepID, out string errMsg)
         {
             try {
+                DB.ParamList.Clear();
                 DB.ParamList.Add("@workFlowID", workFlowID);
                 DB.ParamList.Add("@flowStepID", flowStepID);
                 // After the delete, the steps that followed are moved down by one so the numbering
@@ -811,6 +813,12 @@ namespace MinoLix.DA
             try
             {
                 positionID = getPositionID(tableName, column, workFlowID, flowStepID, out errMsg);//获取岗位编号
+                if (errMsg != "")
+                {
+                    positionNameXml = "";
+                    positionIDXml = "";
+                    return false;
+                }
                 // The stored value is a comma-separated list of position ids. Each id is looked up
                 // on its own. For example, "P1,P2" gives "name1,name2".
                 splitPositionID = positionID.Split(",".ToCharArray());
@@ -912,11 +920,15 @@ namespace MinoLix.DA
                 {
                     // For each step that has a sync target, it is compared against the earlier
                     // approval steps in the result.
-                    if (judgeSynDS.Tables[0].Rows[i]["同步节点编号"] != null)
+                    if (judgeSynDS.Tables[0].Rows[i]["同步节点编号"] != DBNull.Value)
                     {
                         for (int j = 0; j < i; j++)
                         {
-                            if ((judgeSynDS.Tables[0].Rows[j]["流程步骤编号"] == judgeSynDS.Tables[0].Rows[i]["同步节点编号"]) && judgeSynDS.Tables[0].Rows[j]["审批岗位"] == judgeSynDS.Tables[0].Rows[i]["审批岗位"])
+                            if (judgeSynDS.Tables[0].Rows[j]["流程步骤编号"].ToString() != judgeSynDS.Tables[0].Rows[i]["同步节点编号"].ToString())
+                            {
+                                continue;
+                            }
+                            if (judgeSynDS.Tables[0].Rows[j]["审批岗位编号"].ToString() == judgeSynDS.Tables[0].Rows[i]["审批岗位编号"].ToString())
                             {
                                 break;
                             }
@@ -961,7 +973,7 @@ namespace MinoLix.DA
                 errMsg = "";
                 for (int flownode = 0; flownode < judgeDataSet.Tables[0].Rows.Count; flownode++)
                 {
-                    if (judgeDataSet.Tables[0].Rows[flownode]["同步节点编号"] != null)
+                    if (judgeDataSet.Tables[0].Rows[flownode]["同步节点编号"] != DBNull.Value && judgeDataSet.Tables[0].Rows[flownode]["同步节点编号"].ToString() != "0")
                     {
                         // Only the first step that has a sync value is examined. Its index is
                         // kept, and -1 means none was found.
@@ -980,10 +992,10 @@ namespace MinoLix.DA
                     }
                     else
                     {
-                        for (int k = 0; k < tongBuBiaoZhi - 2; k++)
+                        for (int k = 0; k < judgeDataSet.Tables[0].Rows.Count - tongBuBiaoZhi - 2; k++)
                         {
-                            // After the sync node, the following steps must all be 审批. The number
-                            // checked is taken from the sync node's index minus 2.
+                            // After the sync node, the following steps must all be 审批. Every
+                            // step after the sync node is checked, up to the closing 结束节点 row.
                             if (judgeDataSet.Tables[0].Rows[tongBuBiaoZhi + 1 + k]["审批方式"].ToString() != "审批")
                             {
                                 return false;
@@ -1282,8 +1294,8 @@ namespace MinoLix.DA
             try
             {
                 functionDataTableNameDS = new DataSet();
-                // The list is not cleared here, so @functionID is added to whatever the shared
-                // list already holds.
+                // The shared list is cleared before @functionID is added.
+                DB.ParamList.Clear();
                 DB.ParamList.Add("@functionID", functionID);
                 functionDataTableNameDS = DB.DaoService.GetDBDataSet(CommandType.Text, funcationFindDateTableNameSql, DB.ParamList);
                 //设置分页语句,得到空行
@@ -1547,6 +1559,7 @@ namespace MinoLix.DA
                         EMParameterList exeParameters = null;
                         string parameterNameString = "";
                         string parameValueString = "";
+                        System.Collections.Generic.List<string> paraValues = new System.Collections.Generic.List<string>();
                         // Without a parameter list, exeParameters stays null and the procedure is
                         // called with no parameters.
                         if (!string.IsNullOrEmpty(parameterString))
@@ -1570,6 +1583,7 @@ namespace MinoLix.DA
                                 if (funInstanceDS.Tables[0].Columns.Contains(parameterFieldNodeList[i].InnerText))
                                 {
                                     parameValueString = parameValueString + funInstanceDS.Tables[0].Rows[0][parameterFieldNodeList[i].InnerText] + ",";
+                                    paraValues.Add(funInstanceDS.Tables[0].Rows[0][parameterFieldNodeList[i].InnerText].ToString());
                                 }
                                 //如果配置不正确出现异常
 
@@ -1587,13 +1601,12 @@ namespace MinoLix.DA
                             parameterNameString = parameterNameString.Substring(0, parameterNameString.Length - 1);
                             parameValueString = parameValueString.Substring(0, parameValueString.Length - 1);
                             int i1 = 0;
-                            // Names and values are rejoined by index after splitting on commas.
-                            // For example, "@a,@b" with "1,x" gives @a=1 and @b=x. A value that
-                            // itself contains a comma would split into extra parts.
+                            // Names are split on commas and paired by index with the values kept
+                            // whole in paraValues, so a value containing a comma stays one value.
                             string[] paraValue = parameValueString.Split(",".ToCharArray());
                             foreach (string paraName in parameterNameString.Split(",".ToCharArray()))
                             {
-                                exeParameters.Add(paraName, paraValue[i1]);
+                                exeParameters.Add(paraName, paraValues[i1]);
                                 i1++;
                             }
                         }

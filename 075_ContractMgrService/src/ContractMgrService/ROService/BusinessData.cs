@@ -728,7 +728,7 @@ namespace ContractMgrService.ROService
                     string spName = drSP["ProcedureName"].ToString();
 
                     string parameterName = "";
-                    string parameterValue = "";
+                    List<object> parameterValues = new List<object>();
 
                     //xml格式为：<ParaList><Para><ParaName/><ParaFieldName/><ParaType/></Para></ParaList>               
                     if (!string.IsNullOrEmpty(xmlParameter))
@@ -744,8 +744,8 @@ namespace ContractMgrService.ROService
                             if (mainDataSet.Tables[0].Columns.Contains(xmlparaFieldList[i].InnerText))
                             {
                                 // Values always come from the first master row only. They are
-                                // turned into text and comma-joined.
-                                parameterValue += mainDataSet.Tables[0].Rows[0][xmlparaFieldList[i].InnerText] + ",";
+                                // turned into text and kept whole, commas included.
+                                parameterValues.Add(mainDataSet.Tables[0].Rows[0][xmlparaFieldList[i].InnerText].ToString());
                             }
                             else
                             {
@@ -757,13 +757,10 @@ namespace ContractMgrService.ROService
                         }
                     }
 
-                    // Drops the trailing comma the loop leaves on each list. The names and values
-                    // are then split back into two parallel arrays on commas.
-                    parameterName = parameterName.Substring(0, parameterName.Length - 1);
-                    parameterValue = parameterValue.Substring(0, parameterValue.Length - 1);
-
+                    // The names are split back on commas, dropping the empty entry the trailing
+                    // comma leaves; with no parameter list the procedure runs without parameters.
                     //执行存储过程
-                    DataSetPrimitives.ExecuteNonQuery(CommandType.StoredProcedure, spName, parameterName.Split(','), parameterValue.Split(','), connection, transaction);
+                    DataSetPrimitives.ExecuteNonQuery(CommandType.StoredProcedure, spName, parameterName.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), parameterValues.ToArray(), connection, transaction);
                 }
             }
         }
