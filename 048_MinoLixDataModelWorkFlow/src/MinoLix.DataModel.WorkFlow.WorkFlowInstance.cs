@@ -154,8 +154,8 @@ namespace MinoLix.DataModel.WorkFlow
         /// </summary>
         public DateTime EndApproveTime
         {
-            get { return this["提交时间"].EMTo<DateTime>(); }
-            set { this["提交时间"] = value; }
+            get { return this["终审时间"].EMTo<DateTime>(); }
+            set { this["终审时间"] = value; }
         }
 
         /// <summary>
