@@ -142,11 +142,12 @@ namespace EMYearSegmentChartLib
                         SchemaID = -100;
                     }
 
-                    // The query result is an IEnumerable, not a ListBoxItem, so assigning it to
-                    // SelectedItem does not match any list item and leaves the selection at index
-                    // 0 in practice.
+                    // The first list item whose tag matches the configured data type is selected;
+                    // if none matches, the selection stays at index 0.
                     var query = navList.Items.Where(i => (i as ListBoxItem).Tag.ToString() == strShowDataType);
-                    this.navList.SelectedItem = query;
+                    var match = query.FirstOrDefault();
+                    if (match != null)
+                        this.navList.SelectedItem = match;
                     LoadChartData(SchemaID);
                 }
             }
@@ -191,6 +192,11 @@ namespace EMYearSegmentChartLib
 
         private void client_GetYearSegmentChartCompleted(object sender, GetYearSegmentChartCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.ToString());
+                return;
+            }
             if (e.Result == null)
             {
                 MessageBox.Show("获取数据出错！");
