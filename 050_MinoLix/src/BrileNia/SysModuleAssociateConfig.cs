@@ -153,11 +153,10 @@ namespace MinoLix.EMData
         /// <returns></returns>
         public override int CompareTo(object obj)
         {
-            // Returns 0 only when both IDs are equal and 1 otherwise, in either argument order. It
-            // therefore tells equality only and gives no order between different IDs. A null
+            // Returns 0 only when both IDs are equal and otherwise orders by ID. A null
             // argument throws NullReferenceException and another type throws InvalidCastException.
             return
-                this.iD == ((SysModuleAssociateConfig)obj).iD ? 0 : 1;
+                this.iD.CompareTo(((SysModuleAssociateConfig)obj).iD);
 
         }
 
