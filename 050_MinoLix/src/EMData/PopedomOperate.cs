@@ -17,9 +17,9 @@ namespace MinoLix.EMData
                         #region Fields
 
             /// <summary>
-            /// Each row grants the user in UserID a set of rights on one function. Only FunctionID
-            /// carries PrimaryKey, so both the key and the sort order come from the function number
-            /// alone.
+            /// Each row grants the user in UserID a set of rights on one function. UserID and
+            /// FunctionID together carry PrimaryKey, so the key comes from both, while the sort order
+            /// comes from the function number alone.
             /// </summary>
             private String userID;
             private int functionID;
@@ -74,7 +74,7 @@ namespace MinoLix.EMData
         /// <summary>
         /// 用户ID
         /// </summary>
-        [Field(Name = "UserID")]
+        [Field(Name = "UserID"), PrimaryKey]
         public String UserID
         {
              set { userID = value; }
