@@ -645,6 +645,7 @@ namespace FastReportDesign {
             this.btnOpenDesignReport.Enabled = bstate;
             this.btn_ChooseStep.Enabled = bstate;
             this.btnCancel.Enabled = bstate;
+            this.dgvReporttemplate.Enabled = bstate;
         }
 
         private void btn_OK_Click(object sender, EventArgs e)
@@ -728,6 +729,7 @@ namespace FastReportDesign {
             {
                 if (gnid == dr.Cells[columnName].Value.ToString())
                 {
+                    paraDGV.CurrentCell = dr.Cells[paraDGV.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     dr.Selected = true;
                     return;
                 }
@@ -882,6 +884,11 @@ namespace FastReportDesign {
 
             // Requires SysModuleListDRow with a table-name column. The table name tells the source
             // dialog which table the report is based on.
+            if (SysModuleListDRow == null)
+            {
+                MessageBox.Show("未指定数据表！");
+                return;
+            }
             AddSourceDT frm = new AddSourceDT(_funId, SysModuleListDRow["数据表名称"].ToString(), this.templateId);
             frm.ShowDialog();
         }
