@@ -81,6 +81,7 @@ namespace MinoLix.PostAgency
                 {
                     sm.代理接受人编号 = q.SelectList[0].UserID;
                     sm.代理接受人姓名 = q.SelectList[0].UserName;
+                    if (!LSM.Contains(sm)) { LSM.Add(sm); }
                 }
             };
             staffCite.Show();
@@ -88,6 +89,10 @@ namespace MinoLix.PostAgency
 
         private void OKButton_Click(object sender, RoutedEventArgs e)
         {
+            foreach (var sm in LSM)
+            {
+                updatePost(sm);
+            }
             this.DialogResult = true;
         }
 
