@@ -34,6 +34,7 @@ namespace MinoLix.PostAgency
             client.GetPostAgencyInfoCompleted
                 += new EventHandler<GetPostAgencyInfoCompletedEventArgs>((s, e) =>
                 {
+                    ds = new DataSet();
                     ds.ReadXmlFromString(e.Result);
                     PostAgencyRuning.ItemsSource = ds.Tables[0].DefaultView;
                 });
@@ -46,6 +47,7 @@ namespace MinoLix.PostAgency
             client.GetHisPostAgencyInfoCompleted
                 += new EventHandler<GetHisPostAgencyInfoCompletedEventArgs>((s, e) =>
                 {
+                    ds = new DataSet();
                     ds.ReadXmlFromString(e.Result);
                     PostAgencyHis.ItemsSource = ds.Tables[0].DefaultView;
                 });
