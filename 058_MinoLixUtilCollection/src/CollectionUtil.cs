@@ -203,9 +203,9 @@ namespace MinoLix.Util.Collection
             }
             else if(list_1 != null && list_2 != null)
             {
-                // list_1's items are appended into the list_2 instance itself, so list_2's items
+                // list_1's items are appended to a copy of list_2, so list_2's items
                 // come first in the merged order.
-                list = list_2;
+                list = new List<T>(list_2);
                 foreach(T t in list_1)
                 {
                     list.Add(t);
