@@ -17,8 +17,13 @@ namespace MinoLix.DynamicEntity.EMDataSetClient
     public class EMDataSetResolution
     {
         /// <summary>
+        /// Types already emitted, keyed by their field names and types.
+        /// </summary>
+        private static Dictionary<string, Type> emittedTypes = new Dictionary<string, Type>();
+
+        /// <summary>
         /// Returns null when the package, its rows or its metadata is null, or when any step
-        /// throws; each call emits a new dynamic assembly and type.
+        /// throws; metadata with the same fields reuses the type emitted for it first.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] public List<object> EMDataSetToList(EMDataSet ds)
         {
@@ -31,17 +36,25 @@ namespace MinoLix.DynamicEntity.EMDataSetClient
                 if(ds.EMDataMeta.TableName == null)
                     ds.EMDataMeta.TableName = Guid.NewGuid().ToString();
                 String TypeName = ds.EMDataMeta.TableName;
-                // The metadata hash code is appended to the table name, so two metadata objects
-                // with the same table name still get distinct assembly and type names.
-                TypeBuilder tb = GetTypeBuilder(TypeName, ds.EMDataMeta.GetHashCode());
+                string typeKey = string.Empty;
                 foreach (EMField field in ds.EMDataMeta.FieldList)
+                    typeKey += field.FieldName + ":" + field.DataType + ";";
+                if (!emittedTypes.TryGetValue(typeKey, out tT))
                 {
-                    // Type.GetType returns null for a name it cannot resolve, and defining a field
-                    // with a null type throws, so the whole conversion then returns null.
-                    CreateProperty(tb, field.FieldName, Type.GetType(field.DataType));
-                }
+                    // The metadata hash code is appended to the table name, so two metadata objects
+                    // with the same table name still get distinct assembly and type names.
+                    TypeBuilder tb = GetTypeBuilder(TypeName, ds.EMDataMeta.GetHashCode());
+                    foreach (EMField field in ds.EMDataMeta.FieldList)
+                    {
+                        // Type.GetType returns null for a name it cannot resolve, and defining a field
+                        // with a null type throws, so the whole conversion then returns null.
+                        CreateProperty(tb, field.FieldName, Type.GetType(field.DataType));
+                    }
 
-                tT = tb.CreateType();
+                    tT = tb.CreateType();
+                    if (tT != null)
+                        emittedTypes[typeKey] = tT;
+                }
                 if (tT == null)
                     return new System.Collections.Generic.List<object>();
                 return GetData(tT, ds);
