@@ -51,6 +51,11 @@ namespace GanttChart
 
         void client_GetProjectNodeDataCompleted(object sender, GetProjectNodeDataCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             // An empty result shows a message and calls the page's CloseWin script function
             // instead of drawing an empty chart.
             if (e.Result.Count == 0)
