@@ -51,6 +51,11 @@ namespace GanttChart
         {
             // An empty result shows a message and calls the page's CloseWin script function
             // instead of drawing an empty chart.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             if (e.Result.Count == 0)
             {
                 MessageBox.Show("没有获取到相关数据！");
