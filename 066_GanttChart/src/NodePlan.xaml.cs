@@ -67,7 +67,12 @@ namespace GanttChart
 
         void client_GetProjectNodePlanCompleted(object sender, GetProjectNodePlanCompletedEventArgs e)
         {
-            // Replaces the whole source; a failed call surfaces here when Result is read.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+            // Replaces the whole source.
             ganttControl.ItemsSource = e.Result;
         }
 

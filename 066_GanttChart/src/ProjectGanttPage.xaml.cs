@@ -56,6 +56,11 @@ namespace GanttChart
 
         private void client_GetSubjectsByContractIDCompleted(object sender, GetSubjectsByContractIDCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             AfterGetTaskInfo(e.Result);
         }
 
@@ -117,6 +122,11 @@ namespace GanttChart
 
         private void client_GetGeneralPlanTaskCompleted(object sender, GetGeneralPlanTaskCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             AfterGetTaskInfo(e.Result);
         }
 
@@ -292,13 +302,13 @@ namespace GanttChart
         }
         private void client_SaveDirtyTasksCompleted(object sender, SaveDirtyTasksCompletedEventArgs e)
         {
-            // An empty or null result means the save failed. Otherwise the result is passed to the
-            // host page in a cookie that expires after five minutes, and then the window is
-            // closed.
-            if (!string.IsNullOrEmpty(e.Result))
+            // An error, or an empty or null result, means the save failed. Otherwise the result is
+            // passed to the host page in a cookie that expires after five minutes, and then the
+            // window is closed.
+            if (e.Error == null && !string.IsNullOrEmpty(e.Result))
             {
 
-                HtmlPage.Document.SetProperty("cookie", string.Format("{0}={1};expires={2}", "PlanAlterationNewID", e.Result, DateTime.Now.AddMinutes(5).ToString("R")));
+                HtmlPage.Document.SetProperty("cookie", string.Format("{0}={1};expires={2}", "PlanAlterationNewID", e.Result, DateTime.UtcNow.AddMinutes(5).ToString("R")));
 
                 MessageBox.Show("保存成功！");
                 Close();
