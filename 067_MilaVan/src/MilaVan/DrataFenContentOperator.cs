@@ -386,8 +386,8 @@ namespace MilaVan
         }
 
         /// <summary>
-        /// Renders a read-only cell. The column must have an entry in ControlHeadStyleSet when it
-        /// is numeric, because cs is dereferenced there without a null check.
+        /// Renders a read-only cell. A column without an entry in ControlHeadStyleSet uses the
+        /// type-based defaults.
         /// </summary>
         private void AddCellByNotAllowEdit( HtmlTableRow ContentTabRow , DataRow tr , HtmlTableCell cell , int idxCol , int RowIndex )
         {
@@ -503,7 +503,7 @@ namespace MilaVan
                     case "System.Decimal":
                         // Number formatting is applied only when the header style asks for it;
                         // otherwise the raw ToString text is shown.
-                        cell.InnerText = cs.NumFormat ? FormatNum( tr[ idxCol ].ToString() ) : tr[ idxCol ].ToString();
+                        cell.InnerText = cs != null && cs.NumFormat ? FormatNum( tr[ idxCol ].ToString() ) : tr[ idxCol ].ToString();
                         cell.Align = "right";
                         cell.Attributes[ "class" ] = "EMGridContentRowCellCss";
                         break;
