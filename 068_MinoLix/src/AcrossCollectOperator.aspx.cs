@@ -84,9 +84,12 @@ public partial class EMSoft_DataController_AcrossCollect_AcrossCollectOperator :
         // Captions are translated before the checkboxes are built, since GetCheckBox writes the
         // labels straight into the markup.
         InitializationLanguage();
-        // GetFields returns a DataSet with no tables when the field list call fails, and Tables[0]
-        // inside GetCheckBox then throws.
-        GetCheckBox(dsField);
+        // GetFields returns a DataSet with no tables when the field list call fails, so the
+        // checkboxes are only built when a table is present.
+        if (dsField.Tables.Count > 0)
+        {
+            GetCheckBox(dsField);
+        }
     }
     #region 在界面生成选择x、y和计算字段选框
     /// <summary>
