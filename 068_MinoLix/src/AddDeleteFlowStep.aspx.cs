@@ -25,7 +25,10 @@ public partial class ContractSoftWare_WorkFlow_AddDeleteFlowStep : EMSOABasePage
         wfhp.UserID = Request.QueryString["UserID"];
         wfhp.PrincipalID = principalID;
         
-        BindData();
+        if (!IsPostBack)
+        {
+            BindData();
+        }
     }
     /// <summary>
     /// 弹出特殊页
