@@ -60,6 +60,7 @@ public partial class ContractSoftWare_Config_AddFlowFunctionList : EMSessionPage
         {
             js.Alert(strError);//"获取数据出错！"
             js.Close();
+            return;
         }
 
         #region 绑定EMGrid成员

@@ -24,7 +24,17 @@ namespace MinoLix.Javascript
 
         public HttpResponse Initiator
         {
-            set { this.initiator = value; }
+            set
+            {
+                this.initiator = value;
+                // Kept per request as well, so that concurrent pages each write to their own response.
+                if (HttpContext.Current != null) HttpContext.Current.Items[typeof(JavaScriptAdapter)] = value;
+            }
+        }
+
+        private HttpResponse Output
+        {
+            get { return (HttpContext.Current == null ? null : HttpContext.Current.Items[typeof(JavaScriptAdapter)] as HttpResponse) ?? this.initiator; }
         }
         /// <summary>
         /// 弹出内容
@@ -32,14 +42,14 @@ namespace MinoLix.Javascript
         /// <param name="content">内容</param>
         public void Alert(string content)
         {
-            this.initiator.Write("<script type='text/javascript'>alert('" + content.Replace("'", "").Replace("\"", "") + "')</script>");
+            this.Output.Write("<script type='text/javascript'>alert('" + content.Replace("'", "").Replace("\"", "") + "')</script>");
         }
         /// <summary>
         /// 关闭窗口
         /// </summary>
         public void Close()
         {
-            initiator.Write("<script type='text/javascript'>window.opener=null;window.close()</script>");
+            this.Output.Write("<script type='text/javascript'>window.opener=null;window.close()</script>");
         }
         /// <summary>
         /// 执行脚本
@@ -47,7 +57,7 @@ namespace MinoLix.Javascript
         /// <param name="content">脚本</param>
         public void Excute(string content)
         {
-            this.initiator.Write("<script type='text/javascript'>" + content + "</script>");
+            this.Output.Write("<script type='text/javascript'>" + content + "</script>");
         }
     }
 }
