@@ -26,6 +26,7 @@ public partial class ContractSoftWare_Config_AddFlowTab : EMSessionPage
             JavaScriptAdapter.UniqueInstance.Initiator = Response;
             JavaScriptAdapter.UniqueInstance.Alert(strError);//"获取数据出错！"
             JavaScriptAdapter.UniqueInstance.Close();
+            return;
         }
 
 
