@@ -55,6 +55,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
                 {
                     js.Alert(errmsg);
                     js.Close();
+                    return;
                 }
 
                 if (ds.Tables[0].Rows.Count > 0)
@@ -129,6 +130,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
         {
             js.Alert(errmsg);
             js.Close();
+            return;
         }
 
         foreach (DataRow r1 in ds1.Tables[0].Rows)
