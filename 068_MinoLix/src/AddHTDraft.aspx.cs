@@ -99,7 +99,7 @@ public partial class WebPage_FormatHTDraft_AddHTDraft : EMFormatDraft
         }
         catch (Exception ex)
         {              
-            this.Page.ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), "alert('" + ex.ToString() + "')");
+            this.Page.ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), "alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "')");
         }
     }
 }
