@@ -110,7 +110,8 @@ public partial class WebPage_FormatHTDraft_AddItem : EMFormatDraft
         }
         catch (Exception ee)
         {
-            Response.Write("javascript:alert('" + HttpUtility.HtmlEncode(ee.ToString()) + "')");
+            Response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(ee.Message) + "');</script>");
+            Response.End();
         }
 
     }

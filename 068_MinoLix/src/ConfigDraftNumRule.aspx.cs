@@ -27,7 +27,7 @@ public partial class WebPage_FormatHTDraft_ConfigDraftNumRule : System.Web.UI.Pa
         }
         catch (Exception ex)
         {
-            Response.Write(@"javascript:alert('" + ex.ToString() + "')");
+            Response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
         }
     }
 }
