@@ -194,6 +194,7 @@ public partial class ContractSoftWare_Config_GridColumnCaptionConfig : EMSession
             else 
             {
                 Response.Write("<script>alert('" + this.ErrMsg + "');</script>");
+                return null;
             }
         }
         else//组件为查找视图
@@ -205,6 +206,7 @@ public partial class ContractSoftWare_Config_GridColumnCaptionConfig : EMSession
             else
             {
                 Response.Write("<script>alert('" + this.ErrMsg + "');</script>");
+                return null;
             }
             // The order and search columns are only relabelled outside detail mode.
             if (!IsDetail)
