@@ -150,8 +150,8 @@ public partial class WebPage_WorkSupply_AditWork : EMSessionPage
             // expression. userID may now be the stored responsible person, so both it and the
             // logged-in user are matched.
             DataRow[] drw = dsWorkPerson.Tables[0].Select("员工编号='" + (userID ?? "").Replace("'", "''") + "' or 员工编号='" + (this.UserID ?? "").Replace("'", "''") + "'");
-            // This assumes at least one match; an empty result throws IndexOutOfRange here.
-            WorkName = drw[0]["姓名"].ToString();
+            // The name is taken from the first match; with no match WorkName stays unset.
+            if (drw.Length > 0) WorkName = drw[0]["姓名"].ToString();
             // Matched people are removed so nobody can delegate to themselves or to the
             // responsible person.
             foreach (DataRow dl in drw)
