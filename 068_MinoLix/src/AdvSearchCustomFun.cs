@@ -161,8 +161,8 @@ public  class AdvSearchCustomFun
                      linkLogicNode.InnerText = "AND";
 
                      XmlNode  newSelectNode=conditionNode.Clone();
-                     newSelectNode.SelectSingleNode("XOperator").InnerText="LessEqual";
-                     newSelectNode.SelectSingleNode("XConditionValue").InnerText = endDate.ToShortDateString();
+                     newSelectNode.SelectSingleNode("XOperator").InnerText="Less";
+                     newSelectNode.SelectSingleNode("XConditionValue").InnerText = endDate.AddDays(1).ToShortDateString();
                      newSelectNode.SelectSingleNode("XLeftParenthesis").InnerText = "";
                      newSelectNode.SelectSingleNode("XRightParenthesis").InnerText =")"+xStr_RightPath;
                      newSelectNode.SelectSingleNode("XLinkLogic").InnerText=xStr_LinkLogic;
@@ -170,7 +170,8 @@ public  class AdvSearchCustomFun
                      parentNode.InsertAfter(newSelectNode,conditionNode);
                      break;
                 case "Greater":
-                     conditionValueNode.InnerText =endDate.ToShortDateString();
+                     opNode.InnerText = "GreaterEqual";
+                     conditionValueNode.InnerText =endDate.AddDays(1).ToShortDateString();
                      break;
                 case "GreaterEqual":
                      conditionValueNode.InnerText =endDate.ToShortDateString();
@@ -235,8 +236,8 @@ public  class AdvSearchCustomFun
                      parentNode.InsertAfter(newSelectNode3, conditionNode);
 
                      XmlNode  newSelectNode4 = conditionNode.Clone();
-                     newSelectNode4.SelectSingleNode("XOperator").InnerText="LessEqual";
-                     newSelectNode4.SelectSingleNode("XConditionValue").InnerText = endDate.ToShortDateString();
+                     newSelectNode4.SelectSingleNode("XOperator").InnerText="Less";
+                     newSelectNode4.SelectSingleNode("XConditionValue").InnerText = endDate.AddDays(1).ToShortDateString();
                      newSelectNode4.SelectSingleNode("XLeftParenthesis").InnerText = "";
                      newSelectNode4.SelectSingleNode("XRightParenthesis").InnerText = "))" + xStr_RightPath2;
                      newSelectNode4.SelectSingleNode("XLinkLogic").InnerText = xStr_LinkLogic2;
@@ -244,8 +245,8 @@ public  class AdvSearchCustomFun
                      parentNode.InsertAfter(newSelectNode4, newSelectNode3);
                      break;
                 case "NotEqual":
-                     conditionValueNode.InnerText =endDate.ToShortDateString();
-                     opNode.InnerText = "Greater";
+                     conditionValueNode.InnerText =endDate.AddDays(1).ToShortDateString();
+                     opNode.InnerText = "GreaterEqual";
 
                      XmlNode leftPNode3  = conditionNode.SelectSingleNode("XLeftParenthesis");
                      string xStr_LeftPath3 = leftPNode3.InnerText;
