@@ -23,8 +23,10 @@ public class AdvSearchSchemeListBiz
         DataSet schemeList = null;
         schemeList = GetSchemeList(userId, viewName, Response);
         otschemeList = schemeList;
-        // If GetSchemeList returned null because the server call failed, this line throws a
-        // NullReferenceException.
+        // GetSchemeList returns null when the server call failed or no scheme exists; the grid
+        // cannot be built without a list, so none is returned then.
+        if (schemeList == null)
+            return null;
         schemeList.Tables[0].Columns["方案名称"].Caption = "高级查询方案名称";
 
         EMGrid grid = new EMGrid();
