@@ -50,8 +50,8 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                     string paraIdArr = "";
                     string paraVals = "";
                     string[] valIds;
-                    // With an empty ParameterFieldList, emList stays null and paraIdArr stays
-                    // empty, so the Substring below throws and the catch returns false.
+                    System.Collections.Generic.List<string> valList = new System.Collections.Generic.List<string>();
+                    // With an empty ParameterFieldList, emList stays null and the procedure runs without parameters.
                     if (paraSqlList != "" && paraSqlList != null)
                     {
                         emList = new MinoLix.DataBaseClient.EMParameterList();
@@ -68,9 +68,9 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                             paraIdArr += nl1[indexer].InnerText + ",";
                             if (conidDs.Tables[0].Columns.Contains(nl2[indexer].InnerText))
                             {
-                                // Values are joined with commas and split again below, so a value
-                                // that contains a comma shifts every later parameter.
+                                // Values are also collected in order for pairing with names below.
                                 paraVals += conidDs.Tables[0].Rows[0][nl2[indexer].InnerText] + ",";
+                                valList.Add(conidDs.Tables[0].Rows[0][nl2[indexer].InnerText].ToString());
                             }
                             else
                             {
@@ -80,20 +80,20 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                                 NLog.LogManager.GetCurrentClassLogger().Error(procedureName + "配置错误");
                             }
                         }
-                    }
-                    // Strips the trailing comma added after each name and value.
-                    paraIdArr = paraIdArr.Substring(0, paraIdArr.Length - 1);
-                    paraVals = paraVals.Substring(0, paraVals.Length - 1);
-                    paraIds = paraIdArr.Split(',');
-                    valIds = paraVals.Split(',');
-                    int passIndex = 0;
-                    foreach (string id in paraIds)
-                    {
+                        // Strips the trailing comma added after each name and value.
+                        paraIdArr = paraIdArr.Substring(0, paraIdArr.Length - 1);
+                        paraVals = paraVals.Substring(0, paraVals.Length - 1);
+                        paraIds = paraIdArr.Split(',');
+                        valIds = paraVals.Split(',');
+                        int passIndex = 0;
+                        foreach (string id in paraIds)
+                        {
 
-                        // Names and values pair by position; fewer values than names throws
-                        // IndexOutOfRange, which the catch handles.
-                        emList.Add(id, valIds[passIndex]);
-                        passIndex++;
+                            // Names and values pair by position; fewer values than names throws
+                            // an out-of-range exception, which the catch handles.
+                            emList.Add(id, valList[passIndex]);
+                            passIndex++;
+                        }
                     }
                     DaoService.ExecuteNonQuery(CommandType.StoredProcedure, procedureName, emList);
                 }
