@@ -52,6 +52,7 @@ public partial class AlviNo_MainPage_FlowNavConfig : EMSessionPage
             js1.Initiator = Response;
             js1.Alert(errmsg);
             js1.Close();
+            return;
         }
 
         FlowNavCreator creator = new FlowNavCreator();
@@ -90,8 +91,8 @@ public partial class AlviNo_MainPage_FlowNavConfig : EMSessionPage
             TabControl+="<div id=\"" + TabControlNo + "\"  name='fcpagesubSie' style='" + strCSS +" background-image:url(../Images/Flowbg.gif);top:30px;overflow:auto;BORDER-RIGHT:#8ba7b6 1px solid; BORDER-TOP:#8ba7b6 1px solid;  BORDER-LEFT:#8ba7b6 1px solid; WIDTH:" + ControlWidth+ "; BORDER-BOTTOM:#8ba7b6 1px solid; POSITION:absolute;  HEIGHT:" + ControlHeight + ";' >" + Controls + "</div>";
                
         }
-        this.txtTabBtnList.Value = TabButtons.Substring(0, TabButtons.Length - 1);
-        this.txtTabContentList.Value = TabControlls.Substring(0, TabControlls.Length - 1);
+        this.txtTabBtnList.Value = TabButtons.TrimEnd(',');
+        this.txtTabContentList.Value = TabControlls.TrimEnd(',');
         this.divpage.InnerHtml = TabControl + "<table id='fcpagesubtable' border='0' height='30px'  bgcolor='white'><tbody><tr contentEditable='false' onclick='pageonclick(event)'>" + TabBtn + "</tr></tbody></table>";
         divpage.Style.Add("height", (iH-30)+"px");        
     }
