@@ -46,6 +46,7 @@ public class AppendFileDAL : DAOBase
                 cmdUpdate = this.DaoService.GetDbCommand(conn, sqlUpdate, this.ParamList);
                 cmdUpdate.Transaction = transaction;
                 cmdUpdate.ExecuteNonQuery();
+                cmdUpdate.Dispose();
             }
             transaction.Commit();
             ret = true;
@@ -53,9 +54,17 @@ public class AppendFileDAL : DAOBase
         catch (Exception ex)
         {
             // On failure the transaction is rolled back and the error goes back through ErrMsg
-            // instead of being thrown. The connection is not closed in this method.
+            // instead of being thrown. The connection is closed in the finally block.
             transaction.Rollback();
             ErrMsg = ex.Message;
+        }
+        finally
+        {
+            if (cmdUpdate != null)
+                cmdUpdate.Dispose();
+            transaction.Dispose();
+            conn.Close();
+            conn.Dispose();
         }
         return ret;
     }
