@@ -29,7 +29,7 @@ ImageField,@DeptCodeList,@AbandonFlag from EMTempImage where GUID=@GUID";
         ParamList.Add("@TemplateName", template.TemplateName);
         ParamList.Add("@TemplateType", template.TemplateType);
         ParamList.Add("@MainGNID", template.MainGNID);
-        ParamList.Add("@SubGNID", template.SubGNID.ToString());
+        ParamList.Add("@SubGNID", string.Join(",", template.SubGNID));
         ParamList.Add("@OpenFlag", template.OpenFlag);
         ParamList.Add("@AuditFlag", template.AuditFlag);
         ParamList.Add("@CreateTime", template.CreateTime);
@@ -192,7 +192,7 @@ ImageField,@DeptCodeList,@AbandonFlag from EMTempImage where GUID=@GUID";
         ParamList.Add("@TemplateName", template.TemplateName);
         ParamList.Add("@TemplateType", template.TemplateType);
         ParamList.Add("@MainGNID", template.MainGNID);
-        ParamList.Add("@SubGNID", template.SubGNID);
+        ParamList.Add("@SubGNID", string.Join(",", template.SubGNID));
         ParamList.Add("@OpenFlag", template.OpenFlag);
         ParamList.Add("@AuditFlag", template.AuditFlag);
         ParamList.Add("@CreateTime", template.CreateTime);
@@ -506,7 +506,8 @@ ImageField,@DeptCodeList,@AbandonFlag from EMTempImage where GUID=@GUID";
                 DataSet ds = DSXmlConvertor.GetDSFromXml(xmlData);
                 if (!DataSetUtil.IsEmptyRows(ds))
                 {
-                    string fileFieldName = ds.Tables[0].Select("FieldName='" + ImgFieldName + "'")[0]["FieldsForFileName"].ToString();
+                    DataRow[] cfgRows = ds.Tables[0].Select("FieldName='" + ImgFieldName + "'");
+                    string fileFieldName = cfgRows.Length > 0 ? cfgRows[0]["FieldsForFileName"].ToString() : "";
                     if (fileFieldName.Length > 0)
                     {
                         string sql = SqlUtil.GetSelSql(fileFieldName, viewName, KeyFiledName + "=@KeyFieldVal");
