@@ -149,11 +149,15 @@ public partial class ContractSoftWare_OtherModule_BaseData_BaseData : EMSessionP
         DataSet tableListDS = new DataSet();
         string msg;
         string err;
-        // If the call fails, tableListDS stays a new DataSet with no tables. Tables[0] below would
-        // then throw.
+        // If the call fails, tableListDS stays a new DataSet with no tables, so the tree is left
+        // empty.
         if( serAcc.GetBaseData().GetDataBaseList( strLanguage, out msg, out err ) )
         {
             tableListDS = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(msg);
+        }
+        if (tableListDS.Tables.Count == 0)
+        {
+            return;
         }
         DataRow Row;
         StringBuilder strBuilder = new StringBuilder(); //记录已存在的类型
