@@ -33,9 +33,9 @@ public class BasicDataBiz : AccessROServer
     public bool GetSpecialTableInfo(string oldGuid, string tableName, string keyFieldName,string KeyWords, out string dataXml, out string errMsg)
     {
         bool isOk = false;
-        // Builds a single Like condition on keyFieldName. The keywords are XML-escaped, but the
-        // field name is inserted as given.
-        string conditionxml = "<SearchXml><XFieldName>" + keyFieldName + "</XFieldName><XOperator>Like</XOperator><XDataType>string</XDataType><XConditionValue>" + System.Security.SecurityElement.Escape(KeyWords) + "</XConditionValue><XLinkLogic>and</XLinkLogic><XLeftParenthesis>(</XLeftParenthesis><XConditionType>isvalue</XConditionType><XRightParenthesis>)</XRightParenthesis></SearchXml>";
+        // Builds a single Like condition on keyFieldName. The keywords and the
+        // field name are XML-escaped.
+        string conditionxml = "<SearchXml><XFieldName>" + System.Security.SecurityElement.Escape(keyFieldName) + "</XFieldName><XOperator>Like</XOperator><XDataType>string</XDataType><XConditionValue>" + System.Security.SecurityElement.Escape(KeyWords) + "</XConditionValue><XLinkLogic>and</XLinkLogic><XLeftParenthesis>(</XLeftParenthesis><XConditionType>isvalue</XConditionType><XRightParenthesis>)</XRightParenthesis></SearchXml>";
         EMSessionNotFunId searchGrid = new EMSessionNotFunId();
         searchGrid.FindCondition = conditionxml;
         searchGrid.DataViewName = tableName;
