@@ -54,7 +54,7 @@ public class BatchOperateHandler : HandlerBaseClass
                 string KeyFieldName;
                 int pageCount;
                 BOperator.Data = GetBatchData(guid, out KeyFieldName, out pageCount);
-                if (BOperator.Data.Tables[0].Rows.Count == 0)
+                if (BOperator.Data == null || BOperator.Data.Tables[0].Rows.Count == 0)
                 {
                     returnMessage = "ERROR:请选择要共享的数据！";
                     break;
