@@ -81,6 +81,7 @@ public partial class WebPage_BillTempletManager_BillTempletPage : EMSessionPage
         FunNum = BillTree.SelectedValue.ToString();
         FocusTable.Value = FunNum;
         BillTree.SelectedNodeStyle.BackColor = Color.Orange;
+        CreatDevGrid();
         
     }
     protected void BillTempletGridView_PageIndexChanged(Object sender, EventArgs e)
