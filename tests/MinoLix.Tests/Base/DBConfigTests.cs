@@ -71,6 +71,14 @@ namespace MinoLix.Tests.Base
             Assert.Equal("", SysConfig.DbConnectionStr);
         }
 
+        [Fact]
+        public void LoadInAFolderWithoutConfigCreatesItAndSucceeds()
+        {
+            Assert.True(SysConfig.LoadConfig(dir));
+            Assert.True(File.Exists(ConfigPath));
+            Assert.Equal("", SysConfig.DbConnectionStr);
+        }
+
         [Theory]
         [InlineData("false", false)]
         [InlineData("true", true)]
