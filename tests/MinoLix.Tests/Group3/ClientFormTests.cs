@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -114,6 +115,28 @@ namespace MinoLix.Tests.Group3
             string html = TabHtml(form.ToXml(), 1);
             Assert.Equal(locked, html.Contains("readonly=\" true\""));
             Assert.Equal(locked, html.Contains("#D4D0C8"));
+        }
+
+        [Fact]
+        public void FixedLanguageComboFallsBackToTheStoredTexts()
+        {
+            var input = Table(InputColumns);
+            input.Tables[0].Columns.Add("EMComboItemsText");
+            input.Tables[0].Columns.Add("EMDictID");
+            AddField(input, "币种", 18, 1, 1, true, false, false);
+            input.Tables[0].Rows[0]["EMComboItemsText"] = "人民币,美元";
+            var values = Table("币种");
+            values.Tables[0].Rows.Add("美元");
+            var form = Form(input, values);
+            // the language list of the field is shorter than its items
+            var languages = Table("EMFieldName", "Chinese");
+            languages.Tables[0].Rows.Add("币种", "RMB");
+            form.ComboBox = new ComboBoxDataImpl { IsFixComboLanguage = true, FixComboValueLanguage = new Dictionary<string, DataSet> { { "7", languages } } };
+            form.CreateTabPages(7, "Chinese", "8.0");
+            string html = TabHtml(form.ToXml(), 1);
+            // the data of the select goes out escaped in its attribute
+            Assert.Contains("&lt;selT>人民币&lt;/selT>&lt;selV>RMB&lt;/selV>", html);
+            Assert.Contains("&lt;selT>美元&lt;/selT>&lt;selV>美元&lt;/selV>", html);
         }
     }
 }
