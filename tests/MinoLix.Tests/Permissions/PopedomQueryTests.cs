@@ -48,5 +48,23 @@ namespace MinoLix.Tests.Permissions
             Assert.Equal(names, string.Join(" ", builder.StrParamsNameList.ToArray()));
             Assert.Equal(values, string.Join(" ", builder.ParamsValueList.ToArray()));
         }
+
+        [Fact]
+        public void SearchWithoutConditionsStillGetsTheRightsFilter()
+        {
+            EMPopedomQueryBuilder builder = new EMPopedomQueryBuilder();
+            builder.StrViewName = "合同视图";
+            builder.StrXMLQuery = "<root></root>";
+            builder.StrUserID = "u1";
+            builder.strUserGrade = "D";
+            builder.StrUserDepartmentID = "D2";
+            builder.ExistDepart = true;
+            builder.FindMode = 1;
+
+            builder.ExecuteBuild();
+
+            Assert.Equal("SELECT * FROM 合同视图 WHERE ( 1=1 ) AND ( 责任人 = @emParaZRRID OR 部门编号 = @emParaUserDepartMentID ) ",
+                Regex.Replace(builder.StrOutSQL, "\\s+", " "));
+        }
     }
 }
