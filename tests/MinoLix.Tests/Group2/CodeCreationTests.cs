@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using MinoLix.AutoCodeCreator;
+using MinoLix.DataBaseClient;
 using MinoLix.Tests.Group1;
 using Xunit;
 
@@ -51,6 +52,23 @@ namespace MinoLix.Tests.Group2
             Assert.StartsWith("HT-2026-004_作废_", (string)InMemoryDataAccess.Param(voided.Value, "@合同编号"));
             Assert.Contains(db.Executed, e => e.Key.StartsWith("update 审批记录表"));
             Assert.Contains(db.Executed, e => e.Key.StartsWith("update 流程实例表"));
+        }
+
+        [Fact]
+        public void NumberOfARecordNotInTheRejectedStateIsNotReused()
+        {
+            // the lookups answer as SQL Server would: both records are still under approval, so a query that asks for
+            // the rejected state finds neither of them
+            Func<string, Func<EMParameterList, DataSet>> underApproval = column => p =>
+                new string[] { null, "审批中" }.Contains(InMemoryDataAccess.Param(p, "@审批状态") as string)
+                    ? InMemoryDataAccess.Table(column + ",流水号", new object[] { "HT-2026-004", "4" }) : new DataSet();
+            var db = Db().On("from 合同草案表", underApproval("合同编号")).On("from 合同变更细节表", underApproval("变更后合同编号"));
+            var ds = Change("E1");
+
+            new EMCreatorAutoCode_3810().CreatAutoCode(ds, "变更后合同编号", 3810, "", db);
+
+            Assert.Equal("HT-" + DateTime.Now.Year + "-001", ds.Tables[0].Rows[0]["变更后合同编号"]);
+            Assert.Empty(db.Executed);
         }
 
         [Fact]
