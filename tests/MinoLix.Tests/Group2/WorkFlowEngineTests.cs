@@ -3,7 +3,9 @@ using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using MinoLix.Biz.WorkFlow;
+using MinoLix.DA;
 using MinoLix.DataModel.WorkFlow;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Group2
@@ -96,6 +98,53 @@ namespace MinoLix.Tests.Group2
             Assert.Equal(4, wf.ActiveNode.WorkFlowNodeID);
             Assert.Equal(FlowNodeShapeType.Diamond, wf.WfNodelist[3].FlowNodeShape);
             Assert.Equal(FlowNodeShapeType.RoundedRectangle, wf.WfNodelist[0].FlowNodeShape);
+        }
+
+        static WorkFlowCon Editor(params object[][] steps)
+        {
+            // the step table as the editor stores it: 开始 and 结束 rows with no approval type and sync 0
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess();
+            var t = data.Add("流程步骤表", "流程编号", "流程步骤编号:Int32", "审批方式", "审批岗位编号", "同步节点编号:Int32");
+            t.Rows.Add("WF1", 1, null, null, 0);
+            foreach (var r in steps) t.Rows.Add(r);
+            t.Rows.Add("WF1", steps.Length + 2, null, null, 0);
+            var con = new WorkFlowCon();
+            InMemoryDataAccess.Attach((DAOBase)typeof(WorkFlowCon).GetField("DB", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(con), data);
+            return con;
+        }
+
+        [Fact]
+        public void SyncNodeChecksAcceptAValidFlowAndRefuseAnotherPost()
+        {
+            string errMsg;
+            var valid = Editor(new object[] { "WF1", 2, "审批", "P1", null }, new object[] { "WF1", 3, "会签", "P2,P3", null },
+                new object[] { "WF1", 4, "审批", "P1", 2 }, new object[] { "WF1", 5, "审批", "P4", null });
+            Assert.True(valid.judgeSynNode("WF1", out errMsg), errMsg);
+            Assert.True(valid.judgeSyn("WF1", out errMsg), errMsg);
+
+            var otherPost = Editor(new object[] { "WF1", 2, "审批", "P1", null }, new object[] { "WF1", 3, "会签", "P2,P3", null },
+                new object[] { "WF1", 4, "审批", "P9", 2 });
+            Assert.False(otherPost.judgeSyn("WF1", out errMsg));
+            var countersignAfter = Editor(new object[] { "WF1", 2, "审批", "P1", null }, new object[] { "WF1", 3, "会签", "P2,P3", null },
+                new object[] { "WF1", 4, "审批", "P1", 2 }, new object[] { "WF1", 5, "会签", "P4,P5", null });
+            Assert.False(countersignAfter.judgeSynNode("WF1", out errMsg));
+        }
+
+        [Fact]
+        public void InstanceEndTimeIsItsOwnColumn()
+        {
+            var t = new DataTable("流程实例表");
+            t.Columns.Add("提交时间", typeof(DateTime));
+            t.Columns.Add("终审时间", typeof(DateTime));
+            var row = t.Rows.Add(new DateTime(2024, 3, 1), new DateTime(2024, 3, 5));
+            var instance = new WorkFlowInstance(row);
+            Assert.Equal(new DateTime(2024, 3, 5), instance.EndApproveTime);
+
+            instance.EndApproveTime = new DateTime(2024, 3, 9);
+            instance.CopyToDataRow(row);
+            Assert.Equal(new DateTime(2024, 3, 1), row["提交时间"]);
+            Assert.Equal(new DateTime(2024, 3, 9), row["终审时间"]);
         }
     }
 }
