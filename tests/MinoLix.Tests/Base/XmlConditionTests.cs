@@ -150,5 +150,19 @@ namespace MinoLix.Tests.Base
             Assert.Equal("a'b", q.ConditionParams[names[1]]);
             Assert.Equal("((Amount>='12') OR Name<>'a''b') AND Closed is null ", q.WhereConditionWithValues);
         }
+
+        [Fact]
+        public void TwoBoundsOnOneFieldKeepTheirOwnValuesAndAnEmptyMergeAddsNothing()
+        {
+            var b = new XmlConditionBuilder();
+            b.AppendSelCondition(0, "Amount", EnumOperator.GreaterEqual, EnumFieldDataType.Int, EnumConditionType.Value, "60", 0, EnumLinkLogic.AND);
+            b.AppendSelCondition(0, "Amount", EnumOperator.LessEqual, EnumFieldDataType.Int, EnumConditionType.Value, "120", 0, EnumLinkLogic.AND);
+
+            var q = EMCustomQueryCondition.GetConditionByEMConditionXml(b.GetXmlCondition());
+            Assert.Equal("Amount>='60' AND Amount<='120' ", q.WhereConditionWithValues);
+
+            q.Merge(new EMCustomQueryCondition());
+            Assert.Equal("Amount>='60' AND Amount<='120' ", q.WhereConditionWithValues);
+        }
     }
 }
