@@ -164,5 +164,23 @@ namespace MinoLix.Tests.Base
             q.Merge(new EMCustomQueryCondition());
             Assert.Equal("Amount>='60' AND Amount<='120' ", q.WhereConditionWithValues);
         }
+
+        [Theory]
+        // a period on a date-time field ends before the first day after it, so the whole last day belongs to it
+        [InlineData("Equal", 1, "Less")]
+        [InlineData("Greater", 0, "GreaterEqual")]
+        [InlineData("LessEqual", 2, "Less")]
+        [InlineData("NotEqual", 0, "GreaterEqual")]
+        public void ThisMonthsAdvancedSearchKeepsItsLastDayWhole(string op, int endNode, string endOp)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<XmlConditionGroup><XMLCondition><XLeftParenthesis/><XFieldName>登记日期</XFieldName><XOperator>" + op
+                + "</XOperator><XDataType>DateTime</XDataType><XConditionType>Value</XConditionType><XConditionValue>thismonth</XConditionValue>"
+                + "<XRightParenthesis/><XLinkLogic>AND</XLinkLogic></XMLCondition></XmlConditionGroup>");
+            new AdvSearchCustomFun().GetFunResult(doc.DocumentElement, doc.DocumentElement.FirstChild);
+            XmlNode end = doc.DocumentElement.ChildNodes[endNode];
+            Assert.Equal(endOp, end["XOperator"].InnerText);
+            Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1).ToShortDateString(), end["XConditionValue"].InnerText);
+        }
     }
 }

@@ -146,5 +146,17 @@ namespace MinoLix.Tests.Group2
             Assert.Equal(new DateTime(2024, 3, 1), row["提交时间"]);
             Assert.Equal(new DateTime(2024, 3, 9), row["终审时间"]);
         }
+
+        [Fact]
+        public void ProcedureWithoutParametersRunsWhenTheFlowEnds()
+        {
+            // a procedure configured for the flow's end with an empty parameter list is called, without parameters
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess().On("EMModuleExecProcedureConfig",
+                InMemoryDataAccess.Table("ProcedureName,ParameterFieldList", new object[] { "EMCloseContract", "" }));
+            var dal = InMemoryDataAccess.Attach(new AfterWorkFlowExecProDAL(), data);
+            Assert.True(dal.ExecuteExtensionInfoStoredProcedures(ExecProcedureExecOpportunityEnum.WFFinished, 7, "K1"));
+            Assert.Equal("EMCloseContract", Assert.Single(data.Executed).Key);
+        }
     }
 }
