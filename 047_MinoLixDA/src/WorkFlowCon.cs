@@ -1558,7 +1558,6 @@ namespace MinoLix.DA
                         string executeProcedureName = roRow["ProcedureName"].ToString();
                         EMParameterList exeParameters = null;
                         string parameterNameString = "";
-                        string parameValueString = "";
                         System.Collections.Generic.List<string> paraValues = new System.Collections.Generic.List<string>();
                         // Without a parameter list, exeParameters stays null and the procedure is
                         // called with no parameters.
@@ -1582,7 +1581,6 @@ namespace MinoLix.DA
                                 // of values can end up shorter than the list of names.
                                 if (funInstanceDS.Tables[0].Columns.Contains(parameterFieldNodeList[i].InnerText))
                                 {
-                                    parameValueString = parameValueString + funInstanceDS.Tables[0].Rows[0][parameterFieldNodeList[i].InnerText] + ",";
                                     paraValues.Add(funInstanceDS.Tables[0].Rows[0][parameterFieldNodeList[i].InnerText].ToString());
                                 }
                                 //如果配置不正确出现异常
@@ -1599,11 +1597,9 @@ namespace MinoLix.DA
                             // The trailing comma left by the join is removed before splitting. For
                             // example, "@a,@b," becomes "@a,@b".
                             parameterNameString = parameterNameString.Substring(0, parameterNameString.Length - 1);
-                            parameValueString = parameValueString.Substring(0, parameValueString.Length - 1);
                             int i1 = 0;
                             // Names are split on commas and paired by index with the values kept
                             // whole in paraValues, so a value containing a comma stays one value.
-                            string[] paraValue = parameValueString.Split(",".ToCharArray());
                             foreach (string paraName in parameterNameString.Split(",".ToCharArray()))
                             {
                                 exeParameters.Add(paraName, paraValues[i1]);

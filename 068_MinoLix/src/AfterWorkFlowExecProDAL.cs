@@ -48,8 +48,6 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                     emList = null;
                     string[] paraIds;
                     string paraIdArr = "";
-                    string paraVals = "";
-                    string[] valIds;
                     System.Collections.Generic.List<string> valList = new System.Collections.Generic.List<string>();
                     // With an empty ParameterFieldList, emList stays null and the procedure runs without parameters.
                     if (paraSqlList != "" && paraSqlList != null)
@@ -68,8 +66,7 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                             paraIdArr += nl1[indexer].InnerText + ",";
                             if (conidDs.Tables[0].Columns.Contains(nl2[indexer].InnerText))
                             {
-                                // Values are also collected in order for pairing with names below.
-                                paraVals += conidDs.Tables[0].Rows[0][nl2[indexer].InnerText] + ",";
+                                // Values are collected in order for pairing with names below.
                                 valList.Add(conidDs.Tables[0].Rows[0][nl2[indexer].InnerText].ToString());
                             }
                             else
@@ -80,11 +77,9 @@ public class AfterWorkFlowExecProDAL : MinoLix.DA.DAOBase
                                 NLog.LogManager.GetCurrentClassLogger().Error(procedureName + "配置错误");
                             }
                         }
-                        // Strips the trailing comma added after each name and value.
+                        // Strips the trailing comma added after each name.
                         paraIdArr = paraIdArr.Substring(0, paraIdArr.Length - 1);
-                        paraVals = paraVals.Substring(0, paraVals.Length - 1);
                         paraIds = paraIdArr.Split(',');
-                        valIds = paraVals.Split(',');
                         int passIndex = 0;
                         foreach (string id in paraIds)
                         {
