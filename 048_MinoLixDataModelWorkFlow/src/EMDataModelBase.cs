@@ -138,39 +138,15 @@ namespace MinoLix.DataModel.WorkFlow
                 {
                     // Keys and values are escaped, and every value, numbers
                     // included, is written as a quoted string.
-                    sb.AppendFormat("\"{0}\":\"{1}\",", EscapeJson(item.Key), EscapeJson(item.Value.EMToString()));
+                    sb.AppendFormat("\"{0}\":\"{1}\",", System.Web.HttpUtility.JavaScriptStringEncode(item.Key), System.Web.HttpUtility.JavaScriptStringEncode(item.Value.EMToString()));
                 }
                 else
                 {
-                    sb.AppendFormat("\"{0}\":\"{1}\"", EscapeJson(item.Key), EscapeJson(item.Value.EMToString()));
+                    sb.AppendFormat("\"{0}\":\"{1}\"", System.Web.HttpUtility.JavaScriptStringEncode(item.Key), System.Web.HttpUtility.JavaScriptStringEncode(item.Value.EMToString()));
                 }
                 i++;
 	        }
             sb.Append("}");
-            return sb.ToString();
-        }
-
-        private static string EscapeJson(object value)
-        {
-            string s = Convert.ToString(value);
-            var sb = new StringBuilder(s.Length);
-            foreach (char c in s)
-            {
-                switch (c)
-                {
-                    case '"': sb.Append("\\\""); break;
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    default:
-                        if (c < ' ')
-                            sb.AppendFormat("\\u{0:x4}", (int)c);
-                        else
-                            sb.Append(c);
-                        break;
-                }
-            }
             return sb.ToString();
         }
     }
