@@ -461,10 +461,12 @@ public partial class WebPage_SearchTree_AccordionSearchTree
         // Truncating to midnight and then subtracting a day gives yesterday's date.
         StrLastDay = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd")).AddDays(-1).ToShortDateString();
         //本周
-        StrNowWeek[0] = DateTime.Now.AddDays(1 - ((Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1)).ToShortDateString();
+        // Day of the week counted from Monday (1) to Sunday (7).
+        int dayOfWeek = (Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1;
+        StrNowWeek[0] = DateTime.Now.AddDays(1 - dayOfWeek).ToShortDateString();
         // DayOfWeek counts Sunday as 0. On a Wednesday (3), 1-3 gives Monday and 7-3 gives Sunday.
         // Sunday is counted as 7 here, so on a Sunday the range ends that day.
-        StrNowWeek[1] = DateTime.Now.AddDays(7 - ((Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1)).ToShortDateString();
+        StrNowWeek[1] = DateTime.Now.AddDays(7 - dayOfWeek).ToShortDateString();
         //自然月日期
 
         StrNowMonth[0] = DateTime.Now.AddDays(1 - Convert.ToInt16(DateTime.Now.Day)).ToShortDateString();
@@ -481,10 +483,10 @@ public partial class WebPage_SearchTree_AccordionSearchTree
         StrNowYear[1] = DateTime.Parse(StrNowYear[0]).AddYears(1).AddDays(-1).ToShortDateString();
 
         //设置上周日期
-        StrLastWeek[0] = DateTime.Now.AddDays(Convert.ToDouble((-((Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1)) - 6)).ToShortDateString();
+        StrLastWeek[0] = DateTime.Now.AddDays(Convert.ToDouble((-dayOfWeek) - 6)).ToShortDateString();
         // This reduces to DayOfWeek days back. On a Wednesday the range runs from the Monday 9
         // days back to the Sunday 3 days back.
-        StrLastWeek[1] = DateTime.Now.AddDays(Convert.ToDouble(6 - ((Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1)) - 6).ToShortDateString();
+        StrLastWeek[1] = DateTime.Now.AddDays(Convert.ToDouble(6 - dayOfWeek) - 6).ToShortDateString();
 
 
         //设置上月日期

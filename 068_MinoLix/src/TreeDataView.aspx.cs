@@ -189,8 +189,10 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
         StrLastDay = System.DateTime.Parse(System.DateTime.Now.ToString("yyyy-MM-dd")).AddDays(-1).ToShortDateString();
 
         //本周
-        StrNowWeek[0] = System.DateTime.Now.AddDays(1 - ((System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1)).ToShortDateString();
-        StrNowWeek[1] = System.DateTime.Now.AddDays(7 - ((System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1)).ToShortDateString();
+        // Day of the week counted from Monday (1) to Sunday (7).
+        int dayOfWeek = (System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1;
+        StrNowWeek[0] = System.DateTime.Now.AddDays(1 - dayOfWeek).ToShortDateString();
+        StrNowWeek[1] = System.DateTime.Now.AddDays(7 - dayOfWeek).ToShortDateString();
                
         //本月
         StrNowMonth[0] = System.DateTime.Now.AddDays(1 - System.Convert.ToInt16(System.DateTime.Now.Day)).ToShortDateString();    //当月的第一天date
@@ -203,9 +205,9 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
         StrNowYear[1] = System.DateTime.Parse(StrNowYear[0]).AddYears(1).AddDays(-1).ToShortDateString();
 
         //上周
-        StrLastWeek[0] = System.DateTime.Now.AddDays(-((System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1) - 6).ToShortDateString();
+        StrLastWeek[0] = System.DateTime.Now.AddDays(-dayOfWeek - 6).ToShortDateString();
         // Sunday of the previous week, e.g. Wednesday the 13th gives the 10th.
-        StrLastWeek[1] = System.DateTime.Now.AddDays(6 - ((System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1) - 6).ToShortDateString();
+        StrLastWeek[1] = System.DateTime.Now.AddDays(6 - dayOfWeek - 6).ToShortDateString();
         
         //上月
         StrLastMonth[0] = System.DateTime.Parse(StrNowMonth[0]).AddMonths(-1).ToShortDateString();
