@@ -122,7 +122,7 @@ public class BookmarkHandler : MinoLix.Handler.HandlerBaseClass
                 byte[] outbytes_Load = null;
                 if (EMMark_Load.GetFilledFile(false, context.Application, out exception, out outbytes_Load))
                 {
-                    result = outbytes_Load;
+                    result = "";
                     context.Response.OutputStream.Write(outbytes_Load, 0, outbytes_Load.Length);
                     context.Response.Flush();
                 }
@@ -180,6 +180,7 @@ public class BookmarkHandler : MinoLix.Handler.HandlerBaseClass
                 {
                     result = "ERROR" + exception;
                 }
+                context.Response.Write(result);
                 break;
             case "DelBllkMark":
                 string templateID_DelBllk = context.Request["txtTemplateID"].ToString();
@@ -221,6 +222,7 @@ public class BookmarkHandler : MinoLix.Handler.HandlerBaseClass
                     else
                     {
                         result = "ERROR";
+                        context.Response.Write(result);
                     }
                 }
                 else
