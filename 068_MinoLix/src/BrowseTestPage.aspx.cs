@@ -402,7 +402,11 @@ public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckU
                 }
                 else if (this.testMode == BaseQuestion.QuestionTestMode.check)
                 {
-                    questionTest.ExecResult = Ds.Tables[0].Select("评测题编号='" + dr.Field<string>("评测题编号") + "'")[0]["答案内容"].ToString();
+                    DataRow[] drC = Ds.Tables[0].Select("评测题编号='" + dr.Field<string>("评测题编号") + "'");
+                    if (drC.Length > 0)
+                    {
+                        questionTest.ExecResult = drC[0]["答案内容"].ToString();
+                    }
                 }
             }
             questionTest.TestMode = this.testMode;
