@@ -38,7 +38,7 @@ public partial class FastReport_BudgetReportCondition : EMSessionPage
         get
         {
             // Each read of this property fetches the source data again and replaces dt.
-            dt = bll.GetSourceData(GUID, out keyFieldName, out pageCount, "合同编号,合同名称,合同金额,签订日期,经手部门编号,经受部门,供应商编号,货币类别,货币汇率");
+            dt = bll.GetSourceData(GUID, out keyFieldName, out pageCount, "合同编号,合同名称,合同金额,签订日期,经手部门编号,经手部门,供应商编号,货币类别,货币汇率");
             return dt;
         }
     }
