@@ -101,6 +101,10 @@ namespace BusinessLogic.UI.Controls
 
             FormInputUIControl fic = null;
 
+            if (des.Items.Count == 0) {
+                return new List<HtmlTableRow>();
+            }
+
             //功能添加的表名
             DataSet dsTab = GetTableSchema(((FormInputUIControl)des.Items[0]).EMTableName);
 
@@ -113,12 +117,12 @@ namespace BusinessLogic.UI.Controls
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:116px;'><input type=\"text\" disabled=\"true\" readonly=\"readonly\" value=\""
-                    + fic.EMFieldName + "\" name=\"FieldName\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(fic.EMFieldName) + "\" name=\"FieldName\"></div>"
                 });
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:116px;'><input type=\"text\" value=\""
-                    + ((DataEntity)fic).GetValue(Language).ToString() + "\" name=\"FieldCaption\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(((DataEntity)fic).GetValue(Language).ToString()) + "\" name=\"FieldCaption\"></div>"
                 });
 
                 //这与单位表单展示页签选项
@@ -227,12 +231,12 @@ namespace BusinessLogic.UI.Controls
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:115px;'><input type=\"text\" disabled=\"true\" value=\""
-                    + frmDisUICtrlList[i].EMFieldName + "\" name=\"ReamFieldName\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(frmDisUICtrlList[i].EMFieldName) + "\" name=\"ReamFieldName\"></div>"
                 });
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:115px;'><input type=\"text\" value=\""
-                    + ((DataEntity)frmDisUICtrlList[i]).GetValue(Language).ToString() + "\" name=\"ReamFieldCaption\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(((DataEntity)frmDisUICtrlList[i]).GetValue(Language).ToString()) + "\" name=\"ReamFieldCaption\"></div>"
                 });
 
                 //这与单位表单展示页签选项
