@@ -306,10 +306,10 @@ namespace BusinessPrimitive
                 foreach (DataRow dr in captiondata.Tables[0].Rows)
                 {
                     str.Append("<tr style=\"background-color:#fff;height:25px;\" align=\"center\">" +
-                                  "<td>" + dr[2].ToString() + "</td>" +
-                                  "<td><input name='en' type='text' style='border:0px;' value='" + dr[9].ToString() + "'/>");
-                    str.Append("<td><input name='cn' type='text' style='border:0px;' value='" + dr[10].ToString() + "'/>");
-                    str.Append("<td><input name='cnf' type='text' style='border:0px;' value='" + dr[11].ToString() + "'/>" +
+                                  "<td>" + HttpUtility.HtmlEncode(dr[2].ToString()) + "</td>" +
+                                  "<td><input name='en' type='text' style='border:0px;' value='" + HttpUtility.HtmlEncode(dr[9].ToString()) + "'/>");
+                    str.Append("<td><input name='cn' type='text' style='border:0px;' value='" + HttpUtility.HtmlEncode(dr[10].ToString()) + "'/>");
+                    str.Append("<td><input name='cnf' type='text' style='border:0px;' value='" + HttpUtility.HtmlEncode(dr[11].ToString()) + "'/>" +
                                "</tr>");
                 }
                 str.Append("</table>");
