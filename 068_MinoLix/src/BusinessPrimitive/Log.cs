@@ -118,6 +118,11 @@ namespace BusinessPrimitive
             string ErrMsg = "";
             if (SearchWay == "specificallyDate")
             {
+                if (XmlDoc != null)
+                {
+                    startDate = Convert.ToDateTime(MinoLix.Util.Xml.XmlOperator.GetInnerText(XmlDoc, "startDate"));
+                    endDate = Convert.ToDateTime(MinoLix.Util.Xml.XmlOperator.GetInnerText(XmlDoc, "endDate"));
+                }
                 if (theServer.GetLogManager().GetLogByPeriod(SearchType, startDate, endDate, out Entity, out ErrMsg))
                 {
                     logContent = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(Entity);
