@@ -148,7 +148,8 @@ public class BusinessSupplyDetailTableOpBiz : VelriLio
             string Where = KeyFieldName + "='" + KeyFieldValue.Replace("'", "''") + "'";
             if ((DataSetUtil.IsEmptyRows(sourceDS)) || (sourceDS.Tables[0].Select(Where).Length <= 0))
             {
-                DataSet SourceData = sourcedata;
+                DataSet SourceData = sourcedata.Clone();
+                SourceData.Tables[0].ImportRow(row);
                 //无论有无已保存的数据，一律设置补充资料的操作数据集
                 this.InitalOperDS(sourceDS);
                 List<string> FieldList = new List<string>();
