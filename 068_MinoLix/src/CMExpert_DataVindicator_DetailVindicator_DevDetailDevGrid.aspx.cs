@@ -837,6 +837,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                                 col.ReadOnly = readOnlyMark;
                                 col.PropertiesButtonEdit.Buttons.Add(eButton);
                                 col.ReadOnly = true;
+                                col.Visible = visibleMark;
                                 if (strType == "10") // 输入型参照
                                 {
                                     col.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" +
@@ -846,7 +847,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                                 }
                                 if (strType == "13") // 仅文本框参照
                                 {
-                                    col.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10('" +
+                                    col.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" +
                                                                         drSelected[0]["EMciteGNID"].ToString() + "','"
                                                                         + drSelected[0]["EMFieldName"].ToString() +
                                                                         "','" + drSelected[0]["SponsorTableReferenceField"].ToString() + "');}";
@@ -988,7 +989,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                 }
 
 
-                if (DetailUI.IsShowHiddenField(fieldName, KeyField, FunCode, Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID).ToString(), ecdc, EMSessionBaseInfo.CurrentUserID))
+                if (DetailUI.IsShowHiddenField(fieldName, KeyField, FunCode, (Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID) == null ? "" : Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID).ToString()), ecdc, EMSessionBaseInfo.CurrentUserID))
                 {
                     ASPxGridView1.Columns[i].Visible = false;
                     continue;

@@ -304,6 +304,7 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                             buttonEditColumn.Width = Unit.Pixel(180);
                             buttonEditColumn.PropertiesButtonEdit.Buttons.Add(btn);
                             buttonEditColumn.ReadOnly = true;
+                            buttonEditColumn.Visible = flagVisible;
                             if (typeString == "10")
                             {
                                 buttonEditColumn.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" + rowByFieldName[0]["EMciteGNID"].ToString() + "','" + rowByFieldName[0]["EMFieldName"].ToString() + "','" + rowByFieldName[0]["SponsorTableReferenceField"].ToString() + "');}";
@@ -311,7 +312,7 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                             }
                             if (typeString == "13")
                             {
-                                buttonEditColumn.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10('" + rowByFieldName[0]["EMciteGNID"].ToString() + "','" + rowByFieldName[0]["EMFieldName"].ToString() + "','" + rowByFieldName[0]["SponsorTableReferenceField"].ToString() + "');}";
+                                buttonEditColumn.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" + rowByFieldName[0]["EMciteGNID"].ToString() + "','" + rowByFieldName[0]["EMFieldName"].ToString() + "','" + rowByFieldName[0]["SponsorTableReferenceField"].ToString() + "');}";
                             }
                             if (typeString == "20")
                             {
