@@ -65,7 +65,7 @@ public partial class WorkFlow_WorkFlow_ChooseExpertMindMember : EMSOABasePage
             }
             else 
             {
-                Response.Write("<script>alert(" + errMsg + ");window.parent.HideYM();</script>");
+                Response.Write("<script>alert(" + HttpUtility.JavaScriptStringEncode(errMsg, true) + ");window.parent.HideYM();</script>");
             }
             //添加征询财务意见查看单据
             if (MinoLix.Translate.WorkFlowTranslateVer.GetTranslateWorkFlow() == MinoLix.Translate.WorkFlowTranslateVer.EMTransferPageControlls.AnTaWorkFlow)
@@ -76,13 +76,15 @@ public partial class WorkFlow_WorkFlow_ChooseExpertMindMember : EMSOABasePage
                 }
                 else 
                 {
-                    Response.Write("<script>alert(" + errMsg + ");window.parent.HideYM();</script>");
+                    Response.Write("<script>alert(" + HttpUtility.JavaScriptStringEncode(errMsg, true) + ");window.parent.HideYM();</script>");
                 }
+                if (ds.Tables.Count > 0)
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     CreateContent(dr, "征询财务意见表");
                 }
             }
+            if (dsConsult.Tables.Count > 0)
             foreach (DataRow dr in dsConsult.Tables[0].Rows)
             {
                 CreateContent(dr, "审批意见征询表");
