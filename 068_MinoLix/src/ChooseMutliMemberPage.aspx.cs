@@ -290,8 +290,8 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
             if (!IsPostBack)
             {
                 // Data is fetched only on the first request. On a postback sourceGridData stays
-                // the empty DataSet and tempGuid stays "", and that "" is then written to the
-                // hidden field and the Application entries below.
+                // the empty DataSet and tempGuid stays "", and the hidden field and the
+                // Application entries below keep their earlier values.
                 if (string.IsNullOrEmpty(PreConditionXml) && string.IsNullOrEmpty(AftConditionXml))
                 {
                     // 获取数据
@@ -312,12 +312,15 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
         {
             Warning(exp.Message);
         }
-        txtCurrentSearchGUID.Value = tempGuid;
-        // Application state is shared by all sessions. The key is built from the user and the
-        // function code, so two open pages for the same user overwrite each other's value.
-        Application[UserID + EMModuleInfo.FunCode + "CurrentSearchGUID"] = tempGuid;
+        if (!IsPostBack)
+        {
+            txtCurrentSearchGUID.Value = tempGuid;
+            // Application state is shared by all sessions. The key is built from the user and the
+            // function code, so two open pages for the same user overwrite each other's value.
+            Application[UserID + EMModuleInfo.FunCode + "CurrentSearchGUID"] = tempGuid;
 
-        InitSearchContorlVal(tempGuid);
+            InitSearchContorlVal(tempGuid);
+        }
     }
 
     private void InitControlSize()
