@@ -168,6 +168,10 @@ public partial class ChooseGDWorkFlow : EMSOABasePage
         {
             ds = DSXmlConvertor.GetDSFromXml(outXml);
         }
+        if (ds.Tables.Count == 0)
+        {
+            return;
+        }
 
         ds.Tables[0].Columns["流程步骤编号"].Caption = "序号";
         ds.Tables[0].Columns["流程步骤编号"].Caption = sortID;

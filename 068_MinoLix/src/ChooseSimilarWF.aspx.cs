@@ -105,6 +105,10 @@ public partial class WorkFlow_WorkFlow_ChooseSimilarWF : EMSOABasePage
         {
             dataSet = DSXmlConvertor.GetDSFromXml(detailXml);
         }
+        if (dataSet.Tables.Count == 0)
+        {
+            return;
+        }
         dataSet.Tables[0].Columns["流程步骤编号"].Caption = "序号";
         EMGrid GridView1 = new EMGrid();
         GridView1.ClientInstanceName = "WFDetailListGrid";
