@@ -941,7 +941,7 @@ public class CiteDataHandlerBiz
         bool result = false;
         String keyvalueTmp = keyValue.Replace("\'", "\'\'");
         string condition = keyField + "='" + keyvalueTmp + "'";
-        result = DataSetUtil.IsEmptyRows(targetds) || targetds.Tables[0].Select(condition).Length > 0 ? false : true;
+        result = !DataSetUtil.IsEmptyRows(targetds) && targetds.Tables[0].Select(condition).Length > 0 ? false : true;
         return result;
     }
 
@@ -1066,7 +1066,7 @@ public class CiteDataHandlerBiz
         string orderField = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "OrderField");
         string orderType = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "OrderType");
         string funId = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "FunID");
-        string userId = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "UserID");
+        string userId = UserID;
         string oldGUID = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "OldGUID");
         string curNode = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "CurNode").ToUpper();
 
