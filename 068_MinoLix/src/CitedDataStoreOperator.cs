@@ -168,9 +168,8 @@ public class CitedDataStoreOperator:VelriLio
             throw new Exception("临时存储数据出错，存储的数据读取失败");
         }
 
-        // Each row is only used for the duplicate check; every added row copies the first row of
-        // sourcedata, and the first duplicate stops the loop with "0" after earlier rows were
-        // added.
+        // Each row is checked for duplicates and added with its own values; the first duplicate
+        // stops the loop with "0" after earlier rows were added.
         foreach (DataRow r in sourcedata.Tables[0].Rows)
         {
             string KeyFieldValue = r[KeyFieldName].ToString();
@@ -183,7 +182,11 @@ public class CitedDataStoreOperator:VelriLio
 
                 List<string> FieldList = new List<string>();
                 List<object> ValueList = new List<object>();
-                ModifyCitedData(FieldList, ValueList, sourceData);
+                foreach (DataColumn c in sourceData.Tables[0].Columns)
+                {
+                    FieldList.Add(c.ColumnName);
+                    ValueList.Add(r[c]);
+                }
                 Add(FieldList, ValueList);
 
             }
