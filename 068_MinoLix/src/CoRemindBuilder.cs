@@ -132,9 +132,9 @@ public class CoRemindBuilder : IContentBuilder
 
         //如果是协同提醒，点击跳到协同的提醒列表去
         if (Widget.GNID == 0 || Widget.Widgetclass == "XieTong")
-            sb.Append("<tr><td align='center'><a href=\"javascript:void(0);\" onclick=\"RefreshWidget(this,null,'true')\"><span>︾</span></a></td><td width='80' align='right'><a href=\"javascript:void(0);\" onclick=\"OpenCoRemindPage('" + Widget.GNID + "','" + Widget.Titletext + "','" + _EMInfoSequenceBuilderID + "')\"><span>更多...</span></a></td></tr>");
+            sb.Append("<tr><td align='center'><a href=\"javascript:void(0);\" onclick=\"RefreshWidget(this,null,'true')\"><span>︾</span></a></td><td width='80' align='right'><a href=\"javascript:void(0);\" onclick=\"OpenCoRemindPage('" + Widget.GNID + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Widget.Titletext)) + "','" + _EMInfoSequenceBuilderID + "')\"><span>更多...</span></a></td></tr>");
         else
-            sb.Append("<tr><td align='center' width='200'><a href=\"javascript:void(0);\" onclick=\"RefreshWidget(this,null,'true')\"><span>︾</span></a></td><td width='80' align='right'><a href=\"javascript:void(0);\" onclick=\"OpenPage('" + _EMInfoSequenceBuilderID + "','" + Widget.Titletext + "','" + Widget.GNID + "','" + Widget.GUID + "','','')\"><span>更多...</span></a></td></tr>");
+            sb.Append("<tr><td align='center' width='200'><a href=\"javascript:void(0);\" onclick=\"RefreshWidget(this,null,'true')\"><span>︾</span></a></td><td width='80' align='right'><a href=\"javascript:void(0);\" onclick=\"OpenPage('" + _EMInfoSequenceBuilderID + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Widget.Titletext)) + "','" + Widget.GNID + "','" + Widget.GUID + "','','')\"><span>更多...</span></a></td></tr>");
 
 
         sb.Append("</table></div>");

@@ -75,7 +75,7 @@ namespace ContractMgrService.WigetCenter
                     }
                     if (tgnid == "124")
                     {
-                        Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" onclick=\"OpenPage('" + Widget.EMInfoSequenceBuilderID + "','" + Widget.Titletext + "','" + Widget.GNID + "','','','','')\" ");
+                        Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" onclick=\"OpenPage('" + Widget.EMInfoSequenceBuilderID + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Widget.Titletext)) + "','" + Widget.GNID + "','','','','')\" ");
                         Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
                         for (int j = 3; j < ColCount; j++)
                         {
@@ -131,7 +131,7 @@ namespace ContractMgrService.WigetCenter
                 HtmlTableRow htr = new HtmlTableRow();
                 {
                     HtmlTableCell htd = new HtmlTableCell();
-                    htd.InnerHtml = "<a class=\"widget-more\" href=\"javascript:void(0);\" onclick=\"MoreClick('" + Widget.Titletext + "','" + Widget.GNID + "','" + Widget.Widgetid + "')\"><span>更多...</span></a>";
+                    htd.InnerHtml = "<a class=\"widget-more\" href=\"javascript:void(0);\" onclick=\"MoreClick('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Widget.Titletext)) + "','" + Widget.GNID + "','" + Widget.Widgetid + "')\"><span>更多...</span></a>";
                     htd.Align = "right";
                     htr.Controls.Add(htd);
                     htmlTable.Controls.Add(htr);
