@@ -27,8 +27,8 @@ public class ConfigFunctionModuleAttributeGrid
         link = new AccessROServer();
         //取得功能模块列表的信息
         string data, ex;
-        // When the call fails the empty DataSet is kept, and the caption loop below then finds no
-        // table at index zero.
+        // When the call fails the empty DataSet is kept, and the caption loop below is then
+        // skipped.
         if (link.GetConfigModuleService().GetAllSysModuleList(out data, out ex))
         {
             dsColunmName = OperateDataSet.ToDataSet(data);
@@ -37,11 +37,12 @@ public class ConfigFunctionModuleAttributeGrid
         {
             dsColunmCaption = OperateDataSet.ToDataSet(data);
             // Each column's caption comes from the translation row whose FieldName equals the
-            // column name, so every column needs a matching row and the module list call must have
-            // succeeded.
-            for (int i = 0; i < dsColunmName.Tables[0].Columns.Count; i++)
+            // column name; a column without a matching row keeps its own name as caption.
+            for (int i = 0; dsColunmName.Tables.Count > 0 && i < dsColunmName.Tables[0].Columns.Count; i++)
             {
-                dsColunmName.Tables[0].Columns[i].Caption = dsColunmCaption.Tables[0].Select("FieldName='" + dsColunmName.Tables[0].Columns[i].ColumnName + "'")[0]["FieldCaption"].ToString();
+                DataRow[] captionRows = dsColunmCaption.Tables[0].Select("FieldName='" + dsColunmName.Tables[0].Columns[i].ColumnName + "'");
+                if (captionRows.Length > 0)
+                    dsColunmName.Tables[0].Columns[i].Caption = captionRows[0]["FieldCaption"].ToString();
             }
         }
         return dsColunmName;
