@@ -74,7 +74,7 @@ public partial class WebPage_UserAndRoleManager_ConfigPopedomByPost : EMSessionP
                 ShowPostName = tmpDS.Tables[0].Rows[0]["岗位名称"].ToString();
                 foreach (DataRow tmpROw in tmpDS.Tables[0].Rows)
                 {
-                    outsb.Append("<option value=\"" + tmpROw["岗位编号"].ToString() + "\">" + tmpROw["岗位名称"].ToString() + "</option>");
+                    outsb.Append("<option value=\"" + HttpUtility.HtmlAttributeEncode(tmpROw["岗位编号"].ToString()) + "\">" + HttpUtility.HtmlEncode(tmpROw["岗位名称"].ToString()) + "</option>");
                 }
                 strPostNameSel = outsb.ToString();
             }
