@@ -166,7 +166,7 @@ public class EMSoft_Configure_ConfigAddFiledSet_EditPage_EditFieldSetControl : E
                     this.selPage.Items.Add(new System.Web.UI.WebControls.ListItem(Nodelist1[Y].InnerText, TabPageID1[Y].InnerText));
 
                     //默认选中对应的页
-                    if (ds.Tables[0].Rows[0]["TabPage"].ToString() == Sqe1.ToString())
+                    if (ds.Tables[0].Rows[0]["TabPage"].ToString() == TabPageID1[Y].InnerText)
                     {
                         this.selPage.Items[Y].Selected = true;
                     }
