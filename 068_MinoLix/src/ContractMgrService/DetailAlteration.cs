@@ -29,6 +29,7 @@ namespace ContractMgrService
         DataSet TargetDetailDS;
         string tgtDetailMapKeyField;
         string tgtDetailMapKeyValue;
+        int? lastAddedDetailID;
         #endregion
 
         #region Constructor
@@ -80,8 +81,8 @@ namespace ContractMgrService
             {
                 string targetTable = ConfigDR.EMGet<string>("TgtDetailTable");
 
-                // Rows run in source order; an "add" row takes its number from the detail set
-                // loaded in InitData, which is not refreshed inside this loop.
+                // Rows run in source order; an "add" row takes the next number after the detail set
+                // loaded in InitData and any rows already added in this loop.
                 foreach (DataRow alterRow in AlterDetailData.Tables[0].Rows)
                 {
                     string locateWhere = null;
@@ -172,6 +173,7 @@ namespace ContractMgrService
                 GetConfig();
                 GetAlterDetailData();
                 GetTargetDetailData();
+                lastAddedDetailID = null;
             }
             catch (Exception ex)
             {
@@ -279,7 +281,8 @@ namespace ContractMgrService
 
             // With details numbered up to 12 and master key "C01", the new row gets 13 and
             // DetailGUID "C01-00013"; an empty detail set gives 0 and "C01-00000".
-            int newID = GetMaxDetailID() + 1;
+            int newID = (lastAddedDetailID ?? GetMaxDetailID()) + 1;
+            lastAddedDetailID = newID;
             result.Append("'" + newID.ToString() + "',");
             result.Append("'" + EscapeSqlValue(tgtDetailMapKeyValue) + "',");
             result.Append("'" + EscapeSqlValue(tgtDetailMapKeyValue) + "-" + newID.ToString().PadLeft(5, '0') + "'");
