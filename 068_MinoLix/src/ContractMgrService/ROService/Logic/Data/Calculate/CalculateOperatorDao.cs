@@ -74,10 +74,10 @@ namespace ContractMgrService.ROService.Logic.Data.Calculate
                 DataRow[] funRows = mainDs.Tables[0].Select("TriggerType=1 and " + expresson);
                 if (funRows.Length > 0)
                 {
-                    // Copies the first matching main row into the config-shaped table by position,
-                    // so both tables need columns in the same order and of compatible types.
+                    // Copies the config row whose trigger matched into the config-shaped result
+                    // table.
                     DataRow newRow = funResultSet.Tables[0].NewRow();
-                    newRow.ItemArray = funRows[0].ItemArray;
+                    newRow.ItemArray = tempRow.ItemArray;
                     funResultSet.Tables[0].Rows.Add(newRow);
                 }
             }
