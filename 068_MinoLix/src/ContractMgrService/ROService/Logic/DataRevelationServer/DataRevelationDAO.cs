@@ -190,7 +190,15 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
                     if (!DataSetUtil.IsEmptyRows(BorrowDocumentData))
                     {
                         tempDS.Merge(BorrowDocumentData.Copy());
-                        tempDS.Tables[0].DefaultView.ToTable(true, keyField);
+                        DataTable mergedTable = tempDS.Tables[0];
+                        HashSet<object> seenKeys = new HashSet<object>();
+                        for (int i = 0; i < mergedTable.Rows.Count; i++)
+                        {
+                            if (!seenKeys.Add(mergedTable.Rows[i][keyField]))
+                            {
+                                mergedTable.Rows.RemoveAt(i--);
+                            }
+                        }
                     }
                 }
                 
