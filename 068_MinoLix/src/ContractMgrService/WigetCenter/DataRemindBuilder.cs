@@ -79,7 +79,7 @@ namespace ContractMgrService.WigetCenter
                         Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
                         for (int j = 3; j < ColCount; j++)
                         {
-                            Sbhref.Append(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", "") + "<br>");
+                            Sbhref.Append(HttpUtility.HtmlAttributeEncode(HttpUtility.HtmlEncode(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", ""))) + "<br>");
                         }
                         Sbhref.Append("] cssbody=[tipcontent]\">");
                     }
@@ -87,26 +87,26 @@ namespace ContractMgrService.WigetCenter
                     {
                         //传模块、来源编号GUID ，数据库跟处理
 
-                        Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" remindtype=\"" + Remindtype + "\" funName=\"" + Widget.Titletext + "\" gnid=\"" + tgnid + "\" sourceID=\"" + row[0].ToString() + "\" onclick='OpenWinModle(this)' ");
+                        Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" remindtype=\"" + HttpUtility.HtmlAttributeEncode(Remindtype) + "\" funName=\"" + HttpUtility.HtmlAttributeEncode(Widget.Titletext) + "\" gnid=\"" + HttpUtility.HtmlAttributeEncode(tgnid) + "\" sourceID=\"" + HttpUtility.HtmlAttributeEncode(row[0].ToString()) + "\" onclick='OpenWinModle(this)' ");
                         Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
                         for (int j = 3; j < ColCount; j++)
                         {
-                            Sbhref.Append(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", "") + "<br>");
+                            Sbhref.Append(HttpUtility.HtmlAttributeEncode(HttpUtility.HtmlEncode(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", ""))) + "<br>");
                         }
                         Sbhref.Append("] cssbody=[tipcontent]\">");
                     }
                     Sbhref.Append("<img style='border:none;' src='../Images/P_leftbtn.gif' /> ");
                     if (!string.IsNullOrEmpty(Widget.EMInfoSequenceBuilderID))
                     {
-                        Sbhref.Append(_infoSeqBuilder.BuildStringInfoDataRow(row));
+                        Sbhref.Append(HttpUtility.HtmlEncode(_infoSeqBuilder.BuildStringInfoDataRow(row)));
                     }
                     else
                     {
-                        Sbhref.Append(row[1].ToString());
+                        Sbhref.Append(HttpUtility.HtmlEncode(row[1].ToString()));
                         if (LoadDataSet.Tables[0].Columns.Contains("来源编号"))
                         {
                             Sbhref.Append("—");
-                            Sbhref.Append(row["来源编号"].ToString());
+                            Sbhref.Append(HttpUtility.HtmlEncode(row["来源编号"].ToString()));
                         }
                         Sbhref.Append("—");
                         string moudleFuncName = row[2].ToString();
@@ -117,7 +117,7 @@ namespace ContractMgrService.WigetCenter
                             SysModuleList model = cache.SysModuleList.FindFirst("FunctionID", int.Parse(moudleFuncName));
                             moudleFuncName = model == null ? "" : model.FunctionName;
                         }
-                        Sbhref.Append(moudleFuncName);
+                        Sbhref.Append(HttpUtility.HtmlEncode(moudleFuncName));
                     }
                     Sbhref.Append("</a>");
                     tableCell.InnerHtml = Sbhref.ToString();
