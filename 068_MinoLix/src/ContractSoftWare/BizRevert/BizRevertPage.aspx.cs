@@ -7,6 +7,7 @@ namespace ContractSoftWare.BizRevert
     using System;
     using System.Data;
     using System.Text;
+    using System.Web;
     using System.Web.UI.HtmlControls;
 
     public partial class WebPage_BizRevert_BizRevertPage : EMSessionPage
@@ -41,12 +42,12 @@ namespace ContractSoftWare.BizRevert
                         builder.Append("<tr>");
                         builder.Append("    <td width=\"5\"></td>");
                         builder.Append("    <td valign=\"top\" style='border-left:solid 1px gray;border-bottom:solid 1px gray;border-top:solid 1px gray;'>回复说明：</td>");
-                        builder.Append("    <td style='border:solid 1px gray;'><textarea id='txtSay' readonly style=\"width:600px; height:80px;border:solid 0px gray;\">" + row1["回复说明"].ToString() + "</textarea></td>");
+                        builder.Append("    <td style='border:solid 1px gray;'><textarea id='txtSay' readonly style=\"width:600px; height:80px;border:solid 0px gray;\">" + HttpUtility.HtmlEncode(row1["回复说明"].ToString()) + "</textarea></td>");
                         builder.Append("</tr>");
                         builder.Append("<tr>");
                         builder.Append("    <td></td>");
                         builder.Append("    <td style='border-left:solid 1px gray;border-bottom:solid 0div_RevertDatapx gray;'>查看附件：</td>");
-                        builder.Append(string.Concat(new object[] { "    <td style='border-left:solid 1px gray;border-bottom:solid 0px gray;border-right:solid 1px gray;'><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=", row1["回复文件名称"].ToString(), " ><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('", row1["承办人编号"], "')\" />" }));
+                        builder.Append(string.Concat(new object[] { "    <td style='border-left:solid 1px gray;border-bottom:solid 0px gray;border-right:solid 1px gray;'><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=\"", HttpUtility.HtmlEncode(row1["回复文件名称"].ToString()), "\" ><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('", row1["承办人编号"], "')\" />" }));
                         bool flag = (row1["确认标志"] != DBNull.Value) && bool.Parse(row1["确认标志"].ToString());
                         if (!flag && (row1["回复时间"] != DBNull.Value))
                         {
@@ -56,7 +57,7 @@ namespace ContractSoftWare.BizRevert
                         builder.Append("</tr>");
                         builder.Append("<tr>");
                         builder.Append("    <td></td>");
-                        builder.Append("    <td colspan='2'><table border=\"1\" cellpadding=\"0\" cellspacing=\"0\" style=' height:28px;border-collapse:separate; width:100%; '><tr><td width=60>&nbsp;&nbsp;回复人：</td><td width='120'>" + row1["承办人姓名"].ToString() + "</td><td width='100'>回复时间：</td><td>" + row1["回复时间"].ToString() + "</td></tr></table></td>");
+                        builder.Append("    <td colspan='2'><table border=\"1\" cellpadding=\"0\" cellspacing=\"0\" style=' height:28px;border-collapse:separate; width:100%; '><tr><td width=60>&nbsp;&nbsp;回复人：</td><td width='120'>" + HttpUtility.HtmlEncode(row1["承办人姓名"].ToString()) + "</td><td width='100'>回复时间：</td><td>" + row1["回复时间"].ToString() + "</td></tr></table></td>");
                         builder.Append("</tr>");
                     }
                     builder.Append("</table>");
@@ -73,11 +74,11 @@ namespace ContractSoftWare.BizRevert
                     bool flag2 = (rowArray2[0]["确认标志"] != DBNull.Value) && bool.Parse(rowArray2[0]["确认标志"].ToString());
                     if (!flag2)
                     {
-                        builder2.Append("    <td><textarea id='txtSay' style=\"width:500px; height:80px;\">" + rowArray2[0]["回复说明"].ToString() + "</textarea></td>");
+                        builder2.Append("    <td><textarea id='txtSay' style=\"width:500px; height:80px;\">" + HttpUtility.HtmlEncode(rowArray2[0]["回复说明"].ToString()) + "</textarea></td>");
                     }
                     else
                     {
-                        builder2.Append("    <td><textarea id='txtSay' readonly style=\"width:500px; height:80px;\">" + rowArray2[0]["回复说明"].ToString() + "</textarea></td>");
+                        builder2.Append("    <td><textarea id='txtSay' readonly style=\"width:500px; height:80px;\">" + HttpUtility.HtmlEncode(rowArray2[0]["回复说明"].ToString()) + "</textarea></td>");
                     }
                     builder2.Append("</tr>");
                     builder2.Append("<tr>");
@@ -85,11 +86,11 @@ namespace ContractSoftWare.BizRevert
                     builder2.Append("    <td>上传附件：</td>");
                     if (!flag2)
                     {
-                        builder2.Append("    <td><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=" + rowArray2[0]["回复文件名称"].ToString() + " ><input type=\"button\"  value=\"上传\" onclick=\"cmd_upLoadFile()\" /><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('" + EMSessionBaseInfo.CurrentUserID + "')\" /></td>");
+                        builder2.Append("    <td><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=\"" + HttpUtility.HtmlEncode(rowArray2[0]["回复文件名称"].ToString()) + "\" ><input type=\"button\"  value=\"上传\" onclick=\"cmd_upLoadFile()\" /><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('" + EMSessionBaseInfo.CurrentUserID + "')\" /></td>");
                     }
                     else
                     {
-                        builder2.Append("    <td><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=" + rowArray2[0]["回复文件名称"].ToString() + " ><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('" + EMSessionBaseInfo.CurrentUserID + "')\" /></td>");
+                        builder2.Append("    <td><input type=\"hidden\" id=\"txtFileGUID\" style=\"width:150px;\" /><input type=\"text\" readonly id=\"txtFieldName\" style=\"width:150px;\" value=\"" + HttpUtility.HtmlEncode(rowArray2[0]["回复文件名称"].ToString()) + "\" ><input type=\"button\"  value=\"下载\" onclick=\"cmd_downLoadFile('" + EMSessionBaseInfo.CurrentUserID + "')\" /></td>");
                     }
                     builder2.Append("</tr>");
                     builder2.Append("<tr>");
