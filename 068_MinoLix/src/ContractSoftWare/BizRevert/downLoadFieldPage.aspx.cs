@@ -31,6 +31,7 @@ namespace ContractSoftWare.BizRevert
                     byte[] buffer = (byte[])row["回复附件"];
                     base.Response.Clear();
                     base.Response.BinaryWrite(buffer);
+                    base.Response.End();
                 }
             }
             else
