@@ -3,6 +3,7 @@ namespace ContractSoftWare.ShortcutStat
     using System;
     using System.Data;
     using System.Text;
+    using System.Web;
     using System.Web.UI.HtmlControls;
 
     public partial class WebPage_ShortcutStat_ShortcutStat : EMSessionPage
@@ -46,7 +47,7 @@ namespace ContractSoftWare.ShortcutStat
                     builder.Append("</tr><tr height=\"20px\" class=\"" + str2 + "\">");
                     if (operateWay == "GroupingScheme")
                     {
-                        builder.Append("<td width=\"100%\"  align=\"left\" title='" + ds.Tables[0].Rows[i]["说明"].ToString() + "'><img src='../images/P_leftbtn.gif'><a href=\"javascript:SearchScheme('" + operateWay + "','" + ds.Tables[0].Rows[i]["编号"].ToString() + "','" + schemeParam + "');\" >" + ds.Tables[0].Rows[i]["方案名称"].ToString() + "</a></td>");
+                        builder.Append("<td width=\"100%\"  align=\"left\" title=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["说明"].ToString()) + "\"><img src='../images/P_leftbtn.gif'><a href=\"javascript:SearchScheme('" + operateWay + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["编号"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(schemeParam) + "');\" >" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["方案名称"].ToString()) + "</a></td>");
                     }
                     else
                     {
@@ -62,7 +63,7 @@ namespace ContractSoftWare.ShortcutStat
                         builder2.Append("</计算字段>");
                         builder2.Append("</table>");
                         string fieldXml = builder2.ToString();
-                        builder.Append("<td width=\"100%\"  align=\"left\" title=\"" + ds.Tables[0].Rows[i]["说明"].ToString() + "\"><img src='../images/P_leftbtn.gif'><a href=\"javascript:SearchScheme('" + operateWay + "','" + ds.Tables[0].Rows[i]["编号"].ToString() + "','" + fieldXml + "');\" >" + ds.Tables[0].Rows[i]["方案名称"].ToString() + "</a></td>");
+                        builder.Append("<td width=\"100%\"  align=\"left\" title=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["说明"].ToString()) + "\"><img src='../images/P_leftbtn.gif'><a href=\"javascript:SearchScheme('" + operateWay + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["编号"].ToString()) + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(fieldXml)) + "');\" >" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["方案名称"].ToString()) + "</a></td>");
                     }
                 }
             }
