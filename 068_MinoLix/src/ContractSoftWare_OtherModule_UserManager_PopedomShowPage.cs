@@ -55,7 +55,8 @@ public partial class ContractSoftWare_OtherModule_UserManager_PopedomShowPage : 
         int defWidth = int.Parse(XmlParam.GetParamValue("width"));
 
         DataSet popedomDs = GetDS(displayFlag,searchKey);
-        BindEMGrid(popedomDs, defWidth, divHeight);
+        if (popedomDs.Tables.Count > 0)
+            BindEMGrid(popedomDs, defWidth, divHeight);
     }
     /// <summary>
     /// 绑定表格
@@ -115,6 +116,11 @@ public partial class ContractSoftWare_OtherModule_UserManager_PopedomShowPage : 
             // The "全部" column is dropped before binding, so the server result must contain it or
             // Remove throws.
             popedomDs.Tables[0].Columns.Remove("全部");
+        }
+        else
+        {
+            containerDiv.InnerText = errorInfo;
+            return popedomDs;
         }
         EMAssistanceServer ews = new EMAssistanceServer();
         string captionXml, errorCaption;
