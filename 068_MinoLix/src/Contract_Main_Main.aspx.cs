@@ -360,6 +360,10 @@ public partial class Contract_Main_Main : EMSessionPage
         DataSet ds = bLL.GetCurrentGroupDataSet(groupId);
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (string.IsNullOrEmpty(dr["功能编号"].ToString()))
+            {
+                continue;
+            }
             // This runs for every row of every group, and each call reloads the permission set
             // from the cache by session ID.
             PopedomOperate po = hashPow.FindFirst("FunctionID", int.Parse(dr["功能编号"].ToString()));
