@@ -236,9 +236,9 @@ public class CreatChartWithScheme : IFlashChartCreator
         {
             double theMax = list.Max();
             // The top is the maximum plus one so the highest point stays below the edge. Example:
-            // maximum 70.4 gives top 71 and step 10; a maximum under 3.5 gives step 0.
+            // maximum 70.4 gives top 71 and step 10; a maximum under 3.5 gives step 1.
             int y_asix_Max = Convert.ToInt32(theMax) + 1;
-            int step = Convert.ToInt32(theMax / 7);
+            int step = Math.Max(1, Convert.ToInt32(theMax / 7));
             chart.Y_Axis.SetRange(0, y_asix_Max, step);
             IList<string> labels = new List<string>();
 
