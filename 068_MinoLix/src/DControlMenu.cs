@@ -53,11 +53,11 @@ public class DControlMenu
         batch.ItemCssClass = "menuItemStyle";
         batch.ChildTitleDivCSS = "itemTitleStylel";
         batch.ChildContentCSS = "itemBodyStyle";
-        // The batch-revoke text is wired to 'ReMove' and the batch-transfer text to 'UnChecked';
+        // The batch-revoke text is wired to 'UnChecked' and the batch-transfer text to 'ReMove';
         // the script handler goes by these keys, not by the visible text.
         batch.AddChildContent(s_batch, "parent.MenuBatchclick('Share')", null);
-        batch.AddChildContent(s_batchRevoke, "parent.MenuBatchclick('ReMove')", null);
-        batch.AddChildContent(s_batchTransfer, "parent.MenuBatchclick('UnChecked')", null);
+        batch.AddChildContent(s_batchRevoke, "parent.MenuBatchclick('UnChecked')", null);
+        batch.AddChildContent(s_batchTransfer, "parent.MenuBatchclick('ReMove')", null);
         return batch;
     }
 
@@ -134,11 +134,11 @@ public class DControlMenu
         output.ChildContentCSS = "itemBodyStyle";
         if (PopedomOp.OutputFile)
         {
-            output.AddChildContent(s_Show, "MenuExportclick('ExportDoc')", null);
+            output.AddChildContent(s_Export, "MenuExportclick('ExportDoc')", null);
         }
         if (PopedomOp.OutputForm)
         {
-            output.AddChildContent(s_Export, "MenuExportclick('Report')", null);
+            output.AddChildContent(s_Show, "MenuExportclick('Report')", null);
         }
         // The detail-file export also needs the master-detail input mode on top of the output-file
         // right.
