@@ -959,7 +959,9 @@ public partial class WebPage_DController_DControllersplitter : DControlBasePage,
             txtCurrentPage.Value = DCgrid.CurrentPage.ToString();
 
 
-            Application[this.HidRowCountAppKey.Value] = gridPageCount;
+            Guid rowCountKey;
+            if (Guid.TryParse(this.HidRowCountAppKey.Value, out rowCountKey))
+                Application[this.HidRowCountAppKey.Value] = gridPageCount;
 
             if (!this.Page.IsPostBack)
             {
