@@ -41,7 +41,7 @@ public partial class WebPage_DVindication_DVMultiyModule : EMSessionPage
         EMCDC.DataCacheContainer = Application;
         EMCDC.LoadPersonalData<PopedomOperate>("Popedom" + EMSessionID, out EntitySetOp);
         GNID = Convert.ToInt32(Request.QueryString["GNID"]);
-        if (Request["SearchVal"] != null)
+        if (!IsPostBack && Request["SearchVal"] != null)
         {
             ConditionValue = Request.QueryString["SearchVal"];
             searchInput.Value = ConditionValue;
