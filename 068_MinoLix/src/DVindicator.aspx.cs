@@ -451,8 +451,8 @@ public partial class WebPage_DVindication_DVindicator : EMSessionPage
         }
         buttonCreator.FunCode = EMGNID;
         buttonCreator.UserCode = EMSessionBaseInfo.CurrentUserID;
-        // KeyFieldName is set to the key value, not to the key field name, as the code stands.
-        buttonCreator.KeyFieldName = KeyFieldVal;
+        // KeyFieldName is set to the module's key field name.
+        buttonCreator.KeyFieldName = EMModuleInfo.KeyField;
         buttonCreator.KeyFieldValue = KeyFieldVal;
         buttonCreator.ViewName = SysModuleOp.DataViewName;
         buttonCreator.Language = EMSessionBaseInfo.Language;
