@@ -166,12 +166,12 @@ public class DVindicatorDataSet
                 switch (RelationMode)
                 {
                     case "内容关联":   //(0)   
-                        // Uses RelationKeyFieldValue, while 明细关联 below uses the possibly cleared
-                        // key, so the two modes read the linked record by different keys.
+                        // Uses RelationKeyFieldValue, while 明细关联 below uses the original
+                        // KeyFieldValue, so the two modes read the linked record by different keys.
                         strErr = LoadRelationFunData(_clientCache, iFunCode, RelationKeyFieldValue, dvSer, returnDs, oM, strErr);
                         break;
                     case "明细关联":   //(0)   
-                        strErr = LoadRelationFunData(_clientCache, iFunCode, strKeyFieldVal, dvSer, returnDs, oM, strErr);
+                        strErr = LoadRelationFunData(_clientCache, iFunCode, keyFieldValue, dvSer, returnDs, oM, strErr);
                         break;
                     case "弱关联":
                         // These two modes use the original KeyFieldValue field, not the local key
@@ -364,7 +364,7 @@ public class DVindicatorDataSet
             if (ReturnDs.Tables[0].Columns.Contains(fieldName) && (relationFieldName != fieldName))//如果是本表单的字段
             {
                 xmlImptSB.Append(
-                    "<" + fieldName + ">" + ReturnDs.Tables[0].Rows[0][fieldName].ToString() + "</" + fieldName + ">");
+                    "<" + fieldName + ">" + System.Security.SecurityElement.Escape(ReturnDs.Tables[0].Rows[0][fieldName].ToString()) + "</" + fieldName + ">");
             }
         }
         xmlImptSB.Append("</NewDataSet>");
@@ -373,7 +373,7 @@ public class DVindicatorDataSet
         StringBuilder xmlWhereSB = new StringBuilder();  //存储 条件的数据xml
         xmlWhereSB.Append(CwText);
         xmlWhereSB.Append(
-            "<NewDataSet><Table>" + "<" + AsscoiateFieldName + ">" + keyFieldVal + "</" + AsscoiateFieldName
+            "<NewDataSet><Table>" + "<" + AsscoiateFieldName + ">" + System.Security.SecurityElement.Escape(keyFieldVal) + "</" + AsscoiateFieldName
              + "></Table></NewDataSet>");
 
         string retData;
