@@ -106,9 +106,8 @@ public class DataSetCommon
             }
             else
             {
-                // Non-date values are appended via ToString without XML escaping, so text
-                // containing < or & yields malformed XML.
-                builder.Append(row[i]);
+                // Non-date values are appended via ToString with XML escaping applied.
+                builder.Append(System.Security.SecurityElement.Escape(row[i].ToString()));
             }
             builder.Append("</");
             builder.Append(column.Caption);
@@ -155,7 +154,7 @@ public class DataSetCommon
             }
             else
             {
-                builder.Append(row[i]);
+                builder.Append(System.Security.SecurityElement.Escape(row[i].ToString()));
             }
             builder.Append("</");
             builder.Append(column.Caption);

@@ -251,7 +251,7 @@ public partial class GroupConditionVindPage : EMSessionPage
             }
             else
             {
-                sb.Append(ds.Tables[0].Rows[RowIndex][i]);
+                sb.Append(System.Security.SecurityElement.Escape(ds.Tables[0].Rows[RowIndex][i].ToString()));
             }
             sb.Append("</");
             sb.Append(ds.Tables[0].Columns[i].Caption);
