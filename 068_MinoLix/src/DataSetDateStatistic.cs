@@ -153,8 +153,8 @@ public class DataSetDateStatistic
     /// <param name="drs"></param>
     private void CalcItemAndInsert(string rowHeader, IEnumerable<DataRow> drs)
     {
-        // A row is added for every period, even one with no matching source rows; there Sum and
-        // Count give 0 and Average throws InvalidOperationException.
+        // A row is added for every period, even one with no matching source rows; there Sum,
+        // Count and Average give 0.
         DataRow dr = OutputDataSet.Tables[0].NewRow();
         dr[0] = rowHeader;
 
@@ -182,7 +182,7 @@ public class DataSetDateStatistic
                     dr.EMSetField(item.OutputColName, drs.Select(r => r[item.ColumnName]).Min());
                     break;
                 case StatisticOperation.Average:
-                    dr.EMSetField(item.OutputColName, drs.Average(r => r.EMGet<decimal>(item.ColumnName)));
+                    dr.EMSetField(item.OutputColName, drs.Any() ? drs.Average(r => r.EMGet<decimal>(item.ColumnName)) : 0m);
                     break;
             }
         }
@@ -222,11 +222,13 @@ public class DataSetDateStatistic
 
         foreach (StatisticItem item in StatisticItems)
         {
-            // Items sharing an output name share one column, typed from the first such item's
-            // source column.
+            // Items sharing an output name share one column, typed from the first such item:
+            // int for Count, decimal for Average, otherwise its source column type.
             if (!OutputDataSet.Tables[0].Columns.Contains(item.OutputColName))
             {
-                Type thisType = sDT.Columns[item.ColumnName].DataType;
+                Type thisType = item.Operator == StatisticOperation.Count ? typeof(int)
+                    : item.Operator == StatisticOperation.Average ? typeof(decimal)
+                    : sDT.Columns[item.ColumnName].DataType;
                 OutputDataSet.Tables[0].Columns.Add(item.OutputColName, thisType);
             }
         }
