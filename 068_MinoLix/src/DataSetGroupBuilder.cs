@@ -290,14 +290,14 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        // The fallback reads Rows[0] without a count check, so an empty source table throws here
-        // when no start time was set.
-        if (this.StartTime.Year < 1800)  //关键语句的判断  
+        // An empty source table with no start time set gives a table with columns and no rows.
+        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
+        if (this.StartTime.Year < 1800 && !noRows)  //关键语句的判断  
         {
             StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
         }
 
-        if (this.EndTime.Year < 1801) //关键语句的判断 
+        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
         {
             EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
         }
@@ -324,8 +324,8 @@ public class DataSetGroupBuilder
 
         // Walks month by month while the month is not after EndTime's month; starting in Nov 2023
         // with EndTime in Feb 2024 gives four rows, Nov to Feb.
-        for (DateTime dtStart = this.StartTime; (dtStart.Year == EndTime.Year && dtStart.Month <= EndTime.Month)
-           || dtStart.Year < EndTime.Year; dtStart = dtStart.AddMonths(1))
+        for (DateTime dtStart = this.StartTime; !noRows && ((dtStart.Year == EndTime.Year && dtStart.Month <= EndTime.Month)
+           || dtStart.Year < EndTime.Year); dtStart = dtStart.AddMonths(1))
         {
             DataRow dr = dt2.NewRow();
             // The key column counts rows from 1; only the monthly table gets it, and only this
@@ -567,12 +567,13 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        if (this.StartTime.Year < 1800)  //关键语句的判断  
+        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
+        if (this.StartTime.Year < 1800 && !noRows)  //关键语句的判断  
         {
             StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
         }
 
-        if (this.EndTime.Year < 1801) //关键语句的判断 
+        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
         {
             EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
         }
@@ -597,7 +598,7 @@ public class DataSetGroupBuilder
 
         // Steps a year at a time until the start year passes EndTime's year; 2022 to 2024 gives
         // three rows.
-        for (DateTime dtStart = this.StartTime; dtStart.Year <= EndTime.Year; dtStart = dtStart.AddYears(1))
+        for (DateTime dtStart = this.StartTime; !noRows && dtStart.Year <= EndTime.Year; dtStart = dtStart.AddYears(1))
         {
             DataRow dr = dt2.NewRow();
             if (YearFieldHeaderName != "")
@@ -633,12 +634,13 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        if (this.StartTime.Year < 1800) //关键语句的判断  
+        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
+        if (this.StartTime.Year < 1800 && !noRows) //关键语句的判断  
         {
             StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
         }
 
-        if (this.EndTime.Year < 1801) //关键语句的判断 
+        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
         {
             EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
         }
@@ -664,7 +666,7 @@ public class DataSetGroupBuilder
         // Steps three months from StartTime, so the quarter label depends on where StartTime
         // falls; the second clause adds a final row when EndTime is in the same year and its month
         // is at or past the current quarter's first month.
-        for (DateTime dtStart = StartTime; dtStart <= EndTime || (EndTime.Month >= getmonths(dtStart)[0] && EndTime.Year == dtStart.Year); dtStart = dtStart.AddMonths(3))
+        for (DateTime dtStart = StartTime; !noRows && (dtStart <= EndTime || (EndTime.Month >= getmonths(dtStart)[0] && EndTime.Year == dtStart.Year)); dtStart = dtStart.AddMonths(3))
         {
             DataRow dr = dt2.NewRow();                                        //取该季度   加上季度列
             if (QuerterFiledHeaderName != "")
