@@ -42,12 +42,18 @@ public class DatasetRowSpliter
         bool IsSplitRowZero = rowConfig["IsSplitRowZero"] != DBNull.Value && bool.Parse(rowConfig["IsSplitRowZero"].ToString());
         // Clone copies only the schema; every output row is added below.
         DataSet newDs = ds.Clone();
-        // If the field is missing or empty, or DisposeMeans is neither Count nor Split, an empty
-        // table is returned.
+        // If the field is missing or empty, or DisposeMeans is neither Count nor Split, a copy of
+        // the unsplit data is returned.
+        if (!newDs.Tables[0].Columns.Contains(DisposeFieldName))
+        {
+            return ds.Copy();
+        }
         if (newDs.Tables[0].Columns.Contains(DisposeFieldName))
         {
             switch (DisposeMeans)
             {
+                default:
+                    return ds.Copy();
 
                     #region ......................................计数合并
                 case "Count":
