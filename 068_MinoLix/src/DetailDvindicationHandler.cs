@@ -58,7 +58,7 @@ public class DetailDvindicationHandler : MinoLix.Handler.HandlerBaseClass
             EMAgiotageClientJsBll bllAgiotage = new EMAgiotageClientJsBll();
             
             DataSet dsAgiotage = bllAgiotage.GetAgiotageData(iAgiotageDataGNID);
-            if (!DataSetUtil.IsEmptyRows(dsAgiotage))
+            if (cfg != null && !DataSetUtil.IsEmptyRows(dsAgiotage))
             {
                 DataRow[] rowArry = dsAgiotage.Tables[0].Select("includecytablename='" + cfg.DetailTableName + "'");
                 //获取两个字端
