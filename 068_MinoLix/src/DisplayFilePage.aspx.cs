@@ -79,6 +79,14 @@ public partial class AlviNo_OtherModule_AppendFile_DisplayFilePage : EMSessionPa
             hidCurrentUser.Value = this.currentUserID;
             hidFunCode.Value = this.funCode.ToString();
         }
+        else
+        {
+            sourceID = hidSourceID.Value;
+            Width = 496;
+            Height = 200;
+            this.currentUserID = this.EMSessionBaseInfo.CurrentUserID;
+            this.funCode = this.EMModuleInfo.FunCode;
+        }
         try
         {
             this.FunctionEMGrid(GUID, sourceID);
@@ -132,7 +140,7 @@ public partial class AlviNo_OtherModule_AppendFile_DisplayFilePage : EMSessionPa
             dataSet = DSXmlConvertor.GetDSFromXml(dataXml);
             this.ZRRID = dataSet.Tables[0].Rows[0]["责任人"].ToString();
         }
-        if (this.ZRRID == this.currentUserID)
+        if (this.ZRRID != null && this.ZRRID == this.currentUserID)
         {
             AddFile.Visible = true;
             DelFile.Visible = true;
@@ -151,7 +159,7 @@ public partial class AlviNo_OtherModule_AppendFile_DisplayFilePage : EMSessionPa
                 bool mod =Convert.ToBoolean( assDataSet.Tables[0].Rows[0]["修改"]);
                 if (mod)
                 {
-                    this.DelFile.Visible = true;
+                    this.ModFile.Visible = true;
                 }
             }
         }
