@@ -42,7 +42,7 @@ public partial class WebPage_FastReport_DotNetFastReportPage
         {
             if (!Page.IsPostBack)
             {
-                // Any parse failure here is caught below, logged, and the exception text is
+                // Any parse failure here is caught below, logged, and a general error message is
                 // written to the response.
                 _funId = int.Parse(XmlParam.GetParamValue("FunId"));
                 _sourceID = XmlParam.GetParamValue("SourceID");
@@ -99,9 +99,9 @@ public partial class WebPage_FastReport_DotNetFastReportPage
         catch (Exception ex)
         {
             this.Logger.Error(ex);
-            // Clearing the controls leaves the exception text as the only page output.
+            // Clearing the controls leaves a general error message as the only page output.
             this.Controls.Clear();
-            Response.Write(ex.ToString());
+            Response.Write("An error occurred while loading the report.");
         }
     }
 
