@@ -25,7 +25,7 @@ public partial class WebPage_FormatHTDraft_DownDraftPDF : EMFormatDraft
         if (link.CreateDraftPDF(sID, nGNID, sOpenType, out oBinary, out strErr))
         {
             MemoryStream msstream = (MemoryStream)oBinary;
-            byte[] bin = msstream.GetBuffer();
+            byte[] bin = msstream.ToArray();
             Response.ContentType = "*"; //HTTP标头
             Response.Clear();
             Response.ClearHeaders();
