@@ -50,11 +50,13 @@ public class DownLoadFileDal : DAOBase
                             string strSQL = SqlUtil.GetSelSql(QuoteColumnName(strImageFieldName), tableName, keyField + "=@FieldValue");
                             ParamList.Clear();
                             ParamList.Add("@FieldValue", keyfieldValue);
-                            SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList);
-                            dr1.Read();
-                            if (dr1[strImageFieldName] != DBNull.Value)
+                            using (SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList))
                             {
-                                buffer = (byte[])dr1[strImageFieldName];
+                                dr1.Read();
+                                if (dr1[strImageFieldName] != DBNull.Value)
+                                {
+                                    buffer = (byte[])dr1[strImageFieldName];
+                                }
                             }
                         }
                         else
@@ -68,6 +70,8 @@ public class DownLoadFileDal : DAOBase
                             ParamList.Add("@SourceID", keyfieldValue);
                             ParamList.Add("@GNID", biz.MainGNID);
                             SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList);
+                            try
+                            {
                             dr1.Read();
 
                             //如果源是未签收的，则需从模板重新生成，反之，则直接从记录中取值
@@ -86,6 +90,7 @@ public class DownLoadFileDal : DAOBase
                                 strSQL = SqlUtil.GetSelSql(QuoteColumnName(strImageFieldName), tableName, keyField + "=@FieldValue");
                                 ParamList.Clear();
                                 ParamList.Add("@FieldValue", keyfieldValue);
+                                dr1.Close();
                                 dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList);
                                 dr1.Read();
                                 if (dr1[strImageFieldName] != DBNull.Value)
@@ -93,6 +98,11 @@ public class DownLoadFileDal : DAOBase
                                     buffer = (byte[])dr1[strImageFieldName];
                                 }
 
+                            }
+                            }
+                            finally
+                            {
+                                dr1.Close();
                             }
                         }
                     }
@@ -136,9 +146,11 @@ public class DownLoadFileDal : DAOBase
             ParamList.Add("@SourceId", SourceId);
             ParamList.Add("@GNID", funId);
             ParamList.Add("@ImgFieldName", ImgFieldName);
-            SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList);
-            dr1.Read();
-            buffer = (byte[])dr1["wordContent"];
+            using (SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList))
+            {
+                dr1.Read();
+                buffer = (byte[])dr1["wordContent"];
+            }
         }
         catch (Exception ex)
         {
@@ -160,9 +172,11 @@ public class DownLoadFileDal : DAOBase
         string strSQL = SqlUtil.GetSelSql("WORD草案", "合同草案表", "合同草案编号=@SourceId");
         ParamList.Clear();
         ParamList.Add("@SourceId", ContractId);
-        SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList);
-        dr1.Read();
-        buffer = (byte[])dr1["WORD草案"];
+        using (SqlDataReader dr1 = (SqlDataReader)DaoService.GetDBDataReader(CommandType.Text, strSQL, ParamList))
+        {
+            dr1.Read();
+            buffer = (byte[])dr1["WORD草案"];
+        }
         #endregion
         return buffer;
     }
