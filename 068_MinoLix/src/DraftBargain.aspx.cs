@@ -157,6 +157,8 @@ public partial class AlviNo_OtherModule_DraftBargain : EMSessionPage
             EntitySet<SysBaseViewFindConfig> FindConfig = clientDataCache.SysBaseViewFindConfig;
             string[] Name = new string[2] { "GNID", "FieleName" };
             SysBaseViewFindConfig FindConfigRow = FindConfig.FindFirst(Name, new object[] { 305 , d.ColumnName.ToString() });
+            if (FindConfigRow == null)
+                continue;
 
                 // A language other than these three leaves the column caption unchanged.
                 switch (language)
