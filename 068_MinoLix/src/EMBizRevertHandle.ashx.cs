@@ -63,7 +63,7 @@ public class EMBizRevertHandle : HandlerBaseClass
                 var _revertMan = XmlOperator.GetInnerText(xDocument, "revertMan");
 
                 var dataSet = new BusinessRevertBll().GetRevertData(downFunID, downSourceID, _revertMan);
-                if (!DataSetUtil.IsEmptyRows(dataSet))
+                if (!DataSetUtil.IsEmptyRows(dataSet) && dataSet.Tables[0].Rows[0]["回复附件"] != DBNull.Value)
                 {
                     DataRow drow = dataSet.Tables[0].Rows[0];
                     string fileName = drow["回复文件名称"] == DBNull.Value ? "" : drow["回复文件名称"].ToString();
