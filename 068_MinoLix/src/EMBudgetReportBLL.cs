@@ -101,9 +101,9 @@ public class EMBudgetReportBLL
                 }
                 else
                 {
-                    // The first supplier number with no match ends the whole loop, so later rows
-                    // are left without a name.
-                    return;
+                    // A supplier number with no match is skipped, and later rows are still
+                    // processed.
+                    continue;
                 }
             }
 
@@ -130,10 +130,10 @@ public class EMBudgetReportBLL
                }
                else
                {
-                   item["CContractTotalAmountRMB"] = decimal.Parse(item["合同金额"].ToString()) / 10000;
-                   // The foreign-currency total is the amount scaled by the row's exchange rate:
+                   // The RMB total is the amount scaled by the row's exchange rate:
                    // 250000 at rate 7 gives 175.
-                   item["CContractTotalAmountFC"] = decimal.Parse(item["合同金额"].ToString()) / 10000 * rate;
+                   item["CContractTotalAmountRMB"] = decimal.Parse(item["合同金额"].ToString()) / 10000 * rate;
+                   item["CContractTotalAmountFC"] = decimal.Parse(item["合同金额"].ToString()) / 10000;
                }
                 
             }
@@ -162,7 +162,7 @@ public class EMBudgetReportBLL
             }
             else
             {
-                if(moneyType.Equals("人民币"))
+                if("人民币".Equals(moneyType))
                 {
                     item["CTotalPaidFC"] = temRow["累计已付"];
                     item["CTotalPaidRMB"] = temRow["累计已付"];
@@ -199,7 +199,7 @@ public class EMBudgetReportBLL
             }
             else
             {
-                if (moneyType.Equals("人民币"))
+                if ("人民币".Equals(moneyType))
                 {
                     item["CCurrentPaidFC"] = temRow["当月已付金额"];
                     item["CCurrentPaidRMB"] = temRow["当月已付金额"];
@@ -237,7 +237,7 @@ public class EMBudgetReportBLL
             }
             else
             {
-                if (moneyType.Equals("人民币"))
+                if ("人民币".Equals(moneyType))
                 {
                     item["CCurrentPlanRMB"] = temRow["计划金额"];
                     item["CCurrentPlanFC"] = temRow["计划金额"];
@@ -279,7 +279,7 @@ public class EMBudgetReportBLL
                }
                else
                {
-                   if (moneyType.Equals("人民币"))
+                   if ("人民币".Equals(moneyType))
                    {
                        item["CNext" + i + "MonthPlanRMB"] = temRow["计划金额"];
                        item["CNext" + i + "MonthPlanFC"] = temRow["计划金额"];
