@@ -87,9 +87,8 @@ public class EMmenubuilder : Panel
             // Item IDs are prefixed with the menu ID, so "A" added to menu "M" becomes "MA";
             // adding the same item twice prefixes it again.
             menuItem.ID = _ID+ menuItem.ID;
-            // The +1 skips the title panel, so index 0 puts the item right after it. If no title
-            // was added, index 0 lands at position 1 and throws on an empty panel.
-            _BasePanel.Controls.AddAt(index+1, menuItem);
+            // The title panel, when present, is skipped, so index 0 puts the item right after it.
+            _BasePanel.Controls.AddAt(index + (_BasePanel.Controls.Contains(TitleDiv) ? 1 : 0), menuItem);
     }
 
     /// <summary>
@@ -126,10 +125,9 @@ public class EMmenubuilder : Panel
     /// <param name="index"></param>
     public void DelItemMenu(int index)
     {
-        // The +1 assumes a title panel sits at position 0; without a title, this removes the item
-        // after the one meant. Calling it before any add fails because the base panel is still
-        // null.
-        _BasePanel.Controls.RemoveAt(index + 1);
+        // The title panel, when present at position 0, is skipped. Calling it before any add fails
+        // because the base panel is still null.
+        _BasePanel.Controls.RemoveAt(index + (_BasePanel.Controls.Contains(TitleDiv) ? 1 : 0));
     }
       
   
