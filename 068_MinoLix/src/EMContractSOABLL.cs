@@ -142,7 +142,7 @@ public class EMContractSOABLL
           }
           else
           {
-              Response.Redirect("WebPage/Main/FacadeLogin.aspx?GUID=" + _guid + "&TreeMode=" + funMode + "&OpenFunMode=" + openWinMode
+              Response.Redirect("WebPage/Main/FacadeLogin.aspx?GUID=" + LoginGuid + "&TreeMode=" + funMode + "&OpenFunMode=" + openWinMode
           + "&GNID=" + gnid + "&SourceID=" + System.Web.HttpUtility.UrlEncode(sourceID) + "&PageName=" + PageName
           + "&ExecMode=" + execMode + "&OpenType=Browse", false);
               return;
