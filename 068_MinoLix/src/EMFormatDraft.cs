@@ -80,9 +80,12 @@ public class EMFormatDraft : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            // Errors are only logged, so a failed service call leaves the page rendering without
-            // the script and without a redirect.
+            // Errors are logged and the request is sent to the failure page.
             Logger.Debug(ex.ToString());
+            if (!(ex is System.Threading.ThreadAbortException))
+            {
+                Response.Redirect(failUrl);
+            }
         }
     }
     /// <summary>
