@@ -31,9 +31,9 @@ public class EMFunBtnCreator_320 : EMCreateBtnBaseClass
             }
             if (funBtn.OpenType == "Browse")
             {
-                // A null print flag counts as not printed. The code reads row 0 of table 0
-                // directly, so an empty data set throws here.
-                bool IsPrinted = (funBtn.CurrentDs.Tables[0].Rows[0]["已打印标志"] == System.DBNull.Value) ? false : (Boolean)funBtn.CurrentDs.Tables[0].Rows[0]["已打印标志"];
+                // A null print flag counts as not printed. An empty data set has no record
+                // to mark, so it adds no button.
+                bool IsPrinted = funBtn.CurrentDs.Tables[0].Rows.Count == 0 || ((funBtn.CurrentDs.Tables[0].Rows[0]["已打印标志"] == System.DBNull.Value) ? false : (Boolean)funBtn.CurrentDs.Tables[0].Rows[0]["已打印标志"]);
                 if (!IsPrinted)
                 {
                     var commonService = new MinoLix.Web.BLL.EMDataCommon.WebDALCommonService();
