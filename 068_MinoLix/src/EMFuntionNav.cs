@@ -201,14 +201,15 @@ public class EMFuntionNav
         {
             this.ac.AddSubItem();
             navbar.Groups.Add(node.Attributes["FunName"].Value, node.Attributes["FunName"].Value);
-            // Extension groups never increment groupIndex, so items land at whatever index it
-            // holds after the help group. This only lines up with the group just added while each
-            // prior group has been counted exactly once. Every child node needs an "href"
+            // Each extension group increments groupIndex once after its items are added. This only
+            // lines up with the group just added while each prior group has been counted exactly
+            // once. Every child node needs an "href"
             // attribute or this throws.
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
                 navbar.Groups[this.groupIndex].Items.Add(node.ChildNodes[i].InnerText, node.ChildNodes[i].Attributes["href"].Value + "||", this.imgUrl);
             }
+            this.groupIndex++;
         }
         // Collapses everything, then re-expands only group 0. An empty navbar is guarded by the
         // Count check.
