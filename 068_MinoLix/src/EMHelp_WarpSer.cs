@@ -215,17 +215,13 @@ public class EMHelp_WarpSer : AccessROServer
     public bool UpdateCheck(int id)
     {
         string errorInfo = "";
-        // No error text is obtained from this call, so errorInfo stays empty, the throw branch
-        // cannot run, and the method always returns true.
+        // No error text is obtained from this call, so errorInfo stays empty and a false result
+        // is returned to the caller as false.
         bool res = HelpService().UpdateCheck(id);
         if (res == false && errorInfo != string.Empty)
         {
             res = false;
             throw new Exception(errorInfo);
-        }
-        else
-        {
-            res = true;
         }
         return res;
     }
