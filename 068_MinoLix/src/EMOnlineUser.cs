@@ -5,8 +5,8 @@ using MinoLix.EMData;
 using MinoLix.OperateDataSet;
 
 /// <summary>
-/// Process-wide map from user ID to client GUID. A plain Hashtable is shared across requests
-/// without any locking.
+/// Process-wide map from user ID to client GUID. A plain Hashtable is shared across requests;
+/// writes lock its SyncRoot.
 /// </summary>
 public static class EMOnlineUser
 {
@@ -35,15 +35,21 @@ public static class EMOnlineUser
     /// </summary>
     public static void Add(string userID, string AppID)
     {
-        if (onlineUser.Contains(userID))
-            onlineUser[userID] = AppID;
-        else
-            onlineUser.Add(userID, AppID);
+        lock (onlineUser.SyncRoot)
+        {
+            if (onlineUser.Contains(userID))
+                onlineUser[userID] = AppID;
+            else
+                onlineUser.Add(userID, AppID);
+        }
     }
     public static void Remove(string userID)
     {
-        if (onlineUser.Contains(userID))
-            onlineUser.Remove(userID);
+        lock (onlineUser.SyncRoot)
+        {
+            if (onlineUser.Contains(userID))
+                onlineUser.Remove(userID);
+        }
     }
 
     /// <summary>
@@ -55,7 +61,10 @@ public static class EMOnlineUser
         // restored. The exception is only logged at Debug level.
         try
         {
-            onlineUser.Clear();
+            lock (onlineUser.SyncRoot)
+            {
+                onlineUser.Clear();
+            }
 
             string messageCode = "";
             string message = "";
@@ -69,9 +78,11 @@ public static class EMOnlineUser
                 {
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
-                        // A USERID repeated in the result makes Hashtable.Add throw. This ends the
-                        // loop with only part of the rows added, and the rest are lost.
-                        onlineUser.Add(dr["USERID"].ToString(), dr["ClientGuid"].ToString());
+                        // A USERID repeated in the result keeps the last row's ClientGuid.
+                        lock (onlineUser.SyncRoot)
+                        {
+                            onlineUser[dr["USERID"].ToString()] = dr["ClientGuid"].ToString();
+                        }
                     }
                 }
             }
