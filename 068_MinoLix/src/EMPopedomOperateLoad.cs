@@ -21,8 +21,12 @@ public class EMPopedomOperateLoad
         // FunctionID matches.
         EntitySet<PopedomOperate> popeds = new EntitySet<PopedomOperate>(new EMPopedomBiz().GetPopedomData(userId, FunctionID));
         PopedomOperate popedOperate = popeds.FindFirst("FunctionID", FunctionID);
-        // Every permission flag is copied from the first matching row. The code does not check
-        // whether popedOperate was found before reading its members.
+        if (popedOperate == null)
+        {
+            return new EMPopedomOperateEntity();
+        }
+        // Every permission flag is copied from the first matching row. When no row is found,
+        // an entity with no rights is returned instead.
         EMPopedomOperateEntity myOberatePopedom = new EMPopedomOperateEntity
         {
             Add = popedOperate.Add,
