@@ -6,7 +6,7 @@ namespace EMServiceDEV.GeneralService
     /// <summary>
     /// System log queries and deletion.
     /// </summary>
-    public interface ILogManagerRem : RemObjects.SDK.IROService
+    public partial interface ILogManagerRem : RemObjects.SDK.IROService
     {
         /// <summary>
         /// 获取系统日志记录信息,不是日断点的
