@@ -95,7 +95,7 @@ public class EMSessionNotCheckUserPage : EMBasePage
         this._GUID = Request.QueryString["GUID"];
         ObtainEMSession(this._GUID);
 
-        EMSessionID = EMSessionBaseInfo.AppID;
+        EMSessionID = EMSessionBaseInfo.SessionID;
         string SessionID = EMSessionBaseInfo.SessionID;
         AppID = EMSessionBaseInfo.AppID;
         Language = EMSessionBaseInfo.Language;
