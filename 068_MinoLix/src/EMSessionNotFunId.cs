@@ -131,8 +131,8 @@ public class EMSessionNotFunId
             LoadGridMode = XmlOperator.GetInnerText(XmlSearchCondition, "LoadGridMode");
             Language = XmlOperator.GetInnerText(XmlSearchCondition, "Language");
 
-            // This reads from oDoc, the new document being built, not from the stored condition.
-            strAManageDeptCode = XmlOperator.GetInnerText(oDoc, "UserManagerialdepartID");
+            // This reads from the stored condition, not from oDoc, the new document being built.
+            strAManageDeptCode = XmlOperator.GetInnerText(XmlSearchCondition, "UserManagerialdepartID");
         }
         else
         {
