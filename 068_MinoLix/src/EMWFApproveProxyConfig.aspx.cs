@@ -19,8 +19,8 @@ public partial class WebPage_SL_EMWFApproveProxyConfig : EMSessionPage
         FunCode = EMModuleInfo.FunCode.ToString();
         #region IE9时增加动态计算高度
         // The version test is a substring match, so any version string containing "9.0" takes this
-        // branch, and it throws if the per-user tabHeight entry is missing from Application.
-        if (Request.Browser.Version.Contains("9.0"))
+        // branch; the default height stays if the per-user tabHeight entry is missing from Application.
+        if (Request.Browser.Version.Contains("9.0") && Application.Get(UserID + "-tabHeight") != null)
         {
             strPageHeight = Application.Get(UserID + "-tabHeight").ToString() + "px";
         }

@@ -30,9 +30,13 @@ public partial class WebPage_SL_EMYearSegmentChart_EMYearSegmentChart : EMSessio
         //判断用户的浏览器版本，如果是IE9，则用客户的高度，
         if (Request.Browser.Version.Contains("9.0"))
         {
-            // Throws if no height was stored for this user. Any browser version string that
+            // Keeps the default height if no height was stored for this user. Any browser version string that
             // contains "9.0" matches, not only version 9.
-            this.strPageHeight = this.Application.Get(this.UserID + "-tabHeight").ToString() + "px";
+            object storedHeight = this.Application.Get(this.UserID + "-tabHeight");
+            if (storedHeight != null)
+            {
+                this.strPageHeight = storedHeight.ToString() + "px";
+            }
         }
 
         if (XmlParam != null)

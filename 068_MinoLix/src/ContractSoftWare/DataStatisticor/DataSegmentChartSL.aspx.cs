@@ -21,7 +21,7 @@ namespace ContractSoftWare.DataStatisticor
             base.Page_Load(sender, e);
             this.SearchGUID = base.GUID;
             this.GNID = base.EMModuleInfo.FunCode;
-            if (base.Request.Browser.Version.Contains("9.0"))
+            if (base.Request.Browser.Version.Contains("9.0") && (base.Application.Get(base.UserID + "-tabHeight") != null))
             {
                 this.strPageHeight = base.Application.Get(base.UserID + "-tabHeight").ToString() + "px";
             }
