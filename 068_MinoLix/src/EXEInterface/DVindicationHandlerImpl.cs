@@ -383,7 +383,7 @@ namespace EXEInterface
                                 }
                                 else
                                 {
-                                    sb.Append(masterEdit.Tables[0].Rows[iRowIndex][i]);
+                                    sb.Append(System.Security.SecurityElement.Escape(masterEdit.Tables[0].Rows[iRowIndex][i].ToString()));
                                 }
                                 sb.Append("</");
                                 sb.Append(masterEdit.Tables[0].Columns[i].Caption);
@@ -579,7 +579,7 @@ namespace EXEInterface
 ;                       if (calnoTro.GetViewDataXml(iFunCode, sKeyFieldVal, out sMDataCacheXml, out outHTML))
                         {
                             DataSet ds = OperateDataSet.ToDataSet(sMDataCacheXml);
-                            if (ds.Tables[0].Columns.Contains("共享人编号"))
+                            if (ds.Tables[0].Columns.Contains("共享人编号") && ds.Tables[0].Rows.Count > 0)
                             {
                                 resStr = ds.Tables[0].Rows[0]["共享人编号"].ToString();
                             }
@@ -599,7 +599,7 @@ namespace EXEInterface
 ;                       if (calnoTro.GetViewDataXml(iFunCode, sKeyFieldVal, out sMDataCacheXml, out outHTML))
                         {
                             DataSet ds = OperateDataSet.ToDataSet(sMDataCacheXml);
-                            if (ds.Tables[0].Columns.Contains("共享部门编号"))
+                            if (ds.Tables[0].Columns.Contains("共享部门编号") && ds.Tables[0].Rows.Count > 0)
                             {
                                 resStr = ds.Tables[0].Rows[0]["共享部门编号"].ToString();
                             }
@@ -1074,8 +1074,8 @@ namespace EXEInterface
                             {
                                 dataRow[mod.RelationDetailTableFieldName] = sMasterKeyFieldValue;
                             }
+                            DvDal.InsertDataSetToDB(dtsInsertData);
                         }
-                        DvDal.InsertDataSetToDB(dtsInsertData);
                         
                     }
                     break;
