@@ -188,7 +188,11 @@ public partial class WebPage_UserAndRoleManager_EditFiledAttributePage : EMSessi
                 }
                 else
                 {
-                    FieldStr = sysPopDs.Tables[0].Select("DetailTableGNID=" + int.Parse(DetailGUID))[0][DataField].ToString();
+                    DataRow[] detailRows = sysPopDs.Tables[0].Select("DetailTableGNID=" + int.Parse(DetailGUID));
+                    if (detailRows.Length > 0)
+                    {
+                        FieldStr = detailRows[0][DataField].ToString();
+                    }
                 }
             }
             ConfigStr = FieldStr;

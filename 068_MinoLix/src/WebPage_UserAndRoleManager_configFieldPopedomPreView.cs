@@ -142,8 +142,12 @@ public partial class WebPage_UserAndRoleManager_configFieldPopedomPreView : EMSe
                 else
                 {
                     // For detail tables the row is chosen by DetailTableGNID equal to DetailGUID;
-                    // the select expects at least one match.
-                    DS_Field = DataSetToTabExample.Tables[0].Select("DetailTableGNID=" + int.Parse(this.DetailGUID))[0][this.DataField].ToString();
+                    // with no match the field stays empty.
+                    DataRow[] detailRows = DataSetToTabExample.Tables[0].Select("DetailTableGNID=" + int.Parse(this.DetailGUID));
+                    if (detailRows.Length > 0)
+                    {
+                        DS_Field = detailRows[0][this.DataField].ToString();
+                    }
                 }
             }
             this.ConfigStr = DS_Field;
