@@ -57,7 +57,7 @@ public partial class WebPage_FormatHTDraft_EditHTDraft : EMFormatDraft
                     if (i == 0)
                     {
                         BuiderHTML.Append(string.Format("<li id=\"{0}\" style=\"height:25px; font-family:Arial Greek; font-size:10px;\" class=\"liSelected\"><a href=\"javascript:void(0)\" ItemId=\"{0}\" TId=\"{2}\" Ttype=\"{4}\" onclick=\"GetItemPart(this)\">({3}){1}</a></li>"
-                        , dt.Rows[i]["条款编号"].ToString(), dt.Rows[i]["条款名称"].ToString(), dt.Rows[i]["合同模板编号"].ToString(), dt.Rows[i]["序号"].ToString(), dt.Rows[i]["条款类型"].ToString()));
+                        , dt.Rows[i]["条款编号"].ToString(), HttpUtility.HtmlEncode(dt.Rows[i]["条款名称"].ToString()), dt.Rows[i]["合同模板编号"].ToString(), dt.Rows[i]["序号"].ToString(), dt.Rows[i]["条款类型"].ToString()));
 
                         selectedItemID.Attributes.Add("TId", dt.Rows[i]["合同模板编号"].ToString());
                         selectedItemID.Attributes.Add("Ttype", dt.Rows[i]["条款类型"].ToString());
@@ -68,7 +68,7 @@ public partial class WebPage_FormatHTDraft_EditHTDraft : EMFormatDraft
 
 
                         BuiderHTML.Append(string.Format("<li id=\"{0}\" style=\"height:25px; font-family:Arial Greek; font-size:10px;\"><a href=\"javascript:void(0)\"  ItemId=\"{0}\" TId=\"{2}\" Ttype=\"{4}\" onclick=\"GetItemPart(this)\">({3}){1}</a></li>"
-                        , dt.Rows[i]["条款编号"].ToString(), dt.Rows[i]["条款名称"].ToString(), dt.Rows[i]["合同模板编号"].ToString(), dt.Rows[i]["序号"].ToString(), dt.Rows[i]["条款类型"].ToString()));
+                        , dt.Rows[i]["条款编号"].ToString(), HttpUtility.HtmlEncode(dt.Rows[i]["条款名称"].ToString()), dt.Rows[i]["合同模板编号"].ToString(), dt.Rows[i]["序号"].ToString(), dt.Rows[i]["条款类型"].ToString()));
 
                     }
 
