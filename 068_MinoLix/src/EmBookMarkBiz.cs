@@ -168,7 +168,7 @@ public class EmBookMarkBiz
 
             if (!dicDs.ContainsKey(this.MainGNID.ToString()))
             {
-                dicDs.Add(model.MainGNID.ToString(), mainDs);
+                dicDs.Add(model.MainGNID.ToString(), mainDs ?? new DataSet());
             }
 
             //加载公司信息
@@ -258,7 +258,8 @@ public class EmBookMarkBiz
 
                                                 }
 
-                                                bookmarkCol[k].Text = frows[0]["BMText"].ToString();
+                                                if (!bookmarkCol[k].Name.StartsWith("表单_"))
+                                                    bookmarkCol[k].Text = frows[0]["BMText"].ToString();
                                                 if (!IsClearVerson)
                                                 {
                                                     BuildWordElementByBgColor(Doc, builder, bookmarkCol[k], EmBookMarkBiz.BookmarkType.free);
@@ -398,9 +399,9 @@ public class EmBookMarkBiz
     private Dictionary<string, DataSet> InitTemplateDS(DataSet associateDs, DataSet mainDs)
     {
         var dic = new Dictionary<string, DataSet>();
-        var mainDr = mainDs.Tables[0].Rows[0];
+        var mainDr = (MinoLix.Util.DS.DataSetUtil.IsNullOrEmpty(mainDs) || MinoLix.Util.DS.DataSetUtil.IsEmptyRows(mainDs)) ? null : mainDs.Tables[0].Rows[0];
 
-        if (!MinoLix.Util.DS.DataSetUtil.IsEmptyRows(associateDs))
+        if (mainDr != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(associateDs))
         {
             //根据关联表设定，获取数据
             foreach (DataRow dr in associateDs.Tables[0].Rows)
