@@ -111,7 +111,7 @@ public class EmContextMenu : HtmlGenericControl
 
         // The popup div for a sub item is created lazily, on its first child, so items without
         // children render no empty div.
-        if (this.issub == true && this.itemCount == 0)
+        if (this.issub == true && ContextMenu == null)
         {
             ContextMenu = new HtmlGenericControl();
             ContextMenu.TagName = "div";
@@ -123,7 +123,10 @@ public class EmContextMenu : HtmlGenericControl
             ContextMenu.Attributes.Add("sign", "0");
             ContextMenu.Attributes.Add("parentId", this.ParentMenuId);
             this.Attributes.Add("subDivId", ContextMenu.ClientID);
-            this.InnerHtml = this.InnerHtml.Replace("</tr></table>", "<td class='subimgtd'></td></tr></table>");
+            if (this.itemCount == 0)
+            {
+                this.InnerHtml = this.InnerHtml.Replace("</tr></table>", "<td class='subimgtd'></td></tr></table>");
+            }
         }
 
 
