@@ -71,9 +71,11 @@ public class EvaluationPaperJsonHandler : HandlerBaseClass
             ids = int.Parse(id.Substring(4));
         }
         // Maps the grid's 1-based row id on the current page to an absolute row index, e.g. id 3,
-        // page 2, rows 10 gives 2 + 10 = 12. This assignment overwrites the value from the "jqg"
-        // branch above.
-        ids = int.Parse(id) - 1 + (page - 1) * rows;
+        // page 2, rows 10 gives 2 + 10 = 12. Ids with the "jqg" prefix keep the value set above.
+        else
+        {
+            ids = int.Parse(id) - 1 + (page - 1) * rows;
+        }
 
         string messg = "";
 
@@ -195,7 +197,7 @@ public class EvaluationPaperJsonHandler : HandlerBaseClass
 
             DataSet ds = applictionQuestion.Load(out messg);
             // On a cache miss, the questions are fetched from the remote service and cached. If
-            // that call fails, ds stays null and the next line throws.
+            // that call fails, ds stays null and null is returned.
             if (ds == null)
             {
                 AccessROServer accessROServer = new AccessROServer();
@@ -206,6 +208,9 @@ public class EvaluationPaperJsonHandler : HandlerBaseClass
                     applictionQuestion.Save(ds, out messg);
                 }
             }
+
+            if (ds == null)
+            { return null; }
 
             DataTable dt = ds.Tables[0];
 
