@@ -93,11 +93,11 @@ public class ExcelConverter
                 builder.Append("<td>");
                 if (i < 0)
                 {
-                    builder.AppendFormat("<bold>{0}</bold>", dt.Columns[j].Caption);
+                    builder.AppendFormat("<bold>{0}</bold>", System.Net.WebUtility.HtmlEncode(dt.Columns[j].Caption));
                 }
                 else
                 {
-                    builder.Append(dt.Rows[i][j] == null ? "" : dt.Rows[i][j].ToString());
+                    builder.Append(dt.Rows[i][j] == null ? "" : System.Net.WebUtility.HtmlEncode(dt.Rows[i][j].ToString()));
                 }
                 builder.Append("</td>");
             }
