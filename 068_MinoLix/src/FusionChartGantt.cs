@@ -62,9 +62,22 @@ public class FusionChartGantt
     public XDocument GenerateDataXml()
     {
         // If all three data sets were supplied by the caller, the remote call is skipped. In that
-        // case project is never built, and GetDataInfo will throw on a null project.
+        // case project is built directly from the supplied data sets.
         if (ProjectDS == null || ProjectDetailDS == null || ProjectActionDS == null)
             GetData();
+        else
+        {
+            string errMsg;
+            var da = new MinoLix.ProjectNodeGantt.DataAdapter
+            {
+                ProjectDS = this.ProjectDS,
+                ProjectDetailDS = this.ProjectDetailDS,
+                ProjectActionDS = this.ProjectActionDS
+            };
+
+            if (!da.Create(out project, out errMsg))
+                throw new Exception(errMsg);
+        }
 
         GetDataInfo();
         GenerateCategories();
