@@ -77,6 +77,11 @@ public partial class AlviNo_OtherModule_GlobalConfiguration_GlobalConfigurationO
              chbRecordPageAccessLog.Checked = true;
              autoRecordCallLog = true;
          }
+         //系统强制保留记录版本
+         if (ds.Tables[0].Rows[0]["系统强制保留记录版本"] != DBNull.Value && bool.Parse(ds.Tables[0].Rows[0]["系统强制保留记录版本"].ToString()))
+         {
+             XTQZBLJLBB = true;
+         }
         //小数位数
          decimalDigits = ds.Tables[0].Rows[0]["小数位数"].ToString();
         //系统强制提醒周期
