@@ -204,6 +204,7 @@ using Mirono.DEO.Typed;
             for (int j = 0; j < dsFreeGridConfig.Tables[0].Rows.Count; j++)
             {
                 string columnName = dsFreeGridConfig.Tables[0].Rows[j]["字段名称"].ToString();
+                if (NullDataSet.Tables[0].Columns.Contains(columnName))
                 {
                     CalcHtml.Append("    <tr style=\"font-weight:bold; font-size:9pt;\">");
 
