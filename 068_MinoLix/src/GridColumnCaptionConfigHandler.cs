@@ -115,7 +115,7 @@ public class GridColumnCaptionConfigHandler : MinoLix.Handler.HandlerBaseClass
         string dataXml = sr.ReadToEnd();
 
 
-        string[] arrXml = dataXml.Split(';');
+        string[] arrXml = dataXml.Split(new char[] { ';' }, 2);
         switch (arrXml[0])
         {
             case "GridColumnCaption":
