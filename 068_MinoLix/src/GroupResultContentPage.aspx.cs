@@ -260,10 +260,15 @@ public partial class GroupResultContentPage :EMSessionPage
                             break;
                         case "int":
                         case "int32":
+                        case "int64":
+                        case "single":
                         case "double":
                         case "money":
                         case "decimal":
                             dr[m] = 0;
+                            break;
+                        case "boolean":
+                            dr[m] = false;
                             break;
                         default:
                             dr[m] = "未填充";
