@@ -297,15 +297,18 @@ public class GuidancePostilDal:MinoLix.DA.DAOBase
         string Sql = SqlUtil.GetSelSql("上传文件", "批注信息表", "编号=@Postil");
         ParamList.Clear();
         ParamList.Add("@Postil", strPostilID);
-        SqlDataReader returnDataReader = (SqlDataReader)DaoService.GetDBDataReader(System.Data.CommandType.Text,Sql, ParamList);
-        // The result of Read is not checked, so a comment ID with no matching row fails when the
-        // column is accessed. The reader is also never closed here.
-        returnDataReader.Read();
-        // A comment without an attachment returns null.
-        if (returnDataReader["上传文件"] != DBNull.Value)
+        using (SqlDataReader returnDataReader = (SqlDataReader)DaoService.GetDBDataReader(System.Data.CommandType.Text,Sql, ParamList))
         {
-            stream = (byte[])returnDataReader["上传文件"];
+            // The result of Read is not checked, so a comment ID with no matching row fails when the
+            // column is accessed. The reader is closed when this block ends, and its connection after it.
+            returnDataReader.Read();
+            // A comment without an attachment returns null.
+            if (returnDataReader["上传文件"] != DBNull.Value)
+            {
+                stream = (byte[])returnDataReader["上传文件"];
+            }
         }
+        DbConn.Close();
         return stream;
     }
 }

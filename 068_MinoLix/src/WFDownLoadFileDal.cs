@@ -44,6 +44,11 @@ public class WFDownLoadFileDal : MinoLix.DA.DAOBase
             {
                 NLog.LogManager.GetCurrentClassLogger().Error(e);
             }
+            finally
+            {
+                // Closing the connection also closes the reader.
+                DbConn.Close();
+            }
         }
         return fileStream;
     }
