@@ -25,11 +25,11 @@ public partial class WebPage_Office_OfficeWordcComPares : System.Web.UI.Page
         URL = "../DocComPares/ReadComparesDoc.aspx" + Request.Url.Query;
         if (Request["sj"] != null)
         {
-            Title = Title + "--" + strSaveTime + "：" + Request["sj"].ToString();
+            Title = Title + "--" + strSaveTime + "：" + HttpUtility.HtmlEncode(Request["sj"].ToString());
         }
         if (Request["user"] != null)
         {
-            Title = Title + "--" + strSaveUser + "：" + Encryptor.Base64deCode(Request["user"]);
+            Title = Title + "--" + strSaveUser + "：" + HttpUtility.HtmlEncode(Encryptor.Base64deCode(Request["user"]));
         }
     }
     #endregion
