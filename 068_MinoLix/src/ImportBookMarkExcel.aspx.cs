@@ -64,7 +64,7 @@ public partial class WebPage_FormatBookmark_ImportBookMarkExcel : EMSessionPage
             javaScriptAdapter.Alert("请选择要上传的文件!");
             return;
         }
-        if (!File.Exists(this.File1.Value))
+        if (uploadPic == null || uploadPic.ContentLength == 0)
         {
             javaScriptAdapter.Alert("请选择要上传的文件");
              return;
