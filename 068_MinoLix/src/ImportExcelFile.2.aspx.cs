@@ -71,13 +71,13 @@ public partial class ContractSoftWare_DataVindicator_ImportExcelFile : EMSession
             if (excelfilepath.ToLower().EndsWith(".xlsx"))
             {
                 oledbcon.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;";
-                oledbcon.ConnectionString = oledbcon.ConnectionString + "Data Source=" + excelfilepath + ";";
+                oledbcon.ConnectionString = oledbcon.ConnectionString + new OleDbConnectionStringBuilder { DataSource = excelfilepath }.ConnectionString + ";";
                 oledbcon.ConnectionString += "Extended Properties=\"Excel 12.0 Xml;HDR=Yes\";";
             }
             else
             {
                 oledbcon.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;";
-                oledbcon.ConnectionString = oledbcon.ConnectionString + "Data Source=" + excelfilepath + ";";
+                oledbcon.ConnectionString = oledbcon.ConnectionString + new OleDbConnectionStringBuilder { DataSource = excelfilepath }.ConnectionString + ";";
                 oledbcon.ConnectionString += "Extended Properties=Excel 8.0;";
             }
             oledbcon.Open();
