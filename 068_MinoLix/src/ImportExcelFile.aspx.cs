@@ -132,7 +132,8 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
                 string sign = uid.ToString();
                 string newfilename = ExcelUpload.FileName.ToLower().EndsWith("xls") ? (sign + ".xls") : (sign + ".xlsx"); ;
                 string impexcelfilepath = filepath + newfilename;
-                this.ExcelFileName.Value = impexcelfilepath;
+                Session["ImportExcelFilePath"] = impexcelfilepath;
+                this.ExcelFileName.Value = newfilename;
                
                 ExcelUpload.PostedFile.SaveAs(impexcelfilepath);
                 string names = GetSheetName(impexcelfilepath);
@@ -173,21 +174,26 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
         }
     }
 
-    // 清空tempfile文件夹
+    // 清除本会话上次上传的临时文件
     private void ClearTempFiles()
     {
         string filepath = System.Web.HttpContext.Current.Server.MapPath("../../TempFiles/");
+        string previousfile = Session["ImportExcelFilePath"] as string;
         IEnumerable<string> files = System.IO.Directory.EnumerateFiles(filepath);
         foreach (string file in files)
         {
-            System.IO.File.Delete(file);
+            if (string.Equals(file, previousfile, StringComparison.OrdinalIgnoreCase))
+            {
+                System.IO.File.Delete(file);
+            }
         }
     }
 
     //确定
     protected void btnSave_Click(object sender, EventArgs e)
     {
-        if (string.IsNullOrEmpty(this.ExcelFileName.Value))
+        string excelfilepath = Session["ImportExcelFilePath"] as string;
+        if (string.IsNullOrEmpty(this.ExcelFileName.Value) || string.IsNullOrEmpty(excelfilepath))
         {
             Response.Write("<script>alert('请选择要导入的Excel文件！');</script>");
             return;
@@ -210,7 +216,7 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
            IsImportGoodsExcel=true;
 
            string applicationKey = XmlParam.GetParamValue("ApplicationKey");
-           ImportGoodsExcelData impoorter = new ImportGoodsExcelData(EMModuleInfo.FunCode, this.ExcelFileName.Value, tablename, applicationKey, Application);
+           ImportGoodsExcelData impoorter = new ImportGoodsExcelData(EMModuleInfo.FunCode, excelfilepath, tablename, applicationKey, Application);
              impoorter.DoImport();
              failedNum = impoorter.FailedData.Rows.Count;
              successNum = impoorter.InsertedCount;
@@ -222,7 +228,7 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
         }
         else
         {
-             ImportModExcelData newimporter = new ImportModExcelData(EMModuleInfo.FunCode, this.ExcelFileName.Value, tablename);
+             ImportModExcelData newimporter = new ImportModExcelData(EMModuleInfo.FunCode, excelfilepath, tablename);
              newimporter.DoImport();
              failedNum = newimporter.FailedData.Rows.Count;
              successNum = newimporter.InsertedCount;
