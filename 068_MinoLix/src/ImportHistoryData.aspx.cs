@@ -79,7 +79,7 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_ImportHistor
 
         // An empty list writes a countdown and closes the window through parent.HideYM after 3
         // seconds; Response.End stops the page so Translate never runs.
-        if (ds.Tables[0].Rows.Count == 0)
+        if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
         {
             Response.Write("该模块没有配置<br>此窗口将在<span id='spanCount'>3</span>秒钟自动关闭...");
             Response.Write("<script type=\"text/javascript\">"
@@ -142,11 +142,14 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_ImportHistor
         string result;
         string error;
 
-        // A failed call returns an empty DataSet with no tables, so Tables[0] in Page_Load would
-        // throw.
+        // A failed call logs its error and returns an empty DataSet with no tables, which Page_Load treats as an empty list.
         if (acServer.GetImportHistoryDataService().GetDataItem(funCode, Language, UserID, out result, out error))
         {
             ds = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(result);
+        }
+        else
+        {
+            Logger.Error(error);
         }
         return ds;
     }
