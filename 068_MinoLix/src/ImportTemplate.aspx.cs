@@ -240,9 +240,10 @@ public partial class WebPage_ImportTemplate_ImportTemplate : EMSessionPage
 
         foreach (DataColumn dc in ds.Tables[0].Columns)
         {
-            // Each column needs a config entry for the source function; a missing entry fails on
-            // the dereference below.
+            // A column without a config entry for the source function keeps its column name as the
+            // caption.
             MinoLix.EMData.SysBaseViewFindConfig column = clientDataCache.SysBaseViewFindConfig.FindFirst(new string[] { "GNID", "FieleName" }, new object[] { this.SourceFunID, dc.ColumnName.ToString() });
+            if (column == null) { continue; }
 
             // Any other language value keeps the column name as the caption.
             switch (language)
