@@ -75,5 +75,9 @@ public class InsertNodeHandler : IHttpHandler
 		}
 		string nodeInfoXmlStr = GetXmlStrIndeInfo(nodeInfo);
 		wfclient.InsertNode(handleParam, nodeInfoXmlStr, isPre, out errmsg);
+		if (!string.IsNullOrEmpty(errmsg))
+		{
+			httpresponse.Write(errmsg);
+		}
 	}
 }
