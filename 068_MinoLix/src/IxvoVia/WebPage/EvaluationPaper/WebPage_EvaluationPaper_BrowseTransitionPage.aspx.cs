@@ -29,6 +29,7 @@ namespace IxvoVia.WebPage.EvaluationPaper
         protected void Page_Load(object sender, EventArgs e)
         {
             base.Page_Load(sender, e);
+            InitLang();
             AccessROServer link = new AccessROServer();
             string strTemp = "";
             string errTemp = "";
