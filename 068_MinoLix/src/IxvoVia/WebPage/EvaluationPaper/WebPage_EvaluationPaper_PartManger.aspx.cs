@@ -47,6 +47,7 @@ namespace IxvoVia.WebPage.EvaluationPaper
                     applictionQuestion = new ApplicationDataSetStore(AppQuestGuid, this.Context.Application);
                     link.GetEvaluationPaperService().GetAllQuestions(false, out strMess, out strResult);
                     dstemp = DSXmlConvertor.GetDSFromXml(strMess);
+                    applictionQuestion.Save(dstemp, out strResult);
                     settingGrid.DataSource = dstemp;
                     settingGrid.DataBind();
 
@@ -193,8 +194,8 @@ namespace IxvoVia.WebPage.EvaluationPaper
         }
 
         /// <summary>
-        /// When the weights add up to less than 100, the row being edited is given the remainder.
-        /// Example: weights 30 and 50 give 100-80, so this row gets 20.
+        /// When the weights add up to less than 100, the remainder is added to the row being edited.
+        /// Example: weights 30 and 50 give 100-80, so this row gets 20 more.
         /// </summary>
         protected void settingGrid_StartRowEditing(object sender, ASPxStartRowEditingEventArgs e)
         {
@@ -212,7 +213,7 @@ namespace IxvoVia.WebPage.EvaluationPaper
                 DataRow dr = dstemp.Tables[0].Select("评测题编号='" + e.EditingKeyValue.ToString().Replace("'", "''") + "'")[0];
                 int curValue = dr["评测题权重"] == DBNull.Value ? 0 : (int)dr["评测题权重"];
                 int notEntire = 100 - total;
-                dr["评测题权重"] = notEntire;
+                dr["评测题权重"] = curValue + notEntire;
                 settingGrid.DataBind();
             }
         }
