@@ -67,14 +67,14 @@ public class JsonHandler : HandlerBaseClass
             AccessROServer theAccess = new AccessROServer();
             string reVal = "";
             string entity = "";
-            string XmlConditionStr = "<XFieldName>" + sidx + "</XFieldName><XOrder>" + sord + "</XOrder>";
+            string XmlConditionStr = "<XFieldName>" + System.Security.SecurityElement.Escape(sidx) + "</XFieldName><XOrder>" + System.Security.SecurityElement.Escape(sord) + "</XOrder>";
             if (theAccess.GetGeneralService().ReadEMSessionXML(GUID, out reVal, out entity))
             {
                 string oldRegexStr = @"<XMLOrderConditionGroup>.*</XMLOrderConditionGroup>";
                 string StrNew = "<XMLOrderConditionGroup><XMLOrderCondition>" + XmlConditionStr + "</XMLOrderCondition></XMLOrderConditionGroup>";
                 if (Regex.IsMatch(entity, oldRegexStr))
                 {
-                    entity = Regex.Replace(entity, oldRegexStr, StrNew);
+                    entity = Regex.Replace(entity, oldRegexStr, m => StrNew);
                 }
                 else
                 {
