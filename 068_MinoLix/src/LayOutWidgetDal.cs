@@ -150,7 +150,11 @@ public class LayOutWidgetDal : DAOBase
         try
         {
             //删除原有数据
-               DeleteLayOut(UserId, out errMsg);
+            ParamList.Clear();
+            if (!DeleteLayOut(UserId, out errMsg) && errMsg != "")
+            {
+                return false;
+            }
 
             // DeleteLayOut adds @UserId without clearing, so the list is cleared here before
             // adding it again.
@@ -206,14 +210,14 @@ public class LayOutWidgetDal : DAOBase
             // The command builder created above generates the INSERT commands from the select used
             // to fill dsAll.
             sqlDataAdapter.Update(dsAll);
+            retVal = true;
         }
         catch (Exception ex)
         {
             errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
             retVal = false;
         }
-        // retVal is never set to true here, so callers must rely on errMsg rather than the return
-        // value.
+        // retVal is true only when the save completes; on failure errMsg holds the message.
         return retVal;
 
      }
@@ -315,13 +319,14 @@ public class LayOutWidgetDal : DAOBase
 
             // Applies updates, inserts and deletes together through the generated commands.
             dbadapt.Update(ds);
+            retVal = true;
         }
         catch (Exception ex)
         {
             errMsg =ex.Message;
         }
         
-        // retVal stays false on every path; callers can detect failure only by a non-empty errMsg.
+        // retVal is true only when the save completes; on failure errMsg holds the message.
         return retVal;
     }
 

@@ -118,7 +118,10 @@ namespace ContractMgrService.ROService.Logic.MyDeskTopServer
       errMsg = "";
       try
       {
-        DeleteLayOut(UserId, out errMsg);
+        if (!DeleteLayOut(UserId, out errMsg) && errMsg != "")
+        {
+          return false;
+        }
         paraList.Clear();
         paraList.Add("@UserId", UserId);
         string strSql = "select * from EMLayOutUserConfig where UserId=@UserId";
