@@ -124,7 +124,7 @@ public partial class WebPage_WorkFlow_MindTemplateMaintenance : EMSOABasePage
     private void AddMind()
     {
         string errMsg = string.Empty;
-        if (workFlowClientAdapter.AddMindTemplateData(hidUesrId.Value, txtMindType.Value, ValueHidd.Value, out errMsg))
+        if (workFlowClientAdapter.AddMindTemplateData(XmlParam == null ? "" : XmlParam.GetParamValue("UserID"), txtMindType.Value, ValueHidd.Value, out errMsg))
         {
             ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), "SaveMindSuccessHandle();", true);
         }
