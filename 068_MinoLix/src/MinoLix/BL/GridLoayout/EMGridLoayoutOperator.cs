@@ -28,16 +28,15 @@ namespace MinoLix.BL.GridLoayout
         /// <returns></returns>
         public bool SaveDevGridLayout(string gridLayoutName, string userId, string GridLayout,out string errMsg)
         {
-            // Returns true only when the store reports more than zero affected rows. int.Parse
-            // throws on a non-numeric name, and that exception is caught below, so errMsg gets the
-            // logged message instead.
+            // Returns true only when the store reports more than zero affected rows. Any exception
+            // from the store is caught below, so errMsg gets the logged message instead.
             bool flag = false;
             errMsg = string.Empty;
             try
             {
-                // The layout name is parsed into the id slot and the name argument is left empty.
-                // For example, "2911" is saved under id 2911 with the "DEVGridLayout" kind.
-                if (dbser.SaveGridLayout(int.Parse(gridLayoutName), userId, GridLayout, "", "DEVGridLayout") > 0)
+                // The layout name is passed as the name argument with 0 as the id.
+                // For example, "2911" is saved under the name "2911" with the "DEVGridLayout" kind.
+                if (dbser.SaveGridLayout(0, userId, GridLayout, gridLayoutName, "DEVGridLayout") > 0)
                 {
                     flag = true;
                 }
@@ -67,7 +66,7 @@ namespace MinoLix.BL.GridLoayout
             try
             {
                 // EM and Ext layouts saved by name pass 0 as the id and carry the name itself.
-                // This is the opposite of the DEV overload above.
+                // This matches the DEV overload above.
                 if (dbser.SaveGridLayout(0, userId, GridLayout, gridLayoutName, "EMGridLayout") > 0)
                 {
                     flag = true;
