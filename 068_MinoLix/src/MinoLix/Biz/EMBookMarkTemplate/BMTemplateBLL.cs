@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Net;
 using System.ServiceModel;
 using MinoLix.Util.DS;
 using MinoLix.Biz.EMBookMarkTemplate;
@@ -85,15 +86,15 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                 {
                     sbBMJson.Append("{");
                     sbBMJson.Append("GNID:" + drBM["ViewGNID"].ToString());
-                    sbBMJson.Append(",BMName:'" + drBM["BMName"].ToString());
+                    sbBMJson.Append(",BMName:'" + EscapeJsValue(drBM["BMName"].ToString()));
                     sbBMJson.Append("',BMType:" + drBM["BMType"].ToString());
-                    sbBMJson.Append(",FieldName:'" + drBM["FieldName"].ToString());
-                    sbBMJson.Append("',FieldType:'" + drBM["FieldType"].ToString());
-                    sbBMJson.Append("',ViewName:'" + drBM["ViewName"].ToString());
+                    sbBMJson.Append(",FieldName:'" + EscapeJsValue(drBM["FieldName"].ToString()));
+                    sbBMJson.Append("',FieldType:'" + EscapeJsValue(drBM["FieldType"].ToString()));
+                    sbBMJson.Append("',ViewName:'" + EscapeJsValue(drBM["ViewName"].ToString()));
                     sbBMJson.Append("',FormatType:" + drBM["FormatType"].ToString());
-                    sbBMJson.Append(",Expression:'" + drBM["Expression"].ToString());
-                    sbBMJson.Append("',FieldMapXml:'" + drBM["FieldMapXml"].ToString());
-                    sbBMJson.Append("',EMBKDescription:'" + drBM["EMBKDescription"].ToString());
+                    sbBMJson.Append(",Expression:'" + EscapeJsValue(drBM["Expression"].ToString()));
+                    sbBMJson.Append("',FieldMapXml:'" + EscapeJsValue(drBM["FieldMapXml"].ToString()));
+                    sbBMJson.Append("',EMBKDescription:'" + EscapeJsValue(drBM["EMBKDescription"].ToString()));
                     sbBMJson.Append("'},");
                 }
                 sbBMJson.Remove(sbBMJson.Length - 1, 1);
@@ -102,6 +103,11 @@ namespace MinoLix.Biz.EMBookMarkTemplate
             }
             else
                 return "";
+        }
+
+        private static string EscapeJsValue(string value)
+        {
+            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         /// <summary>
@@ -249,7 +255,7 @@ namespace MinoLix.Biz.EMBookMarkTemplate
             string[] partnames = { "@MainGNID", "@AllowUseDetpCode", "@UserID", "@templateName" };
             object[] partvalues = { GNID, "%" + deptcode + "%", UserId, "%" + templateName + "%" };
             //根据该员工能使用的部门权限控制员工为创建人或下级人员创建的模板
-            string searchstr = "TemplateName like @TemplateName or MainGNID like @MainGNID and (AllowUseDetpCode like @AllowUseDetpCode or UserID=@UserID or OpenFlag=1) and (AbandonFlag=0 or AbandonFlag is Null)";
+            string searchstr = "MainGNID=@MainGNID and TemplateName like @TemplateName and (AllowUseDetpCode like @AllowUseDetpCode or UserID=@UserID or OpenFlag=1) and (AbandonFlag=0 or AbandonFlag is Null)";
             return _dal.GetTemplateList(searchstr, language, partnames, partvalues, out ds, out errMsg);
         }
         #endregion
@@ -438,7 +444,7 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                 {
                     sbHtml.Append("<div class=\"Widget\">");
                     string bMName = dv["BMName"].ToString();//书签名称
-                    string embkDesc = dv["EMBKDescription"].ToString();//tip提示
+                    string embkDesc = WebUtility.HtmlEncode(dv["EMBKDescription"].ToString());//tip提示
                     string subMark = bMName;
                     string strValue = "";
 
@@ -450,11 +456,11 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                     if (bMName.StartsWith("表单_"))
                     {
                         //动态表单选择
-                        sbHtml.Append("<div  class='widget-head' onclick='showChooseFilePanl(this)' style='cursor:pointer;text-align:left;' BMName='" + bMName + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + subMark + "</div></div>");
+                        sbHtml.Append("<div  class='widget-head' onclick='showChooseFilePanl(this)' style='cursor:pointer;text-align:left;' BMName='" + WebUtility.HtmlEncode(bMName) + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
                     }
                     else
                     {
-                        sbHtml.Append("<div class='widget-head' onclick='HeaderClick(this)' style='cursor:pointer;text-align:left;' BMName='" + bMName + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + subMark + "</div></div>");
+                        sbHtml.Append("<div class='widget-head' onclick='HeaderClick(this)' style='cursor:pointer;text-align:left;' BMName='" + WebUtility.HtmlEncode(bMName) + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
                     }
 
                     if (valType)
@@ -467,8 +473,8 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                     }
                     //添加内容
                     sbHtml.Append("<div class='widget-content' style='display:none' title='" + embkDesc + "'>");
-                    sbHtml.Append("<textarea onclick='txtFocus(this)' onblur='txtBlur(this)' title='" + embkDesc + "' bmName=\"" + bMName + "\" cols=\"30\" rows=\"4\">");
-                    sbHtml.Append(strValue);
+                    sbHtml.Append("<textarea onclick='txtFocus(this)' onblur='txtBlur(this)' title='" + embkDesc + "' bmName=\"" + WebUtility.HtmlEncode(bMName) + "\" cols=\"30\" rows=\"4\">");
+                    sbHtml.Append(WebUtility.HtmlEncode(strValue));
                     sbHtml.Append("</textarea></div>");
 
                     sbHtml.Append("</div>");
