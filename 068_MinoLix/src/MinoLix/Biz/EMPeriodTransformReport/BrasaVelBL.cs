@@ -387,6 +387,10 @@ namespace MinoLix.Biz.EMPeriodTransformReport
             {
                 ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml);
             }
+            else
+            {
+                throw new InvalidOperationException(errMsg);
+            }
 
             fr.AddTable(ds);
 
@@ -398,7 +402,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                 throw new ArgumentException("Invalid report template name.", "templateName");
             }
             MemoryStream outStream = new MemoryStream();
-            using (Stream stream = File.Open(reportPath, FileMode.Open))
+            using (Stream stream = File.Open(reportPath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 fr.Run(stream, outStream);
             }
