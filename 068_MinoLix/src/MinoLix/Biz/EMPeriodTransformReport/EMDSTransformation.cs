@@ -525,8 +525,8 @@ namespace MinoLix.Biz.EMPeriodTransformReport
 
         /// <summary>
         /// Only statuses 1, 5, 7, 8 and 4 add a single result column, and only when it is named and
-        /// not yet present; statuses 2, 3, 6 add nothing here. Every other status adds Count
-        /// numbered columns, and Add throws if a name already exists.
+        /// not yet present; statuses 3, 6 add nothing here. Every other status, including 2, adds
+        /// Count numbered columns, and Add throws if a name already exists.
         /// </summary>
         private void addColumns()
         {
@@ -543,8 +543,8 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                             Master.Tables[0].Columns.Add(r.ResultColName, GetTypeString(r.ResultColType));
                         }
                         break;
-                    case 2://富表转置，不是这里处理
-                        break;
+                    case 2://富表转置，按横排并拼添加列
+                        goto default;
                     case 4://横拼纯文本
                         if (string.IsNullOrEmpty(r.ResultColName) || Master.Tables[0].Columns.Contains(r.ResultColName))
                         {
