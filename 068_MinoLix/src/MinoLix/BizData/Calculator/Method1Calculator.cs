@@ -29,7 +29,7 @@ namespace MinoLix.BizData.Calculator
                 SetFieldValue(i, "金额", Convert.ToDecimal(GetDoubleFieldValue(i, "原价")*GetDoubleFieldValue(i, "数量")*GetDoubleFieldValue(i, "折扣")*(1 + GetDoubleFieldValue(i, "税率"))+GetDoubleFieldValue(i, "调整金额")));
                 if (GetDoubleFieldValue(i, "数量") > 0)
                 {
-                    SetFieldValue(i, "单价", Convert.ToDecimal(Convert.ToSingle(GetDoubleFieldValue(i, "金额")) / GetDoubleFieldValue(i, "数量")));
+                    SetFieldValue(i, "单价", Convert.ToDecimal(GetDoubleFieldValue(i, "金额") / GetDoubleFieldValue(i, "数量")));
                 }
             }
             
