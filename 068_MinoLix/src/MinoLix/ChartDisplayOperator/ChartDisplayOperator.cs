@@ -177,7 +177,7 @@ namespace MinoLix.ChartDisplayOperator
                                 }
                                 for (int z = 0; z < dt.Rows.Count; z++)
                                 {
-                                    dt.Rows[z][value] = double.Parse(dt.Rows[z][value].ToString()) / int.Parse(dt.Rows[z]["count"].ToString());
+                                    dt.Rows[z][value] = (dt.Rows[z][value] == System.DBNull.Value ? 0 : double.Parse(dt.Rows[z][value].ToString())) / int.Parse(dt.Rows[z]["count"].ToString());
                                 }
                                 dt.Columns.Remove("count");
                                 break;
@@ -242,12 +242,12 @@ namespace MinoLix.ChartDisplayOperator
                                     continue;
                                 case "5":
                                     dr[dcArgument] = ds.Tables[0].Rows[i][Argument];
-                                    dr[dcValue] = ds.Tables[0].Rows[i][value];
+                                    dr[dcValue] = ds.Tables[0].Columns.Contains(value) ? ds.Tables[0].Rows[i][value] : 0;
                                     dt.Rows.Add(dr);
                                     break;
                                 case "4":
                                     dr[dcArgument] = ds.Tables[0].Rows[i][Argument];
-                                    dr[dcValue] = ds.Tables[0].Rows[i][value];
+                                    dr[dcValue] = ds.Tables[0].Columns.Contains(value) ? ds.Tables[0].Rows[i][value] : 0;
                                     dt.Rows.Add(dr);
                                     break;
 
