@@ -38,9 +38,8 @@ namespace MinoLix.Common.Builder
         /// <returns></returns>
         public InfoSequenceBuilder(XElement xmlTemplate)
         {
-             // Every child node is cast with "as", so text or comment nodes become null elements.
-             _xeTemplates =  from xml in  xmlTemplate.Nodes()
-                             select xml as XElement;
+             _xeTemplates =  from xml in  xmlTemplate.Elements()
+                             select xml;
         }
 
         /// <summary>
@@ -70,8 +69,8 @@ namespace MinoLix.Common.Builder
             // here.
             XElement xeTemplate = XElement.Load(new MemoryStream(Encoding.UTF8.GetBytes(xmlTemplate.ToCharArray())));
 
-             _xeTemplates = from xml in xeTemplate.Nodes()
-                            select xml as XElement;
+             _xeTemplates = from xml in xeTemplate.Elements()
+                            select xml;
         }
 
         /// <summary>
