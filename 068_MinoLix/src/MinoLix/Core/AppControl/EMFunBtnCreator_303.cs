@@ -31,9 +31,9 @@ namespace MinoLix.Core.AppControl
                 && funBtn.ExecPopedom && funBtn.OpenType == "Browse" && EMCommonConst.UserCompanyCode == "RMJYJC"
                 && curDs.Tables[0].Rows[0]["完成标志"] != System.DBNull.Value && bool.Parse(curDs.Tables[0].Rows[0]["完成标志"].ToString()) == false)
             {//若登陆用户为当前人，并且功能权限存在，并且完成标志为未完成，并且当前为指定公司
-                // The draft number goes unescaped inside a single-quoted JavaScript call, so a
-                // quote character in it breaks the generated script.
-                funBtn.StrAppend.Append("<td>" + dataVBtn.EMCreateControls("填充编号到word", " 填充编号到word ", System.Guid.NewGuid().ToString(), "FillContractID4RJ('" + curDs.Tables[0].Rows[0]["合同草案编号"].ToString() + "')", "", "fjdocument.gif", funBtn.EMLanguageOp, "") + "</td>");
+                // The draft number is encoded for use inside a single-quoted JavaScript call, so a
+                // quote character in it cannot break the generated script.
+                funBtn.StrAppend.Append("<td>" + dataVBtn.EMCreateControls("填充编号到word", " 填充编号到word ", System.Guid.NewGuid().ToString(), "FillContractID4RJ('" + System.Web.HttpUtility.JavaScriptStringEncode(curDs.Tables[0].Rows[0]["合同草案编号"].ToString()) + "')", "", "fjdocument.gif", funBtn.EMLanguageOp, "") + "</td>");
             }
         }
     }
