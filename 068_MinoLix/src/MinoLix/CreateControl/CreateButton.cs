@@ -849,12 +849,12 @@ namespace MinoLix.CreateControl
                         {
                             if (checkedEditData)
                             {
-                                // This relies on AssistancePopedomData having been loaded with at
-                                // least one table. The freshly created DataSet is replaced
-                                // straight away.
+                                // When AssistancePopedomData was not loaded or has no rows, the
+                                // general permission buttons are used. The freshly created DataSet
+                                // is replaced straight away.
                                 DataSet DsUserPopedom = new DataSet();
                                 DsUserPopedom = AssistancePopedomData;
-                                if (DsUserPopedom.Tables[0].Rows.Count > 0)
+                                if (!DataSetUtil.IsEmptyRows(DsUserPopedom))
                                 {
 
                                     // When both 修改 and 补充 are true, two save buttons share the id
@@ -1136,7 +1136,7 @@ namespace MinoLix.CreateControl
                             {
                                 DataSet DsUserPopedom = new DataSet();
                                 DsUserPopedom = AssistancePopedomData;
-                                if (DsUserPopedom.Tables[0].Rows.Count > 0)
+                                if (!DataSetUtil.IsEmptyRows(DsUserPopedom))
                                 {
 
                                     if (bool.Parse(DsUserPopedom.Tables[0].Rows[0]["修改"].ToString()))
