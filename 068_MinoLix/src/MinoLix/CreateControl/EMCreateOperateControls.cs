@@ -259,7 +259,7 @@ namespace MinoLix.CreateControl
                 // empty string in that place.
                 dvia.CreateDetailFormControls(iFunCode, _postId, strLanguage, clientIEVer, this.DVDataXml.GetXml(), isBrowse, out out1, out out2);
             }
-            if (string.IsNullOrEmpty(out2))
+            if (!string.IsNullOrEmpty(out2))
             {
                 throw new Exception(out2);
             }
