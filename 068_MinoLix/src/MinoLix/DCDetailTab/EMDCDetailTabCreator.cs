@@ -214,8 +214,8 @@ namespace MinoLix.DCDetailTab
                         if (operate.Add || operate.Modify || operate.Delete || operate.Complement || operate.Browse)
                         {
                             builder.Append("{");
-                            // The title is written unescaped into a single-quoted JS string.
-                            builder.Append("title: '" + row[language].ToString() + "',");
+                            // The title is JS-escaped and written into a single-quoted JS string.
+                            builder.Append("title: '" + System.Web.HttpUtility.JavaScriptStringEncode(row[language].ToString()) + "',");
                             builder.Append("FunCode: '" + iRelationGnId + "',");
                             // RelationConfig marks a relation tab and SuzerainConfig marks a
                             // dependency tab, so the activate handler can tell which kind was
@@ -245,7 +245,7 @@ namespace MinoLix.DCDetailTab
                         if (operate.Add || operate.Modify || operate.Delete || operate.Complement || operate.Browse)
                         {
                             builder.Append("{");
-                            builder.Append("title: '" + row[language].ToString() + "',");
+                            builder.Append("title: '" + System.Web.HttpUtility.JavaScriptStringEncode(row[language].ToString()) + "',");
                             builder.Append("FunCode: '" + iDependencyGnId + "',");
                             builder.Append("RelationType: 'SuzerainConfig',");
                             builder.Append("listeners: {activate: ActivateRelationDetail},");
