@@ -104,6 +104,8 @@ namespace MinoLix.DataCache
             string typeName = ((TableAttribute)typeof(T).GetCustomAttributes(typeof(TableAttribute), false)[0]).Name;
 
             DataSet ds = GetRefreshData(typeName);
+            if (ds == null)
+                return;
             PersonalDataCacheFactory factory = new PersonalDataCacheFactory();
             PersonalDataOperApplication personalData = factory.Create(application, DataCacheContainerType.Application) as PersonalDataOperApplication;
             string errInfo;
@@ -113,7 +115,7 @@ namespace MinoLix.DataCache
 
         /// <summary>
         /// Replaces the entry keyed by the table name. If the server refresh fails, the data set is
-        /// null and the EntitySet is built from null.
+        /// null and the existing entry is kept.
         /// </summary>
         public override void Refresh<T>()
         {
@@ -122,7 +124,8 @@ namespace MinoLix.DataCache
 
             DataSet ds = GetRefreshData(typeName);
           
-            application[typeName] = new EntitySet<T>(ds);
+            if (ds != null)
+                application[typeName] = new EntitySet<T>(ds);
         }
 
         /// <summary>
