@@ -140,12 +140,12 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
             {
                 ParamList.Clear();
                 ParamList.Add("@PostID", pistrPostID);
-                strSql = SqlUtil.GetSelSql("USERID,USERNAME,RoleID,LoginName,ROLENAME,岗位编号 as PostID, 岗位名称 as PostName, 部门编号 as DepartmentID, 部门名称 as DepartmentName", "PopedomView", " 岗位编号 like '%' + @PostID + '%' and 部门编号 in (" + AddInParams(departMentID, "DepartmentID") + ")");
+                strSql = SqlUtil.GetSelSql("USERID,USERNAME,RoleID,LoginName,ROLENAME,岗位编号 as PostID, 岗位名称 as PostName, 部门编号 as DepartmentID, 部门名称 as DepartmentName", "PopedomView", " ','+岗位编号+',' like '%,' + @PostID + ',%' and 部门编号 in (" + AddInParams(departMentID, "DepartmentID") + ")");
                 ds = DataAccess.GetDBDataSet(strSql, ParamList);
             }
             else
             {
-                strSql = SqlUtil.GetSelSql("USERID,USERNAME,RoleID,LoginName,ROLENAME,岗位编号 as PostID, 岗位名称 as PostName, 部门编号 as DepartmentID, 部门名称 as DepartmentName", "PopedomView", " 岗位编号 like '%' + @PostID + '%' ");
+                strSql = SqlUtil.GetSelSql("USERID,USERNAME,RoleID,LoginName,ROLENAME,岗位编号 as PostID, 岗位名称 as PostName, 部门编号 as DepartmentID, 部门名称 as DepartmentName", "PopedomView", " ','+岗位编号+',' like '%,' + @PostID + ',%' ");
                 ParamList.Clear();
                 ParamList.Add("@PostID", pistrPostID);
                 ds = DataAccess.GetDBDataSet(strSql, ParamList);

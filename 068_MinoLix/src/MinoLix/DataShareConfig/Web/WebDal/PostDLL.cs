@@ -86,9 +86,9 @@ namespace MinoLix.DataShareConfig.Web.WebDal
             }
             else
             {
-              // This is a substring match, so a post id such as 1 also matches users whose 岗位编号
-              // holds 12 or 21.
-              strSql= SqlUtil.GetSelSql("UserID 用户编号,UserName 用户名称","PopedomView","岗位编号 like '%'+@PostId+'%' ");
+              // The match is bounded by commas, so a post id such as 1 matches only a whole item of
+              // 岗位编号 and not 12 or 21.
+              strSql= SqlUtil.GetSelSql("UserID 用户编号,UserName 用户名称","PopedomView","','+岗位编号+',' like '%,'+@PostId+',%' ");
                 
                 ParamList.Clear();
                 ParamList.Add("@PostId", postId);
