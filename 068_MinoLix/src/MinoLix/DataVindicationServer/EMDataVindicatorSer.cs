@@ -448,9 +448,15 @@ namespace MinoLix.DataVindicationServer
             // then arranged total. For example, "5000,3000" gives strHTMoney "5000" and
             // strHTAPMoney "3000".
             b = DVLoaderSer().GetContractAndArrangeMoney(strHTCode, out strMoney, out strErrMsg);
-            // The string must contain at least one comma. With fewer than two parts, indexing
-            // strArry[1] throws before anything is returned.
-            string[] strArry = strMoney.Split(',');
+            // The string must contain at least one comma. With fewer than two parts, or when the
+            // loader fails, both totals are returned empty and the result is false.
+            string[] strArry = (strMoney ?? "").Split(',');
+            if (!b || strArry.Length < 2)
+            {
+                strHTMoney = "";
+                strHTAPMoney = "";
+                return false;
+            }
             strHTMoney = strArry[0];
             strHTAPMoney = strArry[1];
             return b;
@@ -476,9 +482,17 @@ namespace MinoLix.DataVindicationServer
             // The loader returns four comma-separated values in this order: contract, arranged,
             // settled, total. For example, "5000,3000,1000,9000".
             b = DVLoaderSer().GetContractAboutMoney(strHTCode, strHTApCode, out strMoney, out strErrMsg);
-            // The split must yield at least four parts, or the indexing below throws
-            // IndexOutOfRangeException.
-            string[] strArry = strMoney.Split(',');
+            // The split must yield at least four parts; otherwise, or when the loader fails, all
+            // values are returned empty and the result is false.
+            string[] strArry = (strMoney ?? "").Split(',');
+            if (!b || strArry.Length < 4)
+            {
+                strHTMoney = "";
+                strHTApMoney = "";
+                strHTJsMoney = "";
+                strHTSumMoney = "";
+                return false;
+            }
             strHTMoney = strArry[0];
             strHTApMoney = strArry[1];
             strHTJsMoney = strArry[2];
