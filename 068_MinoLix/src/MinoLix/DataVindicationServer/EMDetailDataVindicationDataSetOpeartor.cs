@@ -62,7 +62,7 @@ namespace MinoLix.DataVindicationServer
                         if (sourceData.Tables[0].Columns.Contains(node.InnerText))
                         {
                             row[destFieldList[index].InnerText] = sourceData.Tables[0].Rows[0][node.InnerText];
-                            if (sourceData.Tables[0].Columns[node.InnerText].DataType.Name == "Byte[]")
+                            if (sourceData.Tables[0].Columns[node.InnerText].DataType.Name == "Byte[]" && !(sourceData.Tables[0].Rows[0][node.InnerText] is DBNull))
                             {
                                 isBinary = true;
                                 txtStream = new MemoryStream((byte[]) sourceData.Tables[0].Rows[0][node.InnerText]);
@@ -71,7 +71,7 @@ namespace MinoLix.DataVindicationServer
                         else
                         {
                             row[destFieldList[index].InnerText] = sourceTableDT.Tables[0].Rows[0][node.InnerText];
-                            if (sourceTableDT.Tables[0].Columns[node.InnerText].DataType.Name == "Byte[]")
+                            if (sourceTableDT.Tables[0].Columns[node.InnerText].DataType.Name == "Byte[]" && !(sourceTableDT.Tables[0].Rows[0][node.InnerText] is DBNull))
                             {
                                 isBinary = true;
                                 txtStream = new MemoryStream((byte[]) sourceTableDT.Tables[0].Rows[0][node.InnerText]);
