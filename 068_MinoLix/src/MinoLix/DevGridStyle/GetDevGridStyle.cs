@@ -63,8 +63,8 @@ namespace MinoLix.DevGridStyle
             ParamList.Clear();
             ParamList.Add("@funId", funId);
 
-            RowStyleDs = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridRow", "Gnid=@funId"), ParamList);
-            CellStyleDs = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridCell", "Gnid=@funId"), ParamList);
+            RowStyleDs.Merge(DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridRow", "Gnid=@funId"), ParamList));
+            CellStyleDs.Merge(DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridCell", "Gnid=@funId"), ParamList));
 
             using (System.Data.DataSet ds = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleFields", "Gnid=@funId"), ParamList))
             {
