@@ -269,7 +269,7 @@ namespace MinoLix.EMBatchBalancePlan
             ds.Tables[0].Columns[2].Caption = str3;
             ds.Tables[0].Columns[3].Caption = str4;
             ds.Tables[0].Columns[4].Caption = str5;
-            ds.Tables[0].Columns[5].Caption = str6;
+            ds.Tables[0].Columns[6].Caption = str6;
             EMGrid grid = new EMGrid();
             grid.ID = "BalanceGrid";
             grid.SourceData = ds;
