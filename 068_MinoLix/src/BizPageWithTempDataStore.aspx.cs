@@ -25,11 +25,8 @@ public class BizPageWithTempDataStore : EMSessionPage
     private string GetWebConfig(string ConfigKey)
     {
         string retvalue = "";
-        AppSettingsReader objAppSetting = new AppSettingsReader();
-        // AppSettingsReader.GetValue throws InvalidOperationException when the key is missing, so
-        // a missing key does not fall through to "". The value is read twice, once for the null
-        // test and once for the result.
-        string strConfigValue = (objAppSetting.GetValue(ConfigKey, typeof(string)) != null) ? (string)objAppSetting.GetValue(ConfigKey, typeof(string)) : "";
+        // A missing key gives "", so the callers fall through to their default store.
+        string strConfigValue = ConfigurationManager.AppSettings[ConfigKey] ?? "";
         retvalue = strConfigValue;
         return retvalue;
     }

@@ -90,13 +90,9 @@ public class ValidStoreOp
     private string GetWebConfig(string ConfigKey)
     {
         var result = "";
-         // AppSettingsReader.GetValue throws when the key is absent from appSettings, so a missing
-         // key raises an exception rather than reaching the default branch below.
-         AppSettingsReader settingsReader = new AppSettingsReader();
-         var obj = settingsReader.GetValue(ConfigKey, typeof(string));
-         // A null value is mapped to an empty string so the switch callers fall through to their
+         // A missing key is mapped to an empty string so the switch callers fall through to their
          // default branch instead of failing.
-         result =obj ==null? "":(string)obj;    
+         result = ConfigurationManager.AppSettings[ConfigKey] ?? "";
          return result;
     }
     /// <summary>

@@ -141,8 +141,7 @@ namespace MinoLix.EMDataStoreContainer
         {
             string sConfigValue = "";
 
-            AppSettingsReader myAppReader = new AppSettingsReader(); //创建读取Web.Config的对象
-            string sTemp = (myAppReader.GetValue(ConfigKey, typeof(string)) != null) ? (string)myAppReader.GetValue(ConfigKey, typeof(string)) : "";
+            string sTemp = ConfigurationManager.AppSettings[ConfigKey] ?? "";
             sConfigValue = sTemp;
             return sConfigValue;
         }
