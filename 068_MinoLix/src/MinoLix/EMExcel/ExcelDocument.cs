@@ -182,6 +182,7 @@ namespace MinoLix.EMExcel
                             {
                             }
                         }
+                        bool rowHasData = HasData(itemdr, gridDataPropertyName);
                         // Key-like columns get the sheet row index, so they stay unique within one
                         // import; they only serve as placeholders.
                         if (excelDataSet.Tables[0].Columns.Contains("编号"))
@@ -230,7 +231,7 @@ namespace MinoLix.EMExcel
                             }
                             // Rows with nothing but the generated grid key are dropped, which
                             // skips blank sheet lines.
-                            if (HasData(itemdr, gridDataPropertyName))
+                            if (rowHasData)
                             {
                                 excelDataSet.Tables[0].Rows.Add(itemdr);
                             }
@@ -254,9 +255,8 @@ namespace MinoLix.EMExcel
         }
         private static bool HasData(DataRow dr, string GridKeyFieldName)
         {
-            // Any non-null, non-empty value counts, including the index values written into 编号,
-            // 细节编号, ID and the master key column. So in practice only the grid key column is
-            // ignored.
+            // Any non-null, non-empty value counts except the grid key column. It is called before
+            // the index values are written into 编号, 细节编号, ID and the master key column.
             bool HasData = false;
             for (int i = 0; i < dr.Table.Columns.Count; i++)
             {
