@@ -84,6 +84,8 @@ namespace MinoLix.EMOperateDataSet
                 {
                     DataSet myds = new DataSet();
                     SqlConnection Conn = DataSetUpdate.GetSqlConnection();
+                    using (Conn)
+                    {
                     Conn.Open();
                     string updateSql = "select * from " + QuoteTableName(TableName); //更新sql语句
                     SqlDataAdapter myda = new SqlDataAdapter(updateSql, Conn);
@@ -132,6 +134,7 @@ namespace MinoLix.EMOperateDataSet
                     catch (Exception ex)
                     {
                         trans.Rollback();
+                    }
                     }
                 }
                 else
