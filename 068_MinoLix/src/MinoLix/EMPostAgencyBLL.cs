@@ -110,7 +110,7 @@ namespace MinoLix
         /// <param name="sm"></param>
         public int AddPostAgencyInfo(PostAgencyModel sm)
         {
-            int i = 0;
+            int i = -1;
             try
             {
                 if (string.IsNullOrEmpty(sm.代理发起人编号) || string.IsNullOrEmpty(sm.代理接受人编号) || string.IsNullOrEmpty(sm.代理岗位编号))
@@ -129,15 +129,16 @@ namespace MinoLix
 
                         foreach (DataRow dr in currentDs.Tables[0].Rows)
                         {
-                            // Codes are joined with no separator, so the check below is a
-                            // substring test on the joined text.
-                            agencyCode += dr["代理岗位编号"].ToString();
+                            // Each code is preceded by a comma, so the check below matches
+                            // whole codes only.
+                            agencyCode += "," + dr["代理岗位编号"].ToString();
                         }
                     }
 
-                    if (agencyCode.Contains(sm.代理岗位编号))
+                    if ((agencyCode + ",").Contains("," + sm.代理岗位编号 + ","))
                     {
-                        // A return of -1 means missing input or a post that is already delegated.
+                        // A return of -1 means missing input, a post that is already delegated,
+                        // a failed step or a logged exception.
                         // A return of 0 or more is the result of the receiver's station update.
                         return -1;
                     }
@@ -308,7 +309,7 @@ namespace MinoLix
                     i = ModifyStatituteUserStation(userID, stationCode, stationName);
                 }
 
-                else if (!codeStr.Contains(stationCode))
+                else if (!codeStr.Split(',').Contains(stationCode))
                 {
                     i = ModifyStatituteUserStation(userID, codeStr + "," + stationCode, nameStr + "," + stationName);
                 }
@@ -319,14 +320,14 @@ namespace MinoLix
             }
             else
             {
-                // Codes and names are filtered separately by value. For example, removing "B" from
-                // "A,B,C" gives "A,C".
+                // Codes are filtered by value and names are kept at the kept codes' positions. For
+                // example, removing "B" from "A,B,C" gives "A,C".
                 var s = codeStr.Split(',');
                 var name = nameStr.Split(',');
                 var code = string.Empty;
                 var nam = string.Empty;
                 code = StrHandle(s, stationCode);
-                nam = StrHandle(name, stationName);
+                nam = string.Join(",", Enumerable.Range(0, s.Length).Where(k => s[k] != stationCode && s[k] != "").Select(k => k < name.Length ? name[k] : ""));
 
                 i = ModifyStatituteUserStation(userID, code, nam);
             }
