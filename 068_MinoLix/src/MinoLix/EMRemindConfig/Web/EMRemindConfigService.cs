@@ -218,7 +218,7 @@ namespace MinoLix.EMRemindConfig.Web
         public int DeleteBusinessDetialData(string NodeID)
         {
             EMRemindConfigBLL _remindconfig = new EMRemindConfigBLL();
-            return _remindconfig.DeleteBusinessData(NodeID);
+            return _remindconfig.DeleteBusinessDetialData(NodeID);
         }
 
         public int SetBusinessDetialDataAfterSave(string dtNode, string xml)

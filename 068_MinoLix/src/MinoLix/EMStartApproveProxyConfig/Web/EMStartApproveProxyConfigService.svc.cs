@@ -108,7 +108,7 @@ namespace MinoLix.EMStartApproveProxyConfig.Web
         }
         public int DeleteBusinessDetialData(string NodeID)
         {
-            return new MinoLix.EMWFApproveProxyConfig.Web.WebBll.EMWFApproveProxyConfigBLL().DeleteBusinessData(NodeID);
+            return new MinoLix.EMWFApproveProxyConfig.Web.WebBll.EMWFApproveProxyConfigBLL().DeleteBusinessDetialData(NodeID);
         }
         public int SetBusinessDetialDataAfterSave(string dtNode, string xml)
         {
