@@ -127,7 +127,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
 
         /// <summary>
         /// Deletes from the table every row whose key matches a row in the Added state; returns
-        /// early when nothing was added.
+        /// early when nothing was added or the table has no primary key.
         /// </summary>
         public void ClearAddStateRow(DbDataAdapter da, DataTable dataTable)
         {
@@ -138,6 +138,10 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
             }
             StringBuilder condition = new StringBuilder();
             DataColumn[] primaryKeys = StrongTableSchema.PrimaryKey;
+            if (primaryKeys.Length == 0)
+            {
+                return;
+            }
             foreach (DataColumn primaryColumn in primaryKeys)
             {
                 string columnName = primaryColumn.ColumnName;
@@ -224,7 +228,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
                     DataColumn column = new DataColumn();
                     column.ColumnName = property.Name;
                     column.Caption = property.Name;
-                    column.DataType = property.PropertyType;
+                    column.DataType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                     table.Columns.Add(column);
                 }
                 for (int i = 0; i < obj.Count; i++)
