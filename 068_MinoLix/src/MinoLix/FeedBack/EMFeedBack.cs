@@ -164,11 +164,11 @@ namespace MinoLix.FeedBack
             {
                 if (currRow[0].ToString() == FocusRowID)
                 {
-                    strNew.Append("<root><责任人姓名>" + currRow[1].ToString() + "</责任人姓名>");
-                    strNew.Append("<反馈类别>" + currRow[2].ToString() + "</反馈类别>");
-                    strNew.Append("<反馈摘要>" + currRow[3].ToString() + "</反馈摘要>");
-                    strNew.Append("<反馈时间>" + currRow[4].ToString() + "</反馈时间>");
-                    strNew.Append("<反馈意见>" + currRow[5].ToString() + "</反馈意见></root>");
+                    strNew.Append("<root><责任人姓名>" + System.Security.SecurityElement.Escape(currRow[1].ToString()) + "</责任人姓名>");
+                    strNew.Append("<反馈类别>" + System.Security.SecurityElement.Escape(currRow[2].ToString()) + "</反馈类别>");
+                    strNew.Append("<反馈摘要>" + System.Security.SecurityElement.Escape(currRow[3].ToString()) + "</反馈摘要>");
+                    strNew.Append("<反馈时间>" + System.Security.SecurityElement.Escape(currRow[4].ToString()) + "</反馈时间>");
+                    strNew.Append("<反馈意见>" + System.Security.SecurityElement.Escape(currRow[5].ToString()) + "</反馈意见></root>");
                     s = strNew.ToString();
                     break;
                 }
