@@ -361,7 +361,7 @@ namespace MinoLix.FlowNav
 
                     pControl.Attributes.Add("title", Cinfo.ControlMessage);
 
-                    string eventString = "div_click('" + Cinfo.EMGNID.ToString() + "','" + Cinfo.ControlMessage + "') ";
+                    string eventString = "div_click('" + Cinfo.EMGNID.ToString() + "','" + HttpUtility.JavaScriptStringEncode(Cinfo.ControlMessage) + "') ";
 
                     pControl.Style.Add("cursor", "hand");
                     pControl.Style.Add("text-align", "center");
@@ -379,7 +379,7 @@ namespace MinoLix.FlowNav
 
                     Panel plcMsg = new Panel();
                     plcMsg.Style.Add("text-align", "center");
-                    plcMsg.Controls.Add(new LiteralControl(Cinfo.ControlMessage));
+                    plcMsg.Controls.Add(new LiteralControl(HttpUtility.HtmlEncode(Cinfo.ControlMessage)));
                     if (bd == true)
                     {
                         pControl.Attributes.Add("onclick", eventString);
