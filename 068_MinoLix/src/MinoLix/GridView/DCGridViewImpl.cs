@@ -360,10 +360,9 @@ namespace MinoLix.GridView
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.LoadXml(dr["FieldValMap"].ToString());
-                    // The selection "FieldMap" is relative to the document, so it matches only a
-                    // root element of that name. Unlike the row handler, there is no check that
-                    // the mapped column exists here.
-                    XmlNodeList nd = doc.SelectNodes("FieldMap");
+                    // The selection "//FieldMap" matches every element of that name at any depth.
+                    // Unlike the row handler, there is no check that the mapped column exists here.
+                    XmlNodeList nd = doc.SelectNodes("//FieldMap");
                     Hashtable hashtable = new Hashtable();
                     foreach (XmlNode xn in nd)
                     {
