@@ -3,8 +3,8 @@ using System.Web;
 namespace MinoLix.Javascript
 {
     /// <summary>
-    /// One shared instance for the whole process, so Initiator set by one request is the response
-    /// all callers write to until it is set again.
+    /// One shared instance for the whole process; Initiator is kept per request as well, so each
+    /// request writes to the response it set.
     /// </summary>
     public  sealed class WFJavaScriptAdapter
     {
@@ -12,7 +12,15 @@ namespace MinoLix.Javascript
         private HttpResponse initiator;
         public HttpResponse Initiator
         {
-            set { initiator = value; }
+            set
+            {
+                initiator = value;
+                if (HttpContext.Current != null) HttpContext.Current.Items[typeof(WFJavaScriptAdapter)] = value;
+            }
+        }
+        private HttpResponse Output
+        {
+            get { return (HttpContext.Current == null ? null : HttpContext.Current.Items[typeof(WFJavaScriptAdapter)] as HttpResponse) ?? initiator; }
         }
         private static readonly WFJavaScriptAdapter instance = new WFJavaScriptAdapter();
         public static WFJavaScriptAdapter Instance
@@ -25,9 +33,9 @@ namespace MinoLix.Javascript
 
         public void Alert(string content)
         {
-            // Content goes inside a single-quoted JavaScript string with no escaping, so a quote
-            // in it ends the string.
-            initiator.Write("<script type='text/javascript'>alert('" + content + "')</script>");
+            // Content goes inside a single-quoted JavaScript string and is encoded so it stays
+            // inside the string.
+            Output.Write("<script type='text/javascript'>alert('" + HttpUtility.JavaScriptStringEncode(content) + "')</script>");
         }
 
         /// <summary>
@@ -36,12 +44,12 @@ namespace MinoLix.Javascript
         /// </summary>
         public void Close()
         {
-            initiator.Write("<script type='text/javascript'>window.opener=null;window.close()</script>");
+            Output.Write("<script type='text/javascript'>window.opener=null;window.close()</script>");
         }
 
         public void Excute(string content)
         {
-            initiator.Write("<script type='text/javascript'>" + content + "</script>");
+            Output.Write("<script type='text/javascript'>" + content + "</script>");
         }
     }
 }
