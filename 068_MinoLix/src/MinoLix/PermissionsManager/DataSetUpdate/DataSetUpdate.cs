@@ -149,10 +149,11 @@ namespace MinoLix.PermissionsManager.DataSetUpdate
         public int UpdateDataTable(DataTable dt, string TableName, out string strerr)
         {
             int reTemp = -1;
+            SqlConnection cnSql = null;
             try
             {
                 DataSet ds = new DataSet();
-                SqlConnection cnSql = GetSqlConnection();
+                cnSql = GetSqlConnection();
                 cnSql.Open();
 
                 //准备查询
@@ -219,6 +220,10 @@ namespace MinoLix.PermissionsManager.DataSetUpdate
             {
                 strerr = ex.Message;
                 return -1;
+            }
+            finally
+            {
+                if (cnSql != null) cnSql.Dispose();
             }
             strerr = "";
             return reTemp;
