@@ -87,10 +87,10 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
                     // the user has no staff record.
                     id = depID.Tables[0].Rows[0]["部门编号"].ToString();
                 }
-                string sqlTemplate = SqlUtil.GetSelSql("*", "RoleList", "DepartmentID like '%@strDepartmentid%' or IsOpen=@IsOpen");
+                string sqlTemplate = SqlUtil.GetSelSql("*", "RoleList", "DepartmentID like @strDepartmentid or IsOpen=@IsOpen");
                 ParamList.Clear();
                 ParamList.Add("@IsOpen", true);
-                ParamList.Add("@strDepartmentid", id);
+                ParamList.Add("@strDepartmentid", "%" + id + "%");
                 tempDataSet = DataAccess.GetDBDataSet(sqlTemplate, ParamList);
             }
             else
@@ -601,8 +601,9 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
             {
                 if (dr != null)
                 {
-                    // Removal only clears RoleID and RoleName in popedom. The user's
-                    // PopedomOperate rows are not touched here.
+                    // Removal deletes the user's PopedomOperate rows and then clears RoleID and
+                    // RoleName in popedom.
+                    ret = DeleteRoleUser(dr);
                     ret = UpdatepopedomRole(dr, "", "");
                 }
             }
@@ -822,6 +823,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
                 DataSet RolePermissionsDs = DataAccess.GetDBDataSet(CommandType.Text, sqlstr, ParamList);
                 if (!RolePermissionsDs.IsNullOrEmpty())
                 {
+                    DeleteRoleUser(dr["userid"].ToString());
                     foreach (DataRow rDr in RolePermissionsDs.Tables[0].Rows)
                     {
                         // The role's rows are re-pointed at the user and appended to that empty
