@@ -128,9 +128,9 @@ namespace MinoLix.ProjectNodeGantt
                             action.ID = t["节点计划明细编号"].ToString();
                             if (t["工作阶段"].ToString().Contains("-"))
                             {
-                                // Unlike tasks, an action's level is the number after the last
-                                // dash, so "1-2-3" gives 3, and a non-numeric tail throws.
-                                action.Level = int.Parse(t["工作阶段"].ToString().Split('-').Last());
+                                // As for tasks, an action's level is the number of dashes in the
+                                // stage code, so "1-2-3" gives 2.
+                                action.Level = t["工作阶段"].ToString().Split('-').Count() - 1;
                             }
                             else
                             {
