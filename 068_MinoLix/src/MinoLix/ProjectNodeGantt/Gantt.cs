@@ -195,7 +195,7 @@ namespace MinoLix.ProjectNodeGantt
                     TimeSpan monthts = eTime - sTime;
                     // A "month" here is a fixed 30 days, rounded up. For example, 95 days gives 4
                     // cells.
-                    tableColumn = (int.Parse(Math.Ceiling((monthts.Days) / 30.0).ToString()));
+                    tableColumn = Math.Max(1, int.Parse(Math.Ceiling((monthts.Days) / 30.0).ToString()));
                     tableRow = tableColumn;
                     cellNums = tableColumn;
                     CellWidth = (rContentWidth) / cellNums;
@@ -366,10 +366,10 @@ namespace MinoLix.ProjectNodeGantt
 
                     case ViewStyle.Month:
                         // In Month mode the offset is measured from the first day of the month
-                        // that contains the grid's starting Sunday, at CellWidth/31 pixels per
+                        // that contains the grid's starting Sunday, at CellWidth/30 pixels per
                         // day.
                         TimeSpan daysagoDate = task.StartTime - CurrentProject.StartTime.AddDays(-int.Parse(CurrentProject.StartTime.DayOfWeek.ToString("d"))).AddDays(-CurrentProject.StartTime.AddDays(-int.Parse(CurrentProject.StartTime.DayOfWeek.ToString("d"))).Day + 1);
-                        taskbardata.left = daysagoDate.Days * CellWidth / 31;
+                        taskbardata.left = daysagoDate.Days * CellWidth / 30;
                         // In Month mode the width counts days without including the end day, at
                         // CellWidth/30 pixels per day.
                         taskbardata.width = (task.EndTime - task.StartTime).Days * CellWidth / 30;
