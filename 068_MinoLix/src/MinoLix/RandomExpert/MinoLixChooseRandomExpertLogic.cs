@@ -73,6 +73,8 @@ namespace MinoLix.RandomExpert
         private List<DataRow> ChooseRandomExpert(int randomExpertNum, DataRow[] pidrSelectFromInfo, DataSet randomConfigDS)
         {
             List<DataRow> resultDataRowList = pidrSelectFromInfo.ToList();
+            _deafaultExportDRList = new List<DataRow>();
+            _deafaultDELExportDRList = new List<DataRow>();
             
 
 
