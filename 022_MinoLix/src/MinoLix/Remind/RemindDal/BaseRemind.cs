@@ -358,7 +358,7 @@ namespace MinoLix.Remind.RemindDal
             // callers since then are not seen.
             foreach (string id in remindeeID)
             {
-                System.Data.DataRow[] drs = this.remindDataSet.Tables[0].Select("来源编号='" + FilterLiteral(this.sourceID) + "' AND 功能编号=" + this.funCode + " AND 被提醒人编号='" + FilterLiteral(id) + "' AND 责任人='" + FilterLiteral(this.principal) + "' AND 提醒类别='" + FilterLiteral(this.remindType) + "'");
+                System.Data.DataRow[] drs = this.remindDataSet.Tables[0].Select("来源编号='" + FilterLiteral(this.sourceID) + "' AND 功能编号=" + this.funCode + " AND 被提醒人编号='" + FilterLiteral(id) + "' AND 责任人='" + FilterLiteral(this.principal) + "' AND " + (this.remindType == null ? "提醒类别 IS NULL" : "提醒类别='" + FilterLiteral(this.remindType) + "'"));
                 foreach (System.Data.DataRow dr in drs)
                 {
                     dr.Delete();

@@ -336,7 +336,7 @@ namespace MinoLix.Remind.RemindDal
             sda.SelectCommand = dataAccessIntf.GetDbCommand(sSql, pList) as SqlCommand;
             foreach (string remindee in remindeeID)
             {
-                DataRow[] rows = remindDataSet.Tables[0].Select("来源编号='" + EscapeFilter(sourceID) + "' AND 功能编号=" + funCode + " AND 被提醒人编号='" + EscapeFilter(remindee) + "' AND 责任人='" + EscapeFilter(principal) + "' AND 提醒类别='" + EscapeFilter(remindType) + "'");
+                DataRow[] rows = remindDataSet.Tables[0].Select("来源编号='" + EscapeFilter(sourceID) + "' AND 功能编号=" + funCode + " AND 被提醒人编号='" + EscapeFilter(remindee) + "' AND 责任人='" + EscapeFilter(principal) + "' AND " + (remindType == null ? "提醒类别 IS NULL" : "提醒类别='" + EscapeFilter(remindType) + "'"));
 
                 foreach (DataRow row in rows)
                 {

@@ -426,7 +426,7 @@ namespace ContractMgrService.ROService.RemindServer
                  // Matching runs over remindDataSet as loaded by the constructor. Rows added or
                  // deleted by other callers since then are not seen. A remindee with no matching
                  // row adds nothing to delete.
-                 rows = remindDataSet.Tables[0].Select("来源编号='" + EscapeFilterValue(sourceID) + "' AND 功能编号=" + funCode + " AND 被提醒人编号='" + EscapeFilterValue(id) + "' AND 责任人='" + EscapeFilterValue(principal) + "' AND 提醒类别='" + EscapeFilterValue(remindType) + "'");
+                 rows = remindDataSet.Tables[0].Select("来源编号='" + EscapeFilterValue(sourceID) + "' AND 功能编号=" + funCode + " AND 被提醒人编号='" + EscapeFilterValue(id) + "' AND 责任人='" + EscapeFilterValue(principal) + "' AND " + (remindType == null ? "提醒类别 IS NULL" : "提醒类别='" + EscapeFilterValue(remindType) + "'"));
                  foreach (DataRow row in rows)
                  {
                      row.Delete();
