@@ -35,11 +35,8 @@ namespace MinoLix.Web.DAL.EMDataCommon
                     XmlDocument oXmlDoc = new XmlDocument();
                     oXmlDoc.LoadXml(dsEMSession.Tables[0].Rows[0]["EMSessionXML"].ToString());
 
-                    if (!string.IsNullOrEmpty(XmlOperator.GetInnerText(oXmlDoc, "SearchFieldItem")))
-                    {
-                        XmlOperator.ModifyNodeText(oXmlDoc, "SearchFieldItem", "count(*)");
-                        XmlOperator.ModifyNodeText(oXmlDoc, "XMLOrderConditionGroup", "");
-                    }
+                    XmlOperator.ModifyNodeText(oXmlDoc, "SearchFieldItem", "count(*)");
+                    XmlOperator.ModifyNodeText(oXmlDoc, "XMLOrderConditionGroup", "");
 
                     EMPopedomQueryBuilder createSql = new EMPopedomQueryBuilder();
                     string strsql = GetCreateSearchSql(oXmlDoc, createSql);
