@@ -59,9 +59,9 @@ namespace MinoLix.Tests.Server075
             DateTime serverTime = general.GetServerDateTime();
             Assert.InRange(serverTime, before, DateTime.Now.AddSeconds(1));
 
-            // the session manager catches the connection error: the read counts as done, the error comes back
+            // the session manager catches the connection error: the read fails and the error comes back
             string errorInfo, sessionXml;
-            Assert.True(general.ReadEMSessionXML("G001", out errorInfo, out sessionXml));
+            Assert.False(general.ReadEMSessionXML("G001", out errorInfo, out sessionXml));
             Assert.Equal("", sessionXml);
             Assert.Equal("系统运行出错，请联系系统管理员！", errorInfo);
         }

@@ -196,10 +196,9 @@ namespace MinoLix.frameworkCommon.DAL
             outSessionXML = "";
             try
             {
-                // The return value is ignored, so this reports true even when the inner call
-                // failed; the failure shows only in ErrorInfo.
-                ManagerEMSessionXml(EMGUID, "", "GetSessionXML", out ErrorInfo, out outSessionXML);
-                bRet = true;
+                // The inner call's result is returned as is; on failure the message is in
+                // ErrorInfo.
+                bRet = ManagerEMSessionXml(EMGUID, "", "GetSessionXML", out ErrorInfo, out outSessionXML);
             }
             catch (Exception ex)
             {

@@ -98,8 +98,7 @@ namespace ContractMgrService.ROService.GeneralService
             outSessionXML = "";
             try
             {
-                eMSessionMgr.ManagerEMSessionXml(EMGUID,"", "GetSessionXML", out ErrorInfo, out outSessionXML);
-                isSucceed = true;
+                isSucceed = eMSessionMgr.ManagerEMSessionXml(EMGUID,"", "GetSessionXML", out ErrorInfo, out outSessionXML);
             }
             catch (Exception ex)
             {
