@@ -47,8 +47,8 @@ public partial class WorkFlow_WorkFlow_ModifyMootNodePost : EMSOABasePage
             {
                 sb.Append("<tr onclick=\"showChkBoxSelRow(this)\"> <td style=\"border-color:Gray\"><input name=\"CRName\" type=\"checkbox\" /></td>");
             }
-            sb.Append("<td style=\"border-color:Gray\">" + dr["岗位名称"] + "</td>");
-            sb.Append("<td style=\"border-color:Gray\">" + dr["岗位编号"] + "</td></tr>\n");
+            sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["岗位名称"].ToString()) + "</td>");
+            sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["岗位编号"].ToString()) + "</td></tr>\n");
             
         }
 
