@@ -174,7 +174,7 @@ public class MultipleQuestion : BaseQuestion
 
         HtmlTableRow tr = new HtmlTableRow();
         HtmlTableCell td = new HtmlTableCell();
-        td.InnerHtml = QuestionSort + sortAccord + QuestionName + "&nbsp;&nbsp;&nbsp;" + ExecResult;
+        td.InnerHtml = QuestionSort + sortAccord + QuestionName + "&nbsp;&nbsp;&nbsp;" + System.Web.HttpUtility.HtmlEncode(ExecResult);
         tr.Controls.Add(td);
         tab.Controls.Add(tr);
 
