@@ -35,7 +35,7 @@ public partial class WebPage_DVindication_OfficeSignBtn : EMSessionPage
             {
                 DataRow btnRow = btnDs.Tables[0].Rows[i];
                 int maxNum = btnRow[_column].ToString().Length;
-                sbSignBtn.Append("<button id='cmd_" + System.Guid.NewGuid() + "' name='btnSign' value='" + btnRow[_column].ToString() + "' onclick=\"parent.cmd_SignWord('" + btnRow["SignField"].ToString() + "','" + btnRow["SaveNameField"].ToString() + "')\" />");
+                sbSignBtn.Append("<button id='cmd_" + System.Guid.NewGuid() + "' name='btnSign' value='" + btnRow[_column].ToString() + "' onclick=\"parent.cmd_SignWord('" + btnRow["SignField"].ToString() + "','" + btnRow["SaveNameField"].ToString() + "')\">" + btnRow[_column].ToString() + "</button>");
             }
             div_signBtnList.InnerHtml = sbSignBtn.ToString();
         }
