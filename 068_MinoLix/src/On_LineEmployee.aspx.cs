@@ -77,9 +77,8 @@ public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmploye
             {
                 if (!string.IsNullOrEmpty(_enti.AllowUseList))
                 {
-                    // This is a case-insensitive substring test, so an ID that appears inside a
-                    // longer listed ID also matches.
-                    if (_enti.AllowUseList.ToLower().Contains(EMSessionBaseInfo.CurrentUserID.ToLower()))
+                    // This is a case-insensitive test against each whole ID in the list.
+                    if (_enti.AllowUseList.ToLower().Split(new char[] { ',', ';', '|', ' ', '\t', '\r', '\n', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Any(id => id.Trim() == EMSessionBaseInfo.CurrentUserID.ToLower()))
                     {
                         unLineCmd.Visible = true;
                     }
