@@ -155,7 +155,7 @@ public partial class OperatWorkFlow : EMSOABasePage
                     if (!execOperation.IsCollateralApp)
                     {
                         HidAppType.Value = "会签";
-                        DplAppResult.Items[3].Text = adviseEndContract;
+                        DplAppResult.Items[DplAppResult.Items.Count - 1].Text = adviseEndContract;
                     }
                 }
 
