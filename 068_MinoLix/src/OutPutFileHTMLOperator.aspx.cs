@@ -116,7 +116,7 @@ public partial class EMSoft_OtherModule_OutPutFile_OutPutFileHTMLOperator : EMSe
                         Value = "&nbsp;";
                     else
                     {
-                        Value = outPutDataSet.Tables[0].Rows[outrow][inrow].ToString();
+                        Value = HttpUtility.HtmlEncode(outPutDataSet.Tables[0].Rows[outrow][inrow].ToString());
                     }
                     Response.Write("<td nowrap='nowrap'>");
                     Response.Write(Value + "&nbsp;&nbsp;</td>");

@@ -505,7 +505,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
                 }
                 else
                 {
-                    tableTemp = outPutDataSet.Tables[0].Rows[i][j].ToString();
+                    tableTemp = HttpUtility.HtmlEncode(outPutDataSet.Tables[0].Rows[i][j].ToString());
                 }
                 Response.Write("<td nowrap='nowrap'>");
                 Response.Write(tableTemp + "&nbsp;&nbsp;</td>");
