@@ -437,17 +437,16 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
             columnsContent.Remove(0, columnsContent.Length);
             for (int j = 0; j < outPutDataSet.Tables[0].Columns.Count; j++)
             {
-                // Empty values are skipped completely, not written as empty fields, so a row with
-                // blanks has fewer fields than the header. A row with only empty values leaves the
-                // builder empty before the Remove call below.
-                if (!(string.IsNullOrEmpty(outPutDataSet.Tables[0].Rows[i][j].ToString())))
-                {
-                    columnsContent.Append(outPutDataSet.Tables[0].Rows[i][j].ToString() + ",");
-                }
+                // Empty values are written as empty fields, so every row has as many fields as
+                // the header.
+                columnsContent.Append(outPutDataSet.Tables[0].Rows[i][j].ToString() + ",");
 
             }
             //去掉多余的“，”
-            columnsContent.Remove(columnsContent.Length - 1, 1);
+            if (columnsContent.Length > 0)
+            {
+                columnsContent.Remove(columnsContent.Length - 1, 1);
+            }
             Response.Write("\r\n" + columnsContent.ToString());
         }
         Response.Flush();
