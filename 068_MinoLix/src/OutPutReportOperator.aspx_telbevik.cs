@@ -86,6 +86,10 @@ public partial class WebPage_OutPutReport_Telbevik : EMSessionPage
             this.ASPxGridView1.DataSource = ds1.Tables[0];
             this.ASPxGridView1.DataBind();
         }
+        else
+        {
+            throw new Exception(strError);
+        }
     }
 
 
