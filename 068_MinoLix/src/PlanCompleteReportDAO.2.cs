@@ -72,7 +72,8 @@ public class PlanCompleteReportDAO : DAOBase
         //查询到款金额
         string sql = SqlUtil.GetSelSql("所属中心名称,金额", "合同收款单视图", "到款月=@ThisMonth");
         base.ParamList.Clear();
-        base.ParamList.Add("@ThisMonth", DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0'));
+        string month = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0');
+        base.ParamList.Add("@ThisMonth", !isLastYear ? month : DateTime.Now.Year - 1 + month.Substring(4, 2));
         return base.DaoService.GetDBDataSet(sql, ParamList);
     }
 
@@ -88,6 +89,7 @@ public class PlanCompleteReportDAO : DAOBase
         base.ParamList.Clear();
         //获取这个月的月初月末时间点
         DateTime MonthStart = DateTime.Now.Date.AddDays(-(DateTime.Now.Day.EMTo<int>() - 1));
+        if (isLastYear) MonthStart = MonthStart.AddYears(-1);
         DateTime MonthEnd = MonthStart.AddMonths(1);
         MonthEnd = MonthEnd.AddDays(-1);
         base.ParamList.Add("@MonthStart", MonthStart);
