@@ -409,19 +409,19 @@ public class PlanTaskCalculator
         #endregion
         #region 计算开始和结束时间
 
+        EMWorkDayBiz workDayBiz = new EMWorkDayBiz(bl.GetNoWorkDays(), bl.GetWorkTimeSpanDS());
         DateTime TSTime = new DateTime();//任务开始时间
         DateTime TETime = new DateTime();//任务完成时间
-        if (dependStr == "开始开始" || dependStr == "无关")
+        if (dependStr == "开始开始" || dependStr == "无关" || string.IsNullOrEmpty(preStr))
         {
-            TSTime = STimeCurrent.AddHours(dblLagTime);
+            TSTime = workDayBiz.GetWorkDate(STimeCurrent, dblLagTime, TimeSpanType.HourSpan);
         }
         else if (dependStr == "结束开始")
         {
-            TSTime = ETimeCurrent.AddHours(dblLagTime);
+            TSTime = workDayBiz.GetWorkDate(ETimeCurrent, dblLagTime, TimeSpanType.HourSpan);
         }
         ret.Add(tStartTime, TSTime.ToString());
 
-        EMWorkDayBiz workDayBiz = new EMWorkDayBiz(bl.GetNoWorkDays(), bl.GetWorkTimeSpanDS());
         TETime = workDayBiz.GetWorkDate(TSTime, dblEffort, TimeSpanType.HourSpan);
         if (TETime > ETimeDepend)
         {
