@@ -379,6 +379,11 @@ namespace PririRo.EM.CitedData
                             }
                             this.isConfig = true;
                         }
+                        else
+                        {
+                            FieldList = "*";
+                            ConfigFildList = "*";
+                        }
                     }
                 }
                 catch
@@ -586,9 +591,9 @@ namespace PririRo.EM.CitedData
             esc.FindCondition = GetFindCondition();
 
             // The key field is appended so that returned rows can be identified. "*" already
-            // includes it. Contains is a substring check, so a key whose name is part of another
-            // listed field is not added.
-            if (!FieldList.Contains(KeyFieldName) && FieldList != "*")
+            // includes it. The list is split on commas, so only an exact field name match
+            // counts as already listed.
+            if (!(FieldList.Split(',').ToList()).Contains(KeyFieldName) && FieldList != "*")
             {
                 esc.SearchFieldList = FieldList + "," + KeyFieldName;
             }
