@@ -112,7 +112,7 @@ public class ProjectNodePlanBL
     /// <summary>
     /// Assumes working hours of 8:30 to 17:30 with one hour off, on weekdays only. Each full
     /// weekday strictly between the two dates adds 8 hours, and the partial first and last days are
-    /// each reduced by 1 hour.
+    /// each reduced by 1 hour; a span within one day counts as it is.
     /// </summary>
     public TimeSpan TimeToEffort(DateTime sTime, DateTime eTime)
     {
@@ -139,17 +139,23 @@ public class ProjectNodePlanBL
 
         totalSECost = 8 * workingdays;
 
-        // The start day's part is 17:30 minus the start time, less 1 hour. A start after 16:30
-        // makes this negative.
+        // The start day's part is 17:30 minus the start time, less 1 hour, and never below zero.
         DateTime today17 = new DateTime(sTime.Year, sTime.Month, sTime.Day, 17, 30, 0);//去除今天17：30-24:00之间的时间
-        if (today17.DayOfWeek != DayOfWeek.Saturday && today17.DayOfWeek != DayOfWeek.Sunday)
-            totalSECost += (today17 - sTime).TotalHours-1;
-
-        // When both times fall on the same weekday, both partial terms are added and no full days
-        // are counted. For 09:00 to 11:00 the result is 7.5 + 1.5 = 9 hours.
         DateTime today8 = new DateTime(eTime.Year, eTime.Month, eTime.Day, 8, 30, 0);//去除今天0:00-8:30之间的时间
-        if (today8.DayOfWeek != DayOfWeek.Saturday && today8.DayOfWeek != DayOfWeek.Sunday)
-            totalSECost += (eTime - today8).TotalHours-1;
+        if (tSatrt == tEnd)
+        {
+            // When both times fall on the same weekday, the span between them is counted once.
+            if (today17.DayOfWeek != DayOfWeek.Saturday && today17.DayOfWeek != DayOfWeek.Sunday)
+                totalSECost += Math.Max(0, (eTime - sTime).TotalHours);
+        }
+        else
+        {
+            if (today17.DayOfWeek != DayOfWeek.Saturday && today17.DayOfWeek != DayOfWeek.Sunday)
+                totalSECost += Math.Max(0, (today17 - sTime).TotalHours - 1);
+
+            if (today8.DayOfWeek != DayOfWeek.Saturday && today8.DayOfWeek != DayOfWeek.Sunday)
+                totalSECost += (eTime - today8).TotalHours-1;
+        }
 
         timeSpan = TimeSpan.FromHours(totalSECost);
         return timeSpan;
