@@ -195,6 +195,7 @@ public class ProjectNodePlanDAO : DAOBase
         DbConnection conn = this.DaoService.GetDbConn();
         conn.Open();
 
+        using (conn)
         using (DbTransaction trans = conn.BeginTransaction())
         {
             List<string> mastList = new List<string>();
