@@ -46,7 +46,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
          switch (execMode)
          {
              case "SelectNewMessage":
-                 string userCode = XmlOperator.GetInnerText(doc, "UserCode");
+                 string userCode = currentUserCode;
                  MessagesBLL messagesBLL = new MessagesBLL();
                  DataSet ds = messagesBLL.GetNewMessages(userCode);
                          StringBuilder builder = new StringBuilder();
@@ -63,27 +63,27 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                                  {
                                      builder.Append("<div id=\"div_message" + i + "\" class=\"MS\" style=\"width:188px;height:110px;padding:0;margin:0;display:none;font-size:11pt;color:black;\"><a href=\"#\"");
                                  }
-                                 builder.Append(" code=\"" + ds.Tables[0].Rows[i]["编号"].ToString() + "\"");
-                                 builder.Append(" funcode=\"" + ds.Tables[0].Rows[i]["功能编号"].ToString() + "\" ");
+                                 builder.Append(" code=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["编号"].ToString()) + "\"");
+                                 builder.Append(" funcode=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["功能编号"].ToString()) + "\" ");
 
-                                 builder.Append("sourceID=\"" + ds.Tables[0].Rows[i]["来源编号"].ToString() + "\" ");
-                                 builder.Append("remindcontent=\"" + row["提醒内容"].ToString() + "\" ");
-                                 builder.Append("remindtype=\"" + ds.Tables[0].Rows[i]["提醒类别"].ToString() + "\" ");
+                                 builder.Append("sourceID=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["来源编号"].ToString()) + "\" ");
+                                 builder.Append("remindcontent=\"" + HttpUtility.HtmlEncode(row["提醒内容"].ToString()) + "\" ");
+                                 builder.Append("remindtype=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["提醒类别"].ToString()) + "\" ");
                                  
 
-                                 builder.Append("funName=\"" + ds.Tables[0].Rows[i]["功能名称"].ToString() + "\" style=\" text-decoration:none;\" onclick=\"MessageClick(this)\">来自");
-                                 builder.Append(ds.Tables[0].Rows[i]["提供人姓名"].ToString());
-                                 builder.Append( "<br/>&nbsp;" + ds.Tables[0].Rows[i]["功能名称"].ToString() + "-" + ds.Tables[0].Rows[i]["提醒类别"].ToString() + "：<br/><font style=\"font-weight:bold;\"");
+                                 builder.Append("funName=\"" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["功能名称"].ToString()) + "\" style=\" text-decoration:none;\" onclick=\"MessageClick(this)\">来自");
+                                 builder.Append(HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["提供人姓名"].ToString()));
+                                 builder.Append( "<br/>&nbsp;" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["功能名称"].ToString()) + "-" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["提醒类别"].ToString()) + "：<br/><font style=\"font-weight:bold;\"");
                                  string content = ds.Tables[0].Rows[i]["提醒主题"].ToString();
                                  if (content != "")
                                  {
                                      if (content.Length < 30)
                                      {
-                                         builder.Append( ">" + content + "</font></a></div>");
+                                         builder.Append( ">" + HttpUtility.HtmlEncode(content) + "</font></a></div>");
                                      }
                                      else
                                      {
-                                         builder.Append(" title=\"" + content + "\">" + content.Substring(0, 30) + "...</font></a></div>");
+                                         builder.Append(" title=\"" + HttpUtility.HtmlEncode(content) + "\">" + HttpUtility.HtmlEncode(content.Substring(0, 30)) + "...</font></a></div>");
                                      }
                                  }
                                  else
@@ -91,11 +91,11 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                                      string noidea = ds.Tables[0].Rows[i]["提醒内容"].ToString();
                                      if (noidea.Length < 20)
                                      {
-                                         builder.Append( ">" + noidea + "</font></a></div>");
+                                         builder.Append( ">" + HttpUtility.HtmlEncode(noidea) + "</font></a></div>");
                                      }
                                      else
                                      {
-                                         builder.Append(" title=\"" + noidea + "\">" + noidea.Substring(0, 20) + "...</font></a></div>");
+                                         builder.Append(" title=\"" + HttpUtility.HtmlEncode(noidea) + "\">" + HttpUtility.HtmlEncode(noidea.Substring(0, 20)) + "...</font></a></div>");
                                      }
                                  }
                                  i++;
@@ -164,7 +164,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                          strIp = "127.0.0.1";
                      }
                      string appID = XmlOperator.GetInnerText(doc, "AppID");
-                     string LoginuserCode = XmlOperator.GetInnerText(doc, "UserCode");
+                     string LoginuserCode = currentUserCode;
                      emGeneralSer.UnRegisterCurrentUserToServer(LoginuserCode, strIp);
                      emGeneralSer.WriteLoginOffSysToDatabase(appID, LoginuserCode);//退出系统
                      EMCacheManage emCacheManage = new EMCacheManage();
@@ -294,7 +294,14 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                          if (!DataSetUtil.IsEmptyRows(relationConfigDs))
                          {
                              DataRow dtrowRelationConfig = relationConfigDs.Tables[0].Rows[0];//关联设置的行
-                             SessionXmlUtil.AddConditionToXml(sourceDoc, dtrowRelationConfig["RelationFieldName"].ToString(), "Equal", viewData.Tables[0].Columns[dtrowRelationConfig["MainRelationFieldName"].ToString()].DataType.Name, viewData.Tables[0].Rows[0][dtrowRelationConfig["MainRelationFieldName"].ToString()].ToString(), "and", "", "isvalue", "");
+                             if (viewData.Tables[0].Rows.Count > 0)
+                             {
+                                 SessionXmlUtil.AddConditionToXml(sourceDoc, dtrowRelationConfig["RelationFieldName"].ToString(), "Equal", viewData.Tables[0].Columns[dtrowRelationConfig["MainRelationFieldName"].ToString()].DataType.Name, viewData.Tables[0].Rows[0][dtrowRelationConfig["MainRelationFieldName"].ToString()].ToString(), "and", "", "isvalue", "");
+                             }
+                             else
+                             {
+                                 SessionXmlUtil.AddConditionToXml(sourceDoc, "1", "Equal", "int", "2", "and", "", "isvalue", "");
+                             }
                          }
                          else
                          {
@@ -387,6 +394,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                          DataRow relationRow = relationConfigDs.Tables[0].Rows[0];
                          string myRelationFieldName = relationRow["DependencyRelationFieldName"].ToString();
                          string suzerainRelationFieldName = relationRow["SuzerainRelationFieldName"].ToString();
+                         if (vieDataSet.Tables[0].Rows.Count > 0)
                          conditionXml1 =
                              @"<NewDataSet><Table><ConditionName>" + myRelationFieldName + @"</ConditionName><ConditionValue>" +
                              vieDataSet.Tables[0].Rows[0][suzerainRelationFieldName].ToString() + @"</ConditionValue></Table></NewDataSet>";
@@ -403,6 +411,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                      if (!DataSetUtil.IsEmptyRows(relationConfigDs))
                      {
                          DataRow dtrowRelationConfig = relationConfigDs.Tables[0].Rows[0];//关联设置的行        
+                         if (vieDataSet.Tables[0].Rows.Count > 0)
                          conditionXml1 = @"<NewDataSet><Table><ConditionName>" + dtrowRelationConfig["RelationFieldName"].ToString() + @"</ConditionName><ConditionValue>" +
                                  vieDataSet.Tables[0].Rows[0][dtrowRelationConfig["MainRelationFieldName"].ToString()].ToString() + @"</ConditionValue></Table></NewDataSet>";
                      }
@@ -421,7 +430,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                      {
                          string mainFieldName = assItem.MainAsscoiateFieldName;
                          string mainFieldValue = vieDataSet.Tables[0].Rows[0][mainFieldName].ToString();
-                         conditionXml1 = "<NewDataSet><Table><ConditionName>" + mainFieldName + "</ConditionName><ConditionValue>" + mainFieldValue + "</ConditionValue></Table></NewDataSet>";
+                         conditionXml1 = "<NewDataSet><Table><ConditionName>" + assItem.AsscoiateFieldName + "</ConditionName><ConditionValue>" + mainFieldValue + "</ConditionValue></Table></NewDataSet>";
 
                      }
                  }
