@@ -541,7 +541,7 @@ namespace RalroRiaV11
                 MinoLix.FormatDraft.IContractVarService iContractItemService = accessROServer.GetVarServer();
                 ret = iContractItemService.AddTemplateItemVar(name, ItemId, TId, type, length, "", property, "", "", explain, SelectOptions,ImportTabName, ImportTabField, out errMsg, out iVarID);
                 MinoLix.FormatDraft.IContractItemService iContractItemService2 = accessROServer.GetItemServer();
-                ret = iContractItemService2.AddTemplateItemPart(ItemId, TId, Part, name, iVarID, itemType, newPara, out errMsg);
+                ret = ret && iContractItemService2.AddTemplateItemPart(ItemId, TId, Part, name, iVarID, itemType, newPara, out errMsg);
             }
 
             return  ret;       
@@ -584,12 +584,12 @@ namespace RalroRiaV11
                     strBuilder.Append(string.Format("<span class=\"{1}\" id=\"span_{0}\" partID=\"{0}\"  partIndex=\"" + Index + "\" name=\"itemName\" onclick=\"SetEmGridCss(this)\" >",row["ID"].ToString(),"itemPart"));
                     if(row["条款段类型"].ToString()=="文本")
                     {
-                        strBuilder.Append(row["条款段内容"].ToString());
+                        strBuilder.Append(System.Web.HttpUtility.HtmlEncode(row["条款段内容"].ToString()));
                     }
                     if (row["条款段类型"].ToString() == "变量")
                     {
                         strBuilder.Append("<#");
-                        strBuilder.Append(row["条款段内容"].ToString());
+                        strBuilder.Append(System.Web.HttpUtility.HtmlEncode(row["条款段内容"].ToString()));
                         strBuilder.Append(">");
                     }
                     strBuilder.Append("</span>");
@@ -677,7 +677,7 @@ namespace RalroRiaV11
                 returnValue = iContractItemService.UpdateTemplateItemPart(TId, Id,ItemId, Part, PartContent, 0, itemType, newPara, out errMsg);
                 if (varId > 0 )
                 {//如果之前该段为变量，现在为转换为文本类型，需要删除之前的变量表
-                    returnValue = iContractItemService.DelateItemVar(TId,varId, out errMsg);
+                    returnValue = returnValue && iContractItemService.DelateItemVar(TId,varId, out errMsg);
                 }
                 return returnValue;
             }
@@ -691,7 +691,7 @@ namespace RalroRiaV11
                     string errMsg = "";
                     returnValue = iContractItemService.UpdateTemplateItemPart(TId, Id,ItemId, Part, PartContent, varId, itemType, newPara, out errMsg);
                     MinoLix.FormatDraft.IContractVarService iContractItemService2 = accessROServer.GetVarServer();
-                    returnValue = iContractItemService2.UpdateTemplateItemVar(varId, PartContent, Id, TId, type, length,"", property, "", "", explain,SelectOptions, ImportTabName, ImportTabField, out errMsg);
+                    returnValue = returnValue && iContractItemService2.UpdateTemplateItemVar(varId, PartContent, Id, TId, type, length,"", property, "", "", explain,SelectOptions, ImportTabName, ImportTabField, out errMsg);
                 }
                 //如果之前该段落为文本，变量之间不存在
                 if (varId <= 0)
@@ -700,7 +700,7 @@ namespace RalroRiaV11
                     MinoLix.FormatDraft.IContractVarService iContractItemService3 = accessROServer.GetVarServer();
                     int NewVarId;
                     returnValue = iContractItemService3.AddTemplateItemVar(PartContent, Id, TId, type, length,"", property, "", "", explain, SelectOptions, ImportTabName, ImportTabField, out errMsg, out NewVarId);
-                    returnValue = iContractItemService.UpdateTemplateItemPart(TId, Id, ItemId, Part, PartContent, NewVarId, itemType, newPara, out errMsg);
+                    returnValue = returnValue && iContractItemService.UpdateTemplateItemPart(TId, Id, ItemId, Part, PartContent, NewVarId, itemType, newPara, out errMsg);
                     accessROServer.GetVarServer();
                 }
             }
@@ -800,9 +800,9 @@ namespace RalroRiaV11
                 strBuilder.Append("[{");
                 for (int i = 0; i < dtvalue.Rows.Count; i++)
                 {
-                    strBuilder.Append("\"" + dtvalue.Rows[i]["id"].ToString());
+                    strBuilder.Append("\"" + System.Web.HttpUtility.JavaScriptStringEncode(dtvalue.Rows[i]["id"].ToString()));
                     strBuilder.Append("\":\"");
-                    strBuilder.Append(dtvalue.Rows[i]["name"].ToString());
+                    strBuilder.Append(System.Web.HttpUtility.JavaScriptStringEncode(dtvalue.Rows[i]["name"].ToString()));
                     if (i == dtvalue.Rows.Count - 1)
                     {
                         strBuilder.Append("\"");
