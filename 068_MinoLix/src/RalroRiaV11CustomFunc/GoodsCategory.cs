@@ -142,7 +142,7 @@ using System.IO;
         
 
         /// <summary>
-        /// Keyed by DestFieldName with SourceFieldName as the value. GetDBFiledName looks up Excel
+        /// Keyed by SourceFieldName with DestFieldName as the value. GetDBFiledName looks up Excel
         /// column names among these keys.
         /// </summary>
         private Dictionary<string, string> columnsMapDic;//保存映射关系
@@ -243,8 +243,8 @@ using System.IO;
                         string sourcefield = MinoLix.Util.Xml.XmlOperator.GetInnerText(child_doc, "SourceFieldName");
                         string destfield = MinoLix.Util.Xml.XmlOperator.GetInnerText(child_doc, "DestFieldName");
 
-                        // A repeated DestFieldName makes Add throw, which aborts the constructor.
-                        columnsMapDic.Add(destfield, sourcefield);
+                        // A repeated SourceFieldName makes Add throw, which aborts the constructor.
+                        columnsMapDic.Add(sourcefield, destfield);
                     }
                 }
             }
