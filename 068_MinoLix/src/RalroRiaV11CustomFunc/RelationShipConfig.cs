@@ -197,6 +197,10 @@ namespace RalroRiaV11CustomFunc
 						// A module whose ExecuteMode is 管理中心 lists every function for the operator
 						// mode. Other modules are limited to the detail functions configured for
 						// the main module.
+						if (entity_SysModulel == null)
+						{
+							return "";
+						}
 						if (entity_SysModulel.ExecuteMode == "管理中心")
 						{
 							RelationFuncNameSet = GetRealtionshipFunName(operatorMode.ToString());
