@@ -46,6 +46,7 @@ public class RelationBizDetailDAL : DAOBase
             NLog.LogManager.GetCurrentClassLogger().Debug(ex);
             comBuilder.Dispose();
             da.Dispose();
+            throw;
 
         }
     }
