@@ -278,7 +278,7 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                                 {
                                     comboBoxColumn1.PropertiesComboBox.Items.Add(item, item);
                                 }
-                                i++;
+                                n++;
                             }
                             comboBoxColumn1.Caption = chineseName;
                             comboBoxColumn1.FieldName = col.ColumnName;
@@ -386,7 +386,7 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                 index++;
                i++;
             }
-             ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), jsStrFristLoad.ToString(), false);
+             ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), jsStrFristLoad.ToString(), true);
         } 
             ASPxGridView1.DataSource = ds.Tables[0];
             ASPxGridView1.KeyFieldName = moduleRelationBiz.RelationDetailTableKeyFieldName;
