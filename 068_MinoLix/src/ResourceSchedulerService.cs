@@ -87,7 +87,12 @@ public class ResourceSchedulerService : IResourceSchedulerService
                 string strCheckStartDate = XmlOperator.GetInnerText(xmlDoc, "资源使用开始时间");
                 string strCheckEndDate = XmlOperator.GetInnerText(xmlDoc, "资源使用结束时间");
 
-                DataSet dsToCheckResource = bll.GetResourceDataByDate(strCheckViewName, strResourceFieldName, seachDs.Tables[0].Select(strResourceFieldName + "='" + strResourceValue.Replace("'", "''") + "'")[0][strResourceFieldName].ToString(), strCheckStartDate, startDate, strCheckEndDate, endDate);
+                DataRow[] resourceRows = seachDs.Tables[0].Select(strResourceFieldName + "='" + strResourceValue.Replace("'", "''") + "'");
+                if (resourceRows.Length == 0)
+                {
+                    continue;
+                }
+                DataSet dsToCheckResource = bll.GetResourceDataByDate(strCheckViewName, strResourceFieldName, resourceRows[0][strResourceFieldName].ToString(), strCheckStartDate, startDate, strCheckEndDate, endDate);
                 foreach (DataRow drCheckResource in dsToCheckResource.Tables[0].Rows)
                 {
                     Appointment newApt = new Appointment();
