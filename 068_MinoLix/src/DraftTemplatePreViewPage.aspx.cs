@@ -183,7 +183,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
             System.Data.DataRow[] itemDetailRows = ItemDS.Tables[0].Select("条款编号=" + ItemID.ToString());
             if (itemDetailRows.Length > 0)
             {
-                string ItemType = itemDetailRows[0]["条款职责"].ToString();
+                string ItemType = itemDetailRows[0]["条款类型"].ToString();
                 if (ItemType == ItemTypeFreeTable || ItemType == ItemTypeWareTable || ItemType == ItemTypeLayOutTable)
                 {
                     ConnectTable = true;
@@ -194,7 +194,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
             string strLeft = (this.CurrentFontSize * SpecialIndent).ToString();
             string strPLeft = (this.CurrentFontSize * LeftIndent).ToString();
             string strPRight = (this.CurrentFontSize * RightIndent).ToString();
-            string sytleStr = this.CreatCssClassInnerText(strClassName, CurrentFontName, CurrentFontColor, strPLeft, strPRight, CurrentFontUnderLine, CurrentFontBold, textAlign, CurrentFontSize, SpecialIndent, strLeft, ConnectTable);
+            string sytleStr = this.CreatCssClassInnerText(strClassName, CurrentFontName, CurrentFontColor, strPLeft, strPRight, CurrentFontUnderLine, CurrentFontBold, textAlign, CurrentFontSize, SpecialStyle, strLeft, ConnectTable);
             CommonCSSClass.Append(sytleStr);
         }
         System.Web.UI.HtmlControls.HtmlGenericControl styleControl = new System.Web.UI.HtmlControls.HtmlGenericControl();
@@ -1098,7 +1098,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
         #region 创建完整的表格
         FreeListTableString.Append(ListTableHead.ToString() + ListTableBody.ToString());
         FreeListTableString.Append("</table>");
-        ItemDiv.InnerHtml = FreeListTableString.ToString();
+        ItemDiv.Controls.Add(new System.Web.UI.LiteralControl(FreeListTableString.ToString()));
         #endregion
     }
     /// <summary>
