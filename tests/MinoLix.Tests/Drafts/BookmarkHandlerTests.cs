@@ -22,5 +22,14 @@ namespace MinoLix.Tests.Drafts
             Assert.StartsWith("ERROR", text);
             Assert.Contains("Exception", text);
         }
+
+        [Fact]
+        public void SavingTheFilledTemplateToAFieldAnswersErrorWhenTheTemplateCannotBeFilled()
+        {
+            // BookmarkHandler -> EmBookMarkBiz.GetFilledFile: the template's bookmarks cannot be read without SQL Server,
+            // and the handler answers "ERROR" followed by the exception text, so the page can tell the save failed
+            string text = site.Open("BookmarkHandler.ashx?ExecMode=SaveToField&TemplateID=t1&SourceID=s1&GNID=7&UserID=u1&ImgFieldName=f1");
+            Assert.StartsWith("ERROR", text);
+        }
     }
 }
