@@ -104,6 +104,21 @@ namespace MinoLix.Tests.Workflow
         }
 
         [Fact]
+        public void ExpertMindPageAlertsTheServersErrorAndHidesItsDialogWhenTheMindsCannotBeRead()
+        {
+            // the page takes the captions of its user's language (stored by the config loader), then asks the application
+            // server (on the port Web.config names) for the experts' minds; the read fails without the database, and the
+            // page shows the server's message and hides its dialog
+            site.Open("WorkFlow/WorkFlowConfig/LoadPage.aspx?userID=" + Uri.EscapeDataString(Base64("u7"))
+                + "&lanType=" + Uri.EscapeDataString(Base64("Chinese")));
+            string xmlParam = Uri.EscapeDataString(Base64("<root><UserId>" + Base64("u7") + "</UserId><GNID>" + Base64("101")
+                + "</GNID><PKInfo>" + Base64("k1") + "</PKInfo></root>"));
+            using (RunningServer.OnPort(8090))
+                Assert.Contains("<script>alert(\"系统运行出错，请联系系统管理员！\");window.parent.HideYM();</script>",
+                    site.Open("WorkFlow/WorkFlow/ChooseExpertMindMember.aspx?XmlParam=" + xmlParam));
+        }
+
+        [Fact]
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
             // ContidionSoaWorkFlow: the workflow pages run in the non-SOA setting, whose messages go to PromptInfo.aspx
