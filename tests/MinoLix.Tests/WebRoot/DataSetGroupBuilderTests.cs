@@ -73,5 +73,15 @@ namespace MinoLix.Tests.WebRoot
             Assert.Equal("2024年2月", table.Rows[3]["期间"]);
             Assert.Equal(4, table.Rows[3]["序号"]);
         }
+
+        [Fact]
+        public void AnEmptySourceWithoutAStartTimeGivesAMonthlyTableWithNoRows()
+        {
+            DataSet grouped = new DataSetGroupBuilder(DateTime.MinValue, DateTime.MinValue, "序号",
+                DataSetGroupBuilder.getTimeType.Month, "期间", "签订日期", new DataField[0], Records()).GroupBuilderDataSet;
+
+            Assert.True(grouped.Tables[0].Columns.Contains("期间"));
+            Assert.Equal(0, grouped.Tables[0].Rows.Count);
+        }
     }
 }
