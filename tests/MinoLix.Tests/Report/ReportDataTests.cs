@@ -1,6 +1,8 @@
 using System.Data;
+using System.Reflection;
 using MinoLix.EMFastReportDataLib;
 using MinoLix.EMFastReportDataLib.BLL;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Report
@@ -40,6 +42,54 @@ namespace MinoLix.Tests.Report
 
             Assert.Equal(2, found.Length);
             Assert.All(found, r => Assert.Equal("A", r["Kind"]));
+        }
+
+        // the budget report's rows as BudgetReport.aspx has them when EMBudgetReportBLL fills its columns
+        static DataTable BudgetRows()
+        {
+            DataTable rows = new DataTable { Columns = { "合同编号", "货币类别", { "货币汇率", typeof(decimal) }, { "合同金额", typeof(decimal) } } };
+            foreach (string c in new[] { "CContractTotalAmountRMB", "CContractTotalAmountFC", "CTotalPaidRMB", "CTotalPaidFC", "CCurrentPaidRMB",
+                "CCurrentPaidFC", "CCurrentPlanRMB", "CCurrentPlanFC", "CNext1MonthPlanRMB", "CNext1MonthPlanFC", "CNext2MonthPlanRMB",
+                "CNext2MonthPlanFC", "CNext3MonthPlanRMB", "CNext3MonthPlanFC" })
+                rows.Columns.Add(c, typeof(decimal));
+            return rows;
+        }
+
+        [Fact]
+        public void BudgetReportTakesAForeignCurrencyContractsTotalToRMBAtItsRate()
+        {
+            DataTable rows = BudgetRows();
+            rows.Rows.Add("HT-001", "美元", 7m, 250000m);
+
+            new EMBudgetReportBLL().InitContractTotalAmount(rows);
+
+            Assert.Equal(175m, rows.Rows[0]["CContractTotalAmountRMB"]);
+            Assert.Equal(25m, rows.Rows[0]["CContractTotalAmountFC"]);
+        }
+
+        [Fact]
+        public void BudgetReportFillsThePaidAndPlannedAmountsOfAContractWithNoCurrency()
+        {
+            InMemoryDataAccess.UseLocalConnectionString();
+            EMBudgetReportBLL bll = new EMBudgetReportBLL();
+            InMemoryDataAccess data = new InMemoryDataAccess()
+                .On("累计已付", InMemoryDataAccess.Table("合同编号,累计已付", new object[] { "HT-002", "5" }))
+                .On("当月已付金额", InMemoryDataAccess.Table("合同编号,当月已付金额", new object[] { "HT-002", "2" }))
+                // a table of its own for each month's plan, as SQL Server answers
+                .On("计划金额", p => InMemoryDataAccess.Table("合同编号,计划金额", new object[] { "HT-002", "1" }));
+            InMemoryDataAccess.Attach((EMBudgetReportDAL)typeof(EMBudgetReportBLL).GetField("dal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bll), data);
+            DataTable rows = BudgetRows();
+            rows.Rows.Add("HT-002", null, null, 30000m);
+
+            bll.InitTotalPaidData(rows, "HT-002");
+            bll.InitCurrentMonthPaidData(rows, "HT-002", 2024, 3);
+            bll.InitCurrentMonthPlanData(rows, "HT-002", 2024, 3);
+            bll.InitNextThreeMonthPlanData(rows, "HT-002", 2024, 3);
+
+            Assert.Equal(5m, rows.Rows[0]["CTotalPaidFC"]);
+            Assert.Equal(2m, rows.Rows[0]["CCurrentPaidFC"]);
+            Assert.Equal(1m, rows.Rows[0]["CCurrentPlanFC"]);
+            Assert.Equal(1m, rows.Rows[0]["CNext3MonthPlanFC"]);
         }
     }
 }
