@@ -25,6 +25,15 @@ namespace MinoLix.Tests.Drafts
         }
 
         [Fact]
+        public void DraftPageWhoseOneTimeLinkCannotBeCheckedGoesToTheErrorPage()
+        {
+            // EMFormatDraft: the check of the link asks the application server, which is not running here; the failed
+            // check rejects the request as a link found unknown does
+            using (HttpWebResponse answer = site.Get("WebPage/FormatHTDraft/LayOutCellItemPart.aspx?DraftGUID=d1"))
+                Assert.Equal("/WebPage/ErrorMsg.aspx", answer.ResponseUri.AbsolutePath);
+        }
+
+        [Fact]
         public void ReportCaptionsComeFromTheFirstMatchingFieldAndAnEmptySetChangesNothing()
         {
             DataSet report = new DataSet();
