@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Security;
+using System.Xml;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -30,6 +31,26 @@ namespace MinoLix.Tests.DataVind
                 + "&FunCode=5&MasterfunId=6&HunLV=1"))
                 Assert.Matches("^\\{\"total\":1,\"page\":1,\"records\":1,\"rows\":\\[\\s*\\{\\s*\"Code\": \"A-1\",\\s*\"Amount\": \"5\"\\s*\\}\\s*\\]\\}$",
                     WebSiteTests.Site.Text(answer));
+        }
+
+        [Fact]
+        public void DetailGridRowAnswersACellWithAnAmpersandAsXmlTheClientReads()
+        {
+            // the data handler keeps the rows under the key; GetDetailGridRowDataXml answers the chosen row as the
+            // <EditRow> element the edit form parses, its cell text escaped
+            string key = Guid.NewGuid().ToString("N");
+            string rows = "<NewDataSet><Detail><Code>A-1</Code><Supplier>Smith &amp; Sons</Supplier></Detail></NewDataSet>";
+            using (HttpWebResponse answer = site.Send("DVindicationHandler.ashx", "<root><ExecMode>SaveBookMarkSourceDataCache</ExecMode><strGUID>"
+                + key + "</strGUID><strMasterDataXml>" + SecurityElement.Escape(rows) + "</strMasterDataXml></root>"))
+                Assert.Equal("", WebSiteTests.Site.Text(answer));
+            using (HttpWebResponse answer = site.Send("DVindicationHandler.ashx", "<root><ExecMode>GetDetailGridRowDataXml</ExecMode><XMLFileName>"
+                + key + "</XMLFileName><RowIndex>0</RowIndex></root>"))
+            {
+                XmlDocument row = new XmlDocument();
+                row.LoadXml(WebSiteTests.Site.Text(answer));
+                Assert.Equal("A-1", row.SelectSingleNode("/EditRow/Code").InnerText);
+                Assert.Equal("Smith & Sons", row.SelectSingleNode("/EditRow/Supplier").InnerText);
+            }
         }
 
         [Fact]
