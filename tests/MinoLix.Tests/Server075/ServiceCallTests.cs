@@ -67,6 +67,22 @@ namespace MinoLix.Tests.Server075
         }
 
         [Fact]
+        public void ContractMoneyOfTheDataMaintenanceAnswersFalseWithTheLoadersErrorWhenNoSqlServerIsThere()
+        {
+            // the web side's data-maintenance service (EMDataVindicatorSer) on this server's channel, made without its
+            // constructor (AccessROServer's reads the web settings): the loader's query fails and leaves no money string
+            var service = (MinoLix.DataVindicationServer.EMDataVindicatorSer)System.Runtime.Serialization.FormatterServices
+                .GetUninitializedObject(typeof(MinoLix.DataVindicationServer.EMDataVindicatorSer));
+            service.binMessageStand = new BinMessage();
+            service.ipTcpChannelStand = new IpTcpClientChannel { Hostname = "127.0.0.1", Port = server.Port, Timeout = 120 };
+            string contractMoney, arrangedMoney, errMsg;
+            Assert.False(service.GetCurrentContractMoenyAndArrangeHTMoney("HT001", out contractMoney, out arrangedMoney, out errMsg));
+            Assert.Equal("", contractMoney);
+            Assert.Equal("", arrangedMoney);
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+        }
+
+        [Fact]
         public void WorkFlowEngineCarriesTheSignToTheEngineAndAnswersItsErrorWhenNoSqlServerIsThere()
         {
             var engine = server.Proxy(MinoLix.Rem.WorkFlow.CoWorkFlowRemEngine.Create);
