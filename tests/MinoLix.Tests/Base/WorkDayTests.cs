@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.Serialization;
 using EMOnWorkTime;
 using Xunit;
 
@@ -27,6 +28,15 @@ namespace MinoLix.Tests.Base
             var biz = Biz(new DateTime(2026, 10, 1), new DateTime(2026, 10, 2));
             Assert.Equal(new DateTime(2026, 10, 3), biz.LatestedWorkDay(new DateTime(2026, 10, 1)));
             Assert.Equal(new DateTime(2026, 9, 30), biz.LatestedWorkDay(new DateTime(2026, 9, 30)));
+        }
+
+        [Fact]
+        public void GanttEffortOfATaskWithinOneDayIsItsLength()
+        {
+            // the Gantt service's effort of a task from 09:00 to 11:00 on a Monday (the BL's DAO, which reads the
+            // calendar from the database when it is made, takes no part in it)
+            var bl = (ProjectNodePlanBL)FormatterServices.GetUninitializedObject(typeof(ProjectNodePlanBL));
+            Assert.Equal(TimeSpan.FromHours(2), bl.TimeToEffort(new DateTime(2026, 3, 2, 9, 0, 0), new DateTime(2026, 3, 2, 11, 0, 0)));
         }
     }
 }
