@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Reflection;
+using System.Linq;
 using MinoLix.EMFastReportDataLib;
 using MinoLix.EMFastReportDataLib.BLL;
 using MinoLix.Tests.Group1;
@@ -90,6 +92,26 @@ namespace MinoLix.Tests.Report
             Assert.Equal(2m, rows.Rows[0]["CCurrentPaidFC"]);
             Assert.Equal(1m, rows.Rows[0]["CCurrentPlanFC"]);
             Assert.Equal(1m, rows.Rows[0]["CNext3MonthPlanFC"]);
+        }
+
+        [Fact]
+        public void PlanReportsSamePeriodSumsAreThoseOfThisMonthLastYear()
+        {
+            // the plan completion report asks for its same-period (同期) receipts and income with isLastYear true
+            InMemoryDataAccess.UseLocalConnectionString();
+            DateTime thisMonth = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            DateTime lastYear = thisMonth.AddYears(-1);
+            var data = new InMemoryDataAccess();
+            var receipts = data.Add("合同收款单视图", "所属中心名称", "金额", "到款月");
+            receipts.Rows.Add("C1", "100", thisMonth.ToString("yyyyMM"));
+            receipts.Rows.Add("C1", "80", lastYear.ToString("yyyyMM"));
+            var income = data.Add("课题收入视图", "所属中心名称", "金额", "开票日期:DateTime");
+            income.Rows.Add("C1", "50", thisMonth.AddDays(2));
+            income.Rows.Add("C1", "40", lastYear.AddDays(2));
+            var dao = InMemoryDataAccess.Attach(new PlanCompleteReportDAO(), data);
+
+            Assert.Equal("80", dao.GetMonthReceiptSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
+            Assert.Equal("40", dao.GetMonthIncomeSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
         }
     }
 }
