@@ -66,18 +66,7 @@ public class FusionChartGantt
         if (ProjectDS == null || ProjectDetailDS == null || ProjectActionDS == null)
             GetData();
         else
-        {
-            string errMsg;
-            var da = new MinoLix.ProjectNodeGantt.DataAdapter
-            {
-                ProjectDS = this.ProjectDS,
-                ProjectDetailDS = this.ProjectDetailDS,
-                ProjectActionDS = this.ProjectActionDS
-            };
-
-            if (!da.Create(out project, out errMsg))
-                throw new Exception(errMsg);
-        }
+            CreateProject();
 
         GetDataInfo();
         GenerateCategories();
@@ -105,16 +94,22 @@ public class FusionChartGantt
             ProjectDetailDS = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(projectDetailXML);
             ProjectActionDS = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(projectActionXML);
 
-            var da = new MinoLix.ProjectNodeGantt.DataAdapter
-            {
-                ProjectDS = this.ProjectDS,
-                ProjectDetailDS = this.ProjectDetailDS,
-                ProjectActionDS = this.ProjectActionDS
-            };
-
-            if (!da.Create(out project, out errMsg))
-                throw new Exception(errMsg);
+            CreateProject();
         }
+    }
+
+    private void CreateProject()
+    {
+        string errMsg;
+        var da = new MinoLix.ProjectNodeGantt.DataAdapter
+        {
+            ProjectDS = this.ProjectDS,
+            ProjectDetailDS = this.ProjectDetailDS,
+            ProjectActionDS = this.ProjectActionDS
+        };
+
+        if (!da.Create(out project, out errMsg))
+            throw new Exception(errMsg);
     }
 
     private void GetDataInfo()
