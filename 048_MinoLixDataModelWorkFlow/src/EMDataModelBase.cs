@@ -133,17 +133,12 @@ namespace MinoLix.DataModel.WorkFlow
             int i = 0;
             foreach (KeyValuePair<string, object> item in this)
 	        {
-                // The comma goes after every item but the last; an empty dictionary gives "{}".
-                if (i != Keys.Count - 1)
-                {
-                    // Keys and values are escaped, and every value, numbers
-                    // included, is written as a quoted string.
-                    sb.AppendFormat("\"{0}\":\"{1}\",", System.Web.HttpUtility.JavaScriptStringEncode(item.Key), System.Web.HttpUtility.JavaScriptStringEncode(item.Value.EMToString()));
-                }
-                else
-                {
-                    sb.AppendFormat("\"{0}\":\"{1}\"", System.Web.HttpUtility.JavaScriptStringEncode(item.Key), System.Web.HttpUtility.JavaScriptStringEncode(item.Value.EMToString()));
-                }
+                // The comma goes between items; an empty dictionary gives "{}".
+                if (i > 0)
+                    sb.Append(",");
+                // Keys and values are escaped, and every value, numbers
+                // included, is written as a quoted string.
+                sb.AppendFormat("\"{0}\":\"{1}\"", System.Web.HttpUtility.JavaScriptStringEncode(item.Key), System.Web.HttpUtility.JavaScriptStringEncode(item.Value.EMToString()));
                 i++;
 	        }
             sb.Append("}");
