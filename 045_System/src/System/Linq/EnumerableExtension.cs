@@ -17,12 +17,7 @@ namespace System.Linq
         /// <returns></returns>
         public static string EMJoin<TSource>(this IEnumerable<TSource> source, string spliter)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (TSource str in source)
-            {
-                sb.AppendFormat("{0}{1}", str.ToString(), spliter);
-            }
-            return sb.Length > 0 ? sb.ToString(0, sb.Length - spliter.Length) : string.Empty;
+            return source.EMToString(spliter, str => str.ToString());
         }
 
         /// <summary>
