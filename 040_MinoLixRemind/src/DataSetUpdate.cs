@@ -157,7 +157,7 @@ namespace MinoLix.Remind
             DataTable changesDataTable = dataTable.GetChanges(DataRowState.Added);
             if (changesDataTable == null || changesDataTable.Rows.Count == 0) return;
 
-            StringBuilder criteria = new StringBuilder();
+            List<string> criteria = new List<string>();
             // ParamList belongs to the DAO base class and is shared, so it is cleared before
             // reuse. Parameter names run @p0, @p1 and so on across all key columns.
             ParamList.Clear();
@@ -171,12 +171,12 @@ namespace MinoLix.Remind
                     ParamList.Add(paramName, dr.EMGet<string>(primaryColumn.ColumnName));
                     key.Add(primaryColumn.ColumnName + "=" + paramName);
                 }
-                criteria.AppendFormat(" ({0}) or", key.EMToString(" and "));
+                criteria.Add(string.Format("({0})", key.EMToString(" and ")));
             }
 
-            // TrimEnd removes any trailing 'o' or 'r' characters, not just the word, so it
-            // strips the final " or". The SQL assumes the table has at least one key column.
-            string criteriaSql = criteria.ToString().TrimEnd("or".ToCharArray());
+            // The row conditions are joined with " or " and set off by a space on each side.
+            // The SQL assumes the table has at least one key column.
+            string criteriaSql = " " + criteria.EMToString(" or ") + " ";
             string deleteSql = SqlUtil.GetDelsql(TableName, criteriaSql);
 
             DbCommand dbCmd = DataAccess.GetDbCommand(deleteSql, ParamList);
