@@ -37,11 +37,6 @@ namespace MinoLix.PermissionsManager
         public String WebName { get; set; }
         public int CallType { get; set; }
         public Role UpdateRole { get; set; }
-        /// <summary>
-        /// Holds the result of the copy call; it starts at 0, so the insert branch below runs
-        /// unless a copy result below zero has already arrived.
-        /// </summary>
-        private int iErroe = 0;
         CommontPublic CommontPublic = new CommontPublic();
         
         public CWRoleAdd(List<Role> m_UserAllRoleList, String DepID)
@@ -113,38 +108,28 @@ namespace MinoLix.PermissionsManager
                     return;
                 }
                 // A copy inserts the role from its completion handler once the copy result is known.
-                if (iErroe >= 0)
-                {
-
-                    EMUserRoleManagerServerClient emClient = ServiceUtil.GetServiceClient();
-
-                    emClient.InsertRoleCompleted += new EventHandler<InsertRoleCompletedEventArgs>(ServerClient_InsertRoleCompleted);
-                    // CallType is passed through so the service can tell add, edit and copy apart.
-                    emClient.InsertRoleAsync(RoleList, CommontPublic.piToken, this.CallType);
-                }
-                else
-                {
-                    Message.InfoMessage("复制失败！");
-                }
+                InsertRole();
             }
             catch (Exception)
             {
                 Message.InfoMessage("操作失败！");
             }
         }
+
+        private void InsertRole()
+        {
+            EMUserRoleManagerServerClient emClient = ServiceUtil.GetServiceClient();
+
+            emClient.InsertRoleCompleted += new EventHandler<InsertRoleCompletedEventArgs>(ServerClient_InsertRoleCompleted);
+            // CallType is passed through so the service can tell add, edit and copy apart.
+            emClient.InsertRoleAsync(RoleList, CommontPublic.piToken, this.CallType);
+        }
        
         private void ServerClient_CopyRolePermissionsCompleted(object sender, CopyRolePermissionsCompletedEventArgs e)
         {
-            if (e.Error == null)
+            if (e.Error == null && e.Result >= 0)
             {
-                iErroe = e.Result;
-            }
-            if (e.Error == null && iErroe >= 0)
-            {
-                EMUserRoleManagerServerClient emClient = ServiceUtil.GetServiceClient();
-
-                emClient.InsertRoleCompleted += new EventHandler<InsertRoleCompletedEventArgs>(ServerClient_InsertRoleCompleted);
-                emClient.InsertRoleAsync(RoleList, CommontPublic.piToken, this.CallType);
+                InsertRole();
             }
             else
             {
