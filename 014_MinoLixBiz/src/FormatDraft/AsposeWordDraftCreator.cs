@@ -245,14 +245,7 @@ namespace MinoLix.Biz.FormatDraft
                         DataRow[] tempVariableDrs = VariableDS.Tables[0].Select("变量编号='" + tempVariableID + "'");
                         string tempVarType = tempVariableDrs[0]["变量性质"].ToString();//变量性质
                         string tempVarName = tempVariableDrs[0]["变量名称"].ToString();//变量名称
-                        bool tempBeginVar = false;
-                        // This guard against DBNull matches the guarded parse at the top of the
-                        // loop.
-                        if (!(Drs[i]["是否新建段落"] == System.DBNull.Value))
-                        {
-                            tempBeginVar = bool.Parse(Drs[i]["是否新建段落"].ToString());//是否新建段落
-                        }
-                        if (tempBeginVar)
+                        if (NewRow)
                         {
                             // Writes an empty piece that ends the paragraph, so the variable
                             // starts on a new line.
@@ -377,14 +370,7 @@ namespace MinoLix.Biz.FormatDraft
                 {
                     // When there are no stored columns or rows, the header row closes the table itself
                     // (isLink false). Otherwise the data rows that follow continue the same table.
-                    if (tempTable.Columns.Count == 0 || tempTable.Rows.Count < 1)
-                    {
-                        BuildDraftWareTable(builder, TableHeader, false, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
-                    }
-                    else
-                    {
-                        BuildDraftWareTable(builder, TableHeader, true, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
-                    }
+                    BuildDraftWareTable(builder, TableHeader, tempTable.Columns.Count > 0 && tempTable.Rows.Count > 0, GlobalfontName, GlobalfontSize, GlobalfontUnderLine, GlobalfontBold, GlobaltextAlign, TableCellCount);
                 }
                 if (tempTable.Rows.Count < 1)
                 {
