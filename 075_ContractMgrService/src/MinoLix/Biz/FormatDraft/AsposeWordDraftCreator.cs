@@ -284,7 +284,7 @@ namespace MinoLix.Biz.FormatDraft
                     isHoldOn = false;
                 }
 
-                // A DBNull value means no new paragraph, as in the variable branch below.
+                // A DBNull value means no new paragraph. The variable branch below uses this too.
                 bool isEnterPara = ItemPartDR[i]["是否新建段落"] != DBNull.Value && bool.Parse(ItemPartDR[i]["是否新建段落"].ToString());
                 if (isEnterPara)
                 {
@@ -349,12 +349,7 @@ namespace MinoLix.Biz.FormatDraft
                             // varValue starts as the variable's name. Both branches below replace
                             // it, and the name is only used if VariableType matches neither case.
                             string varValue = VariableDR[0]["变量名称"].ToString();
-                            bool IsEnterParga = false;
-                            if (ItemPartDR[i]["是否新建段落"] != DBNull.Value)
-                            {
-                                IsEnterParga = bool.Parse(ItemPartDR[i]["是否新建段落"].ToString());
-                            }
-                            if (IsEnterParga)
+                            if (isEnterPara)
                             {
                                 //这里直接插入段落，不会造成影响
                                 this.CreatItemPart(builder, "", GlobalfontUnderLine, false, true, false);
