@@ -202,7 +202,6 @@ namespace MinoLix.DataCache
                 // This type is not reloaded; its current cached contents are returned as they are.
                 case DataCacheEntityType.EMCiteDataSearchConditionConfig:
                     ds = factory.EMDataCache.EMCiteDataSearchConditionConfig.ToDataSet();
-                    // EMModuleDVConfigManageCenter has its own case below, as in Load.
                     break;
                 case DataCacheEntityType.EMModuleDVConfigManageCenter:
                     factory.EMDataCache.Refresh<EMModuleDVConfigManageCenter>();
