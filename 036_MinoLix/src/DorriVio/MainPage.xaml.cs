@@ -70,7 +70,7 @@ namespace MinoLix.DorriVio
                 }
                 dsfun = new C1.Silverlight.Data.DataSet();
                 dsfun.ReadXmlFromString(e.Result);
-                if (dsfun == null || dsfun.Tables.Count <= 0) { LoadingPageResult.LoadingRun = false; return; }
+                if (dsfun.Tables.Count <= 0) { LoadingPageResult.LoadingRun = false; return; }
                 dsfun.Tables[0] = ListConst.ChangeFieldKey(dsfun.Tables[0], "细分类型", ListConst.DetailTypelist);
                 dsfun.Tables[0] = ListConst.ChangeFieldKey(dsfun.Tables[0], "部门范围", ListConst.DepTypelist);
                 // The function list is rebuilt only for a blank id; for any other id the existing

@@ -81,7 +81,7 @@ namespace MinoLix.EMRemindConfig
                 }
                 dsfun = new DataSet();
                 dsfun.ReadXmlFromString(e.Result);
-                if (dsfun != null && dsfun.Tables.Count > 0)
+                if (dsfun.Tables.Count > 0)
                 {
                     DataGridBinding(dsfun.Tables[0]);
                     // On success the loading overlay is hidden after a table has been bound.
