@@ -195,6 +195,7 @@ namespace MinoLix.AutoCoopConfigurator
             {
                 PostEntity notenode;
                 CheckBox ck;
+                string[] postIDs = PostAllID == null ? null : PostAllID.Split(',');
             
                 foreach (var s in this.dg_postList.ItemsSource)
                 {
@@ -202,7 +203,7 @@ namespace MinoLix.AutoCoopConfigurator
 
                     // A PostID counts as assigned when it is a whole comma-separated item of the
                     // PostAll string.
-                    if (PostAllID != null && PostAllID.Split(',').Contains(notenode.PostID))
+                    if (postIDs != null && postIDs.Contains(notenode.PostID))
                     {
                         if (dg_postList.Columns[0].GetCellContent(s) != null)
                         {
