@@ -78,12 +78,13 @@ namespace MinoLix.EMStartApproveProxyConfig
                         ds.ReadXmlFromString(e.Result);
 
                         ds.Tables[0].Columns.Add(new C1.Silverlight.Data.DataColumn("选择"));
+                        string[] presetNames = strReturnID.Split(',');
                         foreach (C1.Silverlight.Data.DataRow row in ds.Tables[0].Rows)
                         {
                             row["选择"] = false;
                             // A row is pre-ticked when its name is a whole comma-separated item
                             // of the incoming list.
-                            if (strReturnID.Split(',').Contains(row["name"].ToString()))
+                            if (presetNames.Contains(row["name"].ToString()))
                             {
                                 row["选择"] = true;
                             }                            

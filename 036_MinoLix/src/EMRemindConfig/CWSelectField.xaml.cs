@@ -131,11 +131,12 @@ namespace MinoLix.EMRemindConfig
             {
                 dt.Columns.Add(new DataColumn("选择"));
             }
+            string[] presetNames = strReturnID.Split(',');
             foreach (DataRow dr in dt.Rows)
             {
                 dr["选择"] = false;
                 // A row is pre-ticked when its name is a whole comma-separated item of the list.
-                if (strReturnID.Split(',').Contains(dr["name"].ToString()))
+                if (presetNames.Contains(dr["name"].ToString()))
                 {
                     dr["选择"] = true;
                 }

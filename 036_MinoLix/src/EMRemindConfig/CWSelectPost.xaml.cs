@@ -93,12 +93,12 @@ namespace MinoLix.EMRemindConfig
                     // column, and OK, select-all and row clicks all read and write it.
                     DataColumn dc = new DataColumn("选择",typeof(bool));
                     ds.Tables[0].Columns.Add(dc);
+                    string[] presetIDs = this.strReturnID.Split(',');
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
                         dr["选择"] = false;
                         // A row starts ticked when its 岗位编号 or its 岗位名称 equals one of the
                         // comma-separated entries in the string passed to the constructor.
-                        string[] presetIDs = this.strReturnID.Split(',');
                         if (Array.IndexOf(presetIDs, dr["岗位编号"].ToString()) >= 0 || Array.IndexOf(presetIDs, dr["岗位名称"].ToString()) >= 0)
                         {
                             dr["选择"] = true;

@@ -236,10 +236,11 @@ namespace MinoLix.Biz.WorkFlow
                     out allowFiltrationPrincipal);
             }
 
+            string postItems = "," + postList + ",";
             foreach (DataRow dr in dsPost.Tables[0].Rows)
             {
                 // Whole-item test on the comma-joined string, so post "1" does not match "12".
-                if (!("," + postList + ",").Contains("," + dr["岗位编号"].ToString() + ","))
+                if (!postItems.Contains("," + dr["岗位编号"].ToString() + ","))
                 {
                     return false;
                 }
