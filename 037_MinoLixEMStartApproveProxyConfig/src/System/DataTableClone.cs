@@ -7,7 +7,7 @@ namespace System
             C1.Silverlight.Data.DataTable dataTable = new C1.Silverlight.Data.DataTable();
             foreach (C1.Silverlight.Data.DataColumn c in source.Columns)
             {
-                C1.Silverlight.Data.DataColumn copyColumn = dataTable.Columns.Add(c.ColumnName, c.DataType);
+                dataTable.Columns.Add(c.ColumnName, c.DataType);
             }
 
             return dataTable;
