@@ -51,11 +51,7 @@ namespace GanttChart
 
         void client_GetProjectNodeDataCompleted(object sender, GetProjectNodeDataCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                MessageBox.Show(e.Error.Message);
-                return;
-            }
+            if (ServiceUtil.ShowError(e)) return;
             // An empty result shows a message and calls the page's CloseWin script function
             // instead of drawing an empty chart.
             if (e.Result.Count == 0)

@@ -49,13 +49,9 @@ namespace GanttChart
 
         private void client_GetProjectNodeDataCompleted(object sender, GetProjectNodeDataCompletedEventArgs e)
         {
+            if (ServiceUtil.ShowError(e)) return;
             // An empty result shows a message and calls the page's CloseWin script function
             // instead of drawing an empty chart.
-            if (e.Error != null)
-            {
-                MessageBox.Show(e.Error.Message);
-                return;
-            }
             if (e.Result.Count == 0)
             {
                 MessageBox.Show("没有获取到相关数据！");

@@ -67,11 +67,7 @@ namespace GanttChart
 
         void client_GetProjectNodePlanCompleted(object sender, GetProjectNodePlanCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                MessageBox.Show(e.Error.Message);
-                return;
-            }
+            if (ServiceUtil.ShowError(e)) return;
             // Replaces the whole source.
             ganttControl.ItemsSource = e.Result;
         }

@@ -56,11 +56,7 @@ namespace GanttChart
 
         private void client_GetSubjectsByContractIDCompleted(object sender, GetSubjectsByContractIDCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                MessageBox.Show(e.Error.Message);
-                return;
-            }
+            if (ServiceUtil.ShowError(e)) return;
             AfterGetTaskInfo(e.Result);
         }
 
@@ -122,11 +118,7 @@ namespace GanttChart
 
         private void client_GetGeneralPlanTaskCompleted(object sender, GetGeneralPlanTaskCompletedEventArgs e)
         {
-            if (e.Error != null)
-            {
-                MessageBox.Show(e.Error.Message);
-                return;
-            }
+            if (ServiceUtil.ShowError(e)) return;
             AfterGetTaskInfo(e.Result);
         }
 

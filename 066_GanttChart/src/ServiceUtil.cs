@@ -25,5 +25,18 @@ namespace GanttChart
             EndpointAddress address = new EndpointAddress(new Uri(Application.Current.Host.Source, "../SVC/ProjectNodePlanService.svc"));
             return new ProjectNodePlanServiceClient(binding, address);
         }
+
+        /// <summary>
+        /// Shows the error of a finished service call in a message box; true when there was one.
+        /// </summary>
+        public static bool ShowError(System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return true;
+            }
+            return false;
+        }
     }
 }
