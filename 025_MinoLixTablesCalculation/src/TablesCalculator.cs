@@ -77,8 +77,7 @@ namespace MinoLix.TablesCalculation
             if (completeHandlers != null)
                 foreach (EventHandler h in completeHandlers.GetInvocationList())
                 {
-                    EventHandler handler = h;
-                    System.Threading.Tasks.Task.Factory.StartNew(() => handler(this, null));
+                    System.Threading.Tasks.Task.Factory.StartNew(() => h(this, null));
                 }
         }
         /// <summary>
