@@ -798,18 +798,19 @@ namespace MinoLix.EMFastReportDataLib.BLL
                         AddTable(ds, contentDataDS.Tables[0], "明细关联_" + detailConfigRow["功能名称"].ToString());//解挂关联数据集
                         if (!DataSetUtil.IsEmptyRows(contentDataDS))
                         {
+                            string relationName = "明细关联_" + mainRelationFieldName + i.ToString();
                             try
                             {
                                 // A failed relation is left out, and that data set is kept without
                                 // a link. Only a relation that was added is removed.
-                                ds.Relations.Add("明细关联_" + mainRelationFieldName + i.ToString(), ds.Tables["MasterDataSet"].Columns[mainRelationFieldName], ds.Tables["明细关联_" + detailConfigRow["功能名称"].ToString()].Columns[contentRelationFieldName]);
+                                ds.Relations.Add(relationName, ds.Tables["MasterDataSet"].Columns[mainRelationFieldName], ds.Tables["明细关联_" + detailConfigRow["功能名称"].ToString()].Columns[contentRelationFieldName]);
                                 //主从表建立连接
                             }
                             catch (Exception)
                             {
-                                if (ds.Relations.Contains("明细关联_" + mainRelationFieldName + i.ToString()))
+                                if (ds.Relations.Contains(relationName))
                                 {
-                                    ds.Relations.Remove("明细关联_" + mainRelationFieldName + i.ToString());
+                                    ds.Relations.Remove(relationName);
                                 }
 
                             }
