@@ -41,7 +41,7 @@ namespace MinoLix.BaseBusiness
             return DataAccess.GetDBDataSet(sql, null);
 
         }
-        private DataSet GetBusinessDataByCondition(String tableName, String condition)
+        public DataSet GetBusinessDataByCondition(String tableName, String condition)
         {
             string strSql = "select * from " + tableName + " where " + condition;
             return DataAccess.GetDBDataSet(strSql, null);

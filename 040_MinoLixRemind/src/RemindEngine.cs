@@ -96,8 +96,9 @@ namespace MinoLix.Remind
                     // source id.
                     string primaryKey = funcModuleDAO.GetFuncModuleViewName(config.FuncId, out tableName);
                     string strCon = conditionHelper.GetWhereConditionString(config.FuncId, primaryKey, config.ConditionExpression);
-                    // The rule's view is queried with strCon, the where condition from the line above.
-                    DataSet ds = businessDAL.GetBusinessDataByCondition(config.FuncId, strCon);
+                    // The rule's view, whose name primaryKey holds, is queried with strCon, the where
+                    // condition from the line above.
+                    DataSet ds = businessDAL.GetBusinessDataByCondition(primaryKey, strCon);
 
                     if (!DataSetUtil.IsEmptyRows(ds))
                     {
