@@ -73,7 +73,7 @@ public class EMDataControllerDetailTabsCreator
                 }
                 else if (item.Value is string)
                 {
-                    sb.AppendFormat("{0}:{1},", item.Key, item.Key == "listeners" ? item.Value.ToString() : "'" + EscapeJsString(item.Value.ToString()) + "'");
+                    sb.AppendFormat("{0}:{1},", item.Key, item.Key == "listeners" ? item.Value.ToString() : "'" + HttpUtility.JavaScriptStringEncode(item.Value.ToString()) + "'");
                 }
                 else
                 {
@@ -86,11 +86,6 @@ public class EMDataControllerDetailTabsCreator
             sb.Append("}");
 
             return sb.ToString();
-        }
-
-        private static string EscapeJsString(string value)
-        {
-            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
     }
 

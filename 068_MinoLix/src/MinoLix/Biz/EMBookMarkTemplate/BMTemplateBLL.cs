@@ -5,6 +5,7 @@ using System.Text;
 using System.Data;
 using System.Net;
 using System.ServiceModel;
+using System.Web;
 using MinoLix.Util.DS;
 using MinoLix.Biz.EMBookMarkTemplate;
 
@@ -86,15 +87,15 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                 {
                     sbBMJson.Append("{");
                     sbBMJson.Append("GNID:" + drBM["ViewGNID"].ToString());
-                    sbBMJson.Append(",BMName:'" + EscapeJsValue(drBM["BMName"].ToString()));
+                    sbBMJson.Append(",BMName:'" + HttpUtility.JavaScriptStringEncode(drBM["BMName"].ToString()));
                     sbBMJson.Append("',BMType:" + drBM["BMType"].ToString());
-                    sbBMJson.Append(",FieldName:'" + EscapeJsValue(drBM["FieldName"].ToString()));
-                    sbBMJson.Append("',FieldType:'" + EscapeJsValue(drBM["FieldType"].ToString()));
-                    sbBMJson.Append("',ViewName:'" + EscapeJsValue(drBM["ViewName"].ToString()));
+                    sbBMJson.Append(",FieldName:'" + HttpUtility.JavaScriptStringEncode(drBM["FieldName"].ToString()));
+                    sbBMJson.Append("',FieldType:'" + HttpUtility.JavaScriptStringEncode(drBM["FieldType"].ToString()));
+                    sbBMJson.Append("',ViewName:'" + HttpUtility.JavaScriptStringEncode(drBM["ViewName"].ToString()));
                     sbBMJson.Append("',FormatType:" + drBM["FormatType"].ToString());
-                    sbBMJson.Append(",Expression:'" + EscapeJsValue(drBM["Expression"].ToString()));
-                    sbBMJson.Append("',FieldMapXml:'" + EscapeJsValue(drBM["FieldMapXml"].ToString()));
-                    sbBMJson.Append("',EMBKDescription:'" + EscapeJsValue(drBM["EMBKDescription"].ToString()));
+                    sbBMJson.Append(",Expression:'" + HttpUtility.JavaScriptStringEncode(drBM["Expression"].ToString()));
+                    sbBMJson.Append("',FieldMapXml:'" + HttpUtility.JavaScriptStringEncode(drBM["FieldMapXml"].ToString()));
+                    sbBMJson.Append("',EMBKDescription:'" + HttpUtility.JavaScriptStringEncode(drBM["EMBKDescription"].ToString()));
                     sbBMJson.Append("'},");
                 }
                 sbBMJson.Remove(sbBMJson.Length - 1, 1);
@@ -103,11 +104,6 @@ namespace MinoLix.Biz.EMBookMarkTemplate
             }
             else
                 return "";
-        }
-
-        private static string EscapeJsValue(string value)
-        {
-            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         /// <summary>
