@@ -440,6 +440,7 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                 {
                     sbHtml.Append("<div class=\"Widget\">");
                     string bMName = dv["BMName"].ToString();//书签名称
+                    string htmlBMName = WebUtility.HtmlEncode(bMName);
                     string embkDesc = WebUtility.HtmlEncode(dv["EMBKDescription"].ToString());//tip提示
                     string subMark = bMName;
                     string strValue = "";
@@ -452,11 +453,11 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                     if (bMName.StartsWith("表单_"))
                     {
                         //动态表单选择
-                        sbHtml.Append("<div  class='widget-head' onclick='showChooseFilePanl(this)' style='cursor:pointer;text-align:left;' BMName='" + WebUtility.HtmlEncode(bMName) + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
+                        sbHtml.Append("<div  class='widget-head' onclick='showChooseFilePanl(this)' style='cursor:pointer;text-align:left;' BMName='" + htmlBMName + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
                     }
                     else
                     {
-                        sbHtml.Append("<div class='widget-head' onclick='HeaderClick(this)' style='cursor:pointer;text-align:left;' BMName='" + WebUtility.HtmlEncode(bMName) + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
+                        sbHtml.Append("<div class='widget-head' onclick='HeaderClick(this)' style='cursor:pointer;text-align:left;' BMName='" + htmlBMName + "' title='" + embkDesc + "'><div class='FreeTitleTxt' title='" + embkDesc + "'>" + WebUtility.HtmlEncode(subMark) + "</div></div>");
                     }
 
                     if (valType)
@@ -469,7 +470,7 @@ namespace MinoLix.Biz.EMBookMarkTemplate
                     }
                     //添加内容
                     sbHtml.Append("<div class='widget-content' style='display:none' title='" + embkDesc + "'>");
-                    sbHtml.Append("<textarea onclick='txtFocus(this)' onblur='txtBlur(this)' title='" + embkDesc + "' bmName=\"" + WebUtility.HtmlEncode(bMName) + "\" cols=\"30\" rows=\"4\">");
+                    sbHtml.Append("<textarea onclick='txtFocus(this)' onblur='txtBlur(this)' title='" + embkDesc + "' bmName=\"" + htmlBMName + "\" cols=\"30\" rows=\"4\">");
                     sbHtml.Append(WebUtility.HtmlEncode(strValue));
                     sbHtml.Append("</textarea></div>");
 
