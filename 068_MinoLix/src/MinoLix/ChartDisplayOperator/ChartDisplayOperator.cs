@@ -234,22 +234,14 @@ namespace MinoLix.ChartDisplayOperator
                             {
                                 case "1":
                                 case "3":
+                                case "4":
+                                case "5":
                                     setinitializtionValue(ds, dt, value, dcValue, i, dr);
                                     continue;
                                 case "2":
                                     dr[dcValue] = "1";
                                     dt.Rows.Add(dr);
                                     continue;
-                                case "5":
-                                    dr[dcArgument] = ds.Tables[0].Rows[i][Argument];
-                                    dr[dcValue] = ds.Tables[0].Columns.Contains(value) ? ds.Tables[0].Rows[i][value] : 0;
-                                    dt.Rows.Add(dr);
-                                    break;
-                                case "4":
-                                    dr[dcArgument] = ds.Tables[0].Rows[i][Argument];
-                                    dr[dcValue] = ds.Tables[0].Columns.Contains(value) ? ds.Tables[0].Rows[i][value] : 0;
-                                    dt.Rows.Add(dr);
-                                    break;
 
                             }
                         }
