@@ -462,9 +462,9 @@ public partial class WebPage_SearchTree_AccordionSearchTree
         StrLastDay = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd")).AddDays(-1).ToShortDateString();
         //本周
         // Day of the week counted from Monday (1) to Sunday (7).
-        int dayOfWeek = (Convert.ToInt16(DateTime.Now.DayOfWeek) + 6) % 7 + 1;
+        int dayOfWeek = MinoLix.Common.Util.DTime.DateUtil.GetDayOfWeek(DateTime.Now);
         StrNowWeek[0] = DateTime.Now.AddDays(1 - dayOfWeek).ToShortDateString();
-        // DayOfWeek counts Sunday as 0. On a Wednesday (3), 1-3 gives Monday and 7-3 gives Sunday.
+        // On a Wednesday (3), 1-3 gives Monday and 7-3 gives Sunday.
         // Sunday is counted as 7 here, so on a Sunday the range ends that day.
         StrNowWeek[1] = DateTime.Now.AddDays(7 - dayOfWeek).ToShortDateString();
         //自然月日期
@@ -484,7 +484,7 @@ public partial class WebPage_SearchTree_AccordionSearchTree
 
         //设置上周日期
         StrLastWeek[0] = DateTime.Now.AddDays(Convert.ToDouble((-dayOfWeek) - 6)).ToShortDateString();
-        // This reduces to DayOfWeek days back. On a Wednesday the range runs from the Monday 9
+        // This reduces to dayOfWeek days back. On a Wednesday the range runs from the Monday 9
         // days back to the Sunday 3 days back.
         StrLastWeek[1] = DateTime.Now.AddDays(Convert.ToDouble(6 - dayOfWeek) - 6).ToShortDateString();
 

@@ -190,7 +190,7 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
 
         //本周
         // Day of the week counted from Monday (1) to Sunday (7).
-        int dayOfWeek = (System.Convert.ToInt16(System.DateTime.Now.DayOfWeek) + 6) % 7 + 1;
+        int dayOfWeek = MinoLix.Common.Util.DTime.DateUtil.GetDayOfWeek(System.DateTime.Now);
         StrNowWeek[0] = System.DateTime.Now.AddDays(1 - dayOfWeek).ToShortDateString();
         StrNowWeek[1] = System.DateTime.Now.AddDays(7 - dayOfWeek).ToShortDateString();
                
