@@ -68,9 +68,21 @@ public class DataSetCommon
     /// <returns></returns>
     public static string GetRowDataFromDataSet(DataSet ds)
     {
+        return GetRowDataFromDataSet(ds, 0);
+    }
+
+    /// <summary>
+    /// 获取指定行数据的XML
+    /// </summary>
+    /// <param name="ds"></param>
+    /// <param name="RowIndex"></param>
+    /// <returns></returns>
+    public static string GetRowDataFromDataSet(DataSet ds, int RowIndex)
+    {
         // Only the first table is read; a dataset with no tables throws here instead of returning
         // the prompt text.
-        if (ds.Tables[0].Rows.Count == 0)
+        // Only the upper bound is checked; a negative RowIndex reaches Rows[RowIndex] and throws.
+        if (RowIndex > ds.Tables[0].Rows.Count - 1)
         {
             // Returns a prompt string rather than XML, so callers must tell it apart from a
             // "<RowData>" result.
@@ -78,7 +90,7 @@ public class DataSetCommon
         }
 
         DataTable table = ds.Tables[0];
-        DataRow row = table.Rows[0];
+        DataRow row = table.Rows[RowIndex];
         StringBuilder builder = new StringBuilder();
         builder.Append("<RowData>");
         for (int i = 0; i < table.Columns.Count; i++)
@@ -107,53 +119,6 @@ public class DataSetCommon
             else
             {
                 // Non-date values are appended via ToString with XML escaping applied.
-                builder.Append(System.Security.SecurityElement.Escape(row[i].ToString()));
-            }
-            builder.Append("</");
-            builder.Append(column.Caption);
-            builder.Append(">");
-        }
-        builder.Append("</RowData>");
-        return builder.ToString();
-    }
-
-    /// <summary>
-    /// 获取指定行数据的XML
-    /// </summary>
-    /// <param name="ds"></param>
-    /// <param name="RowIndex"></param>
-    /// <returns></returns>
-    public static string GetRowDataFromDataSet(DataSet ds, int RowIndex)
-    {
-        // Only the upper bound is checked; a negative RowIndex reaches Rows[RowIndex] and throws.
-        if (RowIndex > ds.Tables[0].Rows.Count - 1)
-        {
-            return "请选择一行";
-        }
-
-        DataTable table = ds.Tables[0];
-        DataRow row = table.Rows[RowIndex];
-        StringBuilder builder = new StringBuilder();
-        builder.Append("<RowData>");
-        for (int i = 0; i < table.Columns.Count; i++)
-        {
-            if (row[i] == DBNull.Value)
-                continue;
-
-            DataColumn column = table.Columns[i];
-            builder.Append("<");
-            builder.Append(column.Caption);
-            builder.Append(">");
-            if (column.DataType.Name.ToLower() == "datetime")
-            {
-                string value = row[i].ToString();
-                if (!string.IsNullOrEmpty(value))
-                {
-                    builder.Append(DateTime.Parse(value).ToString("yyyy-MM-dd"));
-                }
-            }
-            else
-            {
                 builder.Append(System.Security.SecurityElement.Escape(row[i].ToString()));
             }
             builder.Append("</");
