@@ -838,19 +838,12 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                                 col.PropertiesButtonEdit.Buttons.Add(eButton);
                                 col.ReadOnly = true;
                                 col.Visible = visibleMark;
-                                if (strType == "10") // 输入型参照
+                                if (strType == "10" || strType == "13") // 输入型参照，仅文本框参照
                                 {
                                     col.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" +
                                                                           drSelected[0]["EMciteGNID"].ToString() + "','"
                                                                           + drSelected[0]["EMFieldName"].ToString() +
                                                                           "','" + drSelected[0]["SponsorTableReferenceField"].ToString() + "');}";
-                                }
-                                if (strType == "13") // 仅文本框参照
-                                {
-                                    col.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" +
-                                                                        drSelected[0]["EMciteGNID"].ToString() + "','"
-                                                                        + drSelected[0]["EMFieldName"].ToString() +
-                                                                        "','" + drSelected[0]["SponsorTableReferenceField"].ToString() + "');}";
                                 }
 
                                 if (strType == "20") // 树结构参照

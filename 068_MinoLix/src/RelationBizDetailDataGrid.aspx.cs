@@ -305,14 +305,10 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                             buttonEditColumn.PropertiesButtonEdit.Buttons.Add(btn);
                             buttonEditColumn.ReadOnly = true;
                             buttonEditColumn.Visible = flagVisible;
-                            if (typeString == "10")
+                            if (typeString == "10" || typeString == "13")
                             {
                                 buttonEditColumn.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" + rowByFieldName[0]["EMciteGNID"].ToString() + "','" + rowByFieldName[0]["EMFieldName"].ToString() + "','" + rowByFieldName[0]["SponsorTableReferenceField"].ToString() + "');}";
 
-                            }
-                            if (typeString == "13")
-                            {
-                                buttonEditColumn.PropertiesButtonEdit.ClientSideEvents.ButtonClick = "function(s, e) {cmd_citeData10(s,e,'" + rowByFieldName[0]["EMciteGNID"].ToString() + "','" + rowByFieldName[0]["EMFieldName"].ToString() + "','" + rowByFieldName[0]["SponsorTableReferenceField"].ToString() + "');}";
                             }
                             if (typeString == "20")
                             {
