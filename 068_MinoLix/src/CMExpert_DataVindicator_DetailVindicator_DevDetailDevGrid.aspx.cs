@@ -968,6 +968,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
             }
             catch { }
 
+            object storedPost = Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID);
             for (int i = 0; i < ASPxGridView1.Columns.Count; i++)
             {
                 string fieldName = (ASPxGridView1.Columns[i]).ToString().Replace(" ", "");
@@ -982,7 +983,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                 }
 
 
-                if (DetailUI.IsShowHiddenField(fieldName, KeyField, FunCode, (Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID) == null ? "" : Application.Get("Post_" + EMSessionBaseInfo.CurrentUserID).ToString()), ecdc, EMSessionBaseInfo.CurrentUserID))
+                if (DetailUI.IsShowHiddenField(fieldName, KeyField, FunCode, (storedPost == null ? "" : storedPost.ToString()), ecdc, EMSessionBaseInfo.CurrentUserID))
                 {
                     ASPxGridView1.Columns[i].Visible = false;
                     continue;

@@ -20,9 +20,13 @@ public partial class WebPage_SL_EMWFApproveProxyConfig : EMSessionPage
         #region IE9时增加动态计算高度
         // The version test is a substring match, so any version string containing "9.0" takes this
         // branch; the default height stays if the per-user tabHeight entry is missing from Application.
-        if (Request.Browser.Version.Contains("9.0") && Application.Get(UserID + "-tabHeight") != null)
+        if (Request.Browser.Version.Contains("9.0"))
         {
-            strPageHeight = Application.Get(UserID + "-tabHeight").ToString() + "px";
+            object storedHeight = Application.Get(UserID + "-tabHeight");
+            if (storedHeight != null)
+            {
+                strPageHeight = storedHeight.ToString() + "px";
+            }
         }
         #endregion
         // A height passed in XmlParam overrides the IE9 height, and it is used as given with "px"

@@ -21,9 +21,13 @@ namespace ContractSoftWare.DataStatisticor
             base.Page_Load(sender, e);
             this.SearchGUID = base.GUID;
             this.GNID = base.EMModuleInfo.FunCode;
-            if (base.Request.Browser.Version.Contains("9.0") && (base.Application.Get(base.UserID + "-tabHeight") != null))
+            if (base.Request.Browser.Version.Contains("9.0"))
             {
-                this.strPageHeight = base.Application.Get(base.UserID + "-tabHeight").ToString() + "px";
+                object storedHeight = base.Application.Get(base.UserID + "-tabHeight");
+                if (storedHeight != null)
+                {
+                    this.strPageHeight = storedHeight.ToString() + "px";
+                }
             }
             if ((base.XmlParam != null) && base.XmlParam.Contains("height"))
             {
