@@ -276,6 +276,26 @@ public class DataSetGroupBuilder
     }
 
     /// <summary>
+    /// Takes an unset StartTime from the first source row and an unset EndTime from the last one.
+    /// </summary>
+    /// <returns>false when StartTime is unset and the source table has no rows</returns>
+    private bool ResolveTimeRange()
+    {
+        // An empty source table with no start time set gives a table with columns and no rows.
+        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
+        if (this.StartTime.Year < 1800 && !noRows)  //关键语句的判断  
+        {
+            StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
+        }
+
+        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
+        {
+            EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
+        }
+        return !noRows;
+    }
+
+    /// <summary>
     /// 按月分组返回分组数据集
     /// </summary>
     /// <returns>按月分组数据集</returns>
@@ -290,17 +310,7 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        // An empty source table with no start time set gives a table with columns and no rows.
-        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
-        if (this.StartTime.Year < 1800 && !noRows)  //关键语句的判断  
-        {
-            StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
-        }
-
-        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
-        {
-            EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
-        }
+        bool noRows = !ResolveTimeRange();
         #endregion
         #region 生成行数和列数 必要增加的Key字段   判断生成日期类型
         DataTable dt = new DataTable();   //生成数据结果的表   
@@ -567,16 +577,7 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
-        if (this.StartTime.Year < 1800 && !noRows)  //关键语句的判断  
-        {
-            StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
-        }
-
-        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
-        {
-            EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
-        }
+        bool noRows = !ResolveTimeRange();
         #endregion
         #region 生成行数和列数  必须加年份列    判断生成日期类型
         DataTable dt = new DataTable();   //生成数据结果的表      ,也就是暂存
@@ -634,16 +635,7 @@ public class DataSetGroupBuilder
         #endregion
         #region 时间处理，取绝对时间，日期段
 
-        bool noRows = this.StartTime.Year < 1800 && this.ds.Tables[0].Rows.Count == 0;
-        if (this.StartTime.Year < 1800 && !noRows) //关键语句的判断  
-        {
-            StartTime = (DateTime)this.ds.Tables[0].Rows[0][TimeFieldName];
-        }
-
-        if (this.EndTime.Year < 1801 && this.ds.Tables[0].Rows.Count > 0) //关键语句的判断 
-        {
-            EndTime = (DateTime)this.ds.Tables[0].Rows[this.ds.Tables[0].Rows.Count - 1][TimeFieldName];
-        }
+        bool noRows = !ResolveTimeRange();
         #endregion
         #region 生成行数和列数      判断生成日期类型
         DataTable dt = new DataTable();   //生成数据结果的表      ,也就是暂存
