@@ -66,26 +66,22 @@ public partial class AlviNo_OtherModule_AppendFile_DisplayFilePage : EMSessionPa
     {
         base.Page_Load(sender, e);
         string lang = this.EMSessionBaseInfo.Language;
+        Width = 496;
+        Height = 200;
+        this.currentUserID = this.EMSessionBaseInfo.CurrentUserID;
+        this.funCode = this.EMModuleInfo.FunCode;
         if (!this.Page.IsPostBack)
         {
             sourceID = XmlParam.GetParamValue("sourceID");
             hidSourceID.Value = sourceID;
             hidGUID.Value = this.GUID;
-            Width = 496;
-            Height = 200;
             txtLanguage.Value = lang;
-            this.currentUserID = this.EMSessionBaseInfo.CurrentUserID;
-            this.funCode = this.EMModuleInfo.FunCode;
             hidCurrentUser.Value = this.currentUserID;
             hidFunCode.Value = this.funCode.ToString();
         }
         else
         {
             sourceID = hidSourceID.Value;
-            Width = 496;
-            Height = 200;
-            this.currentUserID = this.EMSessionBaseInfo.CurrentUserID;
-            this.funCode = this.EMModuleInfo.FunCode;
         }
         try
         {
