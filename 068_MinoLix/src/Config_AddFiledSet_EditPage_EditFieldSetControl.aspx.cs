@@ -158,11 +158,9 @@ public class EMSoft_Configure_ConfigAddFiledSet_EditPage_EditFieldSetControl : E
                 System.Xml.XmlNodeList Nodelist1;
                 System.Xml.XmlNodeList TabPageID1;
                 this.LoadTabSheetList(out Nodelist1, out TabPageID1);
-                int Sqe1 = 0;
 
                 for (int Y = 0; Y < Nodelist1.Count; Y++)
                 {
-                    Sqe1 = Sqe1 + 1;
                     this.selPage.Items.Add(new System.Web.UI.WebControls.ListItem(Nodelist1[Y].InnerText, TabPageID1[Y].InnerText));
 
                     //默认选中对应的页
