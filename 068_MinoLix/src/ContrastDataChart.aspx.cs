@@ -221,22 +221,16 @@ public class ContrastDataChart
             #region 
             EMChartPoint point = new EMChartPoint();
             //设置区域
-            if (EMCommonConst.UserCompanyCode == "BJJDYJS")
+            // For BJJDYJS the config list is split without dropping empties and compared against
+            // the trimmed name. A null department, or one not in the list, counts as "其他". For
+            // other company codes the Argument is the department name itself, and the grid skips
+            // points with an empty Argument.
+            if (EMCommonConst.UserCompanyCode == "BJJDYJS"
+                && (arg == null || !departmentvalue.Split(new char[] { ',' }).ToList().Contains(arg.Trim())))
             {
-                // The config list is split without dropping empties and compared against the
-                // trimmed name. A null department, or one not in the list, counts as "其他". For
-                // other company codes the Argument is the department name itself, and the grid skips
-                // points with an empty Argument.
-                if (arg == null || !departmentvalue.Split(new char[] { ',' }).ToList().Contains(arg.Trim()))
-                {
-                    point.Argument = "其他";
-                }
-                else { point.Argument = arg == null ? string.Empty : arg; }
+                point.Argument = "其他";
             }
-            else
-            {
-                point.Argument = arg == null ? string.Empty : arg;
-            }
+            else { point.Argument = arg == null ? string.Empty : arg; }
             //统计计算
             var funCollection = allRowCollection.Where(r => r.EMGet<string>(xField) == arg);
             string funValue = CalcByOperation(configDr.EMGet<string>("StatOperation"),
