@@ -285,13 +285,12 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
     private void InitSourceGridData()
     {
         string tempGuid = "";
-        try
+        // Data is fetched only on the first request. On a postback sourceGridData stays the empty
+        // DataSet, and the hidden field and the Application entries keep their earlier values.
+        if (!IsPostBack)
         {
-            if (!IsPostBack)
+            try
             {
-                // Data is fetched only on the first request. On a postback sourceGridData stays
-                // the empty DataSet and tempGuid stays "", and the hidden field and the
-                // Application entries below keep their earlier values.
                 if (string.IsNullOrEmpty(PreConditionXml) && string.IsNullOrEmpty(AftConditionXml))
                 {
                     // 获取数据
@@ -307,13 +306,10 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
                     sourceGridData = GetPreassignMultiCitedData(tempGuid);
                 }
             }
-        }
-        catch (Exception exp)
-        {
-            Warning(exp.Message);
-        }
-        if (!IsPostBack)
-        {
+            catch (Exception exp)
+            {
+                Warning(exp.Message);
+            }
             txtCurrentSearchGUID.Value = tempGuid;
             // Application state is shared by all sessions. The key is built from the user and the
             // function code, so two open pages for the same user overwrite each other's value.
