@@ -257,8 +257,7 @@ public class EmBookMarkBiz
                                                     bookmarkCol[k].Text = "";
 
                                                 }
-
-                                                if (!bookmarkCol[k].Name.StartsWith("表单_"))
+                                                else
                                                     bookmarkCol[k].Text = frows[0]["BMText"].ToString();
                                                 if (!IsClearVerson)
                                                 {
@@ -399,7 +398,7 @@ public class EmBookMarkBiz
     private Dictionary<string, DataSet> InitTemplateDS(DataSet associateDs, DataSet mainDs)
     {
         var dic = new Dictionary<string, DataSet>();
-        var mainDr = (MinoLix.Util.DS.DataSetUtil.IsNullOrEmpty(mainDs) || MinoLix.Util.DS.DataSetUtil.IsEmptyRows(mainDs)) ? null : mainDs.Tables[0].Rows[0];
+        var mainDr = MinoLix.Util.DS.DataSetUtil.IsEmptyRows(mainDs) ? null : mainDs.Tables[0].Rows[0];
 
         if (mainDr != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(associateDs))
         {
