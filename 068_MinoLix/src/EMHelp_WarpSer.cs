@@ -214,16 +214,8 @@ public class EMHelp_WarpSer : AccessROServer
     /// <returns></returns>
     public bool UpdateCheck(int id)
     {
-        string errorInfo = "";
-        // No error text is obtained from this call, so errorInfo stays empty and a false result
-        // is returned to the caller as false.
-        bool res = HelpService().UpdateCheck(id);
-        if (res == false && errorInfo != string.Empty)
-        {
-            res = false;
-            throw new Exception(errorInfo);
-        }
-        return res;
+        // This call gives no error text: its result, false included, is returned to the caller as it is.
+        return HelpService().UpdateCheck(id);
     }
 
 }
