@@ -99,12 +99,6 @@ public class EMBudgetReportBLL
                 {
                     item["供应商名称"] = temRow["供应商名称"];
                 }
-                else
-                {
-                    // A supplier number with no match is skipped, and later rows are still
-                    // processed.
-                    continue;
-                }
             }
 
         }
