@@ -38,8 +38,7 @@ namespace MinoLix.Common.Builder
         /// <returns></returns>
         public InfoSequenceBuilder(XElement xmlTemplate)
         {
-             _xeTemplates =  from xml in  xmlTemplate.Elements()
-                             select xml;
+             _xeTemplates = xmlTemplate.Elements();
         }
 
         /// <summary>
@@ -69,8 +68,7 @@ namespace MinoLix.Common.Builder
             // here.
             XElement xeTemplate = XElement.Load(new MemoryStream(Encoding.UTF8.GetBytes(xmlTemplate.ToCharArray())));
 
-             _xeTemplates = from xml in xeTemplate.Elements()
-                            select xml;
+             _xeTemplates = xeTemplate.Elements();
         }
 
         /// <summary>
