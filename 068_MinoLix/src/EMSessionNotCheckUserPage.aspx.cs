@@ -96,7 +96,6 @@ public class EMSessionNotCheckUserPage : EMBasePage
         ObtainEMSession(this._GUID);
 
         EMSessionID = EMSessionBaseInfo.SessionID;
-        string SessionID = EMSessionBaseInfo.SessionID;
         AppID = EMSessionBaseInfo.AppID;
         Language = EMSessionBaseInfo.Language;
         UserID = emsessionbaseinfo.CurrentUserID;
