@@ -211,10 +211,6 @@ namespace RalroRiaV11CustomFunc
 
 							DataSet FuncNameSet = GetRealtionshipFunName(operatorMode.ToString());
 							DataSet mDataSet = new DataSet();
-							if (entity_SysModulel == null)
-							{
-								return "";
-							}
 
 							DataTable FilterResult = new DataTable();
 							FilterResult.Columns.Add("功能名称");
