@@ -603,7 +603,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
                 {
                     // Removal deletes the user's PopedomOperate rows and then clears RoleID and
                     // RoleName in popedom.
-                    ret = DeleteRoleUser(dr);
+                    DeleteRoleUser(dr);
                     ret = UpdatepopedomRole(dr, "", "");
                 }
             }
