@@ -90,16 +90,7 @@ namespace MinoLix.ProjectNodeGantt
                         return false;
                     }
                     task.ID = dr["DetailGUID"].ToString();
-                    // Level is the number of dashes in the stage code, so "1-2-3" gives 2 and "1"
-                    // gives 0.
-                    if (dr["工作阶段"].ToString().Contains("-"))
-                    {
-                        task.Level = dr["工作阶段"].ToString().Split('-').Count()-1;
-                    }
-                    else
-                    {
-                        task.Level = 0;
-                    }
+                    task.Level = StageLevel(dr["工作阶段"]);
                     TaskList.Add(task);
                     // When there are action rows, ActionList receives exactly one entry per task,
                     // with null where a task has no single match, so task and action positions
@@ -126,16 +117,7 @@ namespace MinoLix.ProjectNodeGantt
                                 action.EndTime = (DateTime)t["实际完成时间"];
                             }
                             action.ID = t["节点计划明细编号"].ToString();
-                            if (t["工作阶段"].ToString().Contains("-"))
-                            {
-                                // As for tasks, an action's level is the number of dashes in the
-                                // stage code, so "1-2-3" gives 2.
-                                action.Level = t["工作阶段"].ToString().Split('-').Count() - 1;
-                            }
-                            else
-                            {
-                                action.Level = 0;
-                            }
+                            action.Level = StageLevel(t["工作阶段"]);
                             ActionList.Add(action);
                         }
                         else
@@ -156,6 +138,15 @@ namespace MinoLix.ProjectNodeGantt
                 return false;
             }
             #endregion
+        }
+
+        /// <summary>
+        /// The level of a task or an action is the number of dashes in its stage code, so "1-2-3"
+        /// gives 2, and "1" or an empty (DBNull) stage gives 0.
+        /// </summary>
+        private static int StageLevel(object stage)
+        {
+            return stage.ToString().Split('-').Length - 1;
         }
     }
 }
