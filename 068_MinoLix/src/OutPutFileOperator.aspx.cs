@@ -443,10 +443,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
 
             }
             //去掉多余的“，”
-            if (columnsContent.Length > 0)
-            {
-                columnsContent.Remove(columnsContent.Length - 1, 1);
-            }
+            columnsContent.Remove(columnsContent.Length - 1, 1);
             Response.Write("\r\n" + columnsContent.ToString());
         }
         Response.Flush();
