@@ -326,41 +326,13 @@ namespace MinoLix
                 var name = nameStr.Split(',');
                 var code = string.Empty;
                 var nam = string.Empty;
-                code = StrHandle(s, stationCode);
-                nam = string.Join(",", Enumerable.Range(0, s.Length).Where(k => s[k] != stationCode && s[k] != "").Select(k => k < name.Length ? name[k] : ""));
+                var kept = Enumerable.Range(0, s.Length).Where(k => s[k] != stationCode && s[k] != "").ToList();
+                code = string.Join(",", kept.Select(k => s[k]));
+                nam = string.Join(",", kept.Select(k => k < name.Length ? name[k] : ""));
 
                 i = ModifyStatituteUserStation(userID, code, nam);
             }
             return i;
-        }
-
-        /// <summary>
-        /// 将字符串数组中的字符串移除，然后拼接成新的字符串
-        /// </summary>
-        /// <param name="s"></param>
-        /// <param name="removeStr"></param>
-        /// <returns></returns>
-        private string StrHandle(string[] s, string removeStr)
-        {
-            // Keeps the remaining items in order and drops every item equal to removeStr as well
-            // as empty items. A null array gives an empty string.
-            string str = string.Empty;
-            if (s != null)
-            {
-                foreach (string item in s)
-                {
-                    if (item != removeStr && item != "")
-                    {
-                        if (str == string.Empty)
-                        {
-                            str = item;
-                        }
-                        else
-                            str += "," + item;
-                    }
-                }
-            }
-            return str;
         }
         #endregion
     }
