@@ -318,8 +318,11 @@ namespace PririRo.EM.CitedData
         {
             EMGridLoayOutSer_Wrap wra = new EMGridLoayOutSer_Wrap();
             string DisplayFieldList;string CiteLayOutXml;
-            // When no cite layout is returned, or reading it fails, FieldList and ConfigFildList
-            // both fall back to "*", meaning all fields.
+            // FieldList and ConfigFildList start as "*", meaning all fields, and stay so when no
+            // cite layout is returned or it has no rows. When reading it fails, the catch below
+            // puts both back to "*".
+            FieldList = "*";
+            ConfigFildList = "*";
             if (wra.GetCiteLayout(_sourceGNID, UserId,out DisplayFieldList, out CiteLayOutXml))
             {
                 try
@@ -379,11 +382,6 @@ namespace PririRo.EM.CitedData
                             }
                             this.isConfig = true;
                         }
-                        else
-                        {
-                            FieldList = "*";
-                            ConfigFildList = "*";
-                        }
                     }
                 }
                 catch
@@ -391,11 +389,6 @@ namespace PririRo.EM.CitedData
                     FieldList = "*";
                     ConfigFildList = "*";
                 }
-            }
-            else
-            {
-                FieldList = "*";
-                ConfigFildList = "*";
             }
         }
 
