@@ -56,9 +56,7 @@ public class PlanCompleteReportDAO : DAOBase
         //查询合同金额
         string sql = SqlUtil.GetSelSql("所属中心名称,合同金额", "到款合同视图", "签订月=@ThisMonth");
         base.ParamList.Clear();
-        string month = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0');
-        string thisMonth = !isLastYear ? month : DateTime.Now.Year - 1 + month.Substring(4, 2);
-        base.ParamList.Add("@ThisMonth", thisMonth);
+        base.ParamList.Add("@ThisMonth", MonthKey(isLastYear));
         return base.DaoService.GetDBDataSet(sql, ParamList);
     }
 
@@ -72,9 +70,17 @@ public class PlanCompleteReportDAO : DAOBase
         //查询到款金额
         string sql = SqlUtil.GetSelSql("所属中心名称,金额", "合同收款单视图", "到款月=@ThisMonth");
         base.ParamList.Clear();
-        string month = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0');
-        base.ParamList.Add("@ThisMonth", !isLastYear ? month : DateTime.Now.Year - 1 + month.Substring(4, 2));
+        base.ParamList.Add("@ThisMonth", MonthKey(isLastYear));
         return base.DaoService.GetDBDataSet(sql, ParamList);
+    }
+
+    /// <summary>
+    /// 本月的年月键（yyyyMM），isLastYear为true时为去年同月
+    /// </summary>
+    private static string MonthKey(bool isLastYear)
+    {
+        string month = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0');
+        return !isLastYear ? month : DateTime.Now.Year - 1 + month.Substring(4, 2);
     }
 
     /// <summary>
