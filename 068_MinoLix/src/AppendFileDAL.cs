@@ -31,7 +31,6 @@ public class AppendFileDAL : DAOBase
         DbConnection conn = DaoService.GetTransDbConn();
         conn.Open();
         DbTransaction transaction = conn.BeginTransaction();
-        DbCommand cmdUpdate = null;
         try
         {
             //修改附加文件 
@@ -43,10 +42,11 @@ public class AppendFileDAL : DAOBase
                 ParamList.Clear();
                 ParamList.Add("@SourceID", (object)SourceId);
                 ParamList.Add("@ID", (object)supportFieldIDComma);
-                cmdUpdate = this.DaoService.GetDbCommand(conn, sqlUpdate, this.ParamList);
-                cmdUpdate.Transaction = transaction;
-                cmdUpdate.ExecuteNonQuery();
-                cmdUpdate.Dispose();
+                using (DbCommand cmdUpdate = this.DaoService.GetDbCommand(conn, sqlUpdate, this.ParamList))
+                {
+                    cmdUpdate.Transaction = transaction;
+                    cmdUpdate.ExecuteNonQuery();
+                }
             }
             transaction.Commit();
             ret = true;
@@ -60,10 +60,7 @@ public class AppendFileDAL : DAOBase
         }
         finally
         {
-            if (cmdUpdate != null)
-                cmdUpdate.Dispose();
             transaction.Dispose();
-            conn.Close();
             conn.Dispose();
         }
         return ret;
