@@ -182,7 +182,7 @@ public class DataSetDateStatistic
                     dr.EMSetField(item.OutputColName, drs.Select(r => r[item.ColumnName]).Min());
                     break;
                 case StatisticOperation.Average:
-                    dr.EMSetField(item.OutputColName, drs.Any() ? drs.Average(r => r.EMGet<decimal>(item.ColumnName)) : 0m);
+                    dr.EMSetField(item.OutputColName, drs.Select(r => r.EMGet<decimal>(item.ColumnName)).DefaultIfEmpty(0m).Average());
                     break;
             }
         }
