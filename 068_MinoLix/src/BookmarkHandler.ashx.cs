@@ -122,15 +122,13 @@ public class BookmarkHandler : MinoLix.Handler.HandlerBaseClass
                 byte[] outbytes_Load = null;
                 if (EMMark_Load.GetFilledFile(false, context.Application, out exception, out outbytes_Load))
                 {
-                    result = "";
                     context.Response.OutputStream.Write(outbytes_Load, 0, outbytes_Load.Length);
                     context.Response.Flush();
                 }
                 else
                 {
-                    result = "ERROR" + exception;
+                    context.Response.Write("ERROR" + exception);
                 }
-                context.Response.Write(result);
                 break;
             case "SaveToField":
                 EmBookMarkBiz EMMark_SaveToField = new EmBookMarkBiz();
