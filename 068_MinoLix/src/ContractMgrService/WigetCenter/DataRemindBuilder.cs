@@ -76,25 +76,19 @@ namespace ContractMgrService.WigetCenter
                     if (tgnid == "124")
                     {
                         Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" onclick=\"OpenPage('" + Widget.EMInfoSequenceBuilderID + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Widget.Titletext)) + "','" + Widget.GNID + "','','','','')\" ");
-                        Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
-                        for (int j = 3; j < ColCount; j++)
-                        {
-                            Sbhref.Append(HttpUtility.HtmlAttributeEncode(HttpUtility.HtmlEncode(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", ""))) + "<br>");
-                        }
-                        Sbhref.Append("] cssbody=[tipcontent]\">");
                     }
                     else
                     {
                         //传模块、来源编号GUID ，数据库跟处理
 
                         Sbhref.Append("<a href=\"javascript:void(0);\" class=\"remindLink\" remindtype=\"" + HttpUtility.HtmlAttributeEncode(Remindtype) + "\" funName=\"" + HttpUtility.HtmlAttributeEncode(Widget.Titletext) + "\" gnid=\"" + HttpUtility.HtmlAttributeEncode(tgnid) + "\" sourceID=\"" + HttpUtility.HtmlAttributeEncode(row[0].ToString()) + "\" onclick='OpenWinModle(this)' ");
-                        Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
-                        for (int j = 3; j < ColCount; j++)
-                        {
-                            Sbhref.Append(HttpUtility.HtmlAttributeEncode(HttpUtility.HtmlEncode(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", ""))) + "<br>");
-                        }
-                        Sbhref.Append("] cssbody=[tipcontent]\">");
                     }
+                    Sbhref.Append("title=\"header=[<span style='align:left;'>详细信息</span>] body=[");
+                    for (int j = 3; j < ColCount; j++)
+                    {
+                        Sbhref.Append(HttpUtility.HtmlAttributeEncode(HttpUtility.HtmlEncode(LoadDataSet.Tables[0].Columns[j].ColumnName + ":" + row[j].ToString().Replace(" 0:00:00", ""))) + "<br>");
+                    }
+                    Sbhref.Append("] cssbody=[tipcontent]\">");
                     Sbhref.Append("<img style='border:none;' src='../Images/P_leftbtn.gif' /> ");
                     if (!string.IsNullOrEmpty(Widget.EMInfoSequenceBuilderID))
                     {
