@@ -140,6 +140,7 @@ public  class AdvSearchCustomFun
                     endDate = bgDate.AddYears(1).AddDays(-1);
                     break;          
             }
+            string dayAfterEnd = endDate.AddDays(1).ToShortDateString();
             string opType = opNode.InnerText;
             switch(opType)
             {
@@ -162,7 +163,7 @@ public  class AdvSearchCustomFun
 
                      XmlNode  newSelectNode=conditionNode.Clone();
                      newSelectNode.SelectSingleNode("XOperator").InnerText="Less";
-                     newSelectNode.SelectSingleNode("XConditionValue").InnerText = endDate.AddDays(1).ToShortDateString();
+                     newSelectNode.SelectSingleNode("XConditionValue").InnerText = dayAfterEnd;
                      newSelectNode.SelectSingleNode("XLeftParenthesis").InnerText = "";
                      newSelectNode.SelectSingleNode("XRightParenthesis").InnerText =")"+xStr_RightPath;
                      newSelectNode.SelectSingleNode("XLinkLogic").InnerText=xStr_LinkLogic;
@@ -171,7 +172,7 @@ public  class AdvSearchCustomFun
                      break;
                 case "Greater":
                      opNode.InnerText = "GreaterEqual";
-                     conditionValueNode.InnerText =endDate.AddDays(1).ToShortDateString();
+                     conditionValueNode.InnerText =dayAfterEnd;
                      break;
                 case "GreaterEqual":
                      conditionValueNode.InnerText =endDate.ToShortDateString();
@@ -237,7 +238,7 @@ public  class AdvSearchCustomFun
 
                      XmlNode  newSelectNode4 = conditionNode.Clone();
                      newSelectNode4.SelectSingleNode("XOperator").InnerText="Less";
-                     newSelectNode4.SelectSingleNode("XConditionValue").InnerText = endDate.AddDays(1).ToShortDateString();
+                     newSelectNode4.SelectSingleNode("XConditionValue").InnerText = dayAfterEnd;
                      newSelectNode4.SelectSingleNode("XLeftParenthesis").InnerText = "";
                      newSelectNode4.SelectSingleNode("XRightParenthesis").InnerText = "))" + xStr_RightPath2;
                      newSelectNode4.SelectSingleNode("XLinkLogic").InnerText = xStr_LinkLogic2;
@@ -245,7 +246,7 @@ public  class AdvSearchCustomFun
                      parentNode.InsertAfter(newSelectNode4, newSelectNode3);
                      break;
                 case "NotEqual":
-                     conditionValueNode.InnerText =endDate.AddDays(1).ToShortDateString();
+                     conditionValueNode.InnerText =dayAfterEnd;
                      opNode.InnerText = "GreaterEqual";
 
                      XmlNode leftPNode3  = conditionNode.SelectSingleNode("XLeftParenthesis");
