@@ -15,8 +15,8 @@ using MinoLix;
 
 /// <summary>
 /// Builds the side navigation bar. groupIndex has to track the position of the group currently
-/// being filled, because every item is added through navbar.Groups[groupIndex] and not through the
-/// group object itself.
+/// being filled, because every item of IsLoadChilderMenuList is added through
+/// navbar.Groups[groupIndex] and not through the group object itself.
 /// </summary>
 public class EMFuntionNav
 {
@@ -200,16 +200,13 @@ public class EMFuntionNav
         foreach (XmlNode node in list)
         {
             this.ac.AddSubItem();
-            navbar.Groups.Add(node.Attributes["FunName"].Value, node.Attributes["FunName"].Value);
-            // Each extension group increments groupIndex once after its items are added. This only
-            // lines up with the group just added while each prior group has been counted exactly
-            // once. Every child node needs an "href"
+            NavBarGroup group = navbar.Groups.Add(node.Attributes["FunName"].Value, node.Attributes["FunName"].Value);
+            // The items go straight into the group just added. Every child node needs an "href"
             // attribute or this throws.
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
-                navbar.Groups[this.groupIndex].Items.Add(node.ChildNodes[i].InnerText, node.ChildNodes[i].Attributes["href"].Value + "||", this.imgUrl);
+                group.Items.Add(node.ChildNodes[i].InnerText, node.ChildNodes[i].Attributes["href"].Value + "||", this.imgUrl);
             }
-            this.groupIndex++;
         }
         // Collapses everything, then re-expands only group 0. An empty navbar is guarded by the
         // Count check.
