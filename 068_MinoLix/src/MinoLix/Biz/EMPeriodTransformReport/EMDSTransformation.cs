@@ -543,8 +543,6 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                             Master.Tables[0].Columns.Add(r.ResultColName, GetTypeString(r.ResultColType));
                         }
                         break;
-                    case 2://富表转置，按横排并拼添加列
-                        goto default;
                     case 4://横拼纯文本
                         if (string.IsNullOrEmpty(r.ResultColName) || Master.Tables[0].Columns.Contains(r.ResultColName))
                         {
@@ -556,6 +554,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                         break;
                     case 6:
                         break;
+                    case 2://富表转置，按横排并拼添加列
                     default://横排并拼
                         for (int m = 1; m <= r.Count; m++)
                         {
