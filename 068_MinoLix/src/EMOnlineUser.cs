@@ -76,11 +76,11 @@ public static class EMOnlineUser
             {
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    foreach (DataRow dr in ds.Tables[0].Rows)
+                    lock (onlineUser.SyncRoot)
                     {
-                        // A USERID repeated in the result keeps the last row's ClientGuid.
-                        lock (onlineUser.SyncRoot)
+                        foreach (DataRow dr in ds.Tables[0].Rows)
                         {
+                            // A USERID repeated in the result keeps the last row's ClientGuid.
                             onlineUser[dr["USERID"].ToString()] = dr["ClientGuid"].ToString();
                         }
                     }
