@@ -69,7 +69,8 @@ public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmploye
 
             // The user "admin" always sees the force-offline command. Any other user sees it only
             // when the global config row with ID 1 exists and lists that user.
-            if (EMSessionBaseInfo.CurrentUserID.ToLower() == "admin")
+            string currentUserID = EMSessionBaseInfo.CurrentUserID.ToLower();
+            if (currentUserID == "admin")
             {
                 unLineCmd.Visible = true;
             }
@@ -78,7 +79,7 @@ public partial class ContractSoftWare_OtherModule_On_LineEmployee_On_LineEmploye
                 if (!string.IsNullOrEmpty(_enti.AllowUseList))
                 {
                     // This is a case-insensitive test against each whole ID in the list.
-                    if (_enti.AllowUseList.ToLower().Split(new char[] { ',', ';', '|', ' ', '\t', '\r', '\n', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Any(id => id.Trim() == EMSessionBaseInfo.CurrentUserID.ToLower()))
+                    if (_enti.AllowUseList.ToLower().Split(new char[] { ',', ';', '|', ' ', '\t', '\r', '\n', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Any(id => id.Trim() == currentUserID))
                     {
                         unLineCmd.Visible = true;
                     }
