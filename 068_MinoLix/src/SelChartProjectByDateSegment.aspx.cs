@@ -64,8 +64,8 @@ public partial class WebPage_DataStatisticor_SelChartProjectByDateSegment : EMSe
 
             sb.Append("    <tr>");
 
-            sb.Append("        <td class=\"navContent\" onclick=\"cmd_OpenFlashChart('" + dr["SchemaID"].ToString() + "','" + dr["SchemaTitle"].ToString() + "')\" colspan=\"2\"><a href='#'><input type='radio' name='rdo_Scheme' id=\"rdo_"
-                        + dr["SchemaID"].ToString() + "\">" + dr["SchemaTitle"].ToString() + "</a></td>");
+            sb.Append("        <td class=\"navContent\" onclick=\"cmd_OpenFlashChart('" + dr["SchemaID"].ToString() + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(dr["SchemaTitle"].ToString())) + "')\" colspan=\"2\"><a href='#'><input type='radio' name='rdo_Scheme' id=\"rdo_"
+                        + dr["SchemaID"].ToString() + "\">" + HttpUtility.HtmlEncode(dr["SchemaTitle"].ToString()) + "</a></td>");
 
             sb.Append("    </tr>");
 
