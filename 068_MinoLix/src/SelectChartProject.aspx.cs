@@ -64,7 +64,7 @@ public partial class WebPage_DataStatisticor_SelectChartProject : EMSessionPage
 
             sb.Append("    <tr>");
 
-            sb.Append("        <td class=\"navContent\" onclick=\"cmd_OpenFlashChart('" + dr["ProjectId"].ToString() + "','" + dr["SchemeName"].ToString() + "')\" colspan=\"2\"><a href='#'><input type='radio' name='rdo_Scheme' id=\"rdo_" + dr["ProjectId"].ToString() + "\">" + dr["SchemeName"].ToString() + "</a></td>");
+            sb.Append("        <td class=\"navContent\" onclick=\"cmd_OpenFlashChart('" + dr["ProjectId"].ToString() + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(dr["SchemeName"].ToString())) + "')\" colspan=\"2\"><a href='#'><input type='radio' name='rdo_Scheme' id=\"rdo_" + dr["ProjectId"].ToString() + "\">" + HttpUtility.HtmlEncode(dr["SchemeName"].ToString()) + "</a></td>");
 
             sb.Append("    </tr>");
 
