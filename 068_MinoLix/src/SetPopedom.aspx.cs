@@ -105,7 +105,8 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
             InitFunTypeEMGrid(operatorType, keyValue, TypeEmGrid);
             this.div_FunType.Controls.Add(TypeEmGrid.FatherDiv);
 
-            DataSet ds = GetEMGridPopedomDS(keyValue, FunTypeDs.Tables[0].Rows[0][0].ToString());
+            string firstFunType = (FunTypeDs.Tables.Count > 0 && FunTypeDs.Tables[0].Rows.Count > 0) ? FunTypeDs.Tables[0].Rows[0][0].ToString() : "";
+            DataSet ds = GetEMGridPopedomDS(keyValue, firstFunType);
 
             EMGrid popedomEmGrid = new EMGrid();
             EMAssistanceServer assServer = new EMAssistanceServer();
@@ -255,6 +256,10 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
         if (serverAcc.GetUserAndRoleManager().GetFunType(operatorType,keyValue, out dataXml, out errMsg))
         {
             FunTypeDs = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml);
+        }
+        else
+        {
+            throw (new Exception(errMsg));
         }
 
         EMAssistanceServer assServer = new EMAssistanceServer();
