@@ -58,12 +58,14 @@ public class SignDal : DAOBase
             strSql = SqlUtil.GetSelSql("FileStream", "EMSecuritySign", "SignId=@SignId");
             ParamList.Clear();
             ParamList.Add("@SignId", SignId);
-            DbDataReader Reader = DaoService.GetDBDataReader(CommandType.Text, strSql, ParamList);
-            Reader.Read();
-            if (Reader["FileStream"] != DBNull.Value)
+            using (DbDataReader Reader = DaoService.GetDBDataReader(CommandType.Text, strSql, ParamList))
             {
-                buffer = (byte[])Reader["FileStream"];
-                res = true;
+                Reader.Read();
+                if (Reader["FileStream"] != DBNull.Value)
+                {
+                    buffer = (byte[])Reader["FileStream"];
+                    res = true;
+                }
             }
         }
         catch (Exception exp)
