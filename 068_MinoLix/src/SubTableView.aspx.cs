@@ -34,11 +34,15 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_SubTableView
         string conditionSql;
 
         // The -100 argument's meaning is not shown. The dataset is read from the "error" out
-        // parameter, and on failure ds has no tables, so Tables[0] below throws.
+        // parameter, and on failure no grid is bound.
         if (acServer.GetGridData().GetGridData(GUID, -100, out rowCount,
             out errCode, out error, out conditionSql))
         {
             ds = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(error);
+        }
+        else
+        {
+            return;
         }
         dataCount = ds.Tables[0].Rows.Count.ToString();
 
