@@ -130,9 +130,9 @@ public partial class EMSoft_OtherModule_SysRemind_RemindInfo_SynthesisRemindInfo
             // Only functions the user holds at least one right for are shown, three per table row.
             for (int j = 0; j < tmpDataSource.Tables[0].Rows.Count; j++)
             {
-                // infoSet is null if no permissions are cached for this session, and this call
-                // then throws; int.Parse throws if EMGNID is not numeric.
-                MinoLix.EMData.PopedomOperate row = infoSet.FindFirst("FunctionID", int.Parse(tmpDataSource.Tables[0].Rows[j]["EMGNID"].ToString()));
+                // infoSet is null if no permissions are cached for this session, and no item is
+                // then shown; int.Parse throws if EMGNID is not numeric.
+                MinoLix.EMData.PopedomOperate row = infoSet == null ? null : infoSet.FindFirst("FunctionID", int.Parse(tmpDataSource.Tables[0].Rows[j]["EMGNID"].ToString()));
 
                 if (row != null)
                 {
