@@ -84,6 +84,11 @@ public class WebPage_Remind_SysOperationRemind : EMSessionPage
             this.txtSessionId.Value = this.EMSessionID;
             string strPopedom = "您没有权限访问!";
             this.lang.getLanguageref(1099, ref strPopedom, ref strPopedom);
+            if (OPopeDom == null)
+            {
+                div_tabs.InnerHtml = strPopedom;
+                return;
+            }
             // Tabs are built before the page sets div_tabs, since CreateJQUITabs fills
             // strContractXml.
             CreateJQUITabs(OPopeDom);
