@@ -71,13 +71,13 @@ public partial class AlviNo_OtherModule_SystemEnterLog_SystemEnterLogOperator : 
     private void LoadPreWeek()
     {
         // Last week runs Sunday to Saturday, seven days before the current week. The offset is
-        // -(day of week) - 6 rather than -7, so the begin date is a Monday. Example: on Wednesday
-        // 2024-05-15 (DayOfWeek 3) it gives 15-3-6 = 2024-05-06, a Monday.
-        DateTime datewWeekPreBegin = System.DateTime.Now.AddDays(Convert.ToDouble(-Convert.ToInt16(System.DateTime.Now.DayOfWeek)) - 6);
+        // -(day of week) - 7, so the begin date is last week's Sunday. Example: on Wednesday
+        // 2024-05-15 (DayOfWeek 3) it gives 15-3-7 = 2024-05-05, a Sunday.
+        DateTime datewWeekPreBegin = System.DateTime.Now.AddDays(Convert.ToDouble(-Convert.ToInt16(System.DateTime.Now.DayOfWeek)) - 7);
         string preWeekbegin = datewWeekPreBegin.ToShortDateString();
-        // Offset is (6 - day of week) - 6, which lands on this week's Sunday, not last Saturday.
-        // On Wednesday 2024-05-15 it gives 15+3-6 = 2024-05-12.
-        DateTime datewWeekPreEnd = System.DateTime.Now.AddDays(Convert.ToDouble(6 - Convert.ToInt16(System.DateTime.Now.DayOfWeek)) - 6);
+        // Offset is (6 - day of week) - 7, which lands on last Saturday.
+        // On Wednesday 2024-05-15 it gives 15+3-7 = 2024-05-11.
+        DateTime datewWeekPreEnd = System.DateTime.Now.AddDays(Convert.ToDouble(6 - Convert.ToInt16(System.DateTime.Now.DayOfWeek)) - 7);
         string preWeekend = datewWeekPreEnd.ToShortDateString();
         txtpreWeekbegin.Value = preWeekbegin;
         txtpreWeekend.Value = preWeekend; 
