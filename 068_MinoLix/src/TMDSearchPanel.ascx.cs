@@ -36,11 +36,14 @@ public partial class TMDSearchPanel : System.Web.UI.UserControl
 
     #region 页面加载控制过程
     /// <summary>
-    /// Runs on every request, postbacks included, so the list is rebound each time.
+    /// Runs on every request; the list is bound only on the first load, not on postbacks.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        AppendFieldToSelect();
+        if (!IsPostBack)
+        {
+            AppendFieldToSelect();
+        }
     }
 
     #endregion
