@@ -178,9 +178,9 @@ using System.Data;
                 }
             }
             string webPath = HttpRuntime.AppDomainAppVirtualPath;
-            // The error page is built from the application's virtual path, so a site at the root
-            // gives "/" + "/WebPage/ErrorMsg.aspx".
-            strErrPageUrl = webPath + "/WebPage/ErrorMsg.aspx";
+            // The error page is built from the application's virtual path without its trailing
+            // slash, so a site at the root gives "/WebPage/ErrorMsg.aspx".
+            strErrPageUrl = webPath.TrimEnd('/') + "/WebPage/ErrorMsg.aspx";
            
             clientDataCache = new EMDataCache.EMClientDataCache();
             // The cache reads from Application state, so cached data is shared by all users.
@@ -241,14 +241,14 @@ using System.Data;
         }
         private void InitDBConnStr()
         {
-            // The string is read once per AppDomain and kept there, but the dbconnstr field is
-            // only set on the request that first fills the slot, so DBConnStr is null on later
-            // requests.
+            // The string is read once per AppDomain and kept there, and every request reads it
+            // back into the dbconnstr field.
             if (System.AppDomain.CurrentDomain.GetData("DBConnStr") == null)
             {
                 dbconnstr = System.Configuration.ConfigurationManager.AppSettings["DBConnStr"];
                 System.AppDomain.CurrentDomain.SetData("DBConnStr", dbconnstr);
             }
+            dbconnstr = Convert.ToString(System.AppDomain.CurrentDomain.GetData("DBConnStr"));
         }
         private void log(MinoLix.EMData.SysEMGlobalConfig config)
         {
