@@ -99,16 +99,24 @@ using System.Xml;
         {
             this._GUID = Request.QueryString["GUID"];
             ObtainEMSession(this._GUID);
+            string emsessionid = null;
+            if (EMSessionBaseInfo != null)
+            {
             // This value is overwritten a few lines below with the SessionID.
             EMSessionID = EMSessionBaseInfo.AppID;
-            string emsessionid = EMSessionBaseInfo.SessionID;
+            emsessionid = EMSessionBaseInfo.SessionID;
 
             //设置所需用到的公共参数
             AppID = EMSessionBaseInfo.AppID;
             Language = EMSessionBaseInfo.Language;
-            // If the session XML was empty, EMSessionBaseInfo is null, and the reads above throw
-            // NullReferenceException.
+            // If the session XML was empty, EMSessionBaseInfo is null, the reads above are
+            // skipped, and the base load rejects the empty user.
             UserID = emsessionbaseinfo.CurrentUserID ;
+            }
+            else
+            {
+                UserID = string.Empty;
+            }
 
             string webPath = HttpRuntime.AppDomainAppVirtualPath;
             // The base load sets this again, so this assignment has no lasting effect.
