@@ -43,7 +43,7 @@ public class ToDoListHtml
                     EMSOABLL soaBll = new EMSOABLL();
                     DataSet soaTempDs = new DataSet();
                     // One query per reminder; the first row's GUID of the result goes into the
-                    // link, so an empty result throws.
+                    // link, or an empty GUID when the result has no rows.
                     soaTempDs = soaBll.GetSOADataByFK(dr["编号"].ToString());
                     if (i % cellRowCount == 0)
                     {
@@ -51,7 +51,8 @@ public class ToDoListHtml
                     }
                     // User ID and GUID are URL-encoded, and the whole link is attribute-encoded
                     // below.
-                    string href = link + "?UserID=" + HttpUtility.UrlEncode(userID) + "&GUID=" + HttpUtility.UrlEncode(Convert.ToString(soaTempDs.Tables[0].Rows[0]["GUID"]));
+                    string soaGuid = MinoLix.Util.DS.DataSetUtil.IsEmptyRows(soaTempDs) ? "" : Convert.ToString(soaTempDs.Tables[0].Rows[0]["GUID"]);
+                    string href = link + "?UserID=" + HttpUtility.UrlEncode(userID) + "&GUID=" + HttpUtility.UrlEncode(soaGuid);
                     sbRetHtml.Append("<td style=\"\"><a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\" ");
                     sbRetHtml.Append("remindtype=\"" + HttpUtility.HtmlAttributeEncode(dr["提醒类别"].ToString()) + "\" ");//提醒类别
                     sbRetHtml.Append("gnid=\"" + HttpUtility.HtmlAttributeEncode(dr["功能编号"].ToString()) + "\" ");//功能编号
