@@ -71,7 +71,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         if (bookMarkDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(bookMarkDSConfig) && bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'").Length > 0)
         {
             IsShowBookTem = true;
-            bookMarkBtnName = bookMarkDSConfig.Tables[0].Rows[0]["ButtonName"].ToString();
+            bookMarkBtnName = bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'")[0]["ButtonName"].ToString();
         }
     }
     /// <summary>
@@ -86,7 +86,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         if (templateDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(templateDSConfig) && templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'").Length > 0)
         {
             IsShowTem = true;
-            templateBtnName = templateDSConfig.Tables[0].Rows[0]["ButtonName"].ToString();
+            templateBtnName = templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'")[0]["ButtonName"].ToString();
 
         }
     }
@@ -146,13 +146,14 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         {//如果已经流程化了 普通上传套转范本不显示   
             if (!JudgeInWorkFlow(FieldVal) || (JudgeInWorkFlow(FieldVal) && !ischecked || (ConfigValue == "true" && JudgeInWorkFlow(FieldVal) && ischecked != false)))
             {   
-                    builder.Append("<input type=\"radio\" id=\"template\" DestField=" + templateDSConfig.Tables[0].Rows[0]["DestField"].ToString() + " SourceFunID=" + templateDSConfig.Tables[0].Rows[0]["SourceFunID"].ToString() + " class=\"WordBtn\" name=\"radio\" />" + templateBtnName);                    
+                    DataRow templateRow = templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'")[0];
+                    builder.Append("<input type=\"radio\" id=\"template\" DestField=" + templateRow["DestField"].ToString() + " SourceFunID=" + templateRow["SourceFunID"].ToString() + " class=\"WordBtn\" name=\"radio\" />" + templateBtnName);                    
             }           
 
         }
         if (IsShowBookTem)
         {
-            builder.Append("<input type=\"radio\" id=\"BookMarkTemplate\" FieldName=" + bookMarkDSConfig.Tables[0].Rows[0]["FieldName"].ToString() + " class=\"WordBtn\" name=\"radio\"/>" + bookMarkBtnName);
+            builder.Append("<input type=\"radio\" id=\"BookMarkTemplate\" FieldName=" + bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'")[0]["FieldName"].ToString() + " class=\"WordBtn\" name=\"radio\"/>" + bookMarkBtnName);
         }
         return builder.ToString();
     }
