@@ -23,6 +23,11 @@ public partial class WF_UploadFile : EMSOABasePage
         if (this.Page.IsPostBack == false)
         {
             strMode = Request.QueryString["OpenMode"];
+            ViewState["OpenMode"] = strMode;
+        }
+        else
+        {
+            strMode = ViewState["OpenMode"] as string;
         }
     }
 
