@@ -14,6 +14,7 @@ using System.Xml;
 using MinoLix.BeldeVex;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
+using System.Security;
 
 /// <summary>
 /// UserAndRoleManagerHandler 的摘要说明
@@ -545,7 +546,7 @@ public class UserAndRoleManagerHandler : HandlerBaseClass
     private void UpgradeUserList(XmlDocument Document)
     {
         string searchWay = XmlOperator.GetInnerXml(Document, "searchWay");
-        string keyValue = XmlOperator.GetInnerXml(Document, "keyValue");
+        string keyValue = SecurityElement.Escape(XmlOperator.GetInnerText(Document, "keyValue"));
         string OldGUID = XmlOperator.GetInnerXml(Document, "OldGUID");
         string findXml = "";
         switch (searchWay)
