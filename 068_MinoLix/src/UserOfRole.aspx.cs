@@ -69,9 +69,9 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_UserOfRole 
             webGrid.ContentHeight = 350;
             webGrid.IsEditGrid = false;
 
-            webGrid.KeyFieldName = "用户编号";
-            webGrid.ControlHeadStyleSet["用户编号"].Width = 140;
-            webGrid.ControlHeadStyleSet["用户名称"].Width = 160;
+            webGrid.KeyFieldName = StrUserID;
+            webGrid.ControlHeadStyleSet[StrUserID].Width = 140;
+            webGrid.ControlHeadStyleSet[StrUserName].Width = 160;
             webGrid.ClientScript = this.ClientScript;
             webGrid.Create();
             webGrid.RegScrollJs();
