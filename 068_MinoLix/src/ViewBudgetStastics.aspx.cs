@@ -113,7 +113,7 @@ public partial class WebPage_Budget_ViewBudgetStastics : EMSessionPage
         foreach (System.Data.DataColumn item in dtRow.Table.Columns)
         {
             string signKeyWord = "[@{0}]".EMFormat(item.ColumnName);
-            rawLayOut = rawLayOut.Replace(signKeyWord, dtRow.EMGet<string>(item.ColumnName));
+            rawLayOut = rawLayOut.Replace(signKeyWord, HttpUtility.HtmlEncode(dtRow.EMGet<string>(item.ColumnName)));
         }
         return rawLayOut;
     }
