@@ -216,6 +216,10 @@ public partial class EMSoft_DataVindicator_VindicateSysBaseViewFindConfig_Vindic
         }
         catch
         {
+            if (ViewTreeView.Nodes.Count == 0 || ViewTreeView.Nodes[0].ChildNodes.Count == 0)
+            {
+                return;
+            }
             String Value = ViewTreeView.Nodes[0].ChildNodes[0].Value;
 
             String Text = ViewTreeView.Nodes[0].ChildNodes[0].Text;
