@@ -34,11 +34,13 @@ public class WFDownLoadFileDal : MinoLix.DA.DAOBase
                 string strSql = MinoLix.Util.Str.SqlUtil.GetSelSql(QuoteName(strImageFieldName), QuoteName(tableName), QuoteName(keyFieldName) + "=@keyfieldValue");
                 ParamList.Clear();
                 ParamList.Add("@keyfieldValue", keyfieldValue);
-                SqlDataReader readData = (SqlDataReader)DaoService.GetDBDataReader(System.Data.CommandType.Text, strSql, ParamList);
-                // Only the first matching row is read; with no row or a null value the cast
-                // throws, the error is logged and null is returned.
-                readData.Read();
-                fileStream = (byte[])readData[strImageFieldName];
+                using (SqlDataReader readData = (SqlDataReader)DaoService.GetDBDataReader(System.Data.CommandType.Text, strSql, ParamList))
+                {
+                    // Only the first matching row is read; with no row or a null value the cast
+                    // throws, the error is logged and null is returned.
+                    readData.Read();
+                    fileStream = (byte[])readData[strImageFieldName];
+                }
             }
             catch(Exception e)
             {
