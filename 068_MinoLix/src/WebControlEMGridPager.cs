@@ -76,7 +76,7 @@ public class WebControlEMGridPager : HandlerBaseClass
                         string error;
                         dataSource = op.GetEMGridData(searchGUID, currentPage, out pageCount, out error);
                         EMGrid grid = op.CreateEMGrid(emGridId, dataSource, bool.Parse(columnResizeable), gridWidth, gridHeight, keyFieldName, pageCount, fieldVisable, emGridConfigName, userID, gridColumnWidth);
-                        string outStr = grid.GetContentTableHtml() + "<input type='hidden' id='" + emGridId + "PageCount' value='" + pageCount + "'>";
+                        string outStr = grid.GetContentTableHtml() + "<input type='hidden' id='" + HttpUtility.HtmlAttributeEncode(emGridId) + "PageCount' value='" + pageCount + "'>";
                         context.Response.Write(outStr);
                         break;
                     }
