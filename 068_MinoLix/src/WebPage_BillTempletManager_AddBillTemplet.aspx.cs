@@ -162,9 +162,9 @@ public partial class WebPage_BillTempletManager_AddBillTemplet : EMSessionPage, 
 					case "26"://整数
 					case "2"://数字
 					case "3"://数字
-						val = "0";
+						if (val == "") val = "0";
 						ContentHtml.Append("<td class='tdtitle'>" + dr[languageChioce.ToString()].ToString() + "</td><td>");
-						ContentHtml.Append("<input name='contro' " + ReadOnly + " style='ime-mode:disabled;' onchange=\"if(isNaN(this.value)){alert('非法数字！');this.value='0';};\" fieldName='" + dr["EMFieldName"].ToString() + "' class='txtline' type='text' onkeypress='WriteInt(event);' onblur='CheckIntNum(this);' value='" + val + "' />");
+						ContentHtml.Append("<input name='contro' " + ReadOnly + " style='ime-mode:disabled;' onchange=\"if(isNaN(this.value)){alert('非法数字！');this.value='0';};\" fieldName='" + dr["EMFieldName"].ToString() + "' class='txtline' type='text' onkeypress='WriteInt(event);' onblur='CheckIntNum(this);' value='" + HttpUtility.HtmlEncode(val) + "' />");
 						num = AppendEndNode(num, ContentHtml);
 						break;
 					case "18"://下拉框(数据字典)
