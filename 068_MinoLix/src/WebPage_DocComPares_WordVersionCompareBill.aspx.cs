@@ -111,6 +111,7 @@ public partial class WebPage_DocComPares_WordVersionCompareBill : EMSessionPage
         sb.Append("<table border=\"1\" cellpadding=\"0\" cellspacing=\"0\" style=\"cursor:hand;\"  >");
         sb.Append("<tr style=\"background-color:#8db2e3; text-align:center;\"><th style='text-align:center;'>操作 </th>");
         int iCol = 8;
+        if (dt != null)
         foreach (DataColumn cn in dt.Columns)
         {
             sb.Append("<th style=\"border-color:White\">" + HttpUtility.HtmlEncode(cn.ColumnName) + "</th>");
