@@ -94,7 +94,8 @@ public partial class WebPage_DocComPares_WordVersionCompareLocal : EMSessionPage
                 Response.Write("<script>alert('请从选择比较的本地文档.')</script>");
                 return false;
             }
-            if (!BtnFileUpload.FileName.Contains(".doc"))
+            string strUploadExt = System.IO.Path.GetExtension(BtnFileUpload.FileName).ToLower();
+            if (strUploadExt != ".doc" && strUploadExt != ".docx")
             {
                 Response.Write("<script>alert('请确认本地比较文档是否为word格式.')</script>");
                 return false;
