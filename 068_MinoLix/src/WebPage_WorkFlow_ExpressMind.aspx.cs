@@ -83,8 +83,10 @@ public partial class WebPage_WorkFlow_ExpressMind : EMSOABasePage
         }
         catch (Exception ex)
         {
-            // A failed submission is logged and gives no handover, so the user stays on this page.
+            // A failed submission is logged and gives no handover, so the user stays on this page
+            // and is told that the opinion was not handled.
             WriteLog(ex.Message);
+            ClientScript.RegisterStartupScript(typeof(string), Guid.NewGuid().ToString(), "alert('处理意见失败');", true);
         }
        
     }
