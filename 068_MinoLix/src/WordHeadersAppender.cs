@@ -23,7 +23,7 @@ public class WordHeadersAppender
             throw new Exception("请确保MemoryStream或者Path存在一项！");
         }
 
-        doc.FirstSection.HeadersFooters.LinkToPrevious(true);
+        doc.FirstSection.HeadersFooters.LinkToPrevious(false);
         var builder = new DocumentBuilder(doc);
 
         var count = doc.FirstSection.HeadersFooters.Count;

@@ -39,8 +39,8 @@ public class WordHeaderImageAppender
             throw new Exception("请保证图片路径或者文件流至少存在一项！");
         }
 
-        //关联头部
-        doc.FirstSection.HeadersFooters.LinkToPrevious(true);
+        //取消头部关联
+        doc.FirstSection.HeadersFooters.LinkToPrevious(false);
 
         //开始创建构造器
         DocumentBuilder objBuilder = new DocumentBuilder(doc);
