@@ -90,7 +90,7 @@ namespace WorkFlow
                 string[] id = userPostionID.Split(",".ToCharArray());
                 for (int i = 0; i < name.Length; i++)
                 {
-                    sb.Append(string.Format("<option value=" + id[i] + ">" + name[i] + "</option>"));
+                    sb.Append(string.Format("<option value=\"{0}\">{1}</option>", HttpUtility.HtmlAttributeEncode(id[i]), HttpUtility.HtmlEncode(name[i])));
                 }
             }
             return sb.ToString();
