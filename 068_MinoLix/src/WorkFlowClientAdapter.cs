@@ -42,7 +42,7 @@ public class WorkFlowClientAdapter
     /// </summary>
     public WorkFlowClientAdapter()
     {
-        // Construction never reports failure. If any step throws, the fields assigned before it
+        // Construction never throws; a failure is only logged. If any step throws, the fields assigned before it
         // stay set and the rest stay null, so a later call on a null proxy throws
         // NullReferenceException.
         try
@@ -82,6 +82,7 @@ public class WorkFlowClientAdapter
         }
         catch (Exception e)
         {
+            NLog.LogManager.GetCurrentClassLogger().Error(e);
         }
     }
 
@@ -800,7 +801,7 @@ public class WorkFlowClientAdapter
             // value instead of null.
             workFlowMode = "none";
             errorInfo = e.Message;
-            // This is the only place in the class that logs. Remote failures elsewhere are
+            // Apart from the constructor, this is the only place in the class that logs. Remote failures elsewhere are
             // reported only through the out message.
             NLog.LogManager.GetCurrentClassLogger().Error(e);
             return false;
