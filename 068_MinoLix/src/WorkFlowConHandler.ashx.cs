@@ -128,7 +128,7 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
             string workFlowID = XmlOperator.GetInnerText(Document, "workFlowIDinfo");
             WFONode.workFlowID = workFlowID;
 
-            string workFlowName = XmlOperator.GetInnerText(Document, "workFlowNameInfo ");
+            string workFlowName = XmlOperator.GetInnerText(Document, "workFlowNameInfo");
 
             WFONode.workFLowName = workFlowName;
 
@@ -188,7 +188,7 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
 
             WFONode.workFlowType = workType;
 
-            string complexRestrictionName = XmlOperator.GetInnerText(Document, " compResName");
+            string complexRestrictionName = XmlOperator.GetInnerText(Document, "compResName");
 
             WFONode.complexRestrictionName = complexRestrictionName;
 
@@ -266,7 +266,7 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
 
             FSRNode.paraExamination = paraCheck;
 
-            string notifyPost = XmlOperator.GetInnerText(Document, " NotifyPost");
+            string notifyPost = XmlOperator.GetInnerText(Document, "NotifyPost");
 
             FSRNode.NotifyPostID = notifyPost;
 
@@ -774,10 +774,10 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 sb.Append("<tr>");
-                sb.Append("<td style=\"border-color:Gray\">" + dr["岗位名称"] + "</td>");
-                sb.Append("<td style=\"border-color:Gray\">" + dr["部门名称"] + "</td>");
-                sb.Append("<td style=\"border-color:Gray\">" + dr["员工编号"] + "</td>");
-                sb.Append("<td style=\"border-color:Gray\">" + dr["姓名"] + "</td>");
+                sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["岗位名称"])) + "</td>");
+                sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["部门名称"])) + "</td>");
+                sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["员工编号"])) + "</td>");
+                sb.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["姓名"])) + "</td>");
                 sb.Append("</tr>");
             }
 
