@@ -52,12 +52,12 @@ public class WorkFlowExecuteHandler : IHttpHandler
         //附加操作的节点
         ExecOperation wfExOperation;
 
-        // On failure the message is shown, but processing then continues with the default state
-        // and the out values.
+        // On failure the message is shown and processing stops.
         if (!WFAdapter.GetWorkFlowOperateState(handleParameter, out wfState,
             out wfExOperation, out wfType, out nextUserEmpInfo, out wfTempId,out errorInfo))
         {
             GetContidionPageUrl(context, errorInfo);
+            return;
         }
 
         // The pages reached by Server.Transfer read these values from context.Items. Add throws if
