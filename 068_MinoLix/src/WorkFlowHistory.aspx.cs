@@ -47,8 +47,8 @@ public partial class WorkFlowHistory : EMSOABasePage
 
     private void InitPage()
     {
-        // GNID and SourceID are set only on the first request; on postback remWorkFlowSign is a
-        // fresh instance and is queried without them.
+        // GNID and SourceID come from Context.Items on the first request and are restored from the
+        // hidden fields on postback.
         if (!IsPostBack)
         {
             GNID = Convert.ToInt32(Context.Items["GNID"]);
@@ -56,6 +56,13 @@ public partial class WorkFlowHistory : EMSOABasePage
             SourceID = Context.Items["PKInfo"].ToString();
             GNIDHid.Value = GNID.ToString();
             SourceIDHid.Value = SourceID;
+            remWorkFlowSign.Gnid = GNID;
+            remWorkFlowSign.KeyFieldValue = SourceID;
+        }
+        else
+        {
+            GNID = Convert.ToInt32(GNIDHid.Value);
+            SourceID = SourceIDHid.Value;
             remWorkFlowSign.Gnid = GNID;
             remWorkFlowSign.KeyFieldValue = SourceID;
         }
