@@ -116,6 +116,10 @@ public partial class WorkFlow_WorkFlow_ApplyAppChange : EMSOABasePage
                         {
                             for (int i = 0; i < preStepArr.Length; i++)
                             {
+                                if (preStepArr[i]["流程步骤编号"].ToString() != preStepArr[0]["流程步骤编号"].ToString())
+                                {
+                                    break;
+                                }
                                 if (i > 0)
                                 {
                                     preStepUser += ",";
@@ -130,6 +134,11 @@ public partial class WorkFlow_WorkFlow_ApplyAppChange : EMSOABasePage
             if (userId != principle)
             {
                 dr = dsSpRecord.Tables[0].Select("流程步骤状态='待处理' and 审批人编号='" + (userId ?? "").Replace("'", "''") + "'");
+                if (dr.Length == 0)
+                {
+                    HidCanChangeUser.Value = "false";
+                    return;
+                }
                 HiApprovePositionID.Value = dr[0]["岗位编号"].ToString();
                 HidCurrentApproveUserID.Value = userId;
                 SetApproveTime(dr[0]["审批工时"]);
