@@ -58,7 +58,8 @@ public partial class WebPage_WorkFlow_ChooseFreeWorkFlowEmp : EMSOABasePage
         {
             this.txtTimeLimit.Value = "0";
         }
-        if (int.Parse(this.txtTimeLimit.Value) >= 1000)
+        int timeLimit;
+        if (!int.TryParse(this.txtTimeLimit.Value, out timeLimit) || timeLimit >= 1000)
         {
             this.Response.Write("<script>alert('" + this.HidAlertTime.Value + "');</script>");
             return;
