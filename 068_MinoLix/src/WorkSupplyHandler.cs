@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Xml;
+using System.Security;
 using System.Web;
 using System.Web.SessionState;
 using System.IO;
@@ -170,7 +171,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                         else if (typeStr == "edit")
                         {
                             //检验表中是否有相同的记录；
-                            if (!checkAlikeData(dt, Convert.ToInt16(strFunID)))
+                            if (Convert.ToInt32(dt.Rows[intIndex]["功能编号"]) != Convert.ToInt32(strFunID) && !checkAlikeData(dt, Convert.ToInt16(strFunID)))
                             {
                                 context.Response.Write("exists");
                                 break;
@@ -229,7 +230,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                         {
                             strBuilder.Append("<item>");
                             strBuilder.Append(String.Format("<functionID>{0}</functionID>", table.Rows[i]["功能编号"].ToString()));
-                            strBuilder.Append(String.Format("<functionName>{0}</functionName>", table.Rows[i]["功能名称"].ToString()));
+                            strBuilder.Append(String.Format("<functionName>{0}</functionName>", SecurityElement.Escape(table.Rows[i]["功能名称"].ToString())));
                             strBuilder.Append(String.Format("<supplyID>{0}</supplyID>", table.Rows[i]["代理人编号"].ToString()));
 
                             if (!list.Contains(table.Rows[i]["代理人编号"].ToString()))
@@ -239,8 +240,8 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                             }
 
 
-                            strBuilder.Append(String.Format("<supplyName>{0}</supplyName>", table.Rows[i]["代理人姓名"].ToString()));
-                            strBuilder.Append(String.Format("<recode>{0}</recode>", table.Rows[i]["代理变更记载"].ToString()));
+                            strBuilder.Append(String.Format("<supplyName>{0}</supplyName>", SecurityElement.Escape(table.Rows[i]["代理人姓名"].ToString())));
+                            strBuilder.Append(String.Format("<recode>{0}</recode>", SecurityElement.Escape(table.Rows[i]["代理变更记载"].ToString())));
                             strBuilder.Append("</item>");
                         }
                     }
@@ -295,7 +296,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                             {
                                 strBuilder.Append("<item>");
                                 strBuilder.Append(String.Format("<functionID>{0}</functionID>", table.Rows[i]["功能编号"].ToString()));
-                                strBuilder.Append(String.Format("<functionName>{0}</functionName>", table.Rows[i]["功能名称"].ToString()));
+                                strBuilder.Append(String.Format("<functionName>{0}</functionName>", SecurityElement.Escape(table.Rows[i]["功能名称"].ToString())));
                                 strBuilder.Append(String.Format("<supplyID>{0}</supplyID>", table.Rows[i]["代理人编号"].ToString()));
 
                                 if (!principleList.Contains(table.Rows[i]["代理人编号"].ToString()))
@@ -305,8 +306,8 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                                 }
 
 
-                                strBuilder.Append(String.Format("<supplyName>{0}</supplyName>", table.Rows[i]["代理人姓名"].ToString()));
-                                strBuilder.Append(String.Format("<recode>{0}</recode>", table.Rows[i]["代理变更记载"].ToString()));
+                                strBuilder.Append(String.Format("<supplyName>{0}</supplyName>", SecurityElement.Escape(table.Rows[i]["代理人姓名"].ToString())));
+                                strBuilder.Append(String.Format("<recode>{0}</recode>", SecurityElement.Escape(table.Rows[i]["代理变更记载"].ToString())));
                                 strBuilder.Append("</item>");
                             }
                         }
@@ -333,6 +334,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                             XmlDocument xmlDoc = new XmlDocument();
                             xmlDoc.LoadXml(strBuilder.ToString());
                             XmlNodeList items = xmlDoc.SelectNodes("/itemList/item");
+                            bool detailsOk = true;
 
                             for (int i = 0; i < items.Count; i++)
                             {
@@ -345,9 +347,13 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                                 items[i].SelectSingleNode("recode").InnerText,
                                 "1",
                                 out errMsg);
+                                if (!rst)
+                                {
+                                    detailsOk = false;
+                                }
                             }
 
-                            strRst = "ok";
+                            strRst = detailsOk ? "ok" : "errMsg";
                         }
                         else
                         {
