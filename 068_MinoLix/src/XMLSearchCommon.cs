@@ -167,7 +167,7 @@ public class XmlSearchCommon
         oXmlDoc.LoadXml(xmlBuilder.GetXmlCondition());
 
         //加入模块id
-        XmlOperator.AddXmlElement(oXmlDoc, oXmlDoc.GetElementById("LoadSearchCondition"), "FunCode", gnid);
+        XmlOperator.AddXmlElement(oXmlDoc, (XmlElement)oXmlDoc.GetElementsByTagName("LoadSearchCondition")[0], "FunCode", gnid);
 
         return oXmlDoc;
     }
