@@ -163,6 +163,10 @@ public class ChooseMultiMemberHandler : IHttpHandler
     {
         XmlConditionBuilder conBuilder = new XmlConditionBuilder(ViewName, OutputFieldList);
 
+        if (!string.IsNullOrEmpty(PreConditionXml))
+        {
+            conBuilder.AppendSelCondition(PreConditionXml);
+        }
         if (!string.IsNullOrEmpty(MainConditionXml))
         {
             conBuilder.AppendSelCondition(MainConditionXml);
