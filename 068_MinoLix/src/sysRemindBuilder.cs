@@ -82,9 +82,9 @@ public class sysRemindBuilder : IContentBuilder
             int j = 0;
             for (int i = 0; i < localDs.Tables[0].Rows.Count; i++)
             {
-                // Throws if EMGNID is not an integer, or if no permission set was found in the
-                // cache.
-                MinoLix.EMData.PopedomOperate popedomOperate = oEntityPopedom.FindFirst("FunctionID", int.Parse(localDs.Tables[0].Rows[i]["EMGNID"].ToString()));
+                // Throws if EMGNID is not an integer; with no permission set in the cache no item
+                // is shown.
+                MinoLix.EMData.PopedomOperate popedomOperate = oEntityPopedom == null ? null : oEntityPopedom.FindFirst("FunctionID", int.Parse(localDs.Tables[0].Rows[i]["EMGNID"].ToString()));
                 if(popedomOperate != null)
                 {
                     // Any one granted operation is enough to show the item.
