@@ -37,8 +37,8 @@ namespace ModuleDataEventExtend
         private ReadEventExtendConfig extendConfig;
         private ExtendConfigParameter parameter;
         /// <summary>
-        /// Holds the last plug-in created; a later load that finds no file returns this earlier
-        /// instance instead of null.
+        /// Holds the last plug-in created; a later load that finds no file clears it and returns
+        /// null.
         /// </summary>
         private IMDEventExtend m_Instance;
 
@@ -133,6 +133,7 @@ namespace ModuleDataEventExtend
                 }
                 //2.加载程序集
                 string strDllFileName = AppDomain.CurrentDomain.BaseDirectory + "Bin\\" + dllName.ToString();
+                m_Instance = null;
                 if (File.Exists(strDllFileName.ToString()))
                 {
                     Assembly _a = Assembly.LoadFile(strDllFileName.ToString());
