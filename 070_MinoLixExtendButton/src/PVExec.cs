@@ -64,13 +64,6 @@ namespace MinoLix.ExtendButton
                 // External entities and DTDs are not resolved while the condition is parsed.
                 xml.XmlResolver = null;
                 xml.LoadXml(param.ConditionXml);
-
-                // With a single top-level node, as when there is no XML declaration, the condition
-                // is treated as met and XMLExec is not run.
-                if (!(xml.ChildNodes.Count > 1))
-                {
-                    return true;
-                }
             
             MinoLix.ExtendButton.XMLExec exexml = new XMLExec();
              
