@@ -38,7 +38,7 @@ namespace MinoLix.ExtendButton
                 string moduleTableName = moduleInfoDs.Tables[0].Rows[0]["数据表名称"].ToString();
                 string keyName = moduleInfoDs.Tables[0].Rows[0]["关键字段名称"].ToString();
                 //3.拼接对应Sql语句
-                string moduleSqlWhere = keyName + "=@keyName and " + conditionStr;
+                string moduleSqlWhere = keyName + "=@keyName and (" + conditionStr + ")";
                 string objectSql = SqlUtil.GetSelSql(keyName, moduleTableName, moduleSqlWhere);
                 //4.模块对应的对象条件语句，如：
                 //SELECT 标识字段名 FROM 模块关联表 WHERE 标识字段=@标识  AND 对应字段名=‘**’ 
