@@ -70,7 +70,9 @@ public class SOAService:ISOAService
         }
         else if(operatType.ToUpper()=="DELETE")
         {
-          return manager.Update(result, false)||new PopedomManager().UpdatePopedom(result.登录名,result.密码);
+          bool empUpdated = manager.Update(result, false);
+          bool popUpdated = new PopedomManager().UpdatePopedom(result.登录名,result.密码);
+          return empUpdated || popUpdated;
         }
         else if (operatType.ToUpper() == "UPDATE")
         {
