@@ -530,7 +530,7 @@ namespace MinoLix.ToDoList.Bravolor
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
             // The match key is 身份证号, so every row sharing that number is updated.
-            strSql.Append(" where 身份证号='" + SqlEscape(model.身份证号) + "' ");
+            strSql.Append(" where 身份证号=" + (model.身份证号 == null ? "null" : "'" + SqlEscape(model.身份证号) + "'") + " ");
             return this.DataAccess.ExecuteNonQuery(CommandType.Text, strSql.ToString(), null) > 0;        
         }
     }
