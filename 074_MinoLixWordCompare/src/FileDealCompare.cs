@@ -81,7 +81,7 @@ namespace MinoLix.WordCompare
             {
 
                 string exports_file = GetFileName(FileName);
-                FileStream fs = new FileStream(exports_file, FileMode.Append, FileAccess.Write);
+                FileStream fs = new FileStream(exports_file, FileMode.Create, FileAccess.Write);
                 fs.Write(FilesConnet, 0, FilesConnet.Length); //将数据流写入文件
                 fs.Flush();
                 if (fs != null) fs.Close();
@@ -103,7 +103,7 @@ namespace MinoLix.WordCompare
             try
             {
 
-                FileStream fs = new FileStream(FilePath, FileMode.Append, FileAccess.Write);
+                FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.Write);
                 fs.Write(FilesConnet, 0, FilesConnet.Length); //将数据流写入文件
                 fs.Flush();
                 if (fs != null) fs.Close();
@@ -126,7 +126,7 @@ namespace MinoLix.WordCompare
                 Guid Temp = Guid.NewGuid();
                 string Ext_file = sFileName.Substring(sFileName.LastIndexOf('.'), sFileName.Length - sFileName.LastIndexOf('.'));
                 NewFileName = Temp.ToString() + Ext_file;
-                HttpFile.SaveAs(NewFileName);
+                HttpFile.SaveAs(GetFileName(NewFileName));
               
             }
             catch (Exception ex)
