@@ -140,9 +140,9 @@ public class BalanceCompensationDAO : DAOBase
     public bool UpdateBalancePlanMoney(int gnid, string balancePlanID, decimal moneyToUpdate)
     {
         decimal rate = 1;
-        // The rate is always read from the payment plan view, whatever the function number; if no
-        // row is found, the rate stays 1.
-        string rateSql = SqlUtil.GetSelSql("货币汇率", "合同付款安排视图", "编号=@ID");
+        // The rate is read from the receipt plan view for 2916 and the payment plan view otherwise;
+        // if no row is found, the rate stays 1.
+        string rateSql = SqlUtil.GetSelSql("货币汇率", gnid == 2916 ? "合同收款安排视图" : "合同付款安排视图", "编号=@ID");
         ParamList.Clear();
         ParamList.Add("@ID", balancePlanID);
         //获取汇率
