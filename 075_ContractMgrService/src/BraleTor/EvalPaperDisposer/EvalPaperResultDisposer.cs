@@ -209,7 +209,7 @@ namespace BraleTor.EvalPaperDisposer
                 CurrentMarks /= (float)iCurrentRelatesCount;
 
                 //计算总的每道矩阵的加权分值。
-                TestMarks += (TestMarks * 1 + CurrentMarks);
+                TestMarks += CurrentMarks;
             }
             return TestMarks;
         }
