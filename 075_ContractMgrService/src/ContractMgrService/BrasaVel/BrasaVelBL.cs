@@ -157,8 +157,8 @@ namespace ContractMgrService.BrasaVel
 
 
         /// <summary>
-        /// Always renders page 1 only. If the transform fails, its error is dropped and the
-        /// template runs against an empty DataSet.
+        /// Always renders page 1 only. If the transform fails, its error message is thrown as an
+        /// exception and no report is built.
         /// </summary>
         private Binary GetFlexReport(int funId, int schemaId, string searchGUID, string templateName, bool authorityControl)
         {
@@ -171,6 +171,10 @@ namespace ContractMgrService.BrasaVel
             if (DSTransform(funId, schemaId, searchGUID, 1, authorityControl, out dataXml, out detailXml, out pageCount, out errMsg))
             {
                 ds = DSXmlConvertor.GetDSFromXml(dataXml);
+            }
+            else
+            {
+                throw new InvalidOperationException(errMsg);
             }
             xlsReport.AddTable(ds);
             // CodeBase is a file URI. Stripping the scheme prefix turns it into a local directory,
