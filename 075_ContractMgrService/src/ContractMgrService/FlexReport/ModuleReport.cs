@@ -65,7 +65,7 @@ namespace ContractMgrService.FlexReport
 
             Binary binarydata1 = new Binary();
 
-            using (FileStream stream = File.Open(filepath, FileMode.Open))
+            using (FileStream stream = File.Open(filepath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {

@@ -55,7 +55,7 @@ namespace ContractMgrService.Budget.Report
             }
 
             MemoryStream mStm = new MemoryStream();
-            using (Stream inStream = File.Open(templatePath, FileMode.Open))
+            using (Stream inStream = File.Open(templatePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 report.Run(inStream, mStm);
             }
