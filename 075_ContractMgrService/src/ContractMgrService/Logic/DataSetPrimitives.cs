@@ -847,7 +847,22 @@ SELECT " + saveFieldListString + " FROM " + ds.DataSetName + @" WHERE 1<>1";
         {
             try
             {
-                DataAccessCreator.Create().ExecuteNonQuery(CommandType.StoredProcedure, sql, fieldNameList);
+                if (connection == null)
+                {
+                    DataAccessCreator.Create().ExecuteNonQuery(commandType, sql, fieldNameList);
+                    return;
+                }
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandType = commandType;
+                    command.CommandText = sql;
+                    command.Transaction = transaction;
+                    if (fieldNameList != null)
+                    {
+                        AddParameters(command, fieldNameList);
+                    }
+                    command.ExecuteNonQuery();
+                }
             }
             catch (Exception)
             {
