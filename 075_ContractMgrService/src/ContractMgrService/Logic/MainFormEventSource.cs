@@ -29,8 +29,10 @@ namespace ContractMgrService.Logic
         }
         public void FireUserLoginEvent(UserEventArgs e)
         {
-            // Throws if no handler is subscribed, because the delegate is then null.
-            userLoginEvent(this, e);
+            // Does nothing if no handler is subscribed, because the delegate is then null.
+            UserEventHandler handler = userLoginEvent;
+            if (handler != null)
+                handler(this, e);
         }
         /// <summary>
         /// 用户退出事件
@@ -43,8 +45,10 @@ namespace ContractMgrService.Logic
         }
         public void FireUserLogoffEvent(UserEventArgs e)
         {
-            // Throws if no handler is subscribed, because the delegate is then null.
-            userLogoffEvent(this, e);
+            // Does nothing if no handler is subscribed, because the delegate is then null.
+            UserEventHandler handler = userLogoffEvent;
+            if (handler != null)
+                handler(this, e);
         }        
         //实例对象
         private static MainFormEventSource instance;
