@@ -20,9 +20,9 @@ namespace ContractMgrService.Logic
         {
             string strsql = "SELECT 公司名称 FROM 公司信息表";
 
-            // ToString() throws if no company row exists, because ExecuteScalar then has nothing
-            // to return.
-            return DataSetPrimitives.ExecuteScalar(CommandType.Text, strsql).ToString();
+            // An empty string is returned if no company row exists, because ExecuteScalar then has
+            // nothing to return.
+            return Convert.ToString(DataSetPrimitives.ExecuteScalar(CommandType.Text, strsql));
         }
         public void RemoveUser(string userID)
         {            
