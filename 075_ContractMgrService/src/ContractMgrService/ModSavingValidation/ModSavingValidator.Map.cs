@@ -33,7 +33,7 @@ namespace ContractMgrService.ModSavingValidation
             EMParameterList paramList = new EMParameterList();
             for (int i = 0; i < sponsorFields.Length; i++)
             {
-                // Without the value the rule cannot be checked: Execute lets the save pass.
+                // Without the value the rule cannot be checked: Execute stops the save.
                 if (!sponsorRow.Table.Columns.Contains(sponsorFields[i]))
                 {
                     throw new CustomValueNotFoundException("数据中没有字段" + sponsorFields[i] + "，无法验证" + tableName);

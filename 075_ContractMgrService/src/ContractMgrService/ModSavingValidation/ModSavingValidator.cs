@@ -51,6 +51,7 @@ namespace ContractMgrService.ModSavingValidation
             GNID = gnid;
             MasterDS = masterDS;
             DetailDS = new DataSet("Table");
+            DetailDS.Tables.Add(new DataTable());
             dao = new ModSavingValidationDAO();
         }
 
@@ -87,7 +88,8 @@ namespace ContractMgrService.ModSavingValidation
                         catch (CustomValueNotFoundException ex)
                         {
                             ErrLogger.Error(ex.Message);
-                            return true;
+                            ErrorMessage = ex.Message;
+                            return false;
                         }
                     }
                     else if (configDR.EMGet<int>("Mode") == (int)ModelType.DetailModel)
@@ -105,7 +107,8 @@ namespace ContractMgrService.ModSavingValidation
                             catch (CustomValueNotFoundException ex)
                             {
                                 ErrLogger.Error(ex.Message);
-                                return true;
+                                ErrorMessage = ex.Message;
+                                return false;
                             }
                         }
                     }
