@@ -42,7 +42,6 @@ namespace ContractMgrService.ROService.AdminTools.CompanyInfoServer
                     ret_val = true;
                 }
                 
-                ret_val = true;
             }
             catch (Exception ex)
             {
@@ -74,7 +73,6 @@ namespace ContractMgrService.ROService.AdminTools.CompanyInfoServer
                     return true;
                 }
 
-                ret_val = true;
             }
             catch (Exception ex)
             {
