@@ -1046,6 +1046,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 string userSql = GetUserListInSQL(userList);
                 string updateRoleUserSql = SqlUtil.GetUpdatesql("popedom", "RoleName=@roleName", "userid in " + userSql);
                 dataAccessIntf.ExecuteNonQuery(System.Data.CommandType.Text, updateRoleUserSql, paraList);
+                tran.Trans.Commit();
                 res = true;
             }
             catch (Exception ex)
@@ -1053,6 +1054,10 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 tran.Trans.Rollback();
                 errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
                 res = false;
+            }
+            finally
+            {
+                tran.Conn.Close();
             }
             return res;
         }
@@ -1264,7 +1269,8 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 }
                 else
                 {
-                    string sql3 = SqlUtil.GetSelSql("*", "EMSysDetailFieldAccessLimitConfig", "PostID=@PostID and EMGNID=@EMGNID");
+                    paraList.Add("@DetailTableGNID", DetailTableGNID);
+                    string sql3 = SqlUtil.GetSelSql("*", "EMSysDetailFieldAccessLimitConfig", "PostID=@PostID and EMGNID=@EMGNID and DetailTableGNID=@DetailTableGNID");
                     DataSet dsPopedomData4 = dataAccessIntf.GetDBDataSet(sql3, paraList);
                     if (DataSetUtil.IsEmptyRows(dsPopedomData4))
                     {
@@ -1280,11 +1286,12 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                     else
                     {
                         //修改Update
-                        string sql1 = SqlUtil.GetUpdatesql("EMSysDetailFieldAccessLimitConfig", SaveFieldName + "=@SaveFieldName", "PostID=@PostID and EMGNID=@EMGNID");
+                        string sql1 = SqlUtil.GetUpdatesql("EMSysDetailFieldAccessLimitConfig", SaveFieldName + "=@SaveFieldName", "PostID=@PostID and EMGNID=@EMGNID and DetailTableGNID=@DetailTableGNID");
                         paraList.Clear();
                         paraList.Add("@PostID", postId);
                         paraList.Add("@EMGNID", funId);
                         paraList.Add("@SaveFieldName", fieldList);
+                        paraList.Add("@DetailTableGNID", DetailTableGNID);
                         res = dataAccessIntf.ExecuteNonQuery(System.Data.CommandType.Text, sql1, paraList);
                     }
 
