@@ -39,9 +39,10 @@ namespace ContractMgrService.ROService.BatchOperServer
             {
                 int FunCode; //功能编号
                 string childSql = GetChildSelSql(GUID, out FunCode);
-                strSql = SqlUtil.GetSelSql("*", "共享数据表", "功能编号=@funCode and 来源编号 in (@childSql)");
+                strSql = SqlUtil.GetSelSql("*", "共享数据表", "功能编号=@funCode and 来源编号 in (" + childSql + ")");
                 tran.Sql = strSql;
-                tran.AddCmdParamList(new string[] { "@funCode", "@childSql" }, new object[] { funId, childSql });
+                paraList.Add("@funCode", funId);
+                tran.ParamList = paraList;
                 DataSet ds = tran.ExcuteSelectForUpdate();
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -49,31 +50,32 @@ namespace ContractMgrService.ROService.BatchOperServer
                     {
                         var strPeople = dr["共享人编号"].ToString();//有共享的不是当前用户ID
                         //共享人编号中间可能要去掉多余逗点的
-                        strPeople.Replace(sharePeopleID + ",","");
-                        strPeople.Replace("," + sharePeopleID, "");
+                        strPeople = strPeople.Replace(sharePeopleID + ",","");
+                        strPeople = strPeople.Replace("," + sharePeopleID, "");
                         if (strPeople == sharePeopleID)//如果刚好只有一个人为删除的共享人，修改时去掉
                             dr.Delete();
                         else
                             dr["共享人编号"] = strPeople;
                     }
-                    ds.Tables[0].AcceptChanges();//原来的dr都java认为是不变的
                     tran.UpdateDS(ds);//修改
+                    ds.Tables[0].AcceptChanges();//原来的dr都java认为是不变的
+                    tran.CmdBuilder.RefreshSchema();//重新生成commandbuilder命令
                 }
-                strSql = SqlUtil.GetSelSql("*", tableName, primaryKey + " in (@childSql)");
+                strSql = SqlUtil.GetSelSql("*", tableName, primaryKey + " in (" + childSql + ")");
                 tran.Sql = strSql;
-                tran.AddCmdParamList("@childSql", childSql);
+                tran.ParamList = paraList;
                 DataSet dsMain = tran.ExcuteSelectForUpdate();
                 foreach (DataRow dr in dsMain.Tables[0].Rows)
                 {
                     var strPeople = dr["共享人编号"].ToString();//有共享的不是当前用户ID
                     //共享人编号中间可能要去掉多余逗点的
-                    strPeople.Replace(sharePeopleID + ",", "");
-                    strPeople.Replace("," + sharePeopleID, "");
-                    strPeople.Replace(sharePeopleID, "");
+                    strPeople = strPeople.Replace(sharePeopleID + ",", "");
+                    strPeople = strPeople.Replace("," + sharePeopleID, "");
+                    strPeople = strPeople.Replace(sharePeopleID, "");
                     dr["共享人编号"] = strPeople;
                 }
-                dsMain.Tables[0].AcceptChanges();//原来的dr都java认为是不变的
                 tran.UpdateDS(dsMain);//修改
+                dsMain.Tables[0].AcceptChanges();//原来的dr都java认为是不变的
                 tran.Trans.Commit();
                 blnRet = true;
             }
@@ -161,6 +163,8 @@ namespace ContractMgrService.ROService.BatchOperServer
                 DataSet dsMain = tran.ExcuteSelectForUpdate();
                 foreach (DataRow dr in dsMain.Tables[0].Rows)
                 {
+                    if (dsLock.Tables[0].Select("EMSourceID='" + dr[primaryKey].ToString() + "'").Length > 0)
+                        continue;
                     dr.BeginEdit();
                     if (dr["共享人编号"] != DBNull.Value || dr["共享人编号"] == "")//判断共享人状态是否为空
                     {
@@ -195,7 +199,7 @@ namespace ContractMgrService.ROService.BatchOperServer
             for (int i = 0; i < strArray.Length; i++)
             {
                 string people = row[filedName].ToString();
-                if (!people.Contains(strArray[i]))
+                if (!people.Split(',').Contains(strArray[i]))
                 {
                     row[filedName] = people + "," + strArray[i];
                 }
@@ -288,25 +292,25 @@ namespace ContractMgrService.ROService.BatchOperServer
                         dn["责任人"] = dr[colName];
                         dt.Rows.Add(dn);
                     }
-                    string updateSql = SqlUtil.GetUpdatesql(tableName, colName + "=@newparavalue", primaryKey + " in (" + childSql + ")");
+                    string lockedIdSql = SqlUtil.GetSelSql("EMSourceID", "EMLockCurrentEditRecord", "EMSourceID in (" + childSql + ")");
+                    string updateSql = SqlUtil.GetUpdatesql(tableName, colName + "=@newparavalue", primaryKey + " in (" + childSql + ") and " + primaryKey + " not in (" + lockedIdSql + ")");
                     paraList.Add("@newparavalue", colValue);
                     dataAccessIntf.ExecuteNonQuery(CommandType.Text, updateSql, paraList);
 
                     if (colName == "责任人")
                     {
                         //修改责任人对应的转授权
-                        updateSql = SqlUtil.GetUpdatesql("审批记录表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 功能编号=@GNID");
+                        updateSql = SqlUtil.GetUpdatesql("审批记录表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 来源编号 not in (" + lockedIdSql + ") and 功能编号=@GNID");
                         paraList.Add("@GNID", funCode);
                         dataAccessIntf.ExecuteNonQuery(CommandType.Text, updateSql, paraList);
-                        updateSql = SqlUtil.GetUpdatesql("流程实例表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 功能编号=@GNID");
+                        updateSql = SqlUtil.GetUpdatesql("流程实例表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 来源编号 not in (" + lockedIdSql + ") and 功能编号=@GNID");
                         dataAccessIntf.ExecuteNonQuery(CommandType.Text, updateSql, paraList);
-                        updateSql = SqlUtil.GetUpdatesql("业务协助表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 功能编号=@GNID");
+                        updateSql = SqlUtil.GetUpdatesql("业务协助表", "责任人=@newparavalue", "来源编号 in (" + childSql + ") and 来源编号 not in (" + lockedIdSql + ") and 功能编号=@GNID");
                         dataAccessIntf.ExecuteNonQuery(CommandType.Text, updateSql, paraList);
                         List<string> strList = new List<string>();
-                        foreach (EMParameter emp in paraList)
+                        foreach (DataRow drKey in dt.Rows)
                         {
-                            if (emp.EMParamName != "@GNID" && emp.EMParamName != "@newparavalue")
-                                strList.Add(emp.EMParamValue.ToString());
+                            strList.Add(drKey[primaryKey].ToString());
                         }
 
                         MinoLix.Customer.IAfterHandOver.IAfterHandOver afterHandover = (MinoLix.Customer.IAfterHandOver.IAfterHandOver)TestForm.EMRunFactory.CreatInstance("MinoLix.Customer.AfterHandOver", "MinoLix.Customer.AfterHandOver.MinoLixAfterHandOver");
