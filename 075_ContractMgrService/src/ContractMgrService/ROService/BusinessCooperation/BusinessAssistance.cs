@@ -169,6 +169,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             DataRow[] dr = this.cooperationHistory.Tables[0].Select("编号='" + code + "'");
             string assistanceuserid = dr[0]["承办人编号"].ToString();                // 协助人编号
             string responsibeusercode = dr[0]["责任人"].ToString();                  // 责任人编号
+            bool responded = dr[0]["协助时间"] != DBNull.Value;                        // 已回应时权限已删除
 
             SqlConnection con = (SqlConnection)this.tempinf.GetDbConn();
 
@@ -180,7 +181,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             SqlTransaction trans = con.BeginTransaction();
 
             int i = this.RemoveCooperation(code, trans);
-            int j = this.RemovePeopdomRecord(assistanceuserid, trans);
+            int j = responded ? 1 : this.RemovePeopdomRecord(assistanceuserid, trans);
 
             bool flag = (i * j == 0 ? false : true);
 
@@ -545,7 +546,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             da.SelectCommand = com;
             com.Transaction = transaction;
 
-            DataRow[] dr = this.peopdomDataSet.Tables[0].Select("来源编号='" + sourceID + "' and 功能编号=" + funCode + " and 共享人编号 like '%" + underTabkerID + "%'");
+            DataRow[] dr = this.peopdomDataSet.Tables[0].Select("来源编号='" + sourceID + "' and 功能编号=" + funCode + " and 共享人编号 = '" + underTabkerID + "'");
 
             foreach (DataRow itemDR in dr)
             {

@@ -71,7 +71,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                 {
                     isSupplementPopedom = 1;
                 }
-                string whereSql = "来源编号='" + EscapeSqlValue(sourceID) + "' and 功能编号=" + funId.ToString() + " and 共享人编号 like '%" + EscapeSqlValue(shareManID) + "%'";
+                string whereSql = "来源编号='" + EscapeSqlValue(sourceID) + "' and 功能编号=" + funId.ToString() + " and 共享人编号 = '" + EscapeSqlValue(shareManID) + "'";
                 string updateContent = " 修改= " + isModifyPopedom.ToString() + ", 补充=" + isSupplementPopedom.ToString() + "";
                 string updateSql = SqlUtil.GetUpdatesql("业务协助权限表", updateContent, whereSql);
 
@@ -123,7 +123,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
             errMsg = string.Empty;
             try
             {
-                string whereSql = "来源编号='" + EscapeSqlValue(sourceID) + "' and 功能编号=" + int.Parse(funId).ToString() + " and 共享人编号 like '%" + EscapeSqlValue(shareManID) + "%'";
+                string whereSql = "来源编号='" + EscapeSqlValue(sourceID) + "' and 功能编号=" + int.Parse(funId).ToString() + " and 共享人编号 = '" + EscapeSqlValue(shareManID) + "'";
                 string sql = SqlUtil.GetSelSql("修改,补充", "业务协助权限表", whereSql);
 
                 DataSet dataSet = this.dataAccessIntf.GetDBDataSet( sql, null);
