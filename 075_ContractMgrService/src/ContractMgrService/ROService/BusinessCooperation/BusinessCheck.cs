@@ -214,7 +214,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             {
                 string auditResult = XmlOperator.GetInnerText(xmlDocument, "Result");
                 string auditComment = XmlOperator.GetInnerText(xmlDocument, "Suggestion");
-                execUpdateAudit(auditID, "同意", "同意");
+                execUpdateAudit(auditID, "同意", auditComment);
                 UpdateSourceDs();
                 sendRemind(auditResult, auditComment);
                 reslut = true;
@@ -428,7 +428,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             string checkRecordID = XmlOperator.GetInnerText(xmlDocument, "Code");
             string recordFilter = "编号='" + (checkRecordID ?? string.Empty).Replace("'", "''") + "'";
             string checkResult = cooperationHistory.Tables[0].Select(recordFilter)[0]["审核结果"].ToString();//取出审核记录的审核标志位
-            if (checkResult.Equals("1") || checkResult.Equals("0"))//删除提示
+            if (checkResult.Equals("1") || checkResult.Equals("0") || checkResult.Equals("同意"))//删除提示
             {
                 return false;
             }
