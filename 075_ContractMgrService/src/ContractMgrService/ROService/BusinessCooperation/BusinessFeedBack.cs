@@ -81,7 +81,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             FeedBackList.Add("@来源编号", sourceID);
             FeedBackList.Add("@功能编号", funCode);
             FeedBackList.Add("@共享人编号", currentUserID);
-            string sql = SqlUtil.GetSelSql("COUNT(*)", "共享反馈记录表", "来源编号=@来源编号 AND 功能编号=@功能编号 AND 共享人编号 LIKE '%' + @共享人编号 + '%'");
+            string sql = SqlUtil.GetSelSql("COUNT(*)", "共享反馈记录表", "来源编号=@来源编号 AND 功能编号=@功能编号 AND ',' + 共享人编号 + ',' LIKE '%,' + @共享人编号 + ',%'");
             int res = int.Parse(tempinf.ExecuteScalar(CommandType.Text, sql, FeedBackList).ToString());
             if (res > 0)
             {
