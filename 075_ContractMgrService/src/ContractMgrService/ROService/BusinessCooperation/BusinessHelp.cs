@@ -215,7 +215,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
                 approveStatus = true;
             }
             methodButtonHtmlBuilder.Append(GenerateSingleButton("btnDelete", "Delete()",
-                                                        title2, msg2, "hardball"));
+                                                        title2, msg2, "hardball",deleteStatus));
             methodButtonHtmlBuilder.Append(GenerateSingleButton("btnDelete", "Pass()",
                                                         title4, msg4, "pass",approveStatus));
             methodButtonHtmlBuilder.Append(GenerateSingleButton("btnDelete", "Back()",
