@@ -166,8 +166,8 @@ namespace ContractMgrService.ROService.BusinessCooperation
         }
 
         /// <summary>
-        /// Counts share rows whose 共享人编号 text contains the current user ID; the LIKE also matches
-        /// any longer ID that contains it.
+        /// Counts share rows whose comma-separated 共享人编号 list contains the current user ID as a
+        /// whole entry.
         /// </summary>
         public override bool CurrentIsExecutor()
         {
@@ -175,7 +175,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Add("@来源编号", sourceID);
             tempParamList.Add("@功能编号", funCode);
             tempParamList.Add("@共享人编号", currentUserID);
-            string sql = SqlUtil.GetSelSql("COUNT(*)", "共享数据表", "来源编号=@来源编号 AND 功能编号=@功能编号 AND 共享人编号 LIKE '%' + @共享人编号 + '%'");
+            string sql = SqlUtil.GetSelSql("COUNT(*)", "共享数据表", "来源编号=@来源编号 AND 功能编号=@功能编号 AND ',' + 共享人编号 + ',' LIKE '%,' + @共享人编号 + ',%'");
             int record = int.Parse(tempinf.ExecuteScalar(CommandType.Text, sql, tempParamList).ToString());
             if (record > 0)
             {
