@@ -76,7 +76,8 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Clear();
             tempParamList.Add("@" + primaryKeyName, sourceID);
             sql = SqlUtil.GetSelSql(fieldName, tableName, primaryKeyName + "=@" + primaryKeyName);
-            string fieldValue = tempinf.ExecuteScalar(CommandType.Text, sql, tempParamList).ToString();
+            object scalarValue = tempinf.ExecuteScalar(CommandType.Text, sql, tempParamList);
+            string fieldValue = scalarValue == null ? null : scalarValue.ToString();
             return fieldValue;
         }
 
