@@ -1307,6 +1307,16 @@ namespace ContractMgrService.ROService
                         // 重新放入明细数据资料
                         FillMasterKeyValAndDetailData();
 
+                        if (this.OperationLocation == OperationLocation.Add)
+                        {
+                            dsFromDB = dsFromDB1.Copy();
+                            MasterDataAndDetailDataFillTodsFromDB();
+                            dsFromDB["共享人编号"] = FillAutoShare();
+                            dsFromDB.RecorderID = ModuleDataSet.RecorderID;
+                            dsFromDB.FillRegisterDate();
+                            dsFromDB.FillEditDate();
+                        }
+
                         SubmitTableData(ref _submitNum);
                     }
                 }
@@ -1824,7 +1834,7 @@ namespace ContractMgrService.ROService
                 var containsDistinctSet = resultDistinctRows.Where<string>(s => s != null);
 
                 // 获取最大的行号
-                var maxCount = (from r in _dt.AsEnumerable() select r.EMGet<int>("细节编号")).Max();
+                var maxCount = (from r in _dt.AsEnumerable() select r.EMGet<int>("细节编号")).DefaultIfEmpty().Max();
 
                 // Missing groups are filled with placeholder rows numbered after the highest 细节编号.
                 // For example, if DistinctCount is 3 and two values are present, one row "未指定1" is
@@ -2150,9 +2160,12 @@ namespace ContractMgrService.ROService
                         }
                         else if (this.dataOperateMode == EMDependDataBaseOperType.otModify)
                         {
-                            // On modify, one match is allowed because it is the record itself. Two
-                            // or more block the save.
-                            if (dsMainData.Tables[0].Rows.Count > 1)
+                            // On modify, a match is allowed only when it is the record itself. Any
+                            // match with another key blocks the save.
+                            string _keyName = ModuleDataSet.MainTableSysModuleList.KeyFieldName;
+                            if (dsMainData.Tables[0].Columns.Contains(_keyName)
+                                ? dsMainData.Tables[0].AsEnumerable().Any(r => Convert.ToString(r[_keyName]) != Convert.ToString(keyFieldValue))
+                                : dsMainData.Tables[0].Rows.Count > 1)
                             {
                                 Suggestion = string.Format("【{0}】组合字段列表中字段值已存在，不能保存！", strField);
                                 throw new Exception(Suggestion);
