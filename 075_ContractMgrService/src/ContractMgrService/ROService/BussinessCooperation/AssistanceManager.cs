@@ -42,6 +42,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                 {
                     isCooperated = Convert.ToBoolean(ds.Tables[0].Rows[0]["是否已协助"].ToString());
                 }
+                returnState = true;
             }
             catch (Exception ex)
             {
@@ -165,6 +166,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                         isChecked = true;
                     }
                 }
+                returnState = true;
             }
             catch (Exception ex)
             {
@@ -194,6 +196,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                 {
                     isReaded = Convert.ToBoolean(ds.Tables[0].Rows[0]["是否已阅"].ToString());
                 }
+                returnState = true;
             }
             catch (Exception ex)
             {
