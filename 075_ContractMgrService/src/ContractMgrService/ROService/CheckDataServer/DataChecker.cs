@@ -622,6 +622,7 @@ namespace ContractMgrService.ROService.CheckDataServer
             this.paraList.Clear();
             this.paraList.Add("@MainTableName", MinoLix.Util.Xml.XmlOperator.GetInnerText(xd, "数据表名称"));
             DataSet dsAssciate = this.dataAccessIntf.GetDBDataSet(sqlCmd, paraList);//根据表名查询关联表的关联字段
+            bResult = dsAssciate.Tables[0].Rows.Count == 0;//没有关联表时允许删除
             int iFlag = 0;//标示变量
             for (int i = 0; i < dsAssciate.Tables[0].Rows.Count; i++)
             {
