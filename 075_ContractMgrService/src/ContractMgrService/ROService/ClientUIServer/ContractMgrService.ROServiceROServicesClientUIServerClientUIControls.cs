@@ -145,7 +145,7 @@ namespace ContractMgrService.ROService.ClientUIServer
                                 {
                                     if (dataVindicateDataSet.Tables[0].Columns.Contains(str))
                                     {
-                                        dataVindicateDataSet.Tables[0].Rows[0][str] = null;
+                                        dataVindicateDataSet.Tables[0].Rows[0][str] = DBNull.Value;
                                     }
                                 }
                             }
@@ -233,6 +233,7 @@ namespace ContractMgrService.ROService.ClientUIServer
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
 
                     clientForm.ControlType = ClientForm.CreateControlType.Main;
@@ -304,6 +305,7 @@ namespace ContractMgrService.ROService.ClientUIServer
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
 
                     clientForm.ControlType = ClientForm.CreateControlType.Detail;
