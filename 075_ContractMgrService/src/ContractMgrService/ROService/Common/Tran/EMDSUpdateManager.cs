@@ -161,6 +161,7 @@ namespace ContractMgrService.ROService.Common.Tran {
             DataSet ds = new DataSet();
             // Going through CmdBuilder creates the adapter and the builder before filling, so
             // UpdateDS later has generated commands to use.
+            this.InitalParams();
             CmdBuilder.DataAdapter.Fill(ds);
             return ds;
         }
@@ -226,8 +227,7 @@ namespace ContractMgrService.ROService.Common.Tran {
             // The adapter shares the same Command object, so any later changes to Sql or CType
             // also change the select command.
             this._Adapter.SelectCommand = this.Command;
-            // Parameters are copied only here, when the adapter is created, so parameters added
-            // after that point are never applied to the command.
+            // Parameters are copied here, when the adapter is created, and again on every select.
             this.InitalParams();
             return this._Adapter;
         }

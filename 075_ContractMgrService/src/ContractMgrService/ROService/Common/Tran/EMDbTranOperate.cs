@@ -134,6 +134,7 @@ namespace ContractMgrService.ROService.Common.Tran
         public System.Data.DataSet ExcuteSelectForUpdate()
         {
             DataSet ds = new DataSet();
+            AddParameter();
             this.CmdBuilder.DataAdapter.Fill(ds);
             return ds;
         }
