@@ -68,11 +68,11 @@ namespace ContractMgrService.ROService.Configuration.MainPageConfigServer
                     DbTran.ExcuteDataOperate();
                 }
 
-                // The grid captions are written outside the transaction, always under "Chinese",
+                // The grid captions are written outside the transaction, under the requested language,
                 // and each call overwrites errMsg.
                 for (int i = 0; i < fieldNameNodeList.Count; i++)
                 {
-                    new GridColumnCaptionConfigServer().UpdateDetailGridViewCaption(funId, fieldNameNodeList[i].InnerText, "Chinese", fieldCaptionNodeList[i].InnerText, out errMsg);
+                    new GridColumnCaptionConfigServer().UpdateDetailGridViewCaption(funId, fieldNameNodeList[i].InnerText, language, fieldCaptionNodeList[i].InnerText, out errMsg);
                 }
 
                 //用于显示窗体的配置
