@@ -94,9 +94,9 @@ namespace ContractMgrService.ROService.ControlPosServer
                     {
                         emDesignControlPos.ControlLeft = controlLeft;
                         emDesignControlPos.ControlTop = controlTop;
-                        emDesignControlPos.ControlLeft = controlLeft;
+                        emDesignControlPos.ControlWidth = controlWidth;
 
-                        emDesignControlPos.ControlTop = controlTop;
+                        emDesignControlPos.ControlHeight = controlHeight;
                     }
                     dataAccessIntf.ExecuteNonQuery(System.Data.CommandType.Text, insertSql, paraList);
                     pos++;
