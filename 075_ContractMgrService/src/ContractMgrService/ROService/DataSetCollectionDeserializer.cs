@@ -24,9 +24,9 @@ namespace ContractMgrService.ROService
             d.XmlResolver = null;
             d.LoadXml(xml);
             DataSetCollection result = new DataSetCollection();
-            // The first child of the document is taken as the container, and each of its children
+            // The root element of the document is taken as the container, and each of its children
             // names one detail table.
-            XmlNode dataNode = d.ChildNodes.Item(0);
+            XmlNode dataNode = d.DocumentElement;
             if (dataNode != null)
             {
                 for (int i = 0; i <= dataNode.ChildNodes.Count - 1; i++)
