@@ -536,6 +536,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
                 string sJsje = "0";
                 string sHTAppay = "0";
                 string sHTDetails = "0";
+                string sHtje = "0";
 
                 string strSql1 = SqlUtil.GetSelSql("合同金额", "合同表", "合同编号=@HTCode");
                 string strSql2 = "";
@@ -559,7 +560,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
 
                 if (contractDs.Tables[0].Rows.Count > 0)
                 {
-                    contractDs.Tables[0].Rows[0]["合同金额"].ToString();
+                    sHtje = contractDs.Tables[0].Rows[0]["合同金额"].ToString();
                 }
 
 
@@ -593,9 +594,9 @@ namespace ContractMgrService.ROService.DataVindicateServer
                     sHTDetails = sumcontractDs.Tables[0].Rows[0]["金额"].ToString();
                 }
 
-                // Result format is "contract id,settled total,arrangement amount,arrangement
+                // Result format is "contract amount,settled total,arrangement amount,arrangement
                 // details total". Values that are not found stay "0".
-                data = contractId + "," + sJsje + "," + sHTAppay + "," + sHTDetails;
+                data = sHtje + "," + sJsje + "," + sHTAppay + "," + sHTDetails;
 
                 blRtn = true;
             }
