@@ -209,6 +209,10 @@ namespace ContractMgrService.ROService.DataVindicateServer
                 double sumMoney = 0;
                 for (int i = 0; i < dt.Tables[0].Rows.Count; i++)
                 {
+                    if (dt.Tables[0].Rows[i].RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     sumMoney = sumMoney + Util.ToDouble(dt.Tables[0].Rows[i]["执行金额本币"]);
                 }
                 // The rate defaults to 1 when the query returns no table, which makes the two
@@ -478,6 +482,8 @@ namespace ContractMgrService.ROService.DataVindicateServer
                 {
                     tx.Commit();
                 }
+                tx.Dispose();
+                conn.Close();
             }
             return ret;
         }
