@@ -119,7 +119,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
                         // A GUID suffix keeps each parameter name unique, for example @Name
                         // followed by 32 hex characters.
                         string colPara = Guid.NewGuid().ToString().Replace("-", "");
-                        paraList.Add("@" + col.ColumnName + colPara, dr[col.ColumnName].ToString());
+                        paraList.Add("@" + col.ColumnName + colPara, dr.IsNull(col.ColumnName) ? (object)DBNull.Value : dr[col.ColumnName].ToString());
                         values.Append("@" + col.ColumnName + colPara);
                         values.Append(",");
                     }
@@ -173,7 +173,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
                         columns.Append(col.ColumnName);
                         columns.Append("=@" + col.ColumnName + colPara);
                         columns.Append(",");
-                        paraList.Add("@" + col.ColumnName + colPara, dr[col.ColumnName].ToString());
+                        paraList.Add("@" + col.ColumnName + colPara, dr.IsNull(col.ColumnName) ? (object)DBNull.Value : dr[col.ColumnName].ToString());
 
                     }
                     columns.Remove(columns.Length - 1, 1);
