@@ -36,6 +36,11 @@ namespace ContractMgrService.ROService.FileServer
             errMsg = "";
 
             #region 创建FileInfo类实例的代码
+            if (Path.GetFileName(GUID + tempFieldType) != GUID + tempFieldType)
+            {
+                errMsg = "Invalid file name";
+                return false;
+            }
             FileInfo fileInfo = new FileInfo(Settings.Instance.FtpFilePath + GUID + tempFieldType);
             FileStream fileStream = fileInfo.OpenRead();
             byte[] imageData = new byte[fileStream.Length];
@@ -91,15 +96,17 @@ namespace ContractMgrService.ROService.FileServer
                             string sql = SqlUtil.GetSelSql(QuoteIdentifier(strImageFieldName), tableName, keyFields + "=@FieldValue");
                             paraList.Clear();
                             paraList.Add("@FieldValue", keyfieldValue);
-                            SqlDataReader dataReader = (SqlDataReader)dataAccessIntf.GetDBDataReader(CommandType.Text, sql, paraList);
-                            dataReader.Read();
-                            //获得sqlServer 中image字段
-                            byte[] imageData = (byte[])dataReader[strImageFieldName];
+                            using (SqlDataReader dataReader = (SqlDataReader)dataAccessIntf.GetDBDataReader(CommandType.Text, sql, paraList))
+                            {
+                                dataReader.Read();
+                                //获得sqlServer 中image字段
+                                byte[] imageData = (byte[])dataReader[strImageFieldName];
 
-                            //生成图片文件代码
-                            Binary fileContent = new Binary();
-                            fileContent.Write(imageData, imageData.Length);
-                            FieldValue = fileContent;
+                                //生成图片文件代码
+                                Binary fileContent = new Binary();
+                                fileContent.Write(imageData, imageData.Length);
+                                FieldValue = fileContent;
+                            }
                         }
                         catch (Exception ex)
                         {
@@ -113,14 +120,16 @@ namespace ContractMgrService.ROService.FileServer
                     string strSql = SqlUtil.GetSelSql("ImageField", "EMTempImage", "GUID=@FieldValue");
                     paraList.Clear();
                     paraList.Add("@FieldValue", GUID);
-                    SqlDataReader dataReader = (SqlDataReader)dataAccessIntf.GetDBDataReader(CommandType.Text, strSql, paraList);
-                    dataReader.Read();
-                    //获得sqlServer 中image字段
-                    byte[] imageData = (byte[])dataReader["ImageField"];
-                    //生成图片文件代码
-                    Binary fileContent = new Binary();
-                    fileContent.Write(imageData, imageData.Length);
-                    FieldValue = fileContent;
+                    using (SqlDataReader dataReader = (SqlDataReader)dataAccessIntf.GetDBDataReader(CommandType.Text, strSql, paraList))
+                    {
+                        dataReader.Read();
+                        //获得sqlServer 中image字段
+                        byte[] imageData = (byte[])dataReader["ImageField"];
+                        //生成图片文件代码
+                        Binary fileContent = new Binary();
+                        fileContent.Write(imageData, imageData.Length);
+                        FieldValue = fileContent;
+                    }
                 }
                 flag = true;
             }
@@ -128,6 +137,11 @@ namespace ContractMgrService.ROService.FileServer
             {
                 errMsg = ExceptionHandler.GetMessageAndLogByException(err);
 
+            }
+            finally
+            {
+                //关闭数据读取器使用的连接
+                dataAccessIntf.GetDbConn().Close();
             }
             return flag;
         }
@@ -147,7 +161,8 @@ namespace ContractMgrService.ROService.FileServer
                 string guid = Guid.NewGuid().ToString();
                 Load(gUId, keyFieldName, keyfieldValue, strImageFieldName, funId, out result, out errMsg);
                 //生成文件名
-                FileInfo fileInfo = new FileInfo(Settings.Instance.FtpFilePath + guid + fileName.Substring(fileName.LastIndexOf('.')));
+                fileName = guid;
+                FileInfo fileInfo = new FileInfo(Settings.Instance.FtpFilePath + fileName);
                 FileStream fileStream = fileInfo.Create();//创建文件
                 //将文件保存在FTP服务器上
                 try
