@@ -214,9 +214,12 @@ namespace ContractMgrService.ROService.Logic.CalculateField
                             break;
                         case "datetime":
                             DateTime vdt = DateTime.Now;
-                            // On a failed parse TryParse sets the value to DateTime.MinValue, not
-                            // Now, so the Now initialiser has no effect.
-                            DateTime.TryParse(sourceConfigValue, out vdt);
+                            // On a failed parse TryParse sets the value to DateTime.MinValue, so
+                            // Now is assigned again in that case.
+                            if (!DateTime.TryParse(sourceConfigValue, out vdt))
+                            {
+                                vdt = DateTime.Now;
+                            }
                             _hashTable.Add(keyName, vdt);
                             break;
                         default:
@@ -249,11 +252,11 @@ namespace ContractMgrService.ROService.Logic.CalculateField
                             HashTableAdd(calDateType, vAvg, keyName);
                             break;
                         case "max":
-                            double vMax = CalculateMax(vGNID, sourceConfigValue, RelDestField, RelMainField);
+                            object vMax = CalculateMax(vGNID, sourceConfigValue, RelDestField, RelMainField);
                             HashTableAdd(calDateType, vMax, keyName);
                             break;
                         case "min":
-                            double vMin = CalculateMin(vGNID, sourceConfigValue, RelDestField, RelMainField);
+                            object vMin = CalculateMin(vGNID, sourceConfigValue, RelDestField, RelMainField);
                             HashTableAdd(calDateType, vMin, keyName);
                             break;
                         default:
@@ -331,9 +334,21 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             // empty MainDs throws.
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
-            // The unboxing casts require the exact runtime type: SUM over an int column, or NULL
-            // when no rows match, makes this cast throw.
-            return (double)bll.GetCalculateResult(strSqlSum, paraName1, paraValues1);
+            // Numeric results of any type are converted to double; NULL when no rows match gives 0.
+            return ToDoubleResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
+        }
+        private static double ToDoubleResult(object value)
+        {
+            if (value == null || value is DBNull)
+            {
+                return 0;
+            }
+            return Convert.ToDouble(value);
+        }
+        // Max and min over a date column keep the date, as the expression adds spans to dates.
+        private static object ToMaxMinResult(object value)
+        {
+            return value is DateTime ? value : ToDoubleResult(value);
         }
         private int CalculateCount(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
@@ -354,9 +369,9 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             string[] paraName1 = new string[] { "@FieldVal" };
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
-            return (double)bll.GetCalculateResult(strSqlSum, paraName1, paraValues1);
+            return ToDoubleResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
         }
-        private double CalculateMax(int GNID, string calFieldName, string relationFieldName, string mainRelField)
+        private object CalculateMax(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
             SysModuleList module = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", GNID);
             string sourceName = module.DataViewName;//取待计算表视图名
@@ -364,9 +379,9 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             string[] paraName1 = new string[] { "@FieldVal" };
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
-            return (double)bll.GetCalculateResult(strSqlSum, paraName1, paraValues1);
+            return ToMaxMinResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
         }
-        private double CalculateMin(int GNID, string calFieldName, string relationFieldName, string mainRelField)
+        private object CalculateMin(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
             SysModuleList module = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", GNID);
             string sourceName = module.DataViewName;//取待计算表视图名
@@ -374,7 +389,7 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             string[] paraName1 = new string[] { "@FieldVal" };
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
-            return (double)bll.GetCalculateResult(strSqlSum, paraName1, paraValues1);
+            return ToMaxMinResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
         }
         private object CalculateDefault(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
@@ -396,8 +411,8 @@ namespace ContractMgrService.ROService.Logic.CalculateField
         private int SetDestVal(object objValue)
         {
             object val = objValue;
-            // A TimeSpan result is reduced to one component: Hours and Minutes are component
-            // parts, not totals, so 1 day 3 hours with "hour" gives 3, not 27. Unknown types use
+            // A TimeSpan result is reduced to whole units of the destination type, counted in
+            // total, so 1 day 3 hours with "hour" gives 27. Unknown types use
             // Days.
             if (objValue is TimeSpan)
             {
@@ -408,10 +423,10 @@ namespace ContractMgrService.ROService.Logic.CalculateField
                         val = ts.Days;
                         break;
                     case "hour":
-                        val = ts.Hours;
+                        val = (int)ts.TotalHours;
                         break;
                     case "minute":
-                        val = ts.Minutes;
+                        val = (int)ts.TotalMinutes;
                         break;
                     default:
                         val = ts.Days;
