@@ -117,7 +117,7 @@ namespace ContractMgrService.ROService.Logic.Configuration.ImportModMapData
            
 
             List<string> strArr = new List<string>();
-            DbDataReader reader = DaoService.GetDBDataReader(CommandType.Text, sql,ParamList);
+            using (DbDataReader reader = DaoService.GetDBDataReader(CommandType.Text, sql,ParamList))
             if (reader.HasRows)
             {
                 while (reader.Read())
@@ -125,6 +125,7 @@ namespace ContractMgrService.ROService.Logic.Configuration.ImportModMapData
                     strArr.Add(reader.GetInt32(0).ToString());
                 }
             }
+            DbConn.Close();
             return strArr.EMJoin(",");
         }
 
