@@ -249,8 +249,8 @@ namespace ContractMgrService.ROService.Logic.Data.HistroyVerManger
                             if (!v)
                             {
                                 sb.Append("<Diff><FieldName>" + oldTable.Columns[i].Caption + "</FieldName>");
-                                sb.Append("<FieldOldValue>" + oValue + "</FieldOldValue>");
-                                sb.Append("<FieldNewValue>" + nValue + "</FieldNewValue></Diff>");
+                                sb.Append("<FieldOldValue>" + System.Security.SecurityElement.Escape(oValue) + "</FieldOldValue>");
+                                sb.Append("<FieldNewValue>" + System.Security.SecurityElement.Escape(nValue) + "</FieldNewValue></Diff>");
 
                                 k++;
                             }
