@@ -118,7 +118,7 @@ namespace ContractMgrService.ROService.Logic.Data
             {
                 GetAppendConditionToSqlWhere searchUtil = new GetAppendConditionToSqlWhere();
                 destAppendSearchCondition = searchUtil.GetCondition(dr["DestAppendSearchCondition"].ToString());
-                EMParaList = searchUtil.EMParaList;
+                EMParaList.AddRange(searchUtil.EMParaList);
             }
             if (!string.IsNullOrEmpty(destAppendSearchCondition))//结合所写的过滤条件
             {
@@ -216,6 +216,7 @@ namespace ContractMgrService.ROService.Logic.Data
         private DataSet GetSourceDataSet(DataRow dr)
         {
             ParaList.Clear();
+            strAppendSearchCondition = "";
             if (!string.IsNullOrEmpty(dr["AppendSearchCondition"].ToString()))
             {
                 GetAppendConditionToSqlWhere searchUtil = new GetAppendConditionToSqlWhere();
