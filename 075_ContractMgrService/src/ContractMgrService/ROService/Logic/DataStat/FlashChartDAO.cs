@@ -500,9 +500,9 @@ namespace ContractMgrService.ROService.Logic.DataStat
                     // sum of every merge row with the same X. For example 5 plus merge rows 2 and
                     // 3 gives 10.
                     double Temp = row[OutY_AxisField] == DBNull.Value ? 0 : double.Parse(row[OutY_AxisField].ToString());
-                    // The X values go into the NOT IN list unquoted. The merge rows whose X never
+                    // The X values go into the NOT IN list quoted. The merge rows whose X never
                     // appeared in the primary series are appended as new points.
-                    str.Append(Value + ",");
+                    str.Append("'" + Value + "',");
                     // The X value is quoted as a string inside the filter expression. This matches
                     // when the column is compared as text; a value containing a quote breaks the
                     // expression.
@@ -517,13 +517,15 @@ namespace ContractMgrService.ROService.Logic.DataStat
                     row.EndEdit();
                 }
                 // The trailing comma is removed only when there were rows. With an empty source
-                // the list stays "()", and any merge rows that Select then returns are appended.
+                // no filter is applied, and every merge row is appended.
                 if (SoucrseDS.Tables[0].Rows.Count > 0)
                 {
                     str.Remove(str.Length - 1, 1);
                 }
                 str.Append(")");
-                DataRow[] AddRows = MergerSourceDS.Tables[0].Select(OutX_AxisField + " not in " + str.ToString());
+                DataRow[] AddRows = SoucrseDS.Tables[0].Rows.Count > 0
+                    ? MergerSourceDS.Tables[0].Select(OutX_AxisField + " not in " + str.ToString())
+                    : MergerSourceDS.Tables[0].Select();
                 foreach (DataRow row in AddRows)
                 {
                     DataRow AddRow = Source_ds.Tables[0].NewRow();
