@@ -236,34 +236,25 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 {
                     foreach (XmlNode item in nodes)
                     {
-                        try
-                        {
-                            string quesID = item.SelectSingleNode("QuestionId").InnerText;
-                            string quesWeight = item.SelectSingleNode("QuestionWeight").InnerText;
-                            string quesSort = item.SelectSingleNode("QuestionSort").InnerText;                            
-                            string sql = MinoLix.Util.Str.SqlUtil.GetInsertsql("评测卷明细表", "DetailGUID,评测卷编号,评测题编号,部分编号,评测题权重,评测题顺序", "@GUID,@PaperId,@QId,@PartId,@QWeight,@QSort");
-                            base.ParamList.Clear();
+                        string quesID = item.SelectSingleNode("QuestionId").InnerText;
+                        string quesWeight = item.SelectSingleNode("QuestionWeight").InnerText;
+                        string quesSort = item.SelectSingleNode("QuestionSort").InnerText;                            
+                        string sql = MinoLix.Util.Str.SqlUtil.GetInsertsql("评测卷明细表", "DetailGUID,评测卷编号,评测题编号,部分编号,评测题权重,评测题顺序", "@GUID,@PaperId,@QId,@PartId,@QWeight,@QSort");
+                        base.ParamList.Clear();
 
-                            // Each detail row gets a fresh GUID, so adding the same question twice
-                            // creates two rows.
-                            base.ParamList.Add("@GUID", Guid.NewGuid().ToString());
-                            base.ParamList.Add("@PaperId", paperId);
-                            base.ParamList.Add("@QId", quesID);
-                            base.ParamList.Add("@PartId", partID);
-                            base.ParamList.Add("@QWeight", quesWeight);
-                            base.ParamList.Add("@QSort", quesSort);
+                        // Each detail row gets a fresh GUID, so adding the same question twice
+                        // creates two rows.
+                        base.ParamList.Add("@GUID", Guid.NewGuid().ToString());
+                        base.ParamList.Add("@PaperId", paperId);
+                        base.ParamList.Add("@QId", quesID);
+                        base.ParamList.Add("@PartId", partID);
+                        base.ParamList.Add("@QWeight", quesWeight);
+                        base.ParamList.Add("@QSort", quesSort);
 
-                            
-                            cmd1 = DaoService.GetDbCommand(conn, sql, base.ParamList);
-                            cmd1.Transaction = trans;
-                            cmd1.ExecuteNonQuery();
-                        }
-                        catch (Exception ex)
-                        {
-                            ret = false;
-                            errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
-                            trans.Rollback();
-                        }
+                        
+                        cmd1 = DaoService.GetDbCommand(conn, sql, base.ParamList);
+                        cmd1.Transaction = trans;
+                        cmd1.ExecuteNonQuery();
                     }
                     trans.Commit();
                     ret = true;
@@ -274,6 +265,10 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 ret = false;
                 errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
                 trans.Rollback();
+            }
+            finally
+            {
+                conn.Close();
             }
             return ret;
         }
@@ -496,31 +491,22 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 int count = nodes.Count;               
                 foreach (XmlNode item in nodes)
                 {
-                    try
-                    {
-                        string quesID = item.SelectSingleNode("QuestionId").InnerText;
-                        string quesWeight = item.SelectSingleNode("QuestionWeight").InnerText;
-                        string quesSort = item.SelectSingleNode("QuestionSort").InnerText;
-                        string sql = MinoLix.Util.Str.SqlUtil.GetInsertsql("评测卷明细表", "DetailGUID,评测卷编号,评测题编号,部分编号,评测题权重,评测题顺序", "@GUID,@PaperId,@QId,@PartId,@QWeight,@QSort");
-                        base.ParamList.Clear();
+                    string quesID = item.SelectSingleNode("QuestionId").InnerText;
+                    string quesWeight = item.SelectSingleNode("QuestionWeight").InnerText;
+                    string quesSort = item.SelectSingleNode("QuestionSort").InnerText;
+                    string sql = MinoLix.Util.Str.SqlUtil.GetInsertsql("评测卷明细表", "DetailGUID,评测卷编号,评测题编号,部分编号,评测题权重,评测题顺序", "@GUID,@PaperId,@QId,@PartId,@QWeight,@QSort");
+                    base.ParamList.Clear();
 
-                        base.ParamList.Add("@GUID", Guid.NewGuid().ToString());
-                        base.ParamList.Add("@PaperId", paperId);
-                        base.ParamList.Add("@QId", quesID);
-                        base.ParamList.Add("@PartId", partId);
-                        base.ParamList.Add("@QWeight", quesWeight);
-                        base.ParamList.Add("@QSort", quesSort);
+                    base.ParamList.Add("@GUID", Guid.NewGuid().ToString());
+                    base.ParamList.Add("@PaperId", paperId);
+                    base.ParamList.Add("@QId", quesID);
+                    base.ParamList.Add("@PartId", partId);
+                    base.ParamList.Add("@QWeight", quesWeight);
+                    base.ParamList.Add("@QSort", quesSort);
 
-                        cmd = DaoService.GetDbCommand(conn, sql, base.ParamList);
-                        cmd.Transaction = trans;
-                        cmd.ExecuteNonQuery();
-                    }
-                    catch (Exception ex)
-                    {
-                        ret = false;
-                        errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
-                        trans.Rollback();
-                    }
+                    cmd = DaoService.GetDbCommand(conn, sql, base.ParamList);
+                    cmd.Transaction = trans;
+                    cmd.ExecuteNonQuery();
                 }
 
                 string upPartSql = MinoLix.Util.Str.SqlUtil.GetUpdatesql("评测卷部分表", "试题总数=@QCount,修改日期=@Date,部分名称=@partName", "部分编号=@PartId");
@@ -543,6 +529,10 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 ret = false;
                 errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
                 trans.Rollback();
+            }
+            finally
+            {
+                conn.Close();
             }
             return ret;
         }
@@ -587,6 +577,10 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
                 trans.Rollback();
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
 
         }
@@ -791,6 +785,10 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 trans.Rollback();
                 errMsg = MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
 
         }
@@ -1250,9 +1248,9 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             errMsg = "";
             try
             {
-                // Three checks in order: some project detail is within its date range right now,
+                // Three checks in order: a detail of this project is within its date range right now,
                 // the project has at least one target, and then the project is enabled.
-                string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("top 1 评测项目编号", "评测项目明细视图", "开始日期<@time AND 结束日期>@time");
+                string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("top 1 评测项目编号", "评测项目明细视图", "评测项目编号=@itemID AND 开始日期<@time AND 结束日期>@time");
                 base.ParamList.Clear();
                 base.ParamList.Add("@time",DateTime.Now);
                 base.ParamList.Add("@itemID", projId);
@@ -2338,6 +2336,10 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 errMsg = ex.Message;
                 MinoLix.Common.EmException.ExceptionHandler.GetMessageAndLogByException(ex);
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
             //保存 end
 
