@@ -64,56 +64,57 @@ namespace ContractMgrService.ROService.Logic.FunModuleMulSearchDefField
             }
             else
             {
-                if (DeleteConfig(funId))
+                string[] arrSearchFields = searchFields.Split(',');
+                DbConnection conn = DaoService.GetTransDbConn();
+                DbTransaction tran = null;
+                try
                 {
-                    string[] arrSearchFields = searchFields.Split(',');
-                    DbConnection conn = DaoService.GetTransDbConn();
                     conn.Open();
-                    DbTransaction tran = conn.BeginTransaction();
-                    try
-                    {
-                        DataSet dataSet = new DataSet();
-                        DbDataAdapter dapter = DaoService.GetDBDataAdapter();
-                        string strSql = SqlUtil.GetSelSql("*", "EMLoadMoreSearchConfig", "FunCode=@funId");
-                        ParamList.Clear();
-                        ParamList.Add("@funId", funId);
-                        DbCommand cmd = DaoService.GetDbCommand(conn, strSql, ParamList);
-                        cmd.Transaction = tran;
-                        dapter.SelectCommand = cmd;
-                        DbCommandBuilder cmdBuilder = DaoService.GetDBCommandBuilder(dapter);
+                    tran = conn.BeginTransaction();
+                    string delSql = SqlUtil.GetDelsql("EMLoadMoreSearchConfig", "FunCode=@funId");
+                    ParamList.Clear();
+                    ParamList.Add("@funId", funId);
+                    DbCommand delCmd = DaoService.GetDbCommand(conn, delSql, ParamList);
+                    delCmd.Transaction = tran;
+                    delCmd.ExecuteNonQuery();
 
-                        dapter.Fill(dataSet);
-                        for (int i = 0; i < arrSearchFields.Length; i++)
-                        {
+                    DataSet dataSet = new DataSet();
+                    DbDataAdapter dapter = DaoService.GetDBDataAdapter();
+                    string strSql = SqlUtil.GetSelSql("*", "EMLoadMoreSearchConfig", "FunCode=@funId");
+                    ParamList.Clear();
+                    ParamList.Add("@funId", funId);
+                    DbCommand cmd = DaoService.GetDbCommand(conn, strSql, ParamList);
+                    cmd.Transaction = tran;
+                    dapter.SelectCommand = cmd;
+                    DbCommandBuilder cmdBuilder = DaoService.GetDBCommandBuilder(dapter);
 
-                            DataRow row = dataSet.Tables[0].NewRow();
-                            row["FunCode"] = funId;
-                            row["SearchField"] = arrSearchFields[i];
-                            dataSet.Tables[0].Rows.Add(row);
-                        }
+                    dapter.Fill(dataSet);
+                    for (int i = 0; i < arrSearchFields.Length; i++)
+                    {
 
-                        DbCommand updatecmd = cmdBuilder.GetUpdateCommand();
-                        updatecmd.Transaction = tran;
-                        dapter.Update(dataSet);
-                        tran.Commit();
-                        errMsg = "";
-                        return true;
+                        DataRow row = dataSet.Tables[0].NewRow();
+                        row["FunCode"] = funId;
+                        row["SearchField"] = arrSearchFields[i];
+                        dataSet.Tables[0].Rows.Add(row);
                     }
-                    catch (Exception ex)
-                    {
-                        tran.Rollback();
-                        errMsg = ex.ToString();
-                        return false;
-                    }
-                    finally
-                    {
-                        conn.Close();
-                    }
+
+                    DbCommand updatecmd = cmdBuilder.GetUpdateCommand();
+                    updatecmd.Transaction = tran;
+                    dapter.Update(dataSet);
+                    tran.Commit();
+                    errMsg = "";
+                    return true;
                 }
-                else
+                catch (Exception ex)
                 {
-                    errMsg = "删除失败！";
+                    if (tran != null)
+                        tran.Rollback();
+                    errMsg = ex.ToString();
                     return false;
+                }
+                finally
+                {
+                    conn.Close();
                 }
             }
         }
