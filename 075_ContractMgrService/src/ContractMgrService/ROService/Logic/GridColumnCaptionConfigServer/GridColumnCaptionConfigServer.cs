@@ -38,6 +38,12 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
         public bool UpdateDetailGridViewCaption(int funId, string fieldName, string updateLanguageField, string languageFieldValue, out string errMsg)
         {
             //更新视图控件表中的视图标题
+            if (!IsPlainName(updateLanguageField))
+            {
+                errMsg = "无效的字段名称";
+                return false;
+            }
+
             string sql = SqlUtil.GetUpdatesql("SysBaseViewFindConfig", updateLanguageField + "=@caption", "GNID=@GNID and 字段名称=@fieldname");
             this.paraList.Clear();
             this.paraList.Add("@caption", languageFieldValue);
@@ -60,6 +66,12 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
         public bool UpdateMainGridViewCaption(int funId, string fieldName, string upDateLanguageFieldName, string fieldLanguageCaption, bool allowSearch, int serialNumber, out string errMsg)
         {
             //更新视图控件表中的视图标题
+            if (!IsPlainName(upDateLanguageFieldName))
+            {
+                errMsg = "无效的字段名称";
+                return false;
+            }
+
             string sql = SqlUtil.GetUpdatesql("SysBaseViewFindConfig", upDateLanguageFieldName + "=@caption,用作查找字段=@issearch,序号=@searchindex", "GNID=@funId and 字段名称=@fieldname");
             this.paraList.Clear();
             this.paraList.Add("@caption", fieldLanguageCaption);
@@ -85,6 +97,12 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
         public bool UpdataDetailVindicatorGridColumnCaption(int funId, string fieldName, string updateLanguageFieldName, string languageFieldValue, bool fieldVisibility, bool fieldReadOnly, bool fieldMustFill, out string errMsg)
         {
             //更新视图控件表中的视图标题
+            if (!IsPlainName(updateLanguageFieldName))
+            {
+                errMsg = "无效的字段名称";
+                return false;
+            }
+
             string sql = SqlUtil.GetUpdatesql("FormDetailGridUIControl", updateLanguageFieldName + "=@languageFieldValue,EMFieldVisible=@EMFieldVisible,EMReadOnlyMark=@EMReadOnlyMark,EMMustFillMark=@EMMustFillMark", "EMGNID=@EMGNID and EMFieldName=@EMFieldName");
             this.paraList.Clear();
             this.paraList.Add("@languageFieldValue", languageFieldValue);
@@ -124,6 +142,11 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
 
             try
             {
+                if (!IsPlainName(language))
+                {
+                    throw new ArgumentException("无效的字段名称");
+                }
+
                 string columns = "EMFieldName," + language + ",EMMustFillMark,EMReadOnlyMark,EMFieldVisible";
                 string sql = SqlUtil.GetSelSql(columns, "FormDetailGridUIControl", "EMGNID=@EMGNID");
                 this.paraList.Clear();
@@ -156,6 +179,11 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
 
             try
             {
+                if (!IsPlainName(language))
+                {
+                    throw new ArgumentException("无效的字段名称");
+                }
+
                 string columns = ("字段名称," + language) + ",用作查找字段,序号";
                 if (isDetail)
                 {
@@ -335,6 +363,11 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
             ContractMgrService.ROService.Common.Tran.IEMDbTranOperate dbOpertor = null;
             try
             {
+                if (string.IsNullOrEmpty(viewName) || !viewName.Split('.').All(p => IsPlainName(p.Trim('[', ']'))))
+                {
+                    throw new ArgumentException("无效的视图名称");
+                }
+
                 string sql = SqlUtil.GetSelSql("*", viewName, "1<>1");
                 DataSet viewDs = this.dataAccessIntf.GetDBDataSet(sql, paraList);
 
@@ -397,6 +430,16 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
             }
             
             return isSuccess;
+        }
+
+        /// <summary>
+        /// 判断名称是否只含字母、数字或下划线
+        /// </summary>
+        /// <param name="name">名称</param>
+        /// <returns>是否合法</returns>
+        private static bool IsPlainName(string name)
+        {
+            return !string.IsNullOrEmpty(name) && name.All(c => char.IsLetterOrDigit(c) || c == '_');
         }
 
         /// <summary>
