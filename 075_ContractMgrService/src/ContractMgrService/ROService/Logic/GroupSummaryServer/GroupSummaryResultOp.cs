@@ -254,13 +254,16 @@ namespace ContractMgrService.ROService.Logic.GroupSummaryServer
                                 break;
                             case "int":
                             case "int32":
+                            case "int64":
+                            case "int16":
+                            case "single":
                             case "double":
                             case "money":
                             case "decimal":
                                 newdr[count] = 0;
                                 break;
                             default:
-                                newdr[count] = "未填充";
+                                newdr[count] = dc.DataType == typeof(object) ? (object)"未填充" : DBNull.Value;
                                 break;
                         }
                     }
