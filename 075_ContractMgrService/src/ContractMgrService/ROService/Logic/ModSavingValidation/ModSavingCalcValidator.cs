@@ -83,7 +83,7 @@ namespace ContractMgrService.ROService.Logic.ModSavingValidation
                     double spResult = GetSponsorResult(sponsor, configDr);
                     double taResult = GetTargetResult(target, configDr);
 
-                    if (!CompareResult(spResult, taResult, configDr.EMGet<string>("Operator")))
+                    if (!double.IsNaN(spResult) && !double.IsNaN(taResult) && !CompareResult(spResult, taResult, configDr.EMGet<string>("Operator")))
                     {
                         // A "强制" rule stops at the first failure and replaces the message. Any
                         // other control type appends its message, sets IsNotify and lets the
@@ -137,8 +137,8 @@ namespace ContractMgrService.ROService.Logic.ModSavingValidation
             dt.RemoveRecordsNotInFilter(filterCondition);
             string tmpResult = dt.Compute(configDr.EMGet<string>("Sp_Expression"), null).EMToString();
             // Parsed with the current culture; an aggregate over no remaining rows yields an empty
-            // string and makes Parse throw.
-            return double.Parse(tmpResult);
+            // string, which gives NaN so the rule is skipped.
+            return string.IsNullOrEmpty(tmpResult) ? double.NaN : double.Parse(tmpResult);
         }
 
         private double GetTargetResult(DataSet data, DataRow configDr)
@@ -147,7 +147,7 @@ namespace ContractMgrService.ROService.Logic.ModSavingValidation
             DataTable dt = data.Tables[0];
             dt.RemoveRecordsNotInFilter(filterCondition);
             string tmpResult = dt.Compute(configDr.EMGet<string>("Ta_Expression"), null).EMToString();
-            return double.Parse(tmpResult);
+            return string.IsNullOrEmpty(tmpResult) ? double.NaN : double.Parse(tmpResult);
         }
 
         private DataSet GetSponsorData(DataRow configDr, string whereStr)
@@ -168,8 +168,9 @@ namespace ContractMgrService.ROService.Logic.ModSavingValidation
                 {
                     string keyval = InputMaster.Tables[0].Rows[0].EMGet<string>(sp_KeyField);
                     var oldRow = tmpDS.Tables[0].AsEnumerable().Where(r => r.EMGet<string>(sp_KeyField) == keyval).FirstOrDefault();
-                    // If no stored row matches the key, oldRow is null and Remove is passed null.
-                    tmpDS.Tables[0].Rows.Remove(oldRow);
+                    // If no stored row matches the key, nothing is removed.
+                    if (oldRow != null)
+                        tmpDS.Tables[0].Rows.Remove(oldRow);
                     tmpDS.Merge(InputMaster);
                 }
 
@@ -203,7 +204,9 @@ namespace ContractMgrService.ROService.Logic.ModSavingValidation
             DataSet tmpDS = new DataSet();
             // Builds a quoted IN list from distinct master keys, with single quotes doubled and
             // null taken as empty. For example, keys A and O'B give 'A','O''B'. An empty master
-            // would give "in ()".
+            // is returned as is, so the rule is skipped.
+            if (masterDS.IsEmptyRows())
+                return masterDS;
             string keyVals = masterDS.Tables[0].AsEnumerable().Select(r => r.EMGet<string>(m_keyFieldName)).Distinct().Select(s => "'" + (s ?? "").Replace("'", "''") + "'").EMJoin(",");
             tmpDS = dao.GetModuleData(detailTableName, d_keyFieldName + " in (" + keyVals + ")");
             return tmpDS;
