@@ -388,12 +388,22 @@ namespace MinoLix.Remind.RemindDal
             System.Data.SqlClient.SqlCommandBuilder daRefreshBuilder = new System.Data.SqlClient.SqlCommandBuilder(daRefresh);
             System.Data.SqlClient.SqlCommand cmd = (System.Data.SqlClient.SqlCommand)dataAccessIntf.GetDbCommand(strSelSql, paramList);
             daRefresh.SelectCommand = cmd;
-            // Looks up only rows loaded by a constructor. If the id is not among them, drs is
-            // empty and the method returns false.
+            // Looks up the rows loaded by a constructor. If the id is not among them, the row is
+            // read from the database, and the method returns false if it is not found there.
             System.Data.DataRow[] drs = this.remindDataSet.Tables[0].Select("编号='" + FilterLiteral(id) + "'");
             if (drs.Length == 0)
             {
-                return false;
+                MinoLix.DataBaseClient.EMParameterList idList = new MinoLix.DataBaseClient.EMParameterList();
+                idList.Add("@编号", id);
+                foreach (System.Data.DataRow idRow in dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("*", "提醒信息表", "编号=@编号"), idList).Tables[0].Rows)
+                {
+                    this.remindDataSet.Tables[0].ImportRow(idRow);
+                }
+                drs = this.remindDataSet.Tables[0].Select("编号='" + FilterLiteral(id) + "'");
+                if (drs.Length == 0)
+                {
+                    return false;
+                }
             }
             drs[0].Delete();
             int result = daRefresh.Update(this.remindDataSet);

@@ -385,9 +385,17 @@ namespace MinoLix.Remind.RemindDal
             SqlCommandBuilder scb = new SqlCommandBuilder(sda);
             sda.SelectCommand = dataAccessIntf.GetDbCommand(sSql, pList) as SqlCommand;
             DataRow[] rows = remindDataSet.Tables[0].Select("编号='" + EscapeFilter(id) + "'");
-            // Returns false if no loaded row has this id.
+            // A row not loaded yet is read from the database; false if it is not there either.
             if (rows.Length == 0)
-                return false;
+            {
+                EMParameterList idList = new EMParameterList();
+                idList.Add("@编号", id);
+                foreach (DataRow idRow in dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("*", "提醒信息表", "编号=@编号"), idList).Tables[0].Rows)
+                    remindDataSet.Tables[0].ImportRow(idRow);
+                rows = remindDataSet.Tables[0].Select("编号='" + EscapeFilter(id) + "'");
+                if (rows.Length == 0)
+                    return false;
+            }
             rows[0].Delete();
             int iCount = sda.Update(remindDataSet);
             if (iCount == 0)

@@ -467,10 +467,24 @@ namespace ContractMgrService.ROService.RemindServer
              SqlCommand selectcmd = (SqlCommand)dataAccessIntf.GetDbCommand(commandText, sqlParameters);
              dap.SelectCommand = selectcmd;
 
-             // The filter is built only from the id, so it can match zero rows. rows[0] then
-             // throws IndexOutOfRangeException. The row must already be in remindDataSet, and the
-             // parameterless constructor loads an empty table.
+             // The filter is built only from the id, so it can match zero rows. The row is then
+             // read from the database into remindDataSet, and false is returned if it is not found.
              DataRow[] rows = remindDataSet.Tables[0].Select("编号='" + EscapeFilterValue(id) + "'");
+             if (rows.Length == 0)
+             {
+                 EMParameterList idParameters = new EMParameterList();
+                 idParameters.Add("@编号", id);
+                 DataSet idDataSet = dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("*", "提醒信息表", "编号=@编号"), idParameters);
+                 foreach (DataRow idRow in idDataSet.Tables[0].Rows)
+                 {
+                     remindDataSet.Tables[0].ImportRow(idRow);
+                 }
+                 rows = remindDataSet.Tables[0].Select("编号='" + EscapeFilterValue(id) + "'");
+                 if (rows.Length == 0)
+                 {
+                     return false;
+                 }
+             }
              rows[0].Delete();
              int result = dap.Update(remindDataSet);
 
