@@ -31,8 +31,8 @@ namespace ContractMgrService.ROService.RemindServer
             {
                 paraList.Clear();
                 paraList.Add("@EmployeeID", userCode);
-                // The connection is opened explicitly, but it is closed only on the success path.
-                // An exception in Fill leaves it open.
+                // The connection is opened explicitly and is closed on both the success and the
+                // error path.
                 dataAccessIntf.GetDbConn().Open();
                 DataSet ds = new DataSet();
                 SqlDataAdapter sda = (SqlDataAdapter)dataAccessIntf.GetDBDataAdapter();
@@ -52,6 +52,7 @@ namespace ContractMgrService.ROService.RemindServer
             {
                 isSuccess = false;
                 errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
+                dataAccessIntf.GetDbConn().Close();
             }
             return isSuccess;
         }
