@@ -20,7 +20,7 @@ namespace ContractMgrService.ROService.Rules
                 decimal totalAmount = (decimal)DataSetPrimitives.ExecuteScalar(CommandType.Text, "select 合同金额 from 合同表 where 合同编号='" + Convert.ToString(NewData["合同编号"]).Replace("'", "''") + "'");
                 // Rejects only when the funded value strictly exceeds the contract total, so an
                 // equal amount passes.
-                if (totalAmount < (decimal)NewData[this.Parameters[0]])
+                if (!Convert.IsDBNull(NewData[this.Parameters[0]]) && totalAmount < (decimal)NewData[this.Parameters[0]])
                     throw new EMBusinessRuleException(string.Format(this.GetLocalizedString("超过拨款上限 {0}"), this.Parameters[0]));
             }
         }
