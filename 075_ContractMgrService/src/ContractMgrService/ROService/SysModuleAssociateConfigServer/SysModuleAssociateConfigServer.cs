@@ -133,10 +133,11 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                     errMsg = "不能添加重复数据,请修改后再保存!";
                     return result;
                 }
-                // ExecuteScalar returns only the first column of the first row. The new sequence
-                // number is therefore that row's 序号 plus one, and the first link for a pair gets
-                // 0. For example, if the first row has 序号 3, the new link gets 4.
-                queryStringSelect = SqlUtil.GetSelSql("序号", "SysModuleAssociateConfig", "主功能编号=@MainGNID and 关联功能编号=@RelatingGNID");
+                // ExecuteScalar returns only the first column of the first row, and rows are sorted
+                // by 序号 descending. The new sequence number is therefore the highest 序号 plus
+                // one, and the first link for a pair gets 0. For example, if the highest 序号 is 3,
+                // the new link gets 4.
+                queryStringSelect = SqlUtil.GetSelSql("序号", "SysModuleAssociateConfig", "主功能编号=@MainGNID and 关联功能编号=@RelatingGNID", "序号 desc");
                 paraList.Clear();
                 paraList.Add("@MainGNID", mainFunCode);
                 paraList.Add("@RelatingGNID", relationFunCode);
