@@ -53,7 +53,7 @@ namespace ContractMgrService.ROService.SystemTools
                     {
                         // Every space is removed, not only leading and trailing ones, so "A B" is
                         // stored as "AB".
-                        dtNew[dc.ColumnName] = dr[dc].ToString().Replace(" ", "");
+                        dtNew[dc.ColumnName] = dr.IsNull(dc) ? (object)DBNull.Value : dr[dc].ToString().Replace(" ", "");
                     }
                     // All rows added in one call share the same sort value.
                     dtNew["EMSort"] = maxSort;
@@ -81,6 +81,10 @@ namespace ContractMgrService.ROService.SystemTools
             SqlDataAdapter dbDataAdapter = (SqlDataAdapter)dataAccessIntf.GetDBDataAdapter();
             dbDataAdapter.SelectCommand = dbCommand;
             dbDataAdapter.Fill(ds);
+            if (ds.Tables[0].Rows.Count == 0)
+            {
+                return result;
+            }
             // Creating the builder attaches it to the adapter, which lets Update generate the
             // update command.
             SqlCommandBuilder dbCommandBuilder = (SqlCommandBuilder)dataAccessIntf.GetDBCommandBuilder(dbDataAdapter);
@@ -90,7 +94,7 @@ namespace ContractMgrService.ROService.SystemTools
                 {
                     // Every column of the stored row is overwritten, so the new data must contain
                     // all of them.
-                    ds.Tables[0].Rows[0][dc.ColumnName] = specialData.Tables[0].Rows[0][dc.ColumnName].ToString().Replace(" ", "");
+                    ds.Tables[0].Rows[0][dc.ColumnName] = specialData.Tables[0].Rows[0].IsNull(dc.ColumnName) ? (object)DBNull.Value : specialData.Tables[0].Rows[0][dc.ColumnName].ToString().Replace(" ", "");
                 }
                 result = dbDataAdapter.Update(ds);
             }
