@@ -34,6 +34,7 @@ namespace ContractMgrService.ROService.SystemTools
 
                 //执行
                 dataXml = dataAccessIntf.ExecuteScalar(CommandType.Text, command, paraList).ToString();
+                result = true;
 
             }
             catch (System.Exception e)
@@ -100,6 +101,7 @@ namespace ContractMgrService.ROService.SystemTools
 
                 //执行
                 dataXml = dataAccessIntf.ExecuteScalar(CommandType.Text, command, paraList).ToString();
+                result = true;
 
             }
             catch (System.Exception e)
