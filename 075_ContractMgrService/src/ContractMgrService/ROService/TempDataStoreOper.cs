@@ -107,8 +107,8 @@ namespace ContractMgrService.ROService
         private DataSet GetDataSet(string key)
         {
             DataSet ds;
-            string curTableName = "TempDataStore";
-            string sql = SqlUtil.GetSelSql("DataSet", curTableName, "[key]=@key");
+            string curTableName = "EMTempDataStore";
+            string sql = SqlUtil.GetSelSql("DataSet", curTableName, "StoreKey=@key");
             paraList.Clear();
             paraList.Add("@key", key);
             ds = base.dataAccessIntf.GetDBDataSet(sql,paraList);
