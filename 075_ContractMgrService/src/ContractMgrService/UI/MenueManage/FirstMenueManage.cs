@@ -137,9 +137,9 @@ namespace ContractMgrService.UI.MenueManage
             a.StartPosition = FormStartPosition.CenterParent;
             a.MinimumSize = a.Size;
             a.MaximumSize = a.Size;
-            // No rebind follows the add dialog, so the grid shows a new group only if the dialog
-            // refreshes it or the list is reloaded.
+            // The grid is rebound after the add dialog closes so that a new group is shown.
             a.ShowDialog();
+            this.FirstMnueGridViewdataBind();
         }
         #endregion
 
