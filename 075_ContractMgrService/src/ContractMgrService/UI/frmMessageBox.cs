@@ -32,6 +32,7 @@ namespace ContractMgrService.UI
             timerClose = new System.Windows.Forms.Timer();
             timerClose.Interval = 1000;
             timerClose.Tick += new EventHandler(timerClose_Tick);
+            timerClose.Start();
         }
         /// <summary>
         /// 信息标题
