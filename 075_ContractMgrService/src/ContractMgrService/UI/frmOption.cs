@@ -115,8 +115,8 @@ namespace ContractMgrService.UI
 				// otherwise the previous values are kept as they are.
 				if (chkTime.Checked)
 				{
-					// int.Parse throws on empty or non-numeric text; the catch below logs it and
-					// nothing is saved.
+					// int.Parse throws on empty or non-numeric text; the catch below logs and shows
+					// it, and nothing is saved.
 					if(int.Parse(txtTimeHour.Text.Trim()) < 0 || int.Parse(txtTimeHour.Text.Trim()) > 23)
 					{
                         MessageBoxEx.Show("小时值必须在0到23之间(包括0和23)。", "提示");	
@@ -160,7 +160,7 @@ namespace ContractMgrService.UI
 			}
 			catch (Exception ex)
 			{
-                ExceptionHandler.GetMessageAndLogByException(ex);
+                MessageBoxEx.Show(ExceptionHandler.GetMessageAndLogByException(ex), "提示");
 			}
 		}
 
