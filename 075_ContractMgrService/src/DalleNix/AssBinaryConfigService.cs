@@ -91,7 +91,7 @@ namespace DalleNix
                 ButtonList.Columns.Add("writeLog");
 
                 #region 将ui控件内的toolbar上的按钮创建dataSet
-                var toolStrips = from System.Windows.Forms.ToolStrip item in (System.Windows.Forms.Control.ControlCollection)formControlUI.CtlInfoList[0].Control.Controls
+                var toolStrips = from item in ((System.Windows.Forms.Control.ControlCollection)formControlUI.CtlInfoList[0].Control.Controls).OfType<System.Windows.Forms.ToolStrip>()
                                  where (item as System.Windows.Forms.ToolStrip).Items.Count > 0
                                  select item;
                 System.Collections.Generic.List<System.Windows.Forms.ToolStrip> lstTs = toolStrips.ToList();
