@@ -280,7 +280,7 @@ public class EMDSTransformRelation
                     string newDate = "'" + System.DateTime.Now.AddDays(DateExp).ToShortDateString() + "'";
                     // Replace swaps every copy of the matched text, so repeated identical tokens
                     // are all handled on the first match.
-                    strNewParam = strNewParam.Replace(ma.Groups[0].Value, newDate);
+                    strNewParam = System.Text.RegularExpressions.Regex.Replace(strNewParam, System.Text.RegularExpressions.Regex.Escape(ma.Groups[0].Value) + @"(?!\d)", m => newDate);
                 }
             }
             // This runs after the offset pass, so only the bare @DateNow is replaced here, and

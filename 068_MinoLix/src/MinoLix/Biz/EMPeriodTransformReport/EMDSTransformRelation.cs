@@ -257,7 +257,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                             string Date = "'" + DateTime.Now.AddDays(days).ToShortDateString() + "'";
                             // Each whole match is replaced everywhere it occurs, so repeated
                             // identical tokens are resolved together.
-                            result = result.Replace(match.Groups[0].Value, Date);
+                            result = Regex.Replace(result, Regex.Escape(match.Groups[0].Value) + @"(?!\d)", m => Date);
                         }
                     }
                 
