@@ -358,8 +358,11 @@ public class EMDSTransformation
         var mapping = dao.GetMasterDetailMap(GNID);
         foreach (var item in mapping)
         {
-            // Add throws if this ID is already in MappingField from the configured pairs.
-            MappingField.Add(item.Key, item.Value);
+            // An ID already in MappingField from the configured pairs keeps its first mapping.
+            if (!MappingField.ContainsKey(item.Key))
+            {
+                MappingField.Add(item.Key, item.Value);
+            }
         }
 
 

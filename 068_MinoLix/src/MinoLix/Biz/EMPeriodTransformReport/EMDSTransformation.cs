@@ -453,10 +453,12 @@ namespace MinoLix.Biz.EMPeriodTransformReport
             Dictionary<int, string> masterDetail = dao.GetMasterDetailMap(GNID);
             foreach (KeyValuePair<int,string> kv in masterDetail)
             {
-                // Unlike the association entries above, master-detail entries are added without a
-                // duplicate check, so a GNID already present from the association config makes Add
-                // throw.
-                MappingField.Add(kv.Key,kv.Value);
+                // As with the association entries above, a GNID already present keeps its first
+                // mapping.
+                if (!MappingField.ContainsKey(kv.Key))
+                {
+                    MappingField.Add(kv.Key,kv.Value);
+                }
             }
             //获取所有Master的关键字段拼成的字符串
             StringBuilder sb = new StringBuilder();
