@@ -105,17 +105,18 @@ namespace MinoLix.BL.AppendController
                     condition.Append(fieldName);
                     condition.Append(GetLinkLogic(xmlNode.SelectSingleNode("XOperator").InnerText));
 
-                    // For like, the value is wrapped in quotes and percent signs before binding.
-                    // For example, 关闭 is bound as '%关闭%'.
+                    // For like, the value is wrapped in percent signs before binding.
+                    // For example, 关闭 is bound as %关闭%.
                     if (xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() == "like")
                     {
-                        condition.Append("@" + fieldName);
-                        paraList.Add("@" + fieldName, GetConditionValue(xmlNode.SelectSingleNode("XConditionValue").InnerText, "like"));
+                        condition.Append("@" + fieldName + index);
+                        paraList.Add("@" + fieldName + index, GetConditionValue(xmlNode.SelectSingleNode("XConditionValue").InnerText, "like"));
                     }
-                    else
+                    else if (xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() != "equalnull"
+                        && xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() != "notequalnull")
                     {
-                        condition.Append("@" + fieldName);
-                        paraList.Add("@" + fieldName, xmlNode.SelectSingleNode("XConditionValue").InnerText);
+                        condition.Append("@" + fieldName + index);
+                        paraList.Add("@" + fieldName + index, xmlNode.SelectSingleNode("XConditionValue").InnerText);
                     }
 
                     // The trailing space separates the right parenthesis from the following And or
@@ -196,6 +197,13 @@ namespace MinoLix.BL.AppendController
         private string GetLinkLogic(string linkLogic)
         {
             string compare = string.Empty;
+            foreach (string name in Enum.GetNames(typeof(LinkLogic)))
+            {
+                if (string.Equals(name, linkLogic, StringComparison.OrdinalIgnoreCase))
+                {
+                    linkLogic = name;
+                }
+            }
             switch (linkLogic)
             {
                 //比较运算符
@@ -244,7 +252,7 @@ namespace MinoLix.BL.AppendController
             //比较运算符
             if (linkLogic.ToLower() == "like")
             {
-                conditionValue = "'%" + conditionVal + "%'";
+                conditionValue = "%" + conditionVal + "%";
             }
             return conditionValue;
         }
