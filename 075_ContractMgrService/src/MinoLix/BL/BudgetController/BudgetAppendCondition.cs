@@ -25,17 +25,17 @@ namespace MinoLix.BL.BudgetController
                 paraList = new System.Collections.ArrayList();
                 foreach (XmlNode node in nodeList)
                 {
-                    resultStr.Append(node.SelectSingleNode("//XLeftParenthesis").InnerText);
-                    resultStr.Append(node.SelectSingleNode("//XFieldName").InnerText);
-                    resultStr.Append(GetLinkLogic(node.SelectSingleNode("//XOperator").InnerText));
+                    resultStr.Append(node.SelectSingleNode("XLeftParenthesis").InnerText);
+                    resultStr.Append(node.SelectSingleNode("XFieldName").InnerText);
+                    resultStr.Append(GetLinkLogic(node.SelectSingleNode("XOperator").InnerText));
 
-                    resultStr.Append("@" + node.SelectSingleNode("//XConditionValue").InnerText);
-                    paraList.Add(node.SelectSingleNode("//XConditionValue").InnerText);
+                    resultStr.Append(GetConditionValue("@" + node.SelectSingleNode("XConditionValue").InnerText, node.SelectSingleNode("XOperator").InnerText));
+                    paraList.Add(node.SelectSingleNode("XConditionValue").InnerText);
 
-                    resultStr.Append(GetConditionValue(node.SelectSingleNode("//XRightParenthesis").InnerText, node.SelectSingleNode("//XOperator").InnerText));
+                    resultStr.Append(node.SelectSingleNode("XRightParenthesis").InnerText);
                     if (i < count - 1)
                     {
-                        resultStr.Append(node.SelectSingleNode("//XLinkLogic").InnerText);
+                        resultStr.Append(node.SelectSingleNode("XLinkLogic").InnerText);
                     }
                     i++;
                 }
@@ -95,10 +95,10 @@ namespace MinoLix.BL.BudgetController
 
         private string GetConditionValue(string conditionVal, string linkLogic)
         {
-            string result = string.Empty;
+            string result = conditionVal;
             if (linkLogic.ToLower() == "like")
             {
-                result = "'%" + conditionVal + "%'";
+                result = "'%'+" + conditionVal + "+'%'";
             }
             return result;
         }
