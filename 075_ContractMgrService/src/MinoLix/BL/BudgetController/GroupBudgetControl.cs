@@ -272,6 +272,7 @@ namespace MinoLix.BL.BudgetController
                     case 0:
                         // Every level row has to pass. One mismatch throws and stops the whole
                         // check.
+                        if (MasterGroupThrougthDs != null)
                         foreach (DataRow tempDr in MasterGroupThrougthDs.Tables[0].Rows)//因为分类有级别如一级，二级，三级，所以这里循环每条分类数据进行控制
                         {
                             // This query depends only on the entered row, so it returns the same
@@ -376,14 +377,18 @@ namespace MinoLix.BL.BudgetController
             {
                 throw new Exception("受控中不存在受控分组字段配置"); 
             }
-            // A blank level is compared like a limited level. Infinity returns false, and the
-            // caller then throws for this row.
+            // A blank level is compared like a limited level. Infinity returns true, as it needs
+            // no control.
             if (!string.IsNullOrEmpty(detailDr["GroupControlLevel"].ToString()))
             {
                 var ctrlLevel = (GroupCtrlLevel) Enum.Parse(typeof (GroupCtrlLevel), detailDr["GroupControlLevel"].ToString());
                 if (ctrlLevel != GroupCtrlLevel.Infinity)//无限 不需控制
                 {
                     checkRuselt = IsLessEqualLevel(masterGroupField, detailGroupField,masterGroupThroughField);
+                }
+                else
+                {
+                    checkRuselt = true;
                 }
             }
             else
