@@ -19,25 +19,21 @@ namespace MinoLix.BL.ROService.BizData.Operations.Rules
             // being inserted.
             bool Fmark = (fAbc == 1) ? true : false;  //新数据
 
-            // All three lookups happen before the length check, so fewer than three parameters
-            // throws IndexOutOfRangeException.
+            // All three lookups happen first, so fewer than three parameters throws
+            // IndexOutOfRangeException.
             object temp = NewData[Parameters[0]];
             object temp2 = NewData[Parameters[1]];
             object temp3 = NewData[Parameters[2]];
-            // A fourth parameter is always read here, so with exactly three parameters this line
-            // throws and the empty check below is never reached.
-            String TableName = Parameters[3];
-            
-            if (Parameters.Length == 3)
+            if (NewData[Parameters[0]] is System.DBNull || NewData[Parameters[0]].Equals(string.Empty))
             {
-                if (NewData[Parameters[0]] is System.DBNull || NewData[Parameters[0]].Equals(string.Empty))
+                if (NewData[Parameters[1]] is System.DBNull || NewData[Parameters[1]].Equals(string.Empty))
                 {
-                    if (NewData[Parameters[1]] is System.DBNull || NewData[Parameters[1]].Equals(string.Empty))
-                    {
-                        return;
-                    }
+                    return;
                 }
             }
+
+            // The fourth parameter holds the table name and is read after the empty check.
+            String TableName = Parameters[3];
 
             DataSet tlDataset = new DataSet();
             // With an empty section value, the search matches on tender number alone.
@@ -69,7 +65,7 @@ namespace MinoLix.BL.ROService.BizData.Operations.Rules
             else
             {
                 //修改的时候，两个获取值都没不变化
-                if (NewData[Parameters[0]].Equals(OldData[Parameters[0]]) && NewData[Parameters[1]].Equals(OldData[Parameters[1]]))
+                if (NewData[Parameters[0]].Equals(OldData[Parameters[0]]) && NewData[Parameters[2]].Equals(OldData[Parameters[2]]))
                 {
                     // With both fields unchanged, the record itself is one of the matches, so only
                     // a second match counts as a duplicate.
