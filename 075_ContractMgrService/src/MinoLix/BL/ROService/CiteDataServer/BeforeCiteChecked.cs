@@ -37,7 +37,7 @@ namespace MinoLix.BL.ROService.CiteDataServer
                 if (!(MinoLix.Util.DS.DataSetUtil.IsEmptyRows(resultDs)))
                 {
                     string searchCondition = resultDs.Tables[0].Rows[0]["AppendSearchCondition"].ToString();
-                    if (!string.IsNullOrEmpty(searchCondition))
+                    if (!string.IsNullOrEmpty(searchCondition) && !(MinoLix.Util.DS.DataSetUtil.IsEmptyRows(sourceDs)))
                     {
                         // The view and key field come from module metadata for the cited function,
                         // and sourceDs must contain a column with that key name.
