@@ -71,9 +71,10 @@ namespace MinoLix.BL.ROService.CiteDataServer
             errMsg = string.Empty;
             try
             {
-                // Only success or failure is reported here. dataXml keeps the empty value it was
-                // given above.
-                this.citeDataDal.GetExtendFields(funId, tableName, linkKeyField);
+                // The field list is turned into XML only after the DAL query succeeds, so dataXml
+                // stays empty on failure.
+                DataSet ds = this.citeDataDal.GetExtendFields(funId, tableName, linkKeyField);
+                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
                 gef = true;
             }
             catch (Exception ex)
