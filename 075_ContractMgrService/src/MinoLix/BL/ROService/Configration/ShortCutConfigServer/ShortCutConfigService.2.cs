@@ -12,7 +12,7 @@ namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
     /// </summary>
     public class ShortCutConfigService : ROServiceBase,IShortCutConfigService
     {
-        private MinoLix.DA.ROService.Configuration.ShortcutConfig.ShortcutConfigDAO shortcutConfigDao;
+        private MinoLix.DA.ROService.Configuration.ShortcutConfig.ShortcutConfigDAO shortcutConfigDao = new MinoLix.DA.ROService.Configuration.ShortcutConfig.ShortcutConfigDAO();
         
         
         public bool GetPopedomList(string userId, out string dataXml, out string errMsg)
