@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 
 using System.Data;
+using System.Net;
 using System.Xml;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
@@ -96,6 +97,8 @@ namespace MinoLix.Biz.FormatContractDraft
                 {
                     DataRow dr =  dt.Rows[i];
                     string numID = dr["编号"].ToString();
+                    string numAttr = WebUtility.HtmlEncode(numID);
+                    string numJs = WebUtility.HtmlEncode(System.Web.HttpUtility.JavaScriptStringEncode(numID));
                     ContractDraftNumberRule cdnr = new ContractDraftNumberRule();
                     cdnr.OrderRule = dr["排序规则"].ToString();
                     cdnr.OrderRuleLeft = dr["编号前缀"].ToString();
@@ -105,11 +108,11 @@ namespace MinoLix.Biz.FormatContractDraft
                     string strtr = getPreViewFormat(3, cdnr);
                     if (liClass)
                     {
-                        sb.Append("<td class=\"li_even\" numId=\"" + numID + "\" ondblclick=\"chooseNumRule(this,'" + numID + "');SaveConfig();\" onclick=\"chooseNumRule(this,'" + numID + "')\">");
+                        sb.Append("<td class=\"li_even\" numId=\"" + numAttr + "\" ondblclick=\"chooseNumRule(this,'" + numJs + "');SaveConfig();\" onclick=\"chooseNumRule(this,'" + numJs + "')\">");
                     }
                     else
                     {
-                        sb.Append("<td class=\"li_odd\" numId=\"" + numID + "\" ondblclick=\"chooseNumRule(this,'" + numID + "');SaveConfig();\" onclick=\"chooseNumRule(this,'" + numID + "')\">");
+                        sb.Append("<td class=\"li_odd\" numId=\"" + numAttr + "\" ondblclick=\"chooseNumRule(this,'" + numJs + "');SaveConfig();\" onclick=\"chooseNumRule(this,'" + numJs + "')\">");
                     }
                     sb.Append("<div><ul>");
                     sb.Append(strtr);
@@ -139,11 +142,11 @@ namespace MinoLix.Biz.FormatContractDraft
                 sb.Append("<li>");
                 if (cdnr.IsIncrease)
                 {
-                    sb.Append(cdnr.GetNumberRule(i + 1));
+                    sb.Append(WebUtility.HtmlEncode(cdnr.GetNumberRule(i + 1)));
                 }
                 else
                 {
-                    sb.Append(cdnr.OrderRuleLeft + cdnr.OrderRule + cdnr.OrderRuleRight);
+                    sb.Append(WebUtility.HtmlEncode(cdnr.OrderRuleLeft + cdnr.OrderRule + cdnr.OrderRuleRight));
                 }
                 sb.Append(" ******");
                 sb.Append("</li>");
