@@ -95,7 +95,6 @@ namespace MinoLix.BizData.Operations
                 // The condition "1<>1" returns no rows, so this query brings back only the column
                 // layout of the table named by DataSetName.
                 string Sql = "SELECT * FROM " + QuoteTableName(ds.DataSetName) + " WHERE 1<>1";
-                // 脆弱依赖 : 国际化的多国语言字段是 Caption有"简体"或"繁体"之类后缀, 计算过程结果可能不对
                 DataTable dtSchema = new DA.DataAccessCreator().DataAccess.GetDBDataSetWithSchema(Sql, null, SchemaType.Mapped).Tables[0];
 
 
@@ -167,10 +166,9 @@ namespace MinoLix.BizData.Operations
                         // 超出数据库字段长度的字符串有可能会导致SQL Server截断数据库操作
                         if (dt.Columns[colOrder].DataType.Equals(typeof(string)))
                         {
-                            // For strings, the schema column is found by the Caption, not by the
-                            // index, so the caption must equal the database column name. A
-                            // MaxLength of -1 means the length was not reported.
-                            Int32 dataTableAllowMaxLength = dtSchema.Columns[dt.Columns[colOrder].Caption].MaxLength;
+                            // For strings, the schema column is found by the index, like the
+                            // other checks. A MaxLength of -1 means the length was not reported.
+                            Int32 dataTableAllowMaxLength = dtSchema.Columns[colOrder].MaxLength;
 
                             string strVal = dt.Rows[rowOrder][colOrder] is DBNull ? string.Empty : dt.Rows[rowOrder][colOrder].ToString();
                             if (strVal.Length > dataTableAllowMaxLength)
