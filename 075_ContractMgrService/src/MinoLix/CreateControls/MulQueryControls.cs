@@ -596,7 +596,7 @@ namespace MinoLix.CreateControls
                         {
 
                             // If several rows match, the last one wins. If none match,
-                            // strOrginalItemText stays null and the option loop fails.
+                            // strOrginalItemText stays null and each option shows its value as text.
                             if (dds.Tables[0].Rows[m]["EMFieldName"].ToString() == dr[0]["EMFieldName"].ToString())
                             {
                                 strOrginalItemText = dds.Tables[0].Rows[m][language].ToString().Trim().Split(new char[] { ',' });
@@ -605,7 +605,8 @@ namespace MinoLix.CreateControls
                         }
                         for (int j = 0; j < strComboItemText.Length; j++)
                         {
-                            sb.Append(@"<option value='" + StrOperator.ReplaceSpeStr(strComboItemText[j].ToString()) + @"'>" + StrOperator.ReplaceSpeStr(strOrginalItemText[j].ToString()) + @"</option>");
+                            string strItemCaption = (strOrginalItemText != null && j < strOrginalItemText.Length) ? strOrginalItemText[j] : strComboItemText[j];
+                            sb.Append(@"<option value='" + StrOperator.ReplaceSpeStr(strComboItemText[j].ToString()) + @"'>" + StrOperator.ReplaceSpeStr(strItemCaption) + @"</option>");
                         }
                     }
                     sb.Append(@"</select></td>");
