@@ -287,8 +287,9 @@ namespace MinoLix.DA.ApplyBack
         {
             // Returns rows where the user is either the responsible person or a feedback person.
             string sql = SqlUtil.GetSelSql("*", "审签反馈表", "功能编号=@gnid and 来源编号=@sourceID and (责任人 = @ManID or 反馈人编号 = @ManID)");
-            // ParamList is not cleared before these parameters are added, so it still holds
-            // whatever the previous call left in it.
+            // ParamList is cleared before these parameters are added, so nothing left by a
+            // previous call is bound.
+            ParamList.Clear();
             ParamList.Add("@ManID", ManID);
             ParamList.Add("@gnid", gnid);
             ParamList.Add("@sourceID", sourceID);
