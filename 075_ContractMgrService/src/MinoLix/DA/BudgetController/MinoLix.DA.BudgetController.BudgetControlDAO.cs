@@ -192,10 +192,10 @@ namespace MinoLix.DA.BudgetController
                 }
                 whereStr.Remove(whereStr.Length - 1, 1);
                 whereStr.Append(")");
-                if (!string.IsNullOrEmpty(appendCondition))
-                {
-                    whereStr.Append(" and (" + appendCondition + ")");
-                }
+            }
+            if (!string.IsNullOrEmpty(appendCondition))
+            {
+                whereStr.Append((whereStr.Length > 0 ? " and (" : "(") + appendCondition + ")");
             }
 
             string strSql = SqlUtil.GetSelSql("sum(" + controlledField + ") as " + "money", strSysModule, whereStr.ToString());
@@ -209,7 +209,7 @@ namespace MinoLix.DA.BudgetController
             double result = 0; //累计申请数
             if (!DataSetUtil.IsEmptyRows(queryDs))
             {
-                result = double.Parse(queryDs.Tables[0].Rows[0]["money"].ToString());
+                result = string.IsNullOrEmpty(queryDs.Tables[0].Rows[0]["money"].ToString()) ? 0 : double.Parse(queryDs.Tables[0].Rows[0]["money"].ToString());
             }
             return result;
         }
@@ -400,10 +400,10 @@ namespace MinoLix.DA.BudgetController
                 }
                 whereStr.Remove(whereStr.Length - 1, 1);
                 whereStr.Append("))");
-                if (!string.IsNullOrEmpty(appendCondition))
-                {
-                    whereStr.Append(" and (" + appendCondition + ")");
-                }
+            }
+            if (!string.IsNullOrEmpty(appendCondition))
+            {
+                whereStr.Append(" and (" + appendCondition + ")");
             }
             string strSql = SqlUtil.GetSelSql("sum(" +ctrlFieldName + ") as " +ctrlFieldName, strSysModule, whereStr.ToString());
             ParamList.Clear();
