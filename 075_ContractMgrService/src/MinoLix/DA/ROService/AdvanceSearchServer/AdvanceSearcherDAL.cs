@@ -41,8 +41,8 @@ namespace MinoLix.DA.ROService.AdvanceSearchServer
           if (!maxDs.IsEmptyRows())
           {    //返回最大排序
               // A NULL maximum, as with an empty table, gives 0; otherwise the current maximum is
-              // reused as it stands, for example 7 stays 7, so the new row shares that sort value.
-              sortIndex = maxDs.Tables[0].Rows[0][0] == DBNull.Value ? 0 : int.Parse(maxDs.Tables[0].Rows[0][0].ToString());
+              // incremented, for example 7 becomes 8, so the new row sorts after existing ones.
+              sortIndex = maxDs.Tables[0].Rows[0][0] == DBNull.Value ? 0 : int.Parse(maxDs.Tables[0].Rows[0][0].ToString()) + 1;
           }
           paraList.Add("@EMSort", sortIndex);
           // Returns the affected row count; 0 means nothing was inserted.
