@@ -40,8 +40,8 @@ namespace MinoLix.DA.ROService.CommonUseSentenceServer
         public DataSet Load(string guid)
         {
             string sql = SqlUtil.GetSelSql("*", "常用语表", "EMGuid=@guid");
-            // The list is not cleared here, so parameters left over from an earlier call on this
-            // instance are sent along with @guid.
+            // The list is cleared first, so only @guid is sent.
+            paraList.Clear();
             paraList.Add("@guid", guid);
             return dataAccessIntf.GetDBDataSet(sql, paraList);
 
