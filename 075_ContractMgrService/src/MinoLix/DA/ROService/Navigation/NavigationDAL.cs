@@ -303,9 +303,10 @@ namespace MinoLix.DA.ROService.Navigation
                 }
                 catch (Exception ex)
                 {
-                    // If the factory itself threw, dbTranOper is still null here and this rollback
-                    // call throws as well.
-                    dbTranOper.Trans.Rollback();
+                    // If the factory itself threw, dbTranOper is still null here and there is
+                    // nothing to roll back.
+                    if (dbTranOper != null)
+                        dbTranOper.Trans.Rollback();
                     result = false;
                     errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
                 }
@@ -339,9 +340,8 @@ namespace MinoLix.DA.ROService.Navigation
         {
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("max(ID)","EMFlowControlPos");
             object result = dataAccessIntf.ExecuteScalar(System.Data.CommandType.Text, sql, null);
-            // Returns the highest ID, not ControlID. On an empty table ToString gives an empty
-            // string.
-            return result.ToString();
+            // Returns the highest ID, not ControlID. On an empty table it gives "0".
+            return (result == null || result == System.DBNull.Value) ? "0" : result.ToString();
         }
     }
 }
