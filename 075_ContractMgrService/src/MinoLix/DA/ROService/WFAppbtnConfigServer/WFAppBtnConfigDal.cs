@@ -74,7 +74,7 @@ namespace MinoLix.DA.ROService.WFAppbtnConfigServer
         public int modifyWFAppBtnInfo(int GNID, bool isContinueApp, bool isStartApp, string userID)
         {
             //由于sql中暂不提供修改主键功能，因此明确指出
-            string updateSql = MinoLix.Util.Str.SqlUtil.GetUpdatesql("WorkFlowApproveBtnConfig", "GNID=@GNID,IsContinueApprove=@IsContinueApprove,IsStartApprove=@IsStartApprove,UserID=@UserID","");
+            string updateSql = MinoLix.Util.Str.SqlUtil.GetUpdatesql("WorkFlowApproveBtnConfig", "GNID=@GNID,IsContinueApprove=@IsContinueApprove,IsStartApprove=@IsStartApprove,UserID=@UserID","GNID=@GNID and UserID=@UserID");
            
             ParamList.Clear();
             ParamList.Add("@GNID", GNID);
