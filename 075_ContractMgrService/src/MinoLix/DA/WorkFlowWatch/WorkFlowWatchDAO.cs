@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Data;
 using System.Data.Common;
@@ -188,9 +189,9 @@ namespace MinoLix.DA.WorkFlowWatch
 
                 //3 更新流程实例表  当前审批人编号,当前审批人姓名 启动运行
                 ParamList.Clear();
-                shareID = shareID.Replace(oldUserID, newUserID);
-                opreatorID = opreatorID.Replace(oldUserID, newUserID);
-                opreatorName = opreatorName.Replace(oldUserName, newUserName);
+                shareID = ReplaceWholeItem(shareID, oldUserID, newUserID);
+                opreatorID = ReplaceWholeItem(opreatorID, oldUserID, newUserID);
+                opreatorName = ReplaceWholeItem(opreatorName, oldUserName, newUserName);
 
                 ParamList.Add("@WorkFlowInstanceID", workFlowinstanceID);
                 ParamList.Add("@shareUsers", shareID);
@@ -401,6 +402,14 @@ namespace MinoLix.DA.WorkFlowWatch
 
 
         //以下是辅助方法，在实现功能过程中需要的方法
+        private static string ReplaceWholeItem(string list, string oldItem, string newItem)
+        {
+            if (string.IsNullOrEmpty(oldItem))
+            {
+                return list;
+            }
+            return Regex.Replace(list, "(?<![\\w-])" + Regex.Escape(oldItem) + "(?![\\w-])", (newItem ?? "").Replace("$", "$$"));
+        }
         /// <summary>
         /// 获取具体流程实例过程中变更的审批记录编号组合
         /// </summary>
