@@ -18,10 +18,10 @@ namespace MinoLix.DA
         //获取重叠代理人
         public DataTable GetOverlapWorkSupply(int gnid, string proxyUserID, DateTime beginTime, DateTime endTime)
         {
-            // A row matches when its start or end date falls inside the requested range. A stored
-            // range that fully covers the requested one, starting before beginTime and ending
-            // after endTime, is not returned. Returns null when no table comes back.
-            string sql = "select * from 业务代理细节视图 where 功能编号=@gnid and 代理人编号=@proxyUserID and ((代理开始日期 between @beginTime and @endTime) or (代理结束日期 between @beginTime and @endTime))";
+            // A row matches when its start or end date falls inside the requested range, or when
+            // the stored range fully covers the requested one, starting before beginTime and
+            // ending after endTime. Returns null when no table comes back.
+            string sql = "select * from 业务代理细节视图 where 功能编号=@gnid and 代理人编号=@proxyUserID and ((代理开始日期 between @beginTime and @endTime) or (代理结束日期 between @beginTime and @endTime) or (代理开始日期<@beginTime and 代理结束日期>@endTime))";
             paraList.Clear();
             paraList.Add("@gnid", gnid);
             paraList.Add("@proxyUserID", proxyUserID);
@@ -217,10 +217,10 @@ namespace MinoLix.DA
                 paraList.Add("@startTime", startTime);
                 paraList.Add("@endTime",endTime);
                 paraList.Add("@userID",userID );
-                // Unlike the other shared-person checks, userID is used without % wildcards, so
-                // this LIKE matches the whole value unless the caller passes wildcards. endTime is
-                // bound but not used by the query.
-                string strSql = "select * from 业务代理表 where 代理结束日期>@startTime and 启用标志=1 and (责任人=@userID or 共享人编号 like @userID)";
+                paraList.Add("@SharID", "%" + userID + "%");
+                // As in the other shared-person checks, userID is wrapped in % wildcards for the
+                // LIKE. endTime is bound but not used by the query.
+                string strSql = "select * from 业务代理表 where 代理结束日期>@startTime and 启用标志=1 and (责任人=@userID or 共享人编号 like @SharID)";
                 DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
                 dataXml = DSXmlConvertor.GetXmlFromDS(ds);
                 errMsg = "";
@@ -600,12 +600,12 @@ namespace MinoLix.DA
                 string ksrq = ds_ksrq.ToString("yyyy-MM-dd");
                 DateTime ds_jsrq = Convert.ToDateTime(drdd[i]["代理结束日期"], System.Globalization.CultureInfo.CurrentCulture);
                 string jsrq = ds_jsrq.ToString("yyyy-MM-dd");
-                // The third clause tests start >= ksrq and end <= ksrq, using ksrq on both sides.
-                // So it only matches rows whose span touches the start day. The first two clauses
+                // The third clause tests start >= ksrq and end <= jsrq, so it matches rows lying
+                // entirely inside this delegation's range. The first two clauses
                 // match rows that cover either endpoint of this delegation. Dates are compared as
                 // yyyy-MM-dd text, so only the day counts. For example, 2024-03-01 to 2024-03-10
                 // overlaps a row running 2024-03-05 to 2024-03-20 through the jsrq clause.
-                string c1="启用标志=1 and 功能编号=" + funID + " and ((代理开始日期<='" + ksrq + "' and 代理结束日期>='" + ksrq + "') or (代理开始日期<='" + jsrq + "' and 代理结束日期>='" + jsrq + "') or (代理开始日期>='" + ksrq + "' and 代理结束日期<='" + ksrq + "'))";
+                string c1="启用标志=1 and 功能编号=" + funID + " and ((代理开始日期<='" + ksrq + "' and 代理结束日期>='" + ksrq + "') or (代理开始日期<='" + jsrq + "' and 代理结束日期>='" + jsrq + "') or (代理开始日期>='" + ksrq + "' and 代理结束日期<='" + jsrq + "'))";
                 // The query is not limited to other delegations, so rows of workID itself also
                 // match whenever it is already enabled.
                 DataRow[] dr = ds.Tables[0].Select(c1);
@@ -635,7 +635,7 @@ namespace MinoLix.DA
                 string ksrq = ds_ksrq.ToString("yyyy-MM-dd");
                 DateTime ds_jsrq = Convert.ToDateTime(drdd[i]["代理结束日期"], System.Globalization.CultureInfo.CurrentCulture);
                 string jsrq = ds_jsrq.ToString("yyyy-MM-dd");
-                string c1 = "启用标志=1 and 功能编号=" + funID + " and ((代理开始日期<='" + ksrq + "' and 代理结束日期>='" + ksrq + "') or (代理开始日期<='" + jsrq + "' and 代理结束日期>='" + jsrq + "') or (代理开始日期>='" + ksrq + "' and 代理结束日期<='" + ksrq + "'))";
+                string c1 = "启用标志=1 and 功能编号=" + funID + " and ((代理开始日期<='" + ksrq + "' and 代理结束日期>='" + ksrq + "') or (代理开始日期<='" + jsrq + "' and 代理结束日期>='" + jsrq + "') or (代理开始日期>='" + ksrq + "' and 代理结束日期<='" + jsrq + "'))";
                 DataRow[] dr = ds.Tables[0].Select(c1);
                 for (int j = 0; j < dr.Length; j++)
                 {
