@@ -110,9 +110,8 @@ namespace MinoLix.EvvaFen.DataOperatioinPopedom
             {
                 foreach (DataRow dr in configureTable.Rows)
                 {
-                    // This is a substring match on the comma-separated text, so postId "1" also
-                    // matches a row listing "11". An empty postId matches every row.
-                    if (dr["共享岗位编号列表"].ToString().Contains(postId))
+                    // Each id in the comma-separated text is compared as a whole, untrimmed.
+                    if (dr["共享岗位编号列表"].ToString().Split(',').Contains(postId))
                     {
                         string refuseUserStr = dr["拒绝共享用户编号列表"].ToString();
                         // The ids are not trimmed, and an empty column yields one empty-string
@@ -145,7 +144,7 @@ namespace MinoLix.EvvaFen.DataOperatioinPopedom
             {
                 foreach (DataRow dr in configureTable.Rows)
                 {
-                    if (dr["共享岗位编号列表"].ToString().Contains(postId))
+                    if (dr["共享岗位编号列表"].ToString().Split(',').Contains(postId))
                     {
                         string userIdStr = dr["允许修改用户编号列表"].ToString();
                         string[] userIdArr = userIdStr.Split(',');
