@@ -343,7 +343,9 @@ namespace MinoLix.FormatDraft
                 {
                     // The whole file is read into memory, and its bytes are passed along with the
                     // field names and the suffix.
-                    result = Contract.SaveTemplateDocument(System.IO.File.ReadAllBytes(strPath), SourceKeyVal, GNID, SaveField, SaveNameField,
+                    byte[] fileBytes = System.IO.File.ReadAllBytes(strPath);
+                    System.IO.File.Delete(strPath);
+                    result = Contract.SaveTemplateDocument(fileBytes, SourceKeyVal, GNID, SaveField, SaveNameField,
                      SaveNameRule, FilePostfix, out errMsg);
                 }
             }
@@ -351,6 +353,7 @@ namespace MinoLix.FormatDraft
             {
                 // Unlike the other methods, this one returns the full exception text, including
                 // the stack trace.
+                result = false;
                 errMsg = e.ToString();
             }
             return result;
