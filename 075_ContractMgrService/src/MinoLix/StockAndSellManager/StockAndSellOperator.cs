@@ -37,10 +37,6 @@ namespace MinoLix.StockAndSellManager
         /// </summary>
         public void OperatorStorage(int operatorState, ContractMgrService.ROService.IBusinessData eMModuleDataSet, int[] detailTableGNIDList)
         {
-            // The stock tables are cached once per call and used only to choose between inserting
-            // and updating a row.
-            initializtionStorageDS = GetDataTable(eMDataAccessFactoryInf, Transction);
-
             for (int i = 0; i < eMModuleDataSet.DetailDataSets.Count; i++)
             {
                 int DetailFunctionID = detailTableGNIDList[i];
@@ -48,6 +44,9 @@ namespace MinoLix.StockAndSellManager
                 // A detail table with no StockAndSellManageConfig row leaves stock untouched.
                 if (ds.Tables[0].Rows.Count == 0)
                     continue;
+                // The stock tables are cached for each detail table and used only to choose
+                // between inserting and updating a row.
+                initializtionStorageDS = GetDataTable(eMDataAccessFactoryInf, Transction);
                 // The field-mapping helpers read this shared field, so it must be set before
                 // AffectStorage and UpdateGoodsInfo run for this detail table.
                 StockAndSellConfig = ds.Tables[0].Rows[0];
@@ -250,9 +249,8 @@ namespace MinoLix.StockAndSellManager
                     }
                     parameterList.Add("@StorageGoodsCount", ToDouble(subTableDR[detailFieldMappingDS.Tables[0].Rows[0]["数量"].ToString()].ToString()) * operatorState);
                     parameterList.Add("@GoodsID", subTableDR["商品编号"]);
-                    // The written warehouse is read from a column literally named 仓库, not from the
-                    // mapped column used in the lookup above.
-                    parameterList.Add("@Storage", mainTableDS.Tables[0].Rows[0]["仓库"]);
+                    // The written warehouse is the mapped value used in the lookup above.
+                    parameterList.Add("@Storage", Storage);
                     operatorCommand = (SqlCommand)this.eMDataAccessFactoryInf.GetDbCommand(operatorStorageSql, parameterList);
                     operatorCommand.Transaction = Transction;
                     operatorCommand.ExecuteNonQuery();
@@ -269,7 +267,7 @@ namespace MinoLix.StockAndSellManager
                     }
                     parameterList.Add("@StorageGoodsCount", ToDouble(subTableDR[detailFieldMappingDS.Tables[0].Rows[0]["数量"].ToString()].ToString()) * operatorState);
                     parameterList.Add("@GoodsID", subTableDR["商品编号"]);
-                    parameterList.Add("@Storage", mainTableDS.Tables[0].Rows[0]["仓库"]);
+                    parameterList.Add("@Storage", Storage);
                     operatorCommand = (SqlCommand)this.eMDataAccessFactoryInf.GetDbCommand(operatorStorageSql, parameterList);
                     operatorCommand.Transaction = Transction;
                     operatorCommand.ExecuteNonQuery();
