@@ -121,7 +121,7 @@ namespace BRIRENEX.WebPlanner
         public override string GetItemStartTimeString(PlannerEvent item, PlannerMode mode, PlannerDisplay display)
         {
             string hour;
-            double startCell = (item.BeginCell - item.BeginOffset) / 2;
+            double startCell = Math.Floor((item.BeginCell - item.BeginOffset) / 2.00);
 
             DateTime startTime = mode.PeriodStartDate.AddDays(startCell);
 
