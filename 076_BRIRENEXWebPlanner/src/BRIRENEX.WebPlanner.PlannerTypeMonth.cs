@@ -79,9 +79,9 @@ namespace BRIRENEX.WebPlanner
                     time = mode.StartOfMonth();
 
 			        if (item.PlannerEndTime.TimeOfDay.Ticks > 0)
-                        time = time.AddDays(item.EndCell + item.EndOffset);
-			        else
                         time = time.AddDays(item.EndCell - 1 + item.EndOffset);
+			        else
+                        time = time.AddDays(item.EndCell + item.EndOffset);
 
                     time = new DateTime(time.Year, time.Month, time.Day, item.PlannerEndTime.Hour, item.PlannerEndTime.Minute, 0, 0);
                 }
@@ -226,14 +226,14 @@ namespace BRIRENEX.WebPlanner
 
                 TimeSpan difference = timeValue.Date.Date.Subtract(periodEnd.Date.Date);
 
-                if (DateTime.Compare(timeValue.Date.Date, periodEnd.Date) > 0)
-                    item.EndOffset = difference.Days - 1;
-
                 // Cells are day-of-month indices, so an overflowing end clamps to periodEnd.Day,
                 // one past the last zero-based cell. An end inside the month uses its day number,
                 // plus one when it has a time of day.
-                if (item.EndOffset > 0)
+                if (DateTime.Compare(timeValue.Date.Date, periodEnd.Date) > 0)
+                {
+                    item.EndOffset = difference.Days - 1 + offset;
                     item.EndCell = periodEnd.Day;
+                }
                 else
                     item.EndCell = timeValue.Day - 1 + offset;
             }
