@@ -372,7 +372,14 @@ namespace BRIRENEX.WebPlanner.Design
 
 		private void comboBoxFileTypes_SelectionChangeCommitted(object sender, System.EventArgs e)
 		{
-			this.UpdateFileList();
+			try
+			{
+				this.UpdateFileList();
+			}
+			catch ( Exception )
+			{
+				// A directory that cannot be read leaves the file list empty.
+			}
 			this.UpdateImage();
 		}
 
@@ -395,7 +402,14 @@ namespace BRIRENEX.WebPlanner.Design
 
 		private void textBoxDirectory_Leave(object sender, System.EventArgs e)
 		{
-			UpdateFileList();
+			try
+			{
+				UpdateFileList();
+			}
+			catch ( Exception )
+			{
+				// A directory that cannot be read leaves the file list empty.
+			}
 			UpdateImage();
 			// This moves the caret home so a long path shows its beginning after focus leaves.
 			SendKeys.SendWait("{HOME}");
