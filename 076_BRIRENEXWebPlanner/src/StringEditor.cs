@@ -183,11 +183,14 @@ namespace BRIRENEX.WebPlanner. Design
                         System.Web.UI.WebControls.ListItemCollection li;
                         li = myform.AsListItemCollection;
 
-                        // The form must return a collection other than l; otherwise Clear would
-                        // empty the list being copied.
-                        l.Clear();
-                        foreach (System.Web.UI.WebControls.ListItem it in li)
-                            l.Add(it);
+                        // When the text was not edited the form returns l itself, which is kept
+                        // as it is; Clear would otherwise empty the list being copied.
+                        if (li != l)
+                        {
+                            l.Clear();
+                            foreach (System.Web.UI.WebControls.ListItem it in li)
+                                l.Add(it);
+                        }
 
                         context.OnComponentChanged();
                     }

@@ -25,7 +25,7 @@ namespace BRIRENEX.WebPlanner.Design
 		private System.Windows.Forms.Timer timer2;
 		private System.Windows.Forms.Label labelCaption;
 		/// <summary>
-		/// Setting either collection property writes the text box and so also sets this flag
+		/// Setting AsListItemCollection clears this flag. Setting AsStringCollection writes the text box and so also sets it
 		/// whenever the joined text differs from the text already shown.
 		/// </summary>
 		private bool _modified = false;
@@ -165,6 +165,7 @@ namespace BRIRENEX.WebPlanner.Design
 						sb.Append(Environment.NewLine + item.Text);
 				}
 				textBoxStrings.Text = sb.ToString();       
+				_modified = false;
 			}
 		}
 
