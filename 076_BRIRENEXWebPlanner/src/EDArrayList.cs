@@ -18,6 +18,8 @@ namespace BRIRENEX.WebPlanner
 			if (value.Length!=0)
 			{
 				EDArrayList tmp = (EDArrayList)TypeDescriptor.GetConverter(typeof(EDArrayList)).ConvertFromInvariantString(null,value);
+				this.Clear();
+				this.AddRange(tmp);
 			}
 		}
 
