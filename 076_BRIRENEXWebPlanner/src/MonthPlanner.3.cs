@@ -39,15 +39,15 @@ namespace BRIRENEX.WebPlanner {
 			// stale or repeated postback (for example, a browser refresh) falls through and
 			// changes nothing.
 			if(SequenceNumber==_internalHidden+1) {
-				if (arg.IndexOf("PrevY") >= 0) {
+				if (arg.IndexOf("PrevY") == 0) {
 					Year -= 1;
 					if(bi!=null)
 						bi(this);
-				} else if (arg.IndexOf("NextY") >= 0) {
+				} else if (arg.IndexOf("NextY") == 0) {
 					Year +=1;
 					if(bg!=null)
 						bg(this);
-				} else if (arg.IndexOf("Prev") >= 0) {					
+				} else if (arg.IndexOf("Prev") == 0) {					
 					// Stepping back from January wraps to December of the previous year; stepping
 					// forward from December wraps to January of the next.
 					if(Month > 1)
@@ -58,7 +58,7 @@ namespace BRIRENEX.WebPlanner {
 					}
 					if(bj!=null)
 						bj(this);
-				} else if (arg.IndexOf("Next") >= 0) {
+				} else if (arg.IndexOf("Next") == 0) {
 					if(Month < 12)
 						Month+=1;
 					else {
@@ -67,7 +67,7 @@ namespace BRIRENEX.WebPlanner {
 					}
 					if(bh!=null)
 						bh(this);
-				} else if (arg.IndexOf("Delete") >= 0) {
+				} else if (arg.IndexOf("Delete") == 0) {
 					// This branch is empty, so the flag after "*" has no effect on deletion.
 					if(arg.Substring(arg.IndexOf("*")+1,1) == "1") {
 					}
@@ -215,11 +215,9 @@ namespace BRIRENEX.WebPlanner {
 							}
 							oldStartTime = pe.StartTime;
 							oldEndTime = pe.EndTime;
-							TimeSpan diffTS = pe.EndTime.Subtract(pe.StartTime);
-							// Whole-day length of the event, kept across the move. A 2.5-day span
-							// becomes 2 days between dates, with the times of day re-added
-							// afterwards.
-							int diffAvg = (int)diffTS.TotalDays;
+							// Number of days between the event's start and end dates, kept
+							// across the move, with the times of day re-added afterwards.
+							int diffAvg = (pe.EndTime.Date - pe.StartTime.Date).Days;
 							bool hasReadOnly=false;
 							// Refuses the move if any read-only period starts inside the target
 							// span, ends inside it, or fully covers it.
@@ -505,8 +503,8 @@ namespace BRIRENEX.WebPlanner {
 							if(bu!=null) {
 								bu(this,eimage);
 								// The recurrence anchors are shifted before ResizeAllowed is read.
-								// If a handler vetoes, only the start and end times are rolled
-								// back; the anchors stay shifted.
+								// If a handler vetoes, the start and end times and the anchors
+								// are rolled back.
 								if(pe.Recurrency!=string.Empty)	{
 									pe.RecurrencyEndTimeFirst = pe.RecurrencyEndTimeFirst.Add(pe.EndTime - oldEndTime);
 									pe.RecurrencyStartTimeFirst =pe.RecurrencyStartTimeFirst.Add(pe.StartTime - oldStartTime);							
@@ -538,6 +536,8 @@ namespace BRIRENEX.WebPlanner {
 								} else {
 									pe.StartTime = oldStartTime;
 									pe.EndTime = oldEndTime;
+									pe.RecurrencyStartTimeFirst = ods;
+									pe.RecurrencyEndTimeFirst = oDataEndTime;
 								} 
 							} else {
 								if(exceptionDate) {
