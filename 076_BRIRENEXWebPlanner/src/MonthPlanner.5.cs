@@ -143,7 +143,7 @@ namespace BRIRENEX.WebPlanner
 
         // Only the event at _selectedIndex keeps Selected, and only when it may be shown. Every
         // other event is cleared.
-        if( evnt == _events[ _selectedIndex ] && show )
+        if( ( _selectedIndex > -1 ) && evnt == _events[ _selectedIndex ] && show )
           evnt.Selected = true;
         else
           evnt.Selected = false;
