@@ -885,9 +885,10 @@ namespace BRIRENEX.WebPlanner {
                 return null;
             }
 
-            // The data source is tried as a plain sequence first, then as a list source. Anything
-            // else gives null, and no templates are built.
-            IEnumerable enumerable = dataSource as IEnumerable;
+            // The rows are selected through the data source's view first, then the source is
+            // tried as a list source. Anything else gives null, and no templates are built.
+            IEnumerable enumerable = null;
+            GetData().Select(SelectArguments, data => enumerable = data);
             if (enumerable != null) {
                 return enumerable;
             }
@@ -1007,6 +1008,7 @@ namespace BRIRENEX.WebPlanner {
                     int localSelectedIndex = SelectedIndex;
                     int itemcount = 0;
                     string myItemKey = string.Empty;
+                    int keyPosition = 0;
 
                     // Each row is matched to a planned event by its KeyField value. The key is
                     // read through the row's property descriptors, so only a descriptor whose Name
@@ -1019,6 +1021,10 @@ namespace BRIRENEX.WebPlanner {
                             if (propertydescriptor.Name.Equals(this.KeyField))
                                 myItemKey = propertydescriptor.GetValue(item).ToString();
                         }
+                        // On postback the saved data keys stand in for the rows' keys.
+                        if (!useDataSource && keyPosition < dataKeyArray.Count)
+                            myItemKey = Convert.ToString(dataKeyArray[keyPosition]);
+                        keyPosition++;
 
                         // -1 means "no planned event with this key". A row with no match gets no
                         // template, is not counted, and adds no data key.
