@@ -492,16 +492,14 @@ namespace BRIRENEX.WebPlanner
 					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) > 0)
 					{
 						iptEvent1.BeginExt = 0;
-
-						ts = iptEvent1.EndTime.Date.Subtract (from.Date);
-						iptEvent1.EndExt = (int)ts.TotalDays + 1;
-					}
-					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) < 0)
-					{
-						iptEvent1.BeginExt = 0;
 						iptEvent1.EndExt = (int)ts2.TotalDays + 1;
 					}
-					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) >= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) < 0)
+					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) <= 0)
+					{
+						iptEvent1.BeginExt = 0;
+						iptEvent1.EndExt = (int)iptEvent1.EndTime.Date.Subtract (from.Date).TotalDays + 1;
+					}
+					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) >= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) > 0)
 					{
 						ts = iptEvent1.StartTime.Date.Subtract (from.Date);
 						iptEvent1.BeginExt = (int)ts.TotalDays;
@@ -533,7 +531,7 @@ namespace BRIRENEX.WebPlanner
 						iptEvent1.BeginExt = -1;
 						iptEvent1.EndExt = -1;
 					}
-					else if (DateTime.Compare (iptEvent1.StartTime, new DateTime (Year, Month,System.DateTime.DaysInMonth(Year,Month))) > 0)
+					else if (DateTime.Compare (iptEvent1.StartTime.Date, new DateTime (Year, Month,System.DateTime.DaysInMonth(Year,Month))) > 0)
 					{
 						iptEvent1.BeginExt = -1;
 						iptEvent1.EndExt = -1;
@@ -549,16 +547,14 @@ namespace BRIRENEX.WebPlanner
 					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) > 0)
 					{
 						iptEvent1.BeginExt = 0;
-
-						ts = iptEvent1.EndTime.Date.Subtract (from.Date);
-						iptEvent1.EndExt = (int)ts.TotalDays + 1;
-					}
-					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) < 0)
-					{
-						iptEvent1.BeginExt = 0;
 						iptEvent1.EndExt = (int)ts2.TotalDays + 1;
 					}
-					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) >= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) < 0)
+					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) <= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) <= 0)
+					{
+						iptEvent1.BeginExt = 0;
+						iptEvent1.EndExt = (int)iptEvent1.EndTime.Date.Subtract (from.Date).TotalDays + 1;
+					}
+					else if (DateTime.Compare (iptEvent1.StartTime.Date, from.Date) >= 0 && DateTime.Compare (iptEvent1.EndTime.Date, to.Date) > 0)
 					{
 						ts = iptEvent1.StartTime.Date.Subtract (from.Date);
 						iptEvent1.BeginExt = (int)ts.TotalDays;
