@@ -74,7 +74,6 @@ namespace BRIRENEX.WebPlanner
             get { return "Multi month"; }
         }
 
-        [DefaultValue(1)]
         public int StartMonth
         {
             get { return _startMonth; }
