@@ -285,15 +285,14 @@ namespace BRIRENEX.WebPlanner
             if (_monthList.Count > 0)
             {
                 // Like BYHOUR: the month is replaced in place while list entries remain. The day
-                // is kept, so a day past the end of the target month makes the DateTime
-                // constructor throw.
+                // is kept, limited to the last day of the target month.
                 y = aDate.Year;
                 m = aDate.Month;
                 d = aDate.Day;
                 if (_monthList.Index < _monthList.Count)
                 {
                     m = int.Parse(_monthList[_monthList.Index]);
-                    tmpDt = new DateTime(y, m, d, aDate.Hour, aDate.Minute, aDate.Second);
+                    tmpDt = new DateTime(y, m, Math.Min(d, DateTime.DaysInMonth(y, m)), aDate.Hour, aDate.Minute, aDate.Second);
                     _monthList.Index++;
                     if (_monthList.Index <= _monthList.Count)
                         return tmpDt;
@@ -302,7 +301,7 @@ namespace BRIRENEX.WebPlanner
                 {
                     _monthList.Index = 0;
                     m = int.Parse(_monthList[_monthList.Index]);
-                    aDate = new DateTime(y, m, d, aDate.Hour, aDate.Minute, aDate.Second);
+                    aDate = new DateTime(y, m, Math.Min(d, DateTime.DaysInMonth(y, m)), aDate.Hour, aDate.Minute, aDate.Second);
                     _monthList.Index++;
                 }
             }
@@ -435,6 +434,7 @@ namespace BRIRENEX.WebPlanner
             }
             else
             {
+                _repeatCount = -1;
                 Until = StartTime;
             }
 
@@ -456,6 +456,8 @@ namespace BRIRENEX.WebPlanner
             for (i = 0; i < _exDates.Count; i++)
             {
                 int j = 0;
+                if (Dates.Count == 0)
+                    break;
                 do
                 {
                     SEDate d1 = (SEDate)_exDates[i];
@@ -505,6 +507,7 @@ namespace BRIRENEX.WebPlanner
             _dayList.Clear();
             _monthList.Clear();
             _hourList.Clear();
+            _days = string.Empty;
             _until = System.DateTime.MinValue;
 
             if (rrule.IndexOf("#") >=0)
