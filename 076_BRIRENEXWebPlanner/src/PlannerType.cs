@@ -463,12 +463,12 @@ namespace BRIRENEX.WebPlanner
                             if(item.Position >= groupCaptionCount)
                             {
                                 int result=item.Position;
-                                while(result >= groupCaptionCount) {result-=groupCaptionCount;}
+                                while(groupCaptionCount > 0 && result >= groupCaptionCount) {result-=groupCaptionCount;}
                                 // Any position past the first group is reduced by repeated
                                 // subtraction, i.e. Position % PositionsPerGroup. With
                                 // PositionsPerGroup 3, position 7 gives day 1. If
-                                // PositionsPerGroup is 0 or less, this loop never ends for
-                                // positions of 0 or more.
+                                // PositionsPerGroup is 0 or less, the position itself is
+                                // used as the day.
                                 day = result;
                             }
                             else
@@ -520,8 +520,8 @@ namespace BRIRENEX.WebPlanner
                                 int result=item.Position;
                                 // The same remainder as in the End branch: position 7 with 3
                                 // positions per group maps to day 1. A PositionsPerGroup of 0
-                                // makes this loop run forever.
-                                while(result >= groupCaptionCount) {result-=groupCaptionCount;}									
+                                // leaves the position itself as the day.
+                                while(groupCaptionCount > 0 && result >= groupCaptionCount) {result-=groupCaptionCount;}									
                                 day = result;
                             }
                             else
@@ -1135,10 +1135,10 @@ namespace BRIRENEX.WebPlanner
                 item.PlannerStartTime = item.PlannerStartTime.AddHours(-(precission/60));
                 item.PlannerStartTime = item.PlannerStartTime.AddMinutes(-(precission%60));
             }						
-            // The end in minutes is (StartPosition + EndCell + EndOffset) times TimeUnit. Offset
-            // is not added here. For example, StartPosition 16, EndCell 4, EndOffset 0 and
+            // The end in minutes is (StartPosition + EndCell + EndOffset) times TimeUnit, plus
+            // Offset. For example, StartPosition 16, EndCell 4, EndOffset 0, Offset 0 and
             // TimeUnit 30 give 600, which is 10:00.
-            int cell = display.StartPosition*display.TimeUnit + (item.EndCell + item.EndOffset)*display.TimeUnit;
+            int cell = display.StartPosition*display.TimeUnit + (item.EndCell + item.EndOffset)*display.TimeUnit + display.Offset;
             daysTotal = 0;
             while(cell >= 1440)
             {
