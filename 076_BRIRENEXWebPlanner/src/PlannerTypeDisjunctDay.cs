@@ -106,7 +106,7 @@ namespace BRIRENEX.WebPlanner
 
     /// <summary>
     /// Maps a column index to its date in the controller's date list; returns DateTime.MinValue
-    /// when there is no controller or the index is past the end.
+    /// when there is no controller or the index is outside the list.
     /// </summary>
     private DateTime PosToDay(WebPlanner planner, int aPos)
     {
@@ -114,7 +114,7 @@ namespace BRIRENEX.WebPlanner
       if (planner.Controller != null)
       {
         DisjunctDayController controller = (DisjunctDayController)planner.Controller;
-        if (aPos < controller.Dates.Count)
+        if (aPos >= 0 && aPos < controller.Dates.Count)
           result = ((DateItem)controller.Dates[aPos]).Date;
       }
       return result;
