@@ -76,6 +76,9 @@ namespace BRIRENEX.WebPlanner
 			FontSerializer.Deserialize( info, _style, "Font" );
 
 			_SubjectLabel = info.GetString( "SubjectLabel" );
+			_opacity = info.GetInt32( "Opacity" );
+			_acceptText = info.GetString( "AcceptText" );
+			_cancelText = info.GetString( "CancelText" );
 		}
 
 
@@ -276,6 +279,9 @@ namespace BRIRENEX.WebPlanner
 			FontSerializer.Serialize( info, _style, "Font" );
 
 			info.AddValue( "SubjectLabel", _SubjectLabel );
+			info.AddValue( "Opacity", _opacity );
+			info.AddValue( "AcceptText", _acceptText );
+			info.AddValue( "CancelText", _cancelText );
 		}
 
 
