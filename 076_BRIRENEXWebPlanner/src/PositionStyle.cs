@@ -16,8 +16,8 @@ namespace BRIRENEX.WebPlanner
 	public class PositionStyle
 	{
 		/// <summary>
-		/// Cell indexes of the active zone. The field starts at 4 and 28, while the attributes on
-		/// ActiveStart and ActiveEnd declare 16 and 40; the attribute value is what the designer
+		/// Cell indexes of the active zone. The field starts at 4 and 28, and the attributes on
+		/// ActiveStart and ActiveEnd declare the same 4 and 28; the attribute value is what the designer
 		/// compares against to decide whether a property is persisted.
 		/// </summary>
 		private int _activeEnd = 28;
@@ -55,7 +55,7 @@ namespace BRIRENEX.WebPlanner
 		/// Gets or sets the end cell of the active time zone.
 		/// </summary>
 		[
-		DefaultValue(40),
+		DefaultValue(28),
 		Description("The end cell of the active time zone."),
 		NotifyParentProperty(true)
 		]
@@ -77,7 +77,7 @@ namespace BRIRENEX.WebPlanner
 		/// Gets or sets the starting cell of the active time zone.
 		/// </summary>
 		[
-		DefaultValue(16),
+		DefaultValue(4),
 		Description("The starting cell of the active time zone."),
 		NotifyParentProperty(true)
 		]
