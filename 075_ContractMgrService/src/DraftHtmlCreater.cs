@@ -729,7 +729,7 @@ public class DraftHtmlCreater
             foreach (DataColumn dc in dsCGoods.Tables[0].Columns)
             {
                 sb.Append("<td>");
-                sb.Append(dr[dc.ColumnName].ToString());
+                sb.Append(WebUtility.HtmlEncode(dr[dc.ColumnName].ToString()));
                 sb.Append("</td>");
             }
             sb.Append("</tr>");
