@@ -182,5 +182,23 @@ namespace MinoLix.Tests.Base
             Assert.Equal(endOp, end["XOperator"].InnerText);
             Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1).ToShortDateString(), end["XConditionValue"].InnerText);
         }
+
+        [Fact]
+        public void AppendConditionGivesEachConditionItsOwnParameterAndNoneToANullTest()
+        {
+            // two conditions on one field, as in GetAppendConditionToSqlWhere's sample, and a null test
+            var append = new MinoLix.BL.AppendController.GetAppendConditionToSqlWhere();
+            string sql = append.GetCondition("<Condition>"
+                + "<XMLCondition><XFieldName>合同状态</XFieldName><XLeftParenthesis>(</XLeftParenthesis><XOperator>Equal</XOperator>"
+                + "<XConditionValue>关闭</XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic>And</XLinkLogic></XMLCondition>"
+                + "<XMLCondition><XFieldName>合同状态</XFieldName><XLeftParenthesis>(</XLeftParenthesis><XOperator>Like</XOperator>"
+                + "<XConditionValue>关</XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic>And</XLinkLogic></XMLCondition>"
+                + "<XMLCondition><XFieldName>备注</XFieldName><XLeftParenthesis>(</XLeftParenthesis><XOperator>EqualNull</XOperator>"
+                + "<XConditionValue></XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic></XLinkLogic></XMLCondition></Condition>");
+            Assert.Equal("(合同状态=@合同状态0) And (合同状态 like @合同状态1) And (备注 is null) ", sql);
+            Assert.Equal(2, append.EMParaList.Count);
+            Assert.Equal("关闭", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态0"));
+            Assert.Equal("%关%", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态1"));
+        }
     }
 }
