@@ -187,5 +187,22 @@ namespace MinoLix.Tests.Server075
             Assert.Equal("", answer);
             Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
         }
+
+        [Fact]
+        public void TempDataStoreLoadsWhatSaveWroteUnderTheKey()
+        {
+            // made without its constructor, which opens the server's SQL Server connection; Save writes StoreKey and
+            // DataSet into EMTempDataStore
+            Type type = typeof(ContractMgrService.ROService.TempDataStore.CoTempDataStoreService).Assembly.GetType("ContractMgrService.ROService.TempDataStoreOper");
+            object oper = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+            var data = new MinoLix.Tests.Group1.InMemoryDataAccess();
+            data.Add("EMTempDataStore", "StoreKey", "DataSet", "CreateDate").Rows.Add("K1", "saved-k1", "2024-05-15");
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(ContractMgrService.ROService.Common.DataAccessBase).GetField("dataAccessIntf", flags).SetValue(oper, data);
+            typeof(ContractMgrService.ROService.Common.DataAccessBase).GetField("paraList", flags).SetValue(oper, new MinoLix.DataBaseClient.EMParameterList());
+            object[] args = { "K1", null, null };
+            Assert.True((bool)type.GetMethod("Load").Invoke(oper, args));
+            Assert.Contains("saved-k1", (string)args[1]);
+        }
     }
 }
