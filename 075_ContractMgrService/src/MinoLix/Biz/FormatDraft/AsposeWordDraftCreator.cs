@@ -559,9 +559,9 @@ namespace MinoLix.Biz.FormatDraft
                         BuildDraftWareTable(builder, insertStringStr, true, GlobalfontUnderLine, cellCount);
                     }
                 }                
-                // Closes the table when there are no data rows. If the header already closed it,
-                // because there were no columns, this runs EndTable a second time.
-                if (dt.Rows.Count < 1)
+                // Closes the table when there are no data rows, unless the header already closed
+                // it because there were no columns.
+                if (dt.Rows.Count < 1 && dt.Columns.Count > 0)
                 {
                     builder.EndTable();
                 }
