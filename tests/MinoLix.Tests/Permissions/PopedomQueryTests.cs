@@ -1,5 +1,7 @@
 using System.Text.RegularExpressions;
 using MinoLix.EMPopedomQueryBuilderLib;
+using MinoLix.EvvaFen.DataOperatioinPopedom;
+using MinoLix.Tests.Group1;
 using Xunit;
 
 namespace MinoLix.Tests.Permissions
@@ -65,6 +67,19 @@ namespace MinoLix.Tests.Permissions
 
             Assert.Equal("SELECT * FROM 合同视图 WHERE ( 1=1 ) AND ( 责任人 = @emParaZRRID OR 部门编号 = @emParaUserDepartMentID ) ",
                 Regex.Replace(builder.StrOutSQL, "\\s+", " "));
+        }
+
+        [Theory]
+        // the rights are configured for posts 11 and 12; a principal holding post 1 is not of them
+        [InlineData("1", false)]
+        [InlineData("11", true)]
+        public void ModifyRightGoesOnlyToTheUsersOfThePrincipalsPost(string principalPost, bool allowed)
+        {
+            var db = new InMemoryDataAccess()
+                .On("员工表", InMemoryDataAccess.Table("岗位编号,岗位名称", new object[] { principalPost, "合同员" }))
+                .On("数据操作权限配置表", InMemoryDataAccess.Table("共享岗位编号列表,拒绝共享用户编号列表,允许修改用户编号列表", new object[] { "11,12", "", "u2" }));
+
+            Assert.Equal(allowed, new OperatioinPopedomValidation(db).Valid(7, "u1", "u2"));
         }
     }
 }
