@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using MinoLix.Biz.WorkFlow;
 using MinoLix.DA;
 using MinoLix.DataModel.WorkFlow;
+using MinoLix.DA.ROService.WFAppbtnConfigServer;
 using MinoLix.Tests.Group1;
 using Xunit;
 
@@ -157,6 +158,16 @@ namespace MinoLix.Tests.Group2
             var dal = InMemoryDataAccess.Attach(new AfterWorkFlowExecProDAL(), data);
             Assert.True(dal.ExecuteExtensionInfoStoredProcedures(ExecProcedureExecOpportunityEnum.WFFinished, 7, "K1"));
             Assert.Equal("EMCloseContract", Assert.Single(data.Executed).Key);
+        }
+
+        [Fact]
+        public void ChangingOneUsersApprovalButtonsUpdatesOnlyThatUsersRowOfTheFunction()
+        {
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess();
+            var dal = InMemoryDataAccess.Attach(new WFAppBtnConfigDal(), data);
+            dal.modifyWFAppBtnInfo(7, true, false, "u1");
+            Assert.EndsWith(" WHERE GNID=@GNID and UserID=@UserID", Assert.Single(data.Executed).Key);
         }
     }
 }
