@@ -49,6 +49,22 @@ namespace MinoLix.Tests.Planner
             Assert.Equal(new DateTime(2024, 11, 1), planner.Mode.PeriodStartDate);
         }
 
+        [Theory]
+        [InlineData(0, 31)]    // 1 April at midnight: the event ends with 31 March
+        [InlineData(10, 32)]   // 1 April at 10:00: the event takes one day past the month
+        public void MonthTypePlacesAnEndInTheNextMonth(int hour, int endIndex)
+        {
+            var controller = new MonthController();
+            var planner = Driven(controller);
+            controller.Date = new DateTime(2024, 3, 10);
+            var item = new PlannerEvent();
+
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.End, new DateTime(2024, 4, 1, hour, 0, 0));
+
+            Assert.Equal(31, item.EndCell);
+            Assert.Equal(endIndex, item.EndCell + item.EndOffset);
+        }
+
         static DayController DayView(out WebPlanner planner)
         {
             var controller = new DayController();
@@ -138,6 +154,20 @@ namespace MinoLix.Tests.Planner
 
             recurrence.Generate(string.Empty);
             Assert.Equal(1, recurrence.Dates.Count);
+        }
+
+        [Fact]
+        public void YearlyRecurrenceByMonthFromTheLastDayOfAMonth()
+        {
+            var recurrence = new PlanRecurr();
+            recurrence.StartTime = new DateTime(2024, 1, 31, 9, 0, 0);
+            recurrence.EndTime = new DateTime(2024, 1, 31, 10, 0, 0);
+
+            recurrence.Generate("RRULE:FREQ=YEARLY;BYMONTH=1,2;COUNT=3");
+
+            Assert.Equal(3, recurrence.Dates.Count);
+            // February has no 31st: its occurrence falls on the month's last day
+            Assert.Equal(new DateTime(2024, 2, 29, 9, 0, 0), ((SEDate)recurrence.Dates[2]).StartDate);
         }
     }
 }
