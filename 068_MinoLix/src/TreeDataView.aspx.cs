@@ -211,10 +211,9 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
         
         //上月
         StrLastMonth[0] = System.DateTime.Parse(StrNowMonth[0]).AddMonths(-1).ToShortDateString();
-        // One month back from this month's last day; AddMonths clamps to the shorter month, e.g.
-        // 31 Mar becomes 28 Feb. From a 30-day month it gives the 30th, e.g. 30 Apr becomes 30
+        // The day before this month's first day, e.g. 1 May becomes 30 Apr and 1 Apr becomes 31
         // Mar.
-        StrLastMonth[1] = System.DateTime.Parse(StrNowMonth[1]).AddMonths(-1).ToShortDateString();
+        StrLastMonth[1] = System.DateTime.Parse(StrNowMonth[0]).AddDays(-1).ToShortDateString();
         
         //上年
         StrLastYear[0] = System.DateTime.Parse(StrNowYear[0]).AddYears(-1).ToShortDateString();
@@ -230,14 +229,14 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
                 // lands in the previous year, e.g. 1 Jan gives 1 Oct.
                 StrLastQuarter[0] = System.DateTime.Parse(StrNowQuarter[0]).AddMonths(-3).ToShortDateString();
                 // End of the previous quarter, three months back, e.g. 31 Mar becomes 31 Dec. From
-                // 30 Jun this gives 30 Mar, and from 30 Sep it gives 30 Jun.
+                // 30 Sep it gives 30 Jun.
                 StrLastQuarter[1] = System.DateTime.Parse(StrNowQuarter[1]).AddMonths(-3).ToShortDateString();
                 break;
             case "4": case "5": case "6":
                 StrNowQuarter[0] = System.DateTime.Now.Year.ToString() + "-04-01";
                 StrNowQuarter[1] = System.DateTime.Now.Year.ToString() + "-06-30";
                 StrLastQuarter[0] = System.DateTime.Parse(StrNowQuarter[0]).AddMonths(-3).ToShortDateString();
-                StrLastQuarter[1] = System.DateTime.Parse(StrNowQuarter[1]).AddMonths(-3).ToShortDateString();
+                StrLastQuarter[1] = System.DateTime.Parse(StrNowQuarter[0]).AddDays(-1).ToShortDateString();
                 break;
             case "7": case "8": case "9":
                 StrNowQuarter[0] = System.DateTime.Now.Year.ToString() + "-07-01";
