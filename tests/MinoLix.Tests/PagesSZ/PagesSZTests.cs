@@ -52,6 +52,14 @@ namespace MinoLix.Tests.PagesSZ
         }
 
         [Fact]
+        public void WorkflowUploadInImageModeRefusesANonPictureOnItsPostBack()
+        {
+            string page = Upload("WF/UploadFile.aspx?OpenMode=Img", "notes.txt");
+            Assert.Contains("alert('只能上传 BMP、GIF、JPG、PNG、ICO、TIF格式！')", page);
+            Assert.DoesNotContain("AfterUpLoad", page);
+        }
+
+        [Fact]
         public void WorkFlowPromptPageSetsItsTitle()
         {
             Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", site.Open("WorkFlow/PromptInfo.aspx"));
