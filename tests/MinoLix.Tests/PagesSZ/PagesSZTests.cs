@@ -60,6 +60,23 @@ namespace MinoLix.Tests.PagesSZ
         }
 
         [Fact]
+        public void BudgetStatisticsMasterRecordLayoutEncodesTheRecordsValues()
+        {
+            // made without its constructor, as the page's load needs the application server
+            var page = (WebPage_Budget_ViewBudgetStastics)System.Runtime.Serialization.FormatterServices
+                .GetUninitializedObject(typeof(WebPage_Budget_ViewBudgetStastics));
+            var record = new System.Data.DataTable("MCMasterRecord");
+            record.Columns.Add("部门");
+            record.Rows.Add("R<D");
+            page.dsBudgetStatInfo = new System.Data.DataSet();
+            page.dsBudgetStatInfo.Tables.Add(record);
+            object layout = typeof(WebPage_Budget_ViewBudgetStastics)
+                .GetMethod("ReplaceLayOut", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(page, new object[] { "<td>[@部门]</td>" });
+            Assert.Equal("<td>R&lt;D</td>", layout);
+        }
+
+        [Fact]
         public void WorkFlowPromptPageSetsItsTitle()
         {
             Assert.Matches("<title>\\s*西岭科技--提示信息\\s*</title>", site.Open("WorkFlow/PromptInfo.aspx"));
