@@ -1,4 +1,6 @@
 using System.Data;
+using System.Reflection;
+using ContractMgrService.ModSavingValidation;
 using MinoLix.EMValidation;
 using MinoLix.Tests.Group1;
 using Xunit;
@@ -50,6 +52,35 @@ namespace MinoLix.Tests.Group2
             Assert.Equal(pass, Validator(db, direction, supplier, category).ExecuteValidate(out msg));
             Assert.Equal(expected, msg);
             Assert.Empty(db.Queried);
+        }
+
+        /// <summary>A module save validator (BusinessDataManager.BeforeSavingValidator) whose one rule for GNID 5 looks up 供应商表 by the row's 供应商编号.</summary>
+        static ModSavingValidator ModuleValidator(int mode)
+        {
+            InMemoryDataAccess.UseLocalConnectionString();
+            var db = new InMemoryDataAccess();
+            db.Add("EMModSavingValidationConfigView", "GNID", "Mode:Int32", "SearchMap", "ConstraintMap", "ConstraintTableName", "ConstraintCondition", "ConstraintFunName")
+                .Rows.Add("5", mode, "", "<Map><FieldMap><TargetField>供应商编号</TargetField><SponsorField>供应商编号</SponsorField></FieldMap></Map>",
+                    "供应商表", "", "供应商");
+            // built as for a module without detail tables
+            var v = new ModSavingValidator(5, InMemoryDataAccess.Table("合同编号", new object[] { "C1" }));
+            InMemoryDataAccess.Attach((MinoLix.DA.DAOBase)typeof(ModSavingValidator).GetField("dao", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(v), db);
+            return v;
+        }
+
+        [Fact]
+        public void ModuleRuleWhoseMappedFieldTheDataLacksStopsTheSave()
+        {
+            // a master-mode rule; the master row has no 供应商编号
+            var v = ModuleValidator(0);
+            Assert.False(v.Execute());
+            Assert.Equal("数据中没有字段供应商编号，无法验证供应商表", v.ErrorMessage);
+        }
+
+        [Fact]
+        public void DetailRuleOfAModuleWithoutDetailsPasses()
+        {
+            Assert.True(ModuleValidator(1).Execute());
         }
     }
 }
