@@ -431,7 +431,7 @@ namespace ContractMgrService.ROService
 
             if (ModuleMode == "Main")
             {
-                if (DataSetUtil.IsEmptyRows(MainDataSet))
+                if (!DataSetUtil.IsEmptyRows(MainDataSet))
                 {
                     noCalculateData = false;
                 }
@@ -520,10 +520,10 @@ namespace ContractMgrService.ROService
             {
                 return;
             }
-            // A null rate is stored as 0, which makes every converted amount 0.
+            // A null rate is stored as 1, so converted amounts equal the originals.
             if (this["货币汇率"] is DBNull)
             {
-                this["货币汇率"] = 0;
+                this["货币汇率"] = 1;
             }
 
             CalculateLocalCurrencyForTable(mainDataSet, Convert.ToDecimal(this["货币汇率"]));
