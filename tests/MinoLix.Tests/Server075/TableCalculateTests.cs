@@ -1,4 +1,5 @@
 using System.Data;
+using ContractMgrService.ROService;
 using MinoLix.Util.Calculator;
 using Xunit;
 
@@ -48,6 +49,22 @@ namespace MinoLix.Tests.Server075
             DataSet rows = Rows();
             new EMTableCalculate().TableCalculator(rows, Config("税额", "金额*0.17", "金额", "单价+数量"));
             Assert.Equal(6.5m, rows.Tables[0].Rows[0]["金额"]);
+        }
+
+        [Fact]
+        public void AnAmountWithNoExchangeRateKeepsItsValueInTheLocalCurrency()
+        {
+            DataTable t = new DataTable("合同表");
+            t.Columns.Add("合同金额", typeof(decimal));
+            t.Columns.Add("合同金额本币", typeof(decimal));
+            t.Columns.Add("货币汇率", typeof(decimal));
+            t.Rows.Add(100m, 0m, null);
+            BusinessData data = new BusinessData();
+            data.MainDataSet = new DataSet();
+            data.MainDataSet.Tables.Add(t);
+            data.DetailDataSets = new DataSetCollection();
+            data.CalculateLocalCurrency();
+            Assert.Equal(100m, t.Rows[0]["合同金额本币"]);
         }
     }
 }
