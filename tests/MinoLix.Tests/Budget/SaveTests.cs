@@ -101,6 +101,16 @@ namespace MinoLix.Tests.Budget
         }
 
         [Fact]
+        public void PostedDetailRowsAreReadBehindTheXmlDeclaration()
+        {
+            // the detail XML starts with a declaration, as DataSetCollectionSerializer.ToDetailTableXml writes it
+            data.On("FROM 费用明细", InMemoryDataAccess.Table("金额"));
+            BusinessData posted = new BusinessData(9001);
+            posted.FillDetailDataSets("<?xml version='1.0' encoding='utf-8'?>\r\n<root><费用明细><Row><金额>5</金额></Row></费用明细></root>", data);
+            Assert.Equal("5", posted.DetailDataSets["费用明细"].Tables[0].Rows[0]["金额"]);
+        }
+
+        [Fact]
         public void BudgetCheckOfTheSaveStopsAtTheQueryOfTheModulesBudgetConfigs()
         {
             // the manager's budget check, the step after its load of the stored record, on an edit posted and read with
