@@ -517,9 +517,7 @@ namespace MinoLix.Biz.FormatContractDraft
             }
             else
             {
-                // In a table, bold is applied only together with underline. A bold style without
-                // underline prints as regular weight.
-                CurrentFont = new Font(baseFont, fontSize);
+                CurrentFont = fontBold ? new Font(baseFont, fontSize, Font.BOLD) : new Font(baseFont, fontSize);
             }
 
             //插入表格内容
@@ -618,7 +616,7 @@ namespace MinoLix.Biz.FormatContractDraft
             }
             else
             {
-                CurrentFont = new Font(baseFont, fontSize);
+                CurrentFont = fontBold ? new Font(baseFont, fontSize, Font.BOLD) : new Font(baseFont, fontSize);
             }
 
             //插入条款内容

@@ -886,8 +886,6 @@ namespace MinoLix.Biz.FormatContractDraft
                     BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
 
 
-                // Bold takes effect only together with underline; with no underline the font is
-                // plain even when bold is requested.
                 if (fontUnderLine == true)
                 {
 
@@ -904,7 +902,7 @@ namespace MinoLix.Biz.FormatContractDraft
                 }
                 else
                 {
-                    tfont = new Font(baseFt, fontSize);
+                    tfont = fontBold == true ? new Font(baseFt, fontSize, Font.BOLD) : new Font(baseFt, fontSize);
 
                 }
             
@@ -1006,7 +1004,7 @@ namespace MinoLix.Biz.FormatContractDraft
             }
             else
             {
-                tfont = new Font(baseFt, fontSize);
+                tfont = fontBold == true ? new Font(baseFt, fontSize, Font.BOLD) : new Font(baseFt, fontSize);
 
             }
             Chunk chunk = new Chunk(CreatContent, tfont);
