@@ -200,5 +200,20 @@ namespace MinoLix.Tests.Base
             Assert.Equal("关闭", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态0"));
             Assert.Equal("%关%", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态1"));
         }
+
+        [Fact]
+        public void BudgetAppendConditionReadsEachConditionAndMatchesALikeValueAnywhere()
+        {
+            // the budget controllers' append condition (GroupBudgetControl, BudgetControlNoGroup): each condition's own
+            // field, operator and parentheses; a like value between wildcards
+            Type type = typeof(MinoLix.BL.AppendController.GetAppendConditionToSqlWhere).Assembly.GetType("MinoLix.BL.BudgetController.BudgetAppendCondition");
+            object append = Activator.CreateInstance(type, true);
+            string sql = (string)type.GetMethod("GetCondition").Invoke(append, new object[] { "<Condition>"
+                + "<XMLCondition><XFieldName>合同状态</XFieldName><XLeftParenthesis>(</XLeftParenthesis><XOperator>Equal</XOperator>"
+                + "<XConditionValue>关闭</XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic> And </XLinkLogic></XMLCondition>"
+                + "<XMLCondition><XFieldName>合同名称</XFieldName><XLeftParenthesis>(</XLeftParenthesis><XOperator>Like</XOperator>"
+                + "<XConditionValue>采购</XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic></XLinkLogic></XMLCondition></Condition>" });
+            Assert.Equal("(合同状态=@关闭) And (合同名称like '%'+@采购+'%')", sql);
+        }
     }
 }
