@@ -8,6 +8,7 @@ using MinoLix.Util.Xml;
 using System.Data;
 using MinoLix.DataCache;
 using MinoLix.BL.CalculateField;
+using ContractMgrService.ROService.Common;
 namespace ContractMgrService.ROService.Logic.CalculateField
 {
     /// <summary>
@@ -335,20 +336,12 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
             // Numeric results of any type are converted to double; NULL when no rows match gives 0.
-            return ToDoubleResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
-        }
-        private static double ToDoubleResult(object value)
-        {
-            if (value == null || value is DBNull)
-            {
-                return 0;
-            }
-            return Convert.ToDouble(value);
+            return Util.ToDouble(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
         }
         // Max and min over a date column keep the date, as the expression adds spans to dates.
         private static object ToMaxMinResult(object value)
         {
-            return value is DateTime ? value : ToDoubleResult(value);
+            return value is DateTime ? value : Util.ToDouble(value);
         }
         private int CalculateCount(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
@@ -369,7 +362,7 @@ namespace ContractMgrService.ROService.Logic.CalculateField
             string[] paraName1 = new string[] { "@FieldVal" };
             object objFieldVal = this.MainDs.Tables[0].Rows[0][mainRelField];//关联yfhtGuid
             object[] paraValues1 = new object[] { objFieldVal };
-            return ToDoubleResult(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
+            return Util.ToDouble(bll.GetCalculateResult(strSqlSum, paraName1, paraValues1));
         }
         private object CalculateMax(int GNID, string calFieldName, string relationFieldName, string mainRelField)
         {
