@@ -107,13 +107,13 @@ namespace MinoLix.BL.AppendController
 
                     // For like, the value is wrapped in percent signs before binding.
                     // For example, 关闭 is bound as %关闭%.
-                    if (xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() == "like")
+                    string op = xmlNode.SelectSingleNode("XOperator").InnerText.ToLower();
+                    if (op == "like")
                     {
                         condition.Append("@" + fieldName + index);
                         paraList.Add("@" + fieldName + index, GetConditionValue(xmlNode.SelectSingleNode("XConditionValue").InnerText, "like"));
                     }
-                    else if (xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() != "equalnull"
-                        && xmlNode.SelectSingleNode("XOperator").InnerText.ToLower() != "notequalnull")
+                    else if (op != "equalnull" && op != "notequalnull")
                     {
                         condition.Append("@" + fieldName + index);
                         paraList.Add("@" + fieldName + index, xmlNode.SelectSingleNode("XConditionValue").InnerText);
