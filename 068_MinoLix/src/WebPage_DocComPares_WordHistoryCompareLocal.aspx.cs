@@ -129,8 +129,8 @@ public partial class WebPage_DocComPares_WordHistoryCompareLocal : EMSessionPage
                 Response.Write("<script>alert('请从选择比较的本地文档.')</script>");
                 return false;
             }
-            string strUpExt = BtnFileUpload.PostedFile.FileName.Substring(BtnFileUpload.PostedFile.FileName.LastIndexOf('.') + 1).ToLower();
-            if (strUpExt != "doc" && strUpExt != "docx")
+            string strUploadExt = System.IO.Path.GetExtension(BtnFileUpload.FileName).ToLower();
+            if (strUploadExt != ".doc" && strUploadExt != ".docx")
             {
                 Response.Write("<script>alert('请确认本地比较文档是否为word格式.')</script>");
                 return false;
