@@ -69,13 +69,8 @@ public class EMFloatMenu
             i++;
         }
         builder.Append("</div>");
-        page.ClientScript.RegisterStartupScript(typeof(string), "", "document.getElementById(" + ToJsString(divID) + ").innerHTML=" + ToJsString(builder.ToString()) + ";", true); 
+        page.ClientScript.RegisterStartupScript(typeof(string), "", "document.getElementById(" + System.Web.HttpUtility.JavaScriptStringEncode(divID, true) + ").innerHTML=" + System.Web.HttpUtility.JavaScriptStringEncode(builder.ToString(), true) + ";", true); 
        
-    }
-
-    private static string ToJsString(string s)
-    {
-        return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("</", "<\\/") + "\"";
     }
 
     public string ToHTML()
@@ -113,7 +108,7 @@ public class EMFloatMenu
         builder.Append("<td align=\"right\"><img id=\"ImgLinkToRight\" src=\"../Images/layout_button_left.gif\" onclick=\"HideLinkDivPage();\" style=\"display:none\" /></td>");
         builder.Append("<td align=\"left\" style=\"color:Black;display:none;\" id=\"linkTitleRight\"></td></tr></table>");
         builder.Append("<iframe id=\"IframeLinkDivPage\" frameborder=\"0\" style=\"width: 100%; height:96%; background:#c4d8f1;\"></iframe></div>");
-        page.ClientScript.RegisterStartupScript(typeof(string), "", "document.getElementById(" + ToJsString(panelID) + ").innerHTML=" + ToJsString(builder.ToString()) + ";", true);
+        page.ClientScript.RegisterStartupScript(typeof(string), "", "document.getElementById(" + System.Web.HttpUtility.JavaScriptStringEncode(panelID, true) + ").innerHTML=" + System.Web.HttpUtility.JavaScriptStringEncode(builder.ToString(), true) + ";", true);
         page.ClientScript.RegisterStartupScript(typeof(string), "hidepage", "<script type=\"text/javascript\">function HideLinkDivPage(){document.getElementById(\"LinkDivPage\").style.display=\"none\";}</script>");
     }
     public void CreateShowPage(int iHeight, string panelId, int iWidth)
