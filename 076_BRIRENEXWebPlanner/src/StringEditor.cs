@@ -281,11 +281,12 @@ namespace BRIRENEX.WebPlanner. Design
                         // falls back to the working directory next time.
                         StartingDir = System.IO.Path.GetDirectoryName(myval);
 
-                        // A path starting with the default directory is cut to its file name:
+                        // A path inside the default directory is cut to its path relative to it:
                         // C:\Site\logo.png with default C:\Site gives logo.png. Other paths are
                         // kept whole. The comparison is case-sensitive.
-                        if (myval.IndexOf(currentDir, 0, myval.Length) == 0)
-                            myval = System.IO.Path.GetFileName(myval);
+                        string dirPrefix = currentDir.TrimEnd('\\') + "\\";
+                        if (myval.StartsWith(dirPrefix, StringComparison.Ordinal))
+                            myval = myval.Substring(dirPrefix.Length);
 
                         value = myval;
 
