@@ -21,7 +21,8 @@ namespace BRIRENEX.WebPlanner
         #region Private members
         /// <summary>
         /// Start and end are kept as separate fields. NumberOfDays is derived from them by the
-        /// EndDate setter, and DayIncrement is the step for Next and Prev.
+        /// EndDate setter and on loading from the session, and DayIncrement is the step for Next
+        /// and Prev.
         /// </summary>
         private int _dayIncrement;
         private DateTime _endDate;
@@ -35,10 +36,9 @@ namespace BRIRENEX.WebPlanner
             _dayIncrement = 1;
             _numberOfDays = 3; // the default value
             _startDate = DateTime.Now.Date;	// only date
-            // This end keeps the current time of day and lies NumberOfDays days after now, not
-            // NumberOfDays minus one. The Date and StartDate setters replace it with a midnight
-            // value.
-            _endDate = DateTime.Now.AddDays(_numberOfDays);	// it's just for initialization there will be a better EndDate in the collection
+            // This end is at midnight and lies NumberOfDays minus one days after the start, so the
+            // range covers NumberOfDays days.
+            _endDate = _startDate.AddDays(_numberOfDays - 1);	// it's just for initialization there will be a better EndDate in the collection
         }
         #endregion
         #region Properties
@@ -183,10 +183,8 @@ namespace BRIRENEX.WebPlanner
 
             // correct our endDate variable that's it between startdate and enddate
             if (_endDate < _startDate)
-                _endDate = _startDate.AddDays(_numberOfDays);
+                _endDate = _startDate.AddDays(_numberOfDays - 1);
 
-            // The repair above adds NumberOfDays with no minus one, so 3 days from a start on the
-            // 1st give an end on the 4th.
             Planner.Mode.PeriodStartDate = _startDate;
             Planner.Mode.PeriodEndDate = _endDate;
 
@@ -209,6 +207,9 @@ namespace BRIRENEX.WebPlanner
 
             value = session[ViewStateID + "StartDate"];
             if (value != null) _startDate = Convert.ToDateTime(value);
+
+            if (_endDate >= _startDate)
+                _numberOfDays = (_endDate - _startDate).Days + 1;
         }
 
         protected override void LoadViewState(object savedState)
