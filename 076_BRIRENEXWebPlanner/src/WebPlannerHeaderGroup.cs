@@ -108,6 +108,10 @@ namespace BRIRENEX.WebPlanner
      FontSerializer.Deserialize(info, _subGroupStyle, "SubGroupFont");
      this._groups = (HeaderGroupCollection) info.GetValue("Groups", typeof(HeaderGroupCollection));
      this._subgroups = (HeaderGroupCollection) info.GetValue("SubGroups", typeof(HeaderGroupCollection));
+     this._groups.OnInserted += new CollectionChangeEventHandler(GroupsChanged);
+     this._groups.OnRemoved += new CollectionChangeEventHandler(GroupsChanged);
+     this._subgroups.OnInserted += new CollectionChangeEventHandler(GroupsChanged);
+     this._subgroups.OnRemoved += new CollectionChangeEventHandler(GroupsChanged);
   }
 
   /// <summary>
@@ -552,7 +556,7 @@ namespace BRIRENEX.WebPlanner
     
     public object Clone()
     {
-      return new HeaderGroup();
+      return this.MemberwiseClone();
     }
 
   }
