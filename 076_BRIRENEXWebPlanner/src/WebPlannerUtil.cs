@@ -55,10 +55,10 @@ namespace BRIRENEX.WebPlanner
 		}
 		public static TimeSpan CellToTimeSpan(WebPlanner planner, int cell)
 		{
-			// Here Offset is scaled by TimeUnit and StartPosition is not used: cell 2 with
+			// Here StartPosition is not used: cell 2 with
 			// TimeUnit 30 and Offset 0 gives 60 minutes.
-			double minutes = planner.Display.TimeUnit * (cell +
-				planner.Display.Offset);
+			double minutes = planner.Display.TimeUnit * cell +
+				planner.Display.Offset;
 			return TimeSpan.FromMinutes(minutes);
 		}
 
