@@ -213,6 +213,9 @@ namespace BRIRENEX.WebPlanner
 
 			object year = session[ViewStateID + "Year"];
 			if (year != null) _year = Convert.ToInt32(year);
+
+			object startAtWeek = session[ViewStateID + "StartAtWeek"];
+			if (startAtWeek != null) _startAtWeek = Convert.ToInt32(startAtWeek);
 		}
 
 		protected override void LoadViewState(object savedState)
@@ -233,6 +236,7 @@ namespace BRIRENEX.WebPlanner
 				session[ViewStateID + "Weeks"] = _weeks;
 				session[ViewStateID + "WeekStart"] = _weekStart;
 				session[ViewStateID + "Year"] = _year;
+				session[ViewStateID + "StartAtWeek"] = _startAtWeek;
 			}
 
 			return base.SaveViewState();

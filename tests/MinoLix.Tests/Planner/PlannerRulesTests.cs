@@ -1,4 +1,9 @@
 using System;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
 using BRIRENEX.WebPlanner;
 using Xunit;
 
@@ -63,6 +68,48 @@ namespace MinoLix.Tests.Planner
 
             Assert.Equal(31, item.EndCell);
             Assert.Equal(endIndex, item.EndCell + item.EndOffset);
+        }
+
+        [Fact]
+        public void TimelineControllerCoversItsNumberOfDays()
+        {
+            var planner = Driven(new TimelineController());
+
+            // three days by default: today through the day after tomorrow
+            Assert.Equal(DateTime.Today, planner.Mode.PeriodStartDate);
+            Assert.Equal(DateTime.Today.AddDays(2), planner.Mode.PeriodEndDate);
+        }
+
+        // the next request of the same session: a new controller reads back what the last one saved
+        static T NextRequest<T>(T saved) where T : Controller, new()
+        {
+            var controller = new T { ID = saved.ID };
+            typeof(Control).GetMethod("SaveViewState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(saved, null);
+            typeof(Control).GetMethod("TrackViewState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
+            return controller;
+        }
+
+        [Fact]
+        public void ControllersKeepTheirSettingsInTheSession()
+        {
+            var context = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            try
+            {
+                var timeline = NextRequest(new TimelineController { ID = "timeline", NumberOfDays = 5 });
+                var planner = Driven(timeline);
+                timeline.Date = new DateTime(2024, 3, 4);
+                Assert.Equal(new DateTime(2024, 3, 8), planner.Mode.PeriodEndDate);
+
+                planner = Driven(NextRequest(new WeekController { ID = "week", StartAtWeek = 3 }));
+                Assert.Equal(3, planner.Mode.StartAtWeek);
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
         }
 
         static DayController DayView(out WebPlanner planner)
