@@ -87,13 +87,19 @@ namespace BRIRENEX.WebPlanner
 			string strHeader = "BEGIN:VEVENT\n";
 			strHeader += "DTSTART:" + starttime + "\n";
 			strHeader += "DTEND:" + endtime + "\n";
-			strHeader += "SUMMARY;ENCODING=QUOTED-PRINTABLE:" + subject + "\n";
+			strHeader += "SUMMARY;ENCODING=QUOTED-PRINTABLE:" + EncodeQuotedPrintable(subject) + "\n";
 			// The "=0D=0A" is a quoted-printable CR LF that ends the description text. Every line
 			// in this format ends with "\n" only.
-			strHeader +=  "DESCRIPTION;ENCODING=QUOTED-PRINTABLE:" + body + "=0D=0A\n";
+			strHeader +=  "DESCRIPTION;ENCODING=QUOTED-PRINTABLE:" + EncodeQuotedPrintable(body) + "=0D=0A\n";
 			strHeader += "PRIORITY:3\n";
 			strHeader += "END:VEVENT\n";
 			return strHeader;
+		}
+		private static string EncodeQuotedPrintable(string text)
+		{
+			if(text==null)
+				return string.Empty;
+			return text.Replace("=", "=3D").Replace("\r", "=0D").Replace("\n", "=0A");
 		}
 		private static string GeneratevCalHeader()
 		{

@@ -1,14 +1,15 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Web;
 using System.Web.UI;
 using BRIRENEX.WebPlanner;
 using Xunit;
 
 namespace MinoLix.Tests.Planner
 {
-    // The planner controls rendered with events given to them: the month planner's month view and
-    // the web planner's day view.
+    // The planner controls rendered with events given to them: the month planner's month view, the
+    // web planner's day view and the vCalendar file of an event.
     public class PlannerRenderTests
     {
         // the page's last steps for the control: pre-render (when it needs no request), then render
@@ -60,6 +61,22 @@ namespace MinoLix.Tests.Planner
             Assert.Contains("Handover", html);
             Assert.Equal(1, planner.Items[1].Position);      // the second day's column
             Assert.True(html.IndexOf("Signing") < html.IndexOf("Handover"));
+        }
+
+        [Fact]
+        public void VCalendarFileKeepsAMultiLineNoteInItsProperty()
+        {
+            var writer = new StringWriter();
+            var page = new Page();
+            typeof(Page).GetField("_response", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new HttpResponse(writer));
+            var item = PlannerExample.Event(null, new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 0, 0), "Signing");
+            item.Notes = "Bring the contract\r\nFee = 100";
+
+            typeof(WebPlanner).Assembly.GetType("BRIRENEX.WebPlanner.vCalendar").GetMethod("GeneratevCalendarFile")
+                .Invoke(null, new object[] { item, page });
+
+            // quoted-printable: the line break and "=" are encoded, so the note stays one property line
+            Assert.Contains("\nDESCRIPTION;ENCODING=QUOTED-PRINTABLE:Bring the contract=0D=0AFee =3D 100=0D=0A\nPRIORITY:3\n", writer.ToString());
         }
     }
 }
