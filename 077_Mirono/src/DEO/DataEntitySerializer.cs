@@ -38,7 +38,7 @@ namespace Mirono.DEO {
             xmlWriter.WriteStartElement(propertyName);
             this.WriteNewLine(xmlWriter);
             IList list = (IList)value;
-            for (int i = 0; i < list.Count; ++i) {
+            for (int i = 0; list != null && i < list.Count; ++i) {
                 this.WriteTab(xmlWriter);
                 this.WritePropertyElement(xmlWriter, list[i].GetType().Name, list[i].GetType(), list[i]);
             }
@@ -53,7 +53,7 @@ namespace Mirono.DEO {
             // A null value becomes an empty element, which reads back as an empty string.
             if (value != null)
                 xmlWriter.WriteString(value.ToString());
-            xmlWriter.WriteEndElement();
+            xmlWriter.WriteFullEndElement();
             this.WriteNewLine(xmlWriter);
         }
 
