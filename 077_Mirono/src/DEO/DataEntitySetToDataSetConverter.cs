@@ -7,12 +7,12 @@ namespace Mirono.DEO {
         private DataEntitySetToDataSetConverter() {}
 
         /// <summary>
-        /// Columns are matched by position: propertyList[i] fills the column named
-        /// fieldNameList[i].
+        /// Columns are matched by position: propertyList[i] fills column i, which was added
+        /// for fieldNameList[i].
         /// </summary>
         private static void FillDataRowFromEntity(DataEntity obj, DataEntityProperty[] propertyList, string[] fieldNameList, DataRow dataRow) {
             for (int i = 0; i < propertyList.Length; ++i)
-                dataRow[fieldNameList[i]] = propertyList[i].GetValue(obj);
+                dataRow[i] = propertyList[i].GetValue(obj);
         }
 
         public static DataSet ToDataSet(DataEntitySet es) {
@@ -24,7 +24,7 @@ namespace Mirono.DEO {
             string[] fieldNameList = new string[propertyList.Length];
             for (int i = 0; i < propertyList.Length; ++i) {
                 // The column name comes from the Field attribute's Name, not the property name; a
-                // property without that attribute gets a null name.
+                // property without that attribute gets the table's automatic name (Column1, ...).
                 fieldNameList[i] = (string)DataEntity.GetPropertyAttributeFieldValue(propertyList[i], typeof(FieldAttribute), "Name");
                 dataTable.Columns.Add(fieldNameList[i], propertyList[i].Type);
             }

@@ -3,6 +3,7 @@ using System.Data;
 using MinoLix.Tests.Group1;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
+using Mirono.DEO.Untyped;
 using Xunit;
 
 namespace MinoLix.Tests.Entity
@@ -158,6 +159,21 @@ namespace MinoLix.Tests.Entity
             Assert.Equal("甲", found.Rows[0]["合同名称"]);
             Assert.Equal(0, none.Rows.Count);
             Assert.Equal(new[] { "合同编号", "签订日期", "合同名称", "已审批" }, ColumnNames(none));
+        }
+
+        [Fact]
+        public void ToDataSetFillsTheColumnOfAPropertyWithoutAField()
+        {
+            Mirono.DEO.Untyped.DynamicEntity.AddProperty("EntityTests.Note", new DynamicEntityProperty("Code", typeof(string), new Attribute[] { new FieldAttribute { Name = "编号" } }));
+            Mirono.DEO.Untyped.DynamicEntity.AddProperty("EntityTests.Note", new DynamicEntityProperty("Memo", typeof(string)));
+            Mirono.DEO.Untyped.DynamicEntity e = new Mirono.DEO.Untyped.DynamicEntity("EntityTests.Note");
+            e[0] = "A1";
+            e[1] = "备忘";
+
+            DataTable t = new DynamicEntitySet("EntityTests.Note", new[] { e }).ToDataSet().Tables[0];
+
+            Assert.Equal("A1", t.Rows[0]["编号"]);
+            Assert.Equal("备忘", t.Rows[0][1]);
         }
 
         static string[] ColumnNames(DataTable t)
