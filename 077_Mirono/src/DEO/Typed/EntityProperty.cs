@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace Mirono.DEO.Typed {
@@ -20,29 +21,37 @@ namespace Mirono.DEO.Typed {
 
         public override void SetAttributeValue(Type attributeType, string attributeField, object value) {
             // Only the first matching attribute is used; inherited ones are ignored.
-            object[] attrs = this.propertyInfo.GetCustomAttributes(attributeType, false);
-            if (attrs == null || attrs.Length == 0)
+            object attr = this.FindAttribute(attributeType);
+            if (attr == null)
                 return;
-            object attr = attrs[0];
             // Throws if the attribute has no property named attributeField.
             attr.GetType().GetProperty(attributeField).SetValue(attr, value, null);
         }
 
         public override object GetAttributeValue(Type attributeType, string attributeField) {
-            object[] attrs = this.propertyInfo.GetCustomAttributes(attributeType, false);
-            if (attrs == null || attrs.Length == 0)
+            object attr = this.FindAttribute(attributeType);
+            if (attr == null)
                 return null;
-            object attr = attrs[0];
             return attr.GetType().GetProperty(attributeField).GetValue(attr, null);
         }
 
         public override object GetAttribute(Type attributeType) {
-            object[] attrs = this.propertyInfo.GetCustomAttributes(attributeType, false);
-            if (attrs != null && attrs.Length > 0)
-                return attrs[0];
-            return null;
+            return this.FindAttribute(attributeType);
+        }
+
+        private object FindAttribute(Type attributeType) {
+            lock (this.attributes) {
+                object attr;
+                if (!this.attributes.TryGetValue(attributeType, out attr)) {
+                    object[] attrs = this.propertyInfo.GetCustomAttributes(attributeType, false);
+                    attr = (attrs != null && attrs.Length > 0) ? attrs[0] : null;
+                    this.attributes[attributeType] = attr;
+                }
+                return attr;
+            }
         }
 
         private PropertyInfo propertyInfo;
+        private readonly Dictionary<Type, object> attributes = new Dictionary<Type, object>();
     }
 }
