@@ -78,6 +78,9 @@ namespace Mirono.Log {
             // the logging caller and this method shifts which method is recorded.
             System.Diagnostics.StackTrace stackTrace = new System.Diagnostics.StackTrace();
             System.Diagnostics.StackFrame stackFrame = stackTrace.GetFrame(6);
+            if (stackFrame == null) {
+                return;
+            }
             System.Reflection.MethodBase methodBase = stackFrame.GetMethod();
             // The name ends with an open parenthesis and no closing one.
             this.invokeMethodName = methodBase.DeclaringType.Name + "." + methodBase.Name + "(";
