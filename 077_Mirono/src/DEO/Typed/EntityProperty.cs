@@ -1,11 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace Mirono.DEO.Typed {
     class EntityProperty : DataEntityProperty {
         public EntityProperty(PropertyInfo propertyInfo) {
             this.propertyInfo = propertyInfo;
+            // Read once, so that SetAttributeValue changes the instances that later reads see.
+            this.attributes = propertyInfo.GetCustomAttributes(false);
         }
 
         public override string Name { get { return this.propertyInfo.Name; } }
@@ -40,18 +41,10 @@ namespace Mirono.DEO.Typed {
         }
 
         private object FindAttribute(Type attributeType) {
-            lock (this.attributes) {
-                object attr;
-                if (!this.attributes.TryGetValue(attributeType, out attr)) {
-                    object[] attrs = this.propertyInfo.GetCustomAttributes(attributeType, false);
-                    attr = (attrs != null && attrs.Length > 0) ? attrs[0] : null;
-                    this.attributes[attributeType] = attr;
-                }
-                return attr;
-            }
+            return Array.Find(this.attributes, attributeType.IsInstanceOfType);
         }
 
         private PropertyInfo propertyInfo;
-        private readonly Dictionary<Type, object> attributes = new Dictionary<Type, object>();
+        private readonly object[] attributes;
     }
 }
