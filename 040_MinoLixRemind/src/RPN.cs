@@ -44,7 +44,7 @@ namespace MinoLix.Remind
                 throw new InvalidOperationException("RPN: no expression parsed");
             }
             object result = parser.Evaluate(this, delegate(object sender, string word) { return word; });
-            return result is decimal ? (object)decimal.ToDouble((decimal)result) : result;
+            return result is decimal ? decimal.ToDouble((decimal)result) : result;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace MinoLix.Remind
 					DateTime now = System.DateTime.Now;
 					// Moves now back to the first day of its week, then counts whole weeks from
 					// StartTime, rounding a partial week up: 9 days gives n = 2.
-					TimeSpan ts = now.AddDays((double)(1 - week)).Subtract(config.StartTime);
+					TimeSpan ts = now.AddDays(1 - week).Subtract(config.StartTime);
 					int n = ts.Days / 7;
 					if ((ts.Days - (n * 7)) > 0)
 					{

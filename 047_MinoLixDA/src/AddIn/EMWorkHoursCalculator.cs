@@ -28,8 +28,8 @@ namespace MinoLix.DA.AddIn
         /// the shared tables.
         /// </summary>
         public EMWorkHoursCalculator()
-            : base((DataSet)DSNoWorkDays.Copy(),
-			(DataSet)DSWorkTimeSpan.Copy()) 
+            : base(DSNoWorkDays.Copy(),
+			DSWorkTimeSpan.Copy()) 
 		{ 
 		}
 

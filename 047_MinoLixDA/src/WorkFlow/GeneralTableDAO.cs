@@ -97,7 +97,7 @@ namespace MinoLix.DA.WorkFlow
             UpdateAdapter = DataAccess.GetDBDataAdapter();
             // The condition 1<>1 matches no rows, so Fill and FillSchema read column metadata
             // without loading data.
-            UpdateAdapter.SelectCommand = (DbCommand)DataAccess.GetDbCommand("select * from {0} where 1<>1".EMFormat(TableName), null);
+            UpdateAdapter.SelectCommand = DataAccess.GetDbCommand("select * from {0} where 1<>1".EMFormat(TableName), null);
 
             //这里获取的表都是没有数据的表格
             DataAccess.GetDBCommandBuilder(UpdateAdapter);
@@ -152,7 +152,7 @@ namespace MinoLix.DA.WorkFlow
                 var dblDataAdapter = DaoService.GetDBDataAdapter();
                 DaoService.GetDBCommandBuilder(dblDataAdapter);
 
-                dblDataAdapter.SelectCommand = (DbCommand) DaoService.GetDbCommand();
+                dblDataAdapter.SelectCommand = DaoService.GetDbCommand();
                 dblDataAdapter.SelectCommand.CommandText = selSql;
                 
                 // Extra columns in dataTable that are not in the table take no part in the update

@@ -438,7 +438,7 @@ namespace MilaVan
             bool chinese = false;
             foreach (char c in str)
             {
-                int intCode = (int)c;
+                int intCode = c;
                 if (intCode >= 19968 && intCode <= 40869)
                 {
                     chinese = true; break;

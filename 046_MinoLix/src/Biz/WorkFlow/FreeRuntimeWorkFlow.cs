@@ -820,7 +820,7 @@ namespace MinoLix.Biz.WorkFlow
             {
                 int index = dt.Rows.Count;
                 DataRow dr = dt.Rows[index - 1];
-                return (FreeWorkFlowNode)wfNodelist.GetActiveNode(dr["编号"].ToString());
+                return wfNodelist.GetActiveNode(dr["编号"].ToString());
             }
 
             DataRow[] drA = dt.Select("流程步骤状态<>'完成'");
@@ -830,7 +830,7 @@ namespace MinoLix.Biz.WorkFlow
             }
             if (drA.Length == 1)
             {
-                return (FreeWorkFlowNode)wfNodelist.GetActiveNode(drA[0]["编号"].ToString());
+                return wfNodelist.GetActiveNode(drA[0]["编号"].ToString());
             }
             else
             {
@@ -838,7 +838,7 @@ namespace MinoLix.Biz.WorkFlow
                 {
                     if (dr["审批人编号"].ToString().ToLower() == workFlowSign.UserId.ToLower())
                     {
-                        return (FreeWorkFlowNode)wfNodelist.GetActiveNode(dr["编号"].ToString());
+                        return wfNodelist.GetActiveNode(dr["编号"].ToString());
                     }
                 }
                 return null;//多个活动节点,找不到当前登录用户

@@ -45,7 +45,7 @@ namespace Mirono.DEO.Typed
         {
             // Only the column schema is needed, so one row is enough; a closing bracket in the
             // name is doubled so it stays inside the bracketed identifier.
-            Generate(entityClassName, dataAccessFactory.GetDBDataSet("select top 1 * from [" + (entityClassName ?? "").Replace("]", "]]") + "]", (EMParameterList)null).Tables[0].Columns, fileName);
+            Generate(entityClassName, dataAccessFactory.GetDBDataSet("select top 1 * from [" + (entityClassName ?? "").Replace("]", "]]") + "]", null).Tables[0].Columns, fileName);
         }
 
         /// <summary>

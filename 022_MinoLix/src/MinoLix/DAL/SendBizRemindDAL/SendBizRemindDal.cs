@@ -188,7 +188,7 @@ namespace MinoLix.DAL.SendBizRemindDAL
         private void LoadEmpData()
         {
             string sqlSel = SqlUtil.GetSelSql("*", "员工表");
-            EmpDataSet=this.DataAccess.GetDBDataSet(sqlSel, (EMParameterList)null);
+            EmpDataSet=this.DataAccess.GetDBDataSet(sqlSel, null);
         }
         /// <summary>
         /// 根据岗位编号取自动及时提醒人员

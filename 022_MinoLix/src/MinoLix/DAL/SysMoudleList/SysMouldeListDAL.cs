@@ -52,7 +52,7 @@ namespace MinoLix.DAL.SysMoudleList
         {
             string strSql = SqlUtil.GetSelSql("*", "EMSysModuleExtendConfig");
             
-            return DaoService.GetDBDataSet(strSql, (EMParameterList)null);
+            return DaoService.GetDBDataSet(strSql, null);
         }
     }
 }

@@ -116,7 +116,7 @@ namespace MinoLix.DAL.WordSaveFormat
         public DataSet ScanQueue()
         {
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMWordSaveFormatQueue");
-            return this.DaoService.GetDBDataSet(sql, (EMParameterList)null);
+            return this.DaoService.GetDBDataSet(sql, null);
         }
 
         /// <summary>

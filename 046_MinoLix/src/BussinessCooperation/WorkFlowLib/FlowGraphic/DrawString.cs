@@ -43,7 +43,7 @@ namespace MinoLix.BussinessCooperation.WorkFlowLib.FlowGraphic
             // Centres the text block vertically on the node.
             bodyStartPoint.Y = centerPoint.Y - height / 2;
 
-            RectangleF rect = new RectangleF((float)bodyStartPoint.X, (float)bodyStartPoint.Y, width,height);
+            RectangleF rect = new RectangleF(bodyStartPoint.X, bodyStartPoint.Y, width,height);
 
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
