@@ -287,7 +287,7 @@ namespace DevExpress.Web
         internal object GetRowKey(int visibleIndex)
         {
             if (visibleIndex < 0 || visibleIndex >= rows.Count) return null;
-            return string.IsNullOrEmpty(KeyFieldName) ? (object)visibleIndex : DataSourceReader.GetValue(rows[visibleIndex], KeyFieldName);
+            return string.IsNullOrEmpty(KeyFieldName) ? visibleIndex : DataSourceReader.GetValue(rows[visibleIndex], KeyFieldName);
         }
 
         public int FindVisibleIndexByKeyValue(object keyValue)
