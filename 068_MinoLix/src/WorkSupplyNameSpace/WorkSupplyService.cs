@@ -40,7 +40,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   {
     // "WorkSupplyLibrary" and the method name pick the server operation. A typo is only caught at
     // run time, when the server answers.
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddProject");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddProject");
     __Message.WriteAnsiString("projectName", projectName);
     // projectContent is the only argument here sent as UTF-8. The others use the Ansi codepage, so
     // text outside it may not survive. Each Write type must match the server's declared parameter
@@ -68,7 +68,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool AddWork(string workID, string personName, DateTime startTime, DateTime endTime, DateTime registerTime, DateTime updateTime, string publicPersonID, bool startFlag, bool auditFlag, string remark, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddWork");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddWork");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteAnsiString("personName", personName);
     __Message.WriteDateTime("startTime", startTime);
@@ -91,7 +91,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool AddWorkDetail(string workID, string functionID, string functionName, string supplyPersonID, string supplyPersonName, string supplyRecord, string effectiveFlag, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddWorkDetail");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "AddWorkDetail");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteAnsiString("functionID", functionID);
     __Message.WriteAnsiString("functionName", functionName);
@@ -110,7 +110,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool DeleteWorkDetail(string workID, int funID, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "DeleteWorkDetail");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "DeleteWorkDetail");
     __Message.WriteAnsiString("workID", workID);
     // The detail to delete is picked by workID plus an integer funID, whereas AddWorkDetail sends
     // functionID as a string.
@@ -129,7 +129,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool GetFunction(out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetFunction");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetFunction");
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
     bool __result = __Message.ReadBoolean("Result");
@@ -141,7 +141,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetProject(string person, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetProject");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetProject");
     __Message.WriteAnsiString("person", person);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -156,7 +156,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetProjectID(int id, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetProjectID");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetProjectID");
     __Message.WriteInt32("id", id);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -170,7 +170,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetWork(string WorkID, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWork");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWork");
     __Message.WriteAnsiString("WorkID", WorkID);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -183,7 +183,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetWorkDetail(string WorkID, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetail");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetail");
     __Message.WriteAnsiString("WorkID", WorkID);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -196,7 +196,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetWorkDetailView(string WorkID, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetailView");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetailView");
     __Message.WriteAnsiString("WorkID", WorkID);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -209,7 +209,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetWorkDetailViewPerson(string person, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetailViewPerson");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkDetailViewPerson");
     __Message.WriteAnsiString("person", person);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -225,7 +225,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool GetWorkPerson(string userID, int viewType, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkPerson");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkPerson");
     __Message.WriteAnsiString("userID", userID);
     __Message.WriteInt32("viewType", viewType);
     __Message.FinalizeMessage();
@@ -239,7 +239,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetWorkSupplyID(string supplyID, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkSupplyID");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkSupplyID");
     __Message.WriteAnsiString("supplyID", supplyID);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -256,7 +256,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
     /// </summary>
     public virtual bool GetWorkTime(string userId, DateTime startTime, DateTime endTime,out string errMsg, out string dataXml)
     {
-        __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkTime");
+        __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetWorkTime");
         __Message.WriteAnsiString("userId", userId);
         __Message.WriteDateTime("startTime",startTime);
         __Message.WriteDateTime("endTime", endTime);
@@ -271,7 +271,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetZrPerson(out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetZrPerson");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetZrPerson");
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
     bool __result = __Message.ReadBoolean("Result");
@@ -283,7 +283,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool GetOverlapWorkSupply(int gnid, string proxyUserID, DateTime beginTime, DateTime endTime, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetOverlapWorkSupply");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "GetOverlapWorkSupply");
     __Message.WriteInt32("gnid", gnid);
     __Message.WriteAnsiString("proxyUserID", proxyUserID);
     __Message.WriteDateTime("beginTime", beginTime);
@@ -303,7 +303,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool SelectExitsFun(string workID, string functionID, string supplyID, out string errMsg, out string dataXml)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "SelectExitsFun");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "SelectExitsFun");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteAnsiString("functionID", functionID);
     __Message.WriteAnsiString("supplyID", supplyID);
@@ -322,7 +322,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool StartWorkSupply(string userID, string workID, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "StartWorkSupply");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "StartWorkSupply");
     __Message.WriteAnsiString("userID", userID);
     __Message.WriteAnsiString("workID", workID);
     __Message.FinalizeMessage();
@@ -339,7 +339,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool UpdateWorkDetail(string workID, DateTime startTime, DateTime endTime, string publicPersonID, bool startFlag,  bool auditFlag, string remark, string workDetailXml, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkDetail");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkDetail");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteDateTime("startTime",startTime );
     __Message.WriteDateTime("endTime",endTime );
@@ -362,7 +362,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool UpdateWorkOverFlag(string workID, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkOverFlag");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkOverFlag");
     __Message.WriteAnsiString("workID", workID);
     __Message.FinalizeMessage();
     __ClientChannel.Dispatch(__Message);
@@ -374,7 +374,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool UpdateWorkPerson(string workID, string person, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkPerson");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkPerson");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteAnsiString("person", person);
     __Message.FinalizeMessage();
@@ -387,7 +387,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   
   public virtual bool UpdateWorkSupplyFlag(string workID, string userID, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkSupplyFlag");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkSupplyFlag");
     __Message.WriteAnsiString("workID", workID);
     __Message.WriteAnsiString("userID", userID);
     __Message.FinalizeMessage();
@@ -404,7 +404,7 @@ public class WorkSupplyService_Proxy : RemObjects.SDK.Proxy, IWorkSupplyService,
   /// </summary>
   public virtual bool UpdateWorkWeiTuo(string workId, int funID, string supplyPersonID, string supplyPerson, string messageMemo, out string errMsg)
   {
-    __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkWeiTuo");
+    __Message.InitializeRequestMessage(__ClientChannel, "WorkSupplyLibrary", __GetActiveInterfaceName(), "UpdateWorkWeiTuo");
     __Message.WriteAnsiString("workId", workId);
     __Message.WriteInt32("funID", funID);
     __Message.WriteAnsiString("supplyPersonID", supplyPersonID);

@@ -60,7 +60,7 @@ namespace ContractMgrService.ROService {
 	
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetDetailField(int funId, string userID, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailField");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailField");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("userID", userID);
         this.__Message.FinalizeMessage();
@@ -74,7 +74,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetShareEmployeeID(int funId, string srcID, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetShareEmployeeID");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetShareEmployeeID");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("srcID", srcID);
         this.__Message.FinalizeMessage();
@@ -88,7 +88,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetSuperiorID(int funId, string sortID, string stortName, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSuperiorID");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSuperiorID");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("sortID", sortID);
         this.__Message.WriteAnsiString("stortName", stortName);
@@ -103,7 +103,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetSumNote(int funId, string keyValue, out string data, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSumNote");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSumNote");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("keyValue", keyValue);
         this.__Message.FinalizeMessage();
@@ -117,7 +117,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetTableSheetCaption(int funId, string language, out string data, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetTableSheetCaption");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetTableSheetCaption");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("language", language);
         this.__Message.FinalizeMessage();
@@ -131,7 +131,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetDeptInfo(string userID, out string data, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDeptInfo");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDeptInfo");
         this.__Message.WriteAnsiString("userID", userID);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -144,7 +144,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetContractAndArrangeMoney(string contractID, out string data, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractAndArrangeMoney");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractAndArrangeMoney");
         this.__Message.WriteAnsiString("contractID", contractID);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -157,7 +157,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetContractAboutMoney(string contractID, string arrangeID, out string data, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractAboutMoney");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractAboutMoney");
         this.__Message.WriteAnsiString("contractID", contractID);
         this.__Message.WriteAnsiString("arrangeID", arrangeID);
         this.__Message.FinalizeMessage();
@@ -171,7 +171,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetContractDraftFileName(string draftID, string GUID, out string draftName, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractDraftFileName");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetContractDraftFileName");
         this.__Message.WriteAnsiString("draftID", draftID);
         this.__Message.WriteAnsiString("GUID", GUID);
         this.__Message.FinalizeMessage();
@@ -185,7 +185,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool LockData(int funCode, string srcID, string appID, string userCode, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "LockData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "LockData");
         this.__Message.WriteInt32("funCode", funCode);
         this.__Message.WriteAnsiString("srcID", srcID);
         this.__Message.WriteAnsiString("appID", appID);
@@ -200,7 +200,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool UnLockData(int funCode, string srcID, string userCode, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UnLockData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UnLockData");
         this.__Message.WriteInt32("funCode", funCode);
         this.__Message.WriteAnsiString("srcID", srcID);
         this.__Message.WriteAnsiString("userCode", userCode);
@@ -214,7 +214,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool ManageDefaultValue(string GNID, string userID, out string defaultValue, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "ManageDefaultValue");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "ManageDefaultValue");
         this.__Message.WriteAnsiString("GNID", GNID);
         this.__Message.WriteAnsiString("userID", userID);
         this.__Message.FinalizeMessage();
@@ -228,7 +228,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetDetailGridUIControls(int funId, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailGridUIControls");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailGridUIControls");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -241,7 +241,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetDetailFieldNameAndLanguage(int funId, string language, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailFieldNameAndLanguage");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetDetailFieldNameAndLanguage");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("language", language);
         this.__Message.FinalizeMessage();
@@ -255,7 +255,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetModuleDetailConfigFieldName(string detailTableName, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetModuleDetailConfigFieldName");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetModuleDetailConfigFieldName");
         this.__Message.WriteAnsiString("detailTableName", detailTableName);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -268,7 +268,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetModuleDetailConfig(int funId, string keyValue, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetModuleDetailConfig");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetModuleDetailConfig");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("keyValue", keyValue);
         this.__Message.FinalizeMessage();
@@ -282,7 +282,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetRelateConfigData(int funId, string fieldName, string fieldVal, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetRelateConfigData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetRelateConfigData");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("fieldName", fieldName);
         this.__Message.WriteAnsiString("fieldVal", fieldVal);
@@ -297,7 +297,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool UpdateContractCompleteFlag(string contractId, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UpdateContractCompleteFlag");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UpdateContractCompleteFlag");
         this.__Message.WriteAnsiString("contractId", contractId);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -309,7 +309,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool ClearImageField(int funId, string keyFieldVal, string ImgFieldName, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "ClearImageField");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "ClearImageField");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("keyFieldVal", keyFieldVal);
         this.__Message.WriteAnsiString("ImgFieldName", ImgFieldName);
@@ -323,7 +323,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetEMModuleWordTemplateConfigData(int funId, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleWordTemplateConfigData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleWordTemplateConfigData");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -336,7 +336,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetEMModuleHTMLTemplateConfigData(int funId, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleHTMLTemplateConfigData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleHTMLTemplateConfigData");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -349,7 +349,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetEMModuleBadgeConfigData(int funId, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleBadgeConfigData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetEMModuleBadgeConfigData");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -362,7 +362,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetSQHQData(int funId, string keyFieldVal, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSQHQData");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "GetSQHQData");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteAnsiString("keyFieldVal", keyFieldVal);
         this.__Message.FinalizeMessage();
@@ -376,7 +376,7 @@ namespace ContractMgrService.ROService {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool UpdateExendFieldValue(int funId, ref string DestdataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UpdateExendFieldValue");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "DataVindicateLoaderService", this.__GetActiveInterfaceName(), "UpdateExendFieldValue");
         this.__Message.WriteInt32("funId", funId);
         this.__Message.WriteUtf8String("DestdataXml", DestdataXml);
         this.__Message.FinalizeMessage();
@@ -436,7 +436,7 @@ namespace MinoLix.BL.ROService.RegionServer {
 	
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetCountry(out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RegionService", this.__GetActiveInterfaceName(), "GetCountry");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "RegionService", this.__GetActiveInterfaceName(), "GetCountry");
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
         bool __result = this.__Message.ReadBoolean("Result");
@@ -448,7 +448,7 @@ namespace MinoLix.BL.ROService.RegionServer {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetProvince(string country, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RegionService", this.__GetActiveInterfaceName(), "GetProvince");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "RegionService", this.__GetActiveInterfaceName(), "GetProvince");
         this.__Message.WriteAnsiString("country", country);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);
@@ -461,7 +461,7 @@ namespace MinoLix.BL.ROService.RegionServer {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual bool GetCityAndPost(string province, out string dataXml, out string errMsg) {
-        this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RegionService", this.__GetActiveInterfaceName(), "GetCityAndPost");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "RegionService", this.__GetActiveInterfaceName(), "GetCityAndPost");
         this.__Message.WriteAnsiString("province", province);
         this.__Message.FinalizeMessage();
         this.__ClientChannel.Dispatch(this.__Message);

@@ -192,7 +192,7 @@ namespace MinoLix.BatchOperationOperator
 			__Message.WriteInt32("pageCount", pageCount);
 			// The boxed enum plus typeof tells the serializer which registered type to use;
 			// passing a different type would stream the wrong format.
-			__Message.Write("searchWay", (object)searchWay, typeof(searchLogType), StreamingFormat.Default);
+			__Message.Write("searchWay", searchWay, typeof(searchLogType), StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			
 			// Dispatch the message
@@ -213,7 +213,7 @@ namespace MinoLix.BatchOperationOperator
 			__Message.WriteAnsiString("companyInfo", companyInfo);
 			// The icon travels as an SDK Binary with the default streaming format; a null value is
 			// handed to the serializer as given.
-			__Message.Write("companyIcon", (object)companyIcon, typeof(RemObjects.SDK.Types.Binary), StreamingFormat.Default);
+			__Message.Write("companyIcon", companyIcon, typeof(RemObjects.SDK.Types.Binary), StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			
 			// Dispatch the message

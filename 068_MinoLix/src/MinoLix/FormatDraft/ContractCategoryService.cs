@@ -52,7 +52,7 @@ namespace MinoLix.FormatDraft {
             // Each request is built as library, interface, then method name. The method name
             // string must match the server's method exactly, including case, or the dispatch
             // targets nothing.
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetContractCategory");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetContractCategory");
             this.__Message.FinalizeMessage();
             // Dispatch is synchronous: it sends the request and blocks until the reply has been
             // loaded into the same message object.
@@ -77,7 +77,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean UpdateDraftTemplate(System.String id, System.String template, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "UpdateDraftTemplate");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "UpdateDraftTemplate");
             // Request parameters are written in the order the server declares them, because
             // sequential formats depend on position as well as name.
             this.__Message.WriteAnsiString("id", id);
@@ -96,7 +96,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean UpdateDraftVarList(System.String id, System.String varList, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "UpdateDraftVarList");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "UpdateDraftVarList");
             this.__Message.WriteAnsiString("id", id);
             this.__Message.WriteUtf8String("varList", varList);
             this.__Message.FinalizeMessage();
@@ -113,7 +113,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetDraftTemplate(System.String id, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetDraftTemplate");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetDraftTemplate");
             this.__Message.WriteAnsiString("id", id);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -130,7 +130,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetDraftVarList(System.String id, out System.String DataXml, out System.String ErrMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetDraftVarList");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetDraftVarList");
             this.__Message.WriteAnsiString("id", id);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -146,7 +146,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetHTDraftView(System.String draftID, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetHTDraftView");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetHTDraftView");
             this.__Message.WriteAnsiString("draftID", draftID);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -164,7 +164,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean createDraftDocument(System.String draftContractId, System.Int32 GNID, System.String OpeatorType, out RemObjects.SDK.Types.Binary docByte, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "createDraftDocument");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "createDraftDocument");
             this.__Message.WriteAnsiString("draftContractId", draftContractId);
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.WriteAnsiString("OpeatorType", OpeatorType);
@@ -185,7 +185,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean CreateDraftPDF(System.String draftContractId, System.Int32 GNID, System.String OpeatorType, out RemObjects.SDK.Types.Binary PdfByte, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "CreateDraftPDF");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "CreateDraftPDF");
             this.__Message.WriteAnsiString("draftContractId", draftContractId);
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.WriteAnsiString("OpeatorType", OpeatorType);
@@ -204,7 +204,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetSysModuleList(out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleList");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleList");
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
             System.Boolean result = this.__Message.ReadBoolean("Result");
@@ -216,7 +216,7 @@ namespace MinoLix.FormatDraft {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetSysMenuList(out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysMenuList");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysMenuList");
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
             System.Boolean result = this.__Message.ReadBoolean("Result");
@@ -231,7 +231,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetSysModuleListByGNID(System.Int32 GNID, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleListByGNID");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleListByGNID");
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -244,7 +244,7 @@ namespace MinoLix.FormatDraft {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetSysModuleDetailConfig(System.Int32 GNID, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleDetailConfig");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetSysModuleDetailConfig");
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -261,7 +261,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetAppointTableDSByGNID(System.Int32 GNID, System.String SearchField, System.Object SearchValue, out System.String dataXml, out System.String tableName, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetAppointTableDSByGNID");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetAppointTableDSByGNID");
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.WriteAnsiString("SearchField", SearchField);
             // SearchValue is sent as a variant, so its runtime type must be one the SDK can stream
@@ -284,7 +284,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetTableGNIDByTabName(System.String tableName, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetTableGNIDByTabName");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetTableGNIDByTabName");
             this.__Message.WriteAnsiString("tableName", tableName);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -301,7 +301,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetDataRecordByFunIdAndKeyVal(System.Int32 EMGNID, System.Object keyFieldValue, System.String operState, System.String userId, out System.String masterRecordSetXML, out System.String detailRecordSetXML, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetDataRecordByFunIdAndKeyVal");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetDataRecordByFunIdAndKeyVal");
             this.__Message.WriteInt32("EMGNID", EMGNID);
             this.__Message.WriteVariant("keyFieldValue", keyFieldValue);
             this.__Message.WriteAnsiString("operState", operState);
@@ -324,7 +324,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetEMFromatTemplateVariablePacket(System.Object FunKeyVal, System.Int32 GNID, out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetEMFromatTemplateVariablePacket");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetEMFromatTemplateVariablePacket");
             this.__Message.WriteVariant("FunKeyVal", FunKeyVal);
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.FinalizeMessage();
@@ -342,7 +342,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean SaveTemplateDocument(System.String SourceKeyVal, System.Int32 GNID, System.String SaveField, System.String SaveNameField, System.String SaveNameRule, System.String FilePostfix, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "SaveTemplateDocument");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "SaveTemplateDocument");
             this.__Message.WriteAnsiString("SourceKeyVal", SourceKeyVal);
             this.__Message.WriteInt32("GNID", GNID);
             this.__Message.WriteAnsiString("SaveField", SaveField);
@@ -362,7 +362,7 @@ namespace MinoLix.FormatDraft {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual System.Boolean GetCompanyInfor(out System.String dataXml, out System.String errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "FormatDraftService", this.__GetActiveInterfaceName(), "GetCompanyInfor");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "FormatDraftService", this.__GetActiveInterfaceName(), "GetCompanyInfor");
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
             System.Boolean result = this.__Message.ReadBoolean("Result");

@@ -44,7 +44,7 @@ namespace MinoLix.FormatDraft
     {
       // "FormatDraftService" is the service library name every call in this file uses; changing it
       // here alone would send this one call to a different library than the rest.
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateTemplateItemPart");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateTemplateItemPart");
       // Parameter names written here are matched by name on the server, so the misspelt
       // "TemolateID" must stay as it is unless the server side changes too.
       base.__Message.WriteAnsiString("TemolateID", TemolateID);
@@ -79,7 +79,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool AddTemplateItemPart(int ItemID, string TemplateID, string ItemPartType, string ItemPartContent, int VarCode, string ItemType, bool bolNewPara, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddTemplateItemPart");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddTemplateItemPart");
       base.__Message.WriteInt32("ItemID", ItemID);
       base.__Message.WriteAnsiString("TemplateID", TemplateID);
       base.__Message.WriteAnsiString("ItemPartType", ItemPartType);
@@ -102,7 +102,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool SortTemplateItemPart(int ItemID, string TemplateID, int ID, int MoveTo, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "SortTemplateItemPart");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "SortTemplateItemPart");
       base.__Message.WriteInt32("ItemID", ItemID);
       base.__Message.WriteAnsiString("TemplateID", TemplateID);
       base.__Message.WriteInt32("ID", ID);
@@ -118,7 +118,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool DeleteTemplateItemPart(int ID, string templateID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteTemplateItemPart");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteTemplateItemPart");
       base.__Message.WriteInt32("ID", ID);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
@@ -135,7 +135,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetItemByTid(string tid, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemByTid");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemByTid");
       base.__Message.WriteAnsiString("tid", tid);
       base.__Message.FinalizeMessage();
 	  base.__ClientChannel.Dispatch(base.__Message);
@@ -153,7 +153,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool AddItem(string itemName, string templateID, string itemType, string itemDuty, int itemNumber, bool TableJoin, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddItem");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddItem");
       base.__Message.WriteUtf8String("itemName", itemName);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.WriteAnsiString("itemType", itemType);
@@ -171,7 +171,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetItemType(int id, string templateID, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemType");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemType");
       base.__Message.WriteInt32("id", id);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
@@ -189,7 +189,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetIPartTid(int tid, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetIPartTid");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetIPartTid");
       base.__Message.WriteInt32("tid", tid);
       base.__Message.FinalizeMessage();
 	  base.__ClientChannel.Dispatch(base.__Message);
@@ -203,7 +203,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool DeleteItem(int ID, string templateID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteItem");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteItem");
       base.__Message.WriteInt32("ID", ID);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
@@ -217,7 +217,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetItemPartTid(string tid, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemPartTid");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemPartTid");
       base.__Message.WriteAnsiString("tid", tid);
       base.__Message.FinalizeMessage();
 	  base.__ClientChannel.Dispatch(base.__Message);
@@ -231,7 +231,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetPartID(int id, string templateID, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetPartID");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetPartID");
       base.__Message.WriteInt32("id", id);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
@@ -246,7 +246,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool AddFreeTableTermDetail(int termID, string termDetail, int Order, string contractTempletID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddFreeTableTermDetail");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddFreeTableTermDetail");
       base.__Message.WriteInt32("termID", termID);
       base.__Message.WriteAnsiString("termDetail", termDetail);
       base.__Message.WriteInt32("Order", Order);
@@ -266,7 +266,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool UpdateFreeTableTermDetai(int varID, string NewParam, int Order, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateFreeTableTermDetai");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateFreeTableTermDetai");
       base.__Message.WriteInt32("varID", varID);
       base.__Message.WriteAnsiString("NewParam", NewParam);
       base.__Message.WriteInt32("Order", Order);
@@ -281,7 +281,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool DeleteFreeTableTermDetai(int varID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteFreeTableTermDetai");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DeleteFreeTableTermDetai");
       base.__Message.WriteInt32("varID", varID);
       base.__Message.FinalizeMessage();
 	  base.__ClientChannel.Dispatch(base.__Message);
@@ -298,7 +298,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetFreeTableTermDetail(int termID, string contractTempletID, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetFreeTableTermDetail");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetFreeTableTermDetail");
       base.__Message.WriteInt32("termID", termID);
       base.__Message.WriteAnsiString("contractTempletID", contractTempletID);
       base.__Message.FinalizeMessage();
@@ -313,7 +313,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool UpdateItem(int itemID, string itemName, int itemNumber, bool TableJoin, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateItem");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateItem");
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.WriteAnsiString("itemName", itemName);
       base.__Message.WriteInt32("itemNumber", itemNumber);
@@ -333,7 +333,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetContraftDraftItem(string templateID, string openType, out string dataXml, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetContraftDraftItem");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetContraftDraftItem");
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.WriteAnsiString("openType", openType);
       base.__Message.FinalizeMessage();
@@ -352,7 +352,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetMaxItemNumber(string templateID, out int maxSn, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetMaxItemNumber");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetMaxItemNumber");
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
 	  base.__ClientChannel.Dispatch(base.__Message);
@@ -369,7 +369,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool SortItem(int itemID, string templateID, int MoveTo, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "SortItem");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "SortItem");
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.WriteInt32("MoveTo", MoveTo);
@@ -389,7 +389,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool DelateItemVar(string tid, int itemID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DelateItemVar");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "DelateItemVar");
       base.__Message.WriteAnsiString("tid", tid);
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.FinalizeMessage();

@@ -39,7 +39,7 @@ namespace MinoLix.FormatDraft
     {
       // Thirteen arguments go out, each keyed by its own name, so their write order matters less
       // than the names matching the server's.
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddTemplateItemVar");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "AddTemplateItemVar");
       base.__Message.WriteAnsiString("VarName", VarName);
       base.__Message.WriteInt32("ItemID", ItemID);
       base.__Message.WriteAnsiString("TemplateID", TemplateID);
@@ -65,7 +65,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetItemPart(int itemID, string itemType, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemPart");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetItemPart");
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.WriteAnsiString("itemType", itemType);
       base.__Message.FinalizeMessage();
@@ -80,7 +80,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetTemplateItemVarID(int varID, string templateID, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetTemplateItemVarID");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetTemplateItemVarID");
       base.__Message.WriteInt32("varID", varID);
       base.__Message.WriteAnsiString("templateID", templateID);
       base.__Message.FinalizeMessage();
@@ -99,7 +99,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool UpdateTemplateItemVar(int varID, string VarName, int ItemID, string TemplateID, string VarType, int VarLength, string InputAlert, string VarProperty, string Select, string DefaultValue, string Description, string StrSelectOptions, string TableName, string ColumnName, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateTemplateItemVar");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateTemplateItemVar");
       base.__Message.WriteInt32("varID", varID);
       base.__Message.WriteAnsiString("VarName", VarName);
       base.__Message.WriteInt32("ItemID", ItemID);
@@ -125,7 +125,7 @@ namespace MinoLix.FormatDraft
 
     public virtual bool GetVarList(int itemID, string tid, out string errMsg, out string dataXml)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetVarList");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetVarList");
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.WriteAnsiString("tid", tid);
       base.__Message.FinalizeMessage();
@@ -143,7 +143,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool GetMaxVarID(int itemID, string tid, out int varID, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetMaxVarID");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "GetMaxVarID");
       base.__Message.WriteInt32("itemID", itemID);
       base.__Message.WriteAnsiString("tid", tid);
       base.__Message.FinalizeMessage();
@@ -161,7 +161,7 @@ namespace MinoLix.FormatDraft
     /// </summary>
     public virtual bool UpdateVarListValue(string draftID, int GNID, string varListValue, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateVarListValue");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "FormatDraftService", base.__GetActiveInterfaceName(), "UpdateVarListValue");
       base.__Message.WriteAnsiString("draftID", draftID);
       base.__Message.WriteInt32("GNID", GNID);
       base.__Message.WriteAnsiString("varListValue", varListValue);

@@ -36,7 +36,7 @@ namespace MinoLix.GroupSummary
             // finalize, dispatch, read the result and out values, then clear. The same message
             // object is reused, so skipping the clear leaves earlier values in place for the next
             // call.
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"AddGroupSummaryMethod");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"AddGroupSummaryMethod");
             this.__Message.WriteAnsiString(@"Index", Index);
             this.__Message.WriteAnsiString(@"userId", userId);
             this.__Message.WriteAnsiString(@"methodName", methodName);
@@ -60,7 +60,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool DeleteGroupSummaryMethod(string index, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"DeleteGroupSummaryMethod");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"DeleteGroupSummaryMethod");
             this.__Message.WriteAnsiString(@"index", index);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -72,7 +72,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool GetCommonQueryByGUID(string GUID, string groupTypeXml, out string commonQuerySql, out string parasXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"GetCommonQueryByGUID");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"GetCommonQueryByGUID");
             this.__Message.WriteAnsiString(@"GUID", GUID);
             this.__Message.WriteAnsiString(@"groupTypeXml", groupTypeXml);
             this.__Message.FinalizeMessage();
@@ -89,7 +89,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool GetCommonQueryDataSetByGUID(string GUID, string groupTypeXml, out string commonQueryXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"GetCommonQueryDataSetByGUID");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"GetCommonQueryDataSetByGUID");
             this.__Message.WriteAnsiString(@"GUID", GUID);
             this.__Message.WriteAnsiString(@"groupTypeXml", groupTypeXml);
             this.__Message.FinalizeMessage();
@@ -103,7 +103,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool GetGroupMethodForCode(string Code, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"GetGroupMethodForCode");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"GetGroupMethodForCode");
             this.__Message.WriteAnsiString(@"Code", Code);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -118,7 +118,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool GetGroupMethodForUserId(string userId, string viewName, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"GetGroupMethodForUserId");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"GetGroupMethodForUserId");
             this.__Message.WriteAnsiString(@"userId", userId);
             this.__Message.WriteAnsiString(@"viewName", viewName);
             this.__Message.FinalizeMessage();
@@ -132,7 +132,7 @@ namespace MinoLix.GroupSummary
 
         public virtual bool GetSummarySchema(string durrentUserId, string viewName, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"GetSummarySchema");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"GetSummarySchema");
             // The parameter name is sent exactly as spelled, and the server matches on it, so it
             // must not be renamed on one side only.
             this.__Message.WriteAnsiString(@"durrentUserId", durrentUserId);
@@ -152,7 +152,7 @@ namespace MinoLix.GroupSummary
         /// </summary>
         public virtual bool UpdateGroupSummaryMethod(string Index, string methodName, string description, bool isOpen, string iscommonUse, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"UpdateGroupSummaryMethod");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"UpdateGroupSummaryMethod");
             this.__Message.WriteAnsiString(@"Index", Index);
             this.__Message.WriteAnsiString(@"methodName", methodName);
             this.__Message.WriteUtf8String(@"description", description);
@@ -172,7 +172,7 @@ namespace MinoLix.GroupSummary
         /// </summary>
         public virtual bool UpdateGroupSummaryChart(string Index, string XAxis, string YAxis, string ChartType, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), @"GroupSummary", this.__GetActiveInterfaceName(), @"UpdateGroupSummaryChart");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, @"GroupSummary", this.__GetActiveInterfaceName(), @"UpdateGroupSummaryChart");
             this.__Message.WriteAnsiString(@"Index", Index);
             this.__Message.WriteAnsiString(@"XAxis", XAxis);
             this.__Message.WriteAnsiString(@"YAxis", YAxis);

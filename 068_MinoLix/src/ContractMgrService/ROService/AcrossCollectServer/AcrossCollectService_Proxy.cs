@@ -40,7 +40,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 			// The service name is passed as a literal, while the interface name comes from
 			// __GetActiveInterfaceName(). That lets an override name given to the constructor
 			// redirect the call.
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetViewSchema");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetViewSchema");
 			// Parameters are written by name as ANSI strings, so characters outside the channel's
 			// ANSI code page may not survive the round trip.
 			__Message.WriteAnsiString("viewName", viewName);
@@ -60,7 +60,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 
 		public virtual bool GetOutFieldList(string funId, string userId, out string outStr, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetOutFieldList");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetOutFieldList");
 			__Message.WriteAnsiString("funId", funId);
 			__Message.WriteAnsiString("userId", userId);
 			__Message.FinalizeMessage();
@@ -76,7 +76,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 
 		public virtual bool GetSearchFieldList(string funId, out string outStr, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetSearchFieldList");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetSearchFieldList");
 			__Message.WriteAnsiString("funId", funId);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
@@ -89,7 +89,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 
 		public virtual bool GetAcrossCollectProjectList(string funId, string userId, out string outXml, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetAcrossCollectProjectList");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "GetAcrossCollectProjectList");
 			__Message.WriteAnsiString("funId", funId);
 			__Message.WriteAnsiString("userId", userId);
 			__Message.FinalizeMessage();
@@ -103,7 +103,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 
 		public virtual bool DeleteAcrossCollectProjectByID(string ID, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "DeleteAcrossCollectProjectByID");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "DeleteAcrossCollectProjectByID");
 			__Message.WriteAnsiString("ID", ID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
@@ -120,7 +120,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 		/// </summary>
 		public virtual bool UpdateAcrossCollectProjectByID(string ID, string funCode, string x_axisFieldList, string y_axisFieldList, string countFieldList, string principalID, string projectName, string isPublic, string note, string isCommonMark, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "UpdateAcrossCollectProjectByID");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "UpdateAcrossCollectProjectByID");
 			__Message.WriteAnsiString("ID", ID);
 			__Message.WriteAnsiString("funCode", funCode);
 			__Message.WriteAnsiString("x_axisFieldList", x_axisFieldList);
@@ -145,7 +145,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
 		/// </summary>
 		public virtual bool SaveAcrossCollectProjectByID(string ID, string funCode, string x_axisFieldList, string y_axisFieldList, string countFieldList, string principalID, string projectName, string isPublic, string note, string isCommonMark, out string errMsg)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "SaveAcrossCollectProjectByID");
+			__Message.InitializeRequestMessage(__ClientChannel, "AcrossCollectService", __GetActiveInterfaceName(), "SaveAcrossCollectProjectByID");
 			__Message.WriteAnsiString("ID", ID);
 			__Message.WriteAnsiString("funCode", funCode);
 			__Message.WriteAnsiString("x_axisFieldList", x_axisFieldList);

@@ -58,7 +58,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
       // The service name and method name strings must match the server's exactly. The request is
       // built and sent on the shared __Message, so one proxy instance must not run two calls at
       // the same time.
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetSearchFieldList");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetSearchFieldList");
       // Parameters are written by name in the order the server declares them, and the reads below
       // follow the same order. Keep both orders in step with the server interface.
       this.__Message.WriteAnsiString("userCode", userCode);
@@ -83,7 +83,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetGridData(string GUID, int currentPage, out int pageCount, out string keyFieldName, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridData");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridData");
       this.__Message.WriteAnsiString("GUID", GUID);
       this.__Message.WriteInt32("currentPage", currentPage);
       this.__Message.FinalizeMessage();
@@ -103,7 +103,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetDataWithDataCount(string GUID, int currentPage, out int pageCount, out int dataCount, out string keyFieldName, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetDataWithDataCount");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetDataWithDataCount");
       this.__Message.WriteAnsiString("GUID", GUID);
       this.__Message.WriteInt32("currentPage", currentPage);
       this.__Message.FinalizeMessage();
@@ -123,7 +123,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetRelatingFunctionList(int funCode, int iPage, string userCode, string language, string execMode, string oper, string obj, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetRelatingFunctionList");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetRelatingFunctionList");
       this.__Message.WriteInt32("funCode", funCode);
       this.__Message.WriteInt32("iPage", iPage);
       this.__Message.WriteAnsiString("userCode", userCode);
@@ -142,7 +142,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetCurrentFuntionXml(int funCode, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetCurrentFuntionXml");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetCurrentFuntionXml");
       this.__Message.WriteInt32("funCode", funCode);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -155,7 +155,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetDetailRelationFunData(int funCode, string userCode, string language, out string detailRelationDataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetDetailRelationFunData");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetDetailRelationFunData");
       this.__Message.WriteInt32("funCode", funCode);
       this.__Message.WriteAnsiString("userCode", userCode);
       this.__Message.WriteAnsiString("language", language);
@@ -174,7 +174,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetGridOperationFiledNameList(string formName, string dataSetName, string userCode, out string outFieldItem, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridOperationFiledNameList");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridOperationFiledNameList");
       this.__Message.WriteAnsiString("formName", formName);
       this.__Message.WriteAnsiString("dataSetName", dataSetName);
       this.__Message.WriteAnsiString("userCode", userCode);
@@ -189,7 +189,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetGridFieldCaption(string tableName, string language, out string captionXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridFieldCaption");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetGridFieldCaption");
       this.__Message.WriteAnsiString("tableName", tableName);
       this.__Message.WriteAnsiString("language", language);
       this.__Message.FinalizeMessage();
@@ -203,7 +203,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetSearchTreeData(int funId, string tableName, string parentValue, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetSearchTreeData");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetSearchTreeData");
       this.__Message.WriteInt32("funId", funId);
       this.__Message.WriteAnsiString("tableName", tableName);
       this.__Message.WriteAnsiString("parentValue", parentValue);
@@ -221,7 +221,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetTopData(string XmlConfig, int TopCount, out string keyFieldName, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetTopData");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetTopData");
       this.__Message.WriteAnsiString("XmlConfig", XmlConfig);
       this.__Message.WriteInt32("TopCount", TopCount);
       this.__Message.FinalizeMessage();
@@ -236,7 +236,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetCollectData(string GUID, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetCollectData");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetCollectData");
       this.__Message.WriteAnsiString("GUID", GUID);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -255,7 +255,7 @@ namespace ContractMgrService.ROService.DataRevelationServer {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetTopDataByGUID(string strGUID, int TopCount, out string strKeyFieldName, out string dataXml, out string errMsg)
     {
-        this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetTopDataByGUID");
+        this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridAndRelationDataService", this.__GetActiveInterfaceName(), "GetTopDataByGUID");
         this.__Message.WriteAnsiString("strGUID", strGUID);
         this.__Message.WriteInt32("TopCount", TopCount);
         this.__Message.FinalizeMessage();

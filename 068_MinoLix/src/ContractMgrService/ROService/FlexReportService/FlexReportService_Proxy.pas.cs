@@ -54,7 +54,7 @@ namespace ContractMgrService.ROService.FlexReportService {
       // The call sequence is fixed: initialize, write the parameters in the declared order,
       // finalize, dispatch, read the results, then clear. Reordering reads or writes breaks the
       // match with the server's message layout.
-      this.__Message.InitializeRequestMessage(((IChannel)(this.__ClientChannel)), "FlexReport", this.__GetActiveInterfaceName(), "ProjectInvestBudgetReport");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "FlexReport", this.__GetActiveInterfaceName(), "ProjectInvestBudgetReport");
       this.__Message.WriteAnsiString("projectId", projectId);
       this.__Message.WriteAnsiString("templateFileName", templateFileName);
       this.__Message.FinalizeMessage();
@@ -80,7 +80,7 @@ namespace ContractMgrService.ROService.FlexReportService {
     public virtual string GetTemplateNames(int funCode, out string errMsg) {
       // Returns the template names as a string; errMsg is filled whatever the outcome, so callers
       // should check it.
-      this.__Message.InitializeRequestMessage(((IChannel)(this.__ClientChannel)), "FlexReport", this.__GetActiveInterfaceName(), "GetTemplateNames");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "FlexReport", this.__GetActiveInterfaceName(), "GetTemplateNames");
       this.__Message.WriteInt32("funCode", funCode);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -99,7 +99,7 @@ namespace ContractMgrService.ROService.FlexReportService {
     public virtual bool GenerateModuleReport(int funCode, string templateName, string keyValue, out RemObjects.SDK.Types.Binary xlsData, out string errMsg) {
       // keyValue picks the record the module report is generated for, and templateName picks one
       // of the names returned by GetTemplateNames.
-      this.__Message.InitializeRequestMessage(((IChannel)(this.__ClientChannel)), "FlexReport", this.__GetActiveInterfaceName(), "GenerateModuleReport");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "FlexReport", this.__GetActiveInterfaceName(), "GenerateModuleReport");
       this.__Message.WriteInt32("funCode", funCode);
       this.__Message.WriteAnsiString("templateName", templateName);
       this.__Message.WriteAnsiString("keyValue", keyValue);

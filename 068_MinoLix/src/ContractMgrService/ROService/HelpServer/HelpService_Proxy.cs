@@ -22,9 +22,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.InitializeRequestMessage(base.__ClientChannel, "HelpServer", base.__GetActiveInterfaceName(), @"GetOnLineEmployee");
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -33,8 +33,8 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteAnsiString("userId", userId);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -48,8 +48,8 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteBoolean("checkFlag", checkFlag);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -58,9 +58,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteInt32("ID", ID);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -69,8 +69,8 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteInt32("ID", ID);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -85,8 +85,8 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteBoolean("checkFlag", checkFlag);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -94,9 +94,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.InitializeRequestMessage(base.__ClientChannel, "HelpServer", base.__GetActiveInterfaceName(), @"GetProvinceItems");
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -107,9 +107,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteAnsiString("searchValue", searchValue);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -117,9 +117,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.InitializeRequestMessage(base.__ClientChannel, "HelpServer", base.__GetActiveInterfaceName(), @"GetPostOrderById");
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -130,9 +130,9 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteAnsiString("province", province);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      dataXml = (string)base.__Message.ReadAnsiString(@"dataXml");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      dataXml = base.__Message.ReadAnsiString(@"dataXml");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -141,7 +141,7 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteInt32("id", id);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
+      bool __result = base.__Message.ReadBoolean(@"Result");
       base.__Message.Clear();
       return __result;
       }
@@ -152,8 +152,8 @@ namespace ContractMgrService.ROService.HelpServer {
       base.__Message.WriteAnsiString("city", city);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
-      bool __result = (bool)base.__Message.ReadBoolean(@"Result");
-      errMsg = (string)base.__Message.ReadAnsiString(@"errMsg");
+      bool __result = base.__Message.ReadBoolean(@"Result");
+      errMsg = base.__Message.ReadAnsiString(@"errMsg");
       base.__Message.Clear();
       return __result;
       }
@@ -165,10 +165,10 @@ namespace ContractMgrService.ROService.HelpServer {
 
   public class CoHelpService {
     public static IHelpService Create(RemObjects.SDK.IMessage aMessage, RemObjects.SDK.IClientChannel aClientChannel) {
-      return (IHelpService)(new HelpService_Proxy(aMessage, aClientChannel));
+      return new HelpService_Proxy(aMessage, aClientChannel);
       }
     public static IHelpService Create(RemObjects.SDK.IRemoteService aRemoteService) {
-      return (IHelpService)(new HelpService_Proxy(aRemoteService));
+      return new HelpService_Proxy(aRemoteService);
       }
     }
 

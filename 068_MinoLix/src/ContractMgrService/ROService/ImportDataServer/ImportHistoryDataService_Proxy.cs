@@ -39,7 +39,7 @@ namespace ContractMgrService.ROService.ImportDataServer {
         public virtual bool GetDataItem(int funId, string language, string userID, out string dataXml, out string errMsg) {
             // Initialization resets the shared message for this call, so one proxy instance must
             // not run two calls at the same time.
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetDataItem");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetDataItem");
             base.__Message.WriteInt32("funId", funId);
             base.__Message.WriteAnsiString("language", language);
             base.__Message.WriteAnsiString("userID", userID);
@@ -58,13 +58,13 @@ namespace ContractMgrService.ROService.ImportDataServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetImportData(int sourceMasterTableGNID, string sourceTableKeyFieldValue, int destTableGNID, GetDataType getDataType, bool isValidateData, out string masterTableMapFieldData, out string detailTableMapFieldData, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetImportData");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetImportData");
             base.__Message.WriteInt32("sourceMasterTableGNID", sourceMasterTableGNID);
             base.__Message.WriteAnsiString("sourceTableKeyFieldValue", sourceTableKeyFieldValue);
             base.__Message.WriteInt32("destTableGNID", destTableGNID);
             // The enum goes through the generic Write with its type, so it is serialized the way
             // the SDK streams that enum rather than as a plain integer.
-            base.__Message.Write("getDataType", ((object)(getDataType)), typeof(GetDataType), RemObjects.SDK.StreamingFormat.Default);
+            base.__Message.Write("getDataType", getDataType, typeof(GetDataType), RemObjects.SDK.StreamingFormat.Default);
             base.__Message.WriteBoolean("isValidateData", isValidateData);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -78,7 +78,7 @@ namespace ContractMgrService.ROService.ImportDataServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetCiteBillInfo(int mainFunId, int citeFunId, out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetCiteBillInfo");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "ImportHistoryDataService", this.__GetActiveInterfaceName(), "GetCiteBillInfo");
             base.__Message.WriteInt32("mainFunId", mainFunId);
             base.__Message.WriteInt32("citeFunId", citeFunId);
             base.__Message.FinalizeMessage();

@@ -34,10 +34,10 @@ namespace ContractMgrService.ROService.ProjectTreeService{
 			__Message.WriteAnsiString("SearchTableName", SearchTableName);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool resultValue = ((Boolean)(__Message.ReadBoolean("Result")));
-			SearchDataXml = ((String)(__Message.ReadAnsiString("SearchDataXml")));
-			AllDataXml = ((String)(__Message.ReadAnsiString("AllDataXml")));
-			errMsg = ((String)(__Message.ReadAnsiString("errMsg")));
+			bool resultValue = __Message.ReadBoolean("Result");
+			SearchDataXml = __Message.ReadAnsiString("SearchDataXml");
+			AllDataXml = __Message.ReadAnsiString("AllDataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return resultValue;
 		}
@@ -50,9 +50,9 @@ namespace ContractMgrService.ROService.ProjectTreeService{
 			__Message.WriteAnsiString("searchTableName", searchTableName);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool resultValue = ((Boolean)(__Message.ReadBoolean("Result")));
-			dataXml = ((String)(__Message.ReadAnsiString("dataXml")));
-			errMsg = ((String)(__Message.ReadAnsiString("errMsg")));
+			bool resultValue = __Message.ReadBoolean("Result");
+			dataXml = __Message.ReadAnsiString("dataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return resultValue;
 		}
@@ -63,7 +63,7 @@ namespace ContractMgrService.ROService.ProjectTreeService{
 			__Message.InitializeRequestMessage(__ClientChannel, "ProjectTree", __GetActiveInterfaceName(), "IsExistParentContractId");
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool resultValue = ((Boolean)(__Message.ReadBoolean("Result")));
+			bool resultValue = __Message.ReadBoolean("Result");
 			__Message.Clear();
 			return resultValue;
 		}
@@ -74,7 +74,7 @@ namespace ContractMgrService.ROService.ProjectTreeService{
 			__Message.InitializeRequestMessage(__ClientChannel, "ProjectTree", __GetActiveInterfaceName(), "IsExistParentProjId");
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool resultValue = ((Boolean)(__Message.ReadBoolean("Result")));
+			bool resultValue = __Message.ReadBoolean("Result");
 			__Message.Clear();
 			return resultValue;
 		}

@@ -53,7 +53,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetCaptionConfig(string language, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetCaptionConfig");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetCaptionConfig");
       this.__Message.WriteAnsiString("language", language);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -66,7 +66,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetCurrentFunction(int funID, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetCurrentFunction");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetCurrentFunction");
       this.__Message.WriteInt32("funID", funID);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -79,7 +79,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetRelateModule(string userID, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetRelateModule");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetRelateModule");
       this.__Message.WriteAnsiString("userID", userID);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);
@@ -92,7 +92,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetRelateRecord(string sourceID, int funID, out string dataXml, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetRelateRecord");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "GetRelateRecord");
       this.__Message.WriteAnsiString("sourceID", sourceID);
       this.__Message.WriteInt32("funID", funID);
       this.__Message.FinalizeMessage();
@@ -110,7 +110,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool Save(int funID, string sourceID, int interactionFunCode, string interactionKeyID, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "Save");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "Save");
       this.__Message.WriteInt32("funID", funID);
       this.__Message.WriteAnsiString("sourceID", sourceID);
       this.__Message.WriteInt32("interactionFunCode", interactionFunCode);
@@ -129,7 +129,7 @@ namespace ContractMgrService.ROService.RelatedRecordServer {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool Delete(string keyValue, out string errMsg) {
-      this.__Message.InitializeRequestMessage((RemObjects.SDK.IChannel)this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "Delete");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RelatedRecordService", this.__GetActiveInterfaceName(), "Delete");
       this.__Message.WriteAnsiString("keyValue", keyValue);
       this.__Message.FinalizeMessage();
       this.__ClientChannel.Dispatch(this.__Message);

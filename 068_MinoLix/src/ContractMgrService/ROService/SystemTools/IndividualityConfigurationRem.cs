@@ -40,7 +40,7 @@ namespace ContractMgrService.ROService.SystemTools
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool GetIndividualityConfiguration(string userId, out string outXml, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "IndividualityConfiguration", this.__GetActiveInterfaceName(), "GetIndividualityConfiguration");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "IndividualityConfiguration", this.__GetActiveInterfaceName(), "GetIndividualityConfiguration");
       base.__Message.WriteAnsiString("userId", userId);
       base.__Message.FinalizeMessage();
       base.__ClientChannel.Dispatch(base.__Message);
@@ -54,7 +54,7 @@ namespace ContractMgrService.ROService.SystemTools
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool UpdateIndividualityConfiguration(string userId, string defaultSearchPageSize, string defaultWorkRemindPeriod, string defaultLanguage, bool DisplaySaveAndAdd, bool DisplaySaveAndClose, bool DefaultAssociatePanelOpen, bool DefaultSearchTreePanelOpen, string DetailGridEditMode, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "IndividualityConfiguration", this.__GetActiveInterfaceName(), "UpdateIndividualityConfiguration");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "IndividualityConfiguration", this.__GetActiveInterfaceName(), "UpdateIndividualityConfiguration");
       base.__Message.WriteAnsiString("userId", userId);
       base.__Message.WriteAnsiString("defaultSearchPageSize", defaultSearchPageSize);
       base.__Message.WriteAnsiString("defaultWorkRemindPeriod", defaultWorkRemindPeriod);
@@ -75,7 +75,7 @@ namespace ContractMgrService.ROService.SystemTools
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool InsertIndividualityConfiguration(string userId, string defaultSearchPageSize, string defaultWorkRemindPeriod, string defaultLanguage, bool DisplaySaveAndAdd, bool DisplaySaveAndClose, bool DefaultAssociatePanelOpen, bool DefaultSearchTreePanelOpen, string DetailGridEditMode, out string errMsg)
     {
-      base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "IndividualityConfiguration", this.__GetActiveInterfaceName(), "InsertIndividualityConfiguration");
+      base.__Message.InitializeRequestMessage(base.__ClientChannel, "IndividualityConfiguration", this.__GetActiveInterfaceName(), "InsertIndividualityConfiguration");
       base.__Message.WriteAnsiString("userId", userId);
       base.__Message.WriteAnsiString("defaultSearchPageSize", defaultSearchPageSize);
       base.__Message.WriteAnsiString("defaultWorkRemindPeriod", defaultWorkRemindPeriod);

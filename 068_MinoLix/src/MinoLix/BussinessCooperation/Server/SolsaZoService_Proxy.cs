@@ -38,7 +38,7 @@ namespace MinoLix.BussinessCooperation.Server {
         public virtual int CanSubmitNext(string receivedXml) {
             // The message is shared for the whole proxy, so concurrent calls on one instance would
             // overwrite each other's fields.
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "CanSubmitNext");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "CanSubmitNext");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -49,7 +49,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool Terminate(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "Terminate");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "Terminate");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -60,7 +60,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainWorkFlowID(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainWorkFlowID");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainWorkFlowID");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -71,7 +71,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainFixedFlow(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFixedFlow");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFixedFlow");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -82,7 +82,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string GenerateHistoryPanel(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateHistoryPanel");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateHistoryPanel");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -93,7 +93,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainFlowState(string received) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFlowState");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFlowState");
             // The field name here is "received", not "receivedXml"; it must match the server
             // parameter name exactly.
             base.__Message.WriteAnsiString("received", received);
@@ -106,7 +106,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string GenerateEmployeePage(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateEmployeePage");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateEmployeePage");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -117,10 +117,10 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainInitialOrLastEmployee(string receivedXml, ContinueOrAfresh initialOrLast) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainInitialOrLastEmployee");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainInitialOrLastEmployee");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             // The enum is written with its type so the SDK streams it in the declared enum format.
-            base.__Message.Write("initialOrLast", ((object)(initialOrLast)), typeof(ContinueOrAfresh), RemObjects.SDK.StreamingFormat.Default);
+            base.__Message.Write("initialOrLast", initialOrLast, typeof(ContinueOrAfresh), RemObjects.SDK.StreamingFormat.Default);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
             string __result = base.__Message.ReadAnsiString("Result");
@@ -130,11 +130,11 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainInitialOrLastExamType(string receviedXml, ContinueOrAfresh initialOrLast) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainInitialOrLastExamType");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainInitialOrLastExamType");
             // The field name keeps the spelling "receviedXml" because fields are matched by name
             // on the server.
             base.__Message.WriteAnsiString("receviedXml", receviedXml);
-            base.__Message.Write("initialOrLast", ((object)(initialOrLast)), typeof(ContinueOrAfresh), RemObjects.SDK.StreamingFormat.Default);
+            base.__Message.Write("initialOrLast", initialOrLast, typeof(ContinueOrAfresh), RemObjects.SDK.StreamingFormat.Default);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
             string __result = base.__Message.ReadAnsiString("Result");
@@ -144,7 +144,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainFlowType(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFlowType");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainFlowType");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -155,7 +155,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string GenerateButton(string receivedXml, string execMode) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateButton");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "GenerateButton");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.WriteAnsiString("execMode", execMode);
             base.__Message.FinalizeMessage();
@@ -167,7 +167,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool IfHasSubmited(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "IfHasSubmited");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "IfHasSubmited");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -178,7 +178,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual object DrawFixedFlowGraphic(string workFlowID) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "DrawFixedFlowGraphic");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "DrawFixedFlowGraphic");
             base.__Message.WriteAnsiString("workFlowID", workFlowID);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -190,7 +190,7 @@ namespace MinoLix.BussinessCooperation.Server {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string ObtainHistoryToDelete(string receivedXml) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainHistoryToDelete");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "BussinessCooperateServer", this.__GetActiveInterfaceName(), "ObtainHistoryToDelete");
             base.__Message.WriteAnsiString("receivedXml", receivedXml);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);

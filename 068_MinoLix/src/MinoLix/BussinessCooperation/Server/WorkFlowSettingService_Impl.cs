@@ -39,7 +39,7 @@ namespace MinoLix.BussinessCooperation.Server
 		{
 			// Every call targets the "BussinessCooperateServer" service; the method name string
 			// must match the server side exactly.
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "GetWorkFlowStep");
+			__Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "GetWorkFlowStep");
 			__Message.WriteAnsiString("workFlowID", workFlowID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
@@ -52,7 +52,7 @@ namespace MinoLix.BussinessCooperation.Server
 
 		public virtual bool RemoveWorkFlow(string workFlowID)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "RemoveWorkFlow");
+			__Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "RemoveWorkFlow");
 			__Message.WriteAnsiString("workFlowID", workFlowID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
@@ -63,7 +63,7 @@ namespace MinoLix.BussinessCooperation.Server
 
 		public virtual bool CloneWorkFlow(string workFlowID)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "CloneWorkFlow");
+			__Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "CloneWorkFlow");
 			__Message.WriteAnsiString("workFlowID", workFlowID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
@@ -78,7 +78,7 @@ namespace MinoLix.BussinessCooperation.Server
 		/// </summary>
 		public virtual bool SaveEntireFlow(string mainTableXml, string attachTable)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "SaveEntireFlow");
+			__Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "SaveEntireFlow");
 			__Message.WriteAnsiString("mainTableXml", mainTableXml);
 			__Message.WriteAnsiString("attachTable", attachTable);
 			__Message.FinalizeMessage();
@@ -90,7 +90,7 @@ namespace MinoLix.BussinessCooperation.Server
 
 		public virtual string GetPositionToSelect(string workFlowID, string positionToSelect)
 		{
-			__Message.InitializeRequestMessage((IChannel)__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "GetPositionToSelect");
+			__Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperateServer", __GetActiveInterfaceName(), "GetPositionToSelect");
 			__Message.WriteAnsiString("workFlowID", workFlowID);
 			__Message.WriteAnsiString("positionToSelect", positionToSelect);
 			__Message.FinalizeMessage();

@@ -52,7 +52,7 @@ namespace MinoLix.Rem.RecEdition {
     public virtual bool GetEditionInfo(int GNID, string SourceID, out string outStr, out string ErrMsg) {
       // Same fixed write, dispatch, read and clear sequence as the other proxies; the parameter
       // and result names have to match the server.
-      this.__Message.InitializeRequestMessage(((IChannel)(this.__ClientChannel)), "RecEdition", this.__GetActiveInterfaceName(), "GetEditionInfo");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RecEdition", this.__GetActiveInterfaceName(), "GetEditionInfo");
       this.__Message.WriteInt32("GNID", GNID);
       this.__Message.WriteAnsiString("SourceID", SourceID);
       this.__Message.FinalizeMessage();
@@ -74,7 +74,7 @@ namespace MinoLix.Rem.RecEdition {
     public virtual bool GetDetailEditionInfoByID(int GNID, string ID, out string outStr, out string ErrMsg) {
       // Takes a detail record ID rather than a SourceID, and returns that record's revision-log
       // IDs as a single string in outStr.
-      this.__Message.InitializeRequestMessage(((IChannel)(this.__ClientChannel)), "RecEdition", this.__GetActiveInterfaceName(), "GetDetailEditionInfoByID");
+      this.__Message.InitializeRequestMessage(this.__ClientChannel, "RecEdition", this.__GetActiveInterfaceName(), "GetDetailEditionInfoByID");
       this.__Message.WriteInt32("GNID", GNID);
       this.__Message.WriteAnsiString("ID", ID);
       this.__Message.FinalizeMessage();

@@ -35,11 +35,11 @@ namespace MinoLix.Rem.WorkFlow
 			__ClientChannel.Dispatch(__Message);
 			// Outputs are read in the order the server writes them, with "Result" first.
 			// Reordering the reads, or renaming a field, desynchronises the response.
-			bool __result = (bool)__Message.ReadBoolean("Result");
+			bool __result = __Message.ReadBoolean("Result");
 			// Every out value is filled whatever Result is, so callers should check the return
 			// value before trusting appResultXml.
-			appResultXml = (string)__Message.ReadAnsiString("appResultXml");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			appResultXml = __Message.ReadAnsiString("appResultXml");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			// Clearing releases the response data before the next call re-initializes the shared
 			// message. If Dispatch or a Read throws, this line is not reached.
 			__Message.Clear();
@@ -50,11 +50,11 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("workFlowTemplateID", workFlowTemplateID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
+			bool __result = __Message.ReadBoolean("Result");
 			// Image bytes come back as a Binary stream, not a string. The value is assigned even
 			// when Result is false.
 			WFImage = (RemObjects.SDK.Types.Binary)__Message.Read("WFImage", typeof(RemObjects.SDK.Types.Binary), RemObjects.SDK.StreamingFormat.Default);
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -63,9 +63,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			resultXml = (string)__Message.ReadAnsiString("resultXml");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			resultXml = __Message.ReadAnsiString("resultXml");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -74,9 +74,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			resultXml = (string)__Message.ReadAnsiString("resultXml");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			resultXml = __Message.ReadAnsiString("resultXml");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -91,8 +91,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("mind", mind);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -101,9 +101,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("userID", userID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			mindTemplateData = (string)__Message.ReadAnsiString("mindTemplateData");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			mindTemplateData = __Message.ReadAnsiString("mindTemplateData");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -118,8 +118,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("mind", mind);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -128,8 +128,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteInt32("mindId", mindId);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -143,13 +143,13 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
+			bool __result = __Message.ReadBoolean("Result");
 			workFlowOperateStatue = (MinoLix.Rem.WorkFlow.RemWorkFlowOperateState)__Message.Read("workFlowOperateStatue", typeof(MinoLix.Rem.WorkFlow.RemWorkFlowOperateState), RemObjects.SDK.StreamingFormat.Default);
 			execOperation = (MinoLix.Rem.WorkFlow.RemExecOperation)__Message.Read("execOperation", typeof(MinoLix.Rem.WorkFlow.RemExecOperation), RemObjects.SDK.StreamingFormat.Default);
-			workFlowType = (string)__Message.ReadAnsiString("workFlowType");
-			NextNodeEmpInfo = (string)__Message.ReadAnsiString("NextNodeEmpInfo");
-			wfTempId = (string)__Message.ReadAnsiString("wfTempId");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			workFlowType = __Message.ReadAnsiString("workFlowType");
+			NextNodeEmpInfo = __Message.ReadAnsiString("NextNodeEmpInfo");
+			wfTempId = __Message.ReadAnsiString("wfTempId");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -160,9 +160,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.InitializeRequestMessage(__ClientChannel, "WorkFlowRem", __GetActiveInterfaceName(), "GetAllUseAblePostInfo");
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			postInfo = (string)__Message.ReadAnsiString("postInfo");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			postInfo = __Message.ReadAnsiString("postInfo");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -177,7 +177,7 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("SourceID", SourceID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			string __result = (string)__Message.ReadAnsiString("Result");
+			string __result = __Message.ReadAnsiString("Result");
 			__Message.Clear();
 			return __result;
 		}
@@ -186,9 +186,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			xmlMindHistory = (string)__Message.ReadAnsiString("xmlMindHistory");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			xmlMindHistory = __Message.ReadAnsiString("xmlMindHistory");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -197,9 +197,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("userId", userId);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			remindInfo = (string)__Message.ReadAnsiString("remindInfo");
-			errorInfo = (string)__Message.ReadAnsiString("errorInfo");
+			bool __result = __Message.ReadBoolean("Result");
+			remindInfo = __Message.ReadAnsiString("remindInfo");
+			errorInfo = __Message.ReadAnsiString("errorInfo");
 			__Message.Clear();
 			return __result;
 		}
@@ -208,9 +208,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			outXml = (string)__Message.ReadAnsiString("outXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			outXml = __Message.ReadAnsiString("outXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -219,9 +219,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.Write("workFlowSign", workFlowSign, typeof(MinoLix.Rem.WorkFlow.RemWorkFlowSign), RemObjects.SDK.StreamingFormat.Default);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			outXml = (string)__Message.ReadAnsiString("outXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			outXml = __Message.ReadAnsiString("outXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -233,9 +233,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("postId", postId);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
+			bool __result = __Message.ReadBoolean("Result");
 			span = (double)__Message.ReadDouble("span");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -244,8 +244,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("strGUID", strGUID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -258,9 +258,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("strGUID", strGUID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			isUseable = (bool)__Message.ReadBoolean("isUseable");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			isUseable = __Message.ReadBoolean("isUseable");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -276,8 +276,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("note", note);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -290,9 +290,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteInt32("flowStepID", flowStepID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			isHQ = (bool)__Message.ReadBoolean("isHQ");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			isHQ = __Message.ReadBoolean("isHQ");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -305,9 +305,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteInt32("GNID", GNID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			IsShowEndBtn = (bool)__Message.ReadBoolean("IsShowEndBtn");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			IsShowEndBtn = __Message.ReadBoolean("IsShowEndBtn");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -321,9 +321,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("remindID", remindID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
-			dataXml = (string)__Message.ReadUtf8String("dataXml");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
+			dataXml = __Message.ReadUtf8String("dataXml");
 			__Message.Clear();
 			return __result;
 		}
@@ -338,12 +338,12 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("userID", userID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			approveDataXml = (string)__Message.ReadAnsiString("approveDataXml");
-			approveStep = (string)__Message.ReadAnsiString("approveStep");
-			tempApprove = (bool)__Message.ReadBoolean("tempApprove");
-			tempRemind = (bool)__Message.ReadBoolean("tempRemind");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			approveDataXml = __Message.ReadAnsiString("approveDataXml");
+			approveStep = __Message.ReadAnsiString("approveStep");
+			tempApprove = __Message.ReadBoolean("tempApprove");
+			tempRemind = __Message.ReadBoolean("tempRemind");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -359,9 +359,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("wfID", wfID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			dataXml = (string)__Message.ReadAnsiString("dataXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			dataXml = __Message.ReadAnsiString("dataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -375,11 +375,11 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("sourceID", sourceID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			WFName = (string)__Message.ReadAnsiString("WFName");
-			dsAppXml = (string)__Message.ReadAnsiString("dsAppXml");
-			dsWFStep = (string)__Message.ReadAnsiString("dsWFStep");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			WFName = __Message.ReadAnsiString("WFName");
+			dsAppXml = __Message.ReadAnsiString("dsAppXml");
+			dsWFStep = __Message.ReadAnsiString("dsWFStep");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -394,8 +394,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("sourceID", sourceID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -409,9 +409,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("sourceid", sourceid);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			userid = (string)__Message.ReadAnsiString("userid");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			userid = __Message.ReadAnsiString("userid");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -422,9 +422,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("WFID", WFID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			dataXml = (string)__Message.ReadAnsiString("dataXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			dataXml = __Message.ReadAnsiString("dataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -437,8 +437,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteUtf8String("strXml", strXml);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -451,9 +451,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteUtf8String("strXml", strXml);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			dataXml = (string)__Message.ReadAnsiString("dataXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			dataXml = __Message.ReadAnsiString("dataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -465,8 +465,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("WFInstanceID", WFInstanceID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			runStatus = (string)__Message.ReadAnsiString("runStatus");
+			bool __result = __Message.ReadBoolean("Result");
+			runStatus = __Message.ReadAnsiString("runStatus");
 			__Message.Clear();
 			return __result;
 		}
@@ -480,9 +480,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("sourceid", sourceid);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
+			bool __result = __Message.ReadBoolean("Result");
 			bytes = (RemObjects.SDK.Types.Binary)__Message.Read("bytes", typeof(RemObjects.SDK.Types.Binary), RemObjects.SDK.StreamingFormat.Default);
-			ErrMsg = (string)__Message.ReadAnsiString("ErrMsg");
+			ErrMsg = __Message.ReadAnsiString("ErrMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -496,8 +496,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("currentUserID", currentUserID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			ErrMsg = (string)__Message.ReadAnsiString("ErrMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			ErrMsg = __Message.ReadAnsiString("ErrMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -514,8 +514,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("rejectRemind", rejectRemind);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -528,9 +528,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("wfid", wfid);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			htmlstr = (string)__Message.ReadAnsiString("htmlstr");
-			errmsg = (string)__Message.ReadAnsiString("errmsg");
+			bool __result = __Message.ReadBoolean("Result");
+			htmlstr = __Message.ReadAnsiString("htmlstr");
+			errmsg = __Message.ReadAnsiString("errmsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -539,9 +539,9 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("wfid", wfid);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			dataXml = (string)__Message.ReadAnsiString("dataXml");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			dataXml = __Message.ReadAnsiString("dataXml");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -556,8 +556,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteInt32("insetPostion", insetPostion);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -571,10 +571,10 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteInt32("flowStep", flowStep);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			WFStepPost = (string)__Message.ReadAnsiString("WFStepPost");
-			WFUsingPost = (string)__Message.ReadAnsiString("WFUsingPost");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			WFStepPost = __Message.ReadAnsiString("WFStepPost");
+			WFUsingPost = __Message.ReadAnsiString("WFUsingPost");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}
@@ -592,8 +592,8 @@ namespace MinoLix.Rem.WorkFlow
 			__Message.WriteAnsiString("sourceID", sourceID);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
-			bool __result = (bool)__Message.ReadBoolean("Result");
-			errMsg = (string)__Message.ReadAnsiString("errMsg");
+			bool __result = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __result;
 		}

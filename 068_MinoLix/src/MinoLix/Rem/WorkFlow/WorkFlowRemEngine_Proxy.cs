@@ -48,8 +48,8 @@ namespace MinoLix.Rem.WorkFlow {
             // response carries them. Every other method follows the same order, so a new out
             // parameter must be read at its place in the server's reply, not where it reads best
             // in C#.
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             // All methods reuse the one __Message inherited from Proxy, and Clear resets it for
             // the next call. So one call on an instance must finish before another starts on it.
             // If Dispatch or a Read throws, Clear is never reached, the out values stay unassigned
@@ -67,8 +67,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -86,8 +86,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -108,13 +108,13 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
+            Boolean __result = __Message.ReadBoolean("Result");
             // Three status strings follow the flag in this fixed order. The caller gets the node
             // state, the final result and the employee XML separately from errorInfo.
-            flowNodeState = (String)__Message.ReadAnsiString("flowNodeState");
-            finalResult = (String)__Message.ReadAnsiString("finalResult");
-            xmlEmpInfo = (String)__Message.ReadAnsiString("xmlEmpInfo");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            flowNodeState = __Message.ReadAnsiString("flowNodeState");
+            finalResult = __Message.ReadAnsiString("finalResult");
+            xmlEmpInfo = __Message.ReadAnsiString("xmlEmpInfo");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -127,8 +127,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -140,8 +140,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -153,9 +153,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            resultXml = (String)__Message.ReadAnsiString("resultXml");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            resultXml = __Message.ReadAnsiString("resultXml");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -167,9 +167,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            resultXml = (String)__Message.ReadAnsiString("resultXml");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            resultXml = __Message.ReadAnsiString("resultXml");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -185,10 +185,10 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            bolChooseEmp = (Boolean)__Message.ReadBoolean("bolChooseEmp");
-            xmlEmpInfo = (String)__Message.ReadAnsiString("xmlEmpInfo");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            bolChooseEmp = __Message.ReadBoolean("bolChooseEmp");
+            xmlEmpInfo = __Message.ReadAnsiString("xmlEmpInfo");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -200,13 +200,13 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            xmlEmpInfo = (String)__Message.ReadAnsiString("xmlEmpInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            xmlEmpInfo = __Message.ReadAnsiString("xmlEmpInfo");
             // Here xmlEmpInfo is read before the boolean. GetWFfirstNodeEmpInfo and
             // ReGetWFfirstNodeEmpInfo read the boolean first. Each method keeps its own server's
             // order, so do not make them match.
-            bolNeedChooseEmp = (Boolean)__Message.ReadBoolean("bolNeedChooseEmp");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            bolNeedChooseEmp = __Message.ReadBoolean("bolNeedChooseEmp");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -218,8 +218,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -233,8 +233,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -247,8 +247,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -260,8 +260,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -273,10 +273,10 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            bolChooseEmp = (Boolean)__Message.ReadBoolean("bolChooseEmp");
-            xmlEmpInfo = (String)__Message.ReadAnsiString("xmlEmpInfo");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            bolChooseEmp = __Message.ReadBoolean("bolChooseEmp");
+            xmlEmpInfo = __Message.ReadAnsiString("xmlEmpInfo");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -289,9 +289,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            PrincipalId = (String)__Message.ReadAnsiString("PrincipalId");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            PrincipalId = __Message.ReadAnsiString("PrincipalId");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -303,8 +303,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -318,8 +318,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -334,8 +334,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -348,8 +348,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -363,8 +363,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -376,9 +376,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            workFlowMode = (String)__Message.ReadAnsiString("workFlowMode");
-            errorInfo = (String)__Message.ReadAnsiString("errorInfo");
+            Boolean __result = __Message.ReadBoolean("Result");
+            workFlowMode = __Message.ReadAnsiString("workFlowMode");
+            errorInfo = __Message.ReadAnsiString("errorInfo");
             __Message.Clear();
             return __result;
         }
@@ -392,8 +392,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -414,8 +414,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -431,8 +431,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -444,9 +444,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -458,9 +458,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -472,9 +472,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -486,9 +486,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -500,12 +500,12 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
+            Boolean __result = __Message.ReadBoolean("Result");
             // This is the only value read with ReadUtf8String. All other strings in this proxy are
             // read and written as ANSI, so this one encoding has to match the server's, or
             // characters outside the ANSI code page come back garbled.
-            dataXml = (String)__Message.ReadUtf8String("dataXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            dataXml = __Message.ReadUtf8String("dataXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -521,7 +521,7 @@ namespace MinoLix.Rem.WorkFlow {
 
             // SendRemind returns only the flag. Unlike every other call, it reads no error text,
             // so a false result carries no reason.
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
+            Boolean __result = __Message.ReadBoolean("Result");
             __Message.Clear();
             return __result;
         }
@@ -536,8 +536,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -549,9 +549,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -567,8 +567,8 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -580,9 +580,9 @@ namespace MinoLix.Rem.WorkFlow {
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
 
-            Boolean __result = (Boolean)__Message.ReadBoolean("Result");
-            outXml = (String)__Message.ReadAnsiString("outXml");
-            errMsg = (String)__Message.ReadAnsiString("errMsg");
+            Boolean __result = __Message.ReadBoolean("Result");
+            outXml = __Message.ReadAnsiString("outXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }

@@ -54,7 +54,7 @@ namespace MinoLix.Remind.BusinessRemind
         {
             // Parameter names and their order must match the server's SaveBusinessRemindInfo
             // declaration, because the message is read back by name and in sequence.
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BusinessRemind", __GetActiveInterfaceName(), "SaveBusinessRemindInfo");
+            __Message.InitializeRequestMessage(__ClientChannel, "BusinessRemind", __GetActiveInterfaceName(), "SaveBusinessRemindInfo");
             __Message.WriteInt32("funId", funId);
             // Strings are sent as ANSI, so characters outside the ANSI code page may not survive
             // the trip.

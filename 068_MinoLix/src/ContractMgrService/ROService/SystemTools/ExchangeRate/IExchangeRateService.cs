@@ -25,9 +25,9 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.InitializeRequestMessage(__ClientChannel, "ExchangeRateService", __GetActiveInterfaceName(), "GetExchangeRate");
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            dataXml = (System.String)__Message.ReadAnsiString("dataXml");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            dataXml = __Message.ReadAnsiString("dataXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -41,8 +41,8 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteAnsiString("auditingFlag", auditingFlag);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -57,8 +57,8 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteAnsiString("auditingFlag", auditingFlag);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -69,8 +69,8 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteAnsiString("ID", ID);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -81,8 +81,8 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteAnsiString("ID", ID);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -94,9 +94,9 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteDateTime("dTime", dTime);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            isExist = (System.Boolean)__Message.ReadBoolean("isExist");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            isExist = __Message.ReadBoolean("isExist");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -106,9 +106,9 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.InitializeRequestMessage(__ClientChannel, "ExchangeRateService", __GetActiveInterfaceName(), "GetMoneyType");
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            dataXml = (System.String)__Message.ReadAnsiString("dataXml");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            dataXml = __Message.ReadAnsiString("dataXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -119,9 +119,9 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteAnsiString("ID", ID);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            haveAuditing = (System.Boolean)__Message.ReadBoolean("haveAuditing");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            haveAuditing = __Message.ReadBoolean("haveAuditing");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }
@@ -132,9 +132,9 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
             __Message.WriteInt32("RateID", RateID);
             __Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(__Message);
-            bool __result = (bool)__Message.ReadBoolean("Result");
-            dataXml = (System.String)__Message.ReadAnsiString("dataXml");
-            errMsg = (System.String)__Message.ReadAnsiString("errMsg");
+            bool __result = __Message.ReadBoolean("Result");
+            dataXml = __Message.ReadAnsiString("dataXml");
+            errMsg = __Message.ReadAnsiString("errMsg");
             __Message.Clear();
             return __result;
         }

@@ -80,7 +80,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         public virtual bool GetFlowNavTabSheet(out string dataXml, out string errMsg) {
             // The same message object is reused per call, so initialization must come first to
             // reset it to this operation before any parameter is written.
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetFlowNavTabSheet");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetFlowNavTabSheet");
             base.__Message.FinalizeMessage();
             // Dispatch blocks until the reply arrives and fills the same message with the response
             // fields.
@@ -100,7 +100,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetControlInfo(int tabSheetId, out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetControlInfo");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetControlInfo");
             // Parameter names written here must equal the server method's parameter names, because
             // the message is matched by name.
             base.__Message.WriteInt32("tabSheetId", tabSheetId);
@@ -116,7 +116,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetOtherIcon(int tabSheetId, out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetOtherIcon");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetOtherIcon");
             base.__Message.WriteInt32("tabSheetId", tabSheetId);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -130,7 +130,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetAllFlowControlPos(out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetAllFlowControlPos");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetAllFlowControlPos");
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
             bool Result = base.__Message.ReadBoolean("Result");
@@ -144,7 +144,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetFlowControlById(int id, out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetFlowControlById");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetFlowControlById");
             base.__Message.WriteInt32("id", id);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -158,7 +158,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetEMFlowView(out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetEMFlowView");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetEMFlowView");
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
             bool Result = base.__Message.ReadBoolean("Result");
@@ -171,7 +171,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool AddFlowFun(int funId, string picName, int tabId, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "AddFlowFun");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "AddFlowFun");
             base.__Message.WriteInt32("funId", funId);
             // Strings go as ANSI, so characters outside the ANSI code page may not survive the
             // round trip.
@@ -188,7 +188,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool UpdateFlowFunList(int funId, string picName, int tabId,int keyVal, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "UpdateFlowFunList");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "UpdateFlowFunList");
             base.__Message.WriteInt32("funId", funId);
             base.__Message.WriteAnsiString("picName", picName);
             base.__Message.WriteInt32("tabId", tabId);
@@ -206,7 +206,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool UpdateFlowTab(string caption, string tabId, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "UpdateFlowTab");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "UpdateFlowTab");
             base.__Message.WriteAnsiString("caption", caption);
             base.__Message.WriteAnsiString("tabId", tabId);
             base.__Message.FinalizeMessage();
@@ -220,7 +220,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool SaveFlowTab(string caption, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "SaveFlowTab");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "SaveFlowTab");
             base.__Message.WriteAnsiString("caption", caption);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -233,7 +233,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool DeleteFlowTab(string tabSheetId, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "DeleteFlowTab");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "DeleteFlowTab");
             base.__Message.WriteAnsiString("tabSheetId", tabSheetId);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -246,7 +246,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool SaveFlowControlPos(string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "SaveFlowControlPos");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "SaveFlowControlPos");
             // The whole layout XML goes in one ANSI string field.
             base.__Message.WriteAnsiString("dataXml", dataXml);
             base.__Message.FinalizeMessage();
@@ -260,7 +260,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool DeleteFlowControlPos(int id, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "DeleteFlowControlPos");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "DeleteFlowControlPos");
             base.__Message.WriteInt32("id", id);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -274,7 +274,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool GetFlowControlByTabId(int tabId, out string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "GetFlowControlByTabId");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "GetFlowControlByTabId");
             base.__Message.WriteInt32("tabId", tabId);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);
@@ -288,7 +288,7 @@ namespace MinoLix.BL.ROService.NavigationServer
         [System.Diagnostics.DebuggerHidden()]
         [System.Diagnostics.DebuggerNonUserCode()]
         public virtual bool ResumeNavConfig(string dataXml, out string errMsg) {
-            base.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(base.__ClientChannel)), "NavigationService", base.__GetActiveInterfaceName(), "ResumeNavConfig");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "NavigationService", base.__GetActiveInterfaceName(), "ResumeNavConfig");
             // Takes a full layout XML and sends it as one string, like SaveFlowControlPos.
             base.__Message.WriteAnsiString("dataXml", dataXml);
             base.__Message.FinalizeMessage();

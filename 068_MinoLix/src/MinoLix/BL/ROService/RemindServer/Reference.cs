@@ -40,7 +40,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         public virtual bool GetRemindData(string userId, out string dataXml, out string errMsg) {
             // Parameter and result names and their order must match the remote declaration.
             // Reordering the writes or reads breaks the call even if the names stay the same.
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetRemindData");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetRemindData");
             this.__Message.WriteAnsiString("userId", userId);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -57,7 +57,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetEMSynthesisRemind(out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetEMSynthesisRemind");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetEMSynthesisRemind");
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
             bool __result = this.__Message.ReadBoolean("Result");
@@ -69,7 +69,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetRemindRegisterData(string userId, out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetRemindRegisterData");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetRemindRegisterData");
             this.__Message.WriteAnsiString("userId", userId);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -82,7 +82,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetRemindInfo(string code, out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetRemindInfo");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetRemindInfo");
             this.__Message.WriteAnsiString("code", code);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -96,7 +96,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool DelRemindInfo(string code, out string errMsg) {
             // A delete returns only the flag and errMsg, with no data payload.
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "DelRemindInfo");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "DelRemindInfo");
             this.__Message.WriteAnsiString("code", code);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -108,7 +108,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetWorkRemind(string userId, out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetWorkRemind");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetWorkRemind");
             this.__Message.WriteAnsiString("userId", userId);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -121,7 +121,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetNotifyRemind(string userId, out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetNotifyRemind");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetNotifyRemind");
             this.__Message.WriteAnsiString("userId", userId);
             this.__Message.FinalizeMessage();
             this.__ClientChannel.Dispatch(this.__Message);
@@ -134,7 +134,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool AddRemind(string remindSubject, string sourceId, int funId, string remindIds, string principal, string content, string remindType, string deleteManually, string mail, string message, string mailSended, string messageSended, string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "AddRemind");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "AddRemind");
             this.__Message.WriteAnsiString("remindSubject", remindSubject);
             this.__Message.WriteAnsiString("sourceId", sourceId);
             this.__Message.WriteInt32("funId", funId);
@@ -157,7 +157,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool RemoveRemind(int funId, string sourceId, string remindIds, string remindType, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "RemoveRemind");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "RemoveRemind");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("sourceId", sourceId);
             this.__Message.WriteAnsiString("remindIds", remindIds);
@@ -172,7 +172,7 @@ namespace MinoLix.BL.ROService.RemindServer {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool GetRemindInfoByPageIndex(string userId, int iReader, int currentPage, out int pageCount, out string dataXml, out string errMsg) {
-            this.__Message.InitializeRequestMessage(((RemObjects.SDK.IChannel)(this.__ClientChannel)), "RemindService", this.__GetActiveInterfaceName(), "GetRemindInfoByPageIndex");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "RemindService", this.__GetActiveInterfaceName(), "GetRemindInfoByPageIndex");
             this.__Message.WriteAnsiString("userId", userId);
             this.__Message.WriteInt32("iReader", iReader);
             this.__Message.WriteInt32("currentPage", currentPage);

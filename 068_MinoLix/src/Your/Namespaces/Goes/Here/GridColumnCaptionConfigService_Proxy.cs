@@ -31,7 +31,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdateDetailGridViewCaption(int funId, string fieldName, string updateLanguageField, string languageFieldValue, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateDetailGridViewCaption");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateDetailGridViewCaption");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("fieldName", fieldName);
             this.__Message.WriteAnsiString("updateLanguageField", updateLanguageField);
@@ -48,7 +48,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdateMainGridViewCaption(int funId, string fieldName, string updateLanguageFieldName, string fieldLanguageCaption, bool allowSearch, int serialNumber, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateMainGridViewCaption");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateMainGridViewCaption");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("fieldName", fieldName);
             this.__Message.WriteAnsiString("updateLanguageFieldName", updateLanguageFieldName);
@@ -67,7 +67,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdataDetailVindicatorGridColumnCaption(int funId, string fieldName, string updateLanguageFieldName, string languageFieldValue, bool fieldVisibility, bool fieldReadOnly, bool fieldMustFill, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdataDetailVindicatorGridColumnCaption");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdataDetailVindicatorGridColumnCaption");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("fieldName", fieldName);
             this.__Message.WriteAnsiString("updateLanguageFieldName", updateLanguageFieldName);
@@ -87,7 +87,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool GetTableSchema(string tableOrViewName, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetTableSchema");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetTableSchema");
             this.__Message.WriteAnsiString("tableOrViewName", tableOrViewName);
             this.__Message.FinalizeMessage();
 
@@ -102,7 +102,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdateMainGridViewCaptionByDataXml(int funId, string language, string modifyDataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateMainGridViewCaptionByDataXml");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateMainGridViewCaptionByDataXml");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("language", language);
             this.__Message.WriteUtf8String("modifyDataXml", modifyDataXml);
@@ -118,7 +118,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdateDetailGridViewCaptionByDataXml(int funId, string language, string modifyDataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateDetailGridViewCaptionByDataXml");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdateDetailGridViewCaptionByDataXml");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("language", language);
             this.__Message.WriteUtf8String("modifyDataXml", modifyDataXml);
@@ -134,7 +134,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpdataDetailVindicatorGridColumnCaptionByDataXml(int funId, string language, string modifyDataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdataDetailVindicatorGridColumnCaptionByDataXml");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpdataDetailVindicatorGridColumnCaptionByDataXml");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("language", language);
             this.__Message.WriteAnsiString("modifyDataXml", modifyDataXml);
@@ -150,7 +150,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool UpgradeViewField(int funId, string viewName, string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpgradeViewField");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpgradeViewField");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("viewName", viewName);
             this.__Message.WriteAnsiString("errMsg", errMsg);
@@ -165,7 +165,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool GetFormDetailGridUIControlData(string language, int funId, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetFormDetailGridUIControlData");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetFormDetailGridUIControlData");
             this.__Message.WriteAnsiString("language", language);
             this.__Message.WriteInt32("funId", funId);
             this.__Message.FinalizeMessage();
@@ -181,7 +181,7 @@ namespace Your.Namespaces.Goes.Here
 
         public virtual bool GetSysBaseViewFindConfigData(string language, string viewName, bool isDetail, out string dataXml, out string errMsg)
         {
-            this.__Message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetSysBaseViewFindConfigData");
+            this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "GetSysBaseViewFindConfigData");
             this.__Message.WriteAnsiString("language", language);
             this.__Message.WriteAnsiString("viewName", viewName);
             this.__Message.WriteBoolean("isDetail", isDetail);
