@@ -40,8 +40,8 @@ public class AppendFileDAL : DAOBase
                 // commits with nothing changed and returns true.
                 string sqlUpdate = SqlUtil.GetUpdatesql("附加文件表", "来源编号=@SourceID", "编号=@ID");
                 ParamList.Clear();
-                ParamList.Add("@SourceID", (object)SourceId);
-                ParamList.Add("@ID", (object)supportFieldIDComma);
+                ParamList.Add("@SourceID", SourceId);
+                ParamList.Add("@ID", supportFieldIDComma);
                 using (DbCommand cmdUpdate = this.DaoService.GetDbCommand(conn, sqlUpdate, this.ParamList))
                 {
                     cmdUpdate.Transaction = transaction;
@@ -85,8 +85,8 @@ public class AppendFileDAL : DAOBase
             //首选从查询数据库中查找相关数据
             string Sql = "SELECT * FROM 附加文件表 WHERE 来源编号=@来源编号 and 功能编号=@功能编号";
             ParamList.Clear();
-            this.ParamList.Add("@来源编号", (object)OldSourceId);
-            this.ParamList.Add("@功能编号", (object)gnid);
+            this.ParamList.Add("@来源编号", OldSourceId);
+            this.ParamList.Add("@功能编号", gnid);
             DataSet ds = DaoService.GetDBDataSet(Sql, this.ParamList);
             // When the old source has no attachments, nothing is inserted, the method still
             // returns true, and fileDS holds no table.

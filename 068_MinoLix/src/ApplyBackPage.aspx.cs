@@ -66,7 +66,7 @@ public partial class WebPage_ApplyBack_ApplyBackPage : EMSessionPage
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(strAfterCondition);
         // Only the inner XML of XmlConditionGroup is passed on, not the whole condition document.
-        sessionCreator.FindCondition = (string)XmlOperator.GetInnerXml(doc, "XmlConditionGroup");
+        sessionCreator.FindCondition = XmlOperator.GetInnerXml(doc, "XmlConditionGroup");
         sessionCreator.OldGUID = this.GUID;
         sessionCreator.OrderByFieldList = string.Empty;
         sessionCreator.UserID = UserID;

@@ -108,7 +108,7 @@ public class BarChartBase : IChartBase
 		{
             // A DBNull value is drawn as a zero bar, so every row still yields a bar. Any other
             // value must parse as a double or the whole chart throws.
-            Double v = dr[Y_AxisField] == (object)DBNull.Value ? 0 : Double.Parse(dr[Y_AxisField].ToString());
+            Double v = dr[Y_AxisField] == DBNull.Value ? 0 : Double.Parse(dr[Y_AxisField].ToString());
             sc1.Add(new OpenFlashChart.BarValue(v));
 		}
 

@@ -54,7 +54,7 @@ public class BatchOperator
     {
         if (funCode != null)
         {
-            SysModuleList mo = ClientDataCache.SysModuleList.FindFirst("FunctionID", (object)Convert.ToInt32(funCode));
+            SysModuleList mo = ClientDataCache.SysModuleList.FindFirst("FunctionID", Convert.ToInt32(funCode));
             tableName = mo.DataTableName;
             sourceType = mo.FunctionClass;
         }

@@ -345,7 +345,7 @@ public class CiteDataHandlerBiz
     public DataSet GetGridData(string guid)
     {
         CiteDataBiz dataBiz = new CiteDataBiz();
-        return (DataSet)dataBiz.GetGridData(guid);
+        return dataBiz.GetGridData(guid);
     }
 
     public string GetFindCondition(string guid)

@@ -16,7 +16,7 @@ public class ContractDraftDataDisposer
     public DataSet GetTemplateById(string templateID)
     {
         DataSet result = new DataSet();
-        IContractTemplateService locationRemoteObject = (IContractTemplateService)this.linkServer.GetTemplateServer();
+        IContractTemplateService locationRemoteObject = this.linkServer.GetTemplateServer();
 
         if (locationRemoteObject.GetTemplateById(templateID, out this.errMsg, out this.dataXml))
         {
@@ -32,7 +32,7 @@ public class ContractDraftDataDisposer
     public DataSet GetContractCategory()
     {
         DataSet result = new DataSet();
-        IContractCategoryService locationRemoteObject = (IContractCategoryService)this.linkServer.GetCategoryServer();
+        IContractCategoryService locationRemoteObject = this.linkServer.GetCategoryServer();
         if (locationRemoteObject.GetContractCategory(out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -47,7 +47,7 @@ public class ContractDraftDataDisposer
     public int GetMaxItemNumber(string TemplateID)
     {
         int maxNumber = 0;
-        IContractItemService locationRemoteObject = (IContractItemService)this.linkServer.GetItemServer();
+        IContractItemService locationRemoteObject = this.linkServer.GetItemServer();
 
         if (!locationRemoteObject.GetMaxItemNumber(TemplateID, out maxNumber, out this.errMsg))
         {
@@ -59,7 +59,7 @@ public class ContractDraftDataDisposer
     public DataSet GetItemDSByItemID(int ItemID, string TemplateID)
     {
         DataSet result = new DataSet();
-        IContractItemService locationRemoteObject = (IContractItemService)this.linkServer.GetItemServer();
+        IContractItemService locationRemoteObject = this.linkServer.GetItemServer();
         if (locationRemoteObject.GetItemType(ItemID, TemplateID, out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -74,7 +74,7 @@ public class ContractDraftDataDisposer
     public string GetTemplateDraftNumRule(string TemplateID)
     {
         string result = "";
-        IDraftNumRule locationRemoteObject = (IDraftNumRule)this.linkServer.GetDraftNumRuleService();
+        IDraftNumRule locationRemoteObject = this.linkServer.GetDraftNumRuleService();
 
         if (locationRemoteObject.GetTemplateDraftNumRule(TemplateID, out this.dataXml, out this.errMsg))
         {
@@ -90,7 +90,7 @@ public class ContractDraftDataDisposer
     public DataSet GetContractDraftStyleModelByStyleID(string StyleID)
     {
         DataSet result = new DataSet();
-        IContractDraftStyleModelService locationRemoteObject = (IContractDraftStyleModelService)this.linkServer.GetDraftStyleModelService();
+        IContractDraftStyleModelService locationRemoteObject = this.linkServer.GetDraftStyleModelService();
         if (locationRemoteObject.GetContractDraftStyleModelByStyleID(StyleID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -106,7 +106,7 @@ public class ContractDraftDataDisposer
     {
         DataSet result = new DataSet();
 
-        IContractItemService locationRemoteObject = (IContractItemService)this.linkServer.GetItemServer();
+        IContractItemService locationRemoteObject = this.linkServer.GetItemServer();
         if (locationRemoteObject.GetItemByTid(TemplateID, out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -121,7 +121,7 @@ public class ContractDraftDataDisposer
     public DataSet GetItemPartDSByTemplateID(string TemplateID)
     {
         DataSet result = new DataSet();
-        IContractItemService locationRemoteObject = (IContractItemService)this.linkServer.GetItemServer();
+        IContractItemService locationRemoteObject = this.linkServer.GetItemServer();
         if (locationRemoteObject.GetItemPartTid(TemplateID, out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -136,7 +136,7 @@ public class ContractDraftDataDisposer
     public DataSet GetItemVarDSByTemplateID(string TemplateID)
     {
         DataSet result = new DataSet();
-        IContractTemplateService locationRemoteObject = (IContractTemplateService)this.linkServer.GetTemplateServer();
+        IContractTemplateService locationRemoteObject = this.linkServer.GetTemplateServer();
         if (locationRemoteObject.GetVarByTid(TemplateID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(this.dataXml);
@@ -151,7 +151,7 @@ public class ContractDraftDataDisposer
     public DataSet GetAllStyleDS()
     {
         DataSet result = new DataSet();
-        IContractDraftStyleModelService locationRemoteObject = (IContractDraftStyleModelService)this.linkServer.GetDraftStyleModelService();
+        IContractDraftStyleModelService locationRemoteObject = this.linkServer.GetDraftStyleModelService();
         if (locationRemoteObject.GetAllContractDraftStyleModel(out dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -167,7 +167,7 @@ public class ContractDraftDataDisposer
     public DataSet GetTemplateUsingStyle(string TemplateID)
     {
         DataSet result = new DataSet();
-        IContractSelectionStyleService locationRemoteObject = ((IContractSelectionStyleService)this.linkServer.GetSelectionStyleService());
+        IContractSelectionStyleService locationRemoteObject = this.linkServer.GetSelectionStyleService();
         if (locationRemoteObject.GetTemplateUsingStyle(TemplateID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -183,7 +183,7 @@ public class ContractDraftDataDisposer
     public DataSet GetTemplateUsingNumRuleDS(string TemplateID)
     {
         DataSet result = new DataSet();
-        IDraftNumRule locationRemoteObject = ((IDraftNumRule)this.linkServer.GetDraftNumRuleService());
+        IDraftNumRule locationRemoteObject = this.linkServer.GetDraftNumRuleService();
         if (locationRemoteObject.GetTemplateUsingNumRule(TemplateID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -198,7 +198,7 @@ public class ContractDraftDataDisposer
     public DataSet GetDraftLayOutTableCellsDS(string TemplateID)
     {
         DataSet result = new DataSet();
-        IDraftLayOutTableService locationRemoteObject = ((IDraftLayOutTableService)this.linkServer.GetDraftLayOutTableService());
+        IDraftLayOutTableService locationRemoteObject = this.linkServer.GetDraftLayOutTableService();
 
         if (locationRemoteObject.GetTemplateDraftLayOutTableCellsDS(TemplateID, out this.dataXml, out this.errMsg))
         {
@@ -215,7 +215,7 @@ public class ContractDraftDataDisposer
     public DataSet GetDraftLayOutTableItemPartDS(string TemplateID)
     {
         DataSet result = new DataSet();
-        IDraftLayOutTableService locationRemoteObject = ((IDraftLayOutTableService)this.linkServer.GetDraftLayOutTableService());
+        IDraftLayOutTableService locationRemoteObject = this.linkServer.GetDraftLayOutTableService();
         if (locationRemoteObject.GetTemplateDraftLayOutTableItemPartDS(TemplateID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -230,7 +230,7 @@ public class ContractDraftDataDisposer
     public DataSet GetDraftLayOutTableRowsDS(string TemplateID)
     {
         DataSet result = new DataSet();
-        IDraftLayOutTableService locationRemoteObject = ((IDraftLayOutTableService)this.linkServer.GetDraftLayOutTableService());
+        IDraftLayOutTableService locationRemoteObject = this.linkServer.GetDraftLayOutTableService();
         if (locationRemoteObject.GetTemplateDraftLayOutTableRowsDS(TemplateID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -246,7 +246,7 @@ public class ContractDraftDataDisposer
     public DataSet GetContractDraftInfor(string ContractDraftID)
     {
         DataSet result = new DataSet();
-        IContractTemplateService locationRemoteObject = ((IContractTemplateService)this.linkServer.GetTemplateServer());
+        IContractTemplateService locationRemoteObject = this.linkServer.GetTemplateServer();
         if (locationRemoteObject.GetHTDraft(ContractDraftID, out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -262,7 +262,7 @@ public class ContractDraftDataDisposer
     public DataSet GetContractDraftWareTableDS(string ContractDraftID)
     {
         DataSet result = new DataSet();
-        IContractTemplateService locationRemoteObject = ((IContractTemplateService)this.linkServer.GetTemplateServer());
+        IContractTemplateService locationRemoteObject = this.linkServer.GetTemplateServer();
         if (locationRemoteObject.GetHTDraftProduct(ContractDraftID, out this.errMsg, out this.dataXml))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -278,7 +278,7 @@ public class ContractDraftDataDisposer
     public DataSet GetEMSysModuleList()
     {
         DataSet result = new DataSet();
-        IContractCategoryService locationRemoteObject = ((IContractCategoryService)this.linkServer.GetCategoryServer());
+        IContractCategoryService locationRemoteObject = this.linkServer.GetCategoryServer();
         if (locationRemoteObject.GetSysModuleList(out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -294,7 +294,7 @@ public class ContractDraftDataDisposer
     public DataSet GetEMSysModuleList(int GNID)
     {
         DataSet result = new DataSet();
-        IContractCategoryService locationRemoteObject = ((IContractCategoryService)this.linkServer.GetCategoryServer());
+        IContractCategoryService locationRemoteObject = this.linkServer.GetCategoryServer();
         if (locationRemoteObject.GetSysModuleListByGNID(GNID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);
@@ -309,7 +309,7 @@ public class ContractDraftDataDisposer
     public DataSet GetFromatTemplateVariablePacket(string KeyValue, int GNID)
     {
         DataSet result = new DataSet();
-        IContractCategoryService locationRemoteObject = ((IContractCategoryService)this.linkServer.GetCategoryServer());
+        IContractCategoryService locationRemoteObject = this.linkServer.GetCategoryServer();
         if (locationRemoteObject.GetEMFromatTemplateVariablePacket(KeyValue, GNID, out this.dataXml, out this.errMsg))
         {
             result = DSXmlConvertor.GetDSFromXml(dataXml);

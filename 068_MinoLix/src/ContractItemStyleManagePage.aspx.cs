@@ -25,7 +25,7 @@ public class WebPage_FormatHTDraft_ContractItemStyleManagePage : EMFormatDraft, 
 
     protected new System.Web.HttpApplication ApplicationInstance
     {
-        get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
 
     private ContractDraftStyleModelGridCreatOr cdsb;

@@ -390,7 +390,7 @@ public class DVMenuCreator
                     {
                         string StrCheckData = "业务审核";
                         lang.getLanguageref(172, ref StrCheckData, ref StrCheckData);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrCheckData,
+                        DVMenuList.Items[MenuNum].Items.Add(StrCheckData,
                             "CheckedData");
                     }
                     if (UserCode.ToString().ToLower() == "admin"
@@ -401,7 +401,7 @@ public class DVMenuCreator
                     {
                         string StrDataExchange = "业务移交";
                         lang.getLanguageref(190, ref StrDataExchange, ref StrDataExchange);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDataExchange, "HandoverData");
+                        DVMenuList.Items[MenuNum].Items.Add(StrDataExchange, "HandoverData");
                     }
 
                     MenuNum++;
@@ -419,7 +419,7 @@ public class DVMenuCreator
                 {
                         string StrApprovalSign = "审批会签";
                         lang.getLanguageref(171, ref StrApprovalSign, ref StrApprovalSign);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrApprovalSign,
+                        DVMenuList.Items[MenuNum].Items.Add(StrApprovalSign,
                             "SPHQ");
                 }
 
@@ -435,7 +435,7 @@ public class DVMenuCreator
                         {
                             // This caption has no language lookup.
                             string StrDataDeptShare = "业务部门共享";
-                            ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDataDeptShare, "DeptShareData");
+                            DVMenuList.Items[MenuNum].Items.Add(StrDataDeptShare, "DeptShareData");
                         }
 
                     }
@@ -448,7 +448,7 @@ public class DVMenuCreator
                         {
                             string StrDataShare = "业务共享";
                             lang.getLanguageref(169, ref StrDataShare, ref StrDataShare);
-                            ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDataShare, "ShareData");
+                            DVMenuList.Items[MenuNum].Items.Add(StrDataShare, "ShareData");
                         }
 
                     }
@@ -463,18 +463,18 @@ public class DVMenuCreator
                 {
                     string StrCheckData = "业务审核";
                     lang.getLanguageref(172, ref StrCheckData, ref StrCheckData);
-                    ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrCheckData,
+                    DVMenuList.Items[MenuNum].Items.Add(StrCheckData,
                         "CheckedData");
                     string StrUnCheckedData = "申请业务反审核";
                     lang.getLanguageref(9810024, ref StrUnCheckedData, ref StrUnCheckedData);
-                    ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrUnCheckedData,
+                    DVMenuList.Items[MenuNum].Items.Add(StrUnCheckedData,
                         "ApplyUnCheckedData");
 
                     if (curVer != MinoLix.Translate.TranslateVer.EMTranslateVer.EMV10BSCoopNoWFandFAC)
                     {
                         string StrDeleteName = "申请删除异常审批会签";
                         lang.getLanguageref(174, ref StrDeleteName, ref StrDeleteName);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDeleteName,
+                        DVMenuList.Items[MenuNum].Items.Add(StrDeleteName,
                             "ApplyErrSPHQ");
                     }
                 }
@@ -491,18 +491,18 @@ public class DVMenuCreator
                     {
                         string StrDataExchange = "业务移交";
                         lang.getLanguageref(190, ref StrDataExchange, ref StrDataExchange);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDataExchange, "HandoverData");
+                        DVMenuList.Items[MenuNum].Items.Add(StrDataExchange, "HandoverData");
                     }
 
                     string StrUnCheckedData = "业务反审核";
                     lang.getLanguageref(173, ref StrUnCheckedData, ref StrUnCheckedData);
-                    ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrUnCheckedData,
+                    DVMenuList.Items[MenuNum].Items.Add(StrUnCheckedData,
                         "UnCheckedData");
                     if (curVer != MinoLix.Translate.TranslateVer.EMTranslateVer.EMV10BSCoopNoWFandFAC)
                     {
                         string StrDeleteName = "删除异常流程";
                         lang.getLanguageref(175, ref StrDeleteName, ref StrDeleteName);
-                        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrDeleteName,
+                        DVMenuList.Items[MenuNum].Items.Add(StrDeleteName,
                             "DeleteErrSPHQ");
                     }
                 }
@@ -512,7 +512,7 @@ public class DVMenuCreator
                 {
                     string StrReadData = "业务传阅";
                     lang.getLanguageref(176, ref StrReadData, ref StrReadData);
-                    ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrReadData, "ReadData");
+                    DVMenuList.Items[MenuNum].Items.Add(StrReadData, "ReadData");
                 }
                 
 
@@ -521,7 +521,7 @@ public class DVMenuCreator
                 {
                     string StrHelpData = "业务协助";
                     lang.getLanguageref(177, ref StrHelpData, ref StrHelpData);
-                    ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(StrHelpData, "AssistData");
+                    DVMenuList.Items[MenuNum].Items.Add(StrHelpData, "AssistData");
                 }
                 MenuNum++;
             }
@@ -699,22 +699,22 @@ public class DVMenuCreator
         {
             string strReport = "输出报表";
             lang.getLanguageref(130, ref strReport, ref strReport);
-            ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(strReport, "RePort");
+            DVMenuList.Items[MenuNum].Items.Add(strReport, "RePort");
             string strWorkReport = "输出工作流报表";
             lang.getLanguageref(1, ref strWorkReport, ref strWorkReport);
-            ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(strWorkReport, "WorkFlowRePort");
+            DVMenuList.Items[MenuNum].Items.Add(strWorkReport, "WorkFlowRePort");
 
             //Excel报表
             string strExcelReport = "输出Excel报表";
             // Because of the out parameters, the literal above is replaced by whatever getLanguage
             // assigns.
             lang.getLanguage(9810158, out strExcelReport, out strExcelReport);
-            ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(strExcelReport, "ExcelReport", "../Images/DVImg/export.gif");
+            DVMenuList.Items[MenuNum].Items.Add(strExcelReport, "ExcelReport", "../Images/DVImg/export.gif");
 
         }
         string strClose = "关闭";
         lang.getLanguageref(124, ref strClose, ref strClose);
-        ((MenuItem)DVMenuList.Items[MenuNum]).Items.Add(strClose, "closePage");
+        DVMenuList.Items[MenuNum].Items.Add(strClose, "closePage");
         MenuNum++;
     }
 

@@ -16,7 +16,7 @@ public class DVPaymentApplyCheckedBLL
     /// </summary>
     public float GetProjectPayPayPersent(string ProjectID)
     {
-        float aPayPersent = (float)(0);
+        float aPayPersent = 0;
 
         DataSet ds = new DVPaymentApplyCheckedDAO().GetProjectData(ProjectID);
         if (DataSetUtil.IsNullOrEmpty(ds) || DataSetUtil.IsEmptyRows(ds))
@@ -31,7 +31,7 @@ public class DVPaymentApplyCheckedBLL
     /// </summary>
     public decimal GetPaymentApplyAvailableMoneyForFENNEDEX(string controlType, string contractID, string thePayProjectID, string QianYuKeTiID)
     {
-        decimal theApplyAvaibleMoney = (decimal)0;
+        decimal theApplyAvaibleMoney = 0;
         DataSet ds = new DVPaymentApplyCheckedDAO().GetProjectData(thePayProjectID);
         if (DataSetUtil.IsNullOrEmpty(ds) || DataSetUtil.IsEmptyRows(ds))
         {

@@ -339,7 +339,7 @@ public partial class WebPage_DVindication_DVindicator : EMSessionPage
     private bool LoadPopedomOpeatorData()
     {
         clientCache.LoadPersonalData<PopedomOperate>("Popedom" + EMSessionBaseInfo.SessionID, out EntitySetPopedomOperate);
-        if (EntitySetPopedomOperate == null || ((DataEntitySet)EntitySetPopedomOperate).Items.Count == 0)
+        if (EntitySetPopedomOperate == null || EntitySetPopedomOperate.Items.Count == 0)
         {
             string message = "您没有权限访问";
             lang.getLanguageref(264, ref message, ref message);
@@ -356,8 +356,8 @@ public partial class WebPage_DVindication_DVindicator : EMSessionPage
         clientCache.LoadPersonalData<SysEMPersonalityConfig>("SysEMPersonalityConfig" + EMSessionBaseInfo.SessionID, out personalityConfig);
         if (personalityConfig != null)
         {
-            PersonalityDataSet = ((DataEntitySet)personalityConfig).ToDataSet();
-            if (((DataEntitySet)personalityConfig).Items.Count > 0)
+            PersonalityDataSet = personalityConfig.ToDataSet();
+            if (personalityConfig.Items.Count > 0)
             {
                 txtRelationFunOpen.Value = personalityConfig[0].DefaultAssociatePanelOpen.ToString().ToLower();
             }

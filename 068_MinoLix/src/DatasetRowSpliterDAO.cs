@@ -21,7 +21,7 @@ public class DatasetRowSpliterDAO : MinoLix.DA.DAOBase
         // ParamList is shared by the instance, so it is cleared first to drop parameters left from
         // an earlier query.
         this.ParamList.Clear();
-        this.ParamList.Add("@funCode", (object)funCode);
+        this.ParamList.Add("@funCode", funCode);
         DataSet ds = new DataSet();
         try
         {
@@ -47,7 +47,7 @@ public class DatasetRowSpliterDAO : MinoLix.DA.DAOBase
         // ProjectName.
         string sql = SqlUtil.GetSelSql("*", "EMDatasetRowSpliterConfig", "ID=@schemeID");
         this.ParamList.Clear();
-        this.ParamList.Add("@schemeID", (object)schemeID);
+        this.ParamList.Add("@schemeID", schemeID);
         DataSet ds = new DataSet();
         try
         {

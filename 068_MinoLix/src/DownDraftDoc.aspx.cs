@@ -21,7 +21,7 @@ public partial class WebPage_FormatHTDraft_DownDraftDoc : EMFormatDraft
         Binary fileBin = new Binary();
         if (contract.createDraftDocument(draftConId, GNID, openType, out fileBin, out erroMsg))
         {
-            byte[] file = ((MemoryStream)fileBin).ToArray();
+            byte[] file = fileBin.ToArray();
             Response.ContentType = "*";
             Response.Clear();
             Response.ClearHeaders();

@@ -24,7 +24,7 @@ public partial class WebPage_FormatHTDraft_DownDraftPDF : EMFormatDraft
         Binary oBinary = new Binary();
         if (link.CreateDraftPDF(sID, nGNID, sOpenType, out oBinary, out strErr))
         {
-            MemoryStream msstream = (MemoryStream)oBinary;
+            MemoryStream msstream = oBinary;
             byte[] bin = msstream.ToArray();
             Response.ContentType = "*"; //HTTP标头
             Response.Clear();

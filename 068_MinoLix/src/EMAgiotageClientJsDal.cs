@@ -16,7 +16,7 @@ public class EMAgiotageClientJsDAL : DAOBase
     public DataSet GetAgiotageData(int funId)
     {
         string strSql = SqlUtil.GetSelSql("*", "EMAgiotage", "GNID=@funId");
-        ((List<EMParameter>)ParamList).Clear();
+        ParamList.Clear();
         ParamList.Add("@funId", funId);
         return DataAccess.GetDBDataSet(strSql, ParamList);
     }

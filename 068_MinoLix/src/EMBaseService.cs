@@ -144,7 +144,7 @@ public class EMBaseService : IEMBaseService
 	{
 		//Cache
 		EMClientDataCache cache = getClientDataCache();
-		SysModuleList info = (SysModuleList)cache.SysModuleList.FindFirst("FunctionID", moduleGNID);
+		SysModuleList info = cache.SysModuleList.FindFirst("FunctionID", moduleGNID);
 		return this.buildSysModSummary(info);
 	}
 	/// <summary>

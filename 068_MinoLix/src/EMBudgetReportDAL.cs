@@ -19,7 +19,7 @@ public class EMBudgetReportDAL : DAOBase
     public DataSet GetTestData()
     {
         String sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "合同表", "DATEPART(M,签订日期)=11 and DatePart(YY,签订日期)=2012");
-        DataSet ds = this.DataAccess.GetDBDataSet(sql, (EMParameterList)null);
+        DataSet ds = this.DataAccess.GetDBDataSet(sql, null);
         return ds;
     }
     //根据供应商编号获取供应商的名称

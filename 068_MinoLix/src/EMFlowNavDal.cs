@@ -18,7 +18,7 @@ public class EMFlowNavDal:DAOBase
     }
     public DataSet GetFlowNavData()
     {
-        string sql = SqlUtil.GetSelSql("*", "FlowNavTabSheet", (string)null, "EMSort");
-        return DataAccess.GetDBDataSet(sql, (EMParameterList)null);
+        string sql = SqlUtil.GetSelSql("*", "FlowNavTabSheet", null, "EMSort");
+        return DataAccess.GetDBDataSet(sql, null);
     }
 }

@@ -489,7 +489,7 @@ public class EmBookMarkBiz
 
 
         builder.MoveToBookmark(bookMark.Name);
-        CompositeNode cell = builder.CurrentNode.ParentNode.ParentNode as CompositeNode;
+        CompositeNode cell = builder.CurrentNode.ParentNode.ParentNode;
         CompositeNode row = cell.ParentNode;
         CompositeNode table = row.ParentNode;
         int allCellCount = row.ChildNodes.Count;

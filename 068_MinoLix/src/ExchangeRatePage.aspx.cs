@@ -62,7 +62,7 @@ public class EMSoft_OtherModule_ExchangeRate_ExchangeRatePage : EMSessionPage
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 

@@ -54,7 +54,7 @@ public class EMSoft_MainPage_FlowNav : EMSessionPage
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 

@@ -105,7 +105,7 @@ public partial class WebPage_Remind_GroupFunRemindMain : EMSessionPage
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 

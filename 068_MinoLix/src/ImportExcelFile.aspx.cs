@@ -258,7 +258,7 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
             Response.Write(string.Format("<script>alert('成功导入{0}条数据！');</script>",successNum));
             if(IsImportGoodsExcel)
             {
-                ScriptManager.RegisterStartupScript((Page)this, typeof(string),
+                ScriptManager.RegisterStartupScript(this, typeof(string),
                    "refershGrid", "window.opener.AfterImportExcel();window.close();", true);
             }
             

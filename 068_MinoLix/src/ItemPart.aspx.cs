@@ -26,7 +26,7 @@ public partial class WebPage_FormatHTDraft_ItemPart : EMFormatDraft, System.Web.
 
     protected new System.Web.HttpApplication ApplicationInstance
     {
-        get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -29,7 +29,7 @@ public class LayOutWidgetDal : DAOBase
             // Only containers flagged DivDisplay=1 are returned; hidden containers never reach the
             // layout.
             string selectSql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMLayOutContainers", "DivDisplay=1");
-            DataSet ds = DaoService.GetDBDataSet(selectSql, (EMParameterList)null);
+            DataSet ds = DaoService.GetDBDataSet(selectSql, null);
             dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
             retVal = true;
         }
@@ -269,7 +269,7 @@ public class LayOutWidgetDal : DAOBase
                 dict.Add(widgetId, dataRowCount);
             }
             sqlStr = MinoLix.Util.Str.SqlUtil.GetSelSql("WidgetId,ContainerId,WidgetIndex,WidgetClass,XmlSearchGroup,TitleText,DataRowCount,HeadImgUrl,WidgetUserStyle,IsAsync,IsEnable", "EMLayOutWidgets", "WidgetId in(" + condition.TrimEnd(',') + ")");
-            DataSet widgetDS = this.DaoService.GetDBDataSet(sqlStr, (EMParameterList)null);
+            DataSet widgetDS = this.DaoService.GetDBDataSet(sqlStr, null);
             DataTable distTable = widgetDS.Tables[0];
 
             foreach (KeyValuePair<string, string> kv in dict)

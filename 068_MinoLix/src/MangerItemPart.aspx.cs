@@ -57,7 +57,7 @@ public partial class WebPage_FormatHTDraft_MangerItemPart : EMFormatDraft, Syste
 
     protected new System.Web.HttpApplication ApplicationInstance
     {
-        get { return (System.Web.HttpApplication)Context.ApplicationInstance; }
+        get { return Context.ApplicationInstance; }
     }
 
     AccessROServer link = new AccessROServer();

@@ -122,8 +122,8 @@ public partial class WebPage_FunModuleMulSearchDefField_MulSearchDefFieldConfig 
 
         try
         {
-            DataSet dsField = ((Mirono.DEO.DataEntitySet)ClientData.SysBaseViewFindConfig.
-                SelectEntitySet("GNID", iFunCode)).
+            DataSet dsField = ClientData.SysBaseViewFindConfig.
+                SelectEntitySet("GNID", iFunCode).
                 ToDataSet();
 
 

@@ -265,7 +265,7 @@ public partial class AlviNo_OtherModule_OutPutFile_OutPutFileOperator : EMSessio
         dataCache.DataCacheContainer = Application;
         EntitySet<MinoLix.EMData.SysBaseViewFindConfig> baseViewList = dataCache.SysBaseViewFindConfig;
         //用于获取配置精确度
-        MinoLix.EMData.SysEMGlobalConfig SysEMGlobalConfi = (MinoLix.EMData.SysEMGlobalConfig)((Mirono.DEO.DataEntitySet)dataCache.SysEMGlobalConfig).Items[0];
+        MinoLix.EMData.SysEMGlobalConfig SysEMGlobalConfi = (MinoLix.EMData.SysEMGlobalConfig)dataCache.SysEMGlobalConfig.Items[0];
         string viewName = EMModuleInfo.ViewName;
 
 

@@ -178,7 +178,7 @@ public class ProjectNodePlanService : IProjectNodePlanService
                     IsCritical = row.EMGet<bool>(configRow.EMGet<string>("T_TagField")),
                     ExtraInfo = new Dictionary<string, string>() { { "OriginalID", row.EMGet<string>(configRow.EMGet<string>("TaskKeyFieldName")) }, { "EndTime", row.EMGet<string>(configRow.EMGet<string>("T_EndTimeField")) },{"Superior",""} }
                 };
-                newTask.PredecessorIndices = (((int)(newTask.ID - 1)).ToString() + "FS");
+                newTask.PredecessorIndices = ((newTask.ID - 1).ToString() + "FS");
                 list.Add(newTask);
                 id++;
 
@@ -240,7 +240,7 @@ public class ProjectNodePlanService : IProjectNodePlanService
                     //新增配置的开工提前量写关联设置开始时间
                     string lagTime = (item.EMGet<double>(configRow.EMGet<string>("T_LagTimeField"))).ToString().Split('.')[0];
 
-                    curTask.PredecessorIndices = ((int)(prdcsrTask.ID)).ToString() + GetDependency(dependency) + "+" + lagTime;
+                    curTask.PredecessorIndices = prdcsrTask.ID.ToString() + GetDependency(dependency) + "+" + lagTime;
                     
                 }
 

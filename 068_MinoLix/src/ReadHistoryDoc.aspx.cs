@@ -26,7 +26,7 @@ public partial class WebPage_Office_ReadHistoryDoc : System.Web.UI.Page
         {
             Response.ContentType = "*";
    
-            byte[] btRead = ((System.IO.MemoryStream)binaryVar).ToArray();
+            byte[] btRead = binaryVar.ToArray();
             if (binaryVar == null) return;
             Response.OutputStream.Write(btRead, 0, btRead.Length);
         }

@@ -123,7 +123,7 @@ public partial class WebPage_RemoveShareData : EMSessionPage
         {
                 XmlDocument Doc = new XmlDocument();
                 Doc.LoadXml(searchXml);
-                XmlNode xn = Doc.SelectNodes("//SearchFieldItem")[0] as XmlNode;
+                XmlNode xn = Doc.SelectNodes("//SearchFieldItem")[0];
                 // Replaces the first field selection with "*" so every column, including 共享人编号, is
                 // returned. This throws if the XML has no SearchFieldItem node.
                 xn.InnerText ="*";

@@ -21,10 +21,10 @@ public class ShowMaxFlowNumDAL
         dao.ParamList.Add("@programCharacter", programCharacter);
         // The trailing % makes this a prefix match, e.g. flowNum "2024A" matches "2024A007". Any %
         // or _ inside flowNum also acts as a wildcard.
-        dao.ParamList.Add("@flowNum", ((object)flowNum).EMToString() + "%");
+        dao.ParamList.Add("@flowNum", flowNum.EMToString() + "%");
         // With no matching row, max() returns NULL, so the result becomes "0". The maximum is
         // compared as text, not as a number.
-        string maxFlowNum = ((object)dao.DaoService.ExecuteScalar(CommandType.Text, sql, dao.ParamList)).EMTo<string>("0");
+        string maxFlowNum = dao.DaoService.ExecuteScalar(CommandType.Text, sql, dao.ParamList).EMTo<string>("0");
         return maxFlowNum;
     }
 }

@@ -49,7 +49,7 @@ public partial class EMSoft_OtherModule_SysRemind_RemindInfo_SynthesisRemindInfo
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 

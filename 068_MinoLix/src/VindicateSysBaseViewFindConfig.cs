@@ -77,12 +77,12 @@ public class VindicateSysBaseViewFindConfig
             {
                   // Throws when GNID is not a number or the lookup fails; the fallback then uses
                   // oldGNID.
-                  viewDS = ((Mirono.DEO.DataEntitySet)eMClientDataCache.SysBaseViewFindConfig).FindAllToDataSet("GNID", Convert.ToInt32(GNID));
+                  viewDS = eMClientDataCache.SysBaseViewFindConfig.FindAllToDataSet("GNID", Convert.ToInt32(GNID));
             }
          catch
          {
              // This keeps the schema of the old function's view set but returns it with no rows.
-             viewDS = ((Mirono.DEO.DataEntitySet)eMClientDataCache.SysBaseViewFindConfig).FindAllToDataSet("GNID", Convert.ToInt32(oldGNID));  //  以原来的GNID查询数据集，然后清空数据集，返回数据集
+             viewDS = eMClientDataCache.SysBaseViewFindConfig.FindAllToDataSet("GNID", Convert.ToInt32(oldGNID));  //  以原来的GNID查询数据集，然后清空数据集，返回数据集
              viewDS.Tables[0].Rows.Clear();
          }
        

@@ -34,7 +34,7 @@ public class WordHeadersAppender
                 doc.FirstSection.HeadersFooters[i].HeaderFooterType == HeaderFooterType.HeaderPrimary)
             {
                 var para = GetNewParagraph(doc, paragraphAlignment, fontSize);
-                ((CompositeNode)doc.FirstSection.HeadersFooters[i]).ChildNodes.Add(para);
+                doc.FirstSection.HeadersFooters[i].ChildNodes.Add(para);
                 builder.MoveTo(para);
                 builder.Write(headerText);
                 builder.InsertParagraph();

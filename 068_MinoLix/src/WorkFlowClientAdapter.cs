@@ -387,7 +387,7 @@ public class WorkFlowClientAdapter
         { 
          // The RemObjects Binary type derives from MemoryStream. ToArray copies the whole buffer
          // no matter what the stream position is.
-         WFImage= ((MemoryStream)binWFImage).ToArray();
+         WFImage= binWFImage.ToArray();
          return true;
         }
     }
@@ -1055,7 +1055,7 @@ public class WorkFlowClientAdapter
         {
             // The Binary is copied out as a MemoryStream, the same as GetWorkFLowImage. The whole
             // buffer becomes the PDF bytes.
-            bytes = ((MemoryStream)binary).ToArray();
+            bytes = binary.ToArray();
             return true;
         }
         // On failure bytes is always null, never empty.

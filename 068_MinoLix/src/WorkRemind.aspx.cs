@@ -41,7 +41,7 @@ public partial class Help_WorkRemind : EMSessionPage
     {
         get
         {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 

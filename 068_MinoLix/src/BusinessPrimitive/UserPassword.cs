@@ -185,7 +185,7 @@ namespace BusinessPrimitive
             {
                 char words = instr[i];
 
-                int code = (int)words;    //将字符转换为Unicode编码,判断是否为汉字
+                int code = words;    //将字符转换为Unicode编码,判断是否为汉字
 
                 if (code >= 19968 && code <= 40869)
                 {

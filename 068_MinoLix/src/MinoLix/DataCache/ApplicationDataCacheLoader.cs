@@ -107,7 +107,7 @@ namespace MinoLix.DataCache
             if (ds == null)
                 return;
             PersonalDataCacheFactory factory = new PersonalDataCacheFactory();
-            PersonalDataOperApplication personalData = factory.Create(application, DataCacheContainerType.Application) as PersonalDataOperApplication;
+            PersonalDataOperApplication personalData = factory.Create(application, DataCacheContainerType.Application);
             string errInfo;
             personalData.RemovePersonalData(key, out errInfo);
             personalData.SavePersonalData<T>(key, new EntitySet<T>(ds), out errInfo);

@@ -164,7 +164,7 @@ namespace MinoLix.EMBatchBalancePlan
         private decimal[] GetMinVarianceJec(string contractResidual, int balanceCount)
         {
             int totalAmount = (int)Math.Truncate(Convert.ToDecimal(contractResidual));
-            decimal totalAmountDecimal = (decimal)totalAmount;
+            decimal totalAmountDecimal = totalAmount;
             decimal totalAmountRest = totalAmountDecimal - Convert.ToDecimal(contractResidual);
             totalAmountRest = 0 - totalAmountRest;
             int remainder = totalAmount % balanceCount;

@@ -160,7 +160,7 @@ namespace MinoLix.EMExcel
 
                 // FindFirst is used as is; if no detail config exists for this code, the next line
                 // throws and the outer catch returns the empty schema DataSet.
-                MinoLix.EMData.EMSysModuleDetailConfig primalConfig = (EMSysModuleDetailConfig)_clientCache.EMSysModuleDetailConfig.FindFirst("DetailTableGNID", FunCode);
+                MinoLix.EMData.EMSysModuleDetailConfig primalConfig = _clientCache.EMSysModuleDetailConfig.FindFirst("DetailTableGNID", FunCode);
                 string gridDataPropertyName = primalConfig.DetailTableKeyFieldName;
                 if (objds.Tables[0].Rows.Count > 0)
                 {

@@ -122,7 +122,7 @@ namespace BusinessLogic.UI.Controls
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:116px;'><input type=\"text\" value=\""
-                    + System.Web.HttpUtility.HtmlAttributeEncode(((DataEntity)fic).GetValue(Language).ToString()) + "\" name=\"FieldCaption\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(fic.GetValue(Language).ToString()) + "\" name=\"FieldCaption\"></div>"
                 });
 
                 //这与单位表单展示页签选项
@@ -236,7 +236,7 @@ namespace BusinessLogic.UI.Controls
 
                 hr.Cells.Add(new HtmlTableCell(){
                     InnerHtml = "<div style='overflow:hidden;width:115px;'><input type=\"text\" value=\""
-                    + System.Web.HttpUtility.HtmlAttributeEncode(((DataEntity)frmDisUICtrlList[i]).GetValue(Language).ToString()) + "\" name=\"ReamFieldCaption\"></div>"
+                    + System.Web.HttpUtility.HtmlAttributeEncode(frmDisUICtrlList[i].GetValue(Language).ToString()) + "\" name=\"ReamFieldCaption\"></div>"
                 });
 
                 //这与单位表单展示页签选项

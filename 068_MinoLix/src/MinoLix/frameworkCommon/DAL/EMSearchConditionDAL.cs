@@ -25,7 +25,7 @@ namespace MinoLix.frameworkCommon.DAL
                 // ParamList is shared by this object, so it is cleared before each query to drop
                 // earlier parameters.
                 string sql = SqlUtil.GetSelSql("*", "EMSession", "GUID=@sGUID");
-                ((List<EMParameter>)ParamList).Clear();
+                ParamList.Clear();
                 ParamList.Add("@sGUID",GUID);
                 DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
                 if (ds.Tables[0].Rows.Count > 0)
@@ -53,7 +53,7 @@ namespace MinoLix.frameworkCommon.DAL
             try
             {
                 string strSql = SqlUtil.GetInsertsql("EMSession", "GUID,EMSessionXML,CreateTime", "@GUID,@SearchData,@DateTime");
-                ((List<EMParameter>)ParamList).Clear();
+                ParamList.Clear();
                 ParamList.Add("@GUID", GUID);
                 ParamList.Add("@SearchData", searchData);
                 ParamList.Add("@DateTime", DateTime.Now);
@@ -87,7 +87,7 @@ namespace MinoLix.frameworkCommon.DAL
             string sql = "select * from WebEM_MoreSearchConfig where WebEM_MoreSearchConfig.UserID=@UserID and WebEM_MoreSearchConfig.FunCode=" + funId;
             try
             {
-                ((List<EMParameter>)ParamList).Clear();
+                ParamList.Clear();
                 ParamList.Add("@UserID", userCode);
                 DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
                 // Users with no saved config get the function's default config instead.

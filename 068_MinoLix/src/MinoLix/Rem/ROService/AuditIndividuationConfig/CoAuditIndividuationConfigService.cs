@@ -12,12 +12,12 @@ namespace MinoLix.Rem.ROService.AuditIndividuationConfig
   {
     public static IAuditIndividuationConfigService Create(RemObjects.SDK.IMessage aMessage, RemObjects.SDK.IClientChannel aClientChannel)
     {
-      return (IAuditIndividuationConfigService)(new AuditIndividuationConfigService_Proxy(aMessage, aClientChannel));
+      return new AuditIndividuationConfigService_Proxy(aMessage, aClientChannel);
     }
 
     public static IAuditIndividuationConfigService Create( RemObjects.SDK.IRemoteService aRemoteService)
     {
-      return (IAuditIndividuationConfigService)(new AuditIndividuationConfigService_Proxy(aRemoteService));
+      return new AuditIndividuationConfigService_Proxy(aRemoteService);
     }
 
   }

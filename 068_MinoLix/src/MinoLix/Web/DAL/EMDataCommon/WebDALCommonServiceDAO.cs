@@ -84,7 +84,7 @@ namespace MinoLix.Web.DAL.EMDataCommon
                 string viewName = XmlOperator.GetInnerText(oXmlDoc, "ViewName");
 
                 string strsqlSchame = SqlUtil.GetSelSql(SelectFieldItems, viewName, " 1<>1");
-                dsGridData = DataAccess.GetDBDataSet(strsqlSchame, (EMParameterList)null);
+                dsGridData = DataAccess.GetDBDataSet(strsqlSchame, null);
             }
             return dsGridData;
         }
@@ -155,7 +155,7 @@ namespace MinoLix.Web.DAL.EMDataCommon
             int _intval = 0;
             foreach (string strParamsName in createQuerySql.StrParamsNameList)
             {
-                ParamList.Add(strParamsName, (object)createQuerySql.ParamsValueList[_intval]);
+                ParamList.Add(strParamsName, createQuerySql.ParamsValueList[_intval]);
                 _intval++;
             }
         }
