@@ -92,7 +92,7 @@ namespace DalleNix
 
                 #region 将ui控件内的toolbar上的按钮创建dataSet
                 var toolStrips = from item in ((System.Windows.Forms.Control.ControlCollection)formControlUI.CtlInfoList[0].Control.Controls).OfType<System.Windows.Forms.ToolStrip>()
-                                 where (item as System.Windows.Forms.ToolStrip).Items.Count > 0
+                                 where item .Items.Count > 0
                                  select item;
                 System.Collections.Generic.List<System.Windows.Forms.ToolStrip> lstTs = toolStrips.ToList();
                 foreach (System.Windows.Forms.ToolStrip ts in lstTs)

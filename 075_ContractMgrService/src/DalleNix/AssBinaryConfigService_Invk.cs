@@ -19,7 +19,7 @@ namespace DalleNix
             string dataXml;
             string errMsg;
             bool result = ((IAssBinaryConfigService)__Instance).GetAssBinaryData(innerXml, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "ObroTo", "AssBinaryConfigService", "GetAssBinaryData");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "ObroTo", "AssBinaryConfigService", "GetAssBinaryData");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -33,7 +33,7 @@ namespace DalleNix
             string dataXml;
             string errMsg;
             bool result = ((IAssBinaryConfigService)__Instance).CreateAssBtn(funcode, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "ObroTo", "AssBinaryConfigService", "CreateAssBtn");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "ObroTo", "AssBinaryConfigService", "CreateAssBtn");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);

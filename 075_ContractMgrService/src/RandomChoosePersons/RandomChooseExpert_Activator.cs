@@ -19,7 +19,7 @@ namespace RandomChoosePersons
 		/// </summary>
 		public override RemObjects.SDK.IROService CreateInstance()
 		{
-			return (RemObjects.SDK.IROService) (new RandomChooseExpert());
+			return new RandomChooseExpert();
 		}
 	}
 }

@@ -98,7 +98,7 @@ namespace MinoLix.ContractManager
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]public override RemObjects.SDK.IROService CreateInstance()
     {
-      return (RemObjects.SDK.IROService)new UserInfoService();
+      return new UserInfoService();
     }
   }
 }

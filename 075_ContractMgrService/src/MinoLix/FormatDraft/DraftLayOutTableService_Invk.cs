@@ -44,7 +44,7 @@ namespace MinoLix.FormatDraft {
       bool result = ((IDraftLayOutTableService)(__Instance)).CreatLayOutTable(itemName, templateID, itemType, itemDuty, itemNumber, rowCount, cellCount, tableJoin, out errMsg);
       // InitializeResponseMessage turns the same message object into the reply. All request reads
       // must happen before this line.
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "CreatLayOutTable");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "CreatLayOutTable");
       // Result is written first, then each out parameter in declared order, matching what the
       // client proxy reads back.
       __Message.WriteBoolean("Result", result);
@@ -61,7 +61,7 @@ namespace MinoLix.FormatDraft {
       string strHtml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetLayOutPreviewHtml(templateID, itemId, out strHtml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetLayOutPreviewHtml");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetLayOutPreviewHtml");
       __Message.WriteBoolean("Result", result);
       // strHtml is written before errMsg because that is its declared order, and the client reads
       // them in that order.
@@ -76,7 +76,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetItemPartDS(cellGUID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetItemPartDS");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetItemPartDS");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -96,7 +96,7 @@ namespace MinoLix.FormatDraft {
       string cellGUID = __Message.ReadAnsiString("CellGUID");
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).AddItemPart(itemID, templateID, itemPartType, itemPartContent, varCode, itemType, bolNewPar, cellGUID, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "AddItemPart");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "AddItemPart");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -123,7 +123,7 @@ namespace MinoLix.FormatDraft {
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).setCellSpan(templateID, itemID, rowId, columnID, colspan, rowspan, cellFontName, cellFontSize, cellFontBold,
           cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "setCellSpan");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "setCellSpan");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -137,7 +137,7 @@ namespace MinoLix.FormatDraft {
       string templateID = __Message.ReadAnsiString("templateID");
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).DeleteTemplateItemPart(partID, templateID, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "DeleteTemplateItemPart");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "DeleteTemplateItemPart");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -152,7 +152,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetLayOutTableCell(templateID, itemId, rowId, columnID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetLayOutTableCell");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetLayOutTableCell");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -167,7 +167,7 @@ namespace MinoLix.FormatDraft {
       int itemId = __Message.ReadInt32("ItemId");
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).DeleteTemplateItem(templateId, itemId, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "DeleteTemplateItem");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "DeleteTemplateItem");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -188,7 +188,7 @@ namespace MinoLix.FormatDraft {
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).setLayOutTableStyle(templateID, itemID, cellFontName, cellFontSize, cellFontBold,
           cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "setLayOutTableStyle");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "setLayOutTableStyle");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -212,7 +212,7 @@ namespace MinoLix.FormatDraft {
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).SetFreeLayoutTableRow(templateID, itemID, rowId, cellFontName, cellFontSize, cellFontBold,
           cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, rowHeight, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "SetFreeLayoutTableRow");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "SetFreeLayoutTableRow");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -236,7 +236,7 @@ namespace MinoLix.FormatDraft {
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).SetFreeLayoutTableColumn(templateID, itemID, columnID, cellFontName, cellFontSize, cellFontBold,
           cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, cellWidth, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "SetFreeLayoutTableColumn");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "SetFreeLayoutTableColumn");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -253,7 +253,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetLayOutTableWidthOrHeight(templateID, itemID, keyIndex, searchType, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetLayOutTableWidthOrHeight");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetLayOutTableWidthOrHeight");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -266,7 +266,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetTemplateDraftLayOutTableCellsDS(templateID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetTemplateDraftLayOutTableCellsDS");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetTemplateDraftLayOutTableCellsDS");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -279,7 +279,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetTemplateDraftLayOutTableItemPartDS(templateID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetTemplateDraftLayOutTableItemPartDS");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetTemplateDraftLayOutTableItemPartDS");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -292,7 +292,7 @@ namespace MinoLix.FormatDraft {
       string dataXml;
       string errMsg;
       bool result = ((IDraftLayOutTableService)(__Instance)).GetTemplateDraftLayOutTableRowsDS(templateID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((IChannel)(__ServerChannelInfo)), LibraryName, ServiceName, "GetTemplateDraftLayOutTableRowsDS");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, LibraryName, ServiceName, "GetTemplateDraftLayOutTableRowsDS");
       __Message.WriteBoolean("Result", result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);

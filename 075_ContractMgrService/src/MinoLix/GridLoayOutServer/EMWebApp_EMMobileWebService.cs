@@ -21,11 +21,11 @@ namespace MinoLix.GridLoayOutServer {
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_SaveDevGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
             // The layout text is read as ANSI. That differs from the group summary description,
             // which uses UTF-8.
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             // The cast to IGridLoayOutServer throws if the activator returns an object that does
@@ -43,9 +43,9 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_SaveEMGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GridLoayOutServer.IGridLoayOutServer)(__Instance)).SaveEMGridLayout(gridLayoutName, userId, GridLayout, out errMsg);
@@ -58,9 +58,9 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_SaveExtGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GridLoayOutServer.IGridLoayOutServer)(__Instance)).SaveExtGridLayout(gridLayoutName, userId, GridLayout, out errMsg);
@@ -75,9 +75,9 @@ namespace MinoLix.GridLoayOutServer {
         public static void Invoke_SaveFunIdDevGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             // funId travels as a 32-bit integer. A client that sends it as a string will fail at
             // this read.
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             // The FunId variants are keyed by an integer rather than by gridLayoutName. A layout
@@ -92,9 +92,9 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_SaveFunIdEMGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GridLoayOutServer.IGridLoayOutServer)(__Instance)).SaveFunIdEMGridLayout(funId, userId, GridLayout, out errMsg);
@@ -107,9 +107,9 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_SaveFunIdExtGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GridLoayOutServer.IGridLoayOutServer)(__Instance)).SaveFunIdExtGridLayout(funId, userId, GridLayout, out errMsg);
@@ -122,8 +122,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetDevGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -141,8 +141,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetEMGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -157,8 +157,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetExtGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string gridLayoutName = ((string)(__Message.ReadAnsiString("gridLayoutName")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            string gridLayoutName = __Message.ReadAnsiString("gridLayoutName");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -173,8 +173,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetFunIdDevGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -190,8 +190,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetFunIdEMGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -206,8 +206,8 @@ namespace MinoLix.GridLoayOutServer {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetFunIdExtGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            int funId = ((int)(__Message.ReadInt32("funId")));
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
+            int funId = __Message.ReadInt32("funId");
+            string userId = __Message.ReadAnsiString("userId");
             bool __result;
             string dataXml;
             string errMsg;
@@ -225,8 +225,8 @@ namespace MinoLix.GridLoayOutServer {
             // Here the order is userId first and then gnid. That is the reverse of the FunId
             // methods, which read the integer before userId. Reads are by name, but the order must
             // still match what the client writes if the message format is positional.
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            int gnid = ((int)(__Message.ReadInt32("gnid")));
+            string userId = __Message.ReadAnsiString("userId");
+            int gnid = __Message.ReadInt32("gnid");
             bool __result;
             string dataXml;
             string errMsg;
@@ -244,9 +244,9 @@ namespace MinoLix.GridLoayOutServer {
         public static void Invoke_SaveCiteGridLayout(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             // The key order userId, gnid matches GetCiteGridLayout, so a save and a get with the
             // same pair address the same layout.
-            string userId = ((string)(__Message.ReadAnsiString("userId")));
-            int gnid = ((int)(__Message.ReadInt32("gnid")));
-            string GridLayout = ((string)(__Message.ReadAnsiString("GridLayout")));
+            string userId = __Message.ReadAnsiString("userId");
+            int gnid = __Message.ReadInt32("gnid");
+            string GridLayout = __Message.ReadAnsiString("GridLayout");
             bool __result;
             string errMsg;
             // Only Result and errMsg are returned. The saved layout is not echoed back to the

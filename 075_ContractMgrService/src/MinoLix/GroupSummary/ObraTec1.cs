@@ -21,17 +21,17 @@ namespace MinoLix.GroupSummary {
             // call throws, so the response is never finalized on that path.
             global::RemObjects.SDK.ObjectDisposer __disposer = new global::RemObjects.SDK.ObjectDisposer(1);
             try {
-                string Index = ((string)(__Message.ReadAnsiString("Index")));
-                string userId = ((string)(__Message.ReadAnsiString("userId")));
-                string methodName = ((string)(__Message.ReadAnsiString("methodName")));
+                string Index = __Message.ReadAnsiString("Index");
+                string userId = __Message.ReadAnsiString("userId");
+                string methodName = __Message.ReadAnsiString("methodName");
                 // Only description is read as UTF-8, and every other string is read as ANSI. The
                 // client must encode each field the same way, or characters outside the ANSI code
                 // page will not survive the trip.
-                string description = ((string)(__Message.ReadUtf8String("description")));
-                string GroupXml = ((string)(__Message.ReadAnsiString("GroupXml")));
-                bool isOpen = ((bool)(__Message.ReadBoolean("isOpen")));
-                string viewName = ((string)(__Message.ReadAnsiString("viewName")));
-                string iscommonUse = ((string)(__Message.ReadAnsiString("iscommonUse")));
+                string description = __Message.ReadUtf8String("description");
+                string GroupXml = __Message.ReadAnsiString("GroupXml");
+                bool isOpen = __Message.ReadBoolean("isOpen");
+                string viewName = __Message.ReadAnsiString("viewName");
+                string iscommonUse = __Message.ReadAnsiString("iscommonUse");
                 // The description is registered after all the reads succeed. If a read throws
                 // before this line, the disposer is still empty when it is disposed.
                 __disposer.Add(description);
@@ -64,7 +64,7 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_DeleteGroupSummaryMethod(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             // Unlike the Add and Update methods, this one has no disposer and no try/finally,
             // because there is no UTF-8 value to register.
-            string index = ((string)(__Message.ReadAnsiString("index")));
+            string index = __Message.ReadAnsiString("index");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GroupSummary.IGroupSummaryService)(__Instance)).DeleteGroupSummaryMethod(index, out errMsg);
@@ -77,8 +77,8 @@ namespace MinoLix.GroupSummary {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetCommonQueryByGUID(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string GUID = ((string)(__Message.ReadAnsiString("GUID")));
-            string groupTypeXml = ((string)(__Message.ReadAnsiString("groupTypeXml")));
+            string GUID = __Message.ReadAnsiString("GUID");
+            string groupTypeXml = __Message.ReadAnsiString("groupTypeXml");
             bool __result;
             string commonQuerySql;
             string parasXml;
@@ -97,8 +97,8 @@ namespace MinoLix.GroupSummary {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Invoke_GetCommonQueryDataSetByGUID(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string GUID = ((string)(__Message.ReadAnsiString("GUID")));
-            string groupTypeXml = ((string)(__Message.ReadAnsiString("groupTypeXml")));
+            string GUID = __Message.ReadAnsiString("GUID");
+            string groupTypeXml = __Message.ReadAnsiString("groupTypeXml");
             bool __result;
             string commonQueryXml;
             string errMsg;
@@ -117,7 +117,7 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_GetGroupMethodForCode(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             global::RemObjects.SDK.ObjectDisposer __disposer = new global::RemObjects.SDK.ObjectDisposer(1);
             try {
-                string Code = ((string)(__Message.ReadAnsiString("Code")));
+                string Code = __Message.ReadAnsiString("Code");
                 bool __result;
                 string dataXml;
                 string errMsg;
@@ -144,8 +144,8 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_GetGroupMethodForUserId(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             global::RemObjects.SDK.ObjectDisposer __disposer = new global::RemObjects.SDK.ObjectDisposer(1);
             try {
-                string userId = ((string)(__Message.ReadAnsiString("userId")));
-                string viewName = ((string)(__Message.ReadAnsiString("viewName")));
+                string userId = __Message.ReadAnsiString("userId");
+                string viewName = __Message.ReadAnsiString("viewName");
                 bool __result;
                 string dataXml;
                 string errMsg;
@@ -169,8 +169,8 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_GetSummarySchema(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             // The wire name is durrentUserId, exactly as spelled here. The client must send that
             // spelling, or the read fails.
-            string durrentUserId = ((string)(__Message.ReadAnsiString("durrentUserId")));
-            string viewName = ((string)(__Message.ReadAnsiString("viewName")));
+            string durrentUserId = __Message.ReadAnsiString("durrentUserId");
+            string viewName = __Message.ReadAnsiString("viewName");
             bool __result;
             string dataXml;
             string errMsg;
@@ -188,14 +188,14 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_UpdateGroupSummaryMethod(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             global::RemObjects.SDK.ObjectDisposer __disposer = new global::RemObjects.SDK.ObjectDisposer(1);
             try {
-                string Index = ((string)(__Message.ReadAnsiString("Index")));
-                string methodName = ((string)(__Message.ReadAnsiString("methodName")));
+                string Index = __Message.ReadAnsiString("Index");
+                string methodName = __Message.ReadAnsiString("methodName");
                 // The update accepts a UTF-8 description, the same as the add. It does not accept
                 // userId, viewName or GroupXml, so those values keep whatever was stored at add
                 // time.
-                string description = ((string)(__Message.ReadUtf8String("description")));
-                bool isOpen = ((bool)(__Message.ReadBoolean("isOpen")));
-                string iscommonUse = ((string)(__Message.ReadAnsiString("iscommonUse")));
+                string description = __Message.ReadUtf8String("description");
+                bool isOpen = __Message.ReadBoolean("isOpen");
+                string iscommonUse = __Message.ReadAnsiString("iscommonUse");
                 __disposer.Add(description);
                 bool __result;
                 string errMsg;
@@ -215,10 +215,10 @@ namespace MinoLix.GroupSummary {
         public static void Invoke_UpdateGroupSummaryChart(global::RemObjects.SDK.IROService __Instance, global::RemObjects.SDK.IMessage __Message, global::RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out global::RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
             // The chart settings are keyed by the same Index that AddGroupSummaryMethod and
             // UpdateGroupSummaryMethod use.
-            string Index = ((string)(__Message.ReadAnsiString("Index")));
-            string XAxis = ((string)(__Message.ReadAnsiString("XAxis")));
-            string YAxis = ((string)(__Message.ReadAnsiString("YAxis")));
-            string ChartType = ((string)(__Message.ReadAnsiString("ChartType")));
+            string Index = __Message.ReadAnsiString("Index");
+            string XAxis = __Message.ReadAnsiString("XAxis");
+            string YAxis = __Message.ReadAnsiString("YAxis");
+            string ChartType = __Message.ReadAnsiString("ChartType");
             bool __result;
             string errMsg;
             __result = ((global::MinoLix.GroupSummary.IGroupSummaryService)(__Instance)).UpdateGroupSummaryChart(Index, XAxis, YAxis, ChartType, out errMsg);

@@ -11,7 +11,7 @@ namespace ContractMgrService.ROService.AdvanceQueryServer
     {
       // Returns a client proxy over a caller-supplied message and channel; each call writes into
       // and then clears that one message, so the pair must not be shared across concurrent calls.
-      return (IAdvanceQueryService) new AdvanceQueryService_Proxy(aMessage, aClientChannel);
+      return new AdvanceQueryService_Proxy(aMessage, aClientChannel);
     }
 
 
@@ -20,7 +20,7 @@ namespace ContractMgrService.ROService.AdvanceQueryServer
     {
       // Returns a client proxy bound to an existing remote-service descriptor, which supplies the
       // message and channel.
-      return (IAdvanceQueryService) new AdvanceQueryService_Proxy(aRemoteService);
+      return new AdvanceQueryService_Proxy(aRemoteService);
     }
 
     #region Constructor, Destructor

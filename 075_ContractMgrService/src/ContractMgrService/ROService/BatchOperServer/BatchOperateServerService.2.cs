@@ -55,7 +55,7 @@ namespace ContractMgrService.ROService.BatchOperServer
             // One message object is shared by all calls on this proxy, so two calls on the same
             // proxy must not overlap; each call ends with Clear so the next starts empty.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "UpdateShareData");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "UpdateShareData");
             // Parameters are written by name and in this order; the server side reads the same
             // names, so renaming one here breaks the call.
             message.WriteAnsiString("GUID", GUID);
@@ -86,7 +86,7 @@ namespace ContractMgrService.ROService.BatchOperServer
             // Same pattern as UpdateShareData: write named parameters, dispatch, read Result and
             // errMsg, then clear.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "DeleteShareData");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "DeleteShareData");
             message.WriteAnsiString("GUID", GUID);
             message.WriteInt32("funId", funId);
             message.WriteAnsiString("tableName", tableName);
@@ -107,7 +107,7 @@ namespace ContractMgrService.ROService.BatchOperServer
             // No parameters are written; the reply carries the employee data as an XML string in
             // dataXml.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetEmployees");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetEmployees");
             message.FinalizeMessage();
             this.__ClientChannel.Dispatch(message);
             bool result = message.ReadBoolean("Result");
@@ -123,7 +123,7 @@ namespace ContractMgrService.ROService.BatchOperServer
         public virtual bool UnAuditing(string GUID, string tablName, out string errMsg)
         {
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "UnAuditing");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "UnAuditing");
             // The parameter name "tablName" is sent exactly as spelled, so the server must expect
             // that spelling.
             message.WriteAnsiString("GUID", GUID);
@@ -142,7 +142,7 @@ namespace ContractMgrService.ROService.BatchOperServer
         public virtual bool HandOver(string GUID, string tableName, string principalID, out string errMsg)
         {
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "HandOver");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "HandOver");
             message.WriteAnsiString("GUID", GUID);
             message.WriteAnsiString("tableName", tableName);
             message.WriteAnsiString("principalID", principalID);
@@ -162,7 +162,7 @@ namespace ContractMgrService.ROService.BatchOperServer
             // The log query filters by function code, JSR and a date range; both bounds are sent
             // as DateTime values.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetHandOverLogDS");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetHandOverLogDS");
             message.WriteInt32("FunCode", FunCode);
             message.WriteAnsiString("JSR", JSR);
             message.WriteDateTime("bgTime", bgTime);
@@ -183,7 +183,7 @@ namespace ContractMgrService.ROService.BatchOperServer
         {
             // Id selects one hand-over log entry whose detail comes back as XML.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetHandOverXml");
+            message.InitializeRequestMessage(this.__ClientChannel, "BatchOperateServerService", this.__GetActiveInterfaceName(), "GetHandOverXml");
             message.WriteInt32("Id", Id);
             message.FinalizeMessage();
             this.__ClientChannel.Dispatch(message);

@@ -36,12 +36,12 @@ namespace ContractMgrService.ROService.BrasaVelService
       // The parameter names written below must match the server's names exactly, because the
       // message reads and writes fields by name.
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "DSTransformByAuthority");
-      __Message.WriteInt32("funId", (int)funId);
-      __Message.WriteInt32("schemaId", (int)schemaId);
+      __Message.WriteInt32("funId", funId);
+      __Message.WriteInt32("schemaId", schemaId);
       // searchGUID is sent as an ANSI string, so characters outside the ANSI code page may not
       // survive the round trip.
       __Message.WriteAnsiString("searchGUID", searchGUID);
-      __Message.WriteInt32("currentPage", (int)currentPage);
+      __Message.WriteInt32("currentPage", currentPage);
       __Message.FinalizeMessage();
       __ClientChannel.Dispatch(__Message);
       // Reply fields are read in the same order the server writes them: Result first, then the out
@@ -61,10 +61,10 @@ namespace ContractMgrService.ROService.BrasaVelService
     public virtual bool DSTransform(int funId, int schemaId, string searchGUID, int currentPage, out string dataXml, out string detailXml, out int pageCount, out string errMsg)
     {
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "DSTransform");
-      __Message.WriteInt32("funId", (int)funId);
-      __Message.WriteInt32("schemaId", (int)schemaId);
+      __Message.WriteInt32("funId", funId);
+      __Message.WriteInt32("schemaId", schemaId);
       __Message.WriteAnsiString("searchGUID", searchGUID);
-      __Message.WriteInt32("currentPage", (int)currentPage);
+      __Message.WriteInt32("currentPage", currentPage);
       __Message.FinalizeMessage();
       __ClientChannel.Dispatch(__Message);
       bool Result = __Message.ReadBoolean("Result");
@@ -84,8 +84,8 @@ namespace ContractMgrService.ROService.BrasaVelService
     public virtual bool GetTransformReport(int funId, int schemaId, string searchGUID, string templateName, out RemObjects.SDK.Types.Binary xlsData, out string errMsg)
     {
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "GetTransformReport");
-      __Message.WriteInt32("funId", (int)funId);
-      __Message.WriteInt32("schemaId", (int)schemaId);
+      __Message.WriteInt32("funId", funId);
+      __Message.WriteInt32("schemaId", schemaId);
       __Message.WriteAnsiString("searchGUID", searchGUID);
       __Message.WriteAnsiString("templateName", templateName);
       __Message.FinalizeMessage();
@@ -103,8 +103,8 @@ namespace ContractMgrService.ROService.BrasaVelService
     public virtual bool GetTransformReportByAuthority(int funId, int schemaId, string searchGUID, string templateName, out RemObjects.SDK.Types.Binary xlsData, out string errMsg)
     {
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "GetTransformReportByAuthority");
-      __Message.WriteInt32("funId", (int)funId);
-      __Message.WriteInt32("schemaId", (int)schemaId);
+      __Message.WriteInt32("funId", funId);
+      __Message.WriteInt32("schemaId", schemaId);
       __Message.WriteAnsiString("searchGUID", searchGUID);
       __Message.WriteAnsiString("templateName", templateName);
       __Message.FinalizeMessage();
@@ -120,7 +120,7 @@ namespace ContractMgrService.ROService.BrasaVelService
     public virtual string GetTemplateNames(int funId, out string errMsg)
     {
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "GetTemplateNames");
-      __Message.WriteInt32("funId", (int)funId);
+      __Message.WriteInt32("funId", funId);
       __Message.FinalizeMessage();
       __ClientChannel.Dispatch(__Message);
       string Result = __Message.ReadAnsiString("Result");
@@ -135,7 +135,7 @@ namespace ContractMgrService.ROService.BrasaVelService
       __Message.InitializeRequestMessage(__ClientChannel, "BrasaVel", __GetActiveInterfaceName(), "GetSchemas");
       // The field name here is "funID" with a capital D, unlike "funId" in the other calls; the
       // server must read the same spelling.
-      __Message.WriteInt32("funID", (int)funID);
+      __Message.WriteInt32("funID", funID);
       __Message.WriteAnsiString("usePurpose", usePurpose);
       __Message.FinalizeMessage();
       __ClientChannel.Dispatch(__Message);
@@ -162,13 +162,13 @@ namespace ContractMgrService.ROService.BrasaVelService
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static IBrasaVelService Create(RemObjects.SDK.IMessage aMessage, RemObjects.SDK.IClientChannel aClientChannel)
     {
-      return ((IBrasaVelService)(new BrasaVelService_Proxy(aMessage, aClientChannel)));
+      return new BrasaVelService_Proxy(aMessage, aClientChannel);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static IBrasaVelService Create(RemObjects.SDK.IRemoteService aRemoteService)
     {
-      return ((IBrasaVelService)(new BrasaVelService_Proxy(aRemoteService)));
+      return new BrasaVelService_Proxy(aRemoteService);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

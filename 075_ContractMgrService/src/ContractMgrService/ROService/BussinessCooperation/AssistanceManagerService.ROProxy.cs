@@ -35,7 +35,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
         }
         public virtual bool HasCooperated(string num, out bool isCooperated, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasCooperated");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasCooperated");
             __Message.WriteAnsiString("num", num);
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
@@ -51,7 +51,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
 
         public virtual bool ModifyPopedom(string sourceID, int funId, string shareManID, string popedom, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"ModifyPopedom");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"ModifyPopedom");
             __Message.WriteAnsiString("sourceID", sourceID);
             // funId is sent as Int32 here and as a string in GetAssistancePopedomData, matching
             // the interface.
@@ -69,7 +69,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
 
         public virtual bool GetAssistanceManList(string num, out string dataXml, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"GetAssistanceManList");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"GetAssistanceManList");
             __Message.WriteAnsiString("num", num);
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
@@ -83,7 +83,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
 
         public virtual bool GetAssistancePopedomData(string sourceID, string funId, string shareManID, out string dataXml, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"GetAssistancePopedomData");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"GetAssistancePopedomData");
             __Message.WriteAnsiString("sourceID", sourceID);
             __Message.WriteAnsiString("funId", funId);
             __Message.WriteAnsiString("shareManID", shareManID);
@@ -99,7 +99,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
 
         public virtual bool HasChecked(string num, out bool isChecked, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasChecked");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasChecked");
             __Message.WriteAnsiString("num", num);
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);
@@ -113,7 +113,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
 
         public virtual bool HasReaded(string num, out bool isReaded, out string errMsg)
         {
-            __Message.InitializeRequestMessage((RemObjects.SDK.IChannel)__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasReaded");
+            __Message.InitializeRequestMessage(__ClientChannel, "BussinessCooperation", __GetActiveInterfaceName(),"HasReaded");
             __Message.WriteAnsiString("num", num);
             __Message.FinalizeMessage();
             __ClientChannel.Dispatch(__Message);

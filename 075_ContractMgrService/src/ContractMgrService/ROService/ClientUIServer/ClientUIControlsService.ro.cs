@@ -41,9 +41,9 @@ namespace ContractMgrService.ROService.ClientUIServer
 			// The response is initialized only after the service call returns, so the request
 			// parameters are fully read before the message is reused for the reply.
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ClientUIControlsService", "ClientUIControlsService", "CreateFormControls");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("serializedFormControls", (string)serializedFormControls);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("serializedFormControls", serializedFormControls);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -61,9 +61,9 @@ namespace ContractMgrService.ROService.ClientUIServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ClientUIControlsService", "ClientUIControlsService", "GetControlsPos");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("controlPosXml", (string)controlPosXml);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("controlPosXml", controlPosXml);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -91,10 +91,10 @@ namespace ContractMgrService.ROService.ClientUIServer
 				
 				
 				__Message.InitializeResponseMessage(__ServerChannelInfo, "ClientUIControlsService", "ClientUIControlsService", "GetMasterAndDetailRecordSetXML");
-				__Message.WriteBoolean("Result", (System.Boolean)__Result);
-				__Message.WriteAnsiString("masterRecordSetXml", (string)masterRecordSetXml);
-				__Message.WriteAnsiString("detailRecordSetXml", (string)detailRecordSetXml);
-				__Message.WriteAnsiString("errMsg", (string)errMsg);
+				__Message.WriteBoolean("Result", __Result);
+				__Message.WriteAnsiString("masterRecordSetXml", masterRecordSetXml);
+				__Message.WriteAnsiString("detailRecordSetXml", detailRecordSetXml);
+				__Message.WriteAnsiString("errMsg", errMsg);
 				__Message.FinalizeMessage();
 				
 				__oResponseOptions = ResponseOptions.None;
@@ -126,10 +126,10 @@ namespace ContractMgrService.ROService.ClientUIServer
 				
 				
 				__Message.InitializeResponseMessage(__ServerChannelInfo, "ClientUIControlsService", "ClientUIControlsService", "GetMasterAndDetailRecordSetSchemaXML");
-				__Message.WriteBoolean("Result", (System.Boolean)__Result);
-				__Message.WriteAnsiString("masterRecordSetXml", (string)masterRecordSetXml);
-				__Message.WriteAnsiString("detailRecordSetXml", (string)detailRecordSetXml);
-				__Message.WriteAnsiString("errMsg", (string)errMsg);
+				__Message.WriteBoolean("Result", __Result);
+				__Message.WriteAnsiString("masterRecordSetXml", masterRecordSetXml);
+				__Message.WriteAnsiString("detailRecordSetXml", detailRecordSetXml);
+				__Message.WriteAnsiString("errMsg", errMsg);
 				__Message.FinalizeMessage();
 				
 				__oResponseOptions = ResponseOptions.None;
@@ -160,9 +160,9 @@ namespace ContractMgrService.ROService.ClientUIServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ClientUIControlsService", "ClientUIControlsService", "CreateFormControlXml");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("serializedFormControls", (string)serializedFormControls);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("serializedFormControls", serializedFormControls);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;

@@ -41,7 +41,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetSearchFieldList(userCode,funCode, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetSearchFieldList");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetSearchFieldList");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -78,7 +78,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetGridData(GUID,currentPage, out pageCount, out keyFieldName, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridData");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -118,7 +118,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetDataWithDataCount(GUID,currentPage, out pageCount, out dataCount, out keyFieldName, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetDataWithDataCount");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetDataWithDataCount");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -166,7 +166,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetRelatingFunctionList(funCode,iPage,userCode,language,execMode,oper,obj, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetRelatingFunctionList");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetRelatingFunctionList");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -199,7 +199,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetCurrentFuntionXml(funCode, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetCurrentFuntionXml");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetCurrentFuntionXml");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -236,7 +236,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetDetailRelationFunData(funCode,userCode,language, out detailRelationDataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetDetailRelationFunData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetDetailRelationFunData");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -273,7 +273,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetGridOperationFiledNameList(formName,dataSetName,userCode, out outFieldItem, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridOperationFiledNameList");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridOperationFiledNameList");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -308,7 +308,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetGridFieldCaption(tableName,language, out captionXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridFieldCaption");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetGridFieldCaption");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -345,7 +345,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetSearchTreeData(funId,tableName,parentValue, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetSearchTreeData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetSearchTreeData");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -381,7 +381,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetTopData(XmlConfig,TopCount, out keyFieldName, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetTopData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetTopData");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -415,7 +415,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetCollectData(GUID, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetCollectData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetCollectData");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);
@@ -451,7 +451,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
 			__Result = ((IGridAndRelationDataService)__Instance).GetTopDataByGUID(strGUID,TopCount, out strKeyFieldName, out dataXml, out errMsg);
 
 			// Initialize the Response Message
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetTopDataByGUID");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "GridAndRelationDataService", "GridAndRelationDataService", "GetTopDataByGUID");
 			
 			// Write the supplied output params to the Response Message.
 			__Message.WriteBoolean("Result",  __Result);

@@ -38,7 +38,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       __result = ((IEvaluationPaperService)(object)__Instance).GetQuestionsByIds(_idString, out dataXml, out errMsg);
       // The response is initialized only after the service call returns. If the service throws, no
       // partial response has been started, and the exception goes to the SDK's own error handling.
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByIds");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByIds");
       // "Result" is always written first, then the out parameters in declaration order. Clients
       // that read the reply in sequence rely on this order.
       __Message.WriteBoolean("Result", __result);
@@ -63,7 +63,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetAllQuestions(_flag, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetAllQuestions");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetAllQuestions");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -78,7 +78,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetQuestionItemsByQId(_qId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetQuestionItemsByQId");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetQuestionItemsByQId");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -93,7 +93,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetQuestionsByGUID(_guid, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByGUID");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByGUID");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -112,7 +112,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetQuestionsByPartId(_paperId, _partId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByPartId");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByPartId");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -127,7 +127,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetQuestionsByPaperId(_paperId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByPaperId");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetQuestionsByPaperId");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -143,7 +143,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetPartAndQuestions(_paperId, _partId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetPartAndQuestions");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetPartAndQuestions");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -159,7 +159,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).UpdatePartQuestions(_inputData, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "UpdatePartQuestions");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "UpdatePartQuestions");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -173,7 +173,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).DeletePartQuestions(_paperId, _partId, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "DeletePartQuestions");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "DeletePartQuestions");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -188,7 +188,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GenerateProjResult(_evalProjId, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GenerateProjResult");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GenerateProjResult");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -201,7 +201,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).AddPaperPart(_inputData, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "AddPaperPart");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "AddPaperPart");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -215,7 +215,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetPartsByPaperId(_paperId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetPartsByPaperId");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetPartsByPaperId");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -232,7 +232,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).DeletePartAndQuestion(_testID, _partID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "DeletePartAndQuestion");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "DeletePartAndQuestion");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -257,7 +257,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
         // testXml is registered with the disposer immediately after the call, so it is released
         // even if a later write throws.
         __Disposer.Add(testXml);
-        __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestContent");
+        __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestContent");
         __Message.WriteBoolean("Result", __result);
         __Message.WriteAnsiString("partXml", partXml);
         // testXml is the one field written as UTF-8, while the others use ANSI. The client must
@@ -293,7 +293,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).UpdateTestResult(_itemID, _testID, _userID, _testObj, _testRelation, _testCount, _testObjName, _startTime, _resultDetailXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "UpdateTestResult");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "UpdateTestResult");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -315,7 +315,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
         bool __result;
         string errMsg;
         __result = ((IEvaluationPaperService)(object)__Instance).UpdatePart(_testID, _partXml, out errMsg);
-        __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "UpdatePart");
+        __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "UpdatePart");
         __Message.WriteBoolean("Result", __result);
         __Message.WriteAnsiString("errMsg", errMsg);
         __Message.FinalizeMessage();
@@ -331,7 +331,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestStandard(_testID, _itemID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestStandard");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestStandard");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -355,7 +355,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       int targetGNID;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestInfo(_itemID, _testID, _userID, out itemName, out userName, out realUserID, out targetGNID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestInfo");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestInfo");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("itemName", itemName);
       __Message.WriteAnsiString("userName", userName);
@@ -379,7 +379,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestObj(_itemID, _userID, _testID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestObj");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestObj");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -394,7 +394,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestResult(_testExecID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestResult");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestResult");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -409,7 +409,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).SendRemindMsg(_evalProjId, _sender, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "SendRemindMsg");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "SendRemindMsg");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -425,7 +425,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).SetEvalProjStatus(_projId, _status, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "SetEvalProjStatus");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "SetEvalProjStatus");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -443,7 +443,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string evalResultId;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetEvalResultId(_evalProjId, _EvalPaperId, _targetId, out evalResultId, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetEvalResultId");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetEvalResultId");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("evalResultId", evalResultId);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -460,7 +460,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).DeleteEcecRemind(_sourceID, _userID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "DeleteEcecRemind");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "DeleteEcecRemind");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -475,7 +475,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestResultBrowse(_itemID, _itemResultID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestResultBrowse");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestResultBrowse");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -489,7 +489,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetCheckProjectEnable(_itemID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetCheckProjectEnable");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetCheckProjectEnable");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -502,7 +502,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetEnabledProject(_itemID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetEnabledProject");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetEnabledProject");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -517,7 +517,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestOutSidePerson(out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestOutSidePerson");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestOutSidePerson");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -531,7 +531,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTimeLimitExpert(out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTimeLimitExpert");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTimeLimitExpert");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -545,7 +545,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetModulePartakePerson(out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetModulePartakePerson");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetModulePartakePerson");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -559,7 +559,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).CheckEvalProjFinished(_evalProjId, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "CheckEvalProjFinished");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "CheckEvalProjFinished");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -575,7 +575,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetEMExportAndSourceFieldRelate(_ID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetEMExportAndSourceFieldRelate");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetEMExportAndSourceFieldRelate");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -591,7 +591,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetEvalProjDetail(_evalProjId, _evalPaperId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetEvalProjDetail");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetEvalProjDetail");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -610,7 +610,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       // a client cannot get failure text from this call.
       string testExecID;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestExecID(_projectID, _userID, _testID, _objID, out testExecID);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestExecID");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestExecID");
       __Message.WriteBoolean("Result", __result);
       // If the service reports failure, testExecID is still written, with whatever value the
       // service assigned.
@@ -626,7 +626,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetEvalTargets(_evalProjId, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetEvalTargets");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetEvalTargets");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -640,7 +640,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).CheckPaperModifyEnable(_paperID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "CheckPaperModifyEnable");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "CheckPaperModifyEnable");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -654,7 +654,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).CheckPaperQuestionExist(_paperId, _qIdString, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "CheckPaperQuestionExist");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "CheckPaperQuestionExist");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -674,7 +674,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).ModifyReviewUser(_principalID, _projectID, _GNID, _userIDList, _userNameList, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "ModifyReviewUser");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "ModifyReviewUser");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -688,7 +688,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string dataXml;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetExeUserByProjectID(_projectID, out dataXml, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetExeUserByProjectID");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetExeUserByProjectID");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("dataXml", dataXml);
       __Message.WriteAnsiString("errMsg", errMsg);
@@ -706,7 +706,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).LockReviewUser(_GNID, _sourceID, _userID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "LockReviewUser");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "LockReviewUser");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -723,7 +723,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       string userName;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).GetTestExecInfo(_testID, _itemID, _userID, out itemName, out userName, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "GetTestExecInfo");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "GetTestExecInfo");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("itemName", itemName);
       __Message.WriteAnsiString("userName", userName);
@@ -748,7 +748,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).reviewTestPaper(_testID, _execPaperID, _userID, _itemID, _questionXml, _count, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "reviewTestPaper");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "reviewTestPaper");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -762,7 +762,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).DeleteLockForReview(_sourceID, _userID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "DeleteLockForReview");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "DeleteLockForReview");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -776,7 +776,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).CheckEvalProjDetailFinished(_projID, _paperID, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "CheckEvalProjDetailFinished");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "CheckEvalProjDetailFinished");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
@@ -792,7 +792,7 @@ namespace ContractMgrService.ROService.EvaluationPaperService {
       bool __result;
       string errMsg;
       __result = ((IEvaluationPaperService)(object)__Instance).UpdatePaperStatus(_paperID, _status, out errMsg);
-      __Message.InitializeResponseMessage(((global::RemObjects.SDK.IChannel)(__ServerChannelInfo)), "EvaluationPaperService", "EvaluationPaperService", "UpdatePaperStatus");
+      __Message.InitializeResponseMessage(__ServerChannelInfo, "EvaluationPaperService", "EvaluationPaperService", "UpdatePaperStatus");
       __Message.WriteBoolean("Result", __result);
       __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();

@@ -28,7 +28,7 @@ namespace ContractMgrService.ROService.FunModuleMulSearchDefField
             Result = ((IFunModuleMulSearchDefFieldService)__Instance).GetConfig(funId, out dataXml, out errMsg);
             // Service and method names identify the response to the client. They must stay in line
             // with the interface name.
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, "FunModuleMulSearchDefField", "FunModuleMulSearchDefFieldService", "GetConfig");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "FunModuleMulSearchDefField", "FunModuleMulSearchDefFieldService", "GetConfig");
             __Message.WriteBoolean("Result", Result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -44,7 +44,7 @@ namespace ContractMgrService.ROService.FunModuleMulSearchDefField
             bool Result;
             string errMsg;
             Result = ((IFunModuleMulSearchDefFieldService)__Instance).UpdateConfig(funId, searchFields, out errMsg);
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, "FunModuleMulSearchDefField", "FunModuleMulSearchDefFieldService", "UpdateConfig");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "FunModuleMulSearchDefField", "FunModuleMulSearchDefFieldService", "UpdateConfig");
             __Message.WriteBoolean("Result", Result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();

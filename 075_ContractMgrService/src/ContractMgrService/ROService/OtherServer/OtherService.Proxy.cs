@@ -27,7 +27,7 @@ namespace ContractMgrService.ROService.OtherServer
 
         public virtual bool SaveContractContent(string contractID, out string dataXml, out string fileName, out string errMsg)
         {
-            base.__Message.InitializeRequestMessage((IChannel)base.__ClientChannel, "OtherService", base.__GetActiveInterfaceName(), "SaveContractContent");
+            base.__Message.InitializeRequestMessage(base.__ClientChannel, "OtherService", base.__GetActiveInterfaceName(), "SaveContractContent");
             base.__Message.WriteAnsiString("contractID", contractID);
             base.__Message.FinalizeMessage();
             base.__ClientChannel.Dispatch(base.__Message);

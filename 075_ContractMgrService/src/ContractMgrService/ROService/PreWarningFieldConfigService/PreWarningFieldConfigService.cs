@@ -37,8 +37,8 @@ namespace ContractMgrService.ROService.PreWarningFieldConfigService
             String dataXml;
             String errMsg;
 
-            funID = (int)__Message.ReadInt32(@"funID");
-            userID = (String)__Message.ReadAnsiString("userID");
+            funID = __Message.ReadInt32(@"funID");
+            userID = __Message.ReadAnsiString("userID");
             __returnValue = ((IPreWarningFieldConfigService)__Instance).GetConfig(funID, userID, out dataXml, out errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, @"PreWarningFieldConfig", @"PreWarningFieldConfigService", @"GetConfig");
             __Message.WriteBoolean(@"Result", __returnValue);
@@ -63,9 +63,9 @@ namespace ContractMgrService.ROService.PreWarningFieldConfigService
             bool __returnValue;
             String errMsg;
 
-            funID = (int)__Message.ReadInt32(@"funID");
-            userID = (String)__Message.ReadAnsiString("userID");
-            fieldList = (String)__Message.ReadAnsiString("fieldList");
+            funID = __Message.ReadInt32(@"funID");
+            userID = __Message.ReadAnsiString("userID");
+            fieldList = __Message.ReadAnsiString("fieldList");
             __returnValue = ((IPreWarningFieldConfigService)__Instance).UpdateConfig(funID, userID, fieldList, out errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, @"PreWarningFieldConfig", @"PreWarningFieldConfigService", @"UpdateConfig");
             __Message.WriteBoolean(@"Result", __returnValue);
@@ -89,9 +89,9 @@ namespace ContractMgrService.ROService.PreWarningFieldConfigService
             bool __returnValue;
             String errMsg;
 
-            funID = (int)__Message.ReadInt32(@"funID");
-            userID = (String)__Message.ReadAnsiString("userID");
-            fieldList = (String)__Message.ReadAnsiString("fieldList");
+            funID = __Message.ReadInt32(@"funID");
+            userID = __Message.ReadAnsiString("userID");
+            fieldList = __Message.ReadAnsiString("fieldList");
             __returnValue = ((IPreWarningFieldConfigService)__Instance).InsertConfig(funID, userID, fieldList, out errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, @"PreWarningFieldConfig", @"PreWarningFieldConfigService", @"InsertConfig");
             __Message.WriteBoolean(@"Result", __returnValue);
@@ -114,7 +114,7 @@ namespace ContractMgrService.ROService.PreWarningFieldConfigService
             String dataXml;
             String errMsg;
 
-            funID = (int)__Message.ReadInt32(@"funID");
+            funID = __Message.ReadInt32(@"funID");
             __returnValue = ((IPreWarningFieldConfigService)__Instance).GetViewFieldsByFunID(funID, out dataXml, out errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, @"PreWarningFieldConfig", @"PreWarningFieldConfigService", @"GetViewFieldsByFunID");
             __Message.WriteBoolean(@"Result", __returnValue);
@@ -137,7 +137,7 @@ namespace ContractMgrService.ROService.PreWarningFieldConfigService
             bool __returnValue;
             String keyField;
             String errMsg;
-            funID = (int)__Message.ReadInt32(@"funID");
+            funID = __Message.ReadInt32(@"funID");
             __returnValue = ((IPreWarningFieldConfigService)__Instance).GetKeyFieldByFunId(funID, out keyField, out errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, @"PreWarningFieldConfig", @"PreWarningFieldConfigService", @"GetKeyFieldByFunId");
             __Message.WriteBoolean(@"Result", __returnValue);

@@ -23,9 +23,9 @@ namespace ContractMgrService.ROService.ProjectTreeService
             String allDataXml;
             String errMsg;
 
-            searchGUID = (String)__Message.ReadAnsiString("searchGUID");
-            SearchField = (String)__Message.ReadAnsiString("SearchField");
-            SearchTableName = (String)__Message.ReadAnsiString("SearchTableName");
+            searchGUID = __Message.ReadAnsiString("searchGUID");
+            SearchField = __Message.ReadAnsiString("SearchField");
+            SearchTableName = __Message.ReadAnsiString("SearchTableName");
 			__returnValue = ((IProjectTreeService)__Instance).GetTreeDSByTableAndGUID(searchGUID, SearchField, SearchTableName, out searchDataXml, out allDataXml, out errMsg);
 			__Message.InitializeResponseMessage(__ServerChannelInfo, @"ProjectTree", @"ProjectTreeService", @"GetTreeDSByTableAndGUID");
             __Message.WriteBoolean(@"Result", __returnValue);
@@ -46,8 +46,8 @@ namespace ContractMgrService.ROService.ProjectTreeService
             String dataXml;
             String errMsg;
 
-            searchFields = (String)__Message.ReadAnsiString("searchFields");
-            searchTableName = (String)__Message.ReadAnsiString("searchTableName");
+            searchFields = __Message.ReadAnsiString("searchFields");
+            searchTableName = __Message.ReadAnsiString("searchTableName");
 			__returnValue = ((IProjectTreeService)__Instance).GetAllTableData(searchFields, searchTableName, out dataXml, out errMsg);
 			__Message.InitializeResponseMessage(__ServerChannelInfo, @"ProjectTree", @"ProjectTreeService", @"GetAllTableData");
             __Message.WriteBoolean(@"Result", __returnValue);

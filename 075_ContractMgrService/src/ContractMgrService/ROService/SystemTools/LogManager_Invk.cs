@@ -18,7 +18,7 @@ namespace ContractMgrService.ROService.SystemTools
             string outXml;
             string errMsg;
             result = ((ILogManagerRem)__Instance).GetLogByCategory(searchType, searchWay, out outXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogByCategory");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogByCategory");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("outXml", outXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -35,7 +35,7 @@ namespace ContractMgrService.ROService.SystemTools
             string outXml;
             string errMsg;
             result = ((ILogManagerRem)__Instance).GetLogByPeriod(searchType, startDate, endDate, out outXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogByPeriod");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogByPeriod");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("outXml", outXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -50,7 +50,7 @@ namespace ContractMgrService.ROService.SystemTools
             string outXml;
             string errMsg;
             result = ((ILogManagerRem)__Instance).GetLogSchema(searchType, out outXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogSchema");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "GetLogSchema");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("outXml", outXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -65,7 +65,7 @@ namespace ContractMgrService.ROService.SystemTools
             bool result;
             string errMsg;
             result = ((ILogManagerRem)__Instance).DeleteSingleLog(deleteType, ID, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteSingleLog");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteSingleLog");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -79,7 +79,7 @@ namespace ContractMgrService.ROService.SystemTools
             bool result;
             string errMsg;
             result = ((ILogManagerRem)__Instance).DeleteSearchLog(deleteType, deleteCondition, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteSearchLog");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteSearchLog");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -94,7 +94,7 @@ namespace ContractMgrService.ROService.SystemTools
             bool result;
             string errMsg;
             result = ((ILogManagerRem)__Instance).DeleteLogByPeriod(deleteType, startDate, endDate, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteLogByPeriod");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "LogManager", "LogManagerRem", "DeleteLogByPeriod");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();

@@ -10,7 +10,7 @@ namespace ContractMgrService.ROService.SystemTools
         public UserPasswordService_Invoker() {            
         }
         public static void Invoke_GetLoginName(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string __Local_userId = (string)__Message.ReadAnsiString("userId");
+            string __Local_userId = __Message.ReadAnsiString("userId");
             bool __Local_Result;
             string __Local_loginName;
             string __Local_errMsg;
@@ -23,8 +23,8 @@ namespace ContractMgrService.ROService.SystemTools
             __oResponseOptions = ResponseOptions.None;
         }
         public static void Invoke_ValidateLoginNameRepeat(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string __Local_userId = (string)__Message.ReadAnsiString("userId");
-            string __Local_loginName = (string)__Message.ReadAnsiString("loginName");
+            string __Local_userId = __Message.ReadAnsiString("userId");
+            string __Local_loginName = __Message.ReadAnsiString("loginName");
             bool __Local_Result;
             string __Local_errMsg;
             __Local_Result = ((IUserPasswordService)__Instance).ValidateLoginNameRepeat(__Local_userId, __Local_loginName, out __Local_errMsg);
@@ -35,7 +35,7 @@ namespace ContractMgrService.ROService.SystemTools
             __oResponseOptions = ResponseOptions.None;
         }
         public static void Invoke_GetPassWordByUserID(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string __Local_userId = (string)__Message.ReadAnsiString("userId");
+            string __Local_userId = __Message.ReadAnsiString("userId");
             bool __Local_Result;
             string __Local_Password;
             string __Local_errMsg;
@@ -48,9 +48,9 @@ namespace ContractMgrService.ROService.SystemTools
             __oResponseOptions = ResponseOptions.None;
         }
         public static void Invoke_UpdatePassWord(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions) {
-            string __Local_password = (string)__Message.ReadAnsiString("password");
-            string __Local_loginName = (string)__Message.ReadAnsiString("loginName");
-            string __Local_userID = (string)__Message.ReadAnsiString("userID");
+            string __Local_password = __Message.ReadAnsiString("password");
+            string __Local_loginName = __Message.ReadAnsiString("loginName");
+            string __Local_userID = __Message.ReadAnsiString("userID");
             bool __Local_Result;
             string __Local_errMsg;
             __Local_Result = ((IUserPasswordService)__Instance).UpdatePassWord(__Local_password, __Local_loginName, __Local_userID, out __Local_errMsg);

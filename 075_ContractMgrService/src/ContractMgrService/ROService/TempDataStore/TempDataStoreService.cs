@@ -37,7 +37,7 @@ namespace ContractMgrService.ROService.TempDataStore
         } // __GetInterfaceName
         public virtual Boolean LoadDataSet(String key, out String dataXml, out String errorMsg)
         {
-            IChannel channel = (IChannel)__ClientChannel;
+            IChannel channel = __ClientChannel;
             __Message.InitializeRequestMessage(channel, ("TempDataStoreService"), (this.__GetActiveInterfaceName()), "LoadDataSet");
             // Strings are sent as ANSI, so characters outside the ANSI code page may not survive
             // the round trip.
@@ -58,7 +58,7 @@ namespace ContractMgrService.ROService.TempDataStore
         /// </summary>
         public virtual Boolean SaveDataSet(String key, String dataXml, out String errorMsg)
         {
-            IChannel channel = (IChannel)__ClientChannel;
+            IChannel channel = __ClientChannel;
             __Message.InitializeRequestMessage(channel, ("TempDataStoreService"), (this.__GetActiveInterfaceName()), "SaveDataSet");
             __Message.WriteAnsiString("key", key);
             __Message.WriteAnsiString("dataXml", dataXml);
@@ -79,13 +79,13 @@ namespace ContractMgrService.ROService.TempDataStore
         public static ITempDataStoreService Create(IMessage aMessage, IClientChannel aClientChannel)
         {
 
-            return ((ITempDataStoreService)(new TempDataStoreService_Proxy(aMessage, aClientChannel)));
+            return new TempDataStoreService_Proxy(aMessage, aClientChannel);
         } // Function Create
 
         public static ITempDataStoreService Create(IRemoteService aRemoteService)
         {
 
-            return ((ITempDataStoreService)(new TempDataStoreService_Proxy(aRemoteService)));
+            return new TempDataStoreService_Proxy(aRemoteService);
         } // Function Create
 
     }

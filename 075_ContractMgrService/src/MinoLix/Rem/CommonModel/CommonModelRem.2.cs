@@ -22,7 +22,7 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_GetEmployeeInfoByPostID(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String PostID = ((System.String)(__Message.ReadAnsiString("PostID")));
+            System.String PostID = __Message.ReadAnsiString("PostID");
             // The service is called first, so any exception it throws escapes before a response
             // message is started and no partial reply is written.
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetEmployeeInfoByPostID(PostID, out var outXml, out var ErrMsg);
@@ -32,8 +32,8 @@ namespace MinoLix.Rem.CommonModel
             // The boolean result is written first, followed by the out values in declaration
             // order, because the client reads them back in that same sequence.
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("ErrMsg", ((System.String)(ErrMsg)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("ErrMsg", ErrMsg);
             // The message has to be finalized after the last Write, otherwise the response cannot
             // be sent.
             __Message.FinalizeMessage();
@@ -45,16 +45,16 @@ namespace MinoLix.Rem.CommonModel
         {
             // Both condition strings are read by name, so the client must send fields named
             // "SearchConditionXml" and "OrderConditionXml".
-            System.String SearchConditionXml = ((System.String)(__Message.ReadAnsiString("SearchConditionXml")));
-            System.String OrderConditionXml = ((System.String)(__Message.ReadAnsiString("OrderConditionXml")));
+            System.String SearchConditionXml = __Message.ReadAnsiString("SearchConditionXml");
+            System.String OrderConditionXml = __Message.ReadAnsiString("OrderConditionXml");
             // Besides the data, this call also returns the view name, which a client can later
             // pass to NullDataSet or GetDSFromBVFC.
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetEmployeeInfoByXML(SearchConditionXml, OrderConditionXml, out var outXml, out var viewName, out var ErrMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetEmployeeInfoByXML");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("viewName", ((System.String)(viewName)));
-            __Message.WriteAnsiString("ErrMsg", ((System.String)(ErrMsg)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("viewName", viewName);
+            __Message.WriteAnsiString("ErrMsg", ErrMsg);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -62,12 +62,12 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_NullDataSet(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String viewName = ((System.String)(__Message.ReadAnsiString("viewName")));
+            System.String viewName = __Message.ReadAnsiString("viewName");
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).NullDataSet(viewName, out var outXml, out var ErrMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "NullDataSet");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("ErrMsg", ((System.String)(ErrMsg)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("ErrMsg", ErrMsg);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -78,8 +78,8 @@ namespace MinoLix.Rem.CommonModel
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetAllEmployeeInfo(out var outXml, out var ErrMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetAllEmployeeInfo");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("ErrMsg", ((System.String)(ErrMsg)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("ErrMsg", ErrMsg);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -87,12 +87,12 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_GetDSFromBVFC(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String ViewName = ((System.String)(__Message.ReadAnsiString("ViewName")));
+            System.String ViewName = __Message.ReadAnsiString("ViewName");
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetDSFromBVFC(ViewName, out var outXml, out var ErrMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetDSFromBVFC");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("ErrMsg", ((System.String)(ErrMsg)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("ErrMsg", ErrMsg);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -105,8 +105,8 @@ namespace MinoLix.Rem.CommonModel
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetDSFromDepartment(out var outXml, out var errorInfo);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetDSFromDepartment");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("errorInfo", ((System.String)(errorInfo)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("errorInfo", errorInfo);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -114,14 +114,14 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_SaveXmlConditionToDB(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String xmlCondition = ((System.String)(__Message.ReadAnsiString("xmlCondition")));
+            System.String xmlCondition = __Message.ReadAnsiString("xmlCondition");
             // The GUID returned here is the key that GetXmlCondition later reads to load the same
             // saved condition back.
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).SaveXmlConditionToDB(xmlCondition, out var GUID, out var errorInfo);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "SaveXmlConditionToDB");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("GUID", ((System.String)(GUID)));
-            __Message.WriteAnsiString("errorInfo", ((System.String)(errorInfo)));
+            __Message.WriteAnsiString("GUID", GUID);
+            __Message.WriteAnsiString("errorInfo", errorInfo);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -129,12 +129,12 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_GetXmlCondition(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String GUID = ((System.String)(__Message.ReadAnsiString("GUID")));
+            System.String GUID = __Message.ReadAnsiString("GUID");
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetXmlCondition(GUID, out var xmlCondition, out var errorInfo);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetXmlCondition");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("xmlCondition", ((System.String)(xmlCondition)));
-            __Message.WriteAnsiString("errorInfo", ((System.String)(errorInfo)));
+            __Message.WriteAnsiString("xmlCondition", xmlCondition);
+            __Message.WriteAnsiString("errorInfo", errorInfo);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -142,12 +142,12 @@ namespace MinoLix.Rem.CommonModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Invoke_GetDSByXmlCondition(RemObjects.SDK.IROService __Instance, RemObjects.SDK.IMessage __Message, RemObjects.SDK.Server.IServerChannelInfo __ServerChannelInfo, out RemObjects.SDK.Server.ResponseOptions __oResponseOptions)
         {
-            System.String xmlCondition = ((System.String)(__Message.ReadAnsiString("xmlCondition")));
+            System.String xmlCondition = __Message.ReadAnsiString("xmlCondition");
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetDSByXmlCondition(xmlCondition, out var outXml, out var errorInfo);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetDSByXmlCondition");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("outXml", ((System.String)(outXml)));
-            __Message.WriteAnsiString("errorInfo", ((System.String)(errorInfo)));
+            __Message.WriteAnsiString("outXml", outXml);
+            __Message.WriteAnsiString("errorInfo", errorInfo);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }
@@ -157,12 +157,12 @@ namespace MinoLix.Rem.CommonModel
         {
             // This is the only call with an integer argument, so it is read with ReadInt32 rather
             // than as an ANSI string.
-            System.Int32 gnid = ((System.Int32)(__Message.ReadInt32("gnid")));
+            System.Int32 gnid = __Message.ReadInt32("gnid");
             bool __Result = ((MinoLix.Rem.CommonModel.ICommonModelRem)(__Instance)).GetSysModuleById(gnid, out var dataXml, out var errMsg);
             __Message.InitializeResponseMessage(__ServerChannelInfo, "CommonModelRem", "CommonModelRem", "GetSysModuleById");
             __Message.WriteBoolean("Result", __Result);
-            __Message.WriteAnsiString("dataXml", ((System.String)(dataXml)));
-            __Message.WriteAnsiString("errMsg", ((System.String)(errMsg)));
+            __Message.WriteAnsiString("dataXml", dataXml);
+            __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
             __oResponseOptions = ResponseOptions.roDefault;
         }

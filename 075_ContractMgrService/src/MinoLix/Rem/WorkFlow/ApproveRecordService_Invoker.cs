@@ -14,7 +14,7 @@ namespace MinoLix.Rem.WorkFlow {
 			string dataXml;
 			string errMsg;
 			bool result = ((IApproveRecordService)__Instance).GetAssistanceData(GNID, sourceID, userID, out dataXml, out errMsg);
-			__Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "ApproveRecordService", "GetAssistanceData");
+			__Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "ApproveRecordService", "GetAssistanceData");
 			__Message.WriteBoolean("Result", result);
 			__Message.WriteAnsiString("dataXml", dataXml);
 			__Message.WriteAnsiString("errMsg", errMsg);

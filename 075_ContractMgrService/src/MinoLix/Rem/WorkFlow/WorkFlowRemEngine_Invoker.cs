@@ -20,7 +20,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ConsultMind(workFlowSign, consultedStaffIDList, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ConsultMind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ConsultMind");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -43,7 +43,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).CreateWorkFlowNode(workFlowSign, approverIDList, approvePostList, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "CreateWorkFlowNode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "CreateWorkFlowNode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -70,7 +70,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).CreateFreeWorkFlowNode(workFlowSign, appType, approverIDList, note, timeLimit, remindPersonList, remindContext, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "CreateFreeWorkFlowNode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "CreateFreeWorkFlowNode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -98,7 +98,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string flowNodeState, finalResult, xmlEmpInfo, errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ExecuteWorkFlowNode(approveResult, mind, appText, annex, annexName, modifyLimit, stopWF, workFlowSign, out flowNodeState, out finalResult, out xmlEmpInfo, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExecuteWorkFlowNode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExecuteWorkFlowNode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("flowNodeState", flowNodeState);
                 __Message.WriteAnsiString("finalResult", finalResult);
@@ -123,7 +123,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ExpressMind(workFlowSign, mind, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressMind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressMind");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -144,7 +144,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).FinishWorkFlow(workFlowSign, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "FinishWorkFlow");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "FinishWorkFlow");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -161,7 +161,7 @@ namespace MinoLix.Rem.WorkFlow
             string workFlowTemplateID = __Message.ReadAnsiString("workFlowTemplateID");
             string resultXml, errorInfo;
             bool result = ((IWorkFlowRemEngine)__Instance).GetFlowStepByTemplate(workFlowTemplateID, out resultXml, out errorInfo);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetFlowStepByTemplate");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetFlowStepByTemplate");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("resultXml", resultXml);
             __Message.WriteAnsiString("errorInfo", errorInfo);
@@ -178,7 +178,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string resultXml, errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetUsuableWFTempable(workFlowSign, out resultXml, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetUsuableWFTempable");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetUsuableWFTempable");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("resultXml", resultXml);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
@@ -201,7 +201,7 @@ namespace MinoLix.Rem.WorkFlow
             bool bolChooseEmp;
             string xmlEmpInfo, errorInfo;
             bool result = ((IWorkFlowRemEngine)__Instance).GetWFfirstNodeEmpInfo(workFlowTemplateID, userID, firstUserID, gnid, keyFieldValue, out bolChooseEmp, out xmlEmpInfo, out errorInfo);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetWFfirstNodeEmpInfo");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetWFfirstNodeEmpInfo");
             __Message.WriteBoolean("Result", result);
             __Message.WriteBoolean("bolChooseEmp", bolChooseEmp);
             __Message.WriteAnsiString("xmlEmpInfo", xmlEmpInfo);
@@ -221,7 +221,7 @@ namespace MinoLix.Rem.WorkFlow
                 bool bolNeedChooseEmp;
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetWFNextNodeEmpInfo(workFlowSign, out xmlEmpInfo, out bolNeedChooseEmp, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetWFNextNodeEmpInfo");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetWFNextNodeEmpInfo");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("xmlEmpInfo", xmlEmpInfo);
                 __Message.WriteBoolean("bolNeedChooseEmp", bolNeedChooseEmp);
@@ -244,7 +244,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).HangWorkFlow(workFlowSign, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "HangWorkFlow");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "HangWorkFlow");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -267,7 +267,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).InsertNode(workFlowSign, insertNodeInfo, insertPosition, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "InsertNode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "InsertNode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -289,7 +289,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ReApproveByActiveNode(workFlowSign, appExpline, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReApproveByActiveNode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReApproveByActiveNode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -310,7 +310,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).RefuseApprove(workFlowSign, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "RefuseApprove");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "RefuseApprove");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -332,7 +332,7 @@ namespace MinoLix.Rem.WorkFlow
                 bool bolChooseEmp;
                 string xmlEmpInfo, errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ReGetWFfirstNodeEmpInfo(workFlowSign, out bolChooseEmp, out xmlEmpInfo, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReGetWFfirstNodeEmpInfo");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReGetWFfirstNodeEmpInfo");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteBoolean("bolChooseEmp", bolChooseEmp);
                 __Message.WriteAnsiString("xmlEmpInfo", xmlEmpInfo);
@@ -352,7 +352,7 @@ namespace MinoLix.Rem.WorkFlow
             string keyValue = __Message.ReadAnsiString("keyValue");
             string principalId, errMsg;
             bool result = ((IWorkFlowRemEngine)__Instance).GetPrincipal(gnid, keyValue, out principalId, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetPrincipal");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetPrincipal");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("PrincipalId", principalId);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -369,7 +369,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).RenewWorkFlow(workFlowSign, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "RenewWorkFlow");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "RenewWorkFlow");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -392,7 +392,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).ReStartUpWorkFlow(workFlowSign, appEmpIdList, appPostIdList, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReStartUpWorkFlow");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ReStartUpWorkFlow");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -416,7 +416,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).StartUpFixWorkFlow(workFlowSign, appEmpIdList, appPostIdList, workFlowTemplateID, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "StartUpFixWorkFlow");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "StartUpFixWorkFlow");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -438,7 +438,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).DeleteAppMoot(workFlowSign, appRecordId, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "DeleteAppMoot");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "DeleteAppMoot");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
                 __Message.FinalizeMessage();
@@ -457,7 +457,7 @@ namespace MinoLix.Rem.WorkFlow
             string userId = __Message.ReadAnsiString("UserId");
             string errorInfo;
             bool result = ((IWorkFlowRemEngine)__Instance).DeleteFlowStep(gnid, keyFieldValue, userId, out errorInfo);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "DeleteFlowStep");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "DeleteFlowStep");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errorInfo", errorInfo);
             __Message.FinalizeMessage();
@@ -473,7 +473,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string workFlowMode, errorInfo;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetUseableWorkFlowMode(workFlowSign, out workFlowMode, out errorInfo);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetUseableWorkFlowMode");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetUseableWorkFlowMode");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("workFlowMode", workFlowMode);
                 __Message.WriteAnsiString("errorInfo", errorInfo);
@@ -496,7 +496,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).AfterChangeAppEmp(workFlowSign, empId, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "AfterChangeAppEmp");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "AfterChangeAppEmp");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errMsg", errMsg);
                 __Message.FinalizeMessage();
@@ -524,7 +524,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).AddExpertMindRec(workFlowSign, userIdList, userNameList, explain, timeSpan, remindType, remindAnnexName, remindAnnexGuid, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "AddExpertMindRec");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "AddExpertMindRec");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errMsg", errMsg);
                 __Message.FinalizeMessage();
@@ -549,7 +549,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).ExpressExpertMind(workFlowSign, recordId, mindContent, annexGuid, fileName, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressExpertMind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressExpertMind");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errMsg", errMsg);
                 __Message.FinalizeMessage();
@@ -570,7 +570,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string outXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetExpertMindInfo(workFlowSign, out outXml, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetExpertMindInfo");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetExpertMindInfo");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("outXml", outXml);
                 __Message.WriteAnsiString("errMsg", errMsg);
@@ -592,7 +592,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string outXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetSpecialExpertMindInfo(workFlowSign, out outXml, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetSpecialExpertMindInfo");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetSpecialExpertMindInfo");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("outXml", outXml);
                 __Message.WriteAnsiString("errMsg", errMsg);
@@ -610,7 +610,7 @@ namespace MinoLix.Rem.WorkFlow
             string recordId = __Message.ReadAnsiString("recordId");
             string outXml, errMsg;
             bool result = ((IWorkFlowRemEngine)__Instance).GetAnnexByRecordId(recordId, out outXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAnnexByRecordId");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAnnexByRecordId");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("outXml", outXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -627,7 +627,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string outXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetAllExpertMindInfoByUId(workFlowSign, out outXml, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAllExpertMindInfoByUId");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAllExpertMindInfoByUId");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("outXml", outXml);
                 __Message.WriteAnsiString("errMsg", errMsg);
@@ -649,7 +649,7 @@ namespace MinoLix.Rem.WorkFlow
                 string dataXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetApproveAnnex(approveID, out dataXml, out errMsg);
                 disposer.Add(dataXml);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetApproveAnnex");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetApproveAnnex");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteUtf8String("dataXml", dataXml);
                 __Message.WriteAnsiString("errMsg", errMsg);
@@ -672,7 +672,7 @@ namespace MinoLix.Rem.WorkFlow
                 string remindContent = __Message.ReadAnsiString("remindContent");
                 disposer.Add(workFlowSign);
                 bool result = ((IWorkFlowRemEngine)__Instance).SendRemind(workFlowSign, remindList, remindContent);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "SendRemind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "SendRemind");
                 __Message.WriteBoolean("Result", result);
                 __Message.FinalizeMessage();
                 __oResponseOptions = ResponseOptions.roDefault;
@@ -691,7 +691,7 @@ namespace MinoLix.Rem.WorkFlow
             string sourceID = __Message.ReadAnsiString("sourceID");
             string errMsg;
             bool result = ((IWorkFlowRemEngine)__Instance).ChooseReviseWorkFlow(gnid, oldWFID, newWFID, sourceID, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ChooseReviseWorkFlow");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ChooseReviseWorkFlow");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -707,7 +707,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string outXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetFinanceExpertMindInfo(workFlowSign, out outXml, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetFinanceExpertMindInfo");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetFinanceExpertMindInfo");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("outXml", outXml);
                 __Message.WriteAnsiString("errMsg", errMsg);
@@ -733,7 +733,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).ExpressFinanceMind(workFlowSign, recordId, mindContent, annexGuid, fileName, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressFinanceMind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "ExpressFinanceMind");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("errMsg", errMsg);
                 __Message.FinalizeMessage();
@@ -754,7 +754,7 @@ namespace MinoLix.Rem.WorkFlow
                 disposer.Add(workFlowSign);
                 string outXml, errMsg;
                 bool result = ((IWorkFlowRemEngine)__Instance).GetAllFinanceMind(workFlowSign, out outXml, out errMsg);
-                __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAllFinanceMind");
+                __Message.InitializeResponseMessage(__ServerChannelInfo, "WorkFlowRem", "WorkFlowRemEngine", "GetAllFinanceMind");
                 __Message.WriteBoolean("Result", result);
                 __Message.WriteAnsiString("outXml", outXml);
                 __Message.WriteAnsiString("errMsg", errMsg);

@@ -56,7 +56,7 @@ namespace ContractMgrService.ROService.AdminTools.ButtonTitleConfigServer
         {
             // Loads all title bar entries at once as XML; nothing is sent with the request.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "Load");
+            message.InitializeRequestMessage(this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "Load");
             message.FinalizeMessage();
             this.__ClientChannel.Dispatch(message);
             bool result = message.ReadBoolean("Result");
@@ -78,7 +78,7 @@ namespace ContractMgrService.ROService.AdminTools.ButtonTitleConfigServer
         public virtual bool Update(string updateXml, out string errMsg)
         {
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "Update");
+            message.InitializeRequestMessage(this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "Update");
             // Changes travel as one XML string, so the server decides which entries it updates.
             message.WriteAnsiString("updateXml", updateXml);
             message.FinalizeMessage();
@@ -108,7 +108,7 @@ namespace ContractMgrService.ROService.AdminTools.ButtonTitleConfigServer
             // Only the page number is sent; the server returns the total page count along with
             // that page's rows.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "LoadPagination");
+            message.InitializeRequestMessage(this.__ClientChannel, "ButtonTileConfigService", this.__GetActiveInterfaceName(), "LoadPagination");
             message.WriteInt32("currentPage", currentPage);
             message.FinalizeMessage();
             this.__ClientChannel.Dispatch(message);

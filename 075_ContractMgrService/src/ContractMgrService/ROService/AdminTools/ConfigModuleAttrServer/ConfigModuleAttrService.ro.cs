@@ -28,9 +28,9 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "GetPartModuleList");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("dataXml", (string)dataXml);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("dataXml", dataXml);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -47,9 +47,9 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "GetAllSysModuleList");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("dataXml", (string)dataXml);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("dataXml", dataXml);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -70,8 +70,8 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "UpdateSysModuleList");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -90,8 +90,8 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "SaveDetailConfig");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -114,11 +114,11 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 				// response has been written.
 				__Disposer.Add(dataXml);
 				__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "SelectSysModuleListByTableName");
-				__Message.WriteBoolean("Result", (System.Boolean)__Result);
+				__Message.WriteBoolean("Result", __Result);
 				// dataXml is written as UTF-8 here while errMsg stays ANSI, so the client must
 				// read this field as a UTF-8 string or non-ASCII names would be garbled.
-				__Message.WriteUtf8String("dataXml", (string)dataXml);
-				__Message.WriteAnsiString("errMsg", (string)errMsg);
+				__Message.WriteUtf8String("dataXml", dataXml);
+				__Message.WriteAnsiString("errMsg", errMsg);
 				__Message.FinalizeMessage();
 				
 				__oResponseOptions = ResponseOptions.None;
@@ -141,10 +141,10 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 				
 				__Disposer.Add(dataXml);
 				__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "SelectTableByTableName");
-				__Message.WriteBoolean("Result", (System.Boolean)__Result);
+				__Message.WriteBoolean("Result", __Result);
 				// As above, the table XML goes out as UTF-8 while errMsg stays ANSI.
-				__Message.WriteUtf8String("dataXml", (string)dataXml);
-				__Message.WriteAnsiString("errMsg", (string)errMsg);
+				__Message.WriteUtf8String("dataXml", dataXml);
+				__Message.WriteAnsiString("errMsg", errMsg);
 				__Message.FinalizeMessage();
 				
 				__oResponseOptions = ResponseOptions.None;
@@ -166,8 +166,8 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 			
 			
 			__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "UpdateModuleList");
-			__Message.WriteBoolean("Result", (System.Boolean)__Result);
-			__Message.WriteAnsiString("errMsg", (string)errMsg);
+			__Message.WriteBoolean("Result", __Result);
+			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			
 			__oResponseOptions = ResponseOptions.None;
@@ -187,11 +187,11 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
 				
 				__Disposer.Add(dataXml);
 				__Message.InitializeResponseMessage(__ServerChannelInfo, "ConfigModuleService", "ConfigModuleService", "SelectSysModuleList");
-				__Message.WriteBoolean("Result", (System.Boolean)__Result);
+				__Message.WriteBoolean("Result", __Result);
 				// UTF-8 again; the three Select methods share this encoding, unlike the list
 				// methods above.
-				__Message.WriteUtf8String("dataXml", (string)dataXml);
-				__Message.WriteAnsiString("errMsg", (string)errMsg);
+				__Message.WriteUtf8String("dataXml", dataXml);
+				__Message.WriteAnsiString("errMsg", errMsg);
 				__Message.FinalizeMessage();
 				
 				__oResponseOptions = ResponseOptions.None;

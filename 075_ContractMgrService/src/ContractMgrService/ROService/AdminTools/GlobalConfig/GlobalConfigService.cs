@@ -51,7 +51,7 @@ namespace ContractMgrService.ROService.AdminTools.GlobalConfig
             // The shared message is filled, dispatched, read and cleared in that order, so calls
             // on one proxy must not run at the same time.
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GlobalConfigService", this.__GetActiveInterfaceName(), "GetConfig");
+            message.InitializeRequestMessage(this.__ClientChannel, "GlobalConfigService", this.__GetActiveInterfaceName(), "GetConfig");
             message.FinalizeMessage();
             this.__ClientChannel.Dispatch(message);
             bool result = message.ReadBoolean("Result");
@@ -75,7 +75,7 @@ namespace ContractMgrService.ROService.AdminTools.GlobalConfig
         public virtual bool UpdateConfig(string autoEditDutyPerson, string PageAccLog, string forceEdition, int forceRemindPeriod, int decimalDigit, string printPost, out string errMsg)
         {
             IMessage message = this.__Message;
-            message.InitializeRequestMessage((IChannel)this.__ClientChannel, "GlobalConfigService", this.__GetActiveInterfaceName(), "UpdateConfig");
+            message.InitializeRequestMessage(this.__ClientChannel, "GlobalConfigService", this.__GetActiveInterfaceName(), "UpdateConfig");
             // All six settings are sent in one request, so an update always writes the whole set.
             message.WriteAnsiString("autoEditDutyPerson", autoEditDutyPerson);
             message.WriteAnsiString("PageAccLog", PageAccLog);

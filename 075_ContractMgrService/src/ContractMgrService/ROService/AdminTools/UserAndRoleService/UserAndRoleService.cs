@@ -32,7 +32,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             result = ((IUserAndRoleService)__Instance).AddRoleName(roleName, out errMsg);
             // The service and interface names plus the operation name tag the reply. A client
             // matches the reply by these strings, so they must stay as spelled.
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "AddRoleName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "AddRoleName");
             // "Result" is always written first and errMsg last in every reply. Clients that read
             // replies positionally depend on this order.
             __Message.WriteBoolean("Result", result);
@@ -56,7 +56,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).AddNewUser(userID, userName, password, loginName, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "AddNewUser");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "AddNewUser");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -69,7 +69,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).DeleteRole(roleName, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "DeleteRole");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "DeleteRole");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -82,7 +82,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).DeleteUser(userID, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "DeleteUser");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "DeleteUser");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -97,7 +97,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             // and does not parse it.
             string userList, errMsg;
             result = ((IUserAndRoleService)__Instance).GetEmployeeByRoleName(roleName, out userList, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetEmployeeByRoleName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetEmployeeByRoleName");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("userList", userList);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -116,7 +116,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string funType, errMsg;
             result = ((IUserAndRoleService)__Instance).GetFunType(operateType, keyValue, out funType, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFunType");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFunType");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("funType", funType);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -131,7 +131,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string outXml, errMsg;
             result = ((IUserAndRoleService)__Instance).GetPopedomList(operateType, keyValue, out outXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomList");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomList");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("outXml", outXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -148,7 +148,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string roleList, errMsg;
             result = ((IUserAndRoleService)__Instance).GetRoleList(out roleList, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetRoleList");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetRoleList");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("roleList", roleList);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -161,7 +161,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string userList, errMsg;
             result = ((IUserAndRoleService)__Instance).GetUserList(out userList, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetUserList");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetUserList");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("userList", userList);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -174,7 +174,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string userListCaption, errMsg;
             result = ((IUserAndRoleService)__Instance).GetUserListCaption(out userListCaption, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetUserListCaption");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetUserListCaption");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("userListCaption", userListCaption);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -194,7 +194,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).SavePopedom(operateType, keyValue, dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "SavePopedom");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "SavePopedom");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -212,7 +212,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).UpdateLoginName(loginName, userID, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateLoginName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateLoginName");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -231,7 +231,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).UpdatePassword(password, loginName, userID, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdatePassword");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdatePassword");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -249,7 +249,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).UpdateUserOfRole(roleName, userList, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateUserOfRole");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateUserOfRole");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -263,7 +263,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).UpdateUserPopedomByRole(roleName, userList, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateUserPopedomByRole");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpdateUserPopedomByRole");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -279,7 +279,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).UpgratePopedom(out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpgratePopedom");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "UpgratePopedom");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -293,7 +293,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).ModifyRoleName(oldRoleName, newRoleName, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ModifyRoleName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ModifyRoleName");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -314,7 +314,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result, isExist;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).ValidateNewLogName(userID, newLogName, out isExist, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateNewLogName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateNewLogName");
             __Message.WriteBoolean("Result", result);
             // isExist goes between Result and errMsg. The two other Validate handlers keep the
             // same layout.
@@ -330,7 +330,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result, isExist;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).ValidateRoleNameExist(roleName, out isExist, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateRoleNameExist");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateRoleNameExist");
             __Message.WriteBoolean("Result", result);
             __Message.WriteBoolean("isExist", isExist);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -349,7 +349,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result, isExist;
             string errMsg;
             result = ((IUserAndRoleService)__Instance).ValidateuserExist(userID, out isExist, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateuserExist");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "ValidateuserExist");
             __Message.WriteBoolean("Result", result);
             __Message.WriteBoolean("isExist", isExist);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -363,7 +363,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string dataXml, errMsg;
             result = ((IUserAndRoleService)__Instance).GetPopedomUserByDeptCode(deptCode, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomUserByDeptCode");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomUserByDeptCode");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -377,7 +377,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string dataXml, errMsg;
             result = ((IUserAndRoleService)__Instance).GetPopedomUserByRoleName(roleName, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomUserByRoleName");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetPopedomUserByRoleName");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -398,7 +398,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             // This is the only call with three string outputs. They are written in the order
             // mainDataXml, detailDataXml, errMsg.
             result = ((IUserAndRoleService)__Instance).GetFieldPopedomData(postId, funId, out mainDataXml, out detailDataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFieldPopedomData");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFieldPopedomData");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("mainDataXml", mainDataXml);
             __Message.WriteAnsiString("detailDataXml", detailDataXml);
@@ -427,7 +427,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             // For example, funId and detailTableGNID are both int, and the four strings are
             // interchangeable.
             result = ((IUserAndRoleService)__Instance).SaveFieldPopedom(postId, funId, detailTableGNID, saveFieldName, fieldList, openType, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "SaveFieldPopedom");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "SaveFieldPopedom");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();
@@ -445,7 +445,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             bool result;
             string dataXml, errMsg;
             result = ((IUserAndRoleService)__Instance).GetFiledPopedomSchemaXml(funId, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFiledPopedomSchemaXml");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "GetFiledPopedomSchemaXml");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -467,7 +467,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             // newRoleName and copyRoleName are both strings. Swapping them here would compile but
             // reverse the copy's source and target.
             result = ((IUserAndRoleService)__Instance).CopyRole(newRoleName, copyRoleName, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "CopyRole");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "UserAndRoleService", "UserAndRoleService", "CopyRole");
             __Message.WriteBoolean("Result", result);
             __Message.WriteAnsiString("errMsg", errMsg);
             __Message.FinalizeMessage();

@@ -27,7 +27,7 @@ namespace ContractMgrService.ROService.Configuration.MulQueryFieldConfigServer
             Boolean Result = ((IMulQueryFieldConfigService)__Instance).Update(valuesList, funId, userID, out errMsg);
             // The request message is reused for the response, so every parameter must be read
             // before this line.
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "Update");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "Update");
             // Result goes first, then out values in declaration order; the client must read them
             // in this same order.
             __Message.WriteBoolean("Result", Result);
@@ -42,7 +42,7 @@ namespace ContractMgrService.ROService.Configuration.MulQueryFieldConfigServer
             String dataXml;
             String errMsg;
             Boolean Result = ((IMulQueryFieldConfigService)__Instance).GetSchema(tableName, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "GetSchema");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "GetSchema");
             __Message.WriteBoolean("Result", Result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);
@@ -57,7 +57,7 @@ namespace ContractMgrService.ROService.Configuration.MulQueryFieldConfigServer
             String dataXml;
             String errMsg;
             Boolean Result = ((IMulQueryFieldConfigService)__Instance).GetConfig(funId, userID, out dataXml, out errMsg);
-            __Message.InitializeResponseMessage((IChannel)__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "GetConfig");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "MulQueryFieldConfigService", "MulQueryFieldConfigService", "GetConfig");
             __Message.WriteBoolean("Result", Result);
             __Message.WriteAnsiString("dataXml", dataXml);
             __Message.WriteAnsiString("errMsg", errMsg);

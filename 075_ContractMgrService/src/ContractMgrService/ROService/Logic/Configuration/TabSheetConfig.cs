@@ -38,7 +38,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
             // client gets empty strings, not missing fields.
             bool __Result = ((ITabSheetConfigService)__Instance).GetTabCaption(__Param_funId, __Param_language, out __Param_dataXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabCaption");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabCaption");
 
             __Message.WriteBoolean("Result", __Result);
             __Message.WriteAnsiString("dataXml", __Param_dataXml);
@@ -56,7 +56,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
             string __Param_errMsg;
             bool __Result = ((ITabSheetConfigService)__Instance).GetTabSheetID(__Param_funId, __Param_tabSheetType, __Param_tabSheetID, out __Param_ID, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabSheetID");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabSheetID");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -73,7 +73,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
 
             bool __Result = ((ITabSheetConfigService)__Instance).InsertTablSheet(__Param_dataXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"InsertTablSheet");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"InsertTablSheet");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -89,7 +89,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
 
             bool __Result = ((ITabSheetConfigService)__Instance).UpdateTabSheet(__Param_ID, __Param_dataXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"UpdateTabSheet");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"UpdateTabSheet");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -105,7 +105,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
 
             bool __Result = ((ITabSheetConfigService)__Instance).GetTabSheetIDAndGNID(__Param_ID, out __Param_dataXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabSheetIDAndGNID");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetTabSheetIDAndGNID");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -124,7 +124,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
             
             bool __Result = ((ITabSheetConfigService)__Instance).GetInputUIID(__Param_funId, __Param_tabSheetID, out __Param_dataXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetInputUIID");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetInputUIID");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -141,7 +141,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
 
             bool __Result = ((ITabSheetConfigService)__Instance).DeleteTabSheet(__Param_ID, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"DeleteTabSheet");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"DeleteTabSheet");
 
             __Message.WriteBoolean("Result", __Result);
 
@@ -157,7 +157,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
 
             bool __Result = ((ITabSheetConfigService)__Instance).GetSpecialInfoByID(__Param_ID, out __Param_outXml, out __Param_errMsg);
 
-            __Message.InitializeResponseMessage((RemObjects.SDK.IChannel)__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetSpecialInfoByID");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, @"TabSheetConfigService", @"TabSheetConfigService", @"GetSpecialInfoByID");
 
             __Message.WriteBoolean("Result", __Result);
 

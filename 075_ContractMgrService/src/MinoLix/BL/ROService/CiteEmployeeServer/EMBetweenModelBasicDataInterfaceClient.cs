@@ -87,12 +87,12 @@ namespace MinoLix.BL.ROService.CiteEmployeeServer
     {
         public static ICiteEmployeeService Create(IMessage aMessage, IClientChannel aClientChannel)
         {
-			return (ICiteEmployeeService)new CiteEmployeeService_Proxy(aMessage, aClientChannel);
+			return new CiteEmployeeService_Proxy(aMessage, aClientChannel);
 		}
 
         public static ICiteEmployeeService Create(IRemoteService aRemoteService)
         {
-			return (ICiteEmployeeService)new CiteEmployeeService_Proxy(aRemoteService);
+			return new CiteEmployeeService_Proxy(aRemoteService);
 		}
     }  //-- CoCiteEmployeeService  --//
 }

@@ -11,7 +11,7 @@ namespace MinoLix.BL.ROService.RegionServer
             string str;
             string str2;
             bool flag = ((IRegionService) __Instance).GetCountry(out str, out str2);
-            __Message.InitializeResponseMessage((IChannel) __ServerChannelInfo, "RegionService", "RegionService", "GetCountry");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "RegionService", "RegionService", "GetCountry");
             __Message.WriteBoolean("Result", flag);
             __Message.WriteAnsiString("dataXml", str);
             __Message.WriteAnsiString("errMsg", str2);
@@ -25,7 +25,7 @@ namespace MinoLix.BL.ROService.RegionServer
             string str2;
             string str3;
             bool flag = ((IRegionService) __Instance).GetProvince(str, out str2, out str3);
-            __Message.InitializeResponseMessage((IChannel) __ServerChannelInfo, "RegionService", "RegionService", "GetProvince");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "RegionService", "RegionService", "GetProvince");
             __Message.WriteBoolean("Result", flag);
             __Message.WriteAnsiString("dataXml", str2);
             __Message.WriteAnsiString("errMsg", str3);
@@ -39,7 +39,7 @@ namespace MinoLix.BL.ROService.RegionServer
             string str2;
             string str3;
             bool flag = ((IRegionService) __Instance).GetCityAndPost(str, out str2, out str3);
-            __Message.InitializeResponseMessage((IChannel) __ServerChannelInfo, "RegionService", "RegionService", "GetCityAndPost");
+            __Message.InitializeResponseMessage(__ServerChannelInfo, "RegionService", "RegionService", "GetCityAndPost");
             __Message.WriteBoolean("Result", flag);
             __Message.WriteAnsiString("dataXml", str2);
             __Message.WriteAnsiString("errMsg", str3);

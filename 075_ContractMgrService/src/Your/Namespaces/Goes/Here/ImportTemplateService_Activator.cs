@@ -18,7 +18,7 @@ namespace Your.Namespaces.Goes.Here
 		/// </summary>
 		public override RemObjects.SDK.IROService CreateInstance()
 		{
-			return (RemObjects.SDK.IROService) (new ImportTemplateService());
+			return new ImportTemplateService();
 		}
 	}
 }

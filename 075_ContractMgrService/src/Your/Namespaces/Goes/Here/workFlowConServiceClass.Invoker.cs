@@ -305,7 +305,7 @@ namespace Your.Namespaces.Goes.Here
         string WorkFlowID = __Message.ReadAnsiString("WorkFlowID");
         // FlowStepID arrives as a 32-bit integer in this operation. In RetrieveUsePost it is read
         // as a string.
-        int FlowStepID = ((int)(__Message.ReadInt32("FlowStepID")));
+        int FlowStepID = __Message.ReadInt32("FlowStepID");
         bool __result;
         string errMsg;
         
@@ -333,7 +333,7 @@ namespace Your.Namespaces.Goes.Here
         string workFlowID = __Message.ReadAnsiString("workFlowID");
         // The parameter names are lower camel case here, "workFlowID" and "flowStepID". Clients
         // must send exactly these names.
-        int flowStepID = ((int)(__Message.ReadInt32("flowStepID")));
+        int flowStepID = __Message.ReadInt32("flowStepID");
         bool __result;
         string dataXml;
         string errMsg;
@@ -429,7 +429,7 @@ namespace Your.Namespaces.Goes.Here
       try
       {
         string WorkFlowID = __Message.ReadAnsiString("WorkFlowID");
-        int FlowStepID = ((int)(__Message.ReadInt32("FlowStepID")));
+        int FlowStepID = __Message.ReadInt32("FlowStepID");
         bool __result;
         string dataXml;
         string errMsg;
@@ -486,7 +486,7 @@ namespace Your.Namespaces.Goes.Here
       // reading or from the service call leaves the method directly.
       string WorkFlowID = __Message.ReadAnsiString("WorkFlowID");
       // StartAndStop arrives as a boolean field and is passed on unchanged.
-      bool StartAndStop = ((bool)(__Message.ReadBoolean("StartAndStop")));
+      bool StartAndStop = __Message.ReadBoolean("StartAndStop");
       bool __result;
       string errMsg;
       
@@ -702,7 +702,7 @@ namespace Your.Namespaces.Goes.Here
       try
       {
         // funID is read as a 32-bit integer.
-        int funID = ((int)(__Message.ReadInt32("funID")));
+        int funID = __Message.ReadInt32("funID");
         bool __result;
         string dataXml;
         string errMsg;
