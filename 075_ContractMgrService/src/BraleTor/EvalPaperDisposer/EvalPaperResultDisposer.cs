@@ -203,10 +203,10 @@ namespace BraleTor.EvalPaperDisposer
                 foreach (DataRow ModalDataRow in theCurrentRelates)
                 {
                     float OneModalMarks = float.Parse(ModalDataRow["分数"].ToString());
-                    CurrentMarks += OneModalMarks * (float)CurrentWeight / 100;
+                    CurrentMarks += OneModalMarks * CurrentWeight / 100;
                 }
 
-                CurrentMarks /= (float)iCurrentRelatesCount;
+                CurrentMarks /= iCurrentRelatesCount;
 
                 //计算总的每道矩阵的加权分值。
                 TestMarks += CurrentMarks;

@@ -46,7 +46,7 @@ namespace ContractMgrService.FlexReport
         public Binary GenerateModuleReport()
         {
             FlexCelReport report1 = new FlexCelReport(true);
-            report1.AddTable((DataSet)dao.GetData(FunCode, keyValue));
+            report1.AddTable(dao.GetData(FunCode, keyValue));
 
             // CodeBase is a file URI, so the prefix is stripped to get a plain directory path
             // beside the assembly.

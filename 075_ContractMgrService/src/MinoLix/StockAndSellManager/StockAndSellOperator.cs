@@ -82,7 +82,7 @@ namespace MinoLix.StockAndSellManager
             Builder.Append(SqlUtil.GetSelSql("*", "商品分仓实际库存表", null));
 
             DbDataAdapter EmDataAdaperForBomTable = EMDataAccessFactoryInf.GetDBDataAdapter();
-            EmDataAdaperForBomTable.SelectCommand = (DbCommand)EMDataAccessFactoryInf.GetDbCommand();
+            EmDataAdaperForBomTable.SelectCommand = EMDataAccessFactoryInf.GetDbCommand();
             EmDataAdaperForBomTable.SelectCommand.CommandText = Builder.ToString();
             EmDataAdaperForBomTable.SelectCommand.Transaction = transaction;
             DataSet Ds = new DataSet();

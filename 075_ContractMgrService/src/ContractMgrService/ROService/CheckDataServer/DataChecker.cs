@@ -317,7 +317,7 @@ namespace ContractMgrService.ROService.CheckDataServer
         /// <returns>功能xml格式的结果集</returns>
         public string GetCurrentFuntionXml(int funId)
         {
-            DataSet dsSysModuleList = ((Mirono.DEO.DataEntitySet)this.dataCache.EMDataCache.SysModuleList).ToDataSet();
+            DataSet dsSysModuleList = this.dataCache.EMDataCache.SysModuleList.ToDataSet();
             DataRow[] drs = dsSysModuleList.Tables[0].Select("功能编号=" + funId);
             DataSet Ds = new DataSet();
             DataTable Dtb = dsSysModuleList.Tables[0].Clone();
@@ -663,7 +663,7 @@ namespace ContractMgrService.ROService.CheckDataServer
         private string GetErrorInfo(int languageID, string language)
         {
             string sErrInfo = string.Empty;
-            DataRow[] langRows =  ((Mirono.DEO.DataEntitySet)this.dataCache.EMDataCache.EMUILanguage).ToDataSet().Tables[0].Select("id='" + languageID + "'");
+            DataRow[] langRows =  this.dataCache.EMDataCache.EMUILanguage.ToDataSet().Tables[0].Select("id='" + languageID + "'");
             if (langRows[0][language] != null)
                 sErrInfo = langRows[0][language].ToString();
             return sErrInfo;
@@ -677,7 +677,7 @@ namespace ContractMgrService.ROService.CheckDataServer
         private string GetPrimaryKeyName(int funId)
         {
             string sKeyFieldName = string.Empty;
-            DataRow[] drs = ((Mirono.DEO.DataEntitySet)this.dataCache.EMDataCache.SysModuleList).ToDataSet().Tables[0].Select("功能编号='" + funId + "'");
+            DataRow[] drs = this.dataCache.EMDataCache.SysModuleList.ToDataSet().Tables[0].Select("功能编号='" + funId + "'");
 
             if (drs[0]["关键字段名称"] != null)
                 sKeyFieldName = drs[0]["关键字段名称"].ToString();

@@ -62,7 +62,7 @@ namespace ContractMgrService.ROService.Common
                 // If the ID is not in the cache, tableName stays empty and the lookup is still
                 // passed to dataServer. The outcome then depends on how dataServer handles an
                 // empty name.
-                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId) as SysModuleList;
+                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId);
                 if (entity != null)
                 {
                     if (type == TableType.Table)
@@ -89,7 +89,7 @@ namespace ContractMgrService.ROService.Common
             try
             {
                 string tableName = string.Empty;
-                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId) as SysModuleList;
+                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId);
                 if (entity != null)
                 {
                     if (type == TableType.Table)
@@ -138,7 +138,7 @@ namespace ContractMgrService.ROService.Common
             try
             {
                 // For Excel templates, only the table name is used, never the view.
-                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funcode) as SysModuleList;
+                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funcode);
                 if (entity != null)
                 {
                     tablename = entity.DataTableName;
@@ -180,7 +180,7 @@ namespace ContractMgrService.ROService.Common
             {
                 string tableName = string.Empty;
                 string keyFieldName = string.Empty;
-                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId) as SysModuleList;
+                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId);
                 if (entity != null)
                 {
                     if (type == TableType.Table)
@@ -212,7 +212,7 @@ namespace ContractMgrService.ROService.Common
             {
                 string tableName = string.Empty;
                 string keyFieldName = string.Empty;
-                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId) as SysModuleList;
+                SysModuleList entity = dataCache.EMDataCache.SysModuleList.FindFirst("FunctionID", funId);
                 if (entity != null)
                 {                   
                         // This overload always reads the view, whatever table the module maps to.
@@ -235,7 +235,7 @@ namespace ContractMgrService.ROService.Common
             errMsg = string.Empty;
             try
             {
-                MinoLix.EMData.SysBaseDataDict entity = dataCache.EMDataCache.SysBaseDataDict.FindFirst("ID", funId) as MinoLix.EMData.SysBaseDataDict;
+                MinoLix.EMData.SysBaseDataDict entity = dataCache.EMDataCache.SysBaseDataDict.FindFirst("ID", funId);
                 // If the ID is not in the dictionary, entity is null. The resulting exception is
                 // caught below and the method returns false.
                 dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataServer.GetTableData(entity.KeyFieldName, entity.DataDictTableName));
@@ -291,7 +291,7 @@ namespace ContractMgrService.ROService.Common
         public string GetFunctionList(int funId)
         {
             string dataXml = string.Empty;
-            DataSet ds=((Mirono.DEO.DataEntitySet)dataCache.EMDataCache.SysModuleList).ToDataSet();
+            DataSet ds=dataCache.EMDataCache.SysModuleList.ToDataSet();
             // The filter uses the cached column name 功能编号 and compares it numerically to funId.
             DataRow[] rows = ds.Tables[0].Select("功能编号=" + funId);
             DataSet ds1= new DataSet();

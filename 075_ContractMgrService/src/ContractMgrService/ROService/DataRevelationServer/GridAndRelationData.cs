@@ -385,7 +385,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
             try
             {
                 // Reads SysModuleList from the data cache instead of querying the database.
-                DataSet ds = ((Mirono.DEO.DataEntitySet)dataCache.EMDataCache.SysModuleList).ToDataSet();
+                DataSet ds = dataCache.EMDataCache.SysModuleList.ToDataSet();
                 DataRow[] drs = ds.Tables[0].Select(@"功能编号=" + funId);
                 System.Data.DataSet ds2 = new DataSet();
                 // Clone copies only the schema. Rows are copied through ItemArray because a

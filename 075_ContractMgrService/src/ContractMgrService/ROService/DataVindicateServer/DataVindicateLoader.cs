@@ -148,7 +148,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
 
             // The function number is joined into a DataTable.Select filter. If no module matches,
             // index 0 throws, and the caller's catch turns this into a false return.
-            DataRow[] getTableName = ((DataEntitySet)dataCacheClient.EMDataCache.SysModuleList).ToDataSet().Tables[0].Select(" 功能编号=" + funId);
+            DataRow[] getTableName = dataCacheClient.EMDataCache.SysModuleList.ToDataSet().Tables[0].Select(" 功能编号=" + funId);
 
             strTableName = getTableName[0]["数据表名称"].ToString();
 
@@ -864,7 +864,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
             try
             {
                 DataCacheFactory dataCache = new DataCacheFactory();
-                DataSet ds = ((DataEntitySet)dataCache.EMDataCache.EMSysModuleDetailConfig).ToDataSet();
+                DataSet ds = dataCache.EMDataCache.EMSysModuleDetailConfig.ToDataSet();
                 // Returns false with no message when no detail configuration exists for the
                 // function.
                 DataRow[] drList = ds.Tables[0].Select("DetailTableGNID=" + funId);

@@ -1527,18 +1527,18 @@ namespace MinoLix.Biz.FormatContractDraft
                 
                 // Indents are measured in characters: for example an indent of 2 at font size 12
                 // gives 24 points.
-                float indentValue = (float)FontSize * (float)SpecialIndent ;
+                float indentValue = FontSize * (float)SpecialIndent ;
 
                 switch (SpecialStyle)
                 {
                     // Style 0 applies only the left indent; the special indent is ignored.
                     case 0:
-                        ph.IndentationLeft = ((float)FontSize * (float)LeftIndent);
+                        ph.IndentationLeft = (FontSize * (float)LeftIndent);
 
 
                         break;
                     case 1:
-                        ph.IndentationLeft =( (float)FontSize * (float)LeftIndent );
+                        ph.IndentationLeft =( FontSize * (float)LeftIndent );
                         ph.FirstLineIndent = indentValue;
 
 
@@ -1547,7 +1547,7 @@ namespace MinoLix.Biz.FormatContractDraft
                     // Style 2 is a hanging indent: the body moves right by the indent and the
                     // first line is pulled back to the left indent.
                     case 2:
-                        ph.IndentationLeft =( (float)FontSize * (float)LeftIndent ) + indentValue;
+                        ph.IndentationLeft =( FontSize * (float)LeftIndent ) + indentValue;
                         ph.FirstLineIndent =0-indentValue;
 
 
@@ -1557,7 +1557,7 @@ namespace MinoLix.Biz.FormatContractDraft
                         break;
                 }
 
-                ph.IndentationRight = ((float)FontSize * (float)RightIndent );
+                ph.IndentationRight = (FontSize * (float)RightIndent );
 
 
             }
@@ -1581,8 +1581,8 @@ namespace MinoLix.Biz.FormatContractDraft
 
             // For tables, left and right indents become space before and after the table, not
             // horizontal indents.
-            ph.SpacingBefore = (float)FontSize * (float)LeftIndent;
-            ph.SpacingAfter = (float)FontSize * (float)RightIndent;
+            ph.SpacingBefore = FontSize * (float)LeftIndent;
+            ph.SpacingAfter = FontSize * (float)RightIndent;
 
 
         }

@@ -92,7 +92,7 @@ namespace MinoLix.DA.ApplyBack
                     // tomorrow.
                     if (tiemlimit != "" && tiemlimit != "0")
                     {
-                        int limit = (int)Convert.ToInt32(tiemlimit);
+                        int limit = Convert.ToInt32(tiemlimit);
                         ParamList.Add("@timeLimit", limit);
                         ParamList.Add("@timeLimitDate", DateTime.Now.AddHours(limit));
                         sql1.Append(",反馈时限,反馈工时");

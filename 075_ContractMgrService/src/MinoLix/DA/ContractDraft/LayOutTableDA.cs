@@ -668,7 +668,7 @@ namespace MinoLix.DA.ContractDraft
 				ParamList.Add("@ItemId", ItemID);
 				ParamList.Add("@TemplateID", TemplateID);
 				ParamList.Add("@RowID", RowId);
-				DbCommand cmd = DaoService.GetDbCommand((System.Data.Common.DbConnection)connection, strSql, ParamList);
+				DbCommand cmd = DaoService.GetDbCommand(connection, strSql, ParamList);
 				cmd.Transaction = tans;
 				da.SelectCommand = cmd;
 				DbCommandBuilder cmdbuilder = DaoService.GetDBCommandBuilder(da);
@@ -739,7 +739,7 @@ namespace MinoLix.DA.ContractDraft
                 ParamList.Add("@ItemId", ItemID);
                 ParamList.Add("@TemplateID", TemplateID);
                 ParamList.Add("@ColumnID", ColumnID);
-                DbCommand cmd = DaoService.GetDbCommand((System.Data.Common.DbConnection)connection, strSql, ParamList);
+                DbCommand cmd = DaoService.GetDbCommand(connection, strSql, ParamList);
                 cmd.Transaction = tans;
                 da.SelectCommand = cmd;
                 DbCommandBuilder cmdbuilder = DaoService.GetDBCommandBuilder(da);

@@ -2388,7 +2388,7 @@ namespace MinoLix.DA.FormatDraft
                 DataTable columns = GetTableColumns(TableName);
                 string strSql = SqlUtil.GetUpdatesql(TableName, QuoteColumnName(columns, SaveField) + "=@SaveField, " + QuoteColumnName(columns, SaveNameField) + "=@SaveNameField", QuoteColumnName(columns, KeyFieldName) + "=@KeyFieldName");
                 Bao.ParamList.Clear();
-                Bao.ParamList.Add("@SaveField", (byte[])bytes);
+                Bao.ParamList.Add("@SaveField", bytes);
                 Bao.ParamList.Add("@SaveNameField", FileSaveName);
                 Bao.ParamList.Add("@KeyFieldName", KeyFieldVal);
                 Bao.DataAccess.ExecuteNonQuery(CommandType.Text, strSql, Bao.ParamList);

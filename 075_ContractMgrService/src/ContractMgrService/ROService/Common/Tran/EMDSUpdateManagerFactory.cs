@@ -7,7 +7,7 @@ namespace ContractMgrService.ROService.Common.Tran
     {
         public IEMDSUpdateManager Instance()
         {
-            return (new EMDSUpdateManager()) as IEMDSUpdateManager;
+            return new EMDSUpdateManager();
         }
     }
 }

@@ -200,7 +200,7 @@ namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServe
                 }
                 // "1<>1" matches no rows, so the result carries only the column layout.
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", tableOrViewName, "1<>1");
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql ,(EMParameterList)null ,SchemaType.Mapped);
+                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql ,null ,SchemaType.Mapped);
                 dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
                 flag = true;
             }

@@ -37,7 +37,7 @@ namespace MinoLix.DA.ROService.AdvanceSearchServer
           int sortIndex = 0;
           // The largest EMSort is read with no parameters, so it covers all users and tables, not
           // just this user's schemes.
-          DataSet maxDs = dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("Max(EMSort) as EMSort", "EMCommonQuery"), (EMParameterList)null);
+          DataSet maxDs = dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("Max(EMSort) as EMSort", "EMCommonQuery"), null);
           if (!maxDs.IsEmptyRows())
           {    //返回最大排序
               // A NULL maximum, as with an empty table, gives 0; otherwise the current maximum is

@@ -12,7 +12,7 @@ namespace MinoLix.DA.ROService.RegionServer {
     public DataSet GetCountry() {
       // Returns each distinct country and province pair, not only the countries.
       string strSql = SqlUtil.GetSelSql("distinct 国家,省份", "国家省份城市表");
-      return dataAccessIntf.GetDBDataSet(strSql, (EMParameterList)null);
+      return dataAccessIntf.GetDBDataSet(strSql, null);
     }
 
     /// <summary>
