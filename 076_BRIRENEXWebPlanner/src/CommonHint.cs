@@ -117,7 +117,7 @@ namespace BRIRENEX.WebPlanner
         ///   The Font used to render the hint of the event.
         /// </summary>
         [
-        DefaultValue((string)null),
+        DefaultValue(null),
         DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
         NotifyParentProperty(true),
         Description("The font used to render the hint of the PlannerEvent.")

@@ -39,7 +39,7 @@ namespace BRIRENEX.WebPlanner
 
 			// Read the key of the event being edited before the collection is cleared below,
 			// because after that EditedIndex no longer points at a valid event.
-			if (EditedIndex > -1) editingKey = ((PlannerEvent)_events[EditedIndex]).Key;
+			if (EditedIndex > -1) editingKey = _events[EditedIndex].Key;
 
 			base.PerformDataBinding(retrievedData);
 
@@ -300,7 +300,7 @@ namespace BRIRENEX.WebPlanner
 			PlannerEvent eventFound=null;
 			for (int i=0; i<Items.Count; i++)
 			{
-				PlannerEvent p = (PlannerEvent)Items[i];
+				PlannerEvent p = Items[i];
 				if(p.BeginCell<= eventBegin && p.EndCell > eventBegin && p.CanBeDisplayed())
 				{
 					eventFound = p;
@@ -315,7 +315,7 @@ namespace BRIRENEX.WebPlanner
 			PlannerEvent eventFound=null;
 			for (int i=0; i<this.Items.Count;i++) 
 			{
-				PlannerEvent p = (PlannerEvent)Items[i];
+				PlannerEvent p = Items[i];
 				if (DateTime.Compare(date.Date,p.StartTime.Date) == 0 && p.ConflictPos == subPosition && p.CanBeDisplayed()) 
 				{
 					eventFound=p;
@@ -336,7 +336,7 @@ namespace BRIRENEX.WebPlanner
 
 			for (int i=0; i<this.Items.Count;i++) 
 			{
-				PlannerEvent p = (PlannerEvent)Items[i];
+				PlannerEvent p = Items[i];
 				
 				if (DateTime.Compare(p.StartTime.Date,date.Date) <= 0 && DateTime.Compare(p.EndTime.Date,date.Date) >= 0 
 					&& p.ConflictPos == subPosition) displayed = !p.CanBeDisplayed(); else displayed = true;
@@ -354,7 +354,7 @@ namespace BRIRENEX.WebPlanner
 			PlannerEvent eventFound=null;
 			for (int i=0; i<this.Items.Count;i++) 
 			{
-				PlannerEvent p = (PlannerEvent)Items[i];
+				PlannerEvent p = Items[i];
 				if (DateTime.Compare(date.Date,p.StartTime.Date) == 0 && p.ConflictPos == subPosition&& p.CanBeDisplayed()) 
 				{
 					eventFound=p;
@@ -373,7 +373,7 @@ namespace BRIRENEX.WebPlanner
 			int eventFound=0;
 			for (int i=0; i<this.Items.Count;i++)
 			{
-				PlannerEvent p = (PlannerEvent)Items[i];
+				PlannerEvent p = Items[i];
 				if(DateTime.Compare(date.Date,p.StartTime.Date)>= 0 && DateTime.Compare(date.Date,p.EndTime)<=0 && p.CanBeDisplayed()) 
 				{
 					eventFound+=1;
@@ -393,12 +393,12 @@ namespace BRIRENEX.WebPlanner
 			bool val=false;
 			for (int i=0; i<this._events.Count; i++)
 			{		
-				p=(PlannerEvent)_events[i];
-				if(DateTime.Compare(p.StartTime,start) <= 0 && DateTime.Compare(p.EndTime,start) >= 0 && (object)p!=(object)plannerEvent && p.CanBeDisplayed())
+				p=_events[i];
+				if(DateTime.Compare(p.StartTime,start) <= 0 && DateTime.Compare(p.EndTime,start) >= 0 && p!=plannerEvent && p.CanBeDisplayed())
 					val=true;
-				if(DateTime.Compare(p.StartTime,end) <= 0 && DateTime.Compare(p.EndTime,end) >= 0 && (object)p!=(object)plannerEvent && p.CanBeDisplayed())
+				if(DateTime.Compare(p.StartTime,end) <= 0 && DateTime.Compare(p.EndTime,end) >= 0 && p!=plannerEvent && p.CanBeDisplayed())
 					val=true;
-				if(DateTime.Compare(start,p.StartTime) <= 0 && DateTime.Compare(end,p.EndTime) >= 0 && (object)p!=(object)plannerEvent && p.CanBeDisplayed())
+				if(DateTime.Compare(start,p.StartTime) <= 0 && DateTime.Compare(end,p.EndTime) >= 0 && p!=plannerEvent && p.CanBeDisplayed())
 					val=true;
 				if(val) break;
 			}

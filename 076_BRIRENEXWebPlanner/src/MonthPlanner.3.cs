@@ -76,7 +76,7 @@ namespace BRIRENEX.WebPlanner {
 					iter = Int32.Parse(arg.Substring(6, arg.IndexOf("*") - 6));
 					if (!IsEventIndex(iter))
 						return;
-					pe = (PlannerEvent)_events[iter];
+					pe = _events[iter];
 					// Clears the selection index first so it does not keep pointing at an event
 					// that is about to be removed.
 					if (pe.Selected == true) {
@@ -89,7 +89,7 @@ namespace BRIRENEX.WebPlanner {
 					iter = Int32.Parse(arg2);
 					if (!IsEventIndex(iter))
 						return;
-					pe = (PlannerEvent)_events[iter];
+					pe = _events[iter];
 					// Any event still being edited is closed before the new one is selected, so at
 					// most one event is in edit mode.
 					StopEdit();
@@ -131,7 +131,7 @@ namespace BRIRENEX.WebPlanner {
 						
 						if (!IsEventIndex(iter))
 							return;
-						pe = (PlannerEvent)_events[iter];
+						pe = _events[iter];
 						ListItemCollection A = pe.Text;
 						A.Clear();
 						string[] strs1 = fullCaption.Split(new char[] {'\n'});
@@ -177,7 +177,7 @@ namespace BRIRENEX.WebPlanner {
 								newDT-=7;
 							if (!IsEventIndex(iter))
 								return;
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							ods = pe.RecurrencyStartTimeFirst;
 							oDataEndTime = pe.RecurrencyEndTimeFirst;
 							ds = new DateTime(Year,Month,1);
@@ -354,7 +354,7 @@ namespace BRIRENEX.WebPlanner {
 							
 								if (!IsEventIndex(iter))
 									return;
-								pe = (PlannerEvent)_events[iter];
+								pe = _events[iter];
 								TimeSpan ts = new TimeSpan(pe.StartTime.Hour,pe.StartTime.Minute,pe.StartTime.Second);
 								if(exceptionDate) {
 									if(pe.Recurrency.IndexOf("#EXDATES")<0)
@@ -423,7 +423,7 @@ namespace BRIRENEX.WebPlanner {
 							
 								if (!IsEventIndex(iter))
 									return;
-								pe = (PlannerEvent)_events[iter];
+								pe = _events[iter];
 								TimeSpan ts = new TimeSpan(pe.EndTime.Hour,pe.EndTime.Minute,pe.EndTime.Second);
 								if(exceptionDate) {
 									if(pe.Recurrency.IndexOf("#EXDATES")<0)
@@ -619,7 +619,7 @@ namespace BRIRENEX.WebPlanner {
 							
 							if (!IsEventIndex(iter))
 								return;
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							ListItemCollection A = pe.Text;
 							A.Clear();
 							if(fullCaption!=null) {
@@ -646,7 +646,7 @@ namespace BRIRENEX.WebPlanner {
 								return;
 							arg2 = arg2.Substring(arg2.IndexOf('#')+1);
 							
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							pe.Caption.Text = arg2;
 							if(this.bk!=null) {
 								PlannerEventClickEventArgs eimageb1 = 
@@ -659,7 +659,7 @@ namespace BRIRENEX.WebPlanner {
 							iter = Int32.Parse(arg2);
 							if (!IsEventIndex(iter))
 								return;
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							if(pe!=null && bm!=null) {
 								PlannerEvClickEv = 
 									new PlannerEventClickEventArgs(
@@ -671,7 +671,7 @@ namespace BRIRENEX.WebPlanner {
 							iter = Int32.Parse(arg2);
 							if (!IsEventIndex(iter))
 								return;
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							if(pe!=null && bx!=null) {
 								PlannerEvClickEv = 
 									new PlannerEventClickEventArgs(
@@ -692,7 +692,7 @@ namespace BRIRENEX.WebPlanner {
 							iter = Int32.Parse(arg2);
 							if (!IsEventIndex(iter))
 								return;
-							pe = (PlannerEvent)_events[iter];
+							pe = _events[iter];
 							if(pe!=null && bn!=null) {
 								PlannerEvClickEv = 
 									new PlannerEventClickEventArgs(
@@ -733,7 +733,7 @@ namespace BRIRENEX.WebPlanner {
 								arg2 = arg.Substring(9,arg.Length-9);
 								iter = Int32.Parse(arg2);
 								if(iter>=0 && iter<this.Items.Count) {
-									vCalendar.GeneratevCalendarFile((PlannerEvent)this.Items[iter],this.Page);
+									vCalendar.GeneratevCalendarFile(this.Items[iter],this.Page);
 								} 
 							}
 							
@@ -789,7 +789,7 @@ namespace BRIRENEX.WebPlanner {
 		/// </summary>
 		public void StopEdit() {			
 			if (_editedItemIndex > -1) {
-				((PlannerEvent)_events[_editedItemIndex]).Editing = false;
+				_events[_editedItemIndex].Editing = false;
 				_editedItemIndex = -1;
 				SaveViewState();
 			}
@@ -806,7 +806,7 @@ namespace BRIRENEX.WebPlanner {
 			}												
 			// Clears every event's flag, not only the tracked one, so no stale selection survives.
 			for(int i1=0; i1<_events.Count; i1++)
-				((PlannerEvent)_events[i1]).Selected = false;
+				_events[i1].Selected = false;
 		}
 
 		private bool IsEventIndex(int index) {

@@ -137,7 +137,7 @@ namespace BRIRENEX.WebPlanner {
       if (this._popupVisible && this.bx != null && this.EditType == EditType.Popup) {
         iPopup = 1;
         if (this._events.Count >= this._selectedIndex) {
-          PlannerEvent p1 = (PlannerEvent)this._events[this._selectedIndex];
+          PlannerEvent p1 = this._events[this._selectedIndex];
           if (p1.Caption.CaptionStyle == CaptionType.Time || p1.Caption.CaptionStyle == CaptionType.None) iPopup = 0;
         }
         ScriptManager.RegisterStartupScript(this, this.GetType(), "Popup", "mShowPopup('" + ElementID + "'," + _selectedIndex.ToString() + ", '1'," + iPopup + ");", true);
@@ -148,7 +148,7 @@ namespace BRIRENEX.WebPlanner {
         if (this.EditType == EditType.Popup && this._showEditingMode && AutoEditOnCreate) {
           iPopup = 1;
           if (this._events.Count >= this._selectedIndex) {
-            PlannerEvent p1 = (PlannerEvent)this._events[this._selectedIndex];
+            PlannerEvent p1 = this._events[this._selectedIndex];
             if (p1.Caption.CaptionStyle == CaptionType.Time || p1.Caption.CaptionStyle == CaptionType.None) iPopup = 0;
           }
           ScriptManager.RegisterStartupScript(this, this.GetType(), "Popup", "mShowPopup('" + ElementID + "'," + _selectedIndex.ToString() + ", '1'," + iPopup + ");", true);
@@ -168,7 +168,7 @@ namespace BRIRENEX.WebPlanner {
       if (this._popupVisible && this.bx != null) {
         iPopup = 1;
         if (this._events.Count >= this._selectedIndex) {
-          PlannerEvent p1 = (PlannerEvent)this._events[this._selectedIndex];
+          PlannerEvent p1 = this._events[this._selectedIndex];
           if (p1.Caption.CaptionStyle == CaptionType.Time || p1.Caption.CaptionStyle == CaptionType.None) iPopup = 0;
         }
         ScriptManager.RegisterStartupScript(this, this.GetType(), "Popup", "mShowPopup('" + ElementID + "'," + _selectedIndex.ToString() + ", " + _selectedEventPart.ToString() + "," + iPopup + ");", true);

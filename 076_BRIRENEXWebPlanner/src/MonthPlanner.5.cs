@@ -47,7 +47,7 @@ namespace BRIRENEX.WebPlanner
       {
         for( int jjj = 0; jjj < _events.Count; jjj++ )
         {
-          PlannerEvent pe = ( PlannerEvent )_events[ jjj ];
+          PlannerEvent pe = _events[ jjj ];
           if( pe.Selected )
           {
             _selectedIndex = jjj;
@@ -117,7 +117,7 @@ namespace BRIRENEX.WebPlanner
       // keep their own ShowSelection.
       for( int pe = 0; pe < _events.Count; pe++ )
       {
-        PlannerEvent evnt = ( PlannerEvent )_events[ pe ];
+        PlannerEvent evnt = _events[ pe ];
         bool show = evnt.ShowSelection;
         //
         if( evnt.OwnerID != null )
@@ -165,7 +165,7 @@ namespace BRIRENEX.WebPlanner
       for( int pe = 0; pe < _events.Count; pe++ )
       {
         partsOfEvent.Add( 1 );
-        currentEvent = ( PlannerEvent )_events[ pe ];
+        currentEvent = _events[ pe ];
         if( currentEvent.Owner == null )
           currentEvent.Owner = this;
       }
@@ -301,7 +301,7 @@ namespace BRIRENEX.WebPlanner
       #region Head
 
       if( Designing )
-        sb.Append( ( StringBuilder )mStyle );
+        sb.Append( mStyle );
       if( ShowTitle )
       {
         sb.Append( "<TR>\n" );
@@ -706,7 +706,7 @@ namespace BRIRENEX.WebPlanner
       
       for( int aaa = 0; aaa < _events.Count; aaa++ )
       {
-        PlannerEvent ppevnt = ( PlannerEvent )_events[ aaa ];
+        PlannerEvent ppevnt = _events[ aaa ];
         bool show = ppevnt.ShowSelection;
         
         if( ppevnt.OwnerID != null )
@@ -772,7 +772,7 @@ namespace BRIRENEX.WebPlanner
 
         for( int k = 0; k < Items.Count; k++ )
         {
-          PlannerEvent evt = ( PlannerEvent )Items[ k ];
+          PlannerEvent evt = Items[ k ];
 
           if( evt.UseTemplate )
           {

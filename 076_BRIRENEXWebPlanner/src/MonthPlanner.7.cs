@@ -717,10 +717,10 @@ namespace BRIRENEX.WebPlanner {
                         case EventTemplateCommandType.Edit:
                             // The template item's index is its planned event's index in Items,
                             // which is how the command finds the event.
-                            StartEdit((PlannerEvent)Items[iargs.Item.ItemIndex], iargs.Item.ItemIndex);
+                            StartEdit(Items[iargs.Item.ItemIndex], iargs.Item.ItemIndex);
                             break;
                         case EventTemplateCommandType.Delete:
-                            RemoveFromDataSource((PlannerEvent)Items[iargs.Item.ItemIndex]);
+                            RemoveFromDataSource(Items[iargs.Item.ItemIndex]);
                             break;
                         // Update has no default action here. It only reaches the EventCommand
                         // handlers.
@@ -1041,7 +1041,7 @@ namespace BRIRENEX.WebPlanner {
                             var itemType = EventTemplateItemType.Item;
                             // Check if any event is being edited
                             if (EditedIndex > -1) {
-                                var thisPE = (PlannerEvent)Items[itemcount];
+                                var thisPE = Items[itemcount];
 
                                 if (thisPE.Editing)
                                     itemType = itemType | EventTemplateItemType.EditItem;

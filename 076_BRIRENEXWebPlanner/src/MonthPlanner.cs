@@ -165,7 +165,7 @@ namespace BRIRENEX.WebPlanner
 				return Convert.ToBoolean(o);
 				
 			}
-			set { ViewState["AutoDetectCulture"] = (bool) value; }
+			set { ViewState["AutoDetectCulture"] = value; }
 		}
 
 		[Category("Behavior"), DefaultValue(typeof(bool), "False"), Description("Indicates if newly-created events are automatically placed in edit mode.")]
@@ -232,7 +232,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["CachedScriptPath"];
+				object o = ViewState["CachedScriptPath"];
 				if (o == null) return String.Empty;
 				return (string) o;
 
@@ -253,7 +253,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["AutoIncKey"];
+				object o = ViewState["AutoIncKey"];
 				if (o == null) return false;
 				return (bool) o;
 
@@ -266,7 +266,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["KeyField"];
+				object o = ViewState["KeyField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 
@@ -289,7 +289,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["StartTimeField"];
+				object o = ViewState["StartTimeField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 
@@ -310,7 +310,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["EndTimeField"];
+				object o = ViewState["EndTimeField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 
@@ -332,7 +332,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["SubjectField"];
+				object o = ViewState["SubjectField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -353,7 +353,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["ResourceField"];
+				object o = ViewState["ResourceField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -374,7 +374,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["NotesField"];
+				object o = ViewState["NotesField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -395,7 +395,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["FirstStartTimeField"];
+				object o = ViewState["FirstStartTimeField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -416,7 +416,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["FirstEndTimeField"];
+				object o = ViewState["FirstEndTimeField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -437,7 +437,7 @@ namespace BRIRENEX.WebPlanner
 		{
 			get 
 			{
-				object o = (object) ViewState["RecurrencyField"];
+				object o = ViewState["RecurrencyField"];
 				if (o == null) return String.Empty;
 				return (string) o;
 			}
@@ -761,7 +761,7 @@ namespace BRIRENEX.WebPlanner
 			// The "HT" field carries pipe-separated values: the selected event index, then the
 			// week and day of the first cell, then the week and day of the second cell, then the
 			// event part. Nothing here is read unless at least one '|' is present.
-			val = (string)values[ this.ElementID + "HT" ];
+			val = values[ this.ElementID + "HT" ];
 			if (val != null && val.Length != 0 && val.IndexOf("|") >= 0) 
 			{
 				string tmp = val;
@@ -786,7 +786,7 @@ namespace BRIRENEX.WebPlanner
 					Deselect();
 				else
 				{
-					PlannerEvent _evt = (PlannerEvent)this._events[SelectedIndex];
+					PlannerEvent _evt = this._events[SelectedIndex];
 					Select(_evt);
 				}
 				tmp = tmp.Remove(0, tmp.IndexOf('|')+1);
@@ -889,14 +889,14 @@ namespace BRIRENEX.WebPlanner
 				}
 			}
 
-			val = (string)values[this.ElementID + "HTNotes"];
+			val = values[this.ElementID + "HTNotes"];
 			if (val != null && val.Length != 0)
 				_postbackTempValue = val.Substring(0, val.Length);
 			else
 				_postbackTempValue = "";
 
 
-			val = (string)values[this.ElementID + "HTCaption"];
+			val = values[this.ElementID + "HTCaption"];
 
 			// Unlike the notes field, a missing caption leaves the previous
 			// _postbackTempValueCaption unchanged.
@@ -905,7 +905,7 @@ namespace BRIRENEX.WebPlanner
 
 			// This key is built from UniqueID, while the other fields use ElementID, so the client
 			// script has to post it under that name.
-			val = (string)values[this.UniqueID + "HTS"];
+			val = values[this.UniqueID + "HTS"];
 			
 			if (val != null && val.Length != 0)
 			{

@@ -272,7 +272,7 @@ namespace BRIRENEX.WebPlanner
 
 								for(int x = 0; x < Items.Count; x++)
 								{
-									PlannerEvent iptEvent2 = (PlannerEvent)Items[x];
+									PlannerEvent iptEvent2 = Items[x];
 
 									// Finds an event that began before this day, still runs today,
 									// and sits on the current stacked row.
@@ -434,7 +434,7 @@ namespace BRIRENEX.WebPlanner
 
 			for(int i = 0; i < Items.Count; i++)
 			{
-				PlannerEvent iptEvent = (PlannerEvent)Items[i];
+				PlannerEvent iptEvent = Items[i];
 				if (max < iptEvent.Conflicts && iptEvent.CanBeDisplayed() == true)
 					max = iptEvent.Conflicts;
 			}
@@ -572,13 +572,13 @@ namespace BRIRENEX.WebPlanner
 			for (int i = 0; i < Items.Count; i++)
 			{
 				conflicts = 0;
-				iptEvent1 = ((PlannerEvent)Items[i]);
+				iptEvent1 = Items[i];
 
 				if (iptEvent1.BeginExt != -1 && iptEvent1.BeginExt != -1 && iptEvent1.CanBeDisplayed() == true)
 				{
 					for (int j = 0; j < Items.Count; j++)
 					{
-						iptEvent2 = (PlannerEvent)Items[j];
+						iptEvent2 = Items[j];
 						if (i != j)
 						{
 							for (int k = iptEvent1.BeginCell; k < iptEvent1.EndCell; k++)

@@ -633,7 +633,7 @@ namespace BRIRENEX.WebPlanner
                     // The division is done in floating point so that a partial group still moves
                     // the end forward by a fraction of a day. For example, 7 positions with 3 per
                     // group gives about 2.33 days.
-                    return dt.AddDays(((double)planner.Positions.Count)/((double)planner.PositionsPerGroup));
+                    return dt.AddDays(planner.Positions.Count/((double)planner.PositionsPerGroup));
                 default:
                     // In MultiResourceDay, PositionsPerGroup holds the number of days per
                     // resource, so that is the span.
@@ -873,8 +873,8 @@ namespace BRIRENEX.WebPlanner
                     // a TimeUnit of 30 gives 3. The end cell is then clamped to the last visible
                     // row.
                     item.EndOffset = (int)
-                        (((double)value - (double)display.EndPrecision)/
-                        (double)display.TimeUnit + 0.5);
+                        ((value - (double)display.EndPrecision)/
+                        display.TimeUnit + 0.5);
                     item.EndCell = display.EndPosition - display.StartPosition;
                     if(item.BeginPrecision > display.EndPrecision || item.EndPrecision < display.StartPrecision ||
                         value > 1440)
@@ -899,8 +899,8 @@ namespace BRIRENEX.WebPlanner
                             // The event starts above the display but ends inside it. Drawing
                             // begins at cell 0, and BeginOffset keeps the hidden units so the
                             // start can be rebuilt later.
-                            item.BeginOffset = (int)System.Math.Round(((double)display.StartPrecision - 
-                                (double)item.BeginPrecision)/(double)display.TimeUnit);
+                            item.BeginOffset = (int)System.Math.Round((display.StartPrecision - 
+                                (double)item.BeginPrecision)/display.TimeUnit);
                             // Subtracting 1 before dividing and adding 1 afterwards rounds up to
                             // the cell boundary, so an end that falls exactly on a boundary does
                             // not spill into the next cell. For example, value 600, Offset 0,

@@ -333,7 +333,7 @@ namespace BRIRENEX.WebPlanner
 				// clamped to the last cell.
 				if(timeCalc > display.EndPrecision)
 				{
-					item.EndOffset 	= (int)(((double)timeCalc - (double)display.EndPrecision) / display.TimeUnit + 0.5);
+					item.EndOffset 	= (int)((timeCalc - (double)display.EndPrecision) / display.TimeUnit + 0.5);
 					item.EndCell	= display.EndPosition - display.StartPosition;
 					if (item.BeginPrecision > display.EndPrecision || item.EndPrecision < display.StartPrecision || timeCalc > 1440)
 						item.InHeader = true;
@@ -353,7 +353,7 @@ namespace BRIRENEX.WebPlanner
 						else
 						{
 							item.BeginCell		= 0;
-							item.BeginOffset	= (int)System.Math.Round(((double)display.StartPrecision - (double)item.BeginPrecision) / display.TimeUnit);
+							item.BeginOffset	= (int)System.Math.Round((display.StartPrecision - (double)item.BeginPrecision) / display.TimeUnit);
 							// The minus one makes an end exactly on a cell boundary close that
 							// cell rather than open the next one.
 							item.EndCell 		= (int)( ( (timeCalc - 1) / display.TimeUnit) + 1) - display.StartPosition;

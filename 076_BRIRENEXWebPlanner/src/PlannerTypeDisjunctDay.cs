@@ -414,7 +414,7 @@ namespace BRIRENEX.WebPlanner
         {
           // Overflow past the last visible slot is kept as EndOffset in whole cells, rounded to
           // the nearest cell, and the end cell is clamped to the last row.
-          item.EndOffset = (int)(((double)prec - (double)display.EndPrecision) / display.TimeUnit + 0.5);
+          item.EndOffset = (int)((prec - (double)display.EndPrecision) / display.TimeUnit + 0.5);
           item.EndCell = display.EndPosition - display.StartPosition; 
           if ((item.BeginPrecision>display.EndPrecision)||(item.EndPrecision<display.StartPrecision)||(prec>1440))
             item.InHeader = true;
@@ -434,7 +434,7 @@ namespace BRIRENEX.WebPlanner
             else
             {
               item.BeginCell = 0;
-              item.BeginOffset = (int)System.Math.Round(((double)display.StartPrecision - (double)item.BeginPrecision) / display.TimeUnit);
+              item.BeginOffset = (int)System.Math.Round((display.StartPrecision - (double)item.BeginPrecision) / display.TimeUnit);
               // Rounds up to the cell that holds the last minute, e.g. prec 600, unit 30,
               // StartPosition 16: (599/30)+1-16 = 4.
               item.EndCell = ((int)prec - 1) / display.TimeUnit + 1 - display.StartPosition;

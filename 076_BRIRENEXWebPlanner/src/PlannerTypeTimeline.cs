@@ -429,7 +429,7 @@ namespace BRIRENEX.WebPlanner
 				// reaches back is stored in BeginOffset.
 				if (minute + days < 0)
 				{
-					item.BeginCell = (int)0;
+					item.BeginCell = 0;
 					item.BeginOffset = -(int)(minute + days);
 				}
 				else
@@ -520,7 +520,7 @@ namespace BRIRENEX.WebPlanner
 			int startDays = 0;
 			while (tmpTime >= 24 * 60)	{tmpTime -= 24 * 60; startDays ++;}
 			if (item.BeginOffset > 0)
-				startDays = startDays - 1 - (int)(item.BeginOffset / ( (double) 24 * 60 / (double)display.TimeUnit));
+				startDays = startDays - 1 - (int)(item.BeginOffset / ( (double) 24 * 60 / display.TimeUnit));
 			startDate = startDate.AddDays(startDays);
 			item.PlannerStartTime = new DateTime(startDate.Year, startDate.Month, startDate.Day, timeCStart/60, timeCStart%60, 0, 0);
 

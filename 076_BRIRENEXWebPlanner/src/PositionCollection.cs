@@ -99,7 +99,7 @@ namespace BRIRENEX.WebPlanner
 			// same instances as this collection.
 			PositionCollection newCollection = new PositionCollection();
 			foreach(Position point in this)
-				((BaseCollection)newCollection).Add(point.Clone());
+				newCollection.Add(point.Clone());
 			return newCollection;
 		}
 

@@ -90,7 +90,7 @@ namespace BRIRENEX.WebPlanner
      // Color values.
      this._backColor = ColorSerializer.Deserialize(info, "BackColor");
      this._backColorTo = ColorSerializer.Deserialize(info, "BackColorTo");
-     this._height = (int) info.GetInt32("Height");
+     this._height = info.GetInt32("Height");
      this._foreColor = ColorSerializer.Deserialize(info, "ForeColor");
      // The hex strings are restored as stored, not recomputed from the restored colours, so they
      // hold whatever GetObjectData wrote.
@@ -619,11 +619,11 @@ namespace BRIRENEX.WebPlanner
      this._borderColor = ColorSerializer.Deserialize(info, "BorderColor");
      // Stored values are assigned straight to the fields, so the range checks in the Height,
      // LevelHigh and LevelVeryHigh setters are not applied to loaded data.
-     this._height = (int) info.GetInt32("Height");
+     this._height = info.GetInt32("Height");
      this._foreColor = ColorSerializer.Deserialize(info, "ForeColor");
-     this._levelHigh = (int) info.GetInt32("LevelHigh");
-     this._levelVeryHigh = (int) info.GetInt32("LevelVeryHigh");
-     this._margin = (int) info.GetInt32("Margin");
+     this._levelHigh = info.GetInt32("LevelHigh");
+     this._levelVeryHigh = info.GetInt32("LevelVeryHigh");
+     this._margin = info.GetInt32("Margin");
      this._range = (CompletionRange) info.GetInt32("Range");     
      this._visible = info.GetBoolean("Visible");
      this._position = (HeaderPosition) info.GetInt32("Position");

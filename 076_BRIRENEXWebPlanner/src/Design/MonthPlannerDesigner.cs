@@ -110,8 +110,8 @@ namespace BRIRENEX.WebPlanner.Design
 
             // Both templates bind to MonthPlanner properties of the same names and support data
             // binding in the designer.
-            TemplateDefinition td1 = new TemplateDefinition((System.Web.UI.Design.ControlDesigner)this, templateDefinitionName1, template, templateDefinitionName1, template.ControlStyle);
-            TemplateDefinition td2 = new TemplateDefinition((System.Web.UI.Design.ControlDesigner)this, templateDefinitionName2, template, templateDefinitionName2, template.ControlStyle);
+            TemplateDefinition td1 = new TemplateDefinition(this, templateDefinitionName1, template, templateDefinitionName1, template.ControlStyle);
+            TemplateDefinition td2 = new TemplateDefinition(this, templateDefinitionName2, template, templateDefinitionName2, template.ControlStyle);
             
             td1.SupportsDataBinding = true;
             td2.SupportsDataBinding = true;

@@ -430,7 +430,7 @@ namespace BRIRENEX.WebPlanner.Design {
 
       // Set them for each appointment.
       for ( int i = 0; i<item.Items.Count; i++){
-        PlannerEvent evt  = (PlannerEvent)item.Items[i];
+        PlannerEvent evt  = item.Items[i];
         evt.SetColors(defaultEvent);
       }
       UpdateDesignTimeHtml();
