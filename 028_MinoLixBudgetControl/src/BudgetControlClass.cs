@@ -18,10 +18,10 @@ namespace MinoLix.BudgetControl
         {
             if (dataContext != null)
             {
-                String schemaTitle = Convert.ToString(dataContext.MasterControlCfg.EMGet<String>("schematitle"));
-                String masterModuleName = Convert.ToString(dataContext.MasterControlCfg.EMGet<String>("mcmastermodulename"));
-                String targetModuleName = Convert.ToString(dataContext.MasterControlCfg.EMGet<String>("mctargetmodulename"));
-                String masterKeyFieldName = Convert.ToString(dataContext.MasterControlCfg.EMGet<String>("mcmasterkeyfieldname"));
+                String schemaTitle = dataContext.MasterControlCfg.EMGet<String>("schematitle");
+                String masterModuleName = dataContext.MasterControlCfg.EMGet<String>("mcmastermodulename");
+                String targetModuleName = dataContext.MasterControlCfg.EMGet<String>("mctargetmodulename");
+                String masterKeyFieldName = dataContext.MasterControlCfg.EMGet<String>("mcmasterkeyfieldname");
 
                 StringBuilder strMsg = new StringBuilder();
                 strMsg.AppendLine("方案:{0}".EMFormat(schemaTitle));                

@@ -73,7 +73,7 @@ public class DataStatHamdler : HandlerBaseClass
     /// <returns></returns>
     public void SaveChartSchene(XmlDocument Doc)
     {
-        string xml = Doc.OuterXml.ToString();
+        string xml = Doc.OuterXml;
         // The whole request document, operatorType element included, is sent on to the server.
         if (serverAcc.GetDataStatData().SaveChartScheme(xml,out errMsg))
         {
@@ -93,7 +93,7 @@ public class DataStatHamdler : HandlerBaseClass
     /// <returns></returns>
     public void GetChartGUID(XmlDocument Doc)
     {
-        string xml = Doc.OuterXml.ToString();
+        string xml = Doc.OuterXml;
         string strGUID = "";
         // On success the server fills strGUID, which becomes the response body as it stands.
         if (serverAcc.GetDataStatData().SaveChartDataXml(xml, out strGUID,out errMsg))

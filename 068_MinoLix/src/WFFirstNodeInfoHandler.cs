@@ -63,7 +63,7 @@ public class WFFirstNodeInfoHandler : IHttpHandler
 
             XmlOperator.AddXmlElement(xd, Popedom, "StaffInfo", strEmpInfo);
 
-            result = xd.OuterXml.ToString();
+            result = xd.OuterXml;
 
 
         }

@@ -574,7 +574,7 @@ namespace MilaVan
             {
                 // The format always shows at least four decimals and groups thousands. Example:
                 // "1234.5" becomes "1,234.5000"; non-numeric text makes Decimal.Parse throw.
-                return Decimal.Parse( number ).ToString( "###,##0.0000############" ).ToString();
+                return Decimal.Parse( number ).ToString( "###,##0.0000############" );
             }
         }
 

@@ -29,13 +29,13 @@ namespace BusinessPrimitive
 
         public void  Add(XmlDocument Document)
         {
-            string mainFunCode = XmlOperator.GetInnerText(Document, "mainFunCode").ToString();
-            string relationFunCode = XmlOperator.GetInnerText(Document, "relationFunCode").ToString();
-            string relationMode = XmlOperator.GetInnerText(Document, "relationMode").ToString();
-            string mainFieldName = XmlOperator.GetInnerText(Document, "mainFieldName").ToString();
-            string relationFieldName = XmlOperator.GetInnerText(Document, "relationFieldName").ToString();
-            string mainPageMode = XmlOperator.GetInnerText(Document, "mainPageMode").ToString();
-            string relationOperator = XmlOperator.GetInnerText(Document, "relationOperator").ToString();
+            string mainFunCode = XmlOperator.GetInnerText(Document, "mainFunCode");
+            string relationFunCode = XmlOperator.GetInnerText(Document, "relationFunCode");
+            string relationMode = XmlOperator.GetInnerText(Document, "relationMode");
+            string mainFieldName = XmlOperator.GetInnerText(Document, "mainFieldName");
+            string relationFieldName = XmlOperator.GetInnerText(Document, "relationFieldName");
+            string mainPageMode = XmlOperator.GetInnerText(Document, "mainPageMode");
+            string relationOperator = XmlOperator.GetInnerText(Document, "relationOperator");
 
             AddRelationship(mainFunCode,relationFunCode,relationMode,mainFieldName,relationFieldName,mainPageMode,relationOperator);
         }

@@ -61,11 +61,11 @@ namespace BusinessPrimitive
         /// <param name="Document">数据源</param>
         public void CreateBaseDataTable(XmlDocument Document)
         {
-            string tableName = XmlOperator.GetInnerText(Document, "tableName").ToString();
-            string keyField = XmlOperator.GetInnerText(Document, "keyField").ToString();
-            string keyValue = XmlOperator.GetInnerText(Document, "keyValue").ToString();
-            string state = XmlOperator.GetInnerText(Document, "state").ToString();
-            string language = XmlOperator.GetInnerText(Document, "language").ToString();
+            string tableName = XmlOperator.GetInnerText(Document, "tableName");
+            string keyField = XmlOperator.GetInnerText(Document, "keyField");
+            string keyValue = XmlOperator.GetInnerText(Document, "keyValue");
+            string state = XmlOperator.GetInnerText(Document, "state");
+            string language = XmlOperator.GetInnerText(Document, "language");
             string emState = "";
             string errInfo = "";
 

@@ -19,7 +19,7 @@ namespace RalroRiaV11
         {
             string returnValue = "";
             //条款类别函数名
-            string MainName = System.Web.HttpContext.Current.Request["MainName"].Trim().ToString();
+            string MainName = System.Web.HttpContext.Current.Request["MainName"].Trim();
             switch (MainName)
             {
                case "RecodeContractDraftUrl":

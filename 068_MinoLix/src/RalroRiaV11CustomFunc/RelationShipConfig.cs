@@ -127,7 +127,7 @@ namespace RalroRiaV11CustomFunc
 					{
 						string relationshipMode = MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "relationshipMode");
 						DataSet RelationContent = RSCS.GetRelationshipContent(Convert.ToInt32
-							(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID").ToString())
+							(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID"))
 							, relationshipMode);
 						MilaVan.EMGrid ContentGrid = new MilaVan.EMGrid();
 						RelationSortEMGridOp Relationshipdd = new RelationSortEMGridOp();
@@ -149,13 +149,13 @@ namespace RalroRiaV11CustomFunc
 						if (RelationshipMode == 1)
 						{
 							RelationContent = RSCS.GetRelationshipContentByRelationModel(Convert.ToInt32
-								(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID").ToString())
+								(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID"))
 								, RelationshipMode, relationOperator);
 						}
 						if (RelationshipMode == 2)
 						{
 							RelationContent = RSCS.GetRelationshipContentByRelationOperator(Convert.ToInt32
-								(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID").ToString())
+								(MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "FunID"))
 								, RelationshipMode, int.Parse(relationOperator));
 						}
 						MilaVan.EMGrid ContentGrid = new MilaVan.EMGrid();
