@@ -1111,8 +1111,7 @@ namespace BetweenModulesAutoFillData
                                 // mappings after the master pass leaves it out.
                                 this.AlreadyFillGNID = this.AlreadyFillGNID + DestGNIDInDS.ToString() + ",";
                                 string FileKeyField = this.GetSysModuleListData(DestGNIDInDS, "关键字段名称", transConn, trans);
-                                DataSet ds = GetModuleCiteFieldMapConfig(SourceGNIDInDS, DestGNIDInDS, GNID, transConn, trans);
-                                FillDataByModuleCiteFieldMapConfigDs(ds, DetailTableTArget, FileKeyField
+                                FillDataByModuleCiteFieldMapConfigDs(GetModuleCiteFieldMapConfig(SourceGNIDInDS, DestGNIDInDS, GNID, transConn, trans), DetailTableTArget, FileKeyField
                                     , transConn, trans, this.MasterTableAuotFill,k,DestGNIDInDS,j,CurrentFillGNID,GNID);
                                 #endregion
                             }
