@@ -22,8 +22,7 @@ namespace EMAppendEventBizDataAccessLib
             // The "1=0" filter returns no rows. Only the column schema of the table is read.
             string Sql = SqlUtil.GetSelSql("*", TableName, "1=0");
             ParamList.Clear();
-            DataSet Ds = DataAccess.GetDBDataSet(CommandType.Text, Sql, ParamList);
-            return Ds.Tables[0].Columns;
+            return DataAccess.GetDBDataSet(CommandType.Text, Sql, ParamList).Tables[0].Columns;
         }
 
         private static void CheckColumnName(DataColumnCollection Columns, string ColumnName)
