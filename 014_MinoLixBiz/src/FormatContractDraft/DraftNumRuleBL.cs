@@ -252,8 +252,7 @@ namespace MinoLix.Biz.FormatContractDraft
             try
             {
                 MinoLix.DA.FormatDraft.FormatterDraftDA fd = new MinoLix.DA.FormatDraft.FormatterDraftDA();
-                DataSet ds = fd.GetContractDraftNumberRuleDS(TemplateID);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(fd.GetContractDraftNumberRuleDS(TemplateID));
                 result = true;
             }
             catch (System.Exception e)

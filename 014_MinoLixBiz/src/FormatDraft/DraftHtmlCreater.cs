@@ -138,8 +138,7 @@ public class DraftHtmlCreater
                         break;
                     case "草案商品表格条款":
                         DataRow[] dr = this.ItemPartDS.Tables[0].Select("条款编号='" + ItemID.ToString() + "'", "排序编号");
-                        DataTable dt = MinoLix.Biz.FormatDraft.ContractDraftTemplateUtils.GetFreeNullTable(dr);
-                        sb.Append(CreateSystemTableString(dt, dr));
+                        sb.Append(CreateSystemTableString(MinoLix.Biz.FormatDraft.ContractDraftTemplateUtils.GetFreeNullTable(dr), dr));
                         break;
                     case "自由表格条款":
                         DataRow[] drFreeTable = this.ItemPartDS.Tables[0].Select("条款编号='" + ItemID.ToString() + "'", "排序编号");
@@ -348,8 +347,7 @@ public class DraftHtmlCreater
     private string CreateVarString(DataRow drItemPart)
     {
         StringBuilder sb = new StringBuilder();
-        DataRow[] drs = this.VariableDS.Tables[0].Select("变量编号='" + drItemPart["变量编号"].ToString() + "'");
-        foreach (DataRow dr in drs)
+        foreach (DataRow dr in this.VariableDS.Tables[0].Select("变量编号='" + drItemPart["变量编号"].ToString() + "'"))
         {
             //每个条款变量包含变量类型和变量性质
             string varId = dr["变量编号"].ToString();
@@ -427,8 +425,7 @@ public class DraftHtmlCreater
     /// <returns>变量长度</returns>
     private int VarLength(string VarID)
     {
-        DataRow[] dr = this.variableDS.Tables[0].Select("变量编号='" + VarID + "'");
-        return Convert.ToInt32(dr[0]["长度"]);
+        return Convert.ToInt32(this.variableDS.Tables[0].Select("变量编号='" + VarID + "'")[0]["长度"]);
     }
 
     /// <summary>
@@ -665,8 +662,7 @@ namespace MinoLix.Biz.FormatDraft
         {
             try
             {
-                DataSet ds = this.ContractDao.GetContractDraftUrlValidateInfo(strGUID);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.ContractDao.GetContractDraftUrlValidateInfo(strGUID));
                 errMsg = "";
                 return true;
             }
