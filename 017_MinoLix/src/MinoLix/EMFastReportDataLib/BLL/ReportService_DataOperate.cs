@@ -622,9 +622,8 @@ namespace MinoLix.EMFastReportDataLib.BLL
                 }
                 if (sType == "会签")
                 {
-                    string[] nodes = wfRow["审批岗位编号"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
-                    foreach (string postID in nodes)
+                    foreach (string postID in wfRow["审批岗位编号"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         // For 会签, each configured post id gets the latest matching row. Posts are
                         // taken in config order, not in history order.
