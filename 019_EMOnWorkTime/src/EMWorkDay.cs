@@ -76,8 +76,7 @@ namespace EMOnWorkTime
         public EMWorkDay(DateTime dt)
         {
             this.DateNow = dt;
-            string ds = dt.ToShortDateString();
-            _date = Convert.ToDateTime(ds);
+            _date = Convert.ToDateTime(dt.ToShortDateString());
             this.TimeSpans = new List<EMWorkTimeSpan>();
         }
         #endregion 

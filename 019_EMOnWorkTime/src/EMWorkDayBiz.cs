@@ -205,8 +205,7 @@ namespace EMOnWorkTime
                 }
                 else
                 {
-                    DateTime dt = Convert.ToDateTime  (workDayDtList[i].ToShortDateString());
-                    emwkDayList.Add(new EMWorkDay(dt));
+                    emwkDayList.Add(new EMWorkDay(Convert.ToDateTime  (workDayDtList[i].ToShortDateString())));
 
                 }
 
