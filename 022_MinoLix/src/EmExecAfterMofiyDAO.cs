@@ -17,9 +17,8 @@ public class EmExecAfterMofiyDAO : DAOBase
 
         this.ParamList.Clear();
         this.ParamList.Add("@funcode", funcode);
-        DataSet ds = this.DaoService.GetDBDataSet(Sel, this.ParamList);
 
-        return ds;
+        return this.DaoService.GetDBDataSet(Sel, this.ParamList);
 
     }
 }

@@ -8,9 +8,8 @@ namespace MinoLix.DAL.DateVindator {
 			string sql = SqlUtil.GetSelSql("*", "EMModuleDateValidateConfig", "GNID=@gnid");
 			this.ParamList.Clear();
 			this.ParamList.Add("@gnid", funId);
-			DataSet ds = this.DataAccess.GetDBDataSet(sql, this.ParamList);
 
-			return ds;
+			return this.DataAccess.GetDBDataSet(sql, this.ParamList);
 		}
 	}
 }

@@ -21,9 +21,8 @@ namespace MinoLix.DAL.EMContractBalanceDetail
             string sql = SqlUtil.GetSelSql("*", viewName, "合同编号=@contractCode and 承兑汇票登记号 is not null");
             ParamList.Clear();
             ParamList.Add("@contractCode", contractCode);
-            DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
 
-            return ds;
+            return DaoService.GetDBDataSet(sql, ParamList);
 
         }
 
@@ -32,8 +31,7 @@ namespace MinoLix.DAL.EMContractBalanceDetail
             string sql = SqlUtil.GetSelSql("*", "合同视图", "合同编号=@contractCode");
             ParamList.Clear();
             ParamList.Add("@contractCode", contractCode);
-            DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, ParamList);
         }
 
         /// <summary>

@@ -75,8 +75,7 @@ namespace MinoLix.DAL.ExtFieldRefresher
         public object GetFieldValue(string fieldName, string tableName, string eMciteGNID, string linkKeyVal)
         {
             SysMoudleList.SysMouldeListDAL smDal = new SysMoudleList.SysMouldeListDAL();
-            DataSet ds = smDal.GetSysModuleData(int.Parse(eMciteGNID));
-            string  linkfieldname =ds.Tables[0].Rows[0]["关键字段名称"].ToString();
+            string  linkfieldname =smDal.GetSysModuleData(int.Parse(eMciteGNID)).Tables[0].Rows[0]["关键字段名称"].ToString();
             object fvv = GetEMFieldValue(fieldName, tableName, linkfieldname, linkKeyVal);
             return fvv;
         }

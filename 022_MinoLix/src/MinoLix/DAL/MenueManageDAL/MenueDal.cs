@@ -21,8 +21,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             
             this.ParamList.Add("@groupid", groupid);
             
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
 
@@ -33,8 +32,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMsysModuleGroup","","序号");
             this.ParamList.Clear();
            
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
         
@@ -49,8 +47,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Clear();
             
             this.ParamList.Add("@MenuName", str);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
         //根据一级名称获取GroupId
@@ -63,10 +60,8 @@ namespace MinoLix.DAL.MenueManageDAL {
             
             this.ParamList.Add("@str", str);
             
-            DataSet ds = DaoService.GetDBDataSet(sql,this.ParamList);
-            int x =Convert.ToInt32( ds.Tables[0].Rows[0][0]);
 
-            return x;
+            return Convert.ToInt32( DaoService.GetDBDataSet(sql,this.ParamList).Tables[0].Rows[0][0]);
         }
         //根据二级查找
         public int GetSecondxuhaobyname(string str)
@@ -76,10 +71,8 @@ namespace MinoLix.DAL.MenueManageDAL {
 
             this.ParamList.Add("@str", str);
 
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            int x = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
 
-            return x;
+            return Convert.ToInt32(DaoService.GetDBDataSet(sql, this.ParamList).Tables[0].Rows[0][0]);
         }
 
         //根据groupid获取一条菜单信息
@@ -91,8 +84,7 @@ namespace MinoLix.DAL.MenueManageDAL {
            
             this.ParamList.Add("@str", groupid);
             
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
         //根据菜单名称获取
         public DataSet GetalinefromFirstMenuebyname(string str,string wuyiyi)
@@ -101,8 +93,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             string sql = SqlUtil.GetSelSql("*", "EMsysModuleGroup", "功能组=@功能组");
             this.ParamList.Clear();
             this.ParamList.Add("@功能组", str);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
         //根据二级菜单编号返回一条信息
         public DataSet GetalinefromSecondMenue(string no)
@@ -111,8 +102,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             string sql = SqlUtil.GetSelSql("*", "EMsysMenuList", "序号=@序号 ");
             this.ParamList.Clear();
             this.ParamList.Add("@序号", no);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
 
@@ -125,8 +115,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             
             this.ParamList.Add("@GUID", guid);
 
-            DataSet ds = DaoService.GetDBDataSet(sql,this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql,this.ParamList);
         }
         public string GetEmsortByFunctionName(string functionname, string menuename)
         {
@@ -153,9 +142,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMsysModuleGroup", "功能组=@功能组", "序号");
             this.ParamList.Clear();
             this.ParamList.Add("@功能组", name);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            int x = ds.Tables[0].Rows.Count;
-            return x;
+            return DaoService.GetDBDataSet(sql, this.ParamList).Tables[0].Rows.Count;
         }
         //根据二级菜单名字返回同名记录数
         public int GetnumofSamelineinSecondMenue(string name,string id)
@@ -164,9 +151,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Clear();
             this.ParamList.Add("@GroupId",id);
             this.ParamList.Add("@菜单名称",name);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            int x = ds.Tables[0].Rows.Count;
-            return x;
+            return DaoService.GetDBDataSet(sql, this.ParamList).Tables[0].Rows.Count;
         }
 
         //根据三级菜单名字返回同名记录数
@@ -178,9 +163,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@MenuName", name);
             this.ParamList.Add("@功能名称", function);
            
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            int x = ds.Tables[0].Rows.Count;
-            return x;
+            return DaoService.GetDBDataSet(sql, this.ParamList).Tables[0].Rows.Count;
         } 
 
         //根据三级菜单名字和功能名称返回guid
@@ -221,9 +204,8 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@Fanti", ftname);
             this.ParamList.Add("@GroupId", groupid);
 
-            int x = DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
             
-            if (x > 0)
+            if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
             }
@@ -252,9 +234,8 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@no", no);
             this.ParamList.Add("@GroupId", groupid);
 
-            int x = DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
             
-            if (x > 0)
+            if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
             }
@@ -278,9 +259,8 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@GUID", guid);
             this.ParamList.Add("@EMSort", emsort);
             
-            int x = DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
             
-            if (x > 0)
+            if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
             }
@@ -315,8 +295,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             string sql = SqlUtil.GetSelSql("*", "EMsysMenuList", "GroupId=@GroupId");
             this.ParamList.Clear();
             this.ParamList.Add("@GroupId", groupid);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
 
         }
 
@@ -327,8 +306,7 @@ namespace MinoLix.DAL.MenueManageDAL {
            string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMModuleGroupConfig", "MenuName=@MenuName");
             this.ParamList.Clear();
             this.ParamList.Add("@MenuName", name);
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
             
         }
 
@@ -345,8 +323,7 @@ namespace MinoLix.DAL.MenueManageDAL {
             
             this.ParamList.Clear();
             this.ParamList.Add("@no", no);
-            int x = DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList);
-            if (x > 0)
+            if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
             }
@@ -368,8 +345,7 @@ namespace MinoLix.DAL.MenueManageDAL {
 
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql(str, tablename);
             this.ParamList.Clear();
-            DataSet ds = DaoService.GetDBDataSet(sql, this.ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sql, this.ParamList);
         }
         //增加第一级菜单的某一条
         public bool FirstMenueAddItem(string no, string menuename, string Cname, string Ename, string Fname,string Groupid)

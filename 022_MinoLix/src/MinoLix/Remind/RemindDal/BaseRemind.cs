@@ -358,8 +358,7 @@ namespace MinoLix.Remind.RemindDal
             // callers since then are not seen.
             foreach (string id in remindeeID)
             {
-                System.Data.DataRow[] drs = this.remindDataSet.Tables[0].Select("来源编号='" + FilterLiteral(this.sourceID) + "' AND 功能编号=" + this.funCode + " AND 被提醒人编号='" + FilterLiteral(id) + "' AND 责任人='" + FilterLiteral(this.principal) + "' AND " + (this.remindType == null ? "提醒类别 IS NULL" : "提醒类别='" + FilterLiteral(this.remindType) + "'"));
-                foreach (System.Data.DataRow dr in drs)
+                foreach (System.Data.DataRow dr in this.remindDataSet.Tables[0].Select("来源编号='" + FilterLiteral(this.sourceID) + "' AND 功能编号=" + this.funCode + " AND 被提醒人编号='" + FilterLiteral(id) + "' AND 责任人='" + FilterLiteral(this.principal) + "' AND " + (this.remindType == null ? "提醒类别 IS NULL" : "提醒类别='" + FilterLiteral(this.remindType) + "'")))
                 {
                     dr.Delete();
                 }
@@ -406,8 +405,7 @@ namespace MinoLix.Remind.RemindDal
                 }
             }
             drs[0].Delete();
-            int result = daRefresh.Update(this.remindDataSet);
-            if (result != 0)
+            if (daRefresh.Update(this.remindDataSet) != 0)
             {
                 return true;
             }
@@ -553,8 +551,7 @@ namespace MinoLix.Remind.RemindDal
             string query = "select * from 提醒信息视图 where 编号=@编号";
             this.ParamList.Clear();
             this.ParamList.Add("@编号", keyVal);
-            DataSet ds = this.DataAccess.GetDBDataSet(CommandType.Text, query, this.ParamList);
-            return ds;
+            return this.DataAccess.GetDBDataSet(CommandType.Text, query, this.ParamList);
         }
     }
 }

@@ -18,8 +18,7 @@ namespace MinoLix.DA.ROService.AuditIndividuationConfig
              string sql = SqlUtil.GetSelSql("A.功能编号,A.功能名称, A.执行模式,B.AuditorID,B.AuditorUser", "SysModuleList AS A LEFT OUTER JOIN EMAuditIndividuationConfig AS B ON A.功能编号 = B.GNID AND B.UserID = @userID", "A.执行模式 = '录入数据'");
              ParamList.Clear();
              ParamList.Add("@userID", userid);
-             DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-             return ds;
+             return DaoService.GetDBDataSet(sql, ParamList);
         }
 
         /// <summary>
@@ -35,9 +34,8 @@ namespace MinoLix.DA.ROService.AuditIndividuationConfig
             ParamList.Clear();
             ParamList.Add("@userID", userid);
             ParamList.Add("@funId", funId);
-            DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
 
-            return ds;
+            return DaoService.GetDBDataSet(sql, ParamList);
         }
         /// <summary>
         /// add or modify config
@@ -59,8 +57,7 @@ namespace MinoLix.DA.ROService.AuditIndividuationConfig
             // The same ParamList feeds the select and the later write, so all four parameters are
             // added before the lookup.
             string sql = SqlUtil.GetSelSql("*", "EMAuditIndividuationConfig", "UserID=@userID and GNID=@GNID");
-            DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-            if (ds.Tables[0].Rows.Count > 0)
+            if (DaoService.GetDBDataSet(sql, ParamList).Tables[0].Rows.Count > 0)
             {
                 sql = SqlUtil.GetUpdatesql("EMAuditIndividuationConfig", "AuditorID=@AuditorID,AuditorUser=@AuditorUser", "UserID=@userID and GNID=@GNID");
                 n = DaoService.ExecuteNonQuery(CommandType.Text, sql, ParamList);
