@@ -165,8 +165,7 @@ namespace EMSysRemindDAL
         public DataSet GetNoWorkDays()
         {
             string strSql = SqlUtil.GetSelSql("NoWorkDate", "EMNoWorkDays");
-            DataSet ds = DaoService.GetDBDataSet(strSql);
-            return ds;
+            return DaoService.GetDBDataSet(strSql);
         }
 
         /// <summary>
@@ -176,8 +175,7 @@ namespace EMSysRemindDAL
         public DataSet GetWorkTimeSpanDS()
         {
             string strSql = SqlUtil.GetSelSql("StartHour,OverHour,StartMinute,OverMinute,StartDate,OverDate", "EMWorkTimespan");
-            DataSet ds = DaoService.GetDBDataSet(strSql);
-            return ds;
+            return DaoService.GetDBDataSet(strSql);
         }
 
     }
