@@ -198,8 +198,7 @@ namespace MinoLix.TablesCalculation
             string masterField = string.Empty;
             string detailField = string.Empty;
             FindMasterDetailMap(masterGNID, detailGNID, out masterField, out detailField);
-            DataTable dt = GetModuleData(detailGNID, new List<string>() { detailField }, new List<string>() { masterRecord.EMGet<string>(masterField) });
-            return dt;
+            return GetModuleData(detailGNID, new List<string>() { detailField }, new List<string>() { masterRecord.EMGet<string>(masterField) });
         }
 
         public string GetModuleKeyField(int gnid)

@@ -317,8 +317,7 @@ namespace MinoLix.TablesCalculation
             }
             else
             {
-                DataRow row = rows[0];
-                string triggerCondition=row.EMGet<string>("TriggerCondition");
+                string triggerCondition=rows[0].EMGet<string>("TriggerCondition");
                 string condition= EMCustomQueryCondition.GetConditionByEMConditionXml(triggerCondition).WhereConditionWithValues;
 
                 
