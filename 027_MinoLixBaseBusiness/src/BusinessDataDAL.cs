@@ -67,8 +67,7 @@ namespace MinoLix.BaseBusiness
         public DataSet GetBusinessData(string sql)
         {
             string strSql = string.Empty;
-            DataSet ds = GetBusinessDataByCondition(sql);
-            return ds;
+            return GetBusinessDataByCondition(sql);
         }
         /// <summary>通过数据表和条件获取满足条件的数据表
         ///
@@ -78,8 +77,7 @@ namespace MinoLix.BaseBusiness
             string primaryKeyFieldName = string.Empty;
             FuncModuleDAO fdao = new FuncModuleDAO();
             string viewName = fdao.GetFuncModuleViewName(funcId, out primaryKeyFieldName);
-            DataSet ds = GetBusinessDataByCondition(viewName, condition);
-            return ds;
+            return GetBusinessDataByCondition(viewName, condition);
         }
 
         #region 修改表相应字段值

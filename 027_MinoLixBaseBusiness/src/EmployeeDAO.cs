@@ -133,8 +133,7 @@ namespace MinoLix.BaseBusiness
             {
                 strSql = SqlUtil.GetSelSql("USERID as  员工编号,USERNAME as 姓名,岗位编号,岗位名称,部门编号", "PopedomView",strWhere);
             }
-            DataSet ds = DataAccess.GetDBDataSet(strSql, null);
-            return ds;
+            return DataAccess.GetDBDataSet(strSql, null);
         }
 
 
