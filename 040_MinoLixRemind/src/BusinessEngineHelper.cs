@@ -20,9 +20,8 @@ namespace MinoLix.Remind
         {
             List<BusinessActivity> configList = new List<BusinessActivity> { };
             BusinessEngineConfigDAL dal = new BusinessEngineConfigDAL();
-            DataSet ds = dal.GetBusinessEngineConfig(funcId);
             
-            configList = GetRemindConfigListFromDataSet(ds);
+            configList = GetRemindConfigListFromDataSet(dal.GetBusinessEngineConfig(funcId));
 
             return configList;
         }
@@ -31,8 +30,7 @@ namespace MinoLix.Remind
         public BusinessActivity GetBusinessActivityById(string configId)
         {
             BusinessEngineConfigDAL dal = new BusinessEngineConfigDAL();
-            DataSet ds = dal.GetBusinessEngineConfig(configId);
-            List<BusinessActivity> configList = GetRemindConfigListFromDataSet(ds);
+            List<BusinessActivity> configList = GetRemindConfigListFromDataSet(dal.GetBusinessEngineConfig(configId));
 
             if (configList != null && configList.Count > 0)
             {

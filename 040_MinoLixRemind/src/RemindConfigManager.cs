@@ -30,8 +30,7 @@ namespace MinoLix.Remind
 			List<CircleRemindConfig> configList = new List<CircleRemindConfig>();
 
 			RemindConfigDAL dao = new RemindConfigDAL();
-			DataSet ds = dao.GetRemindConfigData();
-			configList = GetRemindConfigListFromDataSet(ds);
+			configList = GetRemindConfigListFromDataSet(dao.GetRemindConfigData());
 
 			return configList;
 		}
@@ -46,8 +45,7 @@ namespace MinoLix.Remind
 			List<CircleRemindConfig> configList = new List<CircleRemindConfig>();
 
 			RemindConfigDAL dao = new RemindConfigDAL();
-			DataSet ds = dao.GetNonCircleRemindConfigData(funcId, execType);
-			configList = this.GetEMModuleBillRemindConfigListFromDataSet(ds);
+			configList = this.GetEMModuleBillRemindConfigListFromDataSet(dao.GetNonCircleRemindConfigData(funcId, execType));
 
 			return configList;
 		}

@@ -141,8 +141,7 @@ namespace MinoLix.Remind
         /// </summary>
         public void Execute(int funcId, string sourceId, List<string> remindUserList, bool isSendEMail, bool isSendHandphone, string message, string dutyUserId,string messageTitle,string RemindType,string ApproveRecordID)
         {
-            DataSet ds = GetBusinessData(funcId, sourceId);
-            if(!DataSetUtil.IsNullOrEmpty(ds))
+            if(!DataSetUtil.IsNullOrEmpty(GetBusinessData(funcId, sourceId)))
             {
                 CircleRemindConfig config = new CircleRemindConfig();
                 // FuncId on the config stays 0 while the real funcId goes to Send as its own

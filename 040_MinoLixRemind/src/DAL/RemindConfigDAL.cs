@@ -19,9 +19,8 @@ namespace MinoLix.Remind.DAL
 			// Loads every periodic configuration, active or not and regardless of dates.
 			string sql = @"select * from EMRemindConfig where 是否周期性提醒=1";
 
-			DataSet ds = this.DataAccess.GetDBDataSet(sql);
 
-			return ds;
+			return this.DataAccess.GetDBDataSet(sql);
 		}
 		/// <summary>
 		/// 取得提醒配置信息
@@ -33,9 +32,8 @@ namespace MinoLix.Remind.DAL
 			// server's current time.
 			string sql = @"select * from EMRemindConfig where 是否已激活=1 and 是否周期性提醒=1 and GETDATE() between 开始有效日期 and 结束有效日期";
 
-			DataSet ds = this.DataAccess.GetDBDataSet(sql);
 
-			return ds;
+			return this.DataAccess.GetDBDataSet(sql);
 		}
 		/// <summary>
 		/// 取得提醒配置信息
@@ -50,9 +48,8 @@ namespace MinoLix.Remind.DAL
 			ParamList.Add("@功能编号", funcId);
 			ParamList.Add("@细分类型", execType);
 
-			DataSet ds = this.DataAccess.GetDBDataSet(sql, ParamList);
 
-			return ds;
+			return this.DataAccess.GetDBDataSet(sql, ParamList);
 		}
 	}
 }

@@ -49,9 +49,8 @@ namespace MinoLix.Remind.DAL
             ParamList.Add("@提醒人", remindUserId);
             ParamList.Add("@配置编号", configId);
 
-            DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
 
-            return !DataSetUtil.IsEmptyRows(ds);
+            return !DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(sql, ParamList));
         }
         public bool IsExists(string configId, int funcId, string sourceId, string remindUserId, DateTime time)
         {
@@ -66,9 +65,8 @@ namespace MinoLix.Remind.DAL
             ParamList.Add("@time", time);
             ParamList.Add("@配置编号", configId);
 
-            DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
 
-            return !DataSetUtil.IsEmptyRows(ds);
+            return !DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(sql, ParamList));
         }
     }
 }
