@@ -229,8 +229,7 @@ namespace MinoLix.Util.DS
             else
             {
                 string strWhere = "[" + colName + "] is null";
-                DataRow[] drs = QueryRows(ds, strWhere);
-                if (drs.Length > 0)
+                if (QueryRows(ds, strWhere).Length > 0)
                 {
                     o = true;
                 }
@@ -253,8 +252,7 @@ namespace MinoLix.Util.DS
             else
             {
                 string strWhere = "Convert([" + colName + "], 'System.String')=''";
-                DataRow[] drs = QueryRows(ds, strWhere);
-                if (drs.Length > 0)
+                if (QueryRows(ds, strWhere).Length > 0)
                 {
                     o = true;
                 }

@@ -69,8 +69,7 @@ namespace MinoLix.Util.Str
         {
             bool o = false;
             string p = @"^(([0\+]\d{2,3})?(-| )?(0\d{2,3}))?(-| )?(([2-9])\d{6,7})(-| |转)?((\d{3,}))?$";
-            Regex r = new Regex(p);
-            if (r.IsMatch(sourceStr))
+            if (new Regex(p).IsMatch(sourceStr))
             {
                 o = true;
             }
@@ -134,8 +133,7 @@ namespace MinoLix.Util.Str
         {
             bool o = false;
             string pattern = @"[一-龥]";
-            Regex t = new Regex(pattern);
-            if (t.IsMatch(sourceStr))
+            if (new Regex(pattern).IsMatch(sourceStr))
             {
                 o = true;
             }
