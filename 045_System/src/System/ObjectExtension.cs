@@ -35,8 +35,7 @@ namespace System
             }
             try
             {
-                var tempvalue = (T)Convert.ChangeType(source, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
-                return tempvalue;
+                return (T)Convert.ChangeType(source, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
             }
             catch (Exception ex)
             {

@@ -94,8 +94,7 @@ namespace System.Data
             {
                 try
                 {
-                    var tempvalue = (T)Convert.ChangeType(source[fieldname], typeof(T));
-                    return tempvalue;
+                    return (T)Convert.ChangeType(source[fieldname], typeof(T));
                 }
                 catch (Exception ex)
                 {
@@ -166,8 +165,7 @@ namespace System.Data
             {
                 try
                 {
-                    var tempvalue = (T)Convert.ChangeType(source[colIndex], typeof(T));
-                    return tempvalue;
+                    return (T)Convert.ChangeType(source[colIndex], typeof(T));
                 }
                 catch (Exception ex)
                 {
