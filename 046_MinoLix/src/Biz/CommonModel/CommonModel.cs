@@ -76,8 +76,7 @@ namespace MinoLix.Biz.CommonModel
 
             try
             {
-                DataSet ds = new EmployeeViewDAO().GetAllEmpInfoInPost();
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(new EmployeeViewDAO().GetAllEmpInfoInPost());
                 result = true;
             }
             catch (Exception exp)
@@ -190,8 +189,7 @@ namespace MinoLix.Biz.CommonModel
 
             try
             {
-                DataSet ds = this.CModel.NullDataSet(viewName);
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(this.CModel.NullDataSet(viewName));
                 result = true;
             }
             catch (Exception exp)
@@ -287,8 +285,7 @@ namespace MinoLix.Biz.CommonModel
 
             try
             {
-                DataSet Ds = new BaseViewFindConfigDAO().GetDataSet(ViewName);
-                outXml = DSXmlConvertor.GetXmlFromDS(Ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(new BaseViewFindConfigDAO().GetDataSet(ViewName));
                 return true;
             }
             catch (Exception exp)
@@ -311,8 +308,7 @@ namespace MinoLix.Biz.CommonModel
 
             try
             {
-                DataSet ds = new DepartmentDAO().GetFormalDepartment();
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(new DepartmentDAO().GetFormalDepartment());
                 return true;
             }
             catch (Exception exp)

@@ -36,8 +36,7 @@ namespace MinoLix.Biz.HandOver
             ErrMsg = "";
             try
             {
-                DataSet ds = BizHandOverDBA.GetBizHandOverInfoByGNID(GNID);
-                outStr = DSXmlConvertor.GetXmlFromDS(ds);
+                outStr = DSXmlConvertor.GetXmlFromDS(BizHandOverDBA.GetBizHandOverInfoByGNID(GNID));
                 
                 bResult = true;
             }
@@ -89,8 +88,7 @@ namespace MinoLix.Biz.HandOver
             ErrMsg = "";
             try
             {
-                DataSet ds = BizHandOverDBA.GetBizHandOverInfoByDate(GNID, date);
-                outStr = DSXmlConvertor.GetXmlFromDS(ds);
+                outStr = DSXmlConvertor.GetXmlFromDS(BizHandOverDBA.GetBizHandOverInfoByDate(GNID, date));
                 bResult = true;
             }
             catch (Exception e)

@@ -34,8 +34,7 @@ namespace MinoLix.Biz.RecEdition
             ErrMsg = "";
             try
             {
-                DataSet ds = RecEdtionDBAcc.GetEditionInfo(GNID, SourceID);
-                outStr = DSXmlConvertor.GetXmlFromDS(ds);
+                outStr = DSXmlConvertor.GetXmlFromDS(RecEdtionDBAcc.GetEditionInfo(GNID, SourceID));
                 bResult = true;
             }
             catch (Exception e)

@@ -1287,8 +1287,7 @@ namespace MinoLix.Biz.WorkFlow
         {
             {
                 AddShareInfo(e.AppEmpID);
-                int flag = DSApp.Tables[0].Select("流程步骤状态='待处理'").Length;
-                if (flag == 0)
+                if (DSApp.Tables[0].Select("流程步骤状态='待处理'").Length == 0)
                 {
                     activeNode.StateAftAppMoot = "已处理";
                 }

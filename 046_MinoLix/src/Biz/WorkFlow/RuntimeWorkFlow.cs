@@ -956,8 +956,7 @@ namespace MinoLix.Biz.WorkFlow
             if (EnableRemindEngine)
             {
                 DataSet souceData = SourceDataOfApprove;
-                var re = new RemindEngine();
-                re.Execute(workFlowSign.Gnid, souceData, ExecuteType.Remind_Approve, workFlowSign.UserId,
+                new RemindEngine().Execute(workFlowSign.Gnid, souceData, ExecuteType.Remind_Approve, workFlowSign.UserId,
                                      workFlowSign.KeyFieldValue);
             }
         }
@@ -1079,8 +1078,7 @@ namespace MinoLix.Biz.WorkFlow
                 UpdateModuleDetail();
                 if (EnableRemindEngine)
                 {
-                    var re = new RemindEngine();
-                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_PASS,
+                    new RemindEngine().Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_PASS,
                                      workFlowSign.UserId, workFlowSign.KeyFieldValue);
                 }
             }
@@ -1089,8 +1087,7 @@ namespace MinoLix.Biz.WorkFlow
                 UpdateAppEndStateVal(WFAppEndState.FailApprove);
                 if (EnableRemindEngine)
                 {
-                    var re = new RemindEngine();
-                    re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_NO_PASS,
+                    new RemindEngine().Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_NO_PASS,
                                      workFlowSign.UserId, workFlowSign.KeyFieldValue);
                 }
             }
@@ -2013,8 +2010,7 @@ namespace MinoLix.Biz.WorkFlow
 
                     if (EnableRemindEngine)
                     {
-                        var re = new RemindEngine();
-                        re.Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_Process, workFlowSign.UserId, workFlowSign.KeyFieldValue);
+                        new RemindEngine().Execute(this.workFlowSign.Gnid, this.SourceDataOfApprove, ExecuteType.Approve_Process, workFlowSign.UserId, workFlowSign.KeyFieldValue);
                     }
                     break;
                 case "不同意":

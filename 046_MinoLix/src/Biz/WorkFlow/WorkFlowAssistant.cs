@@ -335,8 +335,7 @@ namespace MinoLix.Biz.WorkFlow
             resultXml = string.Empty;
             try
             {
-                DataSet result = new ApproveRecordDAO().GetDataSetFromApproveRecord(workFlowSign);
-                resultXml = result.ToXmlString();
+                resultXml = new ApproveRecordDAO().GetDataSetFromApproveRecord(workFlowSign).ToXmlString();
                 return true;
             }
             catch (Exception ex)
@@ -891,8 +890,7 @@ namespace MinoLix.Biz.WorkFlow
             errorInfo = string.Empty;
             try
             {
-                DataSet ds = new PostDAO().GetUesAblePostInfo();
-                postInfo = DSXmlConvertor.GetXmlFromDS(ds);
+                postInfo = DSXmlConvertor.GetXmlFromDS(new PostDAO().GetUesAblePostInfo());
                 return true;
             }
             catch (Exception ex)
@@ -1542,8 +1540,7 @@ namespace MinoLix.Biz.WorkFlow
             bool flag = false;
             try
             {
-                DataSet ds = new RemindViewDAO().GetDataSet(userId, "审批会签提醒");
-                remindInfo = DSXmlConvertor.GetXmlFromDS(ds);
+                remindInfo = DSXmlConvertor.GetXmlFromDS(new RemindViewDAO().GetDataSet(userId, "审批会签提醒"));
                 flag = true;
             }
             catch (Exception ex)
@@ -1596,8 +1593,7 @@ namespace MinoLix.Biz.WorkFlow
 
             try
             {
-                int result = new UrlValidateDAO().RecordWFUrlSign(strGUID);
-                if (result > 0)
+                if (new UrlValidateDAO().RecordWFUrlSign(strGUID) > 0)
                 {
                     istrue = true;
                 }
@@ -1766,9 +1762,8 @@ namespace MinoLix.Biz.WorkFlow
                 similarWFBiz.SourceID = sourceID;
                 similarWFBiz.ApproverID = approverID;
 
-                DataSet ds = similarWFBiz.GetSimilarWFDS();
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(similarWFBiz.GetSimilarWFDS());
                 errMsg = "";
                 return true;
             }
@@ -2109,8 +2104,7 @@ namespace MinoLix.Biz.WorkFlow
         {
             bool Flag = false;
 
-            DataSet ds = appr.GetAssistanceData(gnID, sourceID, userID);
-            if (!DataSetUtil.IsEmptyRows(ds))
+            if (!DataSetUtil.IsEmptyRows(appr.GetAssistanceData(gnID, sourceID, userID)))
             {
                 DataSet dsOpear = appr.GetAssistancePopedom(gnID, sourceID, userID);
                 if (openType == "Edit")
@@ -2351,9 +2345,8 @@ namespace MinoLix.Biz.WorkFlow
 
             try
             {
-                DataSet ds = new WorkFlowInstanceDAO().GetEndedWFInstanceInfo(Gnid, sourceID, WFID);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(new WorkFlowInstanceDAO().GetEndedWFInstanceInfo(Gnid, sourceID, WFID));
                 errMsg = "";
                 return true;
             }
@@ -2650,8 +2643,7 @@ namespace MinoLix.Biz.WorkFlow
                     // Positions longer than 16 characters show the first 11 plus an ellipsis.
                     if (PositionName.Length > 16)
                     {
-                        string b = PositionName.Substring(0, 11);
-                        td3.InnerText = b + "...";
+                        td3.InnerText = PositionName.Substring(0, 11) + "...";
                         td3.Attributes.Add("title", PositionName);
                     }
 
@@ -2858,9 +2850,8 @@ namespace MinoLix.Biz.WorkFlow
             try
             {
                 WorkFlowDAO workFlowDao = new WorkFlowDAO();
-                bool flag = workFlowDao.ModifyMootNodePostion(workFlowID, flowStep, postionList, postionNameList, gnid, sourceID, out errMsg);
 
-                return flag;
+                return workFlowDao.ModifyMootNodePostion(workFlowID, flowStep, postionList, postionNameList, gnid, sourceID, out errMsg);
             }
             catch (Exception ex)
             {

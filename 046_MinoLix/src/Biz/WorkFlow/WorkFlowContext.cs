@@ -251,8 +251,7 @@ namespace MinoLix.Biz.WorkFlow
                     where = "编号 not in ({0})".EMFormat(this.AppRecordCollection.EMToString(",", ar => ar.ID));
                 }
 
-                var rows = this.dt_AppRecords.Select(where);
-                foreach (var row in rows)
+                foreach (var row in this.dt_AppRecords.Select(where))
                 {
                     // Delete marks the rows as Deleted rather than removing them, so the DAO
                     // update can issue the deletes.

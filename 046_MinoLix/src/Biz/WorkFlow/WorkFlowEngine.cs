@@ -24,8 +24,7 @@ namespace MinoLix.Biz.WorkFlow
             errMsg = string.Empty;
             try
             {
-                DataSet ds = new ConsultMindDAO().GetAnnexById(recordId);
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(new ConsultMindDAO().GetAnnexById(recordId));
                 return true;
             }
             catch (Exception err)
@@ -145,8 +144,7 @@ namespace MinoLix.Biz.WorkFlow
                 DataRow[] dataRow = ds.Tables[0].Select("流程步骤状态='待处理'");
                 string ApprovalID = dataRow[0]["编号"].ToString();
                 ConsultMindDAO consultMindDAO = new ConsultMindDAO();
-                DataSet resultDs = consultMindDAO.GetExpertMindInfo(ApprovalID);
-                outXml = DSXmlConvertor.GetXmlFromDS(resultDs);
+                outXml = DSXmlConvertor.GetXmlFromDS(consultMindDAO.GetExpertMindInfo(ApprovalID));
                 return true;
             }
             catch (Exception err)
@@ -166,8 +164,7 @@ namespace MinoLix.Biz.WorkFlow
             try
             {
                 ConsultMindFinanceDAO consultMindDAO = new ConsultMindFinanceDAO();
-                DataSet resultDs = consultMindDAO.GetExpertMindInfo(workFlowSign);
-                outXml = DSXmlConvertor.GetXmlFromDS(resultDs);
+                outXml = DSXmlConvertor.GetXmlFromDS(consultMindDAO.GetExpertMindInfo(workFlowSign));
                 return true;
             }
             catch (Exception err)
@@ -189,8 +186,7 @@ namespace MinoLix.Biz.WorkFlow
             try
             {
                 ConsultMindDAO consultMindDAO = new ConsultMindDAO();
-                DataSet resultDs = consultMindDAO.GetAllExpertMindInfoByUId(workFlowSign);
-                outXml = DSXmlConvertor.GetXmlFromDS(resultDs);
+                outXml = DSXmlConvertor.GetXmlFromDS(consultMindDAO.GetAllExpertMindInfoByUId(workFlowSign));
                 return true;
             }
             catch (Exception err)
@@ -317,8 +313,7 @@ namespace MinoLix.Biz.WorkFlow
                 // 被征询人姓名列表
                 string[] userNameArr = userNameList.Split(',');
                 ApproveRecordDAO approveRecordDAO = new ApproveRecordDAO();
-                DataSet ds = approveRecordDAO.GetDataSetFromApproveRecord(workFlowSign);
-                DataRow[] dataRow = ds.Tables[0].Select("流程步骤状态='待处理'");
+                DataRow[] dataRow = approveRecordDAO.GetDataSetFromApproveRecord(workFlowSign).Tables[0].Select("流程步骤状态='待处理'");
                 // Only the first step in the pending state ('待处理') supplies the approval record id
                 // for the new consultations. If none is pending, indexing throws and the method
                 // returns false.
@@ -1076,8 +1071,7 @@ namespace MinoLix.Biz.WorkFlow
             errorInfo = string.Empty;
             try
             {
-                DataSet resultDs = new FlowStepDAO().GetDisplayDataFromFlowStep(workFlowTemplateID);
-                resultXml = DSXmlConvertor.GetXmlFromDS(resultDs);
+                resultXml = DSXmlConvertor.GetXmlFromDS(new FlowStepDAO().GetDisplayDataFromFlowStep(workFlowTemplateID));
                 return true;
             }
             catch (Exception err)

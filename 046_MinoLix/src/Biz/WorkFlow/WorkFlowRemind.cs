@@ -95,8 +95,7 @@ namespace MinoLix.Biz.WorkFlow
         /// </summary>
         public void UpdateRemind()
         {
-            DataSetStorage dss = new DataSetStorage();
-            dss.UpdateDataSetToDBNonTra(DSRemind);
+            new DataSetStorage().UpdateDataSetToDBNonTra(DSRemind);
         }
 
         /// <summary>
