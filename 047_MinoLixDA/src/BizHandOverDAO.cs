@@ -35,9 +35,8 @@ namespace MinoLix.DA
 
             string strSql = SqlUtil.GetSelSql("HandoverRecXML", "EMLogBizHandover", "ID=@ID");
             ParamList.Add("@ID", ID);
-            object obj= DaoService.ExecuteScalar(System.Data.CommandType.Text, strSql, this.ParamList);
 
-            return obj.ToString();
+            return DaoService.ExecuteScalar(System.Data.CommandType.Text, strSql, this.ParamList).ToString();
         }
         /// <summary>
         /// Covers one calendar day as a half-open range [date, date+1). If date has a time part,

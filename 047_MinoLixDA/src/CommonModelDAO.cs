@@ -44,8 +44,7 @@ namespace MinoLix.DA
             // The condition 1<>1 never holds, so the result has the view's schema but no rows.
             // This gives a blank DataSet to fill in and save.
             string strSql = SqlUtil.GetSelSql("*", viewName, "1<>1");
-            DataSet ds = DaoService.GetDBDataSetWithSchema(strSql, null, SchemaType.Mapped);
-            return ds;
+            return DaoService.GetDBDataSetWithSchema(strSql, null, SchemaType.Mapped);
         }
 
 
@@ -93,8 +92,7 @@ namespace MinoLix.DA
             string strSql = SqlUtil.GetSelSql("syscolumns.name as 字段名,systypes.name as 数据类型", "syscolumns,systypes", "syscolumns.xusertype=systypes.xusertype and systypes.name='image' and syscolumns.id=object_id(@tableName)");
             this.ParamList.Clear();
             this.ParamList.Add("@tableName", tableName);
-            DataSet ds = this.DaoService.GetDBDataSet(CommandType.Text, strSql, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(CommandType.Text, strSql, this.ParamList);
         }
         /// <summary>
         /// 获取非image类型字段
@@ -108,8 +106,7 @@ namespace MinoLix.DA
             string strSql = SqlUtil.GetSelSql("syscolumns.name as 字段名,systypes.name as 数据类型", "syscolumns,systypes", "syscolumns.xusertype=systypes.xusertype and systypes.name <>'image' and syscolumns.id=object_id(@tableName)");
             this.ParamList.Clear();
             this.ParamList.Add("@tableName", tableName);
-            DataSet ds = this.DaoService.GetDBDataSet(CommandType.Text, strSql, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(CommandType.Text, strSql, this.ParamList);
         }
 
         public DataSet GetModuleExtendInfo(int GNID)

@@ -29,8 +29,7 @@ namespace MinoLix.DA
             string sqlStr = SqlUtil.GetSelSql("*", "SysModuleList", "功能编号=@GNID");
             ParamList.Clear();
             ParamList.Add("@GNID", GNID);
-            DataSet ds = DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
         }
 
         public SysModuleInfo GetSysModuleForWF(int GNID)
@@ -77,8 +76,7 @@ namespace MinoLix.DA
             string sqlStr = SqlUtil.GetSelSql("*", "合同运行监控表", "合同草案编号=@HTDtaftID");
             ParamList.Clear();
             ParamList.Add("@HTDtaftID", HTDtaftID);
-            DataSet ds = DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
         }
 
         #endregion 
@@ -92,8 +90,7 @@ namespace MinoLix.DA
             ParamList.Clear();
             ParamList.Add("@GNID", GNID);
             ParamList.Add("@UserID", userID);
-            DataSet ds = DaoService.GetDBDataSet(sqlStr, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(sqlStr, ParamList);
         }
 
         /// <summary>

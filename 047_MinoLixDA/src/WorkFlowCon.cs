@@ -1418,8 +1418,7 @@ namespace MinoLix.DA
                     // "1<>1" is never true, so this returns only the view's column schema. The
                     // view name is placed into the SQL text as read from SysModuleList.
                     selSql = SqlUtil.GetSelSql("*", modId, "1<>1");
-                    DataSet Ds = DB.DaoService.GetDBDataSetWithSchema(selSql, null, SchemaType.Mapped);
-                    dataXml = DSXmlConvertor.GetXmlFromDS(Ds);
+                    dataXml = DSXmlConvertor.GetXmlFromDS(DB.DaoService.GetDBDataSetWithSchema(selSql, null, SchemaType.Mapped));
                     errMsg = "";
                     return true;
                 }
@@ -1457,9 +1456,8 @@ namespace MinoLix.DA
                 string selSql = SqlUtil.GetSelSql("是否一审 ", "流程步骤表", "流程编号 = @workflowId and 是否一审=1");
                 DB.ParamList.Clear();
                 DB.ParamList.Add("@workflowId", workFlowId);
-                DataSet Ds = DB.DaoService.GetDBDataSet(CommandType.Text, selSql, DB.ParamList);
 
-                if (Ds.Tables[0].Rows.Count > 0)
+                if (DB.DaoService.GetDBDataSet(CommandType.Text, selSql, DB.ParamList).Tables[0].Rows.Count > 0)
                 {
                     ret = false;
                 }
@@ -1496,8 +1494,7 @@ namespace MinoLix.DA
                 string sql = SqlUtil.GetSelSql("岗位编号,岗位名称","岗位表", "岗位名称 LIKE @postionName and 启用标志=1");
                 DB.ParamList.Clear();
                 DB.ParamList.Add("@postionName", selString);
-                DataSet Ds = DB.DaoService.GetDBDataSet(CommandType.Text, sql, DB.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(Ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(DB.DaoService.GetDBDataSet(CommandType.Text, sql, DB.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1523,8 +1520,7 @@ namespace MinoLix.DA
             DB.ParamList.Clear();
             DB.ParamList.Add("@workflowId", workFlowID);
             DB.ParamList.Add("@JieDianLeiBie", "中间节点");
-            DataSet ds = DB.DaoService.GetDBDataSet(CommandType.Text, selSql, DB.ParamList);
-            return ds;
+            return DB.DaoService.GetDBDataSet(CommandType.Text, selSql, DB.ParamList);
         }
         #endregion
         #region

@@ -72,8 +72,7 @@ namespace MinoLix.DA.WorkFlow
                 dr["审签结果摘要"] = xmlResult;
                 dr.EndEdit();
             }
-            DataSetStorage dss = new DataSetStorage();
-            dss.UpdateDataSetToDBNonTra(ds);
+            new DataSetStorage().UpdateDataSetToDBNonTra(ds);
         }
         /// <summary>
         /// Passes a null workflow number, so a newly inserted row has no workflow number.
@@ -106,13 +105,11 @@ namespace MinoLix.DA.WorkFlow
             // A null transaction means a standalone write, the same as InsertTable.
             if (transaction == null)
             {
-                DataSetStorage dss = new DataSetStorage();
-                dss.UpdateDataSetToDBNonTra(ds);
+                new DataSetStorage().UpdateDataSetToDBNonTra(ds);
             }
             else
             {
-                DataSetStorage dss = new DataSetStorage();
-                dss.UpdateDataSetToDBTraAtOut(ds, transaction);
+                new DataSetStorage().UpdateDataSetToDBTraAtOut(ds, transaction);
             }
         }
 

@@ -30,8 +30,7 @@ namespace MinoLix.DA.WorkFlow
             ParamList.Clear();
             ParamList.Add("@apprecordID", apprecordID);
             ParamList.Add("@lockType", lockType);
-            DataSet ds = DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
         }
 
         /// <summary>
@@ -103,8 +102,7 @@ namespace MinoLix.DA.WorkFlow
                 string sqlStr = SqlUtil.GetSelSql("USERID", "EMCurrentLogin", "USERID=@userID");
                 ParamList.Clear();
                 ParamList.Add("@userID", userID);
-                DataSet ds = DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList);
-                if (ds.Tables[0].Rows.Count > 0)
+                if (DaoService.GetDBDataSet(CommandType.Text, sqlStr, ParamList).Tables[0].Rows.Count > 0)
                 {
                     return true;
                 }

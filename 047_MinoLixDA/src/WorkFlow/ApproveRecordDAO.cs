@@ -66,8 +66,7 @@ namespace MinoLix.DA.WorkFlow
             dao.ParamList.Clear();
             dao.ParamList.Add("@SourceID", SourceID);
             dao.ParamList.Add("@GNID", GNID);
-            DataSet result = dao.DaoService.GetDBDataSet(CommandType.Text, selSqlStr, dao.ParamList);
-            return result;
+            return dao.DaoService.GetDBDataSet(CommandType.Text, selSqlStr, dao.ParamList);
         }
 
 
@@ -703,8 +702,7 @@ namespace MinoLix.DA.WorkFlow
             dao.ParamList.Add("@SourceID", SourceID);
             dao.ParamList.Add("@UserID", userID);
             dao.ParamList.Add("@GNID", GNID);
-            DataSet result = dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
-            return result;
+            return dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
         }
         public DataSet GetAssistancePopedom(int GNID, string SourceID, string userID)
         {
@@ -714,8 +712,7 @@ namespace MinoLix.DA.WorkFlow
             dao.ParamList.Add("@SourceID", SourceID);
             dao.ParamList.Add("@UserID", userID);
             dao.ParamList.Add("@GNID", GNID);
-            DataSet result = dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
-            return result;
+            return dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
         }
 
         /// <summary>
@@ -733,8 +730,7 @@ namespace MinoLix.DA.WorkFlow
             dao.ParamList.Add("@SourceID", SourceID);
             dao.ParamList.Add("@UserID", principalID);
             dao.ParamList.Add("@GNID", GNID);
-            DataSet ds = dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
-            return ds;
+            return dao.DaoService.GetDBDataSet(CommandType.Text, strSql, dao.ParamList);
         }
 
         /// <summary>

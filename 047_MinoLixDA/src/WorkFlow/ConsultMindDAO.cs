@@ -116,9 +116,8 @@ namespace MinoLix.DA.WorkFlow
             string strSQL = SqlUtil.GetSelSql("意见附件,附件文件名", "审批意见征询表", "编号=@recordId");
             this.ParamList.Clear();
             this.ParamList.Add("@recordId", recordId);
-            DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
 
-            return ds;
+            return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
 
         /// <summary>

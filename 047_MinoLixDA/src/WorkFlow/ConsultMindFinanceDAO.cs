@@ -37,8 +37,7 @@ namespace MinoLix.DA.WorkFlow
         {
             string strSQL = SqlUtil.GetSelSql("*", "征询财务意见表", "1=2");
 
-            DataSet ds = this.DaoService.GetDBDataSet(strSQL, null);
-            return ds;
+            return this.DaoService.GetDBDataSet(strSQL, null);
         }
 
        public DataSet GetExpertMindInfo(WorkFlowSign workFlowSign)
@@ -50,8 +49,7 @@ namespace MinoLix.DA.WorkFlow
             this.ParamList.Clear();
             this.ParamList.Add("@gnid", workFlowSign.Gnid);
             this.ParamList.Add("@sourceID", workFlowSign.KeyFieldValue);
-            DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
 
         public DataSet GetExpertMindInfoForAdd(string appId)
@@ -117,9 +115,8 @@ namespace MinoLix.DA.WorkFlow
             string strSQL = SqlUtil.GetSelSql("意见附件,附件文件名", "征询财务意见表", "编号=@recordId");
             this.ParamList.Clear();
             this.ParamList.Add("@recordId", recordId);
-            DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
 
-            return ds;
+            return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace MinoLix.DA.WorkFlow
                 " AND 来源编号=@keyValue AND 删除步骤时间 IS NULL",
                 "流程步骤序号 asc");
 
-            DataSet ds = GetDS(workFlowSign, sqlStr);
-            return ds;
+            return GetDS(workFlowSign, sqlStr);
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace MinoLix.DA.WorkFlow
                 "功能编号=@gnid " +
                 " AND 来源编号=@keyValue",
                 "提交时间 desc");
-            DataSet ds = GetDS(workFlowSign, sqlStr);
-            return ds;
+            return GetDS(workFlowSign, sqlStr);
         }
 
         /// <summary>
@@ -55,8 +53,7 @@ namespace MinoLix.DA.WorkFlow
                 "功能编号=@gnid " +
                 " AND 来源编号=@keyValue AND 删除步骤时间 is NULL");
 
-            DataSet ds = GetDS(workFlowSign, sqlStr);
-            return ds;
+            return GetDS(workFlowSign, sqlStr);
         }
 
 
@@ -178,8 +175,7 @@ namespace MinoLix.DA.WorkFlow
             base.ParamList.Add("@principalID", workFlowSign.Principal);
             base.ParamList.Add("@node", note);
 
-            int ret = DaoService.ExecuteNonQuery(CommandType.Text, sqlStr, base.ParamList);
-            return ret;
+            return DaoService.ExecuteNonQuery(CommandType.Text, sqlStr, base.ParamList);
         }
         #endregion
 

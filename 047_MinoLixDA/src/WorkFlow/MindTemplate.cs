@@ -27,8 +27,7 @@ namespace MinoLix.DA.WorkFlow
         {
             ParamList.Clear();
             ParamList.Add("@员工编号", userID);
-            DataSet ds = DaoService.GetDBDataSet(SqlUtil.GetSelSql("编号,类别,审批意见", TableName, "员工编号=@员工编号", "编号"), ParamList);
-            return DSXmlConvertor.GetXmlFromDS(ds);
+            return DSXmlConvertor.GetXmlFromDS(DaoService.GetDBDataSet(SqlUtil.GetSelSql("编号,类别,审批意见", TableName, "员工编号=@员工编号", "编号"), ParamList));
         }
 
         public void ModifyMindTemplateData(int mindId, string mindType, string mind)
@@ -54,8 +53,7 @@ namespace MinoLix.DA.WorkFlow
         {
             ParamList.Clear();
             ParamList.Add("@编号", mindID);
-            DataSet ds = DaoService.GetDBDataSet(SqlUtil.GetSelSql("编号,类别,审批意见", TableName, "编号=@编号"), ParamList);
-            return DSXmlConvertor.GetXmlFromDS(ds);
+            return DSXmlConvertor.GetXmlFromDS(DaoService.GetDBDataSet(SqlUtil.GetSelSql("编号,类别,审批意见", TableName, "编号=@编号"), ParamList));
         }
     }
 }

@@ -19,8 +19,7 @@ namespace MinoLix.DA.WorkFlow
             this.ParamList.Clear();
             this.ParamList.Add("@userId", userId);
             this.ParamList.Add("@remindType", remindType);
-            DataSet ds = this.DaoService.GetDBDataSet(strSQL, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(strSQL, this.ParamList);
         }
     }
 }
