@@ -94,8 +94,7 @@ namespace MinoLix.DataModel.WorkFlow
                     lastAppRecGroup.Add(lastAvailAppRec);
                 else
                 {
-                    List<ApproveRecord> temp = this.GetAvailableAppRecs().Where(ar => ar.SubmitPurpose == "会签" && ar.MootGroupNum == lastAvailAppRec.MootGroupNum).ToList();
-                    lastAppRecGroup.AddRange(temp);
+                    lastAppRecGroup.AddRange(this.GetAvailableAppRecs().Where(ar => ar.SubmitPurpose == "会签" && ar.MootGroupNum == lastAvailAppRec.MootGroupNum).ToList());
                 }
             }
             return lastAppRecGroup;
