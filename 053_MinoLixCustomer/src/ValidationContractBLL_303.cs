@@ -110,10 +110,9 @@ namespace MinoLix.Customer
             // Assigned first because an out parameter must be set before the method returns.
             errMsg = "";
 
-            bool result = false;
 
             
-            return result;
+            return false;
         }
         
     }
