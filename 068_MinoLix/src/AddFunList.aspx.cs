@@ -46,8 +46,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
                 Navigation_Ser nDao = new Navigation_Ser();
                 string ds_Xml;
                 string errmsg;
-                bool bRet = nDao.GetFlowControlById(Int32.Parse(KeyVal), out ds_Xml, out errmsg);
-                if (bRet)
+                if (nDao.GetFlowControlById(Int32.Parse(KeyVal), out ds_Xml, out errmsg))
                 {
                     ds = DSXmlConvertor.GetDSFromXml(ds_Xml);
                 }
@@ -121,8 +120,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
         Navigation_Ser nDao = new Navigation_Ser();
         string dsXml;
         string errmsg;
-        bool bRet = nDao.GetFlowNavTabSheet(out dsXml, out errmsg);
-        if (bRet)
+        if (nDao.GetFlowNavTabSheet(out dsXml, out errmsg))
         {
             ds1 = DSXmlConvertor.GetDSFromXml(dsXml);
         }
@@ -167,8 +165,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
                 {
                     EMGNID = Int32.Parse(sel_FunCode.Value);
                 }
-                bool bRet = nDao.AddFlowFun(EMGNID, this.sel_Photo.Value, Int32.Parse(sel_Page.Value), out errmsg);
-                if (bRet)
+                if (nDao.AddFlowFun(EMGNID, this.sel_Photo.Value, Int32.Parse(sel_Page.Value), out errmsg))
                 {
                     js.Alert("保存成功!");
                     js.Close();
@@ -186,8 +183,7 @@ public partial class ContractSoftWare_Config_AddFunList : EMBasePage
                 {
                     EMGNID = Int32.Parse(sel_FunCode.Value);
                 }
-                bool bRet = nDao.UpdateFlowFunList(EMGNID, this.sel_Photo.Value, Int32.Parse(sel_Page.Value), Int32.Parse(KeyVal), out errmsg);
-                if (bRet)
+                if (nDao.UpdateFlowFunList(EMGNID, this.sel_Photo.Value, Int32.Parse(sel_Page.Value), Int32.Parse(KeyVal), out errmsg))
                 {
                     js.Alert("修改成功!");
                 }

@@ -153,8 +153,7 @@ public class AdvSearchConditionVindicate : SearchGrid
     /// <param name="EditRowXml"></param>
     public override void EditRow(int RowIndex, string EditRowXml)
     {
-        DataSet ds = LoadTempDs();
-        InitalOperDS(ds);
+        InitalOperDS(LoadTempDs());
         List<string> FieldList = new List<string>();
         List<Object> ValueList = new List<object>();
         XmlDocument SourceRow = new XmlDocument();

@@ -29,8 +29,7 @@ public  class AdvSearchCustomFun
                 result = DateTime.Now.ToShortDateString();
                 break;
             case "week":
-                DateTime dt = DateTime.Now;
-                int week=(int)dt.DayOfWeek;
+                int week=(int)DateTime.Now.DayOfWeek;
                 if (week == 0)//每周的第一天是周末
                 {
                     result = DateTime.Now.AddDays(-6).ToShortDateString();
@@ -88,8 +87,7 @@ public  class AdvSearchCustomFun
             switch (paraValue)
             { 
                 case "thisweek":
-                    DateTime dt = DateTime.Now;
-                    int week=(int)dt.DayOfWeek;
+                    int week=(int)DateTime.Now.DayOfWeek;
                     if (week == 0)//每周的第一天是周末
                     {
                         bgDate = DateTime.Now.AddDays(-6);

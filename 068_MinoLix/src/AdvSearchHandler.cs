@@ -286,8 +286,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
             //根据方案guid获取方案对应的查询条件及排序字段的设置
             string SearchXML = "";
             string OrderXml = "";
-            bool result = advSearchSchemeVindHelper.GetAdvSearchScheme(SchemeGUID, out SearchXML, out OrderXml);
-            if (result)
+            if (advSearchSchemeVindHelper.GetAdvSearchScheme(SchemeGUID, out SearchXML, out OrderXml))
             {
                 EMSessionCreator sessionCreator = new EMSessionCreator();
                 EMClientDataCache clientCache = new EMClientDataCache();
@@ -384,8 +383,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
         //从临时endo表中获取数据
         string type = "Search";
         LoadCacheSearchData(type);
-        string ret = SearchGridIns.GetConditionXml();
-        return ret;
+        return SearchGridIns.GetConditionXml();
     }
 
     private void LoadCacheSearchData(string type)
@@ -401,8 +399,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
     private DataSet GetAdvTempStroeData()
     {
         LoadCacheSearchData("Search");
-        DataSet ds= SearchGridIns.LoadTempDs();
-        return ds;
+        return SearchGridIns.LoadTempDs();
     }
 
     /// <summary>
@@ -428,8 +425,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
     {
         OrderGridIns.ApplicationKey = FunId + UserId + "Order";
         OrderGridIns.UserId = UserId;
-        string ret = OrderGridIns.GetConditionXml();
-        return ret;
+        return OrderGridIns.GetConditionXml();
     }
 
     /// <summary>
@@ -440,8 +436,7 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
     {
         string strResult = string.Empty;
         string strTemp = string.Empty;
-        DataSet Ds = GetAdvTempStroeData();
-        foreach (DataRow TheDr in Ds.Tables[0].Rows)
+        foreach (DataRow TheDr in GetAdvTempStroeData().Tables[0].Rows)
         {
             strResult += TheDr["右括号"].ToString();
             strTemp += TheDr["左括号"].ToString();

@@ -57,8 +57,7 @@ public class AdvSearchOrderConditionVindicate:SearchGrid
 
     public override void EditRow(int RowIndex, string EditRowXml)
     {
-        DataSet ds = LoadTempDs();
-        InitalOperDS(ds);
+        InitalOperDS(LoadTempDs());
         List<string> FieldList = new List<string>();
         List<object> ValueList = new List<object>();
         XmlDocument doc = new XmlDocument();

@@ -139,8 +139,7 @@ public class AdvSearchSchemeVindHelper : SchemeVindHelperBase
             String xmlCondtion = dr["xml查询条件"].ToString();
             XmlDocument xmlTranDoc = MinoLix.Util.Xml.XmlOperator.Load(xmlCondtion);
             XmlNode xmlRootNode = xmlTranDoc.ChildNodes[0];
-            XmlNodeList xmlNodes = xmlRootNode.SelectNodes("XMLCondition");
-            foreach (XmlNode xmlNode in xmlNodes)
+            foreach (XmlNode xmlNode in xmlRootNode.SelectNodes("XMLCondition"))
             {
                 XmlNode childType = xmlNode.SelectSingleNode("XConditionType");
                 XmlNode childContent = xmlNode.SelectSingleNode("XConditionValue");
@@ -171,7 +170,6 @@ public class AdvSearchSchemeVindHelper : SchemeVindHelperBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     public String GetSchemeBriefXML(String GUID)
     {
-        DataRow dr = GetAdvSearchScheme(GUID);
-        return dr.Table.DataSet.GetXml();
+        return GetAdvSearchScheme(GUID).Table.DataSet.GetXml();
     }
 }

@@ -41,8 +41,7 @@ public partial class AlviNo_MainPage_FlowNavConfig : EMSessionPage
         Navigation_Ser nDao = new Navigation_Ser();
         string dsXml;
         string errmsg;
-        bool bRet = nDao.GetFlowNavTabSheet(out dsXml, out errmsg);
-        if (bRet)
+        if (nDao.GetFlowNavTabSheet(out dsXml, out errmsg))
         {
             ds1 = DSXmlConvertor.GetDSFromXml(dsXml);
         }

@@ -40,8 +40,7 @@ public partial class WebPage_ApplyBack_ApplyBackPage : EMSessionPage
         // value; an empty list leaves the dropdown empty.
         emAB.GetSelType("共享反馈类别", "共享反馈类别表", out EnumTableXml, out EnumTableXsd);
         XmlDocument doc = MinoLix.Util.Xml.XmlOperator.Load(EnumTableXml);
-        XmlNodeList xmlLst = MinoLix.Util.Xml.XmlOperator.GetNodeList(doc, "共享反馈类别");
-        foreach (XmlNode xmlNode in xmlLst)
+        foreach (XmlNode xmlNode in MinoLix.Util.Xml.XmlOperator.GetNodeList(doc, "共享反馈类别"))
         {
             System.Web.UI.WebControls.ListItem itemTemp = new System.Web.UI.WebControls.ListItem(xmlNode.InnerText, xmlNode.InnerText);
             this.ApplyBackType.Items.Add(itemTemp);

@@ -23,8 +23,7 @@ public class AssistanceHandler : MinoLix.Handler.HandlerBaseClass
         HttpResponse Response = context.Response;
         HttpApplicationState Application = context.Application;
         System.IO.StreamReader sr = new System.IO.StreamReader(Request.InputStream);
-        String str = sr.ReadToEnd();
-        XmlDocument oDoc = XmlOperator.Load(str);
+        XmlDocument oDoc = XmlOperator.Load(sr.ReadToEnd());
         string SourceID = XmlOperator.GetInnerText(oDoc, "SourceID");
         string GUID = XmlOperator.GetInnerText(oDoc, "GUID");
         Lang = XmlOperator.GetInnerText(oDoc, "Language");
@@ -61,7 +60,6 @@ public class AssistanceHandler : MinoLix.Handler.HandlerBaseClass
         EMClientDataCache clientCache = new EMClientDataCache();
         clientCache.DataCacheContainer = Application;
         assis = new MinoLix.Assistance.Assistance(GUID, sourceID, Lang);
-        string str = assis.ExecAssistance(oDoc);
-        return str;
+        return assis.ExecAssistance(oDoc);
     }
 }

@@ -348,8 +348,7 @@ ImageField,@DeptCodeList,@AbandonFlag from EMTempImage where GUID=@GUID";
         ParamList.Add("@TemplateID",templateID);
         try
         {
-            DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-            DataRow dr=ds.Tables[0].Rows[0];
+            DataRow dr=DaoService.GetDBDataSet(sql, ParamList).Tables[0].Rows[0];
             EMBookmarkTemplate template = new EMBookmarkTemplate();
             template.TemplateName = dr["TemplateName"].ToString();
             template.MainGNID = int.Parse(dr["MainGNID"].ToString());
@@ -729,8 +728,7 @@ ImageField,@DeptCodeList,@AbandonFlag from EMTempImage where GUID=@GUID";
             ParamList.Add("@SourceID",SourceId);
             ParamList.Add("@GNID", GNID);
             string sql = SqlUtil.GetSelSql("TemplateID","EMBMTemplateChosen","SourceId=@SourceID and GNID=@GNID");
-            object obj = DaoService.ExecuteScalar(CommandType.Text, sql, ParamList);
-            TemplateID = obj.ToString();
+            TemplateID = DaoService.ExecuteScalar(CommandType.Text, sql, ParamList).ToString();
 
         }
         catch (Exception ex)

@@ -72,8 +72,7 @@ public class BatchOperateHandler : HandlerBaseClass
                     string KeyFieldVal = XmlOperator.GetInnerText(doc,"KeyFieldVal");
                     string UserCode = XmlOperator.GetInnerText(doc,"UserCode");
 
-                    int result = new EMPublicClassBLL().UpdateShareUser(Code, TabName, KeyFieldName, KeyFieldVal, sharePeopleID);
-                    if (result == 0)
+                    if (new EMPublicClassBLL().UpdateShareUser(Code, TabName, KeyFieldName, KeyFieldVal, sharePeopleID) == 0)
                     {
                         returnMessage = "共享失败！";
                     }

@@ -144,8 +144,7 @@ public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckU
             retParEval = link.GetEvaluationPaperService().GetTestStandard(TestID, itemID, out strTestStand, out message);
             if (retParEval)
             {
-                EnumerableRowCollection<DataRow> drs = DSXmlConvertor.GetDSFromXml(strTestStand).Tables[0].AsEnumerable();
-                TestRelation = GetTestRelation(drs);
+                TestRelation = GetTestRelation(DSXmlConvertor.GetDSFromXml(strTestStand).Tables[0].AsEnumerable());
             }
             string testObj = "";
             bool result = link.GetEvaluationPaperService().GetTestInfo(itemID, TestID, UserID, out this.ItemName, out this.UserName, out testObj, out targetGNID, out message);
@@ -157,8 +156,7 @@ public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckU
             if (retParEval)
             {
 
-                DataSet ds = DSXmlConvertor.GetDSFromXml(testObj);
-                if (ds.Tables[0].Rows.Count == 0)
+                if (DSXmlConvertor.GetDSFromXml(testObj).Tables[0].Rows.Count == 0)
                 {
                     link.GetEvaluationPaperService().DeleteEcecRemind(itemID, UserID, out message);
                     ClientScript.RegisterStartupScript(typeof(string), System.Guid.NewGuid().ToString(), "CloseWind();", true);
@@ -302,8 +300,7 @@ public partial class WebPage_EvaluationPaper_BrowseTestPage : EMSessionNotCheckU
         dsselect = DSXmlConvertor.GetDSFromXml(selectedRelation);//选项内容
         if (dsstem.Tables[0].Rows.Count > 0)
         {
-            EnumerableRowCollection<DataRow> dr = dsstem.Tables[0].AsEnumerable();
-            EnumerableRowCollection<DataRow> drstem = dr.OrderBy(u => u.Field<int>("部分序号"));
+            EnumerableRowCollection<DataRow> drstem = dsstem.Tables[0].AsEnumerable().OrderBy(u => u.Field<int>("部分序号"));
 
             DataRow drfirst = drstem.First();
             TestName = drfirst["评测卷名称"].ToString();

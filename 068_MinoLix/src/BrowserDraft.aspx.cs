@@ -83,8 +83,7 @@ public partial class WebPage_FormatHTDraft_BrowserDraft : EMFormatDraft
             div.Style.Add("Width", Math.Ceiling(height) + "pt");
 
 
-        bool isTrue= draftitem.GetContraftDraftItem(did, opentype, out returnVal, out erroMsg);
-        if (isTrue)
+        if (draftitem.GetContraftDraftItem(did, opentype, out returnVal, out erroMsg))
         {
             HtmlGenericControl itemdiv = new HtmlGenericControl();
             itemdiv.ID = "divContent";

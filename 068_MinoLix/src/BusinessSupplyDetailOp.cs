@@ -38,8 +38,7 @@ public class BusinessSupplyDetailOp : BusinessSupplyDetailTableOpBiz
     /// </summary>
     public void Edit()
     {
-        DataSet ds = GetSupplayDetailData();
-        SaveDataToStore(ds);
+        SaveDataToStore(GetSupplayDetailData());
     }
 
     /// <summary>

@@ -184,8 +184,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
         if ((IsLoadGridData.Value == "1") || (txtdetailgrideditmode.Value == "FormEdit"))
         {
             IsLoadGridData.Value = "";
-            DataSet ds = DetailVindicator.LoadHistoryDetailGridData();
-            GetDetailGridData(ds);
+            GetDetailGridData(DetailVindicator.LoadHistoryDetailGridData());
         }
         ASPxGridView1.SettingsPager.PageSize = int.MaxValue;
         ASPxGridView1.KeyFieldName = "DetailGUID";
@@ -210,8 +209,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
                     string strDetailTable = XmlOperator.GetOuterXml(xmlDoc, sysModuleOp.DetailTableName);
                     if (!string.IsNullOrEmpty(strDetailTable))
                     {
-                        DataSet ds = DSXmlConvertor.GetDSFromXml(strDetailTable);
-                        GetDetailGridData(ds);
+                        GetDetailGridData(DSXmlConvertor.GetDSFromXml(strDetailTable));
                     }
                 }
             }
@@ -306,8 +304,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
         }
 
 
-        DataRow dr = ds.Tables[0].Rows[0];
-        strDetailTableName = dr["EMTableName"].ToString();
+        strDetailTableName = ds.Tables[0].Rows[0]["EMTableName"].ToString();
         txtDetailName.Value = strDetailTableName;
     }
 

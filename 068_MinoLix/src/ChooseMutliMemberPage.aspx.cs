@@ -598,8 +598,7 @@ public partial class ChooseMutliMemberPage : CiteDataBase, System.Web.SessionSta
     private string GetNewGUID(string sessionXml)
     {
         string result = "";
-        Guid g = Guid.NewGuid();
-        string rKey = g.ToString();
+        string rKey = Guid.NewGuid().ToString();
         DBInsert db = new DBInsert();
         db.SaveSearchConditionXml(rKey, sessionXml);
         result = rKey;

@@ -56,12 +56,10 @@ public class WebPage_EvaluationPaper_ChooseReviewPaper : EMSessionNotCheckUserPa
         string strXml;
 
 
-        bool bs = link.GetEvaluationPaperService().GetExeUserByProjectID(SourceID, out strXml, out errMsg);
 
-        if (bs)
+        if (link.GetEvaluationPaperService().GetExeUserByProjectID(SourceID, out strXml, out errMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strXml);
-            testObjEMGrid(ds);
+            testObjEMGrid(DSXmlConvertor.GetDSFromXml(strXml));
         }
     }
 

@@ -653,8 +653,7 @@ public class CiteDataHandlerBiz
         string keyVal = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "KeyValue");
         string fieldList = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "CiteDataFieldList");
         CiteEmployee_Ser cDataServicer = new CiteEmployee_Ser();
-        string ds = "<NewDataSet><Table><员工编号>" + keyVal + "</员工编号></Table></NewDataSet>";
-        if (cDataServicer.GetCitedEmployeeInfo(fieldList, ds, out dataXml, out errMsg) == false)
+        if (cDataServicer.GetCitedEmployeeInfo(fieldList, "<NewDataSet><Table><员工编号>" + keyVal + "</员工编号></Table></NewDataSet>", out dataXml, out errMsg) == false)
         {
             reVal = "error" + errMsg;
             return;

@@ -204,8 +204,7 @@ public class ConfigFunctionModuleAttrHandler : HandlerBaseClass
             strsql.Append("<允许审批人修改>" + SecurityElement.Escape(AllowPeopEdit) + "</允许审批人修改>");
             strsql.Append("</table></NewDataSet>");
             insertString = strsql.ToString();
-            bool res = link.GetConfigModuleService().UpdateModuleList(FunctionID, insertString, out ErrMsg);
-            if (res)
+            if (link.GetConfigModuleService().UpdateModuleList(FunctionID, insertString, out ErrMsg))
             {
                 result = "true";
             }

@@ -348,8 +348,7 @@ public class EMSoft_Configure_ConfigAddFiledSet_EditPage_EditFieldSetControl : E
                     + "</Table></NewDataSet>";
 
             string msg;
-            bool bResult = dbser.AddGroupBox(strXml, out msg);
-            if (bResult)
+            if (dbser.AddGroupBox(strXml, out msg))
             {
                 js.Alert(this.SaveSucced);
                 // The parent page reloads its grid and closes this dialog only after a successful

@@ -124,8 +124,7 @@ public partial class ContractSoftWare_OtherModule_UserManager_PopedomShowPage : 
         }
         EMAssistanceServer ews = new EMAssistanceServer();
         string captionXml, errorCaption;
-        bool bo = ews.GetGridFieldCaption("PopedomOperate", Language, out captionXml, out errorCaption);
-        if (bo)
+        if (ews.GetGridFieldCaption("PopedomOperate", Language, out captionXml, out errorCaption))
         {
             DataSet dscaption = DSXmlConvertor.GetDSFromXml(captionXml);
             // Captions are translated after the column removal so only displayed columns are

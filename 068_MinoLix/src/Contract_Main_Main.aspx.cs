@@ -357,8 +357,7 @@ public partial class Contract_Main_Main : EMSessionPage
         clientCache.LoadPersonalData<PopedomOperate>("Popedom" + EMSessionBaseInfo.SessionID, out hashPow);
         bool flag = false;
         NavGroupBll bLL=new NavGroupBll();
-        DataSet ds = bLL.GetCurrentGroupDataSet(groupId);
-        foreach (DataRow dr in ds.Tables[0].Rows)
+        foreach (DataRow dr in bLL.GetCurrentGroupDataSet(groupId).Tables[0].Rows)
         {
             if (string.IsNullOrEmpty(dr["功能编号"].ToString()))
             {

@@ -75,8 +75,7 @@ public class ContrastDataChart
     public List<ContrastDataChartEntity> GetContrastDataConfigEntity(int funId)
     {
         List<ContrastDataChartEntity> arry = new List<ContrastDataChartEntity>();
-        DataSet ds = this.dao.GetMainConfig(funId);
-        foreach (DataRow dr in ds.Tables[0].Rows)
+        foreach (DataRow dr in this.dao.GetMainConfig(funId).Tables[0].Rows)
         {
             
             ContrastDataChartEntity entity = new ContrastDataChartEntity();
@@ -336,8 +335,7 @@ public class ContrastDataChart
         }
         #endregion
         string fieldName = string.Format("{0},{1},{2}", configDr.EMGet<string>("XAxisStatField"), configDr.EMGet<string>("YAxisStatField"), configDr.EMGet<string>("SearchDateField"));
-        DataSet ds = this.dao.GetTableData(fieldName, viewName, dateCondition);
-        return ds;
+        return this.dao.GetTableData(fieldName, viewName, dateCondition);
     }
 
     private string CalcByOperation(string op, string statField, IEnumerable<DataRow> drs)

@@ -217,8 +217,7 @@ public class DBCommon : DAOBase
             // never falls through to a query against an empty table name.
             throw new Exception("此功能编号未找到视图或者表,请检查数据库");
         }
-        DataSet ds = GetDBDataByField(outFields, dataName, firstKey, firstValue, secondKey, secondValue, orderField);
-        return ds;
+        return GetDBDataByField(outFields, dataName, firstKey, firstValue, secondKey, secondValue, orderField);
     }
 
     /// <summary>

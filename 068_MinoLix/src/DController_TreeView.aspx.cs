@@ -56,8 +56,7 @@ public partial class WebPage_DController_TreeView :  EMSessionPage
         // "px".
         treecontent.Style.Add("height", XmlParam.GetParamValue("Height") + "px");
 
-        DataSet ds = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(strXML);
-        DataView dv = new DataView(ds.Tables[0]);
+        DataView dv = new DataView(MinoLix.OperateDataSet.OperateDataSet.ToDataSet(strXML).Tables[0]);
         
         gridTree.DataSource = dv;
         // ParentFieldName comes from the caller and KeyFieldName from the data service; together

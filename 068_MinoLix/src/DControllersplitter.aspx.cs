@@ -878,8 +878,7 @@ public partial class WebPage_DController_DControllersplitter : DControlBasePage,
             EMCustomStyleFields[] fields = clientCache.EMCustomStyleFields.FindAll("GNID", iFunCode);
             if (fields != null && fields.Length > 0)
             {
-                DataSet ds = clientCache.EMCustomStyleFields.FindAllToDataSet("GNID", iFunCode);
-                foreach (DataRow dr in ds.Tables[0].Rows)
+                foreach (DataRow dr in clientCache.EMCustomStyleFields.FindAllToDataSet("GNID", iFunCode).Tables[0].Rows)
                 {
                     StyleFieldList.Add(dr["FieldName"].ToString());
                 }

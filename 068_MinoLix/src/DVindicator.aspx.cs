@@ -778,8 +778,7 @@ public partial class WebPage_DVindication_DVindicator : EMSessionPage
         dvDataSet.UserID = userId;
         dvDataSet.RelationKeyFieldValue = txtRelationFieldVal.Value;
         string message = "";
-        DataSet result = dvDataSet.GetDVDataSet(clientCache, out message);
-        return result;
+        return dvDataSet.GetDVDataSet(clientCache, out message);
     }
 
     private bool InitImageFieldPanel()

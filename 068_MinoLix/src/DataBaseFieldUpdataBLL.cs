@@ -10,7 +10,6 @@ public class DataBaseFieldUpdataBLL
     }
     public int DataBaseFieldUpdata(string tableName, int SortIndex, string KeyFieldName, string KeyFieldNameVal)
     {
-        int retVal = db.DataBaseFieldUpdata(tableName, SortIndex, KeyFieldName, KeyFieldNameVal);
-        return retVal;
+        return db.DataBaseFieldUpdata(tableName, SortIndex, KeyFieldName, KeyFieldNameVal);
     }
 }

@@ -448,8 +448,7 @@ public class DataSetGroupBuilder
         #region 取得各种分析值
         if (!DataSetUtil.IsNullOrEmpty(ds))
         {
-            DataTable dt = ds.Tables[0];
-            foreach (DataRow dr in dt.Rows)
+            foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 if (mode.Equals(getTimeType.Month))
                 {

@@ -62,8 +62,7 @@ public class DevGridOperator : DAOBase
         this.ParamList.Add("@strDataSetName", dataSetName);
         this.ParamList.Add("@UserCode", userCode);
         this.ParamList.Add("@OperationType", "不用");
-        DataSet ds = this.DaoService.GetDBDataSet(strSql, this.ParamList);
-        return DSXmlConvertor.GetXmlFromDS(ds);
+        return DSXmlConvertor.GetXmlFromDS(this.DaoService.GetDBDataSet(strSql, this.ParamList));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string GetSearchFieldList(string userCode, int funCode)

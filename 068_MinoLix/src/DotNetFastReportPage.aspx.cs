@@ -167,8 +167,7 @@ public partial class WebPage_FastReport_DotNetFastReportPage
 
     private void RegisterData()
     {
-        DataSet Ds = ReportDataSet();
-        _reportDataSet = Ds;
+        _reportDataSet = ReportDataSet();
 
         #region 加入当前登录人信息数据
 

@@ -31,8 +31,7 @@ public partial class WF_DownLoadFile : EMSOABasePage
         Response.Clear();
         Response.ContentEncoding = System.Text.Encoding.Default;
         Response.Buffer = true;
-        System.Guid g = System.Guid.NewGuid();
-        string strgid = g.ToString() + ".";
+        string strgid = System.Guid.NewGuid().ToString() + ".";
         if (strExt != "新建文件")
         {
             Response.AppendHeader("Content-Disposition", "attachment;FileName=" + strgid + strExt);

@@ -37,8 +37,7 @@ public class DownLoadFileDal : DAOBase
             //如果是word单据
             if (String.IsNullOrEmpty(GUID))
             {
-                DataSet ds = this.GetSysModuleListData(funId);
-                DataRow dr = ds.Tables[0].Rows[0];
+                DataRow dr = this.GetSysModuleListData(funId).Tables[0].Rows[0];
                 string tableName = dr["数据表名称"].ToString();
                 string keyField = dr["关键字段名称"].ToString();
                 if (!string.IsNullOrEmpty(keyfieldValue))

@@ -1186,8 +1186,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
                 for (int RowIndex1 = 0; RowIndex1 < layoutRowDrs.Length; RowIndex1++)
                 {
                     int RowId1 = int.Parse(layoutRowDrs[RowIndex1]["RowId"].ToString());
-                    System.Data.DataRow dr = this.DraftLayOutTableCellsDS.Tables[0].Select("RowID=" + RowId1.ToString())[0];
-                    TableHeight += double.Parse(dr["CellHeight"].ToString());
+                    TableHeight += double.Parse(this.DraftLayOutTableCellsDS.Tables[0].Select("RowID=" + RowId1.ToString())[0]["CellHeight"].ToString());
                 }
                 break;
             case ItemTypeWareTable:
@@ -1235,8 +1234,7 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
     private string GetCurrentItemStyleClass(int ItemID, string ItemDuty)
     {
         string ItemStyleClass = "";
-        System.Data.DataRow dr = this.GetCurrentItemStyleDr(ItemID, ItemDuty);
-        ItemStyleClass = this.getClassName(dr);
+        ItemStyleClass = this.getClassName(this.GetCurrentItemStyleDr(ItemID, ItemDuty));
         return ItemStyleClass;
     }
     private System.Data.DataRow GetCurrentItemStyleDr(int ItemID, string ItemDuty)

@@ -75,8 +75,7 @@ public class EMAssistanceServer : AccessROServer
 		XmlOperator.AddXmlElement(doc, elePopedom, "CompanyCode", EMCommonConst.UserCompanyCode);
 
 		string requestXml = doc.OuterXml;
-		bool re = this.GetCooperationServer().DeleteCooperationHistory(requestXml, "ASSISTANCE"); 
-		return re;
+		return this.GetCooperationServer().DeleteCooperationHistory(requestXml, "ASSISTANCE");
 	}
 
 	/// <summary>

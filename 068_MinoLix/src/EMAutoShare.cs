@@ -58,8 +58,7 @@ public class EMAutoShare : DAOBase
             }
             sqlSel = MinoLix.Util.Str.SqlUtil.GetSelSql("员工编号,姓名", "员工表", strWhere);
 
-            DataSet ds = DaoService.GetDBDataSet(CommandType.Text, sqlSel, ParamList);
-            foreach (DataRow dr1 in ds.Tables[0].Rows)
+            foreach (DataRow dr1 in DaoService.GetDBDataSet(CommandType.Text, sqlSel, ParamList).Tables[0].Rows)
             {
                 ShareUserNameList += dr1[1].ToString() + ",";
             }
@@ -85,8 +84,7 @@ public class EMAutoShare : DAOBase
             ParamList.Add("@GNID", _gnid);
             ParamList.Add("@UserID", _userid);
 
-            DataSet ds = DaoService.GetDBDataSet(sqlSel, ParamList);
-            if (MinoLix.Util.DS.DataSetUtil.IsEmptyRows(ds))
+            if (MinoLix.Util.DS.DataSetUtil.IsEmptyRows(DaoService.GetDBDataSet(sqlSel, ParamList)))
             {
                 sqlSel = MinoLix.Util.Str.SqlUtil.GetInsertsql("EMAutoShareTo", "AutoShareUser,GNID,UserID", "@ShareUserList,@GNID,@UserID");
                 ParamList.Clear();

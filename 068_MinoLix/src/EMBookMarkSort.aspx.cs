@@ -12,9 +12,8 @@ public partial class WebPage_FormatBookmark_EMBookMarkSort : System.Web.UI.Page 
     protected void Page_Load(object sender, EventArgs e) {
         var    TemplateID = Request.QueryString["TemplateID"];
 
-        DataSet ds = new BMTemplateBLL().GetFreeBookMarkData(TemplateID);
 
-        foreach (DataRow row in ds.Tables[0].Rows) {
+        foreach (DataRow row in new BMTemplateBLL().GetFreeBookMarkData(TemplateID).Tables[0].Rows) {
             sel_bookItem.Items.Add(new ListItem(row["BMName"].ToString(), row["BMID"].ToString()));
         }
     }

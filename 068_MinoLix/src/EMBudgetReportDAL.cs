@@ -19,8 +19,7 @@ public class EMBudgetReportDAL : DAOBase
     public DataSet GetTestData()
     {
         String sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "合同表", "DATEPART(M,签订日期)=11 and DatePart(YY,签订日期)=2012");
-        DataSet ds = this.DataAccess.GetDBDataSet(sql, (EMParameterList)null);
-        return ds;
+        return this.DataAccess.GetDBDataSet(sql, (EMParameterList)null);
     }
     //根据供应商编号获取供应商的名称
     public DataTable GetAgencyNames(string strAgencyIds)
@@ -52,8 +51,7 @@ public class EMBudgetReportDAL : DAOBase
         {
             this.ParamList.Add("@no" + i, arr1[i]);
         }
-        DataSet ds = this.DataAccess.GetDBDataSet(sql, this.ParamList);
-        return ds.Tables[0];
+        return this.DataAccess.GetDBDataSet(sql, this.ParamList).Tables[0];
     }
 
     /// <summary>
@@ -89,8 +87,7 @@ public class EMBudgetReportDAL : DAOBase
         {
             this.ParamList.Add("@no" + i, arr1[i]);
         }
-        DataSet ds = this.DataAccess.GetDBDataSet(sql, this.ParamList);
-        return ds.Tables[0];
+        return this.DataAccess.GetDBDataSet(sql, this.ParamList).Tables[0];
     }
 
     /// <summary>
@@ -128,8 +125,7 @@ public class EMBudgetReportDAL : DAOBase
         // them.
         this.ParamList.Add("@Month", month);
         this.ParamList.Add("@Year", year);
-        DataSet ds = this.DataAccess.GetDBDataSet(sql, this.ParamList);
-        return ds.Tables[0];
+        return this.DataAccess.GetDBDataSet(sql, this.ParamList).Tables[0];
     }
 
 

@@ -73,8 +73,7 @@ public class WebPage_FormatBookmark_EMChangeClause : System.Web.UI.Page
 
     private void BindSelect()
     {
-        DataSet ds = bll.GetClauseTypeData();
-        foreach (DataRow dr in ds.Tables[0].Rows)
+        foreach (DataRow dr in bll.GetClauseTypeData().Tables[0].Rows)
         {
             this.sel_Type.Items.Add(new ListItem(dr["条款类别"].ToString(), dr["条款类别"].ToString()));
         }

@@ -117,8 +117,7 @@ public class EMCommonDAL:DAOBase
                              keyField + "=@KeyFieldVal");
         EMParameterList pl = new EMParameterList();
         pl.Add("@KeyFieldVal", keyFieldVal);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, pl);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, pl);
     }
 
     public int GetApporeData(int funid, string sourceID,string userid )

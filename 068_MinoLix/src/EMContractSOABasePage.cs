@@ -233,8 +233,7 @@ public class EMContractSOABasePage : System.Web.UI.Page
 
         string strGUID = getGUID(userID, strAppID, clientDataCache);
         EMUserLoginInfoBLL ss = new EMUserLoginInfoBLL();
-        DataSet ds = ss.getEMSessionData(strGUID);
-        if (DataSetUtil.IsEmptyRows(ds))
+        if (DataSetUtil.IsEmptyRows(ss.getEMSessionData(strGUID)))
         {
             EMGeneralSer genSer = new EMGeneralSer();
             genSer.UnRegisterCurrentUserToServer(userID, strIpAddress);

@@ -117,8 +117,7 @@ public class EMDControlsService : IEMDControlsService
     public string GetSysFreeGridConfigData(string formName, string dataSetName, string userCode)
     {
         DevGridOperator devGridOperation = new DevGridOperator();
-        string strResult = devGridOperation.GetGridOperationFieldNameList(formName, dataSetName, userCode);
-        return strResult;
+        return devGridOperation.GetGridOperationFieldNameList(formName, dataSetName, userCode);
     }
 
     public EMSessionLoad GetEMSessionData(string searchGUID)

@@ -242,8 +242,7 @@ public class EMDataControllerDetailTabsCreator
         emTabs.Items.Add(quickTab);
         MinoLix.EMDBDControl.EMDBOperateDController emDBControl = new MinoLix.EMDBDControl.EMDBOperateDController();
         string strDetailRelationList, strTime;
-        bool b = emDBControl.GetDetailRelationFuntionList(iFunCode, strUserID, language, out strDetailRelationList, out strTime);
-        if (b == true)
+        if (emDBControl.GetDetailRelationFuntionList(iFunCode, strUserID, language, out strDetailRelationList, out strTime) == true)
         {
             XmlDocument doc = XmlOperator.Load(strDetailRelationList);
             XmlNodeList nodelist = doc.GetElementsByTagName("FunName");

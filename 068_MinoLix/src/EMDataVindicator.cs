@@ -133,9 +133,8 @@ public class EMDataVindicator
         string strData = "";
         string strErrMsg = "";
         ger.GetTableDataXml("*", strTabName, strFieldName, strFieldValue, out strData, out strErrMsg);
-        DataSet ds = OperateDataSet.ToDataSet(strData);
 
-        if (ds.Tables[0].Rows.Count > 0)
+        if (OperateDataSet.ToDataSet(strData).Tables[0].Rows.Count > 0)
         {
             return "0";
         }

@@ -72,8 +72,7 @@ public class EMFunBtnCreator_302 : EMCreateBtnBaseClass
         AccessROServer accessROServer = new AccessROServer();
         string strkeyValue;
         string strTitle;
-        bool bResult = accessROServer.GetImportHistoryDataService().GetDataItem(funCode, Language, UserID, out strkeyValue, out strTitle);
-        if (bResult == true)
+        if (accessROServer.GetImportHistoryDataService().GetDataItem(funCode, Language, UserID, out strkeyValue, out strTitle) == true)
         {
             dsBusi = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strkeyValue);
         }

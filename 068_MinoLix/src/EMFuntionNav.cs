@@ -196,8 +196,7 @@ public class EMFuntionNav
         navbar.Groups.Add(str10, "帮助");
 
         this.IsLoadChilderMenuList("帮助", navbar);
-        XmlNodeList list = MinoLix.Util.Xml.XmlOperator.GetNodeList(this._NavFunList, "FunList");
-        foreach (XmlNode node in list)
+        foreach (XmlNode node in MinoLix.Util.Xml.XmlOperator.GetNodeList(this._NavFunList, "FunList"))
         {
             this.ac.AddSubItem();
             NavBarGroup group = navbar.Groups.Add(node.Attributes["FunName"].Value, node.Attributes["FunName"].Value);

@@ -91,8 +91,7 @@ public class EMGridHandler : MinoLix.Handler.HandlerBaseClass
             dcGridViewImpl.sUserID = sUserID;
             dcGridViewImpl.ViewName = sViewName;
             dcGridViewImpl.SearchGUID = _GUID;
-            DataSet ds = dcGridViewImpl.GetGridData(curPage, out PageCount);
-            return ds;
+            return dcGridViewImpl.GetGridData(curPage, out PageCount);
         }
         catch
         {

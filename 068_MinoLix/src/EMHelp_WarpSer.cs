@@ -136,8 +136,7 @@ public class EMHelp_WarpSer : AccessROServer
 	    DataSet ds=new DataSet();
         string errorInfo="";
         string dataXml="";
-		bool res=HelpService().GetPostOrderById(out dataXml,out errorInfo);
-		if(res==false && errorInfo!=string.Empty)
+		if(HelpService().GetPostOrderById(out dataXml,out errorInfo)==false && errorInfo!=string.Empty)
 		{
 			throw new Exception(errorInfo);
 		}
@@ -161,8 +160,7 @@ public class EMHelp_WarpSer : AccessROServer
 		DataSet ds=new DataSet();
 		string errorInfo="";
 		string dataXml="";
-		bool res=HelpService().GetPost(searchWay,searchType,searchValue,out dataXml,out errorInfo);
-		if(res==false && errorInfo!=string.Empty)
+		if(HelpService().GetPost(searchWay,searchType,searchValue,out dataXml,out errorInfo)==false && errorInfo!=string.Empty)
 		{
 			throw new Exception(errorInfo);
 		}

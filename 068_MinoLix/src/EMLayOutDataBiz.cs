@@ -281,8 +281,7 @@ public class EMLayOutDataBiz
             dTmp = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strInfo);
             if (!MinoLix.Util.DS.DataSetUtil.IsNullOrEmpty(dTmp) && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(dTmp))
             {
-                string d = dTmp.Tables[0].Rows[0][0].ToString();
-                int.TryParse(d, out days);
+                int.TryParse(dTmp.Tables[0].Rows[0][0].ToString(), out days);
             }
         }
         return days;

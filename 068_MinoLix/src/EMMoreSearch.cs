@@ -23,8 +23,7 @@ public class EMMoreSearch : IEMMoreSearch
     public string GetUIControl(string funCode,string userId)
     {
         string ret = "";
-        DataSet ds = msDBO.GetUIControl(funCode,userId);
-        ret = DSXmlConvertor.GetXmlFromDS(ds);
+        ret = DSXmlConvertor.GetXmlFromDS(msDBO.GetUIControl(funCode,userId));
         return ret;
     }
     /// <summary>
@@ -36,8 +35,7 @@ public class EMMoreSearch : IEMMoreSearch
     public string GetComboBoxData(string strEMFieldName, string strEMGNID)
     {
         string ret = "";
-        DataSet ds = msDBO.GetComboBoxData(strEMFieldName, strEMGNID);
-        ret = DSXmlConvertor.GetXmlFromDS(ds);
+        ret = DSXmlConvertor.GetXmlFromDS(msDBO.GetComboBoxData(strEMFieldName, strEMGNID));
         return ret;
     }
     /// <summary>

@@ -40,8 +40,7 @@ public class EMPublicClassDAL : DAOBase
             ParamList.Add("@ViewName", viewName);
         
         }
-        DataSet ds = DataAccess.GetDBDataSet(sql,ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(sql,ParamList);
     }
 
     /// <summary>
@@ -99,8 +98,7 @@ public class EMPublicClassDAL : DAOBase
         ParamList.Add("@来源编号", keyFieldVal);
         ParamList.Add("@功能编号", funId);
         ParamList.Add("@共享人编号", shareList);
-        DataSet ds = DataAccess.GetDBDataSet(SqlUtil.GetSelSql("*", "共享数据表", "来源编号=@来源编号 and 功能编号=@功能编号"), ParamList);
-        if (ds.Tables[0].Rows.Count == 0)
+        if (DataAccess.GetDBDataSet(SqlUtil.GetSelSql("*", "共享数据表", "来源编号=@来源编号 and 功能编号=@功能编号"), ParamList).Tables[0].Rows.Count == 0)
         {
             AddShareData(funId, funType, keyFieldVal, shareList,zrrcode);
         }
@@ -132,8 +130,7 @@ public class EMPublicClassDAL : DAOBase
         ParamList.Clear();
         ParamList.Add("@共享人编号", FieldValue);
         ParamList.Add("@主键值", KeyValue);
-        int result = DaoService.ExecuteNonQuery(CommandType.Text, sql, ParamList);
-        if (result > 0)
+        if (DaoService.ExecuteNonQuery(CommandType.Text, sql, ParamList) > 0)
         {
             return true;
         }

@@ -19,8 +19,7 @@ public class EMRelationFunData:DAOBase
         ParamList.Clear();
         ParamList.Add("@MainGNID", MainFunId);
         ParamList.Add("@RelationGNID", RelationFunId);
-        DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(sql, ParamList);
     }
 
 
@@ -36,8 +35,7 @@ public class EMRelationFunData:DAOBase
         ParamList.Clear();
         ParamList.Add("@MainGNID", MainFunId);
         ParamList.Add("@RelationGNID", RelationFunId);
-        DataSet ds = DaoService.GetDBDataSet(sql, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(sql, ParamList);
     }
 
 }

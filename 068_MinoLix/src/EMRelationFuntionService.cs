@@ -33,8 +33,7 @@ public class EMRelationFuntionService : IEMRelationFuntionService
     public string GetPopedomFunDataByUserID(string userId)
     {
         EMPopedomBiz eMPopedomBiz = new EMPopedomBiz();
-        DataSet ds = eMPopedomBiz.GetPopedomData(userId);
-        return DSXmlConvertor.GetXmlFromDS(ds);
+        return DSXmlConvertor.GetXmlFromDS(eMPopedomBiz.GetPopedomData(userId));
     }
 
     /// <summary>

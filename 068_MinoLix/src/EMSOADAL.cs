@@ -30,8 +30,7 @@ public class EMSOADAL : DAOBase
         // cleared before binding.
         ParamList.Clear();
         ParamList.Add("@GUID", sguid);
-        DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(strSql, ParamList);
     }
 
     /// <summary>
@@ -44,8 +43,7 @@ public class EMSOADAL : DAOBase
         string strSql = SqlUtil.GetSelSql("*", "数据交互转发表", "FK=@FK");
         ParamList.Clear();
         ParamList.Add("@FK", FK);
-        DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(strSql, ParamList);
     }
 
 }

@@ -46,8 +46,7 @@ public class EMSearchTreeService : IEMSearchTreeService
     public string GetBaseDataXml(string tabName)
     {
         EMSysSearchTreeConfigBLL configBLL = new EMSysSearchTreeConfigBLL();
-        DataSet ds = configBLL.GetBaseData(tabName);
-        return MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+        return MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(configBLL.GetBaseData(tabName));
     }
 
     /// <summary>

@@ -9,15 +9,13 @@ public class EMYearSegmentChartDal : DAOBase
         string sql = SqlUtil.GetSelSql(null, "EMYearSegmentChartConfig", "EMGNID=@funId");//查询语句
         ParamList.Clear();
         ParamList.Add("@funId", funId);
-        DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(sql, ParamList);
     }
     public DataSet GetYearSegmentRepairConfig(int schemaID)
     {
         string sql = SqlUtil.GetSelSql(null, "EMYearSegmentRepairConfig", "SchemaID=@SchemaID");//查询语句
         ParamList.Clear();
         ParamList.Add("@SchemaID", schemaID);
-        DataSet ds = DataAccess.GetDBDataSet(sql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(sql, ParamList);
     }
 }

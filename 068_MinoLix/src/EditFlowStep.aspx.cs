@@ -219,8 +219,7 @@ public partial class WorkFlow_WorkFlowConfig_EditFlowStep : EMSOABasePage
         WFIDText.Value = workflowID;
         FSIDText.Value = flowstepID.ToString();
         string dataXml = "";
-        bool bo = RoServer.WorkFlowConService().ViewFlowStep(workflowID, flowstepID, out dataXml, out errorMsg);
-        if (bo)
+        if (RoServer.WorkFlowConService().ViewFlowStep(workflowID, flowstepID, out dataXml, out errorMsg))
         {
             DataSet ds = DSXmlConvertor.GetDSFromXml(dataXml);
             // An empty result leaves every field at its markup default, but the Project-mode
@@ -347,8 +346,7 @@ public partial class WorkFlow_WorkFlowConfig_EditFlowStep : EMSOABasePage
         string xml1 = "";
         string xml2 = "";
         StringBuilder sbUserList = new StringBuilder();
-        bool bo = RoServer.WorkFlowConService().RetrieveUsePost("工作流程表", "允许使用岗位编号", workflowID, null, out xml1, out xml2, out errorMsg);
-        if (bo)
+        if (RoServer.WorkFlowConService().RetrieveUsePost("工作流程表", "允许使用岗位编号", workflowID, null, out xml1, out xml2, out errorMsg))
         {
             // IDs and names arrive as two parallel comma lists and are matched by position; e.g.
             // "P1,P2" with "Sales,HR" gives rows P1/Sales and P2/HR.
@@ -385,12 +383,9 @@ public partial class WorkFlow_WorkFlowConfig_EditFlowStep : EMSOABasePage
         string errorMsg = "";
         string xml1 = "";
         StringBuilder sbUserList = new StringBuilder();
-        bool bo = RoServer.WorkFlowConService().GetSynFlowStepID(workflowID,flowstepID, out xml1, out errorMsg);
-        if (bo)
+        if (RoServer.WorkFlowConService().GetSynFlowStepID(workflowID,flowstepID, out xml1, out errorMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(xml1);
-            DataTable dt = ds.Tables[0];
-            foreach (DataRow dr in dt.Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(xml1).Tables[0].Rows)
             { 
                 sbUserList.Append(string.Format ("<tr onclick=\"showRadioSelRow1(this)\"> <td style=\"border-color:Gray\"><input style=\"height:18px; width:50px;\" name=\"CRName\" type=\"radio\"/></td>"));
                 sbUserList.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["流程步骤编号"].ToString()) + "</td>");
@@ -410,12 +405,9 @@ public partial class WorkFlow_WorkFlowConfig_EditFlowStep : EMSOABasePage
         string errorMsg = "";
         string xml1 = "";
         StringBuilder sbUserList = new StringBuilder();
-        bool bo = RoServer.WorkFlowConService().RetrieveDepartmentInfo( out xml1, out errorMsg);
-        if (bo)
+        if (RoServer.WorkFlowConService().RetrieveDepartmentInfo( out xml1, out errorMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(xml1);
-            DataTable dt = ds.Tables[0];
-            foreach (DataRow dr in dt.Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(xml1).Tables[0].Rows)
             { 
                  sbUserList.Append(string.Format ("<tr onclick=\"showChkBoxSelRow(this)\"> <td style=\"border-color:Gray\"><input style=\"height:18px; width:50px;\" value=\"{0}\" name=\"CRName\" type=\"checkbox\" id=\"{0}\"/></td>",HttpUtility.HtmlEncode(dr["岗位编号"].ToString ())));
                   sbUserList.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["岗位编号"].ToString()) + "</td>");

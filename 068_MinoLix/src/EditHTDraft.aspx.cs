@@ -42,8 +42,7 @@ public partial class WebPage_FormatHTDraft_EditHTDraft : EMFormatDraft
         string erroMsg = "";
         string returnVal = "";
 
-        bool isTrue = draftitem.GetItemByTid(TemplateIDString, out erroMsg, out returnVal);
-        if (isTrue)
+        if (draftitem.GetItemByTid(TemplateIDString, out erroMsg, out returnVal))
         {
             DataTable dt = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(returnVal).Tables[0];
 

@@ -222,8 +222,7 @@ public class WorkFlow_WorkFlowConfig_EditWorkFlow : EMSOABasePage, IRequiresSess
         #region 取得功能编号功能名称数据集
         string XmlData;
         string ErrorMessage;
-        bool res = RoServer.WorkFlowConService().RetrieveFIDAndFN(out XmlData, out ErrorMessage);
-        if (res == true)
+        if (RoServer.WorkFlowConService().RetrieveFIDAndFN(out XmlData, out ErrorMessage) == true)
         {
             dsQuote = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(XmlData);
         }
@@ -259,8 +258,7 @@ public class WorkFlow_WorkFlowConfig_EditWorkFlow : EMSOABasePage, IRequiresSess
                         break;
                     }
                 }
-                bool boo = RoServer.WorkFlowConService().GetRestric(ds.Tables[0].Rows[0]["功能编号"].ToString(), out Restrict, out msg);
-                if (boo)
+                if (RoServer.WorkFlowConService().GetRestric(ds.Tables[0].Rows[0]["功能编号"].ToString(), out Restrict, out msg))
                 {
                     string[] strS = Restrict.Split("|".ToCharArray());
                     numRestrict = strS[0].Split(",".ToCharArray());
@@ -407,8 +405,7 @@ public class WorkFlow_WorkFlowConfig_EditWorkFlow : EMSOABasePage, IRequiresSess
 
 
 
-        DataTable ds = dsQuote.Tables[0];
-        foreach (DataRow dr in ds.Rows)
+        foreach (DataRow dr in dsQuote.Tables[0].Rows)
         {
             str.Append("<tr onclick=\"showRadioSelRow(this)\"> <td style=\"border-color:Gray\"><input id=\"" + HttpUtility.HtmlEncode(dr["功能编号"].ToString()) + "\" style=\"height:18px; width:50px;\" name=\"CRName\" type=\"radio\"/></td>");
             str.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["功能编号"].ToString()) + "</td>");
@@ -426,8 +423,7 @@ public class WorkFlow_WorkFlowConfig_EditWorkFlow : EMSOABasePage, IRequiresSess
         bool returnCode = RoServer.WorkFlowConService().RetrieveDepartmentInfo(out Data, out returnMsg);
         if (returnCode)
         {
-            DataTable ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(Data).Tables[0];
-            foreach (DataRow dr in ds.Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(Data).Tables[0].Rows)
             {
                 str.Append("<tr onclick=\"showChkBoxSelRow(this)\"> <td style=\"border-color:Gray\"><input name=\"CRName\" type=\"checkbox\"/></td>");
                 str.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["岗位名称"].ToString()) + "</td>");

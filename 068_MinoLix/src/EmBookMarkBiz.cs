@@ -412,8 +412,7 @@ public class EmBookMarkBiz
                 string sqlWhere = associateFieldName + "=@FieldVal";
                 string[] paras = { "@FieldVal" };
                 object[] vals = { mainDr[mainFieldName] };
-                var tempds = BMDal.GetBMModuleDS(viewName, sqlWhere, paras, vals);
-                dic.Add(associateGNID, tempds);
+                dic.Add(associateGNID, BMDal.GetBMModuleDS(viewName, sqlWhere, paras, vals));
             }
         }
 

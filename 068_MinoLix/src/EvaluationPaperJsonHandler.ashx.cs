@@ -201,8 +201,7 @@ public class EvaluationPaperJsonHandler : HandlerBaseClass
             if (ds == null)
             {
                 AccessROServer accessROServer = new AccessROServer();
-                bool result = accessROServer.GetEvaluationPaperService().GetPartAndQuestions(testID, dataKey, out dataXml, out messg);
-                if (result)
+                if (accessROServer.GetEvaluationPaperService().GetPartAndQuestions(testID, dataKey, out dataXml, out messg))
                 {
                     ds = DSXmlConvertor.GetDSFromXml(dataXml);
                     applictionQuestion.Save(ds, out messg);

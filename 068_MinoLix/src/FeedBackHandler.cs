@@ -66,8 +66,7 @@ public class FeedBackHandler : HandlerBaseClass
         HttpApplicationState Application = context.Application;
         EMClientDataCache ClientDataCache = new EMClientDataCache();
         ClientDataCache.DataCacheContainer = Application;
-        EMFeedBack obj = new EMFeedBack(GUID, sourceID, lang);
-        reVal = obj.ExecFeedBack(oDoc);
+        reVal = new EMFeedBack(GUID, sourceID, lang).ExecFeedBack(oDoc);
         return reVal;
     }
 }

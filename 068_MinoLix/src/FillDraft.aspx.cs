@@ -78,8 +78,7 @@ public partial class WebPage_FormatHTDraft_FillDraft : EMFormatDraft
         else
             div.Style.Add("Width", Math.Ceiling(height) + "pt");
 
-        bool isTrue = draftitem.GetContraftDraftItem(Did, openType, out returnVal, out erroMsg);
-        if (isTrue)
+        if (draftitem.GetContraftDraftItem(Did, openType, out returnVal, out erroMsg))
         {
             HtmlGenericControl itemdiv = new HtmlGenericControl();
             itemdiv.ID = "divContent";

@@ -193,8 +193,7 @@ public class FlashChartDataDisposer
                 {
                     tempStr = i.ToString() + j.ToString();
                 }
-                DataRow[] drs = SoucreDS.Tables[0].Select(OutX_AxisField + "='" + tempStr + "'");
-                if (drs.Length < 1)
+                if (SoucreDS.Tables[0].Select(OutX_AxisField + "='" + tempStr + "'").Length < 1)
                 {
                     System.Data.DataRow ndr = SoucreDS.Tables[0].NewRow();
                     ndr[OutX_AxisField] = tempStr;
@@ -382,8 +381,7 @@ public class FlashChartDataDisposer
         // must accept the string, and the sort reads it back as DateTime.
         foreach (string day in FullDayGrs)
         {
-            DataRow[] drs = CurrentDisposeDS.Tables[0].Select(X_AxisFieldName + "='" + day + "'");
-            if (drs.Length < 1)
+            if (CurrentDisposeDS.Tables[0].Select(X_AxisFieldName + "='" + day + "'").Length < 1)
             {
                 System.Data.DataRow ndr = CurrentDisposeDS.Tables[0].NewRow();
                 ndr[X_AxisFieldName] = day;

@@ -200,8 +200,7 @@ public partial class WebPage_Main_FunMenuList : EMSessionPage
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(Server.MapPath("../../NavFunList.xml"));
-                    XmlNodeList xnl = XmlOperator.GetNodeList(xmldoc, "FunList");
-                    foreach (XmlNode xn in xnl)
+                    foreach (XmlNode xn in XmlOperator.GetNodeList(xmldoc, "FunList"))
                     {
                         iMaxRow++;
                         string funcode = xn.Attributes["FunName"].Value;

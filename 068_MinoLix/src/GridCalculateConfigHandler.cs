@@ -146,8 +146,7 @@ public class GridCalculateConfigHandler : HandlerBaseClass
         Language = emlg.EMSessionBaseInfo.Language;//获取当前界面语言
         InitalTitle();
 
-        StreamReader str = new StreamReader(req.InputStream);
-        string strtmp = str.ReadToEnd();
+        string strtmp = new StreamReader(req.InputStream).ReadToEnd();
         XmlDocument Inxml = XmlOperator.Load(strtmp);
         switch (XmlOperator.GetInnerText(Inxml, "ExecMode"))
         {

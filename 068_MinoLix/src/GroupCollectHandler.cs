@@ -162,8 +162,7 @@ public class GroupCollectHandler : HandlerBaseClass
     {
         InitgroupConditonVindicator();
         
-        DataSet ds = groupVindicator.LoadTempDs();
-        if (ds.Tables[0].Rows.Count == 0)
+        if (groupVindicator.LoadTempDs().Tables[0].Rows.Count == 0)
         {
             Response.Write("请先输入分组汇总条件");
         }

@@ -20,8 +20,7 @@ public class GroupCrossSummaryService : IGroupCrossSummaryService
     {
         // Returns the user's grouping modes for the view, serialized as DataSet XML.
         ShortcutGroupCross Dal = new ShortcutGroupCross();
-        DataSet ds = Dal.GetGroupMethodForUserId(userId, viewName);
-        return DSXmlConvertor.GetXmlFromDS(ds);
+        return DSXmlConvertor.GetXmlFromDS(Dal.GetGroupMethodForUserId(userId, viewName));
     }
     public string GetShortcutCrossData(string funCode, string userID)
     {

@@ -42,8 +42,7 @@ public partial class WebPage_FormatHTDraft_ItemPart : EMFormatDraft, System.Web.
             string sXmlCon;
             string str2;
             IContractTemplateService access1 = link.GetTemplateServer();
-            bool flag = access1.SlectTemplateItem(Id, Tid, out sXmlCon, out str2);
-            if (flag)
+            if (access1.SlectTemplateItem(Id, Tid, out sXmlCon, out str2))
             {
                 this.UseEMGrid(DSXmlConvertor.GetDSFromXml(sXmlCon));
             }

@@ -36,8 +36,7 @@ public partial class WebPage_FormatHTDraft_LayOutCellItemPart : EMFormatDraft, S
             string sXmlCon;
             string str2;
             IDraftLayOutTableService access1 = link.GetDraftLayOutTableService();
-            bool flag = access1.GetItemPartDS(cellguid.ToString(), out sXmlCon, out str2);
-            if (flag)
+            if (access1.GetItemPartDS(cellguid.ToString(), out sXmlCon, out str2))
             {
                 this.UseEMGrid(MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(sXmlCon));
             }

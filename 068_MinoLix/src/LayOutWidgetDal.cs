@@ -29,8 +29,7 @@ public class LayOutWidgetDal : DAOBase
             // Only containers flagged DivDisplay=1 are returned; hidden containers never reach the
             // layout.
             string selectSql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMLayOutContainers", "DivDisplay=1");
-            DataSet ds = DaoService.GetDBDataSet(selectSql, (EMParameterList)null);
-            dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+            dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(DaoService.GetDBDataSet(selectSql, (EMParameterList)null));
             retVal = true;
         }
         catch (Exception ex)
@@ -394,8 +393,7 @@ public class LayOutWidgetDal : DAOBase
     {
         this.ParamList.Clear();
         this.ParamList.Add("@WidgetID", WidgetId);
-        DataSet ds = DaoService.GetDBDataSet(MinoLix.Util.Str.SqlUtil.GetSelSql("*", DBTableName.TB_EMSLWC, "WidgetID=@WidgetID"), ParamList);        
-        return ds;
+        return DaoService.GetDBDataSet(MinoLix.Util.Str.SqlUtil.GetSelSql("*", DBTableName.TB_EMSLWC, "WidgetID=@WidgetID"), ParamList);
     }
     #endregion
 }

@@ -80,8 +80,7 @@ public class LoadDefaultData
                     oval = DateTime.Now;
                     break;
                 case "year"://当前年
-                    DateTime dt = DateTime.Now;
-                    oval = dt.Year;
+                    oval = DateTime.Now.Year;
                     break;
                 case "month"://当前月
                     DateTime _dt = DateTime.Now;

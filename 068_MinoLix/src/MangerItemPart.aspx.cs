@@ -292,8 +292,7 @@ public partial class WebPage_FormatHTDraft_MangerItemPart : EMFormatDraft, Syste
             string strMsg;
             string sXmlCon;
             IContractItemService access = link.GetItemServer();
-            bool flag = access.GetItemType(Id, Tid, out strMsg, out sXmlCon);
-            if (flag)
+            if (access.GetItemType(Id, Tid, out strMsg, out sXmlCon))
             {
                 DataTable dataTable = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(sXmlCon).Tables[0];
                 if (dataTable.Rows[0]["条款类型"].ToString() == "文本条款")
@@ -334,8 +333,7 @@ public partial class WebPage_FormatHTDraft_MangerItemPart : EMFormatDraft, Syste
         if (varID > 0)
         {
             IContractItemService access = link.GetItemServer();
-            bool flag = access.GetPartID(varID, this.Tid, out strMsg, out sXmlCon);
-            if (flag)
+            if (access.GetPartID(varID, this.Tid, out strMsg, out sXmlCon))
             {
                 DataTable table = DSXmlConvertor.GetDSFromXml(sXmlCon).Tables[0];
                 if (table.Rows.Count > 0)

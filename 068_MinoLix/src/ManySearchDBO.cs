@@ -83,8 +83,7 @@ public class ManySearchDBO : MinoLix.DA.DAOBase
             this.ParamList.Clear();
             this.ParamList.Add("@EMFieldName", strEMFieldName);
             this.ParamList.Add("@EMGNID", strEMGNID);
-            DataSet ds = this.DataAccess.GetDBDataSet(strText1, this.ParamList);
-            string strText2 = SqlUtil.GetSelSql(strEMFieldName, ds.Tables[0].Rows[0]["数据字典表名"].ToString());
+            string strText2 = SqlUtil.GetSelSql(strEMFieldName, this.DataAccess.GetDBDataSet(strText1, this.ParamList).Tables[0].Rows[0]["数据字典表名"].ToString());
             this.ParamList.Clear();
             dsComboBoxData = this.DataAccess.GetDBDataSet(strText2, this.ParamList);
             dsComboBoxData.Tables[0].Columns[0].ColumnName = "comboBoxData";
@@ -99,8 +98,7 @@ public class ManySearchDBO : MinoLix.DA.DAOBase
             this.ParamList.Clear();
             this.ParamList.Add("@EMFieldName", strEMFieldName);
             this.ParamList.Add("@EMGNID", strEMGNID);
-            DataSet ds = this.DataAccess.GetDBDataSet(strText2, this.ParamList);
-            string strEMComBoItemsText = ds.Tables[0].Rows[0]["EMComBoItemsText"].ToString();
+            string strEMComBoItemsText = this.DataAccess.GetDBDataSet(strText2, this.ParamList).Tables[0].Rows[0]["EMComBoItemsText"].ToString();
             /// （3）将EMComBoItemsText字段的值插入datatable
             if (!string.IsNullOrEmpty(strEMComBoItemsText))
             {

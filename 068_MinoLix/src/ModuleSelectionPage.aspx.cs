@@ -41,8 +41,7 @@ public partial class AlviNo_OtherModule_RelatedRecord_ModuleSelectionPage : EMSe
         if (!this.Page.IsPostBack)
         {
             string moduleDS = recordser.ObtainRelatedModule(userID);
-            DataSet ds = DSXmlConvertor.GetDSFromXml(moduleDS);
-            FunctionEMGrid(ds);
+            FunctionEMGrid(DSXmlConvertor.GetDSFromXml(moduleDS));
             LoadLanguageInfo(language);
             this.Page.Title = pageTitle;
         }

@@ -142,8 +142,7 @@ public class MultiSearchFieldPanelConfigHandler : HandlerBaseClass
         Language = _loaderGUID.EMSessionBaseInfo.Language;
         //获取前台传递过来的配置数据
         System.IO.StreamReader sr = new System.IO.StreamReader(request.InputStream);
-        string str = sr.ReadToEnd();
-        string fieldListXml = str;
+        string fieldListXml = sr.ReadToEnd();
         string userCode = _loaderGUID.EMSessionBaseInfo.CurrentUserID;
         int funID = _loaderGUID.EMModuleInfo.FunCode;//功能编号
         fieldListXml = string.IsNullOrEmpty(fieldListXml) ? "" : fieldListXml.Remove(fieldListXml.Length - 1, 1);

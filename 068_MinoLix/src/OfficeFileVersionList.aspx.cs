@@ -23,8 +23,7 @@ public partial class WebPage_Office_FileVersionList : EMSessionPage
     /// </summary>
     protected string ConvertorRequery(string s_param) {
       
-        string text = s_param.Replace(" ", "+");
-        return MinoLix.Util.Str.Encryptor.Base64deCode( text);
+        return MinoLix.Util.Str.Encryptor.Base64deCode( s_param.Replace(" ", "+"));
     }
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -37,8 +36,7 @@ public partial class WebPage_Office_FileVersionList : EMSessionPage
             UpLoadFileSer fileSer = new UpLoadFileSer();
             string propertyName = "CreateDate,UserId";
             String resultXml,msg;
-            bool blnR = fileSer.GetFileVersions(propertyName, dataId, fieldName, functionId, out resultXml,out msg);
-            if (blnR)
+            if (fileSer.GetFileVersions(propertyName, dataId, fieldName, functionId, out resultXml,out msg))
             {
                 DataSet ds = OperateDataSet.ToDataSet(resultXml);
                 if(!DataSetUtil.IsEmpty(ds) && ! DataSetUtil.IsEmptyRows(ds))

@@ -185,8 +185,7 @@ public partial class OperatWorkFlow : EMSOABasePage
             {
                 if (WFAdapter.GetAllFinanceMind(WFHP, out outXml, out errMsg))
                 {
-                    var ds = DSXmlConvertor.GetDSFromXml(outXml);
-                    if (!DataSetUtil.IsEmptyRows(ds))
+                    if (!DataSetUtil.IsEmptyRows(DSXmlConvertor.GetDSFromXml(outXml)))
                     {
                         btnShowMind.Style["display"] = "block";
                     }
@@ -665,8 +664,7 @@ public partial class OperatWorkFlow : EMSOABasePage
         }
         if (!string.IsNullOrEmpty(userDoc.InnerXml))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(userDoc.InnerXml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(userDoc.InnerXml).Tables[0].Rows)
             {
                 empNameList = empNameList + dr["姓名"].ToString() + ",";
                 empPostNameList = empPostNameList + dr["岗位名称"].ToString() + ",";
@@ -801,8 +799,7 @@ public partial class OperatWorkFlow : EMSOABasePage
     {
         string sysModuleProperity = "";
         string errorString = "";
-        bool flag = new WFAccessROServer().GetCommonModel().GetSysModuleById(WFHP.GNID, out sysModuleProperity, out errorString);
-        if (flag)
+        if (new WFAccessROServer().GetCommonModel().GetSysModuleById(WFHP.GNID, out sysModuleProperity, out errorString))
         {
           DataSet ds = DSXmlConvertor.GetDSFromXml(sysModuleProperity);
           // Only the first row is read. The remind button stays hidden when the flag is null or
@@ -902,8 +899,7 @@ public partial class OperatWorkFlow : EMSOABasePage
         string nodeXml = "";
         string gnName = "";
         string nodeTemplateXml = "";
-        bool flag = WFAdapter.GetWFRunImage(gnID, sourceID, out gnName, out nodeXml, out nodeTemplateXml, out errMsg);
-        if (flag)
+        if (WFAdapter.GetWFRunImage(gnID, sourceID, out gnName, out nodeXml, out nodeTemplateXml, out errMsg))
         {
             var dsAppRec = DSXmlConvertor.GetDSFromXml(nodeXml);
             var dsNodeTpl = DSXmlConvertor.GetDSFromXml(nodeTemplateXml);

@@ -326,8 +326,7 @@ public class PlanCompleteReport
         var ds = dao.GetSubjectLeftAmount();
         if (!ds.IsEmptyRows())
         {
-            EnumerableRowCollection<DataRow> dt = ds.Tables[0].AsEnumerable();
-            var dsLeft = dt.GroupBy(g => g.EMGet<string>("所属中心名称"))
+            var dsLeft = ds.Tables[0].AsEnumerable().GroupBy(g => g.EMGet<string>("所属中心名称"))
                 .Select(g => new DeptSubjectRemain()
                 {
                     DeptName = g.Key,

@@ -62,8 +62,7 @@ public class PlanTaskCalculationDAO : DAOBase
     public DataSet GetNoWorkDays()
     {
         string strSql = SqlUtil.GetSelSql("NoWorkDate", "EMNoWorkDays");
-        DataSet returnDS = DaoService.GetDBDataSet(strSql, null);
-        return returnDS;
+        return DaoService.GetDBDataSet(strSql, null);
     }
 
     /// <summary>
@@ -73,8 +72,7 @@ public class PlanTaskCalculationDAO : DAOBase
     public DataSet GetWorkTimeSpanDS()
     {
         string strSql = SqlUtil.GetSelSql("StartHour,OverHour,StartMinute,OverMinute,StartDate,OverDate", "EMWorkTimespan");
-        DataSet returnDS = DaoService.GetDBDataSet(strSql, null);
-        return returnDS;
+        return DaoService.GetDBDataSet(strSql, null);
     }
 
     /// <summary>

@@ -234,8 +234,7 @@ public partial class WebPage_ProjectTree_ProjectTree : EMSessionPage
         }
         catch (XmlException)
         {
-            string s = "ZJL_" + node.Value;
-            xml = new XElement(s);
+            xml = new XElement("ZJL_" + node.Value);
         }
 
         xmlNode.Add(xml);

@@ -93,8 +93,7 @@ public class PublicEventHandler : IHttpHandler
                 response.Write(aftermootInfoStr);
                 break;
             case "MoveAppPerson":
-                string result = ExecChangeAppEmp(recvDoc);
-                response.Write(result);
+                response.Write(ExecChangeAppEmp(recvDoc));
                 break;
             case "modifyMootNodePost":
                 string result3 = modifyMootNodePost(recvDoc);
@@ -162,8 +161,7 @@ public class PublicEventHandler : IHttpHandler
         string fsid = XmlOperator.GetInnerText(doc, "fsid");
         string postIDs = XmlOperator.GetInnerText(doc, "postIDs");
         string postNames = XmlOperator.GetInnerText(doc, "postNames");
-        bool result = wfAdapter.ModifyMootNodePostion(wfid, int.Parse(fsid), postIDs.TrimEnd(','), postNames.TrimEnd(','), GNID, sourceID, out errMsg);
-        if (result)
+        if (wfAdapter.ModifyMootNodePostion(wfid, int.Parse(fsid), postIDs.TrimEnd(','), postNames.TrimEnd(','), GNID, sourceID, out errMsg))
         {
             return "OK";
         }

@@ -149,8 +149,7 @@ public class RandomChooseExpert : AccessROServer {
         detailtempdata.OpStroreContainer = MinoLix.BeldeVex.DataStoreTypeManager.DetailGridEditContainer;
         // The GUID from the request selects which temporary grid instance is read and written.
         detailtempdata.ApplicationKey = MinoLix.Util.Xml.XmlOperator.GetInnerText(oDoc, "GUID");
-        string result = AddRows(srcdata);
-        return result;
+        return AddRows(srcdata);
     }
 
     private string AddRows(string strXml) {

@@ -107,8 +107,7 @@ public partial class AlviNo_OtherModule_RelatedRecord_RecordPage : EMSessionPage
     {
         if (emcs.GetDataXml(funCode, sourceID, out dataXml, out errMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(dataXml);
-            ZRRID = ds.Tables[0].Rows[0]["责任人"].ToString();
+            ZRRID = DSXmlConvertor.GetDSFromXml(dataXml).Tables[0].Rows[0]["责任人"].ToString();
         }
         if (ZRRID != CurrentID)
         {

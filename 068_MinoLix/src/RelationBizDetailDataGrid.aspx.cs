@@ -244,8 +244,7 @@ public partial class WebPage_DVindication_DetailVindicator_RelationBizDetailData
                             {
                                 comboBoxColumn.PropertiesComboBox.Style.BackColor = System.Drawing.Color.Gray;
                             }
-                            DataSet ds1 = ds2ViewModel.GetDataBase(rowByFieldName[0]["数据字典表名"].ToString());
-                            foreach (DataRow dr in ds1.Tables[0].Rows)
+                            foreach (DataRow dr in ds2ViewModel.GetDataBase(rowByFieldName[0]["数据字典表名"].ToString()).Tables[0].Rows)
                             {
                                 comboBoxColumn.PropertiesComboBox.Items.Add(dr[rowByFieldName[0]["显示字段"].ToString()].ToString(), dr[rowByFieldName[0]["保存字段"].ToString()].ToString());
                             }

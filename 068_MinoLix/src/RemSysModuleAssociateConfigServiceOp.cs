@@ -240,8 +240,7 @@ public class RemSysModuleAssociateConfigServiceOp:AccessROServer {
             throw new Exception(msg);
         }
        
-        DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xml);
-        return ds;
+        return MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xml);
     }
 
     /// <summary>

@@ -66,13 +66,11 @@ public class ResourceSchedulerService : IResourceSchedulerService
             userBll.UpdateEMSessionData(searchGuid, xdoc.OuterXml);
         }
 
-        bool bResult = miEMDBOperateDController.getGridData(searchGuid, -100, out iBat, out strErrMsg, out strDataInfo, out strErrSrc);
-        if (bResult)
+        if (miEMDBOperateDController.getGridData(searchGuid, -100, out iBat, out strErrMsg, out strDataInfo, out strErrSrc))
         {
             seachDs = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strDataInfo);
         }
-        DataRow dr = ResourceSchemaID.Tables[0].Rows[0];
-        DataSet dsCheckResource = bll.GetReSourceCheckedConfigByReSourceId(int.Parse(dr["SchemaID"].ToString()));
+        DataSet dsCheckResource = bll.GetReSourceCheckedConfigByReSourceId(int.Parse(ResourceSchemaID.Tables[0].Rows[0]["SchemaID"].ToString()));
         foreach (DataRow resourceDr in dsCheckResource.Tables[0].Rows)
         {
 

@@ -52,8 +52,7 @@ public class SaveContractBalanceCheckedDal:DAOBase
                                           "编号=@ContractCode");
         ParamList.Clear();
         ParamList.Add("@ContractCode", contractId);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, ParamList);
 
     }
     /// <summary>
@@ -68,8 +67,7 @@ public class SaveContractBalanceCheckedDal:DAOBase
                                           "合同编号=@ContractCode");
         ParamList.Clear();
         ParamList.Add("@ContractCode", contractId);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, ParamList);
     }
     /// <summary>
     /// 根据结算安排编号获取合同付款单表
@@ -83,8 +81,7 @@ public class SaveContractBalanceCheckedDal:DAOBase
                                           "结算安排编号=@ContractBalanceArrangeCode");
         ParamList.Clear();
         ParamList.Add("@ContractBalanceArrangeCode", ContractBalanceArrangeCode);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, ParamList);
     }
 
     /// <summary>
@@ -99,8 +96,7 @@ public class SaveContractBalanceCheckedDal:DAOBase
                                           "合同编号=@ContractCode");
         ParamList.Clear();
         ParamList.Add("@ContractCode", contractId);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, ParamList);
     }
     /// <summary>
     /// 根据结算安排编号获取合同收款单表
@@ -114,8 +110,7 @@ public class SaveContractBalanceCheckedDal:DAOBase
                                           "结算安排编号=@ContractBalanceArrangeCode");
         ParamList.Clear();
         ParamList.Add("@ContractBalanceArrangeCode", ContractBalanceArrangeCode);
-        DataSet ds = DaoService.GetDBDataSet(strSQL, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(strSQL, ParamList);
     }
 
     /// <summary>

@@ -152,8 +152,7 @@ public class SchemeVindHelperBase
         EMGrid EmGrid = new EMGrid();
 
         DataSet dsSource = GetSchemeList(UserId, ViewName, SchemeType);
-        DataRow[] drs = dsSource.Tables[0].Select("常用标志=0 or 常用标志 is null");
-        foreach (DataRow dr in drs)
+        foreach (DataRow dr in dsSource.Tables[0].Select("常用标志=0 or 常用标志 is null"))
         {
             dsSource.Tables[0].Rows.Remove(dr);
 

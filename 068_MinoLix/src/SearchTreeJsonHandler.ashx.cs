@@ -308,8 +308,7 @@ public class SearchTreeJsonHandler : HandlerBaseClass
             return;
         }
         string id = dr.EMGet<string>(KeyField);
-        DataRow[] rows = ds.Tables[0].Select(SuperiorField + "='" + (id ?? "").Replace("'", "''") + "'");
-        if (rows.Count() > 0)
+        if (ds.Tables[0].Select(SuperiorField + "='" + (id ?? "").Replace("'", "''") + "'").Count() > 0)
         {
             node.hasChildren = true;
         }

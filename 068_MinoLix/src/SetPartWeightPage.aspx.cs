@@ -110,8 +110,7 @@ public partial class WebPage_EvaluationPaper_SetPartWeightPage : EMSessionPage
 
             if (rds.Tables.Count > 0 && rds.Tables[0].Rows.Count>0)
             {
-                DataTable dt = rds.Tables[0];
-                foreach (DataRow dr in dt.Rows)
+                foreach (DataRow dr in rds.Tables[0].Rows)
                 {
                     tblStrBuilder.Append(
                        string.Format(

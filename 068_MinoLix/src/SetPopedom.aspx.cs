@@ -111,8 +111,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
             EMGrid popedomEmGrid = new EMGrid();
             EMAssistanceServer assServer = new EMAssistanceServer();
             string xmlSource, errMsg;
-            bool boolValue = assServer.GetGridFieldCaption("PopedomOperate", Language, out xmlSource, out errMsg);
-            if (boolValue)
+            if (assServer.GetGridFieldCaption("PopedomOperate", Language, out xmlSource, out errMsg))
             {
                 DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
                 TranslateDataSet.ModifyDataSetCaption_Language(ds, dsModel);
@@ -264,8 +263,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
 
         EMAssistanceServer assServer = new EMAssistanceServer();
         string xmlSource, errorMsg;
-        bool boolValue = assServer.GetGridFieldCaption("SysModuleList", Language, out xmlSource, out errorMsg);
-        if (boolValue)
+        if (assServer.GetGridFieldCaption("SysModuleList", Language, out xmlSource, out errorMsg))
         {
             DataSet dsModel = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(xmlSource);
             TranslateDataSet.ModifyDataSetCaption_Language(FunTypeDs, dsModel);

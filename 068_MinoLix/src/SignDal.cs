@@ -23,8 +23,7 @@ public class SignDal : DAOBase
     {
         ParamList.Clear();
         ParamList.Add("@UserID", "%" + UserID + "%");
-        DataSet ds = base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,UseFlag,ApproveFlag from EMSecuritySign where AllowUserID like @UserID", ParamList);
-        return ds;
+        return base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,UseFlag,ApproveFlag from EMSecuritySign where AllowUserID like @UserID", ParamList);
     }
 
     /// <summary>
@@ -36,8 +35,7 @@ public class SignDal : DAOBase
     {
         ParamList.Clear();
         ParamList.Add("@SignId", SignId);
-        DataSet ds = base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,AllowUserID,AllowUserName,SignFileName,SignPassword,UseFlag,ApproveFlag,Description from EMSecuritySign where SignId=@SignId", ParamList);
-        return ds;
+        return base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,AllowUserID,AllowUserName,SignFileName,SignPassword,UseFlag,ApproveFlag,Description from EMSecuritySign where SignId=@SignId", ParamList);
     }
 
     /// <summary>
@@ -89,8 +87,7 @@ public class SignDal : DAOBase
         ParamList.Add("@SignId", SignId);
         String strSql = SqlUtil.GetDelsql("EMSecuritySign", "SignId=@SignId");
         
-        int r = DataAccess.ExecuteNonQuery(CommandType.Text, strSql, ParamList);
-        return r;
+        return DataAccess.ExecuteNonQuery(CommandType.Text, strSql, ParamList);
     }
 
     /// <summary>

@@ -48,9 +48,8 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_SubTableView
 
         MilaVan.EMGrid emGrid = new MilaVan.EMGrid();
 
-        TranslateDataSet dataSet = new TranslateDataSet(ds, EMModuleInfo.FunCode, Language, Application);
 
-        emGrid.SourceData = dataSet.TranslateBaseView();
+        emGrid.SourceData = new TranslateDataSet(ds, EMModuleInfo.FunCode, Language, Application).TranslateBaseView();
         // Width and Height come from XmlParam and must be integers, otherwise parsing throws.
         emGrid.Width = int.Parse(XmlParam.GetParamValue("Width"));
         emGrid.ContentHeight = Convert.ToInt32(XmlParam.GetParamValue("Height"));

@@ -35,8 +35,7 @@ public partial class WebPage_OutPutReport_SummaryInfo : EMSessionPage
         DataSet dsMaster = new DataSet();
         DataSet dsDetail = new DataSet();
         int transformCount = 0;
-        bool result = roser.GetBrasaVelService().DSTransformByAuthority(EMModuleInfo.FunCode, schemaID, GUID, -100, out outDSXml, out outDetailDSXml, out transformCount, out outErr);
-        if (result)
+        if (roser.GetBrasaVelService().DSTransformByAuthority(EMModuleInfo.FunCode, schemaID, GUID, -100, out outDSXml, out outDetailDSXml, out transformCount, out outErr))
         {
             dsMaster = DSXmlConvertor.GetDSFromXml(outDSXml);
             dsDetail = DSXmlConvertor.GetDSFromXml(outDetailDSXml);

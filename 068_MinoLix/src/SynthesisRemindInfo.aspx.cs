@@ -119,9 +119,8 @@ public partial class EMSoft_OtherModule_SysRemind_RemindInfo_SynthesisRemindInfo
         MinoLix.EMRemind.EMRemindServer dr = new MinoLix.EMRemind.EMRemindServer();
         string strXmlFormatData;
         string tmpstrErrMsg;
-        bool bR = dr.GetSynthesisRemindBySoftName("EMGetSpecifyEmployeeIntegraRemind", out strXmlFormatData, out tmpstrErrMsg);
 
-        if (bR)
+        if (dr.GetSynthesisRemindBySoftName("EMGetSpecifyEmployeeIntegraRemind", out strXmlFormatData, out tmpstrErrMsg))
         {
             DataSet tmpDataSource = OperateDataSet.ToDataSet(strXmlFormatData);
 

@@ -22,8 +22,7 @@ public class SysModuleListDAL : MinoLix.DA.DAOBase
     public DataSet GetSysModuleListData()
     {
         string sqlStr = "select * from sysmoduleList where 启用=1 order by 菜单项位置 asc";
-        DataSet ds = DataAccess.GetDBDataSet(sqlStr, (MinoLix.DataBaseClient.EMParameterList)null);
-        return ds;
+        return DataAccess.GetDBDataSet(sqlStr, (MinoLix.DataBaseClient.EMParameterList)null);
     }
 
     
@@ -33,8 +32,7 @@ public class SysModuleListDAL : MinoLix.DA.DAOBase
     public DataSet GetSysModuleListData(int funId)
     {
         string sqlStr = "select * from sysmoduleList where 功能编号=" + funId;
-        DataSet ds = DataAccess.GetDBDataSet(sqlStr, (MinoLix.DataBaseClient.EMParameterList)null);
-        return ds;
+        return DataAccess.GetDBDataSet(sqlStr, (MinoLix.DataBaseClient.EMParameterList)null);
     }
 
     public DataSet GetSysModuleExtend(int funId)

@@ -143,8 +143,7 @@ public partial class WebPage_ImportTemplate_TemplateWord : EMSessionPage
         string tmpName = this.tmpName.Text;
         BMTemplateBLL bll = new BMTemplateBLL();
         string msg = "";
-        DataSet ds = bll.GetTemplateList(tmpName, out msg);
-        UseEMGrid(ds, PageWidth, PageHeight);
+        UseEMGrid(bll.GetTemplateList(tmpName, out msg), PageWidth, PageHeight);
     }
     public void InitUI() //初始化客户端标题和工具栏显示
     {

@@ -50,13 +50,11 @@ public partial class WebPage_EvaluationPaper_TestObjPage : EMSessionPage
         string testID = Request.QueryString["testID"];
         //获取用户编号
         string userID = Request.QueryString["userID"];
-        bool bs = link.GetEvaluationPaperService().GetTestObj(itemID, userID, testID, out strXml, out errMsg);
 
-        if (bs)
+        if (link.GetEvaluationPaperService().GetTestObj(itemID, userID, testID, out strXml, out errMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strXml);
 
-            testObjEMGrid(ds);
+            testObjEMGrid(DSXmlConvertor.GetDSFromXml(strXml));
 
         }
     }

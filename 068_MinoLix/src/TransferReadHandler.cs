@@ -59,7 +59,6 @@ public class TransferReadHandler : HandlerBaseClass
         clientCache.DataCacheContainer = Application;
         MinoLix.TransferRead.TransferRead transferRead =
             new MinoLix.TransferRead.TransferRead(GUID, sourceID);
-        string ret = transferRead.ExecTransferRead(oDoc);
-        return ret;
+        return transferRead.ExecTransferRead(oDoc);
     }
 }

@@ -297,8 +297,7 @@ public partial class WebPage_SearchTree_TreeDataView : EMSessionPage
         string[] TextAndValue = new string[3];
         string XmlInfo;
         string rtnMsg;
-        bool res = emdb.getSearchTreeData(FunctionID, sortTableName, "@All", out XmlInfo, out rtnMsg);
-        if (res)
+        if (emdb.getSearchTreeData(FunctionID, sortTableName, "@All", out XmlInfo, out rtnMsg))
         {
             DataSet ds = OperateDataSet.ToDataSet(XmlInfo);
             CalnoTro calnoTro = new CalnoTro();

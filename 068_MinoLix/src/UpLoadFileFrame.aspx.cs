@@ -168,8 +168,7 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         WFStateBLL bought = new WFStateBLL();
         if (!string.IsNullOrEmpty(sourceID))
         {
-            int num = bought.JudgeInWorkFlow(sourceID);          
-            if (num > 0)
+            if (bought.JudgeInWorkFlow(sourceID) > 0)
             {
                 isTrue = true;
             }

@@ -37,8 +37,7 @@ public class UpdatePwdHandler : HandlerBaseClass
                 passObj.OldPassword = checkPassword.Trim();
                 passObj.NewPassword = passwordNew1.Trim();
                 passObj.ConfirmPassword = passwordNew2.Trim();
-                int ret = passObj.UpdatePassword();
-                res = resArr[ret];
+                res = resArr[passObj.UpdatePassword()];
             }
         }
         if (action == "2")
@@ -58,8 +57,7 @@ public class UpdatePwdHandler : HandlerBaseClass
             else
             {
                 passObj.LogName = LoginName.Trim();
-                int ret = passObj.UpdateLogName();
-                res = resArr1[ret];
+                res = resArr1[passObj.UpdateLogName()];
             }
         }
         Response.Clear();

@@ -45,8 +45,7 @@ public static class UrlValidateOperator
     /// <returns></returns>
     public static bool IsExistUrl(string Url)
     {
-        bool result= new CalnoTro().GetPageUrl(Url); 
-        return result;
+        return new CalnoTro().GetPageUrl(Url);
     }
     #endregion
 }

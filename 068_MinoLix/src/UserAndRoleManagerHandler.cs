@@ -432,8 +432,7 @@ public class UserAndRoleManagerHandler : HandlerBaseClass
                 DataSet popedomDs = new DataSet();
                 DataTable popedomDt = new DataTable();
                 NewDataTableColCreate(tempDs, popedomDt);
-                DataRow[] drs = tempDs.Tables[0].Select("功能类别='" + funType + "'");
-                NewDataTableNeedRowAdd(popedomDt, drs);
+                NewDataTableNeedRowAdd(popedomDt, tempDs.Tables[0].Select("功能类别='" + funType + "'"));
                 popedomDs.Tables.Add(popedomDt);
                 EMGrid PopdomGrid = new EMGrid();
                 if (refTarget == "GridPopedomLeft")
@@ -620,8 +619,7 @@ public class UserAndRoleManagerHandler : HandlerBaseClass
         string resultData;
         if (serverAcc.GetUserAndRoleManager().GetEmployeeByRoleName(roleName, out resultData, out errMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(resultData);
-            if (DataSetUtil.IsEmptyRows(ds))
+            if (DataSetUtil.IsEmptyRows(DSXmlConvertor.GetDSFromXml(resultData)))
             {
                 result = false;
             }

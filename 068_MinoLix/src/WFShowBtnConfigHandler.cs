@@ -54,8 +54,7 @@ public class WFShowBtnConfigHandler : IHttpHandler
         string userId = context.Request["userId"];
         WorkFlowApproveBtnConfig_SerWrap btnServer =
             new WorkFlowApproveBtnConfig_SerWrap();
-        bool res = btnServer.SaveWFBtnConfigByFun(userId, strXml, out retVal);
-        if (res == true)
+        if (btnServer.SaveWFBtnConfigByFun(userId, strXml, out retVal) == true)
             return "OK";
         else
             return "ERRMSG";

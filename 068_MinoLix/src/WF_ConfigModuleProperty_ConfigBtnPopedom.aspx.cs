@@ -66,8 +66,7 @@ public partial class WebPage_ConfigModuleProperty_ConfigBtnPopedom : EMSessionPa
         DataTable dtAim = new DataTable();
         NewDataTableColCreate(dsReal, dtAim);
 
-        DataRow[] drs = dsReal.Tables[0].Select("功能类别='" + funType.Replace("'", "''")+"'");
-        NewDataTableNeedRowAdd(dtAim, drs);
+        NewDataTableNeedRowAdd(dtAim, dsReal.Tables[0].Select("功能类别='" + funType.Replace("'", "''")+"'"));
         dsAim.Tables.Add(dtAim);
 
         return dsAim;

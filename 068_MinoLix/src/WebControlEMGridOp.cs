@@ -92,8 +92,7 @@ public class WebControlEMGridOp
 
             if (!string.IsNullOrEmpty(gridcolumnwidth))
             {
-                string temp = gridcolumnwidth.Replace("&gt;", ">").Replace("&lt;", "<");
-                emGrid.WidthInfo = temp;
+                emGrid.WidthInfo = gridcolumnwidth.Replace("&gt;", ">").Replace("&lt;", "<");
             }
 
             emGrid.Create();

@@ -370,8 +370,7 @@ public partial class WebPage_BillTempletManager_AddBillTemplet : EMSessionPage, 
 			}
 		}
 
-		Guid g = Guid.NewGuid();
-		string appGuid = g.ToString();
+		string appGuid = Guid.NewGuid().ToString();
 		HidAppGuid.Value = appGuid;
 		this.applictionQuestion = new ApplicationDataSetStore(appGuid, Context.Application);
 		applictionQuestion.Save(dsChildEdit, out resu);

@@ -72,8 +72,7 @@ public partial class WebPage_ConfigFunctionModuleDefaultField_DetailConfig : EMS
         string outMsg;
         if (link.GetFunModuleDefaultFieldConfig().GetViewFieldsByFunID(funCode, out outXml, out outMsg))
         {
-            DataSet ds = DSXmlConvertor.GetDSFromXml(outXml);
-            foreach (DataColumn dc in ds.Tables[0].Columns)
+            foreach (DataColumn dc in DSXmlConvertor.GetDSFromXml(outXml).Tables[0].Columns)
             {
                 allList.Add(dc.Caption);
             }
@@ -100,8 +99,7 @@ public partial class WebPage_ConfigFunctionModuleDefaultField_DetailConfig : EMS
                 status = true;
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    string text = ds.Tables[0].Rows[i]["SearchFieldList"].ToString();
-                    allList.AddRange(text.Split(','));
+                    allList.AddRange(ds.Tables[0].Rows[i]["SearchFieldList"].ToString().Split(','));
                 }
             }
             else

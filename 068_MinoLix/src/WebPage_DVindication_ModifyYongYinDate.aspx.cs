@@ -34,9 +34,8 @@ public partial class WebPage_DVindication_ModifyYongYinDate : EMSessionPage
         }
         MinoLix.DataVindicationServer.EMDataVindicatorSer datavindicatorser = new MinoLix.DataVindicationServer.EMDataVindicatorSer();
         string errMsg = "";
-        bool ret = datavindicatorser.UpdateYongYinDate(strContractId, strReturnDate, out errMsg);
 
-        if (ret == false)
+        if (datavindicatorser.UpdateYongYinDate(strContractId, strReturnDate, out errMsg) == false)
         {
             js.Alert(errMsg);
             return;

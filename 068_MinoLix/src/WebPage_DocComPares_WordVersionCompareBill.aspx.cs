@@ -95,9 +95,8 @@ public partial class WebPage_DocComPares_WordVersionCompareBill : EMSessionPage
         }
         WordCompareHelp wch = new WordCompareHelp();
         string primayFieldName = string.Empty;
-        DataTable dt = wch.GetBillWord(intGNID, strSourceID, TxtBoxBillCode.Value, out primayFieldName);
 
-        BindHtml(dt, primayFieldName);
+        BindHtml(wch.GetBillWord(intGNID, strSourceID, TxtBoxBillCode.Value, out primayFieldName), primayFieldName);
     }
     /// <summary>
     /// 绑定html

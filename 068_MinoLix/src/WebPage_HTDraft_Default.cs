@@ -223,8 +223,7 @@ public partial class WebPage_HTDraft_Default : EMFormatDraft, IRequiresSessionSt
         String message;
         String messageType;
 
-        bool result = templetServer.GetTemplateByCategory(ID, GNID, out message, out messageType);
-        if (result)
+        if (templetServer.GetTemplateByCategory(ID, GNID, out message, out messageType))
         {
             ds = DSXmlConvertor.GetDSFromXml(messageType);
         }

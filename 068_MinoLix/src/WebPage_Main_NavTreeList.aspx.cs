@@ -166,8 +166,7 @@ using MinoLix.EMData;
 			string s_xml, s_error;
 			MainService.GetAdminModuleList(out s_xml, out s_error);
 			
-			DataSet ds = DSXmlConvertor.GetDSFromXml(s_xml);
-			foreach (DataRow dr in ds.Tables[0].Rows)
+			foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(s_xml).Tables[0].Rows)
 			{
 				string name = dr["功能名称"].ToString(); 
 				AdminNode.Nodes.Add(name, string.Format("{0}|{1}|{2}",dr["功能编号"].ToString(), name, name), this.NodeImg); //功能编号|功能名称|说明

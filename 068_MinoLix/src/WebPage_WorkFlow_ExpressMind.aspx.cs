@@ -138,8 +138,7 @@ public partial class WebPage_WorkFlow_ExpressMind : EMSOABasePage
     {
         string strActionResult = string.Empty;
         string strActionMessage = string.Empty;
-        bool result = workFlowClientAdapter.GetMindHistory(WFHP, out strActionResult, out strActionMessage);
-        if (result)
+        if (workFlowClientAdapter.GetMindHistory(WFHP, out strActionResult, out strActionMessage))
         {
             // A false result leaves DsForGV as an empty DataSet, so the later Tables[0] lookups
             // throw; Page_Load catches that and only logs it.
@@ -237,8 +236,7 @@ public partial class WebPage_WorkFlow_ExpressMind : EMSOABasePage
     private void ExpressMind(string mindContent)
     {
         string strActionResult = string.Empty;
-        bool result = workFlowClientAdapter.ExpressMind(WFHP, mindContent, out strActionResult);
-        if (result)
+        if (workFlowClientAdapter.ExpressMind(WFHP, mindContent, out strActionResult))
         {
             // Both branches hand over to the next workflow step; success passes a fixed completion
             // message.

@@ -56,10 +56,9 @@ public partial class WebPage_WorkSupply_WorkDetail : EMSessionPage
         string MasterKeyValue;
         string MasterDataViewXml;
 
-        bool flag = RoServer.WorkSupplyService().GetWorkPerson(UserID, type, out MasterKeyValue, out MasterDataViewXml);
 
 
-        if (flag)
+        if (RoServer.WorkSupplyService().GetWorkPerson(UserID, type, out MasterKeyValue, out MasterDataViewXml))
         {
 
             DataSet ds = DSXmlConvertor.GetDSFromXml(MasterDataViewXml);

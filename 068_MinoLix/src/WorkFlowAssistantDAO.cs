@@ -19,8 +19,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Clear();
         ParamList.Add("@SourceID", SourceID);
         ParamList.Add("@GNID", GNID);
-        DataSet ds = DaoService.GetDBDataSet(CommandType.Text, searchSql, ParamList);
-        return ds;
+        return DaoService.GetDBDataSet(CommandType.Text, searchSql, ParamList);
     }
     /// <summary>
     /// 判断用户是否有发起流程的权限
@@ -36,8 +35,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Add("@userID", userID);
         ParamList.Add("@allowBeginApp", true);
         ParamList.Add("@inWork", true);
-        object obj = DaoService.ExecuteScalar(CommandType.Text, searchSql, ParamList);
-        if (Convert.ToInt32(obj) > 0)
+        if (Convert.ToInt32(DaoService.ExecuteScalar(CommandType.Text, searchSql, ParamList)) > 0)
         {
             return true;
         }
@@ -85,8 +83,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Add("@StepCode", "0");
         ParamList.Add("@SourceID", sourceID);
         ParamList.Add("@FunCode", funCode);
-        int result = DaoService.ExecuteNonQuery(CommandType.Text, updateSql, ParamList);
-        return result;
+        return DaoService.ExecuteNonQuery(CommandType.Text, updateSql, ParamList);
     }
 
     /// <summary>
@@ -128,8 +125,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Add("@AppID", AppID);
         ParamList.Add("@DplAppDraft", DplAppDraft);
         ParamList.Add("@FileName", FileName);
-        int result = DaoService.ExecuteNonQuery(CommandType.Text, strSql, ParamList);
-        return result;
+        return DaoService.ExecuteNonQuery(CommandType.Text, strSql, ParamList);
     }
 
     /// <summary>
@@ -224,8 +220,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Add("@审批人编号", userId);
         ParamList.Add("@来源编号", sourceId);
         ParamList.Add("@流程步骤编号", serialId);
-        DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(strSql, ParamList);
     }
     /// <summary>
     /// 获取未审核的数据
@@ -241,8 +236,7 @@ public class WorkFlowAssistantDAO : DAOBase
         ParamList.Add("@来源编号", sourceId);
         ParamList.Add("@流程步骤状态", "待处理");
         ParamList.Add("@流程步骤编号", serialId);
-        DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-        return ds;
+        return DataAccess.GetDBDataSet(strSql, ParamList);
     }
 
     /// <summary>

@@ -39,8 +39,7 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
         System.Web.HttpResponse response = context.Response;
         System.Web.HttpApplicationState application = context.Application;
         System.IO.StreamReader sr = new System.IO.StreamReader(request.InputStream);
-        string s = sr.ReadToEnd();
-        XmlDocument dom = XmlOperator.Load(s);
+        XmlDocument dom = XmlOperator.Load(sr.ReadToEnd());
         string funname = XmlOperator.GetInnerText(dom, "funName");
         switch (funname)
         {
@@ -509,9 +508,8 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
 
         try
         {
-            bool flag = this.RoServer.WorkFlowConService().DeleteFlowStep(workFlowID, FLowStepID, out errMsg);
 
-            if (flag)
+            if (this.RoServer.WorkFlowConService().DeleteFlowStep(workFlowID, FLowStepID, out errMsg))
             {
                 result = "true";
             }
@@ -701,9 +699,8 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
 
         try
         {
-            bool flag = this.RoServer.WorkFlowConService().GetRestric(funID, out WFContent, out errMsg);
 
-            if (flag)
+            if (this.RoServer.WorkFlowConService().GetRestric(funID, out WFContent, out errMsg))
             {
                 result = WFContent.ToString();
             }
@@ -806,8 +803,7 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
         }
         else
         {
-            bool falg = this.RoServer.WorkFlowConService().RetrieveWorkFlow(userName, out msg, out errMsg);
-            if (falg)
+            if (this.RoServer.WorkFlowConService().RetrieveWorkFlow(userName, out msg, out errMsg))
             {
                 ds = DSXmlConvertor.GetDSFromXml(msg);
             }

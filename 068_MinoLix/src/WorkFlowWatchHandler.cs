@@ -23,9 +23,8 @@ public class WorkFlowWatchHandler  : MinoLix.Handler.HandlerBaseClass
         // checked here.
         string jsonData = sr.ReadToEnd();
 
-        WorkFlowWatchBL bl = new WorkFlowWatchBL();
 
-        object re = bl.DoProcess(jsonData);
+        object re = new WorkFlowWatchBL().DoProcess(jsonData);
 
         // If DoProcess returns null, this line throws a NullReferenceException.
         res.Write(re.ToString());

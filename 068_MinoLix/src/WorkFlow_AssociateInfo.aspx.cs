@@ -56,8 +56,7 @@ public class WorkFlow_AssociateInfo : System.Web.UI.Page, System.Web.SessionStat
             //如果是审批提示信息，记录是否审批同意
             if (this.Context.Items.Contains("appResult"))
             {
-                string result = this.Context.Items["appResult"].ToString();
-                if (result == "终审同意")
+                if (this.Context.Items["appResult"].ToString() == "终审同意")
                 {
                     this.HidappResult.Value = "true";
                 }

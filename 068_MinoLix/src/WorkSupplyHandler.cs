@@ -377,8 +377,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
 
                     if (!String.IsNullOrEmpty(strWorkID))
                     {
-                        bool result = RoServer.WorkSupplyService().UpdateWorkOverFlag(strWorkID, out errMsg);
-                        rst = result.ToString();
+                        rst = RoServer.WorkSupplyService().UpdateWorkOverFlag(strWorkID, out errMsg).ToString();
                     }
 
                     context.Response.Write(rst);
@@ -393,14 +392,12 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                     try
                     {
                         BusinessSupplyDetailOp dtOp = new BusinessSupplyDetailOp(strWorkID);
-                        DataSet ds = dtOp.GetSupplyDetailForStore();
 
-                        string schema = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                        string schema = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dtOp.GetSupplyDetailForStore());
                         string strOut = "";
 
-                        bool result = RoServer.WorkSupplyService().AddProject(strCorpName, schema, "", strWorkName, "1", out strOut);
 
-                        rst = result.ToString();
+                        rst = RoServer.WorkSupplyService().AddProject(strCorpName, schema, "", strWorkName, "1", out strOut).ToString();
                     }
                     catch
                     {
@@ -423,8 +420,7 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
 
                     if (result)
                     {
-                        DataTable dt = DSXmlConvertor.GetDSFromXml(projectSchema).Tables[0];
-                        DataTable projectCon = DSXmlConvertor.GetDSFromXml(dt.Rows[0]["方案内容"].ToString()).Tables[0];
+                        DataTable projectCon = DSXmlConvertor.GetDSFromXml(DSXmlConvertor.GetDSFromXml(projectSchema).Tables[0].Rows[0]["方案内容"].ToString()).Tables[0];
 
                         BusinessSupplyDetailOp dtOp = new BusinessSupplyDetailOp(strWorkID);
                         DataSet ds = dtOp.GetSupplyDetailForStore();
@@ -458,9 +454,8 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                     string rst = "";
                     string outMsg = "";
                     string strData = "";
-                    bool result = RoServer.WorkSupplyService().GetWorkSupplyID(strSupplyID, out outMsg, out strData);
 
-                    if (result)
+                    if (RoServer.WorkSupplyService().GetWorkSupplyID(strSupplyID, out outMsg, out strData))
                     {
                         //解析Schema;
                         DataTable dt = DSXmlConvertor.GetDSFromXml(strData).Tables[0];
@@ -489,14 +484,12 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                     string strView = "";
                     string strData = "";
 
-                    bool result = RoServer.WorkSupplyService().GetWorkPerson(strUserID, viewType, out strView, out strData);
-                    if (result)
+                    if (RoServer.WorkSupplyService().GetWorkPerson(strUserID, viewType, out strView, out strData))
                     {
                         int gridWidth = Convert.ToInt32(XmlOperator.GetInnerText(doc, "width"));
                         int gridHeight = Convert.ToInt32(XmlOperator.GetInnerText(doc, "hight"));
 
-                        DataSet ds = DSXmlConvertor.GetDSFromXml(strData);
-                        MilaVan.EMGrid pickGrid = GetContractEMGrid(ds, gridWidth, gridHeight);
+                        MilaVan.EMGrid pickGrid = GetContractEMGrid(DSXmlConvertor.GetDSFromXml(strData), gridWidth, gridHeight);
                         rst = pickGrid.GetContentTableHtml();
                     }
                     else
@@ -516,12 +509,9 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                     string schema = "";
                     string strData = "";
 
-                    bool result = RoServer.WorkSupplyService().GetWorkPerson(strUserID, viewType, out schema, out strData);
-                    if (result)
+                    if (RoServer.WorkSupplyService().GetWorkPerson(strUserID, viewType, out schema, out strData))
                     {
-                        DataSet ds = DSXmlConvertor.GetDSFromXml(strData);
-                        DataRow[] drs = ds.Tables[0].Select("责任人<>'" + (strUserID ?? "").Replace("'", "''") + "'");
-                        if (drs.Length > 0)
+                        if (DSXmlConvertor.GetDSFromXml(strData).Tables[0].Select("责任人<>'" + (strUserID ?? "").Replace("'", "''") + "'").Length > 0)
                         {
                             rst = "existe";
                         }

@@ -137,8 +137,7 @@ public class YearSegmentChart
 
             foreach (DataRow dr in dsYearchart.Tables[0].Rows)
             {
-                DataSet dsTemp = GetDataBydate(dr["SearchViewName"].ToString(), dr["SearchFieldName"].ToString(), dr["StatFieldName"].ToString());
-                foreach (DataRow drTemp in dsTemp.Tables[0].Rows)
+                foreach (DataRow drTemp in GetDataBydate(dr["SearchViewName"].ToString(), dr["SearchFieldName"].ToString(), dr["StatFieldName"].ToString()).Tables[0].Rows)
                 {
                     ds.Tables[0].Rows.Add(new object[] { drTemp[dr["SearchFieldName"].ToString()], drTemp[dr["StatFieldName"].ToString()] });
                 }
@@ -159,8 +158,7 @@ public class YearSegmentChart
         string strfilter = string.Format("{0}>='{1}' and {0}<='{2}'", searchFieldName, StartYear.ToString() + "-01-01",
       EndYear.ToString() + "-12-31 23:59:59");
 
-        DataSet ds = dao.GetTableData(searchFieldName + "," + statFieldName, tableName, strfilter);
-        return ds;
+        return dao.GetTableData(searchFieldName + "," + statFieldName, tableName, strfilter);
     }
 
     private void InitConfigData(int GNID)

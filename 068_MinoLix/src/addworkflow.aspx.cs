@@ -209,11 +209,9 @@ public class WorkFlowConfig_addworkflow : EMSOABasePage, IRequiresSessionState
         String msg;
         string XmlData;
         StringBuilder str = new StringBuilder();
-        bool res = RoServer.WorkFlowConService().RetrieveFIDAndFN(out XmlData, out msg);
-        if (res == true)
+        if (RoServer.WorkFlowConService().RetrieveFIDAndFN(out XmlData, out msg) == true)
         {
-            DataTable ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(XmlData).Tables[0];
-            foreach (DataRow dr in ds.Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(XmlData).Tables[0].Rows)
             {
                 str.Append("<tr onclick=\"showRadioSelRow(this)\"> <td style=\"border-color:Gray\"><input id=\"" + HttpUtility.HtmlEncode(dr["功能编号"].ToString()) + "\" style=\"height:18px; width:60px;\" name=\"CRName\" type=\"radio\"/></td>");
                 str.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["功能编号"].ToString()) + "</td>");
@@ -236,8 +234,7 @@ public class WorkFlowConfig_addworkflow : EMSOABasePage, IRequiresSessionState
             (out  Data, out msg);
         if (res == true)
         {
-            DataTable ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(Data).Tables[0];
-            foreach (DataRow dr in ds.Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(Data).Tables[0].Rows)
             {
                 str.Append("<tr onclick=\"showChkBoxSelRow(this)\"> <td style=\"border-color:Gray\"><input name=\"CRName\" type=\"checkbox\"/></td>");
                 str.Append("<td style=\"border-color:Gray\">" + HttpUtility.HtmlEncode(dr["岗位名称"].ToString()) + "</td>");

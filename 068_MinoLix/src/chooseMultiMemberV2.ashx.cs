@@ -228,8 +228,7 @@ public class ChooseMultiMemberHandler : IHttpHandler
         string errMsg = "";
         string AfterGuid = "";
         XmlConditionBuilder afterBuilder = buildNewSearch();
-        bool blag = new WorkFlowClientAdapter().GetCommonModel().SaveXmlConditionToDB(afterBuilder.GetXmlCondition(), out AfterGuid, out errMsg);
-        if (blag)
+        if (new WorkFlowClientAdapter().GetCommonModel().SaveXmlConditionToDB(afterBuilder.GetXmlCondition(), out AfterGuid, out errMsg))
             reVal = AfterGuid;
         else
             reVal = "ERROR" + errMsg;

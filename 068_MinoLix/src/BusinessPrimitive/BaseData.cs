@@ -150,8 +150,7 @@ namespace BusinessPrimitive
             foreach (DataColumn column in DSBaseData.Tables[0].Columns)
             {
                 DataRow[] rowArray = DSControlData.Tables[0].Select("EMFieldName='" + column.ColumnName + "'");
-                DataRow row = rowArray[0];
-                column.Caption = row[_Language].ToString();
+                column.Caption = rowArray[0][_Language].ToString();
             }
             EMGrid EMBaseDataGridView1 = new EMGrid();
             EMBaseDataGridView1.ID = "BaseData";

@@ -22,8 +22,7 @@ namespace ContractMgrService
                                               "SourceGNID=@funID");
             ParamList.Clear();
             ParamList.Add("@funID", funId);
-            DataSet ds = DaoService.GetDBDataSet(strsql, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(strsql, ParamList);
         }
 
         /// <summary>
@@ -37,8 +36,7 @@ namespace ContractMgrService
                                                "MainFunID=@funID");
             ParamList.Clear();
             ParamList.Add("@funID", funId);
-            DataSet ds = DaoService.GetDBDataSet(strsql, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(strsql, ParamList);
         }
 
         /// <summary>
@@ -52,8 +50,7 @@ namespace ContractMgrService
                                               "SchemaID=@SchemaID");
             ParamList.Clear();
             ParamList.Add("@SchemaID", schemaID);
-            DataSet ds = DaoService.GetDBDataSet(strsql, ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(strsql, ParamList);
         }
 
         /// <summary>
@@ -88,8 +85,7 @@ namespace ContractMgrService
         {
             string strsql = SqlUtil.GetSelSql(outFields,tableName,whereStr );
             ParamList.Clear();
-            DataSet ds = DaoService.GetDBDataSet(strsql,ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(strsql,ParamList);
         }
 
         /// <summary>

@@ -530,8 +530,7 @@ namespace EXEInterface
                     {
                         string keyFieldValue = XmlOperator.GetInnerText(oDoc, "txtKeyFieldVal");
                         string outErrMsg = "";
-                        bool flag = new MinoLix.DataVindicationServer.EMDataVindicatorSer().EditHTJieQingBiaoZhi(keyFieldValue, out outErrMsg);
-                        resStr = flag.ToString().ToLower();
+                        resStr = new MinoLix.DataVindicationServer.EMDataVindicatorSer().EditHTJieQingBiaoZhi(keyFieldValue, out outErrMsg).ToString().ToLower();
                     }
 
                     break;
@@ -547,8 +546,7 @@ namespace EXEInterface
                         int funCode = int.Parse(XmlOperator.GetInnerText(oDoc, "FunCode"));
                         string keyFieldValue = XmlOperator.GetInnerText(oDoc, "txtKeyFieldVal");
                         string outErrMsg = "";
-                        bool flag = new MinoLix.DataVindicationServer.EMDataVindicatorSer().RefurbishExpandData(funCode, keyFieldValue, out outErrMsg);
-                        resStr = flag.ToString().ToLower();
+                        resStr = new MinoLix.DataVindicationServer.EMDataVindicatorSer().RefurbishExpandData(funCode, keyFieldValue, out outErrMsg).ToString().ToLower();
                     }
                     break;
                 case "CountProportion":
@@ -745,8 +743,7 @@ namespace EXEInterface
                     {
                         string sKeyFieldValue = XmlOperator.GetInnerText(oDoc, "KeyFieldValue");
                         string sGUID = XmlOperator.GetInnerText(oDoc, "GUID");
-                        bool flag = d.ModifyReadData(sKeyFieldValue, sGUID);
-                        resStr = flag.ToString();
+                        resStr = d.ModifyReadData(sKeyFieldValue, sGUID).ToString();
                     }
                     break;
                 case "ModifyHTMoney"://合同金额修改
@@ -1031,8 +1028,7 @@ namespace EXEInterface
                 case "CreateBugetData":
                     {
                         string BudgetData = XmlOperator.GetInnerText(oDoc, "Year");
-                        DataSet ds = new DeptBudgetDataBLL().GetDeptBudgetData(BudgetData);
-                        resStr = DSXmlConvertor.GetXmlFromDS(ds);
+                        resStr = DSXmlConvertor.GetXmlFromDS(new DeptBudgetDataBLL().GetDeptBudgetData(BudgetData));
                     }
                     break;
                 #region 保存关系业务表
@@ -1410,9 +1406,8 @@ case "GetKeTiPersent":
 			string resStr = "";
 
 
-			System.Data.DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(MasterDataXml);
 		
-			string CHQKeTiID = ds.Tables[0].Rows[0]["出钱课题号"].ToString();
+			string CHQKeTiID = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(MasterDataXml).Tables[0].Rows[0]["出钱课题号"].ToString();
 			if (!string.IsNullOrEmpty(CHQKeTiID))
 			{
 
@@ -1531,15 +1526,13 @@ case "GetKeTiPersent":
 			{
 				MinoLix.EMExcel.ExcelDocument ed = new MinoLix.EMExcel.ExcelDocument(DetailFunCode);
                 ed.ReadExcel(DetailFunCode, filepath, DetailTableName, ExcelName, KeyField, this._clientCache);
-				DataSet ds = ed.ExcelDataSet;
 
-				string strXml = DSXmlConvertor.GetXmlFromDS(ds);
+				string strXml = DSXmlConvertor.GetXmlFromDS(ed.ExcelDataSet);
 				return strXml;
 			}
 			catch (Exception ex)
 			{
-				string rtnStr = "错误信息：" + ex.Message;
-				return rtnStr;
+				return "错误信息：" + ex.Message;
 			}
 		}
 

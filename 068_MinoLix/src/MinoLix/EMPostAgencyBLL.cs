@@ -209,8 +209,7 @@ namespace MinoLix
         /// <returns></returns>
         public string GetUserStation(string userID)
         {
-            var ds = GetUserStationDataSet(userID);
-            return DSXmlConvertor.GetXmlFromDS(ds);
+            return DSXmlConvertor.GetXmlFromDS(GetUserStationDataSet(userID));
         }
 
         private static DataSet GetUserStationDataSet(string userID)

@@ -337,8 +337,7 @@ namespace RalroRiaV11
             MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
             string errMsg = "";
             string dsStr = "";
-            bool ret = iContractItemService.GetTemplateByCategory(cateId, Type, out errMsg, out dsStr);
-            if (ret)
+            if (iContractItemService.GetTemplateByCategory(cateId, Type, out errMsg, out dsStr))
             {
                 ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dsStr);
             }
@@ -436,8 +435,7 @@ namespace RalroRiaV11
             AccessROServer accessROServer = new AccessROServer();
             MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
             string errMsg = "";
-            bool ret = iContractItemService.DeleteTemplate(id, out errMsg);
-            return ret;
+            return iContractItemService.DeleteTemplate(id, out errMsg);
         }
 
         public bool AddItem()
@@ -452,8 +450,7 @@ namespace RalroRiaV11
             AccessROServer accessROServer = new AccessROServer();
             MinoLix.FormatDraft.IContractItemService iContractItemService = accessROServer.GetItemServer();
             string errMsg = "";
-            bool ret = iContractItemService.AddItem(ItemName, TId, ItemType, ItemDuty, number,TableJoin, out errMsg);
-            return ret;
+            return iContractItemService.AddItem(ItemName, TId, ItemType, ItemDuty, number,TableJoin, out errMsg);
         }
 
         public bool UpdateItem()
@@ -466,8 +463,7 @@ namespace RalroRiaV11
             AccessROServer accessROServer = new AccessROServer();
             MinoLix.FormatDraft.IContractItemService iContractItemService = accessROServer.GetItemServer();
             string errMsg = "";
-            bool ret = iContractItemService.UpdateItem(ItemId, ItemName, number, TableJoin, out errMsg);
-            return ret;
+            return iContractItemService.UpdateItem(ItemId, ItemName, number, TableJoin, out errMsg);
         }
 
         public string GetItem()
@@ -478,8 +474,7 @@ namespace RalroRiaV11
             string cateId = System.Web.HttpContext.Current.Request["tid"].ToString();
             string errMsg = "";
             string dsStr = "";
-            bool ret = iContractItemService.GetItemByTid(cateId, out errMsg, out dsStr);
-            if (ret)
+            if (iContractItemService.GetItemByTid(cateId, out errMsg, out dsStr))
             {
                  DataTable dt = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dsStr).Tables[0];
                  if (dt.Rows.Count > 0)
@@ -556,8 +551,7 @@ namespace RalroRiaV11
             MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
             string errMsg = "";
             string dsStr = "";
-            bool ret = iContractItemService.SlectTemplateItem(System.Convert.ToInt32(Id), TId, out dsStr, out errMsg);
-            if (ret)
+            if (iContractItemService.SlectTemplateItem(System.Convert.ToInt32(Id), TId, out dsStr, out errMsg))
             {
                 ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dsStr);
             }
@@ -574,8 +568,7 @@ namespace RalroRiaV11
             MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
             string errMsg = "";
             string dsStr = "";
-            bool ret = iContractItemService.SlectTemplateItem(Id, TId, out dsStr, out errMsg);
-            if (ret)
+            if (iContractItemService.SlectTemplateItem(Id, TId, out dsStr, out errMsg))
             {
                 ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dsStr);
                 int Index = 0;
@@ -719,8 +712,7 @@ namespace RalroRiaV11
             if (!string.IsNullOrEmpty(Tid))
             {
                 MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
-                bool ret = iContractItemService.InsertRecordToTemplateVariable(Tid, draftID, type, out errMsg);
-                if (ret)
+                if (iContractItemService.InsertRecordToTemplateVariable(Tid, draftID, type, out errMsg))
                 {
                     reRet = "Ok";
                 }
@@ -779,8 +771,7 @@ namespace RalroRiaV11
             AccessROServer accessROServer = new AccessROServer();
             MinoLix.FormatDraft.IContractVarService iContractItemService = accessROServer.GetVarServer();
             string errMsg="";
-            bool ret = iContractItemService.UpdateVarListValue(draftID,type, varListData, out errMsg);
-            return ret;
+            return iContractItemService.UpdateVarListValue(draftID,type, varListData, out errMsg);
         }
 
         public string JieXiXml()
@@ -823,8 +814,7 @@ namespace RalroRiaV11
             string PcontractModleCode = context.Request.QueryString["PcontractModleCode"];
             string PstyleId = context.Request.QueryString["PstyleId"];
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetSelectionStyleService().CreateGlobalModuleItemStyle(PcontractModleCode, PstyleId, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetSelectionStyleService().CreateGlobalModuleItemStyle(PcontractModleCode, PstyleId, out ErrMsg))
             {
                 strResult = "1";
             }
@@ -852,8 +842,7 @@ namespace RalroRiaV11
             string strResult = "";
             string Code = System.Web.HttpContext.Current.Request["Code"].ToString();
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetSelectionStyleService().DelGlobalModuleItemStyle(Code, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetSelectionStyleService().DelGlobalModuleItemStyle(Code, out ErrMsg))
             {
                 strResult = "1";
             }
@@ -869,8 +858,7 @@ namespace RalroRiaV11
             string strResult = "";
             string StyleID = System.Web.HttpContext.Current.Request["StyleID"].ToString();
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetDraftStyleModelService().DeleteContractDraftStyleModel(StyleID, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetDraftStyleModelService().DeleteContractDraftStyleModel(StyleID, out ErrMsg))
             {
                 strResult = "1";
             }
@@ -896,8 +884,7 @@ namespace RalroRiaV11
             string StyleID = System.Web.HttpContext.Current.Request["StyleID"].ToString();
             string dataXml = System.Web.HttpContext.Current.Request["dataXml"].ToString();
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetDraftStyleModelService().UpdateContractDraftStyleModel(StyleID, dataXml, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetDraftStyleModelService().UpdateContractDraftStyleModel(StyleID, dataXml, out ErrMsg))
             {
                 strResult = "1";
             }
@@ -913,8 +900,7 @@ namespace RalroRiaV11
             string strResult = "";
             string dataXml = System.Web.HttpContext.Current.Request["dataXml"].ToString();
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetDraftStyleModelService().AddContractDraftStyleModel(dataXml, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetDraftStyleModelService().AddContractDraftStyleModel(dataXml, out ErrMsg))
             {
                 strResult = "1";
             }
@@ -932,8 +918,7 @@ namespace RalroRiaV11
             int PitemId = 0;
             int.TryParse(context.Request.QueryString["PitemId"], out PitemId);
             string ErrMsg = "";
-            bool flag = new AccessROServer().GetSelectionStyleService().DelContractSelectionStyle(PcontractModleCode, PitemId, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetSelectionStyleService().DelContractSelectionStyle(PcontractModleCode, PitemId, out ErrMsg))
             {
                 return "1";
             }
@@ -952,8 +937,7 @@ namespace RalroRiaV11
             {
                 PitemId = -1;
             }
-            bool flag = new AccessROServer().GetSelectionStyleService().UpdateContractSelectionStyle(PstyleId.ToString(), PcontractModleCode, PitemId, out ErrMsg);
-            if (flag)
+            if (new AccessROServer().GetSelectionStyleService().UpdateContractSelectionStyle(PstyleId.ToString(), PcontractModleCode, PitemId, out ErrMsg))
             {
                 return "1";
             }
@@ -978,13 +962,11 @@ namespace RalroRiaV11
             string dataSet = "";
             MinoLix.FormatDraft.IContractCategoryService iContractItemService = accessROServer.GetCategoryServer();
             DataSet ds = new DataSet();
-            bool ret = iContractItemService.GetEMFromatTemplateVariablePacket(categoryID, type, out dataSet, out errMsg);
-            if (ret)
+            if (iContractItemService.GetEMFromatTemplateVariablePacket(categoryID, type, out dataSet, out errMsg))
             {
                 ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataSet);
             }
-            DataSet temp = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(ds.Tables[0].Rows[0]["草案变量列表"].ToString());
-            DataRow[] ListRow = temp.Tables[0].Select("条款编号="+itemID);
+            DataRow[] ListRow = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(ds.Tables[0].Rows[0]["草案变量列表"].ToString()).Tables[0].Select("条款编号="+itemID);
             return TemplateDesign.ClassLibrary.VariableDisposer.DataTableToJson(ListRow, "变量编号", "变量名称");
         }
        /// <summary>
@@ -1002,8 +984,7 @@ namespace RalroRiaV11
                 MinoLix.FormatDraft.IContractTemplateService iContractItemService = accessROServer.GetTemplateServer();
                 string errMsg = "";
                 string dsStr = "";
-                bool ret = iContractItemService.GetHTDraft(draftID, out errMsg, out dsStr);
-                if (ret)
+                if (iContractItemService.GetHTDraft(draftID, out errMsg, out dsStr))
                 {
                     dtRe = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dsStr).Tables[0];
                 }
@@ -1036,8 +1017,7 @@ namespace RalroRiaV11
             MinoLix.FormatDraft.IContractItemService iContractItemService = accessROServer.GetItemServer();
             string errMsg = "";
             string reData = "";
-            bool ret = iContractItemService.SortItem(currentItemID, TId, moveToIndex, out errMsg, out reData);
-            if (ret)
+            if (iContractItemService.SortItem(currentItemID, TId, moveToIndex, out errMsg, out reData))
             {
                 return reData;
             }
@@ -1072,8 +1052,7 @@ namespace RalroRiaV11
             MinoLix.FormatDraft.IDraftNumRule iDraftNumRule = RoServer.GetDraftNumRuleService();
             string errMsg = "";
             string strTable = "";
-            bool flag = iDraftNumRule.GetDraftNumRulePreViewHtml(out strTable, out errMsg);
-            if (flag)
+            if (iDraftNumRule.GetDraftNumRulePreViewHtml(out strTable, out errMsg))
             {
                 reData = strTable;
             }
@@ -1094,8 +1073,7 @@ namespace RalroRiaV11
             XmlDocument Doc = MinoLix.Util.Xml.XmlOperator.Load(strString);
             string NumId = MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "NumId");
             string DataStr, errMsg;
-            bool flag = iDraftNumRule.GetDraftNumRuleByNumRuleID(NumId,out DataStr, out errMsg);
-            if (flag)
+            if (iDraftNumRule.GetDraftNumRuleByNumRuleID(NumId,out DataStr, out errMsg))
             {
                 reData = DataStr;
             }
@@ -1128,8 +1106,7 @@ namespace RalroRiaV11
             if (OperateWay == "add")
             {
                 NumId = System.Guid.NewGuid().ToString();
-                bool flag = iDraftNumRule.AddDraftNumRule(NumId, NumRule, NumRuleLeft, NumRuleRight, IsIncrease, out errMsg);
-                if (flag)
+                if (iDraftNumRule.AddDraftNumRule(NumId, NumRule, NumRuleLeft, NumRuleRight, IsIncrease, out errMsg))
                 {
                     reData = "true";
                 }
@@ -1140,8 +1117,7 @@ namespace RalroRiaV11
             }
             else
             {
-                bool flag = iDraftNumRule.EditDraftNumRule(NumId, NumRule, NumRuleLeft, NumRuleRight, IsIncrease, out errMsg);
-                if (flag)
+                if (iDraftNumRule.EditDraftNumRule(NumId, NumRule, NumRuleLeft, NumRuleRight, IsIncrease, out errMsg))
                 {
                     reData = "true";
                 }
@@ -1163,8 +1139,7 @@ namespace RalroRiaV11
             string strString = Reader.ReadToEnd();//元数据类型XML
             XmlDocument Doc = MinoLix.Util.Xml.XmlOperator.Load(strString);
             string NumId = MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "NumId");
-            bool flag = iDraftNumRule.DelDraftNumRule(NumId, out errMsg);
-            if (flag)
+            if (iDraftNumRule.DelDraftNumRule(NumId, out errMsg))
             {
                 reData = "true";
             }
@@ -1192,8 +1167,7 @@ namespace RalroRiaV11
             int RowCount = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "RowCount"));
             int CellCount = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellCount"));
             bool TableJoin = bool.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "TableJoin"));
-            bool flag = iLayoutTable.CreatLayOutTable(ItemName, tid, itemType, itemDuty, number, RowCount, CellCount, TableJoin, out errMsg);
-            if (flag)
+            if (iLayoutTable.CreatLayOutTable(ItemName, tid, itemType, itemDuty, number, RowCount, CellCount, TableJoin, out errMsg))
             {
                 reData = "true";
             }
@@ -1243,8 +1217,7 @@ namespace RalroRiaV11
             bool cellBottomBorder = bool.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellBottomBorder"));
             bool cellRightBorder = bool.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellRightBorder"));
             int cellFontAlign = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellFontAlign"));
-            bool flag = iLayoutTable.setCellSpan(tid, itemId, rowIndex, columnIndex, cellspan, rowspan, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg);
-            if (flag)
+            if (iLayoutTable.setCellSpan(tid, itemId, rowIndex, columnIndex, cellspan, rowspan, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg))
             {
                 string DataStr = "";
                 if (iLayoutTable.GetLayOutPreviewHtml(tid, itemId, out DataStr, out errMsg))
@@ -1323,8 +1296,7 @@ namespace RalroRiaV11
             XmlDocument Doc = MinoLix.Util.Xml.XmlOperator.Load(strString);
             string TemplateId = MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "TemplateId");
             int ItemPartId = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ItemPartId"));
-            bool flag = iLayoutTable.DeleteTemplateItemPart(ItemPartId, TemplateId, out errMsg);
-            if (flag)
+            if (iLayoutTable.DeleteTemplateItemPart(ItemPartId, TemplateId, out errMsg))
             {
                 reData = "true";
             }
@@ -1346,8 +1318,7 @@ namespace RalroRiaV11
             XmlDocument Doc = MinoLix.Util.Xml.XmlOperator.Load(strString);
             string TemplateId = MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "TemplateId");
             int ItemId = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ItemId"));
-            bool flag = iLayoutTable.DeleteTemplateItem(TemplateId, ItemId, out errMsg);
-            if (flag)
+            if (iLayoutTable.DeleteTemplateItem(TemplateId, ItemId, out errMsg))
             {
                 reData = "true";
             }
@@ -1377,8 +1348,7 @@ namespace RalroRiaV11
             bool cellBottomBorder = bool.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellBottomBorder"));
             bool cellRightBorder = bool.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellRightBorder"));
             int cellFontAlign = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellFontAlign"));
-            bool flag = iLayoutTable.setLayOutTableStyle(tid, itemId, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg);
-            if (flag)
+            if (iLayoutTable.setLayOutTableStyle(tid, itemId, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, out errMsg))
             {
                 string DataStr = "";
                 if (iLayoutTable.GetLayOutPreviewHtml(tid, itemId, out DataStr, out errMsg))
@@ -1418,8 +1388,7 @@ namespace RalroRiaV11
             int cellFontAlign = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellFontAlign"));
             int rowIndex = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "RowIndex"));
             int rowHeight = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "RowHeight"));
-            bool flag = iLayoutTable.SetFreeLayoutTableRow(tid, itemId, rowIndex, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, rowHeight, out errMsg);
-            if (flag)
+            if (iLayoutTable.SetFreeLayoutTableRow(tid, itemId, rowIndex, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, rowHeight, out errMsg))
             {
                 string DataStr = "";
                 if (iLayoutTable.GetLayOutPreviewHtml(tid, itemId, out DataStr, out errMsg))
@@ -1459,8 +1428,7 @@ namespace RalroRiaV11
             int cellFontAlign = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "CellFontAlign"));
             int ColumnIndex = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ColumnIndex"));
             int ColumnWidth = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ColumnWidth"));
-            bool flag = iLayoutTable.SetFreeLayoutTableColumn(tid, itemId, ColumnIndex, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, ColumnWidth, out errMsg);
-            if (flag)
+            if (iLayoutTable.SetFreeLayoutTableColumn(tid, itemId, ColumnIndex, cellFontName, cellFontSize, cellFontBold, cellTopBorder, cellLeftBorder, cellBottomBorder, cellRightBorder, cellFontAlign, ColumnWidth, out errMsg))
             {
                 string DataStr = "";
                 if (iLayoutTable.GetLayOutPreviewHtml(tid, itemId, out DataStr, out errMsg))
@@ -1492,8 +1460,7 @@ namespace RalroRiaV11
             int ItemId = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ItemId"));
             int ItemPartId = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "ItemPartId"));
             int MoveToValue = int.Parse(MinoLix.Util.Xml.XmlOperator.GetInnerText(Doc, "MovetoValue"));
-            bool flag = iContractItemService.SortTemplateItemPart(ItemId, tid, ItemPartId, MoveToValue, out errMsg);
-            if (flag)
+            if (iContractItemService.SortTemplateItemPart(ItemId, tid, ItemPartId, MoveToValue, out errMsg))
             {
                 reData = "设置成功！";
             }

@@ -333,8 +333,7 @@ namespace RalroRiaV11CustomFunc
 		/// <returns></returns>
 		private DataSet GetMenu()
 		{
-			DataSet ds = RSCS.GetMenu();
-			return ds;
+			return RSCS.GetMenu();
 		}
 	}
 }

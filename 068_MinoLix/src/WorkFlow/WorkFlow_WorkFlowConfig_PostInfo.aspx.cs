@@ -83,8 +83,7 @@ namespace WorkFlow
             string userPostionID, userPostionName;
             StringBuilder sb = new StringBuilder();
 
-            bool ret = RoServer.WorkFlowConService().RetrieveUsePost("工作流程表","允许使用岗位编号",WorkFlowID,null,out userPostionID,out userPostionName, out data);
-            if(ret)
+            if(RoServer.WorkFlowConService().RetrieveUsePost("工作流程表","允许使用岗位编号",WorkFlowID,null,out userPostionID,out userPostionName, out data))
             {
                 string[] name = userPostionName.Split(",".ToCharArray());
                 string[] id = userPostionID.Split(",".ToCharArray());
@@ -102,11 +101,9 @@ namespace WorkFlow
             string data = "";
             StringBuilder sb = new StringBuilder();
 
-            bool ret = RoServer.WorkFlowConService().RetrieveDepartmentInfo(out data, out Retxml);
-            if (ret)
+            if (RoServer.WorkFlowConService().RetrieveDepartmentInfo(out data, out Retxml))
             {
-                DataTable dt = DSXmlConvertor.GetDSFromXml(data).Tables[0];
-                foreach (DataRow dr in dt.Rows)
+                foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(data).Tables[0].Rows)
                 {
                     sb.Append("<tr onclick=\"showChkBoxSelRow(this)\" ondblclick=\"dblChangePost(this)\" style='background-color: #fff;'>");
                     sb.Append("<td style=\"height:18px; font-size:12px;border-color:Gray\">" + dr["岗位编号"] + "</td>");

@@ -245,8 +245,7 @@ namespace WorkFlow
                 //搜索工作流程
                 if (txtSearchType.Value == "search")
                 {
-                    bool ret = RoServer.WorkFlowConService().SearchWorkFlow(txtUserID.Value, txtSearchKey.Value, txtSearchValue.Value, out retxml, out data);
-                    if (ret)
+                    if (RoServer.WorkFlowConService().SearchWorkFlow(txtUserID.Value, txtSearchKey.Value, txtSearchValue.Value, out retxml, out data))
                     {
                         ds = DSXmlConvertor.GetDSFromXml(retxml);
                         if (this.UserEntity.LoginLanguage == "English")
@@ -261,8 +260,7 @@ namespace WorkFlow
                 //查询全部工作流程
                 else
                 {
-                    bool ret = RoServer.WorkFlowConService().RetrieveWorkFlow(txtUserID.Value, out retxml, out data);
-                    if (ret)
+                    if (RoServer.WorkFlowConService().RetrieveWorkFlow(txtUserID.Value, out retxml, out data))
                     {
                         ds = DSXmlConvertor.GetDSFromXml(retxml);
                         if (this.UserEntity.LoginLanguage == "English")

@@ -78,8 +78,7 @@ namespace MinoLix.Assistance
                     retVal = isSave.ToString().ToLower();
                     break;
                 case "Assistance":
-                    bool flag = AssSer.ApplyForCooperation(oDoc.OuterXml, execMode);
-                    retVal = flag.ToString();
+                    retVal = AssSer.ApplyForCooperation(oDoc.OuterXml, execMode).ToString();
                     break;
                 case "GenerateButton":
                     string KeyFieldVal_Button = XmlOperator.GetInnerText(oDoc, "GUID");
@@ -104,8 +103,7 @@ namespace MinoLix.Assistance
                     string ID_ml = XmlOperator.GetInnerText(oDoc, "ID");
                     string uuid = AssSer.ObtainCooperationHistory(sourceID_ml, GUID_ml);
                     DataSet ml = DSXmlConvertor.GetDSFromXml(uuid);
-                    DataRow row = ml.Tables[0].Select("编号='" + (ID_ml ?? string.Empty).Replace("'", "''") + "'")[0];
-                    retVal = row["责任人"].ToString();
+                    retVal = ml.Tables[0].Select("编号='" + (ID_ml ?? string.Empty).Replace("'", "''") + "'")[0]["责任人"].ToString();
                     break;
             }
             return retVal;

@@ -25,8 +25,7 @@ namespace MinoLix.Auditing
             XmlOperator.AddXmlElement(doc, popedom, "SourceID", sourceID);
             XmlOperator.AddXmlElement(doc, popedom, "GUID", GUID);
             string xml = doc.OuterXml;
-            string result = GetCooperationServer().GenerateButton(xml, "CHECK");
-            return result;
+            return GetCooperationServer().GenerateButton(xml, "CHECK");
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace MinoLix.Auditing
             XmlOperator.AddXmlElement(doc, popedom, "GUID", GUID);
             XmlOperator.AddXmlElement(doc, popedom, "Code", primaryKeyValue);
             string xml = doc.OuterXml;
-            bool result = GetCooperationServer().DeleteCooperationHistory(xml, "CHECK");
-            return result;
+            return GetCooperationServer().DeleteCooperationHistory(xml, "CHECK");
         }
 
         public string GenerateButton(string receivedXml, string stype)

@@ -57,8 +57,7 @@ namespace MinoLix.BeldeVex
         /// <returns></returns>
         bool SaveTempDs(string DataXML)
 		{
-			bool ret = false;
-			return ret;
+			return false;
 		}
         /// <summary>
         /// 删除对应Key的临时数据

@@ -69,9 +69,8 @@ namespace MinoLix.BeldeVex
             IsModify();
             bool isSuccess = false;
 
-            DataRow temp = OperatorDS.Tables[0].Rows[RowIndex];
 
-            EditRow(FieldNameList, ValueList, temp, OperatorDS);
+            EditRow(FieldNameList, ValueList, OperatorDS.Tables[0].Rows[RowIndex], OperatorDS);
 
 
             return isSuccess;

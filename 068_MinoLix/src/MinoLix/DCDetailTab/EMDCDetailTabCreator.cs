@@ -374,8 +374,7 @@ namespace MinoLix.DCDetailTab
             EMDBOperateDController dcollector = new EMDBOperateDController();
             string strDetailListXml;
             string strPlug;
-            bool bResult = dcollector.GetDetailRelationFuntionList(iFunCode, strUserID, language, out strDetailListXml, out strPlug);
-            if (bResult)
+            if (dcollector.GetDetailRelationFuntionList(iFunCode, strUserID, language, out strDetailListXml, out strPlug))
             {
                 XmlDocument xmlDocument = XmlOperator.Load(strDetailListXml);
                 XmlNodeList elementList = xmlDocument.GetElementsByTagName("FunName");

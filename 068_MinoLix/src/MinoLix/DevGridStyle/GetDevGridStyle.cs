@@ -24,8 +24,7 @@ namespace MinoLix.DevGridStyle
             // keeps parameters from an earlier query out of this one.
             ParamList.Clear();
             ParamList.Add("@funId", funId);
-            System.Data.DataSet ds = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridRow", "Gnid=@funId"), ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridRow", "Gnid=@funId"), ParamList);
         }
 
         // 指定一个功能节点 获得一列样式条件数据
@@ -33,8 +32,7 @@ namespace MinoLix.DevGridStyle
         {
             ParamList.Clear();
             ParamList.Add("@funId", funId);
-            System.Data.DataSet ds = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridCell", "Gnid=@funId"), ParamList);
-            return ds;
+            return DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMCustomStyleForGridCell", "Gnid=@funId"), ParamList);
         }
 
         // 指定一个功能节点 获得样式字段列表

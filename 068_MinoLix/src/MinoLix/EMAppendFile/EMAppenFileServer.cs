@@ -89,8 +89,7 @@ namespace MinoLix.EMAppendFile
         public bool Delete(string ID)
         {
             string strErrMsg = null;
-            bool ret = AppendFileServer().Delete(ID, out strErrMsg);
-            return ret;
+            return AppendFileServer().Delete(ID, out strErrMsg);
         }
         #endregion
         /// <summary>

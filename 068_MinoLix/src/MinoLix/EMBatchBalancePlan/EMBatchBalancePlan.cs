@@ -62,8 +62,7 @@ namespace MinoLix.EMBatchBalancePlan
         /// <returns></returns>
         private EMGrid ConstructEmGrid(XmlDocument Document)
         {
-            DataSet ds = GetEmGridDataSource(Document);
-            EMGrid retEMGrid = UseEMGrid(ds);
+            EMGrid retEMGrid = UseEMGrid(GetEmGridDataSource(Document));
             return retEMGrid;
         }
 
@@ -135,8 +134,7 @@ namespace MinoLix.EMBatchBalancePlan
         /// <returns></returns>
         private decimal[] GetAverageJec(string contractResidual, int balanceCount)
         {
-            string str = contractResidual.ToString();
-            string[] array = str.Split('.');
+            string[] array = contractResidual.ToString().Split('.');
             EntitySet<SysEMGlobalConfig> sys_cfgs = _clientDataCache.SysEMGlobalConfig;
             int i = 1;
             for (int j = 0; j < sys_cfgs[0].DecimalAccuracy; j++)

@@ -25,8 +25,7 @@ namespace MinoLix.EMPopedomQuery
             try
             {
                 int iRecordCount;
-                DataRevelationDAO result = new DataRevelationDAO();
-                DataSet ds = result.GetGridDataByGUID(strGUID, iCurrentPage, out iPageCount, out strKeyFieldName, out iRecordCount);
+                DataSet ds = new DataRevelationDAO().GetGridDataByGUID(strGUID, iCurrentPage, out iPageCount, out strKeyFieldName, out iRecordCount);
              
                 int requestMaxCount = 5000;
                 // A missing or non-numeric RequestMaxDataCount setting makes TryParse fail and
@@ -68,8 +67,7 @@ namespace MinoLix.EMPopedomQuery
             {
                 int reqTotalRows = 0;
                 int iRecordCount;
-                DataRevelationDAO result = new DataRevelationDAO();
-                ds = result.RetrieveGridDataByGUID(strGUID, iCurrentPage, out iPageCount, out strKeyFieldName, out iRecordCount, out reqTotalRows);
+                ds = new DataRevelationDAO().RetrieveGridDataByGUID(strGUID, iCurrentPage, out iPageCount, out strKeyFieldName, out iRecordCount, out reqTotalRows);
                 int requestMaxCount = 5000;
                 if (!int.TryParse(ConfigurationManager.AppSettings["RequestMaxDataCount"], out requestMaxCount))
                 {
@@ -116,8 +114,7 @@ namespace MinoLix.EMPopedomQuery
                 {
                     requestMaxCount = 5000;
                 }
-                DataRevelationDAO result = new DataRevelationDAO();
-                DataSet ds = result.GetOnePageGridDataByGUID(strGUID, iCurrentPage, out iPageCount);
+                DataSet ds = new DataRevelationDAO().GetOnePageGridDataByGUID(strGUID, iCurrentPage, out iPageCount);
 
                 if (ds.Tables[0].Rows.Count > requestMaxCount)
                 {

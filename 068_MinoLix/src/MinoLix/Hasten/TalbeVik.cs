@@ -64,8 +64,7 @@ namespace MinoLix.Hasten
                      string SourceID = XmlOperator.GetInnerText(oDoc, "SourceID");
                      string HastenType = XmlOperator.GetInnerText(oDoc, "HastenType");
                      string EmpID = XmlOperator.GetInnerText(oDoc, "员工编号");
-                     bool result = HasSer.ValidatQualification(SourceID, GUID, EmpID, HastenType);
-                     sRet = result.ToString();
+                     sRet = HasSer.ValidatQualification(SourceID, GUID, EmpID, HastenType).ToString();
                      break;
                  case "GenerateButton"://refresh 
                      string GID = XmlOperator.GetInnerText(oDoc, "GUID");
@@ -142,8 +141,7 @@ namespace MinoLix.Hasten
              creator.OldGUID = oldGUID;
              creator.OrderByFieldList = String.Empty;
              creator.UserID = userId;
-             string retVal = creator.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
-             return retVal;
+             return creator.GetSearchGUID(EMSessionCreator.ExecMode.OpenNewWin);
          }
          
         #endregion

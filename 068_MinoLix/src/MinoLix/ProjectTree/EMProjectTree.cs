@@ -324,8 +324,7 @@ namespace MinoLix.ProjectTree
         private DataTable GetCTableByProjID(string projID)
         {
             DataTable newDt = contractDT.Clone();
-            DataRow[] drs = contractDT.Select("项目编号='" + (projID ?? "").Replace("'", "''") + "'");
-            foreach (DataRow row in drs)
+            foreach (DataRow row in contractDT.Select("项目编号='" + (projID ?? "").Replace("'", "''") + "'"))
             {
                 newDt.ImportRow(row);
             }

@@ -49,8 +49,7 @@ namespace MinoLix.TalbeVik
             XmlOperator.AddXmlElement(xmlDoc, xmlRoot, "SourceID", sourceID);
             XmlOperator.AddXmlElement(xmlDoc, xmlRoot, "GUID", GUID);
             string strDataXml = xmlDoc.OuterXml;
-            string result = this.GetCooperationServer().GenerateButton(strDataXml, "HASTEN");
-            return result;
+            return this.GetCooperationServer().GenerateButton(strDataXml, "HASTEN");
         }
 
         /// <summary>
@@ -95,8 +94,7 @@ namespace MinoLix.TalbeVik
             XmlOperator.AddXmlElement(xmlDoc, xmlRoot, "SourceID", sourceID);
             XmlOperator.AddXmlElement(xmlDoc, xmlRoot, "GUID", GUID);
             string strDataXml = xmlDoc.OuterXml;
-            string result = this.GetCooperationServer().ObtainCooperationHistory(strDataXml, "HASTEN");
-            return result;
+            return this.GetCooperationServer().ObtainCooperationHistory(strDataXml, "HASTEN");
         }
 
         /// <summary>

@@ -61,8 +61,7 @@ namespace MinoLix.TransferRead
             { 
                 case "HasReaded":
                     string KeyFieldVal = XmlOperator.GetInnerText(oDoc, "KeyFieldVal");
-                    bool bl = transferReadServer.HasReaded(KeyFieldVal);
-                    retval = bl.ToString().ToLower();
+                    retval = transferReadServer.HasReaded(KeyFieldVal).ToString().ToLower();
                     break;
                 case "DeleteRecord":
                     string KeyFieldVall = XmlOperator.GetInnerText(oDoc, "KeyFieldVal");

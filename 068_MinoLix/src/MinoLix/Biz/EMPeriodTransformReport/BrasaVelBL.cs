@@ -73,8 +73,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
 
         private string SetDataSetSission(DataSet ds)
         {
-            Guid g = Guid.NewGuid();
-            string retValue = g.ToString();
+            string retValue = Guid.NewGuid().ToString();
             HttpContext.Current.Session[retValue] = ds;
             HttpContext.Current.Session.Timeout = 30;
             return retValue;
@@ -313,8 +312,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
             errMsg = "";
             try
             {
-                string retValue = DSTransformationDAO.GetTemplateNames(funCode);
-                return retValue;
+                return DSTransformationDAO.GetTemplateNames(funCode);
             }
             catch (Exception ex)
             {
@@ -419,8 +417,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
             dataXml = "";
             try
             {
-                DataSet ds = dao.GetSchemas(funID, usePurpose);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dao.GetSchemas(funID, usePurpose));
                 flag = true;
             }
             catch (Exception ex)

@@ -338,8 +338,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                     sfields[0].InnerText = GetModuleViewFields(funCode);
                     Guid guid = Guid.NewGuid();
                     string nGuid = guid.ToString();
-                    bool b = em.WriteEMSessionXML(nGuid, xd.InnerXml, EMSessionManagerType.AddSessionXML, out errMsg);
-                    if (b)
+                    if (em.WriteEMSessionXML(nGuid, xd.InnerXml, EMSessionManagerType.AddSessionXML, out errMsg))
                     {
                         newguid = nGuid;
                     }

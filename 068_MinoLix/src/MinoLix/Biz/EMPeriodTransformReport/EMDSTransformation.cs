@@ -341,8 +341,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                 dicFields.Add(fe.Attribute("Name").Value, fe.Value);
                 dpFields.Add(fe.Attribute("Name").Value);
             }
-            var result = totalFields.Except(dpFields).ToList();
-            return result;
+            return totalFields.Except(dpFields).ToList();
         }
 
         private List<string> GetTableColNames(DataSet ds)
@@ -406,8 +405,7 @@ namespace MinoLix.Biz.EMPeriodTransformReport
             // The detail config is a comma list of columns to keep; names are compared exactly, so
             // spaces after commas cause those columns to be removed.
             List<string> needToDisFields = cfgStr.Split(',').ToList();
-            var result = totalFields.Except(needToDisFields).ToList();
-            return result;
+            return totalFields.Except(needToDisFields).ToList();
         }
         
         /// <summary>

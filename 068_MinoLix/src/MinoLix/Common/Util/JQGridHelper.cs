@@ -168,8 +168,7 @@ namespace MinoLix.Common.Util
                 global::TranslateDataSet.ModifyDataSetCaption_Language(tmpds, xmlmlFld);
             }
             
-            var g = new JQGridHelper(tmpds.Tables[0], columnNameGenarator, columnModelGenarator);
-            return g;
+            return new JQGridHelper(tmpds.Tables[0], columnNameGenarator, columnModelGenarator);
         }
 
         /// <summary>
@@ -196,8 +195,7 @@ namespace MinoLix.Common.Util
             DataSet tmpds = new DataSet();
 
             new EMModuleBasicDAL().RetrieveViewOrTableSchema(tableName, out tmpds);   
-            var g = new JQGridHelper(tmpds.Tables[0], null, null);
-            return g;
+            return new JQGridHelper(tmpds.Tables[0], null, null);
         }
     }
 }

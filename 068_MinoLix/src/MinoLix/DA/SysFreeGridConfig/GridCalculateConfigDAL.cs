@@ -34,8 +34,7 @@ namespace MinoLix.DA.SysFreeGridConfig
                 ParamList.Clear();
                 ParamList.Add("@GNID", funId);
                 ParamList.Add("@责任人", userID);
-                int x = DataAccess.ExecuteNonQuery(CommandType.Text, sql, ParamList);
-                if (x > 0)
+                if (DataAccess.ExecuteNonQuery(CommandType.Text, sql, ParamList) > 0)
                 {
 
                     EnableDelete = true;
@@ -72,8 +71,7 @@ namespace MinoLix.DA.SysFreeGridConfig
                 // "DataControllerForm12" and "Dataset12".
                 ParamList.Add("@viewName", "DataControllerForm" + funId);
                 ParamList.Add("@PageName", "Dataset" + funId);
-                int x = DataAccess.ExecuteNonQuery(CommandType.Text, sql, ParamList);
-                if (x > 0)
+                if (DataAccess.ExecuteNonQuery(CommandType.Text, sql, ParamList) > 0)
                 {
                     IsSave = true;
                 }

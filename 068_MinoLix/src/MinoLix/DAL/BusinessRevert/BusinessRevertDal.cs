@@ -25,9 +25,8 @@ namespace MinoLix.DAL.BusinessRevert
             this.ParamList.Add("@funId", funId);
             this.ParamList.Add("@sourceId", sourceId);
 
-            DataSet result = this.DaoService.GetDBDataSet(sql, this.ParamList);
 
-            return result;
+            return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
         /// <summary>
@@ -44,9 +43,8 @@ namespace MinoLix.DAL.BusinessRevert
             this.ParamList.Add("@funId", funId);
             this.ParamList.Add("@sourceId", sourceId);
             this.ParamList.Add("@RevertCode", revertMan);
-            DataSet result = this.DaoService.GetDBDataSet(sql, this.ParamList);
 
-            return result;
+            return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
         // DelRevertData and AddRevertData: taken from 022's copy of this class (which stays out), for
@@ -171,9 +169,8 @@ namespace MinoLix.DAL.BusinessRevert
             this.ParamList.Clear();
             this.ParamList.Add("@GUID", sGuid);
 
-            System.Data.DataSet ds = this.DaoService.GetDBDataSet(sql, this.ParamList);
 
-            return ds;
+            return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
     }
 }

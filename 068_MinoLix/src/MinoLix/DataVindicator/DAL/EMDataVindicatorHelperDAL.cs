@@ -86,8 +86,7 @@ namespace MinoLix.DataVindicator.DAL
 
             this.ParamList.Clear();
             this.ParamList.Add("@PlanGNID", gnid);
-            DataSet ds = this.DaoService.GetDBDataSet(sqlstr, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(sqlstr, this.ParamList);
         }
 
         /// <summary> 获取子更正功能代码
@@ -101,8 +100,7 @@ namespace MinoLix.DataVindicator.DAL
 
             this.ParamList.Clear();
             this.ParamList.Add("@AlterGNID", gnid);
-            DataSet ds = this.DaoService.GetDBDataSet(sqlstr, this.ParamList);
-            return ds;
+            return this.DaoService.GetDBDataSet(sqlstr, this.ParamList);
         }
     }
 }

@@ -31,8 +31,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
         public DataSet QueryAllRoleAndPermissions()
         {
             string sqlDelToDoListTemplate = SqlUtil.GetSelSql(null, "EMRoleAndPermissionsView");
-            DataSet tempDS = DataAccess.GetDBDataSet(sqlDelToDoListTemplate, null);
-            return tempDS;
+            return DataAccess.GetDBDataSet(sqlDelToDoListTemplate, null);
         }
         /// <summary>
         /// 查询该部门是否存在相同角色名的角色
@@ -109,8 +108,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
             string sqlTemplate = SqlUtil.GetSelSql("部门编号", "员工表", " 员工编号=@RoleId ");
             ParamList.Clear();
             ParamList.Add("@RoleId", UserID);
-            DataSet tempDataSet = DataAccess.GetDBDataSet(sqlTemplate, ParamList);
-            return tempDataSet;
+            return DataAccess.GetDBDataSet(sqlTemplate, ParamList);
         }
 
 
@@ -159,8 +157,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
             string sqlDel = SqlUtil.GetSelSql("*", "PopedomRoleView", "UserID=@UserID", "功能类别");
             ParamList.Clear();
             ParamList.Add("@UserID", Roleid);
-            DataSet tempDataSet = DataAccess.GetDBDataSet(sqlDel, ParamList);
-            return tempDataSet;
+            return DataAccess.GetDBDataSet(sqlDel, ParamList);
         }
 
         /// <summary>
@@ -563,8 +560,7 @@ namespace MinoLix.PermissionsManager.RoleBusinessServer
             // Drops the trailing comma.
             IsUserStr = IsUserStr.Substring(0, IsUserStr.Length - 1);
             string strSql = SqlUtil.GetSelSql("员工编号 AS UserID, 姓名 AS UserName, 岗位编号 AS PostID, 岗位名称 AS PostName, 部门编号 AS DepartmentID, 上级员工编号 AS PUserID", "员工表", "员工编号 in (" + IsUserStr + ")");
-            DataSet ds1 = DataAccess.GetDBDataSet(strSql, null);
-            return ds1;
+            return DataAccess.GetDBDataSet(strSql, null);
         }
 
         /// <summary>

@@ -75,8 +75,7 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
             strSql = SqlUtil.GetSelSql("*", "PopedomOperateView", "UserID=@UserID","功能类别");
             ParamList.Clear();
             ParamList.Add("@UserID", Userid);
-            DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-            return ds;
+            return DataAccess.GetDBDataSet(strSql, ParamList);
         }
 
         /// <summary>
@@ -86,8 +85,7 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
         public DataSet AllPopedomQuery()
         {
             string strSql = SqlUtil.GetSelSql(@"UserID,UserName, PostID, 岗位名称 AS PostName, 部门编号 AS DepartmentID, 部门名称 as DepartmentName", "PopedomView");
-            DataSet ds = DataAccess.GetDBDataSet(strSql);
-            return ds;
+            return DataAccess.GetDBDataSet(strSql);
         }
 
         /// <summary>
@@ -123,8 +121,7 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
             string strSql = SqlUtil.GetSelSql("USERID,USERNAME,RoleID,LoginName,ROLENAME,岗位编号 as PostID, 岗位名称 as PostName, 部门编号 as DepartmentID, 部门名称 as DepartmentName", "PopedomView", "RoleID=@RoleID ");
             ParamList.Clear();
             ParamList.Add("@RoleID", pistrRoleID);
-            DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-            return ds;
+            return DataAccess.GetDBDataSet(strSql, ParamList);
         }
 
         /// <summary>
@@ -228,8 +225,7 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
             }
             str = str.Substring(0, str.Length - 1);
             string strSql = SqlUtil.GetSelSql("员工编号 AS UserID, 姓名 AS UserName, 岗位编号 AS PostID, 岗位名称 AS PostName, 部门编号 AS DepartmentID, 上级员工编号 AS PUserID,部门名称 as DepartmentName", "员工视图", "员工编号 in (" + str + ")");
-            DataSet ds = DataAccess.GetDBDataSet(strSql);
-            return ds;
+            return DataAccess.GetDBDataSet(strSql);
         }
 
         public string InsertOrUpdateUserPopeDom(List<Popedom> PopedomList, string Type)
@@ -328,8 +324,7 @@ namespace MinoLix.PermissionsManager.UserBusinessServer
             string strSql = SqlUtil.GetSelSql("*", "Popedom", "userid=@userid");
             ParamList.Clear();
             ParamList.Add("@userid", UserID);
-            DataSet ds = DataAccess.GetDBDataSet(CommandType.Text, strSql, ParamList);
-            if (!DataSetUtil.IsEmptyRows(ds))
+            if (!DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(CommandType.Text, strSql, ParamList)))
                 IsNull = true;
             return IsNull;
         }

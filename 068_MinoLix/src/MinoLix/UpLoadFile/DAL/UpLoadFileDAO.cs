@@ -51,8 +51,7 @@ namespace MinoLix.UpLoadFile.DAL
         {
             int result = 0;
             fileId = "";
-            System.Guid g = System.Guid.NewGuid();
-            string sGuid = g.ToString();
+            string sGuid = System.Guid.NewGuid().ToString();
 
             ParamList.Clear();
             ParamList.Add("@sID", sGuid);
@@ -78,8 +77,7 @@ namespace MinoLix.UpLoadFile.DAL
             ParamList.Add("@Img", binaryData); 
 
             string sqlInsert = SqlUtil.GetUpdatesql("合同草案表", "WORD草案=@Img", "合同草案编号=@sID");
-            int result = DaoService.ExecuteNonQuery(System.Data.CommandType.Text, sqlInsert, ParamList);
-            if (result < 1)
+            if (DaoService.ExecuteNonQuery(System.Data.CommandType.Text, sqlInsert, ParamList) < 1)
             {
                 throw new System.Exception("未能成功更新当前合同的word信息，合同草案编号:" + strContractID); 
             }

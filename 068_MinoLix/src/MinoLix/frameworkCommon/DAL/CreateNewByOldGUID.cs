@@ -200,9 +200,8 @@ namespace MinoLix.frameworkCommon.DAL
                 // quote makes the expression invalid, and SelectNodes throws. Only text nodes
                 // directly under XMLCondition are matched.
                 string xpath = string.Format("//XMLCondition/{0}[.=\"{1}\"]", item.NodeName, item.OldText);
-                var nodes = newDoc.SelectNodes(xpath);
 
-                foreach (XmlNode node in nodes)
+                foreach (XmlNode node in newDoc.SelectNodes(xpath))
                 {
                     // Every matching node is changed, so duplicate conditions with the same text
                     // are all rewritten.

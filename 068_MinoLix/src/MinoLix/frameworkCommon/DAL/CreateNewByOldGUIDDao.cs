@@ -24,9 +24,8 @@ namespace MinoLix.frameworkCommon.DAL
 
             string sql = SqlUtil.GetSelSql("*", "EMSession", "GUID=@strGUID");
 
-            DataSet dsTemp = DaoService.GetDBDataSet(sql, ParamList);
 
-            return dsTemp;
+            return DaoService.GetDBDataSet(sql, ParamList);
         }
 
         /// <summary>

@@ -23,8 +23,7 @@ namespace MinoLix.frameworkCommon.DAL
             this.ParamList.Add("@funId", funCode);
             this.ParamList.Add("@userId", userID);
             this.ParamList.Add("@Sign", true);
-            DataSet ds = base.DataAccess.GetDBDataSetWithSchema(strSql, ParamList, SchemaType.Mapped);
-            return ds;
+            return base.DataAccess.GetDBDataSetWithSchema(strSql, ParamList, SchemaType.Mapped);
         }
         /// <summary>
         /// 根据用户Id得到该角色的所有汇总方案
@@ -42,8 +41,7 @@ namespace MinoLix.frameworkCommon.DAL
             this.ParamList.Add("@userId", userId);
             this.ParamList.Add("@PubSign", true);
             this.ParamList.Add("@viewName", viewName);
-            DataSet ds = base.DataAccess.GetDBDataSetWithSchema(strSql, ParamList, SchemaType.Mapped);
-            return ds;
+            return base.DataAccess.GetDBDataSetWithSchema(strSql, ParamList, SchemaType.Mapped);
         }
 
         /// <summary>

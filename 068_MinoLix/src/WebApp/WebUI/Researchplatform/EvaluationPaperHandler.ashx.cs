@@ -338,8 +338,7 @@ namespace WebApp.WebUI.Researchplatform
 
             string errMsg = "OK";
 
-            bool result = link.GetEvaluationPaperService().LockReviewUser(gnid,paperID,reviewUserID,out errMsg);
-            if (result)
+            if (link.GetEvaluationPaperService().LockReviewUser(gnid,paperID,reviewUserID,out errMsg))
             {
                 if (!string.IsNullOrEmpty(errMsg))
                 {
@@ -829,8 +828,7 @@ namespace WebApp.WebUI.Researchplatform
             string oldGUID = XmlOperator.GetInnerXml(oDoc,"GUID");
             string totalXml="";
             string errMsg="";
-            bool result = link.GetEvaluationPaperService().GetTestOutSidePerson(out totalXml,out errMsg);
-            if(result)
+            if(link.GetEvaluationPaperService().GetTestOutSidePerson(out totalXml,out errMsg))
             {
                 //总的可以被参照的外部评测人
                 DataSet allOutSidePersonDS = DSXmlConvertor.GetDSFromXml(totalXml);
@@ -895,8 +893,7 @@ namespace WebApp.WebUI.Researchplatform
                 result = link.GetEvaluationPaperService().GetEMExportAndSourceFieldRelate(funcode, out totalXml,out errMsg);
                 if (result)
                 {
-                    DataSet tempDS = DSXmlConvertor.GetDSFromXml(totalXml);
-                    expertEvalorField = tempDS.Tables[0].Rows[0]["MapEvalExpertSourceFiled "].ToString();
+                    expertEvalorField = DSXmlConvertor.GetDSFromXml(totalXml).Tables[0].Rows[0]["MapEvalExpertSourceFiled "].ToString();
                 }
                 else
                 {
@@ -1275,8 +1272,7 @@ namespace WebApp.WebUI.Researchplatform
                 }
                 sBuilder.Append("</Questions>");
                 sBuilder.Append("</Part></root>");
-                bool result = link.GetEvaluationPaperService().AddPaperPart(sBuilder.ToString(), out errMsg);
-                if (result)
+                if (link.GetEvaluationPaperService().AddPaperPart(sBuilder.ToString(), out errMsg))
                 {
                     reStr = "OK";
                 }
@@ -1370,8 +1366,7 @@ namespace WebApp.WebUI.Researchplatform
             string partId = XmlOperator.GetInnerText(oDoc, "PartID");
             string tempTotalWeight = XmlOperator.GetInnerText(oDoc, "TotalWeight");
 
-            bool result = link.GetEvaluationPaperService().DeletePartAndQuestion(paperId, partId, out errMsg);
-            if (result)
+            if (link.GetEvaluationPaperService().DeletePartAndQuestion(paperId, partId, out errMsg))
             {
                 string isOk = UpdatePaperStatus(oDoc);
                 if (isOk == "OK")
@@ -1470,8 +1465,7 @@ namespace WebApp.WebUI.Researchplatform
             DateTime startTime = Convert.ToDateTime(XmlOperator.GetInnerText(oDoc, "startTime"));
             string errorInfo = "";
 
-            bool result = link.GetEvaluationPaperService().UpdateTestResult(itemID, testId, userId, testObj, testRelation, testCount, testObjName, startTime, "<root>" + question + "</root>", out errorInfo);
-            if (result)
+            if (link.GetEvaluationPaperService().UpdateTestResult(itemID, testId, userId, testObj, testRelation, testCount, testObjName, startTime, "<root>" + question + "</root>", out errorInfo))
             {
                 reStr = "OK";
             }
@@ -1514,8 +1508,7 @@ namespace WebApp.WebUI.Researchplatform
             string errMsg = "";
             string testID = XmlOperator.GetInnerText(doc, "testID");
             string execID = XmlOperator.GetInnerText(doc, "ExecID");
-            bool result =link.GetEvaluationPaperService().DeleteLockForReview(testID,execID,out errMsg);
-            if (result)
+            if (link.GetEvaluationPaperService().DeleteLockForReview(testID,execID,out errMsg))
             {
                 return "OK";
             }

@@ -314,8 +314,7 @@ namespace ContractMgrService.ROService.DataVindicateServer.ContractBalanceValida
 
             this.ParamList.Clear();
             this.ParamList.Add("@value", fieldValue);
-            DataSet ds = base.DataAccess.GetDBDataSet(selStrSql, this.ParamList);
-            return ds;
+            return base.DataAccess.GetDBDataSet(selStrSql, this.ParamList);
         }
 
         /// <summary>
@@ -331,8 +330,7 @@ namespace ContractMgrService.ROService.DataVindicateServer.ContractBalanceValida
 
             this.ParamList.Clear();
             this.ParamList.Add("@value", fieldValue);
-            DataSet ds = base.DataAccess.GetDBDataSet(selStrSql, this.ParamList);
-            return ds;
+            return base.DataAccess.GetDBDataSet(selStrSql, this.ParamList);
         }
 
         /// <summary>

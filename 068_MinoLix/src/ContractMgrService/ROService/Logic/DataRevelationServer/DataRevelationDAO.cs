@@ -324,9 +324,8 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
 
             this.paraList.Add("@GNID", funId);
 
-            DataSet resultDS = DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMModulePopedomFieldConfig", "GNID=@GNID"), this.paraList);
 
-            return resultDS;
+            return DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMModulePopedomFieldConfig", "GNID=@GNID"), this.paraList);
         }
         #endregion
 

@@ -82,8 +82,7 @@ namespace  MinoLix.DataShareConfig.Web.WebDal
             ParamList.Clear();
             ParamList.Add("@Id", id);
             
-            DataSet ds = DataAccess.GetDBDataSet(strSql, ParamList);
-            return !DataSetUtil.IsEmptyRows(ds);
+            return !DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(strSql, ParamList));
         }
         private int Insert(DataRow row) 
         {

@@ -271,8 +271,7 @@ namespace MinoLix.EMRemindConfig.Web.WebBll
             if (strxml == null || strxml.Length <= 0)
                 return -1;
 
-            DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 // Only the result for the last row is returned. Earlier outcomes are overwritten,
                 // and an empty table returns -1.
@@ -292,8 +291,7 @@ namespace MinoLix.EMRemindConfig.Web.WebBll
             if (strxml == null || strxml.Length <= 0)
                 return -1;
 
-            DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 // As in ActiviateConfig, only the last row's result is kept.
                 value = new EMRemindConfigDLL().DeleteData(dr["configid"].ToString());
@@ -602,8 +600,7 @@ namespace MinoLix.EMRemindConfig.Web.WebBll
             if (strxml == null || strxml.Length <= 0)
                 return -1;
 
-            DataSet ds = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 // Details are deleted before the flow itself, and only the second call's result is
                 // kept.

@@ -124,8 +124,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
                 sql = SqlUtil.GetSelSql("UserID,UserName,部门编号 AS DepartmentID,部门名称 as DepartmentName", "PopedomView");
             }
 
-            DataSet result = DataAccess.GetDBDataSet(sql , null);
-            return result;
+            return DataAccess.GetDBDataSet(sql , null);
         }
 
         /// <summary>
@@ -146,8 +145,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
             }
 
 
-            DataSet result = DataAccess.GetDBDataSet(sql, null);
-            return result;
+            return DataAccess.GetDBDataSet(sql, null);
         }
 
 
@@ -159,8 +157,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
         public DataSet GetUserName(string strWhere)
         {
             string sql = SqlUtil.GetSelSql("姓名,员工编号", "员工视图", strWhere);
-            DataSet result = DataAccess.GetDBDataSet(sql, null);
-            return result;
+            return DataAccess.GetDBDataSet(sql, null);
         }
     }
 }

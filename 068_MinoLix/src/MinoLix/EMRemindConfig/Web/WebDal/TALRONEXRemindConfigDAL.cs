@@ -99,8 +99,7 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
 
                 _selSql = SqlUtil.GetSelSql("USERID as  员工编号,USERNAME as 姓名,岗位编号,岗位名称,部门编号", "PopedomView", strWhere);
             }
-            DataSet _ds = DataAccess.GetDBDataSet(_selSql, null);
-            return _ds;
+            return DataAccess.GetDBDataSet(_selSql, null);
         }
 
         /// <summary>

@@ -300,9 +300,8 @@ namespace MinoLix.EMWFApproveProxyConfig.Web.WebBll
             {
                 return -1;
             }
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strxml);
 
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 istate = new EMWFApproveProxyConfigDLL().UpdateData(dr["configid"].ToString());
             }
@@ -323,8 +322,7 @@ namespace MinoLix.EMWFApproveProxyConfig.Web.WebBll
             {
                 return -1;
             }
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 istate = new EMWFApproveProxyConfigDLL().DeleteData(dr["configid"].ToString());
             }
@@ -671,8 +669,7 @@ namespace MinoLix.EMWFApproveProxyConfig.Web.WebBll
             {
                 return -1;
             }
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 istate = new EMWFApproveProxyConfigDLL().DeleteBusinessDetailDataByFlowID(dr["流程编号"].ToString());
                 istate = new EMWFApproveProxyConfigDLL().DeleteBusinessData(dr["流程编号"].ToString());
@@ -837,8 +834,7 @@ namespace MinoLix.EMWFApproveProxyConfig.Web.WebBll
             {
                 return -1;
             }
-            DataSet ds = DSXmlConvertor.GetDSFromXml(strxml);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in DSXmlConvertor.GetDSFromXml(strxml).Tables[0].Rows)
             {
                 istate = new EMWFApproveProxyConfigDLL().DeleteBeginApproveConfigData(dr["id"].ToString());
             }
