@@ -60,8 +60,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"> DataRow </param>
         public string GetParameter(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
         }
 
         /// <summary>  
@@ -70,8 +69,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"></param>
         public string GetParameter(string rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
         }
 
         /// <summary>  
@@ -80,8 +78,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"> DataRow </param>
         public string GetExecType(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecType");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecType");
         }
 
         /// <summary>  
@@ -90,8 +87,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"></param>
         public string GetExecType(string rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecType");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecType");
         }
 
 
@@ -101,8 +97,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"> DataRow </param>
         public string GetExecParameter(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
         }
 
         /// <summary>  
@@ -111,8 +106,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"></param>
         public string GetExecParameter(string rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, rowIndex, "ExecParameter");
         }
 
 
@@ -142,8 +136,7 @@ namespace MinoLix.ExtendButton
 
         public string GetEventClass(string strcondition)
         {
-            string ret = Util.GetConfigTableField(buttonEventConfigDS, 0, strcondition, "ExecFunction");
-            return ret;
+            return Util.GetConfigTableField(buttonEventConfigDS, 0, strcondition, "ExecFunction");
         }
 
 
@@ -153,8 +146,7 @@ namespace MinoLix.ExtendButton
         /// <returns></returns>
         private bool RegisterAjax()
         {
-            bool ret = false;
-            return ret;
+            return false;
         }
 
         /// <summary>
@@ -163,8 +155,7 @@ namespace MinoLix.ExtendButton
         /// <returns></returns>
         private bool RegisterProcedure()
         {
-            bool ret = false;
-            return ret;
+            return false;
         }
     
     }

@@ -316,8 +316,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"> DataRow </param>
         public string GetButtonCaption(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonCaption");
-            return ret;
+            return Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonCaption");
         }
 
         /// <summary>  
@@ -326,8 +325,7 @@ namespace MinoLix.ExtendButton
         /// <param name="rowIndex"> DataRow </param>
         public string GetButtonTip(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonTip");
-            return ret;
+            return Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonTip");
         }
 
         /// <summary>
@@ -337,8 +335,7 @@ namespace MinoLix.ExtendButton
         /// <returns></returns>
         public string GetButtonCss(int rowIndex)
         {
-            string ret = Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonCss");
-            return ret;
+            return Util.GetConfigTableField(buttonConfigDS, 0, rowIndex, "ButtonCss");
         }
         
         /// <summary>
