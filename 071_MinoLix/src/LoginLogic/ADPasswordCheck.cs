@@ -18,8 +18,7 @@ namespace MinoLix.LoginLogic
 			{
                 string path = "LDAP://" + token.DomainAddress;
                 System.DirectoryServices.DirectoryEntry objRoot = new System.DirectoryServices.DirectoryEntry(path);
-                object obj = objRoot.NativeObject;
-                if (null != obj)
+                if (null != objRoot.NativeObject)
                 {
                     check = true;
                 }
