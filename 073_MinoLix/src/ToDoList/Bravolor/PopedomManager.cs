@@ -19,8 +19,7 @@ namespace MinoLix.ToDoList.Bravolor
         {
             this.ParamList.Clear();
             this.ParamList.Add("@loginName", loginName);
-            DataSet ds = this.DaoService.GetDBDataSet(SqlUtil.GetSelSql("loginName", "popedom", "loginName=@loginName"), this.ParamList);
-            return !DataSetUtil.IsEmptyRows(ds);
+            return !DataSetUtil.IsEmptyRows(this.DaoService.GetDBDataSet(SqlUtil.GetSelSql("loginName", "popedom", "loginName=@loginName"), this.ParamList));
         }
 
         /// <summary>
