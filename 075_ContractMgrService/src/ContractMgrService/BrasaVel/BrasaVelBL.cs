@@ -42,8 +42,7 @@ namespace ContractMgrService.BrasaVel
                 // columns are folded into the main rows.
                 emTrans.Relations = BuildRelations(schemaId);
                 emTrans.AuthorityControl = authorityControl;  //权限控制（自动权限）
-                DataSet ds = emTrans.Transform();
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(emTrans.Transform());
 
                 // Relative data is read after Transform, from the same emTrans instance, so it
                 // matches the page that was just built.
@@ -211,8 +210,7 @@ namespace ContractMgrService.BrasaVel
             dataXml = ""; ;
             try
             {
-                DataSet ds = dao.GetSchemas(funID, usePurpose);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dao.GetSchemas(funID, usePurpose));
                 result = true;
             }
             catch (Exception ex)

@@ -170,8 +170,7 @@ namespace ContractMgrService.BrasaVel
             // Each call reloads the old session and produces a new identifier, so two calls yield
             // two separate stored copies.
             Execute();
-            string s = SaveToEMSession();
-            return s;
+            return SaveToEMSession();
         }
 
         /// <summary>

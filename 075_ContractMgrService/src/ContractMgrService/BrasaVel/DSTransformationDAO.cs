@@ -401,8 +401,7 @@ namespace ContractMgrService.BrasaVel
             this.ParamList.Clear();
             ParamList.Add("@funID", funID);
             ParamList.Add("@UsePurpose", usePurpose);
-            DataSet ds = this.DataAccess.GetDBDataSet(sql, ParamList);
-            return ds;
+            return this.DataAccess.GetDBDataSet(sql, ParamList);
         }
 
         /// <summary>

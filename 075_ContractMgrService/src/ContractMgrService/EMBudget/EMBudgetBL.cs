@@ -33,8 +33,7 @@ namespace ContractMgrService.EMBudget
             errMsg = "";
             try
             {
-                DataSet ds = budgetStatistics.CalcStatFromMaster(schemaId, keyFieldValue);
-                dataXml = ds.ToXmlString();
+                dataXml = budgetStatistics.CalcStatFromMaster(schemaId, keyFieldValue).ToXmlString();
                 blnSuccess = true;
             }
             catch (Exception e)

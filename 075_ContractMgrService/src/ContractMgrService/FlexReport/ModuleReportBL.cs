@@ -16,8 +16,7 @@ namespace ContractMgrService.FlexReport
             errMsg = "";
             try
             {
-                string retVal = ModuleReport.GetTemplateNames(funCode);
-                return retVal;
+                return ModuleReport.GetTemplateNames(funCode);
             }
             catch (Exception ex)
             {

@@ -27,8 +27,7 @@ namespace ContractMgrService.FlexReport
             // an earlier query.
             base.ParamList.Clear();
             base.ParamList.Add("@ProjectId", projectId);
-            System.Data.DataSet ds = base.DataAccess.GetDBDataSet(cmdText, base.ParamList);
-            return ds;
+            return base.DataAccess.GetDBDataSet(cmdText, base.ParamList);
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace ContractMgrService.FlexReport
                 {
                     base.ParamList.Add("@BudgetId" + i, query.ElementAt(i) ?? string.Empty);
                 }
-                System.Data.DataSet ds = base.DataAccess.GetDBDataSet(cmdText, base.ParamList);
-                return ds;
+                return base.DataAccess.GetDBDataSet(cmdText, base.ParamList);
             }
 
             // Returns null, not an empty set, when the project has no summary rows, so callers

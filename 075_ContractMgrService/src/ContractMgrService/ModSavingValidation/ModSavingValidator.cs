@@ -81,8 +81,7 @@ namespace ContractMgrService.ModSavingValidation
                     {
                         try
                         {
-                            bool result = ValidateOneRow(MasterDS.Tables[0].Rows[0], configDR);
-                            if(result == false)
+                            if(ValidateOneRow(MasterDS.Tables[0].Rows[0], configDR) == false)
                                 return false;
                         }
                         catch (CustomValueNotFoundException ex)
@@ -100,8 +99,7 @@ namespace ContractMgrService.ModSavingValidation
                         {
                             try
                             {
-                                bool result = ValidateOneRow(toValidateData, configDR);
-                                if (result == false)
+                                if (ValidateOneRow(toValidateData, configDR) == false)
                                     return false;
                             }
                             catch (CustomValueNotFoundException ex)

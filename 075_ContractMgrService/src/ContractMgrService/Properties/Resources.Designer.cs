@@ -19,8 +19,7 @@ namespace ContractMgrService.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ContractMgrService.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new global::System.Resources.ResourceManager("ContractMgrService.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }

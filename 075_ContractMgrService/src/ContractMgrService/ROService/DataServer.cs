@@ -47,9 +47,8 @@ namespace ContractMgrService.ROService
 
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 success = true;
             }
             catch (Exception ex)
@@ -74,9 +73,8 @@ namespace ContractMgrService.ROService
 
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped));
                 success = true;
             }
             catch (Exception ex)
@@ -112,9 +110,8 @@ namespace ContractMgrService.ROService
 
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 success = true;
             }
             catch (Exception ex)
@@ -136,9 +133,8 @@ namespace ContractMgrService.ROService
             paraList.Add("@KeyFieldVal", keyFieldValue);
             try
             {
-                DataSet ds = this.dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = ds.GetXml();
+                dataXml = this.dataAccessIntf.GetDBDataSet(sql, paraList).GetXml();
                 success = true;
             }
             catch (Exception ex)
@@ -169,18 +165,16 @@ namespace ContractMgrService.ROService
             paraList.Clear();
             paraList.Add("@value", fieldValue);
 
-            DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-            return ds;
+            return dataAccessIntf.GetDBDataSet(sql, paraList);
         }
 
         public DataSet GetDataSet(string tableName)
         {
             string sql = SqlUtil.GetSelSql("*", tableName, "");
 
-            DataSet ds = dataAccessIntf.GetDBDataSet(sql, null);
 
-            return ds;
+            return dataAccessIntf.GetDBDataSet(sql, null);
         }
       
         /// <summary>
@@ -325,9 +319,8 @@ namespace ContractMgrService.ROService
             errMsg = "";
             try
             {
-                int r = dataAccessIntf.ExecuteNonQuery(CommandType.Text, sql, paralist);
 
-                if (r > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, sql, paralist) > 0)
                 {
                     isSuccess = true;
                 }
@@ -358,9 +351,8 @@ namespace ContractMgrService.ROService
 
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 success = true;
             }
             catch (Exception ex)

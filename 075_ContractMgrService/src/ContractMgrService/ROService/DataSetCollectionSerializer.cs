@@ -24,8 +24,7 @@ namespace ContractMgrService.ROService
         /// <param name="dataAccess">数据库存取实例</param>
         public static DataSet FromMainTableXml(string xml, string tableName, IEMDataAccess dataAccess)
         {
-            DataSetCollectionDeserializer d = new DataSetCollectionDeserializer();
-            return d.DeserializeFromMainTableXml(xml, tableName, dataAccess);
+            return new DataSetCollectionDeserializer().DeserializeFromMainTableXml(xml, tableName, dataAccess);
         }
 
         /// <summary>
@@ -35,8 +34,7 @@ namespace ContractMgrService.ROService
         /// <param name="dataAccess">数据库存取实例</param>
         public static DataSetCollection FromDetailTableXml(string xml, IEMDataAccess dataAccess)
         {
-            DataSetCollectionDeserializer d = new DataSetCollectionDeserializer();
-            return d.DeserializeFromDetailTableXml(xml, dataAccess);
+            return new DataSetCollectionDeserializer().DeserializeFromDetailTableXml(xml, dataAccess);
         }
 
         /// <summary>
@@ -45,8 +43,7 @@ namespace ContractMgrService.ROService
         /// <param name="ds">主数据集</param>
         public static string ToMainTableXml(DataSet ds)
         {
-            MainTableDataSetSerializer s = new MainTableDataSetSerializer();
-            return s.Serialize(ds);
+            return new MainTableDataSetSerializer().Serialize(ds);
         }
 
         /// <summary>

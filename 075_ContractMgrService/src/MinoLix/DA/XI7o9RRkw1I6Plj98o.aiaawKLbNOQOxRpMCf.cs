@@ -61,8 +61,7 @@ namespace MinoLix.DA
                     default:
                         break;
                 }
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList));
                 errMsg = "";
                 return true;
             }
@@ -81,8 +80,7 @@ namespace MinoLix.DA
                 paraList.Clear();
                 paraList.Add("@WorkID", WorkID);
                 string strSql = "select 功能编号,功能名称,代理人编号,代理人姓名,代理变更记载,生效标志 from 业务代理细节视图 where 业务代理编号=@WorkID";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList));
                 errMsg = "";
                 return true;
             }
@@ -156,8 +154,7 @@ namespace MinoLix.DA
                 paraList.Add("@functionID", functionID);
                 paraList.Add("@supplyID", supplyID);
                 string strSql = "select * from 业务代理细节表 where 业务代理编号=@WorkID and 功能编号=@functionID and 代理人编号=@supplyID";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList );
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList ));
                 errMsg = "";
                 return true;
             }
@@ -175,8 +172,7 @@ namespace MinoLix.DA
             try
             {
                 string strSql = "select 功能编号,功能名称,English,Chinese,FanTi from SysModuleList where 执行模式='录入数据' order by 功能编号";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,null));
                 errMsg = "";
                 return true;
             }
@@ -194,8 +190,7 @@ namespace MinoLix.DA
             try
             {
                 string strSql = "select 员工编号,姓名,岗位编号,岗位名称 from 员工表 WHERE 在职标志=1";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, null));
                 errMsg = "";
                 return true;
             }
@@ -221,8 +216,7 @@ namespace MinoLix.DA
                 // As in the other shared-person checks, userID is wrapped in % wildcards for the
                 // LIKE. endTime is bound but not used by the query.
                 string strSql = "select * from 业务代理表 where 代理结束日期>@startTime and 启用标志=1 and (责任人=@userID or 共享人编号 like @SharID)";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList));
                 errMsg = "";
                 return true;
             }
@@ -242,8 +236,7 @@ namespace MinoLix.DA
                 paraList.Clear();
                 paraList.Add("@WorkID", WorkID);
                 string strSql = "select top 1 * from 业务代理表 where 业务代理编号=@WorkID";
-                DataSet ds= dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList));
                 errMsg = "";
                 return true;
             }
@@ -282,8 +275,7 @@ namespace MinoLix.DA
                 paraList.Clear();
                 paraList.Add("@WorkID",WorkID );
                 string strSql = "select * from 业务代理细节视图 where 业务代理编号=@WorkID";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList));
                 errMsg = "";
                 return true;
             }
@@ -325,8 +317,7 @@ namespace MinoLix.DA
                 paraList.Clear();
                 paraList.Add("@person",person );
                 string strSql = "select * from 业务代理细节视图 where 代理人编号=@person";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList));
                 errMsg = "";
                 return true;
             }
@@ -346,8 +337,7 @@ namespace MinoLix.DA
                 paraList.Clear();
                 paraList.Add("@person", person);
                 string strSql = "select * from 业务代理方案表 where 责任人=@person";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList));
                 errMsg = "";
                 return true;
             }
@@ -451,8 +441,7 @@ namespace MinoLix.DA
                 paraList.Add("@id", id);
                 // top 1 returns at most one plan, even if the number is not unique.
                 string strSql = "select top 1 * from 业务代理方案表 where 方案编号=@id";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql, paraList));
                 errMsg = "";
                 return true;
             }
@@ -473,8 +462,7 @@ namespace MinoLix.DA
                 paraList.Add("@supplyID", supplyID);
                 // Returns one arbitrary row for this proxy, because there is no order by.
                 string strSql = "select top 1 * from 业务代理细节视图 where 代理人编号=@supplyID";
-                DataSet ds = dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList );
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(CommandType.Text, strSql,paraList ));
                 errMsg = "";
                 return true;
             }

@@ -76,8 +76,7 @@ namespace ContractMgrService.Budget.Report
             DataSet master = dao.GetMasterDS(projectId);
             DataSet detail = dao.GetDetailDS(projectId);
 
-            DataSet ds = RebuildDS(master, detail);
-            return ds;
+            return RebuildDS(master, detail);
         }
 
         /// <summary>

@@ -36,8 +36,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
             try
             {
                 strSql = SqlUtil.GetSelSql("top 1 *", viewName, null);
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(strSql, null, SchemaType.Mapped);
-                outXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(strSql, null, SchemaType.Mapped));
                 flag = true;
             }
             catch (Exception e)
@@ -161,8 +160,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
                 strSql = SqlUtil.GetDelsql("EMCommonPivotConfig", "编号=@ID");
                 paraList.Clear();
                 paraList.Add("@ID", Id);
-                int result = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
-                if (result > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     flag = true;
                 }
@@ -207,8 +205,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
                 paraList.Add("@isPublic", isPublic);
                 paraList.Add("@note", note);
                 paraList.Add("@isCommonMark", bool.Parse(isCommonMark));
-                int result = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
-                if (result > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     flag = true;
                 }
@@ -261,8 +258,7 @@ namespace ContractMgrService.ROService.AcrossCollectServer
                 }
 
                 paraList.Add("@EMSort", emsort);
-                int result = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
-                if (result > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     flag = true;
                 }

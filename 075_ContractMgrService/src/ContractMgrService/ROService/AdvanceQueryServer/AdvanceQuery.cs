@@ -139,8 +139,7 @@ namespace ContractMgrService.ROService.AdvanceQueryServer
                 paraList.Add("@userId", userId);
                 paraList.Add("@viewName",viewName);
                 paraList.Add("@isOpen",true);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 result = true;
             }
             catch (Exception ex)

@@ -387,8 +387,7 @@ namespace ContractMgrService.ROService.BatchOperServer
            
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSet(strLogSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strLogSql, paraList));
                 blnRet = true;
             }
             catch (Exception ex)

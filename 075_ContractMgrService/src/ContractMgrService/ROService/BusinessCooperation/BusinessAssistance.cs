@@ -82,8 +82,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             base.tempParamList.Add("@审批人编号", currentUserID);
             base.tempParamList.Add("@审批结果", "未处理");
             string tempApprove = SqlUtil.GetSelSql("*", "审批记录表", "功能编号=@功能编号 AND 来源编号=@来源编号 and 审批人编号=@审批人编号 and 审批结果=@审批结果");
-            DataSet tempDataSet = this.tempinf.GetDBDataSet(tempApprove, base.tempParamList);
-            if (!DataSetUtil.IsEmptyRows(tempDataSet))
+            if (!DataSetUtil.IsEmptyRows(this.tempinf.GetDBDataSet(tempApprove, base.tempParamList)))
             {
                 flag = true;
             }
@@ -133,8 +132,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         // 【Public方法】：【设置页面Internsysid的值】
         public override int PeopdomToClick()
         {
-            bool bl = this.CurrentUserIsPrincipal();
-            if (bl == true)                                    // 表示当前用户是责任人，可以操作页面 
+            if (this.CurrentUserIsPrincipal() == true)                                    // 表示当前用户是责任人，可以操作页面 
             {
                 return 1;
             }                      
@@ -150,15 +148,13 @@ namespace ContractMgrService.ROService.BusinessCooperation
         // 【Public方法】：【申请业务协助】
         public override bool ApplyForCooperation()
         {
-            bool bl = this.ApplyForAssistance();
-            return bl;
+            return this.ApplyForAssistance();
         }
 
         // 【Public方法】：【回应业务协助】
         public override bool ResponseCooperation()
         {
-            bool bl = this.ExecuteAssistance();
-            return bl;
+            return this.ExecuteAssistance();
         }
 
         // 【Public方法】：【删除协助】
@@ -224,9 +220,8 @@ namespace ContractMgrService.ROService.BusinessCooperation
             string selSql = SqlUtil.GetSelSql("承办人编号,承办人姓名,协助时间,协助主题,责任人,登记日期,是否已协助,编号,来源类型", 
                                               "业务协助表", 
                                               "功能编号=@功能编号 AND 来源编号=@来源编号");
-            DataSet reultDataSet = this.tempinf.GetDBDataSet(selSql, this.tempParamList);
 
-            return reultDataSet;
+            return this.tempinf.GetDBDataSet(selSql, this.tempParamList);
         }
 
 
@@ -245,9 +240,8 @@ namespace ContractMgrService.ROService.BusinessCooperation
             }
             SqlTransaction trans = con.BeginTransaction();
             int a = this.AddAssistanceRecord(trans);
-            int b = this.AddPeopdomRecord(trans);
 
-            bool flag = (a * b == 0 ? false : true);
+            bool flag = (a * this.AddPeopdomRecord(trans) == 0 ? false : true);
             if (flag)
             {
                 trans.Commit();
@@ -546,9 +540,8 @@ namespace ContractMgrService.ROService.BusinessCooperation
             da.SelectCommand = com;
             com.Transaction = transaction;
 
-            DataRow[] dr = this.peopdomDataSet.Tables[0].Select("来源编号='" + sourceID + "' and 功能编号=" + funCode + " and 共享人编号 = '" + underTabkerID + "'");
 
-            foreach (DataRow itemDR in dr)
+            foreach (DataRow itemDR in this.peopdomDataSet.Tables[0].Select("来源编号='" + sourceID + "' and 功能编号=" + funCode + " and 共享人编号 = '" + underTabkerID + "'"))
             {
                 itemDR.Delete();
             }   

@@ -186,8 +186,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             string strSql = SqlUtil.GetSelSql("*", tableName, priamryKeyName + "=@" + priamryKeyName);
 
 
-            DataSet ds = tempinf.GetDBDataSet(strSql, tempParamList);
-            return ds;
+            return tempinf.GetDBDataSet(strSql, tempParamList);
         }
         /// <summary>
         /// 获取主键名称、表名和主体字段名

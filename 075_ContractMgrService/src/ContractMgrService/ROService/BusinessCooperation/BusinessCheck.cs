@@ -73,8 +73,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             {
                 ExceptionHandler.GetMessageAndLogByException(ex);
             }
-            bool result = (count != 0) ? true : false;
-            return result;
+            return (count != 0) ? true : false;
         }
 
         /// <summary>
@@ -173,8 +172,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// <returns>布尔值</returns>
         public override bool ApplyForCooperation()
         {
-            bool result = ApplyForCheck();
-            return result;
+            return ApplyForCheck();
         }
 
         public override bool ResponseCooperation()
@@ -385,8 +383,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             string cmdText = SqlUtil.GetUpdatesql(tableName, "审核标志=@审核标志", primaryKeyName + "=@" + primaryKeyName);
             result = tempinf.ExecuteNonQuery(CommandType.Text, cmdText, paraList);
 
-            bool flag = result == -1 ? false : true;
-            return flag;
+            return result == -1 ? false : true;
         }
 
         /// <summary>

@@ -82,8 +82,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             FeedBackList.Add("@功能编号", funCode);
             FeedBackList.Add("@共享人编号", currentUserID);
             string sql = SqlUtil.GetSelSql("COUNT(*)", "共享反馈记录表", "来源编号=@来源编号 AND 功能编号=@功能编号 AND ',' + 共享人编号 + ',' LIKE '%,' + @共享人编号 + ',%'");
-            int res = int.Parse(tempinf.ExecuteScalar(CommandType.Text, sql, FeedBackList).ToString());
-            if (res > 0)
+            if (int.Parse(tempinf.ExecuteScalar(CommandType.Text, sql, FeedBackList).ToString()) > 0)
             {
                 result = true;
             }
@@ -96,8 +95,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// </summary>
         public override bool ApplyForCooperation()
         {
-            bool result = FeedBack();
-            return result;
+            return FeedBack();
         }
 
         /// <summary>
@@ -126,8 +124,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         {
             string Code = XmlOperator.GetInnerText(xmlDocument, "Code");
             DBUlity DBO = new DBUlity();
-            int result = DBO.DeleteRecordAccordPrimaryKey<string>("编号", Code, "共享反馈记录表");
-            if (result != 0)
+            if (DBO.DeleteRecordAccordPrimaryKey<string>("编号", Code, "共享反馈记录表") != 0)
             {
                 return true;
             }
@@ -144,8 +141,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Add("@来源编号", sourceID);
             tempParamList.Add("@功能编号", funCode);
             string strsql = SqlUtil.GetSelSql("来源编号,来源类型,功能编号,编号,责任人姓名 as 反馈人,共享反馈类别,反馈摘要,反馈时间,反馈意见", "共享反馈记录视图", "来源编号=@来源编号 AND 功能编号=@功能编号");
-            DataSet tempds = tempinf.GetDBDataSet(strsql, tempParamList);
-            return tempds;
+            return tempinf.GetDBDataSet(strsql, tempParamList);
         }
 
         /// <summary>

@@ -83,8 +83,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         }
         public override bool ApplyForCooperation()
         {
-            bool result=  Hasten();
-            return result;
+            return Hasten();
         }
         /// <summary>
         /// 不进行配置 业务董总确认，故都返回true，系统能按一个环节自动流转
@@ -265,8 +264,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Add("@来源编号", sourceID);
             tempParamList.Add("@功能编号", funCode);
            string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("编号,来源类型,承办人编号,承办人姓名,催办主题,催办类型,责任人,登记日期,责任人姓名", "业务催办视图", "来源编号=@来源编号 AND 功能编号=@功能编号");
-            DataSet ds = tempinf.GetDBDataSet(sql, tempParamList);
-            return ds;
+            return tempinf.GetDBDataSet(sql, tempParamList);
         }
     }
 }

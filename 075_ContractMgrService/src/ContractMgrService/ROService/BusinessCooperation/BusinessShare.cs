@@ -139,8 +139,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
 
         public override bool ApplyForCooperation()
         {
-            bool flag = Share();
-            return flag;
+            return Share();
         }
 
         public override bool ResponseCooperation()

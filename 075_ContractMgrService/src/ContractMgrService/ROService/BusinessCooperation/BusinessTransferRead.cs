@@ -231,8 +231,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Add("@功能编号", funCode);
             tempParamList.Add("@来源编号", sourceID);
             string strSql = SqlUtil.GetSelSql("编号,来源类型,承办人编号,承办人姓名,传阅主题,责任人,登记日期,是否已阅,阅读时间", "业务传阅表", "来源编号=@来源编号 AND 功能编号=@功能编号");
-            DataSet ds = tempinf.GetDBDataSet(strSql, tempParamList);
-            return ds;
+            return tempinf.GetDBDataSet(strSql, tempParamList);
         }
     }
 }

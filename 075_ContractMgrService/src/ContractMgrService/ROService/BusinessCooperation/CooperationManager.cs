@@ -88,8 +88,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// <returns></returns>
         public bool ApplyForCooperation()
         {
-            bool bResult = this.bussinessBase.ApplyForCooperation();
-            return bResult;
+            return this.bussinessBase.ApplyForCooperation();
         }
 
         /// <summary>
@@ -98,8 +97,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// <returns></returns>
         public bool ResponseCooperation()
         {
-            bool bResult = this.bussinessBase.ResponseCooperation();
-            return bResult;
+            return this.bussinessBase.ResponseCooperation();
         }
 
         /// <summary>
@@ -150,8 +148,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
         /// <returns></returns>
         public string ObtainCooperationHistory()
         {
-            DataSet ds = this.bussinessBase.GetCooperationRecord();
-            string xmlString = DSXmlConvertor.GetXmlFromDS(ds);
+            string xmlString = DSXmlConvertor.GetXmlFromDS(this.bussinessBase.GetCooperationRecord());
             return xmlString;
         }
     }

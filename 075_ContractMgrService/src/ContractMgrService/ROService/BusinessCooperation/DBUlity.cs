@@ -89,8 +89,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             tempParamList.Clear();
             tempParamList.Add("@" + primaryKeyName, primaryKeyValue);
             string sql = SqlUtil.GetSelSql(outFields, tableName, primaryKeyName + "=@" + primaryKeyName);
-            DataSet ds = tempinf.GetDBDataSet(sql, tempParamList);
-            return ds;
+            return tempinf.GetDBDataSet(sql, tempParamList);
         }
 
         /// <summary>
@@ -103,8 +102,7 @@ namespace ContractMgrService.ROService.BusinessCooperation
             param.Add("@来源编号", sourceID ?? string.Empty);
             param.Add("@功能编号", funCode);
             string sql = "SELECT " + fieldList + " FROM " + tableName + " WHERE 来源编号=@来源编号 AND 功能编号=@功能编号";
-            DataSet ds = tempinf.GetDBDataSetWithSchema(sql, param, SchemaType.Mapped);
-            sb.Append(DSXmlConvertor.GetXmlFromDS(ds));
+            sb.Append(DSXmlConvertor.GetXmlFromDS(tempinf.GetDBDataSetWithSchema(sql, param, SchemaType.Mapped)));
             return sb.ToString();
         }
 

@@ -101,8 +101,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                 string whereSql = "编号='" + EscapeSqlValue(num) + "'";
                 string sql = SqlUtil.GetSelSql("承办人编号,承办人姓名", "业务协助表", whereSql);
 
-                DataSet dataSet = this.dataAccessIntf.GetDBDataSet( sql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dataSet);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSet( sql, null));
                 returnState = true;
             }
             catch (Exception ex)
@@ -127,8 +126,7 @@ namespace ContractMgrService.ROService.BussinessCooperation
                 string whereSql = "来源编号='" + EscapeSqlValue(sourceID) + "' and 功能编号=" + int.Parse(funId).ToString() + " and 共享人编号 = '" + EscapeSqlValue(shareManID) + "'";
                 string sql = SqlUtil.GetSelSql("修改,补充", "业务协助权限表", whereSql);
 
-                DataSet dataSet = this.dataAccessIntf.GetDBDataSet( sql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dataSet);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSet( sql, null));
                 returnState = true;
             }
             catch (Exception ex)

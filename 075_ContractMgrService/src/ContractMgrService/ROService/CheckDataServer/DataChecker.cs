@@ -704,8 +704,7 @@ namespace ContractMgrService.ROService.CheckDataServer
                 this.paraList.Add("@funId", funId);
                 this.paraList.Add("@checkman", userId);
 
-                DataSet ds = this.dataAccessIntf.GetDBDataSet(sqlText, paraList);
-                if (!MinoLix.Util.DS.DataSetUtil.IsEmptyRows(ds))
+                if (!MinoLix.Util.DS.DataSetUtil.IsEmptyRows(this.dataAccessIntf.GetDBDataSet(sqlText, paraList)))
                 {
                     hasOpt = true;
                 }

@@ -146,8 +146,7 @@ namespace ContractMgrService.ROService.Common
                 // "top 1 *" fetches at most one row, which is enough to carry the column layout
                 // into the XML.
                 string sql = SqlUtil.GetSelSql("top 1 *", tablename);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 errMsg = "";
             }
             catch (Exception)

@@ -599,8 +599,7 @@ namespace ContractMgrService.ROService.DataRevelationServer
                     else
                         strSql = SqlUtil.GetSelSql(strIDField + "," + strShowField + "," + strFieldParent, tableName, strWhere, strIDField);
 
-                    System.Data.DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                    dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                    dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
                     bRet = true;
                 }
                 else

@@ -879,8 +879,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
                     string querySql = SqlUtil.GetSelSql(" top 1 *", detailName, fieldName + "=@key");
                     paraList.Clear();
                     paraList.Add("@key", keyValue);
-                    DataSet resultDs = dataAccessIntf.GetDBDataSet(querySql, paraList);
-                    dataXml = DSXmlConvertor.GetXmlFromDS(resultDs);
+                    dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(querySql, paraList));
 
                     blRtn = true;
                 }
@@ -939,8 +938,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
             string querySql = SqlUtil.GetSelSql("*", dataTableName, QuoteIdentifier(keyFieldName) + "=@keyValue");
             paraList.Clear();
             paraList.Add("@keyValue", keyValue);
-            DataSet resultDs = dataAccessIntf.GetDBDataSet(querySql, paraList);
-            return resultDs;
+            return dataAccessIntf.GetDBDataSet(querySql, paraList);
         }
         #endregion
 
@@ -1162,9 +1160,8 @@ namespace ContractMgrService.ROService.DataVindicateServer
             paraList.Add("@keyval", keyValue);
             try
             {
-                int result = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
 
-                if (result > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     backResult = true;
                 }
@@ -1193,8 +1190,7 @@ namespace ContractMgrService.ROService.DataVindicateServer
             paraList.Add("@contractId", htCode);
             try
             {
-                int result = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
-                if (result > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     backResult = true;
                 }

@@ -37,9 +37,8 @@ namespace ContractMgrService.ROService.DataVindicateServer
                 // left by a previous call.
                 paraList.Clear();
                 paraList.Add("@funId", funId);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sqlText, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sqlText, paraList));
                 result = true;
             }
             catch (System.Exception exc)
@@ -67,9 +66,8 @@ namespace ContractMgrService.ROService.DataVindicateServer
 
                 paraList.Clear();
                 paraList.Add("@keyValue", keyValue);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sqlText, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sqlText, paraList));
                 result = true;
             }
             catch (System.Exception exc)

@@ -144,8 +144,7 @@ namespace ContractMgrService.ROService.FileServer
             try
             {
                 DBUlity ulity = new DBUlity();
-                int num = ulity.DeleteRecordAccordPrimaryKey<string>("编号", ID, "附加文件表");
-                flag = num != 0;
+                flag = ulity.DeleteRecordAccordPrimaryKey<string>("编号", ID, "附加文件表") != 0;
             }
             catch (Exception exception)
             {

@@ -106,9 +106,8 @@ namespace ContractMgrService.ROService.GoodsUnitConversionServer
                 paraList.Add("@Unit", goodsUnit);
                 paraList.Add("@UnitChange", unitRate);
 
-                int retVal = dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList);
 
-                if (retVal > 0)
+                if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     result = true;
                 }

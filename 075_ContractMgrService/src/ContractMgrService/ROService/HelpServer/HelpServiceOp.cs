@@ -32,8 +32,7 @@ namespace ContractMgrService.ROService.HelpServer
             try
             {
                 string sql = SqlUtil.GetSelSql("*", "EMCurrentLoginView", null);
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped));
                 result = true;
             }
             catch (Exception ex)
@@ -267,8 +266,7 @@ namespace ContractMgrService.ROService.HelpServer
                 // The "1=1" filter selects every row; distinct collapses repeated province names
                 // across cities.
                 string sql = SqlUtil.GetSelSql("distinct(省份)", "国家省份城市表", "1=1");
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped));
                 result = true;
             }
             catch (Exception ex)
@@ -350,8 +348,7 @@ namespace ContractMgrService.ROService.HelpServer
             {
                 // The fourth argument is the ordering column, giving rows sorted by ID.
                 string sql = SqlUtil.GetSelSql("*", "国家省份城市表", null, "ID");
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, null, SchemaType.Mapped));
                 result = true;
             }
             catch (Exception ex)

@@ -49,9 +49,8 @@ namespace ContractMgrService.ROService.ImportDataServer
             paraList.Add("@UserCode", userId);
             try
             {
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
 
                 result = true;
             }
@@ -222,8 +221,7 @@ namespace ContractMgrService.ROService.ImportDataServer
 
             try
             {
-                DataSet ds = GetCiteBillInfo(mainFunId, citeFunId);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(GetCiteBillInfo(mainFunId, citeFunId));
                 result = true;
             }
             catch (Exception er)

@@ -248,8 +248,7 @@ namespace ContractMgrService.ROService.MyDeskTopServer
             errMsg = string.Empty;
             try
             {
-                DataSet dataSet = GetRemindInfoByPageIndexDataSet(userId, iReader, iCurrentPage, out iPageCount);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dataSet);
+                dataXml = DSXmlConvertor.GetXmlFromDS(GetRemindInfoByPageIndexDataSet(userId, iReader, iCurrentPage, out iPageCount));
                 isSucceed = true;
             }
             catch (Exception ex)

@@ -80,9 +80,8 @@ namespace ContractMgrService.ROService.Public
                     SqlUtil.GetSelSql("FieldName," + language + " as FieldCaption", "SysOtherTableFindConfig", "TableName=@talbeName");
                 paraList.Clear();
                 paraList.Add("@talbeName", tableName);
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSelect, paraList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSelect, paraList));
                 result = true;
 
 

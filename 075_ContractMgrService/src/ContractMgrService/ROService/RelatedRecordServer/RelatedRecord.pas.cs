@@ -168,9 +168,8 @@
                 // links stored with this record on the interaction side are not returned.
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("Id,InteractionGNID,InteractionKeyID,关联功能名称", 
                                                                 "EMModuleInteractionDataView", "MainGNID=@MainGNID AND MainKeyID=@MainKeyID");
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
 
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
 
                 result = true;
             }

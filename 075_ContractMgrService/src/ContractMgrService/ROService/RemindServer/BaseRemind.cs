@@ -486,9 +486,8 @@ namespace ContractMgrService.ROService.RemindServer
                  }
              }
              rows[0].Delete();
-             int result = dap.Update(remindDataSet);
 
-             if (result != 0)
+             if (dap.Update(remindDataSet) != 0)
              {
                  return true;
              }

@@ -72,8 +72,7 @@ namespace ContractMgrService.ROService.RemindServer
                 string seleString = MinoLix.Util.Str.SqlUtil.GetSelSql("提醒主题,来源编号,功能编号,功能名称,提醒内容,提醒类别,提供人姓名,编号", "提醒信息视图", "被提醒人编号=@EmployeeID ");
                 paraList.Clear();
                 paraList.Add("@EmployeeID", userCode);
-                DataSet ds = dataAccessIntf.GetDBDataSet(seleString, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(seleString, paraList));
                 isSuccess = true;
             }
             catch (Exception ex)

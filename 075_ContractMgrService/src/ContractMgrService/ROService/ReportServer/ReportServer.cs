@@ -29,8 +29,7 @@ namespace ContractMgrService.ROService.ReportServer
 				// query that reads paraList.
 				string strSql = GetSql(funId, comUseRpt, positionID, type);
 
-				System.Data.DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-				dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+				dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
 
 				Result = true;
 			}
@@ -132,9 +131,8 @@ namespace ContractMgrService.ROService.ReportServer
 				}
 
 				strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("编号,序号,模板名称,审核标志,页面名称", "SysReportTemplate", strWhere, "序号");
-				System.Data.DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
 
-				dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+				dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
 
 				Result = true;
 

@@ -189,8 +189,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 // candidates for a related function.
                 string queryString = MinoLix.Util.Str.SqlUtil.GetSelSql("功能名称,功能编号,菜单名称,菜单项位置", "SysModuleList", " 执行模式<>'其它功能' and 启用=1");
                 paraList.Clear();
-                DataSet ds = this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped));
                 result = true;
 
             }
@@ -235,8 +234,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 // Only enabled functions in '录入数据' mode are offered here.
                 string queryString = MinoLix.Util.Str.SqlUtil.GetSelSql("功能名称,功能编号,菜单名称,菜单项位置", "SysModuleList", " 执行模式='录入数据' and 启用=1");
                 paraList.Clear();
-                 DataSet ds = this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped);
-               dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+               dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped));
                  result = true;
 
             }
@@ -258,8 +256,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 string quryString = MinoLix.Util.Str.SqlUtil.GetSelSql("DetailTableGNID", "EMSysModuleDetailConfig", "MasterTableGNID=@MasterTableGNID");
                 paraList.Clear();
                 paraList.Add("@MasterTableGNID", mainFuncCode);
-                DataSet ds = this.dataAccessIntf.GetDBDataSetWithSchema(quryString, paraList,SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(quryString, paraList,SchemaType.Mapped));
                 result = true;
             }
             catch (Exception ex)
@@ -282,8 +279,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 // table is serialized.
                 string queryString = MinoLix.Util.Str.SqlUtil.GetSelSql("*", QuoteName(dataViewName), "1<>1");
 
-                DataSet ds = this.dataAccessIntf.GetDBDataSetWithSchema(queryString, null,SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(queryString, null,SchemaType.Mapped));
                 result = true;
             }
             catch (Exception ex)
@@ -308,8 +304,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 string queryString = MinoLix.Util.Str.SqlUtil.GetSelSql("编号,主功能编号,关联功能编号,功能名称 as '关联功能名称',关联模式,关联字段名称,主功能关联字段名称,主页面模式,关联操作,序号", "SysModuleList,SysModuleAssociateConfig", "关联功能编号=功能编号 and 主功能编号=@MainFuncCode", "关联操作,主页面模式,序号");
                 paraList.Clear();
                 paraList.Add("@MainFuncCode", mainFuncCode);
-                DataSet ds = this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(queryString, paraList,SchemaType.Mapped));
                 result = true;
 
             }
@@ -386,8 +381,7 @@ namespace ContractMgrService.ROService.SysModuleAssociateConfigServer
                 paraList.Clear();
                 paraList.Add("@masterTableGNID", masterTableGNID);
                 paraList.Add("@detailTableGNID", detailTableGNID);
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSQL, this.paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSQL, this.paraList));
                 bSuccess = true;
             }
             catch (Exception exc)

@@ -57,8 +57,7 @@ namespace ContractMgrService.ROService.SystemTools
                 // The language name selects which caption column is returned, so it is quoted as
                 // an identifier. The other three columns are fixed.
                 string seleSQL = MinoLix.Util.Str.SqlUtil.GetSelSql("关键字段," + QuoteName(strLanguage) + ",分类名称,数据字典表名", "SysBaseDataDict", "");
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(seleSQL, null,SchemaType.Mapped);
-                strDataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                strDataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(seleSQL, null,SchemaType.Mapped));
                 isSuccess = true;
             }
             catch (Exception ex)
@@ -80,8 +79,7 @@ namespace ContractMgrService.ROService.SystemTools
                 string seleSQL = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "FormBaseDataInputUIControl", "EMTableName=@TableName");
                 paraList.Clear();
                 paraList.Add("@TableName", tableName);
-                DataSet ds = dataAccessIntf.GetDBDataSet(seleSQL, paraList);
-                strControlXml = DSXmlConvertor.GetXmlFromDS(ds);
+                strControlXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(seleSQL, paraList));
                 isSuccess = true;
             }
             catch (Exception ex)
@@ -107,8 +105,7 @@ namespace ContractMgrService.ROService.SystemTools
             {
                 // Rows are ordered by EMSort, so every table passed in must have that column.
                 string seleSQL = MinoLix.Util.Str.SqlUtil.GetSelSql("*", QuoteName(tableName), null, "EMSort");
-                DataSet ds = dataAccessIntf.GetDBDataSet(seleSQL, null);
-                strDataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                strDataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(seleSQL, null));
                 isSuccess = true;
             }
             catch (Exception ex)
@@ -159,8 +156,7 @@ namespace ContractMgrService.ROService.SystemTools
                 // SQL Server parameter names are case-insensitive, so "@KeyField" binds to
                 // "@keyField" in the where clause.
                 paraList.Add("@KeyField", keyValue);
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(seleSQL, paraList,SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(seleSQL, paraList,SchemaType.Mapped));
                 isSuccess = true;
             }
             catch (Exception ex)
@@ -176,8 +172,7 @@ namespace ContractMgrService.ROService.SystemTools
             try
             {
                 BasicDataDAO basicDataDao = new BasicDataDAO();
-                DataSet ds = DSXmlConvertor.GetDSFromXml(specialDataXml);
-                int saveResult = basicDataDao.Save(tableName, ds);
+                int saveResult = basicDataDao.Save(tableName, DSXmlConvertor.GetDSFromXml(specialDataXml));
                 // BasicDataDAO.Save signals a duplicate with -100. Any other non-positive result
                 // fails with an empty message.
                 if (saveResult > 0)

@@ -27,8 +27,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                DataSet ds = GetModulesHaveSearchMode();
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(GetModulesHaveSearchMode());
                 ret = true;
             }
             catch (Exception error)
@@ -66,8 +65,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                int result = SaveSearchConfigByUserID(userID, searchMode);
-                if (result > 0)
+                if (SaveSearchConfigByUserID(userID, searchMode) > 0)
                 {
                     ret = true;
                 }
@@ -100,8 +98,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                int result = SaveSearchConfigByUserIDAndGNID(userId, GNID, searchMode);
-                if (result > 0)
+                if (SaveSearchConfigByUserIDAndGNID(userId, GNID, searchMode) > 0)
                 {
                     ret = true;
                 }
@@ -142,8 +139,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                DataSet ds = GetTableFieldByLanguage(language);
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(GetTableFieldByLanguage(language));
                 ret = true;
             }
             catch (Exception error)
@@ -182,8 +178,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                DataSet ds = GetInfoFromTableByUserID(userID);
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(GetInfoFromTableByUserID(userID));
                 ret = true;
             }
             catch (Exception error)
@@ -252,8 +247,7 @@ namespace ContractMgrService.ROService.SystemTools
             errMsg = "";
             try
             {
-                int result = AddInfoToTable(userID);
-                if (result > 0)
+                if (AddInfoToTable(userID) > 0)
                 {
                     ret = true;
                 }

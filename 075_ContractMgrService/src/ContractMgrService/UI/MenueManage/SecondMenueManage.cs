@@ -200,8 +200,7 @@ namespace ContractMgrService.UI.MenueManage
                     MessageBox.Show("存在子菜单，不能删除！");
                     return;
                 }
-                DialogResult dr = MessageBox.Show("确认要删除吗?", "确认", MessageBoxButtons.YesNo);
-                if (dr == DialogResult.Yes)
+                if (MessageBox.Show("确认要删除吗?", "确认", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     bl.deletealineinMenue("EMsysMenuList", no, "序号", out erorr);
                     if (erorr!="")

@@ -189,8 +189,7 @@ namespace ContractMgrService.UI.MenueManage
         {
             if (Guid1 != "" && ThirdMnueGridView.Rows.Count>0)
             {
-                DialogResult result = MessageBox.Show("确认要删除吗?", "确认", MessageBoxButtons.YesNo);
-                if (result == DialogResult.Yes)
+                if (MessageBox.Show("确认要删除吗?", "确认", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     bl.deletealineinMenue("EMModuleGroupConfig", Guid1, "GUID", out erorr);
                     if (erorr != "")

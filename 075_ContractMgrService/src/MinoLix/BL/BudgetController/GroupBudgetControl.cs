@@ -452,8 +452,7 @@ namespace MinoLix.BL.BudgetController
                     // against the third level itself.
                     if (masterGroupThroughField.Contains("一级分类名称"))
                     {
-                        DataRow[] drs = ds.Tables[0].Select("二级分类名称='" + escapedDetailGroupField + "'");
-                        if (drs.Length > 0) checkRuselt = true;
+                        if (ds.Tables[0].Select("二级分类名称='" + escapedDetailGroupField + "'").Length > 0) checkRuselt = true;
                         else
                         {
                             checkRuselt = ds.Tables[0].Select("三级分类名称='" + escapedDetailGroupField + "'").Length > 0;
@@ -461,13 +460,11 @@ namespace MinoLix.BL.BudgetController
                     }
                     else if (masterGroupThroughField.Contains("二级分类名称"))
                     {
-                        DataRow[] drs = ds.Tables[0].Select("三级分类名称='" + escapedDetailGroupField + "'");
-                        checkRuselt = drs.Length > 0;
+                        checkRuselt = ds.Tables[0].Select("三级分类名称='" + escapedDetailGroupField + "'").Length > 0;
                     }
                     else if(masterGroupThroughField.Contains("三级分类名称"))
                     {
-                        DataRow[] drs = ds.Tables[0].Select("三级分类名称='" + escapedDetailGroupField + "'");
-                        checkRuselt = drs.Length > 0;
+                        checkRuselt = ds.Tables[0].Select("三级分类名称='" + escapedDetailGroupField + "'").Length > 0;
                     }
                 }
             }

@@ -1095,8 +1095,7 @@ namespace MinoLix.Biz.FormatContractDraft
             {
                 
                 string temrowid = RowID["RowId"].ToString();
-                DataRow[] drs = dsCELLDesc.Tables[0].Select("RowId=" + RowID["RowId"].ToString());
-                foreach (DataRow cellrow in drs)
+                foreach (DataRow cellrow in dsCELLDesc.Tables[0].Select("RowId=" + RowID["RowId"].ToString()))
                 {
                     PdfPCell cell = null;
                     Paragraph ph = null;

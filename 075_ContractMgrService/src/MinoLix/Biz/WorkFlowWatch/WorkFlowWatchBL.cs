@@ -118,8 +118,7 @@ namespace MinoLix.Biz.WorkFlowWatch
             try
             {
                 ApproveModuleListDAO amlDAO = new ApproveModuleListDAO();
-                DataSet ds = amlDAO.GetApproveModuleList();
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(amlDAO.GetApproveModuleList());
                 errMsg = "";
 
                 return true;
@@ -192,8 +191,7 @@ namespace MinoLix.Biz.WorkFlowWatch
             dataXml = "";
             try
             {
-                DataSet ds = this.wwDAO.GetAppChangeApplication(xml);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.wwDAO.GetAppChangeApplication(xml));
                 errMsg = "";
 
                 return true;

@@ -256,8 +256,7 @@ namespace MinoLix.DA.ContractDraft
                 ParamList.Add("@ItemID", ItemID);
                 DbCommand cmd = DaoService.GetDbCommand(connection, strSql, ParamList);
                 cmd.Transaction = tans;
-                object t = cmd.ExecuteScalar();
-                int iOrderID = Convert.ToInt32(t);
+                int iOrderID = Convert.ToInt32(cmd.ExecuteScalar());
                 // The list still holds @TemplateID and @ItemID from the count query, and the
                 // insert reuses them.
                 ParamList.Add("@ItemPartType", ItemPartType);

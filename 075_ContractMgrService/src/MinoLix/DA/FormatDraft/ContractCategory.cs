@@ -37,8 +37,7 @@ namespace MinoLix.DA.FormatDraft
                 //获得该模板
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板表 where 合同模板编号=@id", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板表 where 合同模板编号=@id", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -67,8 +66,7 @@ namespace MinoLix.DA.FormatDraft
                     Bao.ParamList.Clear();
                     Bao.ParamList.Add("@CategoryId", categoryID);
                     string strSql = "select 合同模板编号,合同模板名称,分类编号,公开标志,审核标志,登记日期,修改日期,责任人,备注,编号规则编号,UsingGNID from 格式化合同模板视图 where 分类编号=@CategoryId";
-                    DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList);
-                    dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                    dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList));
                     errMsg = "";
                     return true;
                 }
@@ -78,8 +76,7 @@ namespace MinoLix.DA.FormatDraft
                     Bao.ParamList.Add("@CategoryId", categoryID);
                     Bao.ParamList.Add("@UsingGNID", GNID);
                     string strSql = "select 合同模板编号,合同模板名称,分类编号,公开标志,审核标志,登记日期,修改日期,责任人,备注,编号规则编号,UsingGNID from 格式化合同模板视图 where 分类编号=@CategoryId and UsingGNID=@UsingGNID";
-                    DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList);
-                    dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                    dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList));
                     errMsg = "";
                     return true;
                 }
@@ -312,8 +309,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@itemID", itemID);
                 Bao.ParamList.Add("@templateID", temolateID);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select ID,合同模板编号,条款编号,条款段类型,条款段内容,条款类型,变量编号,排序编号 from 格式化合同模板条款段表 where 合同模板编号=@templateID and 条款编号=@itemID order by 排序编号", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select ID,合同模板编号,条款编号,条款段类型,条款段内容,条款类型,变量编号,排序编号 from 格式化合同模板条款段表 where 合同模板编号=@templateID and 条款编号=@itemID order by 排序编号", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -395,8 +391,7 @@ namespace MinoLix.DA.FormatDraft
         {
             Bao.ParamList.Clear();
             Bao.ParamList.Add("@TemplateID", TId);
-            DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT max(条款编号) FROM 格式化合同模板条款表 where 合同模板编号=@TemplateID", Bao.ParamList);
-            object itemID = ds.Tables[0].Rows[0][0];
+            object itemID = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT max(条款编号) FROM 格式化合同模板条款表 where 合同模板编号=@TemplateID", Bao.ParamList).Tables[0].Rows[0][0];
             if (itemID == DBNull.Value)
             {
                 return 1;
@@ -461,8 +456,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@did", did);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案表 where 合同草案编号=@did", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案表 where 合同草案编号=@did", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -486,8 +480,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@did", did);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案商品细节视图 where 合同草案编号=@did", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案商品细节视图 where 合同草案编号=@did", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -532,8 +525,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@did", did);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案商品细节表 where 合同草案编号=@did", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 合同草案商品细节表 where 合同草案编号=@did", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -857,8 +849,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@tid", tid);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款表 where 合同模板编号=@tid order by 序号", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款表 where 合同模板编号=@tid order by 序号", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -884,8 +875,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
                 Bao.ParamList.Add("@templateID", templateID);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款表 where 条款编号=@id and 合同模板编号=@templateID", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款表 where 条款编号=@id and 合同模板编号=@templateID", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -909,8 +899,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where 条款编号=@id order by id", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where 条款编号=@id order by id", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -931,8 +920,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@tid", tid);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where 合同模板编号=@tid", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where 合同模板编号=@tid", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -958,8 +946,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@id", id);
                 Bao.ParamList.Add("@templateID", templateID);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where ID=@id and 合同模板编号=@templateID", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "select * from 格式化合同模板条款段表 where ID=@id and 合同模板编号=@templateID", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -985,8 +972,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@itemID", itemID);
                 Bao.ParamList.Add("@itemType", itemType);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT ID,合同模板编号,条款编号,条款段类型,条款段内容,条款类型,变量编号 FROM 格式化合同模板条款段表 where 条款编号=@itemID and 条款类型=@itemType", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT ID,合同模板编号,条款编号,条款段类型,条款段内容,条款类型,变量编号 FROM 格式化合同模板条款段表 where 条款编号=@itemID and 条款类型=@itemType", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1087,8 +1073,7 @@ namespace MinoLix.DA.FormatDraft
         {
             Bao.ParamList.Clear();
             Bao.ParamList.Add("@TemplateID", TId);
-            DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT max(变量编号) FROM 格式化模板条款变量表 where 合同模板编号=@TemplateID", Bao.ParamList);
-            object itemID = ds.Tables[0].Rows[0][0];
+            object itemID = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT max(变量编号) FROM 格式化模板条款变量表 where 合同模板编号=@TemplateID", Bao.ParamList).Tables[0].Rows[0][0];
             if (itemID == DBNull.Value)
             {
                 return 1;
@@ -1110,8 +1095,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@varID", varID);
                 Bao.ParamList.Add("@templateID", templateID);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT 变量编号,变量名称,条款编号,合同模板编号,变量类型,长度,输入提示,变量性质,备选项,默认值,说明,下拉框选项,引用表格名称,引用表格列名称 FROM 格式化模板条款变量表 where 变量编号=@varID and 合同模板编号=@templateID", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT 变量编号,变量名称,条款编号,合同模板编号,变量类型,长度,输入提示,变量性质,备选项,默认值,说明,下拉框选项,引用表格名称,引用表格列名称 FROM 格式化模板条款变量表 where 变量编号=@varID and 合同模板编号=@templateID", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1282,8 +1266,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@termID", termID);
                 Bao.ParamList.Add("@contractTempletID", contractTempletID);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT 编号,条款描述,序号 FROM [自定义表格条款表] where [条款编号]=@termID and [合同模板编号]=@contractTempletID order by 序号 ", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT 编号,条款描述,序号 FROM [自定义表格条款表] where [条款编号]=@termID and [合同模板编号]=@contractTempletID order by 序号 ", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1333,8 +1316,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@tid", tid);
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT * FROM 格式化模板条款变量表 where 合同模板编号=@tid", Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, "SELECT * FROM 格式化模板条款变量表 where 合同模板编号=@tid", Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1521,8 +1503,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Add("@ItemId", itemId);
                 errMsg = "";
                 string strSql = SqlUtil.GetSelSql("*", "格式化合同草案选用样式表", "合同模板编号=@HTMBMH and 条款编号=@ItemId");
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1882,8 +1863,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@StyleID", styleID);
                 string strSql = SqlUtil.GetSelSql("*", "格式化合同草案样式模板表", "StyleID=@StyleID");
-                DataSet ds = Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList);
-                string itemDusry = ds.Tables[0].Rows[0]["itemDuty"].ToString();
+                string itemDusry = Bao.DaoService.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList).Tables[0].Rows[0]["itemDuty"].ToString();
 
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@ModuleCode", templateID);
@@ -1987,8 +1967,7 @@ namespace MinoLix.DA.FormatDraft
         {
             Bao.ParamList.Clear();
             Bao.ParamList.Add("@TableName", tableName);
-            DataSet ds = Bao.DataAccess.GetDBDataSet(CommandType.Text, "select OBJECT_ID(@TableName)", Bao.ParamList);
-            if (ds.Tables[0].Rows[0][0] == DBNull.Value)
+            if (Bao.DataAccess.GetDBDataSet(CommandType.Text, "select OBJECT_ID(@TableName)", Bao.ParamList).Tables[0].Rows[0][0] == DBNull.Value)
             {
                 throw new ArgumentException("数据表不存在: " + tableName);
             }
@@ -2289,8 +2268,7 @@ namespace MinoLix.DA.FormatDraft
             {
                 if (GetSysModuleListByGNID(GNID, out dataXml, out errMsg))
                 {
-                    DataSet ds = DSXmlConvertor.GetDSFromXml(dataXml);
-                    tableName = ds.Tables[0].Rows[0]["数据表名称"].ToString();
+                    tableName = DSXmlConvertor.GetDSFromXml(dataXml).Tables[0].Rows[0]["数据表名称"].ToString();
                     DataTable columns = GetTableColumns(tableName);
                     string strSql = SqlUtil.GetSelSql("*", tableName, QuoteColumnName(columns, SearchField) + "=@SearchValue");
                     Bao.ParamList.Clear();
@@ -2355,8 +2333,7 @@ namespace MinoLix.DA.FormatDraft
                 Bao.ParamList.Clear();
                 Bao.ParamList.Add("@SourceGNID", GNID);
                 Bao.ParamList.Add("@SourceKeyVal", FunKeyVal);
-                DataSet ds = Bao.DataAccess.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(Bao.DataAccess.GetDBDataSet(CommandType.Text, strSql, Bao.ParamList));
                 boolReturn = true;
             }
             catch (Exception ex)

@@ -29,8 +29,7 @@ namespace MinoLix.DA.ROService
             // The shared parameter list is cleared so values from an earlier query on this object
             // are not sent along.
             ParamList.Clear();
-            DataSet dataSet = DaoService.GetDBDataSet(sql, ParamList);
-            return dataSet;
+            return DaoService.GetDBDataSet(sql, ParamList);
           
         }
 
@@ -48,8 +47,7 @@ namespace MinoLix.DA.ROService
 
             string sql = SqlUtil.GetSelSql(fields, tableName, where);
             ParamList.Clear();
-            DataSet dataSet = DaoService.GetDBDataSet(sql, ParamList);
-            return dataSet;
+            return DaoService.GetDBDataSet(sql, ParamList);
         }
     }
 }

@@ -138,8 +138,7 @@ namespace MinoLix.DA.WorkFlowWatch
             ParamList.Clear();
             ParamList.Add("@WorkFlowInstanceID", workFlowinstanceID);
             string Sqlstr1 = MinoLix.Util.Str.SqlUtil.GetSelSql("共享人编号,当前审批人编号,当前审批人姓名", "流程实例表", "流程实例编号=@WorkFlowInstanceID");
-            DataSet dataSet = DaoService.GetDBDataSet(Sqlstr1, ParamList);
-            DataRow drInfo = dataSet.Tables[0].Rows[0];
+            DataRow drInfo = DaoService.GetDBDataSet(Sqlstr1, ParamList).Tables[0].Rows[0];
             string shareID = drInfo["共享人编号"].ToString();
             string opreatorID = drInfo["当前审批人编号"].ToString();
             string opreatorName = drInfo["当前审批人姓名"].ToString();

@@ -50,8 +50,7 @@ namespace ContractMgrService.ROService.AdminTools.ButtonTitleConfigServer
             dataXml = string.Empty;
             try
             {
-                DataSet dsTemp = this.LoadPagination(currentPage, out allPageCount);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dsTemp);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.LoadPagination(currentPage, out allPageCount));
                 success = true;
             }
             catch (Exception em_err)

@@ -15,8 +15,7 @@ namespace ContractMgrService.ROService.AdminTools.CompanyInfoServer
         #region 获取公司信息
         public bool Load(out string dataXml, out string errMsg)
         {
-            DataServer ds = new DataServer();
-            return ds.GetTableDataXml("公司信息表", "1", "1", out dataXml, out errMsg);
+            return new DataServer().GetTableDataXml("公司信息表", "1", "1", out dataXml, out errMsg);
         }
         #endregion
 

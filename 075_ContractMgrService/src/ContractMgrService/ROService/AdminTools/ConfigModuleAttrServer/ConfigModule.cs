@@ -35,8 +35,7 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
                 this.paraList.Clear();
                 this.paraList.Add("@funId", funId);
 
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
                 success = true;
             }
             catch (Exception ex)
@@ -62,8 +61,7 @@ namespace ContractMgrService.ROService.AdminTools.ConfigModuleAttrServer
             {
                 string strSql = SqlUtil.GetSelSql("功能编号, 功能名称, 功能类别,Chinese,FanTi,English,工作流模式,允许修改自动编号,允许自行审核,允许业务催办,允许业务传阅,允许业务协助,允许自动填写经手人,允许附加关联记录,不用附件", "SysModuleList", "启用=1", "功能编号");
 
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, null));
                 success = true;
             }
             catch (Exception ex)

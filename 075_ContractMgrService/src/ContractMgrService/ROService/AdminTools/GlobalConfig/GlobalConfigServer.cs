@@ -20,8 +20,7 @@ namespace ContractMgrService.ROService.AdminTools.GlobalConfig
         /// <returns></returns>
         public bool GetConfig(out string dataXml,out string errMsg)
         {
-            DataServer ds=new DataServer();
-            return ds.GetTableDataXml("SysEMGlobalConfig", "1", "1", out dataXml, out errMsg);
+            return new DataServer().GetTableDataXml("SysEMGlobalConfig", "1", "1", out dataXml, out errMsg);
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace ContractMgrService.ROService.AdminTools.GlobalConfig
                 this.paraList.Add("@forceRemindPeriod", forceRemindPeriod);
                 this.paraList.Add("@decimalDigit", decimalDigit);
                 string sql="";
-                DataSet ds = dataAccessIntf.GetDBDataSet("select * from SysEMGlobalConfig",null);
-                if (ds.Tables[0].Columns.Contains("允许付款申请打印岗位编号"))
+                if (dataAccessIntf.GetDBDataSet("select * from SysEMGlobalConfig",null).Tables[0].Columns.Contains("允许付款申请打印岗位编号"))
                 {
                     sql = SqlUtil.GetUpdatesql("SysEMGlobalConfig",
                                                                    "允许修改自动责任人=@autoEditDutyPerson,允许记录页面访问日志=@PageAccLog,系统强制保留记录版本=@forceEdition,系统强制提醒周期=@forceRemindPeriod,小数位数=@decimalDigit,允许付款申请打印岗位编号=@printPost", null);

@@ -597,8 +597,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 string sql = SqlUtil.GetSelSql("distinct(功能类别)", tableName, "userid=@userid");
                 paraList.Clear();
                 paraList.Add("@userid", keyValue);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                funType = DSXmlConvertor.GetXmlFromDS(ds);
+                funType = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 res = true;
             }
             catch (Exception ex)
@@ -766,8 +765,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             ArrayList result = new ArrayList();
             foreach (DataRow item1 in ds1.Tables[0].Rows)
             {
-                DataRow[] rows = ds2.Tables[0].Select("功能编号='" + item1["功能编号"] + "'");
-                if (rows.Length == 0)
+                if (ds2.Tables[0].Select("功能编号='" + item1["功能编号"] + "'").Length == 0)
                 {
                     result.Add(item1["功能编号"]);
                 }
@@ -784,8 +782,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
             DataSet ds = UpdatePopedom.ExcuteSelectForUpdate();
             for (int i = 0; i < UserMoreThanMoudle.Count; i++)
             {
-                DataRow[] rows = ds.Tables[0].Select("功能编号='" + UserMoreThanMoudle[i] + "'");
-                foreach (var row in rows)
+                foreach (var row in ds.Tables[0].Select("功能编号='" + UserMoreThanMoudle[i] + "'"))
                 {
                     row.Delete();
                 }
@@ -949,8 +946,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
 
                 foreach (DataRow dr in dsRolePopedom.Tables[0].Rows)
                 {
-                    DataRow[] rows = dsOperatePop.Tables[0].Select("功能编号='" + dr["功能编号"].ToString() + "'");
-                    foreach (DataRow drOperate in rows)
+                    foreach (DataRow drOperate in dsOperatePop.Tables[0].Select("功能编号='" + dr["功能编号"].ToString() + "'"))
                     {
                         for (int i = 2; i < dsOperatePop.Tables[0].Columns.Count; i++)
                         {
@@ -1098,8 +1094,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 string sql = SqlUtil.GetSelSql("*", "popedomview", "部门编号=@deptCode");
                 paraList.Clear();
                 paraList.Add("@deptCode", deptCode);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 res = true;
             }
             catch (Exception ex)
@@ -1128,8 +1123,7 @@ namespace ContractMgrService.ROService.AdminTools.UserAndRoleService
                 string sql = SqlUtil.GetSelSql("*", "popedomview", "ROLENAME=@ROLENAME");
                 paraList.Clear();
                 paraList.Add("@roleName", roleName);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(sql, paraList));
                 res = true;
             }
             catch (Exception ex)

@@ -88,8 +88,7 @@ namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServe
                 paraList.Clear();
                 paraList.Add("@funId",funId);
                 paraList.Add("@USERID",userId);
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped));
                 flag = true;
             }
             catch (Exception ex)
@@ -119,8 +118,7 @@ namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServe
                 string sql =MinoLix.Util.Str.SqlUtil.GetSelSql("FunCode,SearchFieldList as OUTFIELDLIST","EMLoadSearchFieldConfig","FunCode=@funId");
                 paraList.Clear();
                 paraList.Add("@funId",funId);
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql, paraList, SchemaType.Mapped));
                 flag = true;
             }
             catch (Exception ex)
@@ -200,8 +198,7 @@ namespace ContractMgrService.ROService.Configuration.ColumnVisibilityConfigServe
                 }
                 // "1<>1" matches no rows, so the result carries only the column layout.
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", tableOrViewName, "1<>1");
-                DataSet ds = dataAccessIntf.GetDBDataSetWithSchema(sql ,(EMParameterList)null ,SchemaType.Mapped);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSetWithSchema(sql ,(EMParameterList)null ,SchemaType.Mapped));
                 flag = true;
             }
             catch (Exception ex)

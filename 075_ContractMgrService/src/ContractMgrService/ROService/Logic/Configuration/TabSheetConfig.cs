@@ -217,8 +217,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
                 strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("ID,EMGNID,SysModuleList." + language + " as 功能名称,TabeSheetType,TabSheetID,FormTabSheetUIControl." + language, "FormTabSheetUIControl,SysModuleList", "FormTabSheetUIControl.EMGNID=SysModuleList.功能编号 and EMGNID=@funId");
                 paraList.Clear();
                 paraList.Add("@funId", funId);
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
                 result = true;
             }
             catch (Exception ex)
@@ -414,8 +413,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
                 paraList.Clear();
                 paraList.Add("@EMGNID", funId);
                 paraList.Add("@EMDisplayTabSheetID", tabSheetId);
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
                 result = true;
             }
             catch (Exception ex)
@@ -481,8 +479,7 @@ namespace ContractMgrService.ROService.Logic.Configuration
                 strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "FormTabSheetUIControl", "ID=@ID");
                 paraList.Clear();
                 paraList.Add("@ID", Id);
-                DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                outXml = DSXmlConvertor.GetXmlFromDS(ds);
+                outXml = DSXmlConvertor.GetXmlFromDS(dataAccessIntf.GetDBDataSet(strSql, paraList));
                 result = true;
             }
             catch (Exception ex)

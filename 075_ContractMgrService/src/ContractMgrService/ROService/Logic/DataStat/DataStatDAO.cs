@@ -203,8 +203,7 @@ namespace ContractMgrService.ROService.Logic.DataStat
             GUID = "";
             try
             {
-                DateTime dt = System.DateTime.Now;
-                string strDate = dt.ToString();
+                string strDate = System.DateTime.Now.ToString();
                 GUID = Guid.NewGuid().ToString();//生成GUID
                 string sql = SqlUtil.GetInsertsql("EMSession", "GUID,EMSessionXML,CreateTime", "@GUID,@EMSessionXML,@CreateTime");
 

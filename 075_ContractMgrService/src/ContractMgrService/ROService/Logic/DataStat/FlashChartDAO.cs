@@ -831,8 +831,7 @@ namespace ContractMgrService.ROService.Logic.DataStat
         {
             paraList.Clear();
             paraList.Add("@strGUID", formGuid);
-            DataSet ds = dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("*", "EMSession", "GUID=@strGUID"), paraList);
-            return ds;
+            return dataAccessIntf.GetDBDataSet(SqlUtil.GetSelSql("*", "EMSession", "GUID=@strGUID"), paraList);
         }
 
 

@@ -128,9 +128,8 @@ namespace ContractMgrService.ROService.Logic.EMAssBrowseBinFieldConfig
                 // case-insensitively.
                 ParamList.Add("@AssKeyFieldValue", AssKeyFieldValue);//参数化查询
                 string strSql = SqlUtil.GetSelSql("*", AssTableName, AssKeyFieldName + "=@assKeyFieldValue");
-                DataSet ds = DaoService.GetDBDataSet(CommandType.Text, strSql, ParamList);
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(DaoService.GetDBDataSet(CommandType.Text, strSql, ParamList));
                 errMsg = "";
                 return true;
             }

@@ -33,8 +33,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             // Throws when no EMSession row has this GUID, because row 0 is read without a check.
             base.ParamList.Clear();
             base.ParamList.Add("@strGUID", formGuid);
-            DataSet ds = DaoService.GetDBDataSet(MinoLix.Util.Str.SqlUtil.GetSelSql("*","EMSession","GUID=@strGUID"),base.ParamList);
-            string emsessionXml = ds.Tables[0].Rows[0]["EMSessionXML"].ToString();
+            string emsessionXml = DaoService.GetDBDataSet(MinoLix.Util.Str.SqlUtil.GetSelSql("*","EMSession","GUID=@strGUID"),base.ParamList).Tables[0].Rows[0]["EMSessionXML"].ToString();
             return emsessionXml;
         }
         /// <summary>
@@ -140,8 +139,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                     base.ParamList.Clear();
                 }
                
-                DataSet ds = base.DataAccess.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DataAccess.GetDBDataSet(sql, base.ParamList));
                 ret = true;
             }
             catch (Exception ex)
@@ -845,8 +843,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "评测卷部分题视图", "评测卷编号=@testID");
             base.ParamList.Clear();
             base.ParamList.Add("@testID", testID);
-            DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-            return ds;
+            return base.DaoService.GetDBDataSet(sql, base.ParamList);
         }
 
         /// <summary>
@@ -1117,8 +1114,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 var drs = ds.Tables[0].AsEnumerable();
                 if (drs.Count() > 0)
                 {    
-                    var drs1 = (from row in drs select row).AsEnumerable().Select(u => u); 
-                    DataRow dr= drs1.First();
+                    DataRow dr= (from row in drs select row).AsEnumerable().Select(u => u).First();
                     itemName = dr["评测项目名称"].ToString();
                     int.TryParse(dr["目标功能编号"].ToString(), out targetGNID);
                     
@@ -1219,8 +1215,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "评测执行明细视图", "评测执行编号=@testExecID");
                 base.ParamList.Clear();
                 base.ParamList.Add("@testExecID", testExecID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1481,8 +1476,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 base.ParamList.Clear();
                 base.ParamList.Add("@itemIDResultID", itemResultID);
                 base.ParamList.Add("@itemID", itemID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
                 errMsg = "";
                 return true;
 
@@ -1514,8 +1508,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "评测项目表", "启用标志=1 AND 评测项目编号=@itemID");
                 base.ParamList.Clear();
                 base.ParamList.Add("@itemID", itemID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                if (ds.Tables[0].Rows.Count > 0)
+                if (base.DaoService.GetDBDataSet(sql, base.ParamList).Tables[0].Rows.Count > 0)
                 {
                     return true;
                 }
@@ -1554,8 +1547,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             try
             {
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("员工编号", "员工表", "是否外部评测人=1");
-                DataSet ds = base.DaoService.GetDBDataSet(sql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, null));
                 errMsg = "";
                 return true;
             }
@@ -1583,8 +1575,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "专家员工映射表", "有效日期>@dateTimeNow");
                 base.ParamList.Clear();
                 base.ParamList.Add("@dateTimeNow", DateTime.Now);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1609,8 +1600,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             try
             {
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "SysModuleList", "允许作为评测人=1");
-                DataSet ds = base.DaoService.GetDBDataSet(sql, null);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, null));
                 errMsg = "";
                 return true;
             }
@@ -1922,8 +1912,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*","EMExportAndSourceFieldRelate","MapEvalExpertSourceGNID=@ID");
                 base.ParamList.Clear();
                 base.ParamList.Add("@ID", ID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
                 errMsg = "";
                 return true;
             }
@@ -1955,8 +1944,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 base.ParamList.Add("@EvalProjId", evalProjId);
                 base.ParamList.Add("@EvalPaperId", evalPaperId);
 
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
 
                 errMsg = "";
                 return true;
@@ -2014,8 +2002,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("评测执行编号", "评测执行表", "评测卷编号=@paperID");
                 base.ParamList.Clear();
                 base.ParamList.Add("@paperID", paperID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                if (ds.Tables[0].Rows.Count > 0)
+                if (base.DaoService.GetDBDataSet(sql, base.ParamList).Tables[0].Rows.Count > 0)
                 {
                     return true;
                 }
@@ -2152,8 +2139,7 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*","评测执行表","评测项目编号=@projectID AND 完成标志=0");
                 base.ParamList.Clear();
                 base.ParamList.Add("@projectID",projectID);
-                DataSet ds = base.DaoService.GetDBDataSet(sql, base.ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(base.DaoService.GetDBDataSet(sql, base.ParamList));
                 errMsg ="";
                 return true;
             }
@@ -2354,9 +2340,8 @@ namespace ContractMgrService.ROService.Logic.EvaluationPaper
             string sql =MinoLix.Util.Str.SqlUtil.GetSelSql("*","评测执行表","评测项目编号=@itemID and (完成标志=0 or  完成标志 is null)");
             base.ParamList.Clear();
             base.ParamList.Add("@itemID",itemID);
-            DataSet ds = DaoService.GetDBDataSet(sql, base.ParamList);
 
-            if (DataSetUtil.IsEmptyRows(ds))
+            if (DataSetUtil.IsEmptyRows(DaoService.GetDBDataSet(sql, base.ParamList)))
             {
                 // Only reminders of type 评阅试卷提醒 for function 540 are deleted.
                 sql =MinoLix.Util.Str.SqlUtil.GetDelsql("提醒信息表","来源编号=@itemID and 功能编号=540 and 提醒类别=@remindType");

@@ -282,8 +282,7 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
             errMsg = string.Empty;
             try
             {
-                DataSet ds = DSXmlConvertor.GetDSFromXml(modifyDataXml);
-                foreach (DataRow item in ds.Tables[0].Rows)
+                foreach (DataRow item in DSXmlConvertor.GetDSFromXml(modifyDataXml).Tables[0].Rows)
                 {
                     bool result = this.UpdateDetailGridViewCaption(funId, item["字段名称"].ToString(), language, item[language].ToString(), out errMsg);
                     if (!result)
@@ -317,8 +316,7 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
             errMsg = string.Empty;
             try
             {
-                DataSet ds = DSXmlConvertor.GetDSFromXml(modifyDataXml);
-                foreach (DataRow item in ds.Tables[0].Rows)
+                foreach (DataRow item in DSXmlConvertor.GetDSFromXml(modifyDataXml).Tables[0].Rows)
                 {
                     bool result = this.UpdataDetailVindicatorGridColumnCaption(
                         funId,
@@ -385,9 +383,8 @@ namespace ContractMgrService.ROService.Logic.GridColumnCaptionConfigServer
                 {
                     foreach (DataRow dr in cmpds.Tables[0].Rows)
                     {
-                        DataRow[] drs = ds.Tables[0].Select("字段名称='" + dr["字段名称"].ToString() + "'");
 
-                        foreach (DataRow dr2 in drs)
+                        foreach (DataRow dr2 in ds.Tables[0].Select("字段名称='" + dr["字段名称"].ToString() + "'"))
                         {
                             dr2.Delete();
                         }

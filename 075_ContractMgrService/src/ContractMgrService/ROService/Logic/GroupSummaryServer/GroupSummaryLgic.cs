@@ -179,8 +179,7 @@ namespace ContractMgrService.ROService.Logic.GroupSummaryServer
             paraList.Add("@Code", Code);
             try
             {
-                DataSet dataSet = this.dataAccessIntf.GetDBDataSetWithSchema(strSql, paraList, SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dataSet);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(strSql, paraList, SchemaType.Mapped));
 
                 success = true;
             }
@@ -219,8 +218,7 @@ namespace ContractMgrService.ROService.Logic.GroupSummaryServer
             
             try
             {
-                DataSet dataSet = this.dataAccessIntf.GetDBDataSetWithSchema(strSql, paraList, SchemaType.Mapped);
-                dataXml = DSXmlConvertor.GetXmlFromDS(dataSet);
+                dataXml = DSXmlConvertor.GetXmlFromDS(this.dataAccessIntf.GetDBDataSetWithSchema(strSql, paraList, SchemaType.Mapped));
 
                 sucess = true;
                 

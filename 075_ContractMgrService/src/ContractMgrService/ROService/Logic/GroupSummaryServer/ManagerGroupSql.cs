@@ -209,8 +209,7 @@ namespace ContractMgrService.ROService.Logic.GroupSummaryServer
             DataRow[] selRows = languageDs.Tables[0].Select(filterString);
             if (selRows.Length > 0)
             {
-                DataRow row = selRows[0];
-                LanguageFieldName = row[language].ToString();
+                LanguageFieldName = selRows[0][language].ToString();
             }
 
         }

@@ -30,8 +30,7 @@ namespace ContractMgrService.ROService.Logic.ImportTemplate
                 ParamList.Add("@DestFunID", DestFunID);
                 ParamList.Add("@DestField", DestFieldName);
                 ParamList.Add("@SourceFunID", SourceFunID);
-                DataSet ds = DataAccess.GetDBDataSet(CommandType.Text, selSql, ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(DataAccess.GetDBDataSet(CommandType.Text, selSql, ParamList));
                 // An empty result still returns true, with XML for an empty table.
                 res = true;
             }
@@ -58,8 +57,7 @@ namespace ContractMgrService.ROService.Logic.ImportTemplate
                     , "DestFunID=@DestFunID");
                 ParamList.Clear();
                 ParamList.Add("@DestFunID", DestFunID);
-                DataSet ds = DataAccess.GetDBDataSet(CommandType.Text, selSql, ParamList);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(DataAccess.GetDBDataSet(CommandType.Text, selSql, ParamList));
                 res = true;
             }
             catch (Exception ex)

@@ -239,8 +239,7 @@ namespace ContractMgrService.ROService.SystemTools.ExchangeRate
                 paraList.Clear();
                 paraList.Add("@currencyType", currencyType);
                 paraList.Add("@dTime", dTime);
-                object obj = dataAccessIntf.ExecuteScalar(CommandType.Text, sqlStr, paraList);
-                if (int.Parse(obj.ToString()) > 0)
+                if (int.Parse(dataAccessIntf.ExecuteScalar(CommandType.Text, sqlStr, paraList).ToString()) > 0)
                 {
                     hasExist = true;
                 }

@@ -189,8 +189,7 @@ namespace MinoLix.BL.ROService.CiteDataServer
             // its mapped columns and one row of empty values.
             if (DataSetUtil.IsEmptyRows(sourceDs))
             {
-                DataRow dr = sourceDs.Tables[0].NewRow();
-                MergeMapSourceDS(mapDs, destDs, 0, dr);
+                MergeMapSourceDS(mapDs, destDs, 0, sourceDs.Tables[0].NewRow());
             }
             else
             {

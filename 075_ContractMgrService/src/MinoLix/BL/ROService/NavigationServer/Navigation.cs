@@ -121,8 +121,7 @@ namespace MinoLix.BL.ROService.NavigationServer
 
             try
             {
-                DataSet tDs = navigationDal.GetAllFlowControlPos();
-                dataXml = DSXmlConvertor.GetXmlFromDS(tDs);
+                dataXml = DSXmlConvertor.GetXmlFromDS(navigationDal.GetAllFlowControlPos());
                 result = true;
             }
             catch (Exception ex)
@@ -146,8 +145,7 @@ namespace MinoLix.BL.ROService.NavigationServer
 
             try
             {
-                DataSet tDs = navigationDal.GetFlowControlById(id);
-                dataXml = DSXmlConvertor.GetXmlFromDS(tDs);
+                dataXml = DSXmlConvertor.GetXmlFromDS(navigationDal.GetFlowControlById(id));
                 result = true;
             }
             catch (Exception ex)
@@ -171,8 +169,7 @@ namespace MinoLix.BL.ROService.NavigationServer
             
             try
             {
-                DataSet tDs = navigationDal.GetFlowControlByTabId(tabId);
-                dataXml = DSXmlConvertor.GetXmlFromDS(tDs);
+                dataXml = DSXmlConvertor.GetXmlFromDS(navigationDal.GetFlowControlByTabId(tabId));
                 result = true;
             }
             catch (Exception ex)
@@ -196,9 +193,8 @@ namespace MinoLix.BL.ROService.NavigationServer
 
             try
             {
-                DataSet tDs = navigationDal.GetEMFlowView();
 
-                dataXml = DSXmlConvertor.GetXmlFromDS(tDs);
+                dataXml = DSXmlConvertor.GetXmlFromDS(navigationDal.GetEMFlowView());
                 result = true;
             }
             catch (Exception ex)
@@ -299,9 +295,8 @@ namespace MinoLix.BL.ROService.NavigationServer
 
             try
             {
-                int retVal = navigationDal.SaveFlowTab(caption);
 
-                result = Tool.GetRetVal(retVal);
+                result = Tool.GetRetVal(navigationDal.SaveFlowTab(caption));
             }
             catch (Exception ex)
             {
@@ -351,9 +346,8 @@ namespace MinoLix.BL.ROService.NavigationServer
                 // Malformed XML throws here, is caught below, and nothing reaches the database.
                 DataSet tDs = DSXmlConvertor.GetDSFromXml(dataXml);
 
-                int retVal = navigationDal.SaveFlowControlPos(tDs);
 
-                result = Tool.GetRetVal(retVal);
+                result = Tool.GetRetVal(navigationDal.SaveFlowControlPos(tDs));
             }
             catch (Exception ex)
             {
@@ -375,9 +369,8 @@ namespace MinoLix.BL.ROService.NavigationServer
 
             try
             {
-                int retVal = navigationDal.DeleteFlowControlPos(id);
 
-                result = Tool.GetRetVal(retVal);
+                result = Tool.GetRetVal(navigationDal.DeleteFlowControlPos(id));
             }
             catch (Exception ex)
             {

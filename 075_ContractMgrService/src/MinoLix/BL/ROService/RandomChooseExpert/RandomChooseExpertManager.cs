@@ -21,8 +21,7 @@ namespace MinoLix.BL.ROService.RandomChooseExpert
             errMsg = string.Empty;
             try
             {
-                DataSet ds = rce.GetExpertByGroup();
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(rce.GetExpertByGroup());
             }
             catch (Exception ex)
             {
@@ -42,8 +41,7 @@ namespace MinoLix.BL.ROService.RandomChooseExpert
             errMsg = string.Empty;
             try
             {
-                DataSet ds = rce.GetExpertList();
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(rce.GetExpertList());
             }
             catch (Exception ex)
             {

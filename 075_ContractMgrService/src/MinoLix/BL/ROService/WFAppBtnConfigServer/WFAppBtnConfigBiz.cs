@@ -19,8 +19,7 @@ namespace MinoLix.BL.ROService.WFAppBtnConfigServer
             try
             {
                 WFConBtnDal = new WFAppBtnConfigDal();
-                DataSet ds = WFConBtnDal.GetWFAppBtnInfo(GNID, userID);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(WFConBtnDal.GetWFAppBtnInfo(GNID, userID));
                 errMsg = "";
                 return true;
             }

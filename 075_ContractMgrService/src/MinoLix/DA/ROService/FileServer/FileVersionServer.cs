@@ -81,8 +81,7 @@ namespace MinoLix.DA.ROService.FileServer
             paraList.Clear();
             paraList.Add("@EMGNID",iFunCode);
             paraList.Add("@EMFieldName",ImgFiledName);
-            object obj = dataAccessIntf.ExecuteScalar(System.Data.CommandType.Text, sql, paraList);
-            return ObjectExtension.EMTo<string>(obj);
+            return ObjectExtension.EMTo<string>(dataAccessIntf.ExecuteScalar(System.Data.CommandType.Text, sql, paraList));
         }
 
 

@@ -22,8 +22,7 @@ namespace MinoLix.DA.ROService.WFAppbtnConfigServer
             ParamList.Clear();
             ParamList.Add("@GNID", GNID);
             ParamList.Add("@UserID", userID);
-            DataSet myDataSet = DaoService.GetDBDataSet(selSql, ParamList);
-            return myDataSet;
+            return DaoService.GetDBDataSet(selSql, ParamList);
         }
 
         /// <summary>
@@ -97,8 +96,7 @@ namespace MinoLix.DA.ROService.WFAppbtnConfigServer
             ParamList.Clear();    
             ParamList.Add("@GNType", GNType);
             ParamList.Add("@UserID", userID);
-            DataSet myDataSet = DaoService.GetDBDataSet(selSql, ParamList);
-            return myDataSet;
+            return DaoService.GetDBDataSet(selSql, ParamList);
         }
 
         /// <summary>
@@ -111,8 +109,7 @@ namespace MinoLix.DA.ROService.WFAppbtnConfigServer
             string selSql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "EMConWorkFlowBtnShowAssView", "功能类别=@GNType");
             ParamList.Clear();
             ParamList.Add("@GNType", GNType);
-            DataSet myDataSet = DaoService.GetDBDataSet(selSql, ParamList);
-            return myDataSet;
+            return DaoService.GetDBDataSet(selSql, ParamList);
         }
 
         /// <summary>

@@ -23,8 +23,7 @@ namespace ContractMgrService.ROService.Logic.BusinessCooperation.OtherCooperatio
             {
                 paraList.Clear();
                 string sql = MinoLix.Util.Str.SqlUtil.GetSelSql("*", "SysModuleList", "功能编号=" + funCode);
-                DataSet ds = dataAccessIntf.GetDBDataSet(sql, paraList);
-                string sign = ds.Tables[0].Rows[0]["Signory"].ToString();
+                string sign = dataAccessIntf.GetDBDataSet(sql, paraList).Tables[0].Rows[0]["Signory"].ToString();
                 if (sign.ToLower() == "suzerain")
                 {
                     paraList.Clear();

@@ -20,8 +20,7 @@ namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
             errMsg = string.Empty;
             try
             {
-                DataSet ds = shortcutConfigDao.GetPopedomList(userId);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(shortcutConfigDao.GetPopedomList(userId));
                 result = true;
             }
 
@@ -40,8 +39,7 @@ namespace MinoLix.BL.ROService.Configration.ShortCutConfigServer
             errMsg = string.Empty;
             try
             {
-                DataSet ds = shortcutConfigDao.GetShortcutData(userId);
-                dataXml = DSXmlConvertor.GetXmlFromDS(ds);
+                dataXml = DSXmlConvertor.GetXmlFromDS(shortcutConfigDao.GetShortcutData(userId));
                 result = true;
             }
             catch (Exception ex)
