@@ -234,8 +234,7 @@ namespace BRIRENEX.WebPlanner
 			int hour = Int32.Parse(s.Substring(9,2));
 			int minute = Int32.Parse(s.Substring(11,2));
 			int second = Int32.Parse(s.Substring(13,2));
-			System.DateTime dt = new DateTime(year, month, day, hour, minute, second);
-			return dt;
+			return new DateTime(year, month, day, hour, minute, second);
 		}
 		/// <summary>
 		///		Converts the given Datetime to ISO

@@ -296,8 +296,7 @@ namespace BRIRENEX.WebPlanner
 
 									int iColSpan = 1;
 
-									DateTime dt = evt.EndTime.Date;
-									ts = dt.Subtract (toDate2.Date);
+									ts = evt.EndTime.Date.Subtract (toDate2.Date);
 									iColSpan = ((int)ts.TotalDays) + 1;
 									bEventSplit = true;
 

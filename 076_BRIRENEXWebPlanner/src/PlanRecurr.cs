@@ -145,8 +145,7 @@ namespace BRIRENEX.WebPlanner
             {
                 if (Dates.Count > 0)
                 {
-                    SEDate dt = (SEDate)Dates[0];
-                    return dt.StartDate;
+                    return ((SEDate)Dates[0]).StartDate;
                 }
                 else
                     return _startTime;
@@ -161,8 +160,7 @@ namespace BRIRENEX.WebPlanner
             {
                 if (Dates.Count > 0)
                 {
-                    SEDate dt = (SEDate)Dates[Dates.Count - 1];
-                    return dt.EndDate;
+                    return ((SEDate)Dates[Dates.Count - 1]).EndDate;
                 }
                 else
                     return _endTime;

@@ -39,8 +39,7 @@ namespace BRIRENEX.WebPlanner.Design
 
     public override DesignerActionItemCollection GetSortedActionItems()
     {
-      DesignerActionItemCollection result = new DesignerActionItemCollection();
-      return result;
+      return new DesignerActionItemCollection();
     }
 
     private void SetProperty(string propertyName, object value)

@@ -142,8 +142,7 @@ namespace BRIRENEX.WebPlanner.Design
 				string[] lines = this.Value.Split('\n');
 				foreach (string line in lines)
 				{
-					string s = line.TrimEnd('\r');
-					coll.Add(s);
+					coll.Add(line.TrimEnd('\r'));
 				}
 				return coll;
 			}

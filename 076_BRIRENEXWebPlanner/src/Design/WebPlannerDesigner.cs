@@ -445,8 +445,7 @@ namespace BRIRENEX.WebPlanner.Design {
       formGalleryLoad dialog = new formGalleryLoad();
       dialog.Object = Component;
       dialog.ElementName = "WebPlanner";
-      DialogResult result = dialog.ShowDialog();
-      if (result == DialogResult.OK) {
+      if (dialog.ShowDialog() == DialogResult.OK) {
         UpdateDesignTimeHtml();
       }
     }
