@@ -253,10 +253,10 @@ namespace	BRIRENEX.WebPlanner
                     // A unit is accepted only if it divides 1440 or is a whole multiple of it,
                     // e.g. 30 (1440 % 30 = 0) or 2880 (2880 % 1440 = 0); 45 gives 1440 % 45 = 0
                     // too, but 50 leaves 40 and is rejected.
-                    if (n > 1440)
-                        n %= 1440;
+                    if (n > DateUtil.MinutesInaDay)
+                        n %= DateUtil.MinutesInaDay;
                     else 
-                        n = 1440 % n;
+                        n = DateUtil.MinutesInaDay % n;
                 }
                 // Zero passes straight through to here, so a unit of 0 is stored. A rejected value
                 // is dropped silently with no exception, and the precisions keep their old values.

@@ -337,7 +337,7 @@ namespace BRIRENEX.WebPlanner
             // The 1440 presumably keeps the minute count from going negative when the offset
             // reaches past midnight. This value is used only if PlannerStartTime is unset; the
             // branch below replaces it otherwise.
-            string strStartTime = DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset*display.TimeUnit+1440,display.HourFormat);
+            string strStartTime = DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset*display.TimeUnit+DateUtil.MinutesInaDay,display.HourFormat);
             string strEndTime = DateUtil.GetTimeString(plannerEvent.EndPrecision,display.HourFormat);				
             int totalMinutes;
             int hours;
@@ -433,7 +433,7 @@ namespace BRIRENEX.WebPlanner
                 // event runs into later days. Whole days are peeled off here and added back after
                 // the date is built. For example, 1530 gives 1 day plus 90 minutes, which is 01:30
                 // on the next day.
-                while(precission >= 1440) { precission-=1440; totalDays++; }
+                while(precission >= DateUtil.MinutesInaDay) { precission-=DateUtil.MinutesInaDay; totalDays++; }
                 hours = precission/60;
                 minutes = precission%60;
                 hours%=24;
@@ -494,7 +494,7 @@ namespace BRIRENEX.WebPlanner
                 int hours;
                 int minutes;
                 precission = item.BeginPrecision;
-                while(precission >= 1440) { precission-=1440; totalDays++; };									
+                while(precission >= DateUtil.MinutesInaDay) { precission-=DateUtil.MinutesInaDay; totalDays++; };									
                 hours = precission/60;
                 minutes = precission%60;
                 hours%=24;
@@ -826,7 +826,7 @@ namespace BRIRENEX.WebPlanner
                     ts = timeValue.Date.Subtract(item.PlannerStartTime.Date);
                     if(ts.TotalDays > 1) 
                     {
-                        minutes = ((int)ts.TotalDays)*1440;															
+                        minutes = ((int)ts.TotalDays)*DateUtil.MinutesInaDay;															
                         if(item.AutoHeaderPositioning) item.InHeader = true;
                     }
                     else
@@ -839,11 +839,11 @@ namespace BRIRENEX.WebPlanner
                             timeValue.Date.Minute == 0 && 
                             timeValue.Date.Second == 0)
                         {
-                            minutes = 1440;
+                            minutes = DateUtil.MinutesInaDay;
                         }
                         else
                         {
-                            minutes = ((int)ts.TotalDays)*1440;
+                            minutes = ((int)ts.TotalDays)*DateUtil.MinutesInaDay;
                             if(item.AutoHeaderPositioning) item.InHeader = true;
                         }
                     }
@@ -853,7 +853,7 @@ namespace BRIRENEX.WebPlanner
                     ts = timeValue.Date.Subtract(item.PlannerStartTime.Date);
                     // For an end date before the start date, ts is negative, and negating it here
                     // produces a positive minute count.
-                    minutes = -(((int)ts.TotalDays)*1440);					
+                    minutes = -(((int)ts.TotalDays)*DateUtil.MinutesInaDay);					
                     if(item.AutoHeaderPositioning) item.InHeader = true;					
                 }
                 value = timeValue.Minute + timeValue.Hour * 60;
@@ -863,8 +863,8 @@ namespace BRIRENEX.WebPlanner
                 // begin 1320 and end 60 become end 1500.
                 if(item.EndPrecision < item.BeginPrecision) 
                 {
-                    item.EndPrecision = item.EndPrecision + 1440;
-                    value += 1440;
+                    item.EndPrecision = item.EndPrecision + DateUtil.MinutesInaDay;
+                    value += DateUtil.MinutesInaDay;
                 }
                 if(value > display.EndPrecision) //bottom of the display
                 {
@@ -877,7 +877,7 @@ namespace BRIRENEX.WebPlanner
                         (double)display.TimeUnit + 0.5);
                     item.EndCell = display.EndPosition - display.StartPosition;
                     if(item.BeginPrecision > display.EndPrecision || item.EndPrecision < display.StartPrecision ||
-                        value > 1440)
+                        value > DateUtil.MinutesInaDay)
                         item.InHeader = true;
                 }
                 else
@@ -1046,7 +1046,7 @@ namespace BRIRENEX.WebPlanner
             // header.
             if(itemEnd > display.EndPosition - display.StartPosition) 
             {		
-                if((itemEnd + display.StartPosition)*display.TimeUnit >= 1440)
+                if((itemEnd + display.StartPosition)*display.TimeUnit >= DateUtil.MinutesInaDay)
                     item.InHeader = true;
                 item.EndOffset = itemEnd - (display.EndPosition - display.StartPosition);
                 itemEnd = display.EndPosition - display.StartPosition;
@@ -1111,9 +1111,9 @@ namespace BRIRENEX.WebPlanner
             int daysTotal = 0;
             // Whole days over 1440 are split off from BeginPrecision and added back after the date
             // is built, as in GetEventTime.
-            while(precission >= 1440)
+            while(precission >= DateUtil.MinutesInaDay)
             {
-                precission-=1440; daysTotal++;
+                precission-=DateUtil.MinutesInaDay; daysTotal++;
             };						
             int minutes;
             int hours = precission/60;							
@@ -1140,9 +1140,9 @@ namespace BRIRENEX.WebPlanner
             // TimeUnit 30 give 600, which is 10:00.
             int cell = display.StartPosition*display.TimeUnit + (item.EndCell + item.EndOffset)*display.TimeUnit + display.Offset;
             daysTotal = 0;
-            while(cell >= 1440)
+            while(cell >= DateUtil.MinutesInaDay)
             {
-                daysTotal++; cell-=1440;
+                daysTotal++; cell-=DateUtil.MinutesInaDay;
             };
             int dhours = cell/60;
             int dminutes = cell%60;

@@ -13,7 +13,7 @@ namespace BRIRENEX.WebPlanner
 			// Precisions are minutes since midnight. BeginOffset is in TimeUnit cells before the
 			// visible range, and adding 1440 keeps the value positive when the offset reaches past
 			// midnight.
-			string 			beginTime 	= DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset * display.TimeUnit + 1440, display.HourFormat);
+			string 			beginTime 	= DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset * display.TimeUnit + DateUtil.MinutesInaDay, display.HourFormat);
 			string 			endTime 	= DateUtil.GetTimeString(plannerEvent.EndPrecision, display.HourFormat);
 			int 			hour, min, sec, ms;
 
@@ -149,9 +149,9 @@ namespace BRIRENEX.WebPlanner
 				int  totalTime 	= item.EndPrecision;
                 // An EndPrecision of 1440 or more belongs to a later day. For example, 1530 gives
                 // diff 1 at 01:30.
-                while (!(totalTime < 1440))
+                while (!(totalTime < DateUtil.MinutesInaDay))
 				{
-					totalTime = totalTime - 1440;
+					totalTime = totalTime - DateUtil.MinutesInaDay;
 					diff++;
 				}
 
@@ -178,9 +178,9 @@ namespace BRIRENEX.WebPlanner
 					item.SetPrecision();
 
                     int totalTime = item.BeginPrecision;
-                    while (!(totalTime < 1440))
+                    while (!(totalTime < DateUtil.MinutesInaDay))
 					{
-                        totalTime = totalTime - 1440;
+                        totalTime = totalTime - DateUtil.MinutesInaDay;
 						diff++;
 					}
 					int hour			= totalTime / 60;
@@ -295,25 +295,25 @@ namespace BRIRENEX.WebPlanner
 					{
 						// An end more than one day after the start adds 1440 minutes per day and
 						// moves the event to the header when auto positioning is on.
-						dayOffset = (int)ts.TotalDays * 1440;
+						dayOffset = (int)ts.TotalDays * DateUtil.MinutesInaDay;
 						if (item.AutoHeaderPositioning)
 							item.InHeader	 = true;
 					}
 					else
 						if (ts.TotalDays == 1 && (timeValue.Date.Hour != 0 || timeValue.Date.Minute != 0 || timeValue.Date.Second != 0))
 					{
-						dayOffset = (int)ts.TotalDays * 1440;
+						dayOffset = (int)ts.TotalDays * DateUtil.MinutesInaDay;
 						if (item.AutoHeaderPositioning)
 							item.InHeader = true;
 					}
 					else
-						dayOffset = 1440;
+						dayOffset = DateUtil.MinutesInaDay;
 				}
 
 				if (DateTime.Compare(timeValue.Date, item.PlannerStartTime.Date) < 0)
 				{
 					TimeSpan ts	= timeValue.Date.Subtract(item.PlannerStartTime.Date);
-					dayOffset = - ((int)ts.TotalDays * 1440);
+					dayOffset = - ((int)ts.TotalDays * DateUtil.MinutesInaDay);
 					if (item.AutoHeaderPositioning)
 						item.InHeader = true;
 				}
@@ -325,8 +325,8 @@ namespace BRIRENEX.WebPlanner
 				// An end earlier than the start is taken to fall on the next day.
 				if (item.EndPrecision < item.BeginPrecision)
 				{
-					item.EndPrecision = item.EndPrecision + 1440;
-					timeCalc = timeCalc + 1440;
+					item.EndPrecision = item.EndPrecision + DateUtil.MinutesInaDay;
+					timeCalc = timeCalc + DateUtil.MinutesInaDay;
 				}
 
 				// Minutes past the visible end become EndOffset cells, rounded, and the end is
@@ -335,7 +335,7 @@ namespace BRIRENEX.WebPlanner
 				{
 					item.EndOffset 	= (int)(((double)timeCalc - (double)display.EndPrecision) / display.TimeUnit + 0.5);
 					item.EndCell	= display.EndPosition - display.StartPosition;
-					if (item.BeginPrecision > display.EndPrecision || item.EndPrecision < display.StartPrecision || timeCalc > 1440)
+					if (item.BeginPrecision > display.EndPrecision || item.EndPrecision < display.StartPrecision || timeCalc > DateUtil.MinutesInaDay)
 						item.InHeader = true;
 				}
 				else
@@ -409,7 +409,7 @@ namespace BRIRENEX.WebPlanner
             if (itemEnd > (display.EndPosition - display.StartPosition))
 			{
 				// An end at or after midnight pushes the event into the header.
-				if( !(((itemEnd + display.StartPosition) * display.TimeUnit) < 1440)) item.InHeader = true;
+				if( !(((itemEnd + display.StartPosition) * display.TimeUnit) < DateUtil.MinutesInaDay)) item.InHeader = true;
 				item.EndOffset 	= itemEnd - (display.EndPosition - display.StartPosition);
 				itemEnd 		= display.EndPosition - display.StartPosition;
 			}
@@ -432,9 +432,9 @@ namespace BRIRENEX.WebPlanner
 
             int dayOffset = 0;
             int precision = item.BeginPrecision;
-            while (!(precision < 1440))
+            while (!(precision < DateUtil.MinutesInaDay))
 			{
-				precision = precision - 1440;
+				precision = precision - DateUtil.MinutesInaDay;
 				dayOffset++;
 			}
 			int min;
@@ -464,10 +464,10 @@ namespace BRIRENEX.WebPlanner
             int PrecisionE = (display.StartPosition * display.TimeUnit + 
                 (item.EndCell + item.EndOffset) * display.TimeUnit);
 			dayOffset = 0;
-            while (!(PrecisionE < 1440))
+            while (!(PrecisionE < DateUtil.MinutesInaDay))
 			{
 				dayOffset++;
-				PrecisionE = PrecisionE - 1440;
+				PrecisionE = PrecisionE - DateUtil.MinutesInaDay;
 			}
 			int hourEnd = PrecisionE / 60;
 			int minEnd  = PrecisionE % 60;

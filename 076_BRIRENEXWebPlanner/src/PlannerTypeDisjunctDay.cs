@@ -42,7 +42,7 @@ namespace BRIRENEX.WebPlanner
       // Fallback caption built from precisions: adding 1440 keeps the value positive when the
       // begin offset reaches back before midnight, e.g. begin 30, offset 2, unit 30 gives
       // 30-60+1440 = 1410.
-      string timeStr = DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset*display.TimeUnit+1440,display.HourFormat);
+      string timeStr = DateUtil.GetTimeString(plannerEvent.BeginPrecision - plannerEvent.BeginOffset*display.TimeUnit+DateUtil.MinutesInaDay,display.HourFormat);
       string endStr = DateUtil.GetTimeString(plannerEvent.EndPrecision,display.HourFormat);
 
       int h, s, ms, mins;
@@ -164,9 +164,9 @@ namespace BRIRENEX.WebPlanner
         int prec = item.EndPrecision;
         // Precisions are minutes from the start of the day and may exceed one day; each full 1440
         // becomes a day added to the date, e.g. 1530 gives 1 day and 01:30.
-        while (prec >= 1440)
+        while (prec >= DateUtil.MinutesInaDay)
         {
-          prec -= 1440;
+          prec -= DateUtil.MinutesInaDay;
           days++;
         }
         hr = prec/60;
@@ -187,9 +187,9 @@ namespace BRIRENEX.WebPlanner
         // Precisions are refreshed from the event before they are read.
         item.SetPrecision();
         int prec = item.BeginPrecision;
-        while (prec >= 1440)
+        while (prec >= DateUtil.MinutesInaDay)
         {
-          prec -= 1440;
+          prec -= DateUtil.MinutesInaDay;
           days++;
         }
         hr = prec/60;
@@ -373,7 +373,7 @@ namespace BRIRENEX.WebPlanner
           TimeSpan ts = timeValue.Date.Subtract(item.PlannerStartTime.Date);
           if (ts.TotalDays > 1)
           {
-            t = (int)ts.TotalDays*1440;
+            t = (int)ts.TotalDays*DateUtil.MinutesInaDay;
             if (item.AutoHeaderPositioning)
               item.InHeader = true;
           }
@@ -382,19 +382,19 @@ namespace BRIRENEX.WebPlanner
                || (timeValue.Date.Minute != 0)
                || (timeValue.Date.Second != 0)))
           {
-            t = (int)ts.TotalDays*1440;
+            t = (int)ts.TotalDays*DateUtil.MinutesInaDay;
             if (item.AutoHeaderPositioning)
               item.InHeader = true;
           }
           else
-            t = 1440;
+            t = DateUtil.MinutesInaDay;
         }
         if (timeValue.Date < item.PlannerStartTime.Date)
         {
           TimeSpan ts = timeValue.Date.Subtract(item.PlannerStartTime.Date);
           // ts is negative here, so t becomes positive; the later EndPrecision < BeginPrecision
           // check may add another 1440.
-          t = -((int)ts.TotalDays*1440);
+          t = -((int)ts.TotalDays*DateUtil.MinutesInaDay);
           if (item.AutoHeaderPositioning)
             item.InHeader = true;
         }
@@ -406,8 +406,8 @@ namespace BRIRENEX.WebPlanner
         // (23:00), end 60 gives 1500.
         if (item.EndPrecision < item.BeginPrecision)
         {
-          item.EndPrecision += 1440;
-          prec += 1440;
+          item.EndPrecision += DateUtil.MinutesInaDay;
+          prec += DateUtil.MinutesInaDay;
         }
 
         if (prec > display.EndPrecision)
@@ -416,7 +416,7 @@ namespace BRIRENEX.WebPlanner
           // the nearest cell, and the end cell is clamped to the last row.
           item.EndOffset = (int)(((double)prec - (double)display.EndPrecision) / display.TimeUnit + 0.5);
           item.EndCell = display.EndPosition - display.StartPosition; 
-          if ((item.BeginPrecision>display.EndPrecision)||(item.EndPrecision<display.StartPrecision)||(prec>1440))
+          if ((item.BeginPrecision>display.EndPrecision)||(item.EndPrecision<display.StartPrecision)||(prec>DateUtil.MinutesInaDay))
             item.InHeader = true;
         }
         else 
@@ -501,7 +501,7 @@ namespace BRIRENEX.WebPlanner
       // 1440 minutes means crossing midnight, so the event goes to the header.
       if (itemEnd > display.EndPosition - display.StartPosition)
       {
-        if ((itemEnd + display.StartPosition) * display.TimeUnit >= 1440)
+        if ((itemEnd + display.StartPosition) * display.TimeUnit >= DateUtil.MinutesInaDay)
           item.InHeader = true;
 
         item.EndOffset = itemEnd - (display.EndPosition - display.StartPosition);
@@ -527,9 +527,9 @@ namespace BRIRENEX.WebPlanner
       item.SetPrecision();
       int prec = item.BeginPrecision;
       int days = 0;
-      while (prec >= 1440)
+      while (prec >= DateUtil.MinutesInaDay)
       {
-        prec -= 1440;
+        prec -= DateUtil.MinutesInaDay;
         days++;
       }
       int hr, mnt;
@@ -558,10 +558,10 @@ namespace BRIRENEX.WebPlanner
       prec = display.StartPosition*display.TimeUnit+(item.EndCell+item.EndOffset)*display.TimeUnit;
         
       days = 0;
-      while (prec >= 1440)
+      while (prec >= DateUtil.MinutesInaDay)
       {
         days++;
-        prec -= 1440;
+        prec -= DateUtil.MinutesInaDay;
       }
       hr = prec/60;
       mnt = prec % 60;

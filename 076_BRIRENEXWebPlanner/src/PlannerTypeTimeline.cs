@@ -394,7 +394,7 @@ namespace BRIRENEX.WebPlanner
 				// TimeUnit 30 day 2 starts at cell 96. This branch measures from PeriodStartDate,
 				// while the Start branch measures from CurrentDate. UpdateDisplayBoundaries makes
 				// the two equal.
-				int days = (int)(diff.Days * (1440 / (double)display.TimeUnit));
+				int days = (int)(diff.Days * (DateUtil.MinutesInaDay / (double)display.TimeUnit));
 
 				minute = minute / display.TimeUnit - display.StartPosition;
 
@@ -421,7 +421,7 @@ namespace BRIRENEX.WebPlanner
 				TimeSpan diff = timeValue.Date.Subtract(mode.CurrentDate.Date);
 				// This uses integer division, unlike the End branch, so the result matches only
 				// when TimeUnit divides 1440.
-				int days = diff.Days * (1440 / display.TimeUnit);
+				int days = diff.Days * (DateUtil.MinutesInaDay / display.TimeUnit);
 
 				minute = minute / display.TimeUnit - display.StartPosition;
 
@@ -461,7 +461,7 @@ namespace BRIRENEX.WebPlanner
 			planner.Display.StartPosition = 0;
 			
 			if (planner.Display.TimeUnit > 0)
-				planner.Display.EndPosition = (span.Days + 1) * 1440 / planner.Display.TimeUnit;
+				planner.Display.EndPosition = (span.Days + 1) * DateUtil.MinutesInaDay / planner.Display.TimeUnit;
 			else
 				throw new System.InvalidOperationException("PlannerDisplay.TimeUnit must be greater than zero.");
 

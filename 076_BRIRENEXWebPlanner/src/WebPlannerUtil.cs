@@ -43,7 +43,7 @@ namespace BRIRENEX.WebPlanner
 			// A zero time as an end position means the end of the day, 1440 minutes. Only Hours
 			// and Minutes are read, so days and seconds are dropped.
 			if ((time.Hours == 0) && (time.Minutes == 0) && (EndPosition == true))
-				minutes = 1440;
+				minutes = DateUtil.MinutesInaDay;
 			else
 				minutes = time.Hours * 60 + time.Minutes;
 
@@ -256,7 +256,7 @@ namespace BRIRENEX.WebPlanner
 			int minutes = 0;
 
 			if ((time.Hours == 0) && (time.Minutes == 0) && (EndPosition == true))
-				minutes = 1440;
+				minutes = DateUtil.MinutesInaDay;
 			else
 				minutes = time.Hours * 60 + time.Minutes;
 
