@@ -409,18 +409,18 @@ namespace MinoLix.ClientControlCreator
         public void Measure(HtmlControl lastRowControl)
         {
             // 固定属性
-            int topMargin = 20;  // 起始Y坐标
-            int rowSpacing = 15; // 行间距
-            int captionWidth = 100; // “标题”宽度
-            int captionHeight = 20;  // “标题”高度
-            int controlWidth = 160; // 缺省的“内容”宽度
-            int singleRowControlWidth = 520; // 独占一行的“内容”宽度
+            int topMargin = TopMargin;  // 起始Y坐标
+            int rowSpacing = RowSpacing; // 行间距
+            int captionWidth = CaptionWidth; // “标题”宽度
+            int captionHeight = CaptionHeight;  // “标题”高度
+            int controlWidth = ControlWidth; // 缺省的“内容”宽度
+            int singleRowControlWidth = SingleRowControlWidth; // 独占一行的“内容”宽度
 
             // 可配置属性
-            int leftColumnCaptionLeft = 20;
-            int rightColumnCaptionLeft = 380;
-            int leftColumnControlLeft = 120;
-            int rightColumnControlLeft = 480;
+            int leftColumnCaptionLeft = LeftColumnCaptionLeft;
+            int rightColumnCaptionLeft = RightColumnCaptionLeft;
+            int leftColumnControlLeft = LeftColumnControlLeft;
+            int rightColumnControlLeft = RightColumnControlLeft;
 
             // 计算
             int top = (lastRowControl == null) ? topMargin : lastRowControl.Bottom + rowSpacing;
