@@ -36,7 +36,7 @@ namespace MinoLix.CreateControls
         private string language = "EMFieldCaption";
         public int iPreLeft = 340;
         public int iPreTop = 20;
-        public int iPreHeight = 20;
+        public int iPreHeight = iconDefaultTextControlheight;
         public int iPreWidth = iconDefaultTextControlwidth;
         public string strKeyFieldName = "";
         private DataSet SourceDataSet = null;
@@ -80,7 +80,7 @@ namespace MinoLix.CreateControls
             // calls.
             iPreLeft = 340;
             iPreTop = 20;
-            iPreHeight = 20;
+            iPreHeight = iconDefaultTextControlheight;
             iPreWidth = iconDefaultTextControlwidth;
             ControlType = "";
             iEMGNID = eMGnid;
@@ -272,7 +272,7 @@ namespace MinoLix.CreateControls
             {
                 if(ControlType == "3")
                 {
-                    iControlTop = iPreTop + 20 + iconDefaultRowGap;
+                    iControlTop = iPreTop + iconDefaultTextControlheight + iconDefaultRowGap;
                 
                 }
                 else
@@ -289,7 +289,7 @@ namespace MinoLix.CreateControls
             }
             else
             {
-                iControlTop = iPreTop + 20 + iconDefaultRowGap;
+                iControlTop = iPreTop + iconDefaultTextControlheight + iconDefaultRowGap;
                 iControlLeft = iconDefaultTextControlFirstLeft;
             }
              // With no previous control, the first one keeps the starting top.
@@ -298,7 +298,7 @@ namespace MinoLix.CreateControls
                 iControlTop = iPreTop;
                 }
             iControlWidth = iconDefaultTextControlwidth;
-            iControlHeight = 20;
+            iControlHeight = iconDefaultTextControlheight;
 
 
             // The current control of type 3, 8 or 12 takes its own full-width row below the
@@ -308,7 +308,7 @@ namespace MinoLix.CreateControls
                 iControlLeft = iconDefaultTextControlFirstLeft;
                 if (sCurrentControlType == "3")
                 {
-                    iControlHeight = 20;
+                    iControlHeight = iconDefaultTextControlheight;
                 }
                 else
                 {
@@ -322,7 +322,7 @@ namespace MinoLix.CreateControls
             iCaptionLeft = iControlLeft - iconDefaultlabelwidth;
             iCaptionTop = iControlTop;
             iCaptionWidth = iconDefaultlabelwidth;
-            iCaptionHeight = 20;
+            iCaptionHeight = iconDefaultlabelHeight;
 
         }
         private void GetControlPositionFromDataBase
@@ -348,7 +348,7 @@ namespace MinoLix.CreateControls
                 iControlTop = 0;
                 iControlLeft = 0;
                 iControlWidth = iconDefaultTextControlwidth;
-                iControlHeight = 20;
+                iControlHeight = iconDefaultTextControlheight;
                 return;
 
             }

@@ -371,7 +371,7 @@ namespace ContractMgrService.ROService.Rules
                             // A timeSequence whose value is 0 selects the rule string. Any other
                             // value selects the action string. ExecuteRule passes Before and
                             // ExecuteAction passes After.
-                            string temp = (int)timeSequence == 0 ? bod.Rules : bod.Actions;
+                            string temp = timeSequence == OperationTimeSequence.Before ? bod.Rules : bod.Actions;
                                 // An empty or null string on a matching descriptor ends the whole
                                 // search at once. Operations already gathered from earlier
                                 // matching descriptors are still returned, but later matching
