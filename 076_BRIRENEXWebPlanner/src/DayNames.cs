@@ -27,7 +27,7 @@ namespace BRIRENEX.WebPlanner
 			// Index 0 is Sunday, matching both DayOfWeek and AbbreviatedDayNames, so the indexer
 			// and the named properties share the same slots.
 			DateTimeFormatInfo format = DateTimeFormatInfo.CurrentInfo;
-			_days = new string[7];
+			_days = new string[DateUtil.DaysPerWeek];
 			_days[0] = format.AbbreviatedDayNames[0];
 			_days[1] = format.AbbreviatedDayNames[1];
 			_days[2] = format.AbbreviatedDayNames[2];
@@ -45,7 +45,7 @@ namespace BRIRENEX.WebPlanner
 			// Chaining to this() fills every slot from the current culture first, so a shorter
 			// array replaces only the leading days; for example, two names set Sunday and Monday
 			// only. Extra entries are ignored, and a null array throws.
-			for (int i=0; i<7; i++)
+			for (int i=0; i<DateUtil.DaysPerWeek; i++)
 			{
 				if (i < dayNames.Length)
 					_days[i] = dayNames[i];

@@ -207,7 +207,7 @@ namespace BRIRENEX.WebPlanner
 		public override DateTime PlacementEndPeriod(WebPlanner planner)
 		{
 			// The placement end is exclusive, one day after the last shown day.
-			return planner.Mode.PeriodStartDate.AddDays(7 * planner.Mode.NumberOfWeeksToShow);
+			return planner.Mode.PeriodStartDate.AddDays(DateUtil.DaysPerWeek * planner.Mode.NumberOfWeeksToShow);
 		}
 
 		public override void SetCaptions(WebPlanner planner)
@@ -231,7 +231,7 @@ namespace BRIRENEX.WebPlanner
 			DateTime		periodStart	= mode.PeriodStartDate;
 			// periodEnd here is the last visible day, inclusive; the Start branch below moves it
 			// one day later.
-			DateTime		periodEnd	= periodStart.AddDays(7 * mode.NumberOfWeeksToShow - 1);
+			DateTime		periodEnd	= periodStart.AddDays(DateUtil.DaysPerWeek * mode.NumberOfWeeksToShow - 1);
 			TimeSpan		tsDiff;
 
 			if (boundaryToSet.Equals(TimeBoundaries.End))
@@ -248,7 +248,7 @@ namespace BRIRENEX.WebPlanner
 					ts 	= periodEnd.Date.Subtract(periodStart.Date);
 					// An end past the grid is clamped to the last cell and the overflow is kept in
 					// EndOffset, so the true end can be rebuilt later.
-					item.EndCell 	= 7 * mode.NumberOfWeeksToShow - 1;
+					item.EndCell 	= DateUtil.DaysPerWeek * mode.NumberOfWeeksToShow - 1;
 				}
 				else
 				{
@@ -266,7 +266,7 @@ namespace BRIRENEX.WebPlanner
 			{
 				if (boundaryToSet.Equals(TimeBoundaries.Start))
 				{
-					periodEnd	= periodStart.AddDays(7 * mode.NumberOfWeeksToShow);
+					periodEnd	= periodStart.AddDays(DateUtil.DaysPerWeek * mode.NumberOfWeeksToShow);
 
 					// Only a start after the first visible day and no later than periodEnd gets a
 					// cell; anything else lands in cell 0, with days before the start counted in
@@ -297,10 +297,10 @@ namespace BRIRENEX.WebPlanner
 			// Moves to the configured starting week, then steps back to the nearest week start
 			// day. For example, a Wednesday with weeks starting Monday gives 3 + 6 = 9, then 2,
 			// then -2, which lands on Monday.
-			DateTime calcDate = base.StartOfMonth(mode).AddDays(7 * (mode.StartAtWeek - 1));
+			DateTime calcDate = base.StartOfMonth(mode).AddDays(DateUtil.DaysPerWeek * (mode.StartAtWeek - 1));
 
-			int dX = (int)calcDate.DayOfWeek + (7 - (int)mode.WeekStart);
-			if ( dX > 6) dX = dX - 7;
+			int dX = (int)calcDate.DayOfWeek + (DateUtil.DaysPerWeek - (int)mode.WeekStart);
+			if ( dX > 6) dX = dX - DateUtil.DaysPerWeek;
 			if (dX > 0) dX = -dX;
 
 			return calcDate.AddDays(dX);
@@ -309,13 +309,13 @@ namespace BRIRENEX.WebPlanner
 		public override void UpdateDisplayBoundaries(WebPlanner planner)
 		{
 			planner.Display.StartPosition 	= 0;
-			planner.Display.EndPosition 	= planner.Mode.NumberOfWeeksToShow * 7;
+			planner.Display.EndPosition 	= planner.Mode.NumberOfWeeksToShow * DateUtil.DaysPerWeek;
 		}
 
 		public override int UpdateItemEndOffset(WebPlanner planner, PlannerEvent item, int itemEnd, int itemPos)
 		{
 			DateTime	periodStart	= planner.Mode.PeriodStartDate;
-			DateTime periodEnd = periodStart.AddDays(7 * planner.Mode.NumberOfWeeksToShow);
+			DateTime periodEnd = periodStart.AddDays(DateUtil.DaysPerWeek * planner.Mode.NumberOfWeeksToShow);
 
 			TimeSpan tSpan = periodEnd.Date.Subtract(periodStart.Date);
 			// Cells past the visible weeks become EndOffset, and the returned end is clamped to
