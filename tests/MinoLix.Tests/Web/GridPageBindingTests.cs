@@ -8,7 +8,7 @@ using Xunit;
 namespace MinoLix.Tests.Web
 {
     /// <summary>
-    /// Grid pages whose markup binds the grid's events to the page's handlers (issue 34), asked on the web site: a
+    /// Grid pages whose markup binds the grid's events to the page's handlers, asked on the web site: a
     /// callback of the grid, as the DevExpress stand-in reads it (__CALLBACKID, __CALLBACKPARAM), runs the page's handler.
     /// </summary>
     [Collection("web site")]

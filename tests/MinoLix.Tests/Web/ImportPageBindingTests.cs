@@ -5,7 +5,7 @@ using Xunit;
 namespace MinoLix.Tests.Web
 {
     /// <summary>
-    /// Issue 34's handlers of the import, export, return-date, hand-over and chart pages, bound in their markup. Only the
+    /// The handlers of the import, export, return-date, hand-over and chart pages, bound in their markup. Only the
     /// hand-over grid is reachable here: the other pages (EMSessionPage, and the charts on EMSessionNotCheckUserPage) stop
     /// at the session read, which asks the application server before any handler runs.
     /// </summary>
