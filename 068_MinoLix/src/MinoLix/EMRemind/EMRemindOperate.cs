@@ -127,9 +127,9 @@ namespace MinoLix.EMRemind
                         string sFunId = XmlOperator.GetInnerText(oDoc, "iLikeFunCode");
 
                         EntitySet<SysModuleList> ss = ClientCache.SysModuleList;
-                        SysModuleList aaa = ss.FindFirst("FunctionID", int.Parse(sFunId));
+                        SysModuleList sysModule = ss.FindFirst("FunctionID", int.Parse(sFunId));
 
-                        sResult = aaa.ExecuteMode;
+                        sResult = sysModule.ExecuteMode;
                         break;
                     }
                 case "EditAheadDate":
