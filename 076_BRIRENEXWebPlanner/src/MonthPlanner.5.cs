@@ -45,12 +45,12 @@ namespace BRIRENEX.WebPlanner
       // of the list is reset to -1.
       if( ( _selectedIndex == -1 ) && ( _selectedIndex < _events.Count ) )
       {
-        for( int jjj = 0; jjj < _events.Count; jjj++ )
+        for( int eventIndex = 0; eventIndex < _events.Count; eventIndex++ )
         {
-          PlannerEvent pe = ( PlannerEvent )_events[ jjj ];
+          PlannerEvent pe = ( PlannerEvent )_events[ eventIndex ];
           if( pe.Selected )
           {
-            _selectedIndex = jjj;
+            _selectedIndex = eventIndex;
             break;
           }
         }
