@@ -704,9 +704,9 @@ namespace BRIRENEX.WebPlanner
       for( int i4 = 0; i4 < RecAr.Count; i4++ )
         rec += " mRecAr[" + i4.ToString() + "] = " + RecAr[ i4 ].ToString() + ";\n";
       
-      for( int aaa = 0; aaa < _events.Count; aaa++ )
+      for( int eventIndex = 0; eventIndex < _events.Count; eventIndex++ )
       {
-        PlannerEvent ppevnt = ( PlannerEvent )_events[ aaa ];
+        PlannerEvent ppevnt = ( PlannerEvent )_events[ eventIndex ];
         bool show = ppevnt.ShowSelection;
         
         if( ppevnt.OwnerID != null )
@@ -744,7 +744,7 @@ namespace BRIRENEX.WebPlanner
             zz = ppevnt.ForeColor;
           else
             zz = Color.Black;
-          rec += "" + "mOldSelIndex = " + aaa.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( xx ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
+          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( xx ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
         }
       }
       // A ColumnNumber below zero means there is no selectable cell, and the keyboard start
