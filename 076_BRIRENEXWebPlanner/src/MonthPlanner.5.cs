@@ -734,17 +734,17 @@ namespace BRIRENEX.WebPlanner
         // colours become white background and black text.
         if( ( _selectedIndex > -1 ) && ( ppevnt == _events[ _selectedIndex ] ) && show )
         {
-          Color xx;
+          Color selectedBackColor;
           if( ppevnt.BackColor != Color.Empty )
-            xx = ppevnt.BackColor;
+            selectedBackColor = ppevnt.BackColor;
           else
-            xx = Color.White;
+            selectedBackColor = Color.White;
           Color zz;
           if( ppevnt.ForeColor != Color.Empty )
             zz = ppevnt.ForeColor;
           else
             zz = Color.Black;
-          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( xx ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
+          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( selectedBackColor ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
         }
       }
       // A ColumnNumber below zero means there is no selectable cell, and the keyboard start
