@@ -739,12 +739,12 @@ namespace BRIRENEX.WebPlanner
             selectedBackColor = ppevnt.BackColor;
           else
             selectedBackColor = Color.White;
-          Color zz;
+          Color selectedForeColor;
           if( ppevnt.ForeColor != Color.Empty )
-            zz = ppevnt.ForeColor;
+            selectedForeColor = ppevnt.ForeColor;
           else
-            zz = Color.Black;
-          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( selectedBackColor ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
+            selectedForeColor = Color.Black;
+          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( selectedBackColor ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( selectedForeColor ) + "\";\n";
         }
       }
       // A ColumnNumber below zero means there is no selectable cell, and the keyboard start
