@@ -199,7 +199,7 @@ namespace BRIRENEX.WebPlanner {
 							TimeSpan timeEnd = new TimeSpan(pe.EndTime.Hour,pe.EndTime.Minute,pe.EndTime.Second);
 							// Target start date at midnight. Cell 1 is the grid's first date,
 							// hence the -1.
-							DateTime kkkkk = ds.AddDays(newDT-1);
+							DateTime targetStartDate = ds.AddDays(newDT-1);
 
 							if(exceptionDate) {
 								if(pe.Recurrency.IndexOf("#EXDATES")<0)
@@ -224,14 +224,14 @@ namespace BRIRENEX.WebPlanner {
 							for (int i1=0;i1<PeriodStyles.Count;i1++) {
 								PeriodStyle pss = (PeriodStyle)this.PeriodStyles[i1];
 								if (pss.ReadOnly) {
-									if (DateTime.Compare(pss.StartDate, kkkkk) >= 0 && 
-										DateTime.Compare(pss.StartDate, kkkkk.AddDays(diffAvg)) <= 0)
+									if (DateTime.Compare(pss.StartDate, targetStartDate) >= 0 && 
+										DateTime.Compare(pss.StartDate, targetStartDate.AddDays(diffAvg)) <= 0)
 										hasReadOnly = true;
-									if (DateTime.Compare(pss.EndDate, kkkkk)>=0 && 
-										DateTime.Compare(pss.EndDate, kkkkk.AddDays(diffAvg))<=0)
+									if (DateTime.Compare(pss.EndDate, targetStartDate)>=0 && 
+										DateTime.Compare(pss.EndDate, targetStartDate.AddDays(diffAvg))<=0)
 										hasReadOnly = true;
-									if (DateTime.Compare(pss.StartDate, kkkkk)<=0 && 
-										DateTime.Compare(pss.EndDate, kkkkk.AddDays(diffAvg))>=0)
+									if (DateTime.Compare(pss.StartDate, targetStartDate)<=0 && 
+										DateTime.Compare(pss.EndDate, targetStartDate.AddDays(diffAvg))>=0)
 										hasReadOnly = true;
 								}
 
@@ -248,23 +248,23 @@ namespace BRIRENEX.WebPlanner {
 										pe,
 										oldStartTime,
 										oldEndTime,
-										kkkkk,
-										kkkkk.AddDays(diffAvg));
+										targetStartDate,
+										targetStartDate.AddDays(diffAvg));
 									bt(this,Argus);
 									if(!Argus.MoveAllowed)
 										continueM = false;
 								}
 
 								if (continueM) {
-									DateTime startT = kkkkk;
-									DateTime endT = kkkkk.AddDays(diffAvg);
+									DateTime startT = targetStartDate;
+									DateTime endT = targetStartDate.AddDays(diffAvg);
 									// The overlap check uses midnight dates before the times of
 									// day are added, so it compares date spans only.
 									if(OverlapAllowed || !IllegallyOverlaps(pe,startT,endT)) {
 										if(exceptionDate) {
 											pe.Recurrency = pe.Recurrency + strex;
-											pe.StartTime = kkkkk;
-											pe.EndTime = kkkkk.AddDays(diffAvg);
+											pe.StartTime = targetStartDate;
+											pe.EndTime = targetStartDate.AddDays(diffAvg);
 
 											// Restores the original time-of-day onto the new
 											// dates.
@@ -285,8 +285,8 @@ namespace BRIRENEX.WebPlanner {
 											pe.EndTime = oDataEndTime;
 											UpdatePlannerEvent(pe);
 										} else {
-											pe.StartTime = kkkkk;
-											pe.EndTime   = kkkkk.AddDays(diffAvg);
+											pe.StartTime = targetStartDate;
+											pe.EndTime   = targetStartDate.AddDays(diffAvg);
 											
 											pe.StartTime = pe.StartTime.Add(timeStart);
 											pe.EndTime = pe.EndTime.Add(timeEnd);
@@ -321,8 +321,8 @@ namespace BRIRENEX.WebPlanner {
 											pe,
 											oldStartTime,
 											oldEndTime,
-											kkkkk,
-											kkkkk.AddDays(diffAvg), false);
+											targetStartDate,
+											targetStartDate.AddDays(diffAvg), false);
 										ce(this,Argus);
 									}
 								}
@@ -332,8 +332,8 @@ namespace BRIRENEX.WebPlanner {
 										pe,
 										oldStartTime,
 										oldEndTime,
-										kkkkk,
-										kkkkk.AddDays(diffAvg),
+										targetStartDate,
+										targetStartDate.AddDays(diffAvg),
 										false);
 									ce(this,Argus);
 								}
