@@ -127,8 +127,8 @@ public partial class WebPage_RemoveShareData : EMSessionPage
                 // Replaces the first field selection with "*" so every column, including 共享人编号, is
                 // returned. This throws if the XML has no SearchFieldItem node.
                 xn.InnerText ="*";
-                MinoLix.EMGeneral.DBInsert eee = new MinoLix.EMGeneral.DBInsert();
-                eee.SaveSearchConditionXml(newKey, Doc.InnerXml);
+                MinoLix.EMGeneral.DBInsert dbInsert = new MinoLix.EMGeneral.DBInsert();
+                dbInsert.SaveSearchConditionXml(newKey, Doc.InnerXml);
 
         }
 
