@@ -129,10 +129,10 @@ public partial class ContractSoftWare_Config_MainModuleDataVindicatePageConfig :
 
         // Rows from this call fill the display property table; null is treated the same as no
         // rows.
-        List<HtmlTableRow> ttt = designFormInputUICtrCfgHelp.ToReamFiledProperty(funcCode);
-        if (ttt != null)
+        List<HtmlTableRow> propertyRows = designFormInputUICtrCfgHelp.ToReamFiledProperty(funcCode);
+        if (propertyRows != null)
         {
-            foreach (HtmlTableRow htmlRow in ttt)
+            foreach (HtmlTableRow htmlRow in propertyRows)
             {
                 this.DispPropTbl.Rows.Add(htmlRow);
             }
