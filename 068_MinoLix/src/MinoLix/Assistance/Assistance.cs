@@ -120,18 +120,18 @@ namespace MinoLix.Assistance
         {
             //返回设定数据
             string uuid = AssSer.ObtainCooperationHistory(sourceID, GUID);
-            DataSet RRR = DSXmlConvertor.GetDSFromXml(uuid);
+            DataSet cooperationHistory = DSXmlConvertor.GetDSFromXml(uuid);
             EMAssistanceServer captionServer = new EMAssistanceServer();
             string GridFieldCaptionXml;
             string GridControlNameFlagXml;
             captionServer.GetGridFieldCaption("业务协助表", lang, out GridFieldCaptionXml, out GridControlNameFlagXml);
             DataSet GridFieldCaption = DSXmlConvertor.GetDSFromXml(GridFieldCaptionXml);
-            TranslateDataSet.ModifyDataSetCaption_Language(RRR, GridFieldCaption);
+            TranslateDataSet.ModifyDataSetCaption_Language(cooperationHistory, GridFieldCaption);
             #region 调取数据
             //根据需要隐藏指定字段
             EMGrid myGrd = new EMGrid();
             myGrd.ID = "Assistance";
-            myGrd.SourceData = RRR;
+            myGrd.SourceData = cooperationHistory;
             myGrd.Width = width;
             myGrd.ContentHeight = height;
             myGrd.IsEditGrid = false;
