@@ -587,9 +587,9 @@ namespace MinoLix.CreateControls
                     if (strComboItemText.Length > 0)
                     {
                         string ss;
-                        string ddd;
+                        string errMsg;
                       
-                        dataServer.GetKeyDataXml("*", "EMComboItem", "EMGNID", iEMGNID.ToString(),out ss, out ddd);
+                        dataServer.GetKeyDataXml("*", "EMComboItem", "EMGNID", iEMGNID.ToString(),out ss, out errMsg);
                         DataSet dds= MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(ss);
                         string[] strOrginalItemText = null;
                         for (int m = 0; m < dds.Tables[0].Rows.Count; m++)
