@@ -179,9 +179,9 @@ namespace ContractMgrService.UI.MenueManage
             if (listBox1.SelectedIndex > 0)
             {
                 int count = listBox1.SelectedIndex;
-                string aa = listBox1.Items[count - 1].ToString();
+                string neighbourText = listBox1.Items[count - 1].ToString();
                 this.listBox1.Items[count - 1] = this.listBox1.Items[count];
-                this.listBox1.Items[count] = aa;
+                this.listBox1.Items[count] = neighbourText;
                 // The selection follows the moved item, so repeated clicks keep moving it.
                 listBox1.SelectedIndex = count - 1;
             }
@@ -193,9 +193,9 @@ namespace ContractMgrService.UI.MenueManage
             if (listBox1.SelectedIndex < (listBox1.Items.Count - 1) && listBox1.SelectedIndex > -1)
             {
                 int count = listBox1.SelectedIndex;
-                string aa = listBox1.Items[count + 1].ToString();
+                string neighbourText = listBox1.Items[count + 1].ToString();
                 this.listBox1.Items[count + 1] = this.listBox1.Items[count];
-                this.listBox1.Items[count] = aa;
+                this.listBox1.Items[count] = neighbourText;
                 listBox1.SelectedIndex = count + 1;
             }
 
