@@ -34,12 +34,12 @@ public class EMContractSOABasePage : System.Web.UI.Page
     private LoginUserSummaryInfoEntity userinfoEntityObj;
 
     #region 属性
-    private string mm;
+    private string language;
 
     public string Language
     {
-        set { mm = value; }//自动赋值value
-        get { return mm; }
+        set { language = value; }//自动赋值value
+        get { return language; }
     }
 
     private string mn;
