@@ -42,11 +42,11 @@ public class EMContractSOABasePage : System.Web.UI.Page
         get { return language; }
     }
 
-    private string mn;
+    private string loginGuid;
     public string LoginGuid
     {
-        set { mn = value; }//自动赋值value
-        get { return mn; }
+        set { loginGuid = value; }//自动赋值value
+        get { return loginGuid; }
     }
     #endregion
 
