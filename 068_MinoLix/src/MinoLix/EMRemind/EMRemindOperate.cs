@@ -126,8 +126,8 @@ namespace MinoLix.EMRemind
                     {
                         string sFunId = XmlOperator.GetInnerText(oDoc, "iLikeFunCode");
 
-                        EntitySet<SysModuleList> ss = ClientCache.SysModuleList;
-                        SysModuleList sysModule = ss.FindFirst("FunctionID", int.Parse(sFunId));
+                        EntitySet<SysModuleList> sysModules = ClientCache.SysModuleList;
+                        SysModuleList sysModule = sysModules.FindFirst("FunctionID", int.Parse(sFunId));
 
                         sResult = sysModule.ExecuteMode;
                         break;
