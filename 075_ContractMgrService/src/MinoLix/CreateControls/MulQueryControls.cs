@@ -586,11 +586,11 @@ namespace MinoLix.CreateControls
                     // when the text is empty.
                     if (strComboItemText.Length > 0)
                     {
-                        string ss;
+                        string dataXml;
                         string errMsg;
                       
-                        dataServer.GetKeyDataXml("*", "EMComboItem", "EMGNID", iEMGNID.ToString(),out ss, out errMsg);
-                        DataSet dds= MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(ss);
+                        dataServer.GetKeyDataXml("*", "EMComboItem", "EMGNID", iEMGNID.ToString(),out dataXml, out errMsg);
+                        DataSet dds= MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(dataXml);
                         string[] strOrginalItemText = null;
                         for (int m = 0; m < dds.Tables[0].Rows.Count; m++)
                         {
