@@ -417,12 +417,12 @@ namespace BRIRENEX.WebPlanner
           else
             sb.Append( "<TD " + mn + " class=\"" + ElementID + "o\" valign=\"top\" style=\"width:" + gr.ToString() + "px;\" height=\"20px\" " );
           
-          string sss = "&nbsp;";
+          string dayText = "&nbsp;";
           if( ShowDaysInOtherMonth )
           {
-            sss = startMonth.AddDays( -lengthToBegin + i ).Day.ToString();
+            dayText = startMonth.AddDays( -lengthToBegin + i ).Day.ToString();
           }
-          sb.Append( "> " + sss + "</TD>\n" );
+          sb.Append( "> " + dayText + "</TD>\n" );
           // mC is the column index used in cell ids (mSR row, C column). It must move in step with
           // every cell emitted in the row.
           mC++;
@@ -570,12 +570,12 @@ namespace BRIRENEX.WebPlanner
         sd = lengthToEnd;
         for( i = sd; i < 7; i++ )
         {
-          string sss = "&nbsp;";
+          string dayText = "&nbsp;";
           if( ShowDaysInOtherMonth )
           {
             // The day number is taken before endMonth advances, so endMonth - 1 is always the date
             // shown in this cell. The event and period checks use that date.
-            sss = endMonth.Day.ToString();
+            dayText = endMonth.Day.ToString();
             endMonth = endMonth.AddDays( 1 );
           }
           mn = " id=\"mSR" + mSR.ToString() + "C" + mC.ToString() + "\" ";
@@ -603,7 +603,7 @@ namespace BRIRENEX.WebPlanner
             mHint = "";
             mOnDblClickPlanner = "";
           }
-          sb.Append( "<TD " + mOnDblClickPlanner + mmHint + mHint + mn + " valign=\"top\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" style=\"width:" + gr.ToString() + "px\" height=\"20px\" class=\"" + ElementID + "o\">" + sss + "</TD>\n" );
+          sb.Append( "<TD " + mOnDblClickPlanner + mmHint + mHint + mn + " valign=\"top\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" style=\"width:" + gr.ToString() + "px\" height=\"20px\" class=\"" + ElementID + "o\">" + dayText + "</TD>\n" );
           mC++;
         }
         sb.Append( "</TR>" );
