@@ -45,12 +45,12 @@ namespace BRIRENEX.WebPlanner
       // of the list is reset to -1.
       if( ( _selectedIndex == -1 ) && ( _selectedIndex < _events.Count ) )
       {
-        for( int jjj = 0; jjj < _events.Count; jjj++ )
+        for( int eventIndex = 0; eventIndex < _events.Count; eventIndex++ )
         {
-          PlannerEvent pe = _events[ jjj ];
+          PlannerEvent pe = _events[ eventIndex ];
           if( pe.Selected )
           {
-            _selectedIndex = jjj;
+            _selectedIndex = eventIndex;
             break;
           }
         }
@@ -417,12 +417,12 @@ namespace BRIRENEX.WebPlanner
           else
             sb.Append( "<TD " + mn + " class=\"" + ElementID + "o\" valign=\"top\" style=\"width:" + gr.ToString() + "px;\" height=\"20px\" " );
           
-          string sss = "&nbsp;";
+          string dayText = "&nbsp;";
           if( ShowDaysInOtherMonth )
           {
-            sss = startMonth.AddDays( -lengthToBegin + i ).Day.ToString();
+            dayText = startMonth.AddDays( -lengthToBegin + i ).Day.ToString();
           }
-          sb.Append( "> " + sss + "</TD>\n" );
+          sb.Append( "> " + dayText + "</TD>\n" );
           // mC is the column index used in cell ids (mSR row, C column). It must move in step with
           // every cell emitted in the row.
           mC++;
@@ -570,12 +570,12 @@ namespace BRIRENEX.WebPlanner
         sd = lengthToEnd;
         for( i = sd; i < 7; i++ )
         {
-          string sss = "&nbsp;";
+          string dayText = "&nbsp;";
           if( ShowDaysInOtherMonth )
           {
             // The day number is taken before endMonth advances, so endMonth - 1 is always the date
             // shown in this cell. The event and period checks use that date.
-            sss = endMonth.Day.ToString();
+            dayText = endMonth.Day.ToString();
             endMonth = endMonth.AddDays( 1 );
           }
           mn = " id=\"mSR" + mSR.ToString() + "C" + mC.ToString() + "\" ";
@@ -603,7 +603,7 @@ namespace BRIRENEX.WebPlanner
             mHint = "";
             mOnDblClickPlanner = "";
           }
-          sb.Append( "<TD " + mOnDblClickPlanner + mmHint + mHint + mn + " valign=\"top\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" style=\"width:" + gr.ToString() + "px\" height=\"20px\" class=\"" + ElementID + "o\">" + sss + "</TD>\n" );
+          sb.Append( "<TD " + mOnDblClickPlanner + mmHint + mHint + mn + " valign=\"top\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" style=\"width:" + gr.ToString() + "px\" height=\"20px\" class=\"" + ElementID + "o\">" + dayText + "</TD>\n" );
           mC++;
         }
         sb.Append( "</TR>" );
@@ -704,9 +704,9 @@ namespace BRIRENEX.WebPlanner
       for( int i4 = 0; i4 < RecAr.Count; i4++ )
         rec += " mRecAr[" + i4.ToString() + "] = " + RecAr[ i4 ].ToString() + ";\n";
       
-      for( int aaa = 0; aaa < _events.Count; aaa++ )
+      for( int eventIndex = 0; eventIndex < _events.Count; eventIndex++ )
       {
-        PlannerEvent ppevnt = _events[ aaa ];
+        PlannerEvent ppevnt = _events[ eventIndex ];
         bool show = ppevnt.ShowSelection;
         
         if( ppevnt.OwnerID != null )
@@ -734,17 +734,17 @@ namespace BRIRENEX.WebPlanner
         // colours become white background and black text.
         if( ( _selectedIndex > -1 ) && ( ppevnt == _events[ _selectedIndex ] ) && show )
         {
-          Color xx;
+          Color selectedBackColor;
           if( ppevnt.BackColor != Color.Empty )
-            xx = ppevnt.BackColor;
+            selectedBackColor = ppevnt.BackColor;
           else
-            xx = Color.White;
-          Color zz;
+            selectedBackColor = Color.White;
+          Color selectedForeColor;
           if( ppevnt.ForeColor != Color.Empty )
-            zz = ppevnt.ForeColor;
+            selectedForeColor = ppevnt.ForeColor;
           else
-            zz = Color.Black;
-          rec += "" + "mOldSelIndex = " + aaa.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( xx ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( zz ) + "\";\n";
+            selectedForeColor = Color.Black;
+          rec += "" + "mOldSelIndex = " + eventIndex.ToString() + ";\nmOldSelPart = " + _selectedEventPart.ToString() + ";\nmOldColor = \"" + HtmlUtil.RGBtoHex( selectedBackColor ) + "\";\nmOldFontColor = \"" + HtmlUtil.RGBtoHex( selectedForeColor ) + "\";\n";
         }
       }
       // A ColumnNumber below zero means there is no selectable cell, and the keyboard start

@@ -126,10 +126,10 @@ namespace MinoLix.EMRemind
                     {
                         string sFunId = XmlOperator.GetInnerText(oDoc, "iLikeFunCode");
 
-                        EntitySet<SysModuleList> ss = ClientCache.SysModuleList;
-                        SysModuleList aaa = ss.FindFirst("FunctionID", int.Parse(sFunId));
+                        EntitySet<SysModuleList> sysModules = ClientCache.SysModuleList;
+                        SysModuleList sysModule = sysModules.FindFirst("FunctionID", int.Parse(sFunId));
 
-                        sResult = aaa.ExecuteMode;
+                        sResult = sysModule.ExecuteMode;
                         break;
                     }
                 case "EditAheadDate":
