@@ -110,7 +110,6 @@ namespace MinoLix.Customer
             // Assigned first because an out parameter must be set before the method returns.
             errMsg = "";
 
-
             
             return false;
         }
