@@ -3,10 +3,10 @@ using System.Data;
 using System.Linq;
 using MinoLix.AutoCodeCreator;
 using MinoLix.DataBaseClient;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group2
+namespace MinoLix.Tests.AutoCode
 {
     public class CodeCreationTests
     {

@@ -4,10 +4,10 @@ using System.Runtime.Serialization;
 using MinoLix.DataBaseClient;
 using BetweenModulesAutoFillData;
 using EMBetweenModelAutoFillDataDataOjectStackADT;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group3
+namespace MinoLix.Tests.AutoFill
 {
     public class AutoFillTests
     {

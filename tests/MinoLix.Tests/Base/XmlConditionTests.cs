@@ -197,8 +197,8 @@ namespace MinoLix.Tests.Base
                 + "<XConditionValue></XConditionValue><XRightParenthesis>)</XRightParenthesis><XLinkLogic></XLinkLogic></XMLCondition></Condition>");
             Assert.Equal("(合同状态=@合同状态0) And (合同状态 like @合同状态1) And (备注 is null) ", sql);
             Assert.Equal(2, append.EMParaList.Count);
-            Assert.Equal("关闭", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态0"));
-            Assert.Equal("%关%", MinoLix.Tests.Group1.InMemoryDataAccess.Param(append.EMParaList, "@合同状态1"));
+            Assert.Equal("关闭", MinoLix.Tests.Fakes.InMemoryDataAccess.Param(append.EMParaList, "@合同状态0"));
+            Assert.Equal("%关%", MinoLix.Tests.Fakes.InMemoryDataAccess.Param(append.EMParaList, "@合同状态1"));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using ContractMgrService.ROService.Common;
 using MinoLix.Common;
 using MinoLix.BudgetControl;
 using MinoLix.EMData;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Mirono.DEO.Typed;
 using Xunit;
 

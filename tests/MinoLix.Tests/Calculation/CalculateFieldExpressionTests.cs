@@ -3,7 +3,7 @@ using System.Collections;
 using Valrevel.Expressions;
 using Xunit;
 
-namespace MinoLix.Tests.Dedup
+namespace MinoLix.Tests.Calculation
 {
     public class CalculateFieldExpressionTests
     {

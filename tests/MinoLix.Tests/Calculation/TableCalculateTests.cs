@@ -3,7 +3,7 @@ using ContractMgrService.ROService;
 using MinoLix.Util.Calculator;
 using Xunit;
 
-namespace MinoLix.Tests.Server075
+namespace MinoLix.Tests.Calculation
 {
     /// <summary>The calculated fields of a module's rows, as BusinessData has EMTableCalculate fill them before saving.</summary>
     public class TableCalculateTests

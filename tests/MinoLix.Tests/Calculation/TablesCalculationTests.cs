@@ -2,9 +2,10 @@ using System;
 using System.Data;
 using System.Linq;
 using MinoLix.TablesCalculation;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group1
+namespace MinoLix.Tests.Calculation
 {
     public class TablesCalculationTests
     {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using MinoLix.ClientControlCreator;
 using Xunit;
 
-namespace MinoLix.Tests.Group3
+namespace MinoLix.Tests.DataVind
 {
     public class ClientFormTests
     {

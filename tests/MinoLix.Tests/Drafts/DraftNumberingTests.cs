@@ -5,9 +5,10 @@ using System.Text.RegularExpressions;
 using MinoLix.Biz.FormatContractDraft;
 using MinoLix.Biz.FormatDraft;
 using MinoLix.DA.ContractDraft;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group1
+namespace MinoLix.Tests.Drafts
 {
     public class DraftNumberingTests
     {

@@ -3,7 +3,7 @@ using System.IO;
 using MinoLix.WordCompare;
 using Xunit;
 
-namespace MinoLix.Tests.Group3
+namespace MinoLix.Tests.Drafts
 {
     public class WordCompareTests
     {

@@ -8,7 +8,7 @@ using Aspose.Words.Tables;
 using MinoLix.Biz.FormatDraft;
 using Xunit;
 
-namespace MinoLix.Tests.Group1
+namespace MinoLix.Tests.Drafts
 {
     public class WordDraftTests
     {

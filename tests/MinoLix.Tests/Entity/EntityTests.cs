@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
 using Mirono.DEO.Untyped;

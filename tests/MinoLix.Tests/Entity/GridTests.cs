@@ -172,18 +172,18 @@ namespace MinoLix.Tests.Entity
         public void DevLayoutSavedByNameIsStoredUnderThatName()
         {
             // WebGridLayoutConfig.ashx saves a DEV grid's layout under the name the user gives it and loads it by that name
-            MinoLix.Tests.Group1.InMemoryDataAccess.UseLocalConnectionString();
-            var data = new MinoLix.Tests.Group1.InMemoryDataAccess();
+            MinoLix.Tests.Fakes.InMemoryDataAccess.UseLocalConnectionString();
+            var data = new MinoLix.Tests.Fakes.InMemoryDataAccess();
             data.Add("EMWebGridLayoutConfig", "GNID:Int32", "UserID", "GridLayoutName", "DEVGridLayout");
             var layouts = new MinoLix.BL.GridLoayout.EMGridLoayoutOperator();
-            MinoLix.Tests.Group1.InMemoryDataAccess.Attach((MinoLix.DA.GridLoayoutDAL.EMGridLoayoutServer)typeof(MinoLix.BL.GridLoayout.EMGridLoayoutOperator)
+            MinoLix.Tests.Fakes.InMemoryDataAccess.Attach((MinoLix.DA.GridLoayoutDAL.EMGridLoayoutServer)typeof(MinoLix.BL.GridLoayout.EMGridLoayoutOperator)
                 .GetField("dbser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(layouts), data);
 
             string errMsg;
             Assert.True(layouts.SaveDevGridLayout("合同列表", "u1", "<layout/>", out errMsg), errMsg);
             var insert = Assert.Single(data.Executed);
-            Assert.Equal("合同列表", MinoLix.Tests.Group1.InMemoryDataAccess.Param(insert.Value, "@GridLayoutName"));
-            Assert.Equal("<layout/>", MinoLix.Tests.Group1.InMemoryDataAccess.Param(insert.Value, "@DEVGridLayout"));
+            Assert.Equal("合同列表", MinoLix.Tests.Fakes.InMemoryDataAccess.Param(insert.Value, "@GridLayoutName"));
+            Assert.Equal("<layout/>", MinoLix.Tests.Fakes.InMemoryDataAccess.Param(insert.Value, "@DEVGridLayout"));
         }
     }
 }

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using MinoLix.DA;
 using MinoLix.DataBaseClient;
 
-namespace MinoLix.Tests.Group1
+namespace MinoLix.Tests.Fakes
 {
     /// <summary>
     /// Test double for IEMDataAccess: answers a query by the first rule whose SQL fragment it contains (On), else

@@ -4,7 +4,7 @@ using MinoLix.UserRegister.Client;
 using MinoLix.UserRegister.Entity;
 using Xunit;
 
-namespace MinoLix.Tests.Forms075
+namespace MinoLix.Tests.Licence
 {
     /// <summary>The licence checks stay in force: with no key nothing is granted.</summary>
     public class LicenceCheckTests

@@ -7,7 +7,7 @@ using MinoLix.Common;
 using MinoLix.LoginLogic;
 using Xunit;
 
-namespace MinoLix.Tests.Group3
+namespace MinoLix.Tests.Login
 {
     public class LoginTests
     {

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using MinoLix.EMPopedomQueryBuilderLib;
 using MinoLix.EvvaFen.DataOperatioinPopedom;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
 namespace MinoLix.Tests.Permissions

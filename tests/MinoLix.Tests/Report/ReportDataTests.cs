@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Linq;
 using MinoLix.EMFastReportDataLib;
 using MinoLix.EMFastReportDataLib.BLL;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
 namespace MinoLix.Tests.Report

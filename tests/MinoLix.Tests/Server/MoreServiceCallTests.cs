@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-namespace MinoLix.Tests.Server075
+namespace MinoLix.Tests.Server
 {
     /// <summary>
     /// More of the server's services, each called once through its client proxy, the server channel and its

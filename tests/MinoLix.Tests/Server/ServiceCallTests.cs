@@ -3,7 +3,7 @@ using RemObjects.SDK;
 using RemObjects.SDK.Types;
 using Xunit;
 
-namespace MinoLix.Tests.Server075
+namespace MinoLix.Tests.Server
 {
     /// <summary>
     /// ContractMgrService.exe started in a folder with its DBConfig.xml (a SQL Server on 127.0.0.1 that is not
@@ -195,7 +195,7 @@ namespace MinoLix.Tests.Server075
             // DataSet into EMTempDataStore
             Type type = typeof(ContractMgrService.ROService.TempDataStore.CoTempDataStoreService).Assembly.GetType("ContractMgrService.ROService.TempDataStoreOper");
             object oper = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
-            var data = new MinoLix.Tests.Group1.InMemoryDataAccess();
+            var data = new MinoLix.Tests.Fakes.InMemoryDataAccess();
             data.Add("EMTempDataStore", "StoreKey", "DataSet", "CreateDate").Rows.Add("K1", "saved-k1", "2024-05-15");
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             typeof(ContractMgrService.ROService.Common.DataAccessBase).GetField("dataAccessIntf", flags).SetValue(oper, data);

@@ -4,7 +4,7 @@ using ContractMgrService.Logic;
 using MinoLix.Tests.Base;
 using Xunit;
 
-namespace MinoLix.Tests.Server075
+namespace MinoLix.Tests.Server
 {
     /// <summary>The server's Settings.xml of the working folder: values out of range fall back and are saved back.</summary>
     [Collection("working folder")]

@@ -6,7 +6,7 @@ using MinoLix.EMData;
 using Mirono.DEO.Typed;
 using Xunit;
 
-namespace MinoLix.Tests.Server075
+namespace MinoLix.Tests.Validation
 {
     /// <summary>
     /// Rules of the save chain, made from their expression by BusinessOperation.Parse as the adapter makes them,

@@ -2,10 +2,10 @@ using System.Data;
 using System.Reflection;
 using ContractMgrService.ModSavingValidation;
 using MinoLix.EMValidation;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group2
+namespace MinoLix.Tests.Validation
 {
     public class SaveValidationTests
     {

@@ -3,7 +3,7 @@ using System.Web;
 using MinoLix.DataCache;
 using Xunit;
 
-namespace MinoLix.Tests.Web068
+namespace MinoLix.Tests.Web
 {
     /// <summary>
     /// The web side's personal data cache: what EMClientDataCache keeps for a user in the Application state.

@@ -8,7 +8,7 @@ using MinoLix.UrlUtil;
 using Mirono.DEO.Typed;
 using Xunit;
 
-namespace MinoLix.Tests.Web068
+namespace MinoLix.Tests.Web
 {
     /// <summary>
     /// What the session pages (EMBasePage, EMSessionPage) read: the XmlParam of the URL, the session XML, and the

@@ -3,7 +3,7 @@ using MinoLix.Biz.WorkFlow.FlowGraphic;
 using MinoLix.BussinessCooperation.WorkFlowLib.FlowGraphic;
 using Xunit;
 
-namespace MinoLix.Tests.Group2
+namespace MinoLix.Tests.Workflow
 {
     public class FlowGraphicTests
     {

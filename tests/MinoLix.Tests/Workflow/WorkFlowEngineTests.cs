@@ -6,10 +6,10 @@ using MinoLix.Biz.WorkFlow;
 using MinoLix.DA;
 using MinoLix.DataModel.WorkFlow;
 using MinoLix.DA.ROService.WFAppbtnConfigServer;
-using MinoLix.Tests.Group1;
+using MinoLix.Tests.Fakes;
 using Xunit;
 
-namespace MinoLix.Tests.Group2
+namespace MinoLix.Tests.Workflow
 {
     /// <summary>
     /// A fixed flow 开始 → 会签(2) → 审批(3, tied to 2, runs only unless all of 2 agreed) → 审批(4) → 结束(5),
