@@ -22,12 +22,12 @@ namespace MinoLix.ClientControlCreator
 
         private const string MandatoryFieldMarking = "*";
         protected const int icmdDefalutLeft = 27;
-        private const int TopMargin = 20;
-        private const int RowSpacing = 15;
-        private const int CaptionWidth = 100;
-        private const int CaptionHeight = 20;
-        private const int ControlWidth = 160;
-        private const int SingleRowControlWidth = 520;
+        private const int TopMargin = 20;  // 起始Y坐标
+        private const int RowSpacing = 15; // 行间距
+        private const int CaptionWidth = 100; // “标题”宽度
+        private const int CaptionHeight = 20;  // “标题”高度
+        private const int ControlWidth = 160; // 缺省的“内容”宽度
+        private const int SingleRowControlWidth = 520; // 独占一行的“内容”宽度
         private const int LeftColumnCaptionLeft = 20;
         private const int RightColumnCaptionLeft = 380;
         private const int LeftColumnControlLeft = 120;
@@ -408,35 +408,21 @@ namespace MinoLix.ClientControlCreator
         /// <param name="lastRowControl"></param>
         public void Measure(HtmlControl lastRowControl)
         {
-            // 固定属性
-            int topMargin = TopMargin;  // 起始Y坐标
-            int rowSpacing = RowSpacing; // 行间距
-            int captionWidth = CaptionWidth; // “标题”宽度
-            int captionHeight = CaptionHeight;  // “标题”高度
-            int controlWidth = ControlWidth; // 缺省的“内容”宽度
-            int singleRowControlWidth = SingleRowControlWidth; // 独占一行的“内容”宽度
-
-            // 可配置属性
-            int leftColumnCaptionLeft = LeftColumnCaptionLeft;
-            int rightColumnCaptionLeft = RightColumnCaptionLeft;
-            int leftColumnControlLeft = LeftColumnControlLeft;
-            int rightColumnControlLeft = RightColumnControlLeft;
-
             // 计算
-            int top = (lastRowControl == null) ? topMargin : lastRowControl.Bottom + rowSpacing;
+            int top = (lastRowControl == null) ? TopMargin : lastRowControl.Bottom + RowSpacing;
 
             // 标题的坐标
-            iLabLeft = (ColumnIndex == 0) ? leftColumnCaptionLeft : rightColumnCaptionLeft;
+            iLabLeft = (ColumnIndex == 0) ? LeftColumnCaptionLeft : RightColumnCaptionLeft;
             iLabTop = top;
-            iLabWidth = captionWidth;
-            iLabHeight = captionHeight;
+            iLabWidth = CaptionWidth;
+            iLabHeight = CaptionHeight;
 
             // 内容的坐标
-            itxtLeft = (ColumnIndex == 0) ? leftColumnControlLeft : rightColumnControlLeft;
+            itxtLeft = (ColumnIndex == 0) ? LeftColumnControlLeft : RightColumnControlLeft;
             itxtTop = top;
             // A full-row field still starts at the left column of its cell. It is 520 wide instead
             // of 160.
-            itxtWidth = IsOccupySingleRow ? singleRowControlWidth : controlWidth;
+            itxtWidth = IsOccupySingleRow ? SingleRowControlWidth : ControlWidth;
             itxtHeight = DefaultHeight;
         }
 
