@@ -177,15 +177,10 @@ public partial class ImportModExcelData_ImportExcelFile : EMSessionPage
     // 清除本会话上次上传的临时文件
     private void ClearTempFiles()
     {
-        string filepath = System.Web.HttpContext.Current.Server.MapPath("../../TempFiles/");
         string previousfile = Session["ImportExcelFilePath"] as string;
-        IEnumerable<string> files = System.IO.Directory.EnumerateFiles(filepath);
-        foreach (string file in files)
+        if (!string.IsNullOrEmpty(previousfile))
         {
-            if (string.Equals(file, previousfile, StringComparison.OrdinalIgnoreCase))
-            {
-                System.IO.File.Delete(file);
-            }
+            System.IO.File.Delete(previousfile);
         }
     }
 
