@@ -149,13 +149,12 @@ public class LayOutWidgetDal : DAOBase
         try
         {
             //删除原有数据
-            ParamList.Clear();
             if (!DeleteLayOut(UserId, out errMsg) && errMsg != "")
             {
                 return false;
             }
 
-            // DeleteLayOut adds @UserId without clearing, so the list is cleared here before
+            // DeleteLayOut leaves its @UserId in the list, so the list is cleared here before
             // adding it again.
             ParamList.Clear();
             ParamList.Add("@UserId", UserId);
@@ -339,8 +338,7 @@ public class LayOutWidgetDal : DAOBase
         errMsg = "";
         try
         {
-            // Adds @UserId without clearing ParamList first, so callers should clear the list
-            // beforehand to avoid a duplicate parameter name.
+            ParamList.Clear();
             ParamList.Add("@UserId", UserId);
             string sqlDeleteStatementStr = MinoLix.Util.Str.SqlUtil.GetDelsql("EMLayOutUserConfig", "UserId=@UserId");
             int rowsAffected = DaoService.ExecuteNonQuery(CommandType.Text, sqlDeleteStatementStr, ParamList);
