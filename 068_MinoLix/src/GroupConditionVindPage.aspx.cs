@@ -163,7 +163,7 @@ public partial class GroupConditionVindPage : EMSessionPage
 
                 // An out-of-range index returns a plain message instead of XML, and LoadXml then
                 // throws on it.
-                string TabRow = GetRowDataFromDataSet(ds, RowIndex);
+                string TabRow = DataSetCommon.GetRowDataFromDataSet(ds, RowIndex);
 
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.LoadXml(TabRow);
@@ -213,52 +213,6 @@ public partial class GroupConditionVindPage : EMSessionPage
                 }
             }
         }
-    }
-    /// <summary>
-    /// 获取行信息
-    /// </summary>
-    /// <param name="ds">数据集</param>
-    /// <param name="RowIndex">行索引</param>
-    /// <returns>行信息</returns>
-    public static string GetRowDataFromDataSet(DataSet ds, int RowIndex)
-    {
-        if (RowIndex > (ds.Tables[0].Rows.Count - 1))
-        {
-            return "请选择一行";
-        }
-        System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        sb.Append("<RowData>");
-        for (int i = 0; i < ds.Tables[0].Columns.Count; i++)
-        {
-            if (ds.Tables[0].Rows[RowIndex][i] != DBNull.Value)
-            {
-                sb.Append("<");
-                // Column Caption, not ColumnName, becomes the tag name, so a caption that is not a
-                // valid XML name makes the output unparsable.
-                sb.Append(ds.Tables[0].Columns[i].Caption);
-                sb.Append(">");
-            }
-            else
-            {
-                continue;
-            }
-
-            String FieldType = ds.Tables[0].Columns[ds.Tables[0].Columns[i].ColumnName].DataType.Name;
-            if (FieldType.ToLower() == "datetime")
-            {
-                if (!string.IsNullOrEmpty(ds.Tables[0].Rows[RowIndex][i].ToString()))
-                    sb.Append(DateTime.Parse(ds.Tables[0].Rows[RowIndex][i].ToString()).ToString("yyyy-MM-dd"));
-            }
-            else
-            {
-                sb.Append(System.Security.SecurityElement.Escape(ds.Tables[0].Rows[RowIndex][i].ToString()));
-            }
-            sb.Append("</");
-            sb.Append(ds.Tables[0].Columns[i].Caption);
-            sb.Append(">");
-        }
-        sb.Append("</RowData>");
-        return sb.ToString();
     }
     /// <summary>
     /// 获取字段显示信息
