@@ -106,8 +106,6 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_MainTableVie
         }
         else
         {
-            div_MainGrid.InnerHtml = strError;
-
             // Response.End stops the page, so only the error text is sent.
             Response.Write(strError);
             Response.End();
