@@ -112,7 +112,7 @@ public class BusinessSupplyDetailTableOpBiz : VelriLio
 
         List<string> FieldList = new List<string>();
         List<object> ValueList = new List<object>();
-        ModifyCitedData(FieldList, ValueList, SourceData);
+        ModifyCitedData(FieldList, ValueList, SourceData.Tables[0].Rows[0]);
         this.Add(FieldList, ValueList);
     }
 
@@ -148,13 +148,11 @@ public class BusinessSupplyDetailTableOpBiz : VelriLio
             string Where = KeyFieldName + "='" + KeyFieldValue.Replace("'", "''") + "'";
             if ((DataSetUtil.IsEmptyRows(sourceDS)) || (sourceDS.Tables[0].Select(Where).Length <= 0))
             {
-                DataSet SourceData = sourcedata.Clone();
-                SourceData.Tables[0].ImportRow(row);
                 //无论有无已保存的数据，一律设置补充资料的操作数据集
                 this.InitalOperDS(sourceDS);
                 List<string> FieldList = new List<string>();
                 List<object> ValueList = new List<object>();
-                ModifyCitedData(FieldList, ValueList, SourceData);
+                ModifyCitedData(FieldList, ValueList, row);
                 this.Add(FieldList, ValueList);
             }
             else
@@ -177,17 +175,17 @@ public class BusinessSupplyDetailTableOpBiz : VelriLio
     }
 
     /// <summary>
-    /// 根据指定的数据集对字段列表和值列表进行修正
+    /// 根据指定的数据行对字段列表和值列表进行修正
     /// </summary>
     /// <param name="FieldList">字段列表</param>
     /// <param name="ValueList">值列表</param>
-    /// <param name="SourceData">指定的数据集</param>
-    private void ModifyCitedData(List<string> FieldList, List<object> ValueList, DataSet SourceData)
+    /// <param name="SourceRow">指定的数据行</param>
+    private void ModifyCitedData(List<string> FieldList, List<object> ValueList, DataRow SourceRow)
     {
-        foreach (DataColumn column in SourceData.Tables[0].Columns)
+        foreach (DataColumn column in SourceRow.Table.Columns)
         {
             FieldList.Add(column.ColumnName);
-            ValueList.Add(SourceData.Tables[0].Rows[0][column.ColumnName]);
+            ValueList.Add(SourceRow[column]);
         }
     }
 }

@@ -99,7 +99,7 @@ public class CitedDataStoreOperator:VelriLio
 
         List<string> FieldList = new List<string>();
         List<object> ValueList = new List<object>();
-        ModifyCitedData(FieldList, ValueList, SourceData);
+        ModifyCitedData(FieldList, ValueList, SourceData.Tables[0].Rows[0]);
         // Unlike SaveCitedData, this only adds to the working set; nothing is persisted until a
         // save is called.
         Add(FieldList, ValueList);
@@ -130,7 +130,7 @@ public class CitedDataStoreOperator:VelriLio
 
             List<string> FieldList = new List<string>();
             List<object> ValueList = new List<object>();
-            ModifyCitedData(FieldList, ValueList, sourceData);
+            ModifyCitedData(FieldList, ValueList, sourceData.Tables[0].Rows[0]);
             Add(FieldList, ValueList);
             isSuccess = true;
         }
@@ -176,17 +176,11 @@ public class CitedDataStoreOperator:VelriLio
             string CompareFilter = KeyFieldName + "='" + KeyFieldValue.Replace("'", "''") + "'";
             if (citedDS.IsEmptyRows() || citedDS.Tables[0].Select(CompareFilter).Length <= 0)
             {
-                //获取刷扫描查询出来的 Key关键字对应的数据
-                DataSet sourceData = sourcedata;
                 InitalOperDS(citedDS);
 
                 List<string> FieldList = new List<string>();
                 List<object> ValueList = new List<object>();
-                foreach (DataColumn c in sourceData.Tables[0].Columns)
-                {
-                    FieldList.Add(c.ColumnName);
-                    ValueList.Add(r[c]);
-                }
+                ModifyCitedData(FieldList, ValueList, r);
                 Add(FieldList, ValueList);
 
             }
@@ -210,19 +204,18 @@ public class CitedDataStoreOperator:VelriLio
         }
     }
     /// <summary>
-    /// 收集数据源首行的字段及其值
+    /// 收集数据行的字段及其值
     /// </summary>
     /// <param name="FieldList">收集字段的列表</param>
     /// <param name="ValueList">收集字段要用的数据的列表</param>
-    /// <param name="SourceData">工单领料详细查询语句要用的数据源</param>
+    /// <param name="SourceRow">工单领料详细查询语句要用的数据源中的一行</param>
 
-    private void ModifyCitedData(List<string> FieldList, List<object> ValueList, DataSet SourceData)
+    private void ModifyCitedData(List<string> FieldList, List<object> ValueList, DataRow SourceRow)
     {
-        // Only the first row is read; an empty table throws here.
-        foreach (DataColumn c in SourceData.Tables[0].Columns)
+        foreach (DataColumn c in SourceRow.Table.Columns)
         {
             FieldList.Add(c.ColumnName);
-            ValueList.Add(SourceData.Tables[0].Rows[0][c.ColumnName]);
+            ValueList.Add(SourceRow[c]);
         }
     }
 }
