@@ -105,7 +105,7 @@ public partial class ContractSoftWare_OtherModule_UserAndRoleManager_SetPopedom 
             InitFunTypeEMGrid(operatorType, keyValue, TypeEmGrid);
             this.div_FunType.Controls.Add(TypeEmGrid.FatherDiv);
 
-            string firstFunType = (FunTypeDs.Tables.Count > 0 && FunTypeDs.Tables[0].Rows.Count > 0) ? FunTypeDs.Tables[0].Rows[0][0].ToString() : "";
+            string firstFunType = !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(FunTypeDs) ? FunTypeDs.Tables[0].Rows[0][0].ToString() : "";
             DataSet ds = GetEMGridPopedomDS(keyValue, firstFunType);
 
             EMGrid popedomEmGrid = new EMGrid();
