@@ -56,16 +56,14 @@ public partial class WorkFlowHistory : EMSOABasePage
             SourceID = Context.Items["PKInfo"].ToString();
             GNIDHid.Value = GNID.ToString();
             SourceIDHid.Value = SourceID;
-            remWorkFlowSign.Gnid = GNID;
-            remWorkFlowSign.KeyFieldValue = SourceID;
         }
         else
         {
             GNID = Convert.ToInt32(GNIDHid.Value);
             SourceID = SourceIDHid.Value;
-            remWorkFlowSign.Gnid = GNID;
-            remWorkFlowSign.KeyFieldValue = SourceID;
         }
+        remWorkFlowSign.Gnid = GNID;
+        remWorkFlowSign.KeyFieldValue = SourceID;
         WorkFlowClientAdapter wfAdapter = new WorkFlowClientAdapter();
         wfAdapter.GetWorkFlowAssistantRefer().GetApproveResult(remWorkFlowSign, out outStr, out ErrMsg);
         if (string.IsNullOrEmpty(ErrMsg))
