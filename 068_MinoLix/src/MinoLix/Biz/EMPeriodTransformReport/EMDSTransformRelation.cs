@@ -246,20 +246,10 @@ namespace MinoLix.Biz.EMPeriodTransformReport
                // Matches a quoted token plus a signed day offset, so "'@X'+-3" becomes the date
                // three days before today, with the quotes kept around it.
                Regex regex = new Regex(@"'@\w+'\+(-?\d+)");//定义匹配的表达式
-                    if (regex.IsMatch(result))
-                    {
-                        MatchCollection matches = regex.Matches(result);
-                        foreach (Match match in matches)
-                        {
-                            // int.Parse throws when the digits overflow Int32; the exception
-                            // leaves the constructor.
-                            int days = int.Parse(match.Groups[1].Value);
-                            string Date = "'" + DateTime.Now.AddDays(days).ToShortDateString() + "'";
-                            // Each whole match is replaced everywhere it occurs, so repeated
-                            // identical tokens are resolved together.
-                            result = Regex.Replace(result, Regex.Escape(match.Groups[0].Value) + @"(?!\d)", m => Date);
-                        }
-                    }
+                    // Each match is replaced where it stands, so a token that is the start of a
+                    // longer one ("+1" of "+10") is never rewritten inside it. int.Parse throws
+                    // when the digits overflow Int32; the exception leaves the constructor.
+                    result = regex.Replace(result, match => "'" + DateTime.Now.AddDays(int.Parse(match.Groups[1].Value)).ToShortDateString() + "'");
                 
                 // Runs after the offset pass, so a token that already matched with an offset is
                 // not replaced here; an unquoted "@DateNow" is inserted without quotes.
