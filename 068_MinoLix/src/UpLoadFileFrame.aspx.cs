@@ -21,6 +21,8 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
     public string ImgFieldName = string.Empty;
     private DataSet templateDSConfig = new DataSet();   // 范本配置
     public DataSet bookMarkDSConfig = new DataSet();    // 书签配置
+    private DataRow templateRow;    // 本字段的范本配置行
+    private DataRow bookMarkRow;    // 本字段的书签配置行
 
     private EMDataCache.EMClientDataCache clientCache = new EMDataCache.EMClientDataCache();
     private MinoLix.EMData.PopedomOperate PopeDomOp;
@@ -68,10 +70,15 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
             bookMarkDSConfig = GetBookMarkTemConfig(Convert.ToInt32(GNID));
         }
 
-        if (bookMarkDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(bookMarkDSConfig) && bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'").Length > 0)
+        if (bookMarkDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(bookMarkDSConfig))
         {
-            IsShowBookTem = true;
-            bookMarkBtnName = bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'")[0]["ButtonName"].ToString();
+            DataRow[] rows = bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'");
+            if (rows.Length > 0)
+            {
+                IsShowBookTem = true;
+                bookMarkRow = rows[0];
+                bookMarkBtnName = bookMarkRow["ButtonName"].ToString();
+            }
         }
     }
     /// <summary>
@@ -83,11 +90,15 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         {
             templateDSConfig = GetImportConfig(Convert.ToInt32(GNID));
         }
-        if (templateDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(templateDSConfig) && templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'").Length > 0)
+        if (templateDSConfig != null && !MinoLix.Util.DS.DataSetUtil.IsEmptyRows(templateDSConfig))
         {
-            IsShowTem = true;
-            templateBtnName = templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'")[0]["ButtonName"].ToString();
-
+            DataRow[] rows = templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'");
+            if (rows.Length > 0)
+            {
+                IsShowTem = true;
+                templateRow = rows[0];
+                templateBtnName = templateRow["ButtonName"].ToString();
+            }
         }
     }
 
@@ -146,14 +157,13 @@ public partial class WebPage_UpLoadFile_UpLoadFileFrame : EMSessionPage
         {//如果已经流程化了 普通上传套转范本不显示   
             if (!JudgeInWorkFlow(FieldVal) || (JudgeInWorkFlow(FieldVal) && !ischecked || (ConfigValue == "true" && JudgeInWorkFlow(FieldVal) && ischecked != false)))
             {   
-                    DataRow templateRow = templateDSConfig.Tables[0].Select("DestField='" + ImgFieldName + "'")[0];
                     builder.Append("<input type=\"radio\" id=\"template\" DestField=" + templateRow["DestField"].ToString() + " SourceFunID=" + templateRow["SourceFunID"].ToString() + " class=\"WordBtn\" name=\"radio\" />" + templateBtnName);                    
             }           
 
         }
         if (IsShowBookTem)
         {
-            builder.Append("<input type=\"radio\" id=\"BookMarkTemplate\" FieldName=" + bookMarkDSConfig.Tables[0].Select("FieldName='" + ImgFieldName + "'")[0]["FieldName"].ToString() + " class=\"WordBtn\" name=\"radio\"/>" + bookMarkBtnName);
+            builder.Append("<input type=\"radio\" id=\"BookMarkTemplate\" FieldName=" + bookMarkRow["FieldName"].ToString() + " class=\"WordBtn\" name=\"radio\"/>" + bookMarkBtnName);
         }
         return builder.ToString();
     }
