@@ -245,8 +245,7 @@ using System.Data;
             // back into the dbconnstr field.
             if (System.AppDomain.CurrentDomain.GetData("DBConnStr") == null)
             {
-                dbconnstr = System.Configuration.ConfigurationManager.AppSettings["DBConnStr"];
-                System.AppDomain.CurrentDomain.SetData("DBConnStr", dbconnstr);
+                System.AppDomain.CurrentDomain.SetData("DBConnStr", System.Configuration.ConfigurationManager.AppSettings["DBConnStr"]);
             }
             dbconnstr = Convert.ToString(System.AppDomain.CurrentDomain.GetData("DBConnStr"));
         }
