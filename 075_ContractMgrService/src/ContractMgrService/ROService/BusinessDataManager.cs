@@ -890,6 +890,27 @@ namespace ContractMgrService.ROService
         }
 
         /// <summary>
+        /// On add, the client data is first copied into the freshly loaded dsFromDB. The sharer
+        /// list, recorder and both dates are then set on dsFromDB, because dsFromDB is what gets
+        /// inserted.
+        /// </summary>
+        private void FillAddedRecordTodsFromDB()
+        {
+            // 放入master数据(检查)
+            MasterDataAndDetailDataFillTodsFromDB();
+
+            // 自动化共享人编号
+            dsFromDB["共享人编号"] = FillAutoShare();
+            // 编写人编号
+            dsFromDB.RecorderID = ModuleDataSet.RecorderID;
+
+            // 登记日期
+            dsFromDB.FillRegisterDate();
+            // 修改日期
+            dsFromDB.FillEditDate();
+        }
+
+        /// <summary>
         /// 获取自动共享人员（包含当前用户）
         /// </summary>
         /// <returns></returns>
@@ -1255,23 +1276,9 @@ namespace ContractMgrService.ROService
 
             #region <<<<<<<<<<<<<<<<<<<<<<<<<<提交数据开始>>>>>>>>>>>>>>>>>>>>>>>>>
 
-            // On add, the client data is first copied into the freshly loaded dsFromDB. The sharer
-            // list, recorder and both dates are then set on dsFromDB, because dsFromDB is what
-            // gets inserted.
             if (this.OperationLocation == OperationLocation.Add)
             {
-                // 放入master数据(检查)
-                MasterDataAndDetailDataFillTodsFromDB();
-
-                // 自动化共享人编号
-                dsFromDB["共享人编号"] = FillAutoShare();
-                // 编写人编号
-                dsFromDB.RecorderID = ModuleDataSet.RecorderID;
-
-                // 登记日期
-                dsFromDB.FillRegisterDate();
-                // 修改日期
-                dsFromDB.FillEditDate();
+                FillAddedRecordTodsFromDB();
             }
 
             // The counter starts at 1, and SubmitTableData adds one each time it rolls back. After
@@ -1307,14 +1314,12 @@ namespace ContractMgrService.ROService
                         // 重新放入明细数据资料
                         FillMasterKeyValAndDetailData();
 
+                        // On add, dsFromDB is filled again from the stored snapshot, so the
+                        // record inserted carries the new key.
                         if (this.OperationLocation == OperationLocation.Add)
                         {
                             dsFromDB = dsFromDB1.Copy();
-                            MasterDataAndDetailDataFillTodsFromDB();
-                            dsFromDB["共享人编号"] = FillAutoShare();
-                            dsFromDB.RecorderID = ModuleDataSet.RecorderID;
-                            dsFromDB.FillRegisterDate();
-                            dsFromDB.FillEditDate();
+                            FillAddedRecordTodsFromDB();
                         }
 
                         SubmitTableData(ref _submitNum);
