@@ -56,7 +56,6 @@ public class WebPage_EvaluationPaper_ChooseReviewPaper : EMSessionNotCheckUserPa
         string strXml;
 
 
-
         if (link.GetEvaluationPaperService().GetExeUserByProjectID(SourceID, out strXml, out errMsg))
         {
             testObjEMGrid(DSXmlConvertor.GetDSFromXml(strXml));

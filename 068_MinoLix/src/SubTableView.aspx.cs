@@ -48,7 +48,6 @@ public partial class ContractSoftWare_OtherModule_ImportHistoryData_SubTableView
 
         MilaVan.EMGrid emGrid = new MilaVan.EMGrid();
 
-
         emGrid.SourceData = new TranslateDataSet(ds, EMModuleInfo.FunCode, Language, Application).TranslateBaseView();
         // Width and Height come from XmlParam and must be integers, otherwise parsing throws.
         emGrid.Width = int.Parse(XmlParam.GetParamValue("Width"));

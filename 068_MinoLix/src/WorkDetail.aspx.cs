@@ -57,7 +57,6 @@ public partial class WebPage_WorkSupply_WorkDetail : EMSessionPage
         string MasterDataViewXml;
 
 
-
         if (RoServer.WorkSupplyService().GetWorkPerson(UserID, type, out MasterKeyValue, out MasterDataViewXml))
         {
 

@@ -23,7 +23,6 @@ public class WorkFlowWatchHandler  : MinoLix.Handler.HandlerBaseClass
         // checked here.
         string jsonData = sr.ReadToEnd();
 
-
         object re = new WorkFlowWatchBL().DoProcess(jsonData);
 
         // If DoProcess returns null, this line throws a NullReferenceException.

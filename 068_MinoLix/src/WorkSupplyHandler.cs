@@ -396,7 +396,6 @@ public class WorkSupplyHandler : MinoLix.Handler.HandlerBaseClass
                         string schema = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dtOp.GetSupplyDetailForStore());
                         string strOut = "";
 
-
                         rst = RoServer.WorkSupplyService().AddProject(strCorpName, schema, "", strWorkName, "1", out strOut).ToString();
                     }
                     catch

@@ -19,7 +19,6 @@ namespace MinoLix.Remind.DAL
 			// Loads every periodic configuration, active or not and regardless of dates.
 			string sql = @"select * from EMRemindConfig where 是否周期性提醒=1";
 
-
 			return this.DataAccess.GetDBDataSet(sql);
 		}
 		/// <summary>
@@ -31,7 +30,6 @@ namespace MinoLix.Remind.DAL
 			// Only active periodic configurations whose validity period contains the database
 			// server's current time.
 			string sql = @"select * from EMRemindConfig where 是否已激活=1 and 是否周期性提醒=1 and GETDATE() between 开始有效日期 and 结束有效日期";
-
 
 			return this.DataAccess.GetDBDataSet(sql);
 		}
@@ -47,7 +45,6 @@ namespace MinoLix.Remind.DAL
 			ParamList.Clear();
 			ParamList.Add("@功能编号", funcId);
 			ParamList.Add("@细分类型", execType);
-
 
 			return this.DataAccess.GetDBDataSet(sql, ParamList);
 		}

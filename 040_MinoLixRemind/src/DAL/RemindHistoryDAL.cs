@@ -49,7 +49,6 @@ namespace MinoLix.Remind.DAL
             ParamList.Add("@提醒人", remindUserId);
             ParamList.Add("@配置编号", configId);
 
-
             return !DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(sql, ParamList));
         }
         public bool IsExists(string configId, int funcId, string sourceId, string remindUserId, DateTime time)
@@ -64,7 +63,6 @@ namespace MinoLix.Remind.DAL
             ParamList.Add("@提醒人", remindUserId);
             ParamList.Add("@time", time);
             ParamList.Add("@配置编号", configId);
-
 
             return !DataSetUtil.IsEmptyRows(DataAccess.GetDBDataSet(sql, ParamList));
         }

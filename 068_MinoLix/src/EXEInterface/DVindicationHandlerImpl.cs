@@ -1406,7 +1406,6 @@ case "GetKeTiPersent":
 			string resStr = "";
 
 
-		
 			string CHQKeTiID = MinoLix.Util.Xml.DSXmlConvertor.GetDSFromXml(MasterDataXml).Tables[0].Rows[0]["出钱课题号"].ToString();
 			if (!string.IsNullOrEmpty(CHQKeTiID))
 			{

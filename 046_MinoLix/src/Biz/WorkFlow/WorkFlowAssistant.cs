@@ -1762,7 +1762,6 @@ namespace MinoLix.Biz.WorkFlow
                 similarWFBiz.SourceID = sourceID;
                 similarWFBiz.ApproverID = approverID;
 
-
                 dataXml = DSXmlConvertor.GetXmlFromDS(similarWFBiz.GetSimilarWFDS());
                 errMsg = "";
                 return true;

@@ -165,14 +165,12 @@ namespace ContractMgrService.ROService
             paraList.Clear();
             paraList.Add("@value", fieldValue);
 
-
             return dataAccessIntf.GetDBDataSet(sql, paraList);
         }
 
         public DataSet GetDataSet(string tableName)
         {
             string sql = SqlUtil.GetSelSql("*", tableName, "");
-
 
             return dataAccessIntf.GetDBDataSet(sql, null);
         }

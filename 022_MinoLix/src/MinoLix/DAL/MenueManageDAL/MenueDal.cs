@@ -60,7 +60,6 @@ namespace MinoLix.DAL.MenueManageDAL {
             
             this.ParamList.Add("@str", str);
             
-
             return Convert.ToInt32( DaoService.GetDBDataSet(sql,this.ParamList).Tables[0].Rows[0][0]);
         }
         //根据二级查找
@@ -70,7 +69,6 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Clear();
 
             this.ParamList.Add("@str", str);
-
 
             return Convert.ToInt32(DaoService.GetDBDataSet(sql, this.ParamList).Tables[0].Rows[0][0]);
         }
@@ -204,7 +202,6 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@Fanti", ftname);
             this.ParamList.Add("@GroupId", groupid);
 
-            
             if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
@@ -234,7 +231,6 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@no", no);
             this.ParamList.Add("@GroupId", groupid);
 
-            
             if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {
                 return true;
@@ -258,7 +254,6 @@ namespace MinoLix.DAL.MenueManageDAL {
             this.ParamList.Add("@FunId", funid);
             this.ParamList.Add("@GUID", guid);
             this.ParamList.Add("@EMSort", emsort);
-            
             
             if (DaoService.ExecuteNonQuery(CommandType.Text, sql, this.ParamList) > 0)
             {

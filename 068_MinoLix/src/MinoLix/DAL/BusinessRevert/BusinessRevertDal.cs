@@ -25,7 +25,6 @@ namespace MinoLix.DAL.BusinessRevert
             this.ParamList.Add("@funId", funId);
             this.ParamList.Add("@sourceId", sourceId);
 
-
             return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }
 
@@ -168,7 +167,6 @@ namespace MinoLix.DAL.BusinessRevert
 
             this.ParamList.Clear();
             this.ParamList.Add("@GUID", sGuid);
-
 
             return this.DaoService.GetDBDataSet(sql, this.ParamList);
         }

@@ -24,7 +24,6 @@ namespace MinoLix.frameworkCommon.DAL
 
             string sql = SqlUtil.GetSelSql("*", "EMSession", "GUID=@strGUID");
 
-
             return DaoService.GetDBDataSet(sql, ParamList);
         }
 

@@ -540,7 +540,6 @@ namespace ContractMgrService.ROService.BusinessCooperation
             da.SelectCommand = com;
             com.Transaction = transaction;
 
-
             foreach (DataRow itemDR in this.peopdomDataSet.Tables[0].Select("来源编号='" + sourceID + "' and 功能编号=" + funCode + " and 共享人编号 = '" + underTabkerID + "'"))
             {
                 itemDR.Delete();

@@ -106,7 +106,6 @@ namespace ContractMgrService.ROService.GoodsUnitConversionServer
                 paraList.Add("@Unit", goodsUnit);
                 paraList.Add("@UnitChange", unitRate);
 
-
                 if (dataAccessIntf.ExecuteNonQuery(CommandType.Text, strSql, paraList) > 0)
                 {
                     result = true;

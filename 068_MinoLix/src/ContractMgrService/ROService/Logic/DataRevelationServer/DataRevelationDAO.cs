@@ -324,7 +324,6 @@ namespace ContractMgrService.ROService.Logic.DataRevelationServer
 
             this.paraList.Add("@GNID", funId);
 
-
             return DaoService.GetDBDataSet(SqlUtil.GetSelSql("*", "EMModulePopedomFieldConfig", "GNID=@GNID"), this.paraList);
         }
         #endregion

@@ -346,7 +346,6 @@ namespace MinoLix.BL.ROService.NavigationServer
                 // Malformed XML throws here, is caught below, and nothing reaches the database.
                 DataSet tDs = DSXmlConvertor.GetDSFromXml(dataXml);
 
-
                 result = Tool.GetRetVal(navigationDal.SaveFlowControlPos(tDs));
             }
             catch (Exception ex)
