@@ -622,10 +622,10 @@ namespace BRIRENEX.WebPlanner
         sb.Append( "<TR>\n" );
         for( i = 0; i < 7; i++ )
         {
-          string sss = "&nbsp;";
+          string dayText = "&nbsp;";
           if( ShowDaysInOtherMonth )
           {
-            sss = endMonth.Day.ToString();
+            dayText = endMonth.Day.ToString();
             endMonth = endMonth.AddDays( 1 );
           }
           //
@@ -652,7 +652,7 @@ namespace BRIRENEX.WebPlanner
             mHint = "";
             mOnDblClickPlanner = "";
           }
-          sb.Append( "<TD width=\"100%\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" " + mOnDblClickPlanner + mmHint + mHint + mn + " height=\"20\" class=\"" + ElementID + "o\">" + sss + "</TD>\n" );
+          sb.Append( "<TD width=\"100%\" align=\"" + ( ( DayNumberAlignment ).ToString().ToLower() ) + "\" " + mOnDblClickPlanner + mmHint + mHint + mn + " height=\"20\" class=\"" + ElementID + "o\">" + dayText + "</TD>\n" );
           mC++;
         }
         sb.Append( "</TR>\n" );
