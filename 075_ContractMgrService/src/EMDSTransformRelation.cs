@@ -269,20 +269,10 @@ public class EMDSTransformRelation
         if (strNewParam.Contains("@"))
         {
             System.Text.RegularExpressions.Regex ExpToDayRegex = new System.Text.RegularExpressions.Regex(@"'@\w+'\+(-?\d+)");
-            if (ExpToDayRegex.IsMatch(strNewParam))
-            {
-                System.Text.RegularExpressions.MatchCollection mac = ExpToDayRegex.Matches(strNewParam);
-                foreach (System.Text.RegularExpressions.Match ma in mac)
-                {
-                    // The regex allows an optional minus and digits only, but a very long number
-                    // can still overflow Int32.Parse.
-                    int DateExp = Int32.Parse(ma.Groups[1].Value);
-                    string newDate = "'" + System.DateTime.Now.AddDays(DateExp).ToShortDateString() + "'";
-                    // Replace swaps every copy of the matched text, so repeated identical tokens
-                    // are all handled on the first match.
-                    strNewParam = System.Text.RegularExpressions.Regex.Replace(strNewParam, System.Text.RegularExpressions.Regex.Escape(ma.Groups[0].Value) + @"(?!\d)", m => newDate);
-                }
-            }
+            // Each match is replaced where it stands, so a token that is the start of a longer one
+            // ("+1" of "+10") is never rewritten inside it. The regex allows an optional minus and
+            // digits only, but a very long number can still overflow Int32.Parse.
+            strNewParam = ExpToDayRegex.Replace(strNewParam, ma => "'" + System.DateTime.Now.AddDays(Int32.Parse(ma.Groups[1].Value)).ToShortDateString() + "'");
             // This runs after the offset pass, so only the bare @DateNow is replaced here, and
             // without added quotes.
             strNewParam = strNewParam.Replace("@DateNow", DateTime.Now.ToShortDateString());
