@@ -62,7 +62,7 @@ public class AcrossCollectHelper
         string x_axisFieldList = XmlOperator.GetInnerText(oDoc, "x_axisFieldList");
         string y_axisFieldList = XmlOperator.GetInnerText(oDoc, "y_axisFieldList");
         string countFieldList = XmlOperator.GetInnerText(oDoc, "countFieldList");
-        string principalID = XmlOperator.GetInnerText(oDoc, "principalID");
+        string principalID = UserID; //责任人为当前登录用户
         string projectName = XmlOperator.GetInnerText(oDoc, "projectName");
         string isPublic = XmlOperator.GetInnerText(oDoc, "isPublic");
         string note = XmlOperator.GetInnerText(oDoc, "note");
@@ -73,7 +73,7 @@ public class AcrossCollectHelper
             case "Edit":
                 ID = XmlOperator.GetInnerText(oDoc, "ID");
                 
-                if (!serverAccess.GetAcrossCollectRem().UpdateAcrossCollectProjectByID(ID, FunCode, x_axisFieldList, y_axisFieldList, countFieldList, principalID, projectName, isPublic, note, CommonFlag, out retMsg))
+                if (!IsOwnProject(ID) || !serverAccess.GetAcrossCollectRem().UpdateAcrossCollectProjectByID(ID, FunCode, x_axisFieldList, y_axisFieldList, countFieldList, principalID, projectName, isPublic, note, CommonFlag, out retMsg))
                 {
                     break;
                 }
@@ -100,12 +100,34 @@ public class AcrossCollectHelper
         AccessROServer serverAccess = new AccessROServer();
         string ID = XmlOperator.GetInnerText(oDoc, "ID");
 
-        if (serverAccess.GetAcrossCollectRem().DeleteAcrossCollectProjectByID(ID, out retMsg))
+        if (IsOwnProject(ID) && serverAccess.GetAcrossCollectRem().DeleteAcrossCollectProjectByID(ID, out retMsg))
         {
             RetCode = "0";
         }
         return RetCode;
 
+    }
+
+    /// <summary>
+    /// 方案是否为当前用户所有（本功能下责任人编号为当前用户的方案）
+    /// </summary>
+    /// <param name="ID"></param>
+    /// <returns></returns>
+    private bool IsOwnProject(string ID)
+    {
+        AccessROServer serverAccess = new AccessROServer();
+        if (serverAccess.GetAcrossCollectRem().GetAcrossCollectProjectList(FunCode.ToString(), UserID, out string projectXml, out string errMsg))
+        {
+            DataSet projectDataSet = OperateDataSet.ToDataSet(projectXml);
+            foreach (DataRow row in projectDataSet.Tables[0].Rows)
+            {
+                if (row["编号"].ToString() == ID && row["责任人编号"].ToString() == UserID)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
     }
 
     /// <summary>
