@@ -1,4 +1,5 @@
 using System.Web;
+using MinoLix.OperateGUID;
 
 public class AuditInviditionConfigHandler : IHttpHandler
 {
@@ -42,7 +43,7 @@ public class AuditInviditionConfigHandler : IHttpHandler
         string auditorID = context.Request["auditorID"];
         string auditorName = context.Request["auditorName"];
         int GNID = int.Parse(context.Request["GNID"]);
-        string userID = context.Request["userID"];
+        string userID = GetSessionUserID(context);
         AuditIndividuationConfig_SerWrap serverMothod = new AuditIndividuationConfig_SerWrap();
         string retMsg = "";
 
@@ -62,7 +63,7 @@ public class AuditInviditionConfigHandler : IHttpHandler
     /// <returns></returns>
     private string DeleteAuditConfig(HttpContext context) 
     {
-        string userID = context.Request["userID"];
+        string userID = GetSessionUserID(context);
 
         string GNID = context.Request["GNID"];
 
@@ -77,5 +78,18 @@ public class AuditInviditionConfigHandler : IHttpHandler
                return "OK";
            }
         return retMsg;
+    }
+
+    /// <summary>
+    /// 当前登录用户，取自页面GUID对应的会话。
+    /// </summary>
+    /// <param name="context"></param>
+    /// <returns></returns>
+    private string GetSessionUserID(HttpContext context)
+    {
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = context.Request["GUID"];
+        loader.LoadGUID();
+        return loader.EMSessionBaseInfo.CurrentUserID;
     }
 }
