@@ -4,6 +4,7 @@ using System.Xml;
 using System.Data.SqlClient;
 using MinoLix.Util.Xml;
 using MinoLix.Handler;
+using MinoLix.OperateGUID;
 
 public class EMLayOutHandler : HandlerBaseClass
 {
@@ -35,10 +36,10 @@ public class EMLayOutHandler : HandlerBaseClass
         switch (execMode)
         {
             case "SaveConfig"://保存配置信息
-                strResult = eltBiz.SaveLayOutConfig(context.Request["UserId"], context.Request["StrXml"]);
+                strResult = eltBiz.SaveLayOutConfig(GetSessionUserID(context), context.Request["StrXml"]);
                 break;
             case "SetDefault"://恢复系统默认配置
-                strResult = eltBiz.SetDefaultLayOut(context.Request["UserId"]);
+                strResult = eltBiz.SetDefaultLayOut(GetSessionUserID(context));
                 break;
             case "ApendWidget"://增加或删除 窗体
                 strResult = eltBiz.ApendWidget(context.Request["WidgetId"], context.Request["SessionXml"]);
@@ -56,7 +57,7 @@ public class EMLayOutHandler : HandlerBaseClass
                 #endregion
                 break;
             case "SaveWidgetConfig":	//保存我的桌面个性化设置
-                strResult = eltBiz.SaveWidgetsConfig(context.Request["UserId"], context.Request["WidgetIDs"]);
+                strResult = eltBiz.SaveWidgetsConfig(GetSessionUserID(context), context.Request["WidgetIDs"]);
                 break;
             case "GetWidgetSearchGUID":
                 #region
@@ -68,5 +69,18 @@ public class EMLayOutHandler : HandlerBaseClass
         }
 
         context.Response.Write(strResult);
+    }
+
+    /// <summary>
+    /// 当前登录用户，取自页面GUID对应的会话。
+    /// </summary>
+    /// <param name="context"></param>
+    /// <returns></returns>
+    private string GetSessionUserID(HttpContext context)
+    {
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = context.Request["GUID"];
+        loader.LoadGUID();
+        return loader.EMSessionBaseInfo.CurrentUserID;
     }
 }
