@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web;
 using System.Web.SessionState;
 using MinoLix.Handler;
+using MinoLix.OperateGUID;
 using MinoLix.EMDBDControl;
 using MinoLix.EMData;
 using MinoLix.Util.Xml;
@@ -34,7 +35,6 @@ public class SearchTreeJsonHandler : HandlerBaseClass
         string tableName = context.Request["TableName"];  //用户列表表名
 
         _PageGUID = context.Request["GUID"];
-        str_userID = context.Request["UserID"];             //当前登录用户ID
         string SearchType = context.Request["SearchType"]; //树形结点类型（1基础分类，2其他项）
         clientCache = new EMDataCache.EMClientDataCache();
         clientCache.DataCacheContainer = context.Application;
@@ -139,6 +139,10 @@ public class SearchTreeJsonHandler : HandlerBaseClass
         switch (SearchType)
         {
             case "快速查询":
+                EMLoaderGUID loader = new EMLoaderGUID();
+                loader.GUID = _PageGUID;
+                loader.LoadGUID();
+                str_userID = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户ID，取自页面GUID对应的会话
                 ds = GetAdvFastSearchData(str_userID, funCode);
                 if (!DataSetUtil.IsEmptyRows(ds)) //存在行
                 {
