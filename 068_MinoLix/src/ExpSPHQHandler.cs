@@ -6,6 +6,7 @@ using MinoLix.Util.Xml;
 using MinoLix.Handler;
 using MinoLix.DA;
 using MinoLix.Util;
+using MinoLix.OperateGUID;
 
 public class ExpSPHQHandler : HandlerBaseClass
 {
@@ -65,7 +66,7 @@ public class ExpSPHQHandler : HandlerBaseClass
     {
         string rejectID = XmlOperator.GetInnerText(xDoc, "rejectID");
         string rejectRemind = XmlOperator.GetInnerText(xDoc, "rejectRemind");
-        string userId = XmlOperator.GetInnerText(xDoc, "userId");
+        string userId = SessionUserId(xDoc);
 
         if (!wfAdapter.rejectDeleteStep(wfhp.GNID, wfhp.PKInfo, userId, rejectID, rejectRemind, out errMsg))
         {
@@ -79,7 +80,7 @@ public class ExpSPHQHandler : HandlerBaseClass
 
     protected void DeleteExceptionSPHQ(XmlDocument xDoc)
     {
-        string userId = XmlOperator.GetInnerText(xDoc, "userId");
+        string userId = SessionUserId(xDoc);
         if (!wfAdapter.DeleteFlowStep(wfhp.GNID, wfhp.PKInfo, userId, out errMsg))
         {
             reVal = errMsg;
@@ -103,7 +104,7 @@ public class ExpSPHQHandler : HandlerBaseClass
 
     protected void SubmitDeleteSPHQ(XmlDocument xDoc)
     {
-        wfhp.PrincipalID = XmlOperator.GetInnerText(xDoc, "principalID");
+        wfhp.PrincipalID = SessionUserId(xDoc);
         string flowStepID = XmlOperator.GetInnerText(xDoc, "flowStepID");
         string deleteType = XmlOperator.GetInnerText(xDoc, "deleteType");
         string note = XmlOperator.GetInnerText(xDoc, "note");
@@ -113,6 +114,17 @@ public class ExpSPHQHandler : HandlerBaseClass
             return;
         }
         reVal = errMsg;
+    }
+
+    /// <summary>
+    /// The user logged in with the page's GUID session, not one the request names.
+    /// </summary>
+    protected string SessionUserId(XmlDocument xDoc)
+    {
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = XmlOperator.GetInnerText(xDoc, "GUID");
+        loader.LoadGUID();
+        return loader.EMSessionBaseInfo.CurrentUserID;
     }
     #endregion
 

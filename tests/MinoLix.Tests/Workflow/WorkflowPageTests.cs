@@ -118,6 +118,18 @@ namespace MinoLix.Tests.Workflow
                     site.Open("WorkFlow/WorkFlow/ChooseExpertMindMember.aspx?XmlParam=" + xmlParam));
         }
 
+        [Theory]
+        // the abnormal-approval page's deletion of the flow's steps, posted with the page's GUID
+        [InlineData("ExpSPHQHandler.ashx", "<root><funCode>101</funCode><sourceID>k1</sourceID><ExecMode>deleteExceptionSPHQ</ExecMode>"
+            + "<GUID>g1</GUID></root>")]
+        public void WorkflowPagesAndHandlersReadTheSessionOfTheirGuidBeforeTheFlow(string path, string body)
+        {
+            // the session is read from the application server (not running here) before anything is asked of the flow
+            string text = site.Open(path, body, HttpStatusCode.InternalServerError);
+            Assert.Contains("EMLoaderGUID.LoadGUID", text);
+            Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
+        }
+
         [Fact]
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
