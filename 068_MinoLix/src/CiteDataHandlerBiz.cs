@@ -255,7 +255,9 @@ public class CiteDataHandlerBiz
 
                     string OldGUID = MinoLix.Util.Xml.XmlOperator.GetInnerText(dom, "GUID");
 
-                    if (service.GetGeneralService().ReadEMSessionXML(OldGUID, out sessionXML, out sessionIDTmp) == false)
+                    //只提升当前登录用户自己的会话
+                    if (service.GetGeneralService().ReadEMSessionXML(OldGUID, out sessionXML, out sessionIDTmp) == false
+                        || Regex.Match(sessionIDTmp, @"<CurrentUser>(.*?)</CurrentUser>").Groups[1].Value != UserID)
                     {
                         reVal = "0";
                         break;
