@@ -4,6 +4,7 @@ using System.Xml;
 using MinoLix.Util.Xml;
 using MinoLix.Util.DS;
 using System.IO;
+using MinoLix.OperateGUID;
 
 
 public class PublicEventHandler : IHttpHandler
@@ -39,7 +40,11 @@ public class PublicEventHandler : IHttpHandler
         {
             case "DownloadAnnex":
                 string recordId = XmlOperator.GetInnerText(recvDoc, "recordId");
-                if (wfAdapter.GetAnnexByRecordId(recordId, out outXml, out errMsg))
+                //附件只给已登录的用户：会话取自页面GUID
+                EMLoaderGUID loader = new EMLoaderGUID();
+                loader.GUID = XmlOperator.GetInnerText(recvDoc, "GUID");
+                loader.LoadGUID();
+                if (loader.EMSessionBaseInfo != null && wfAdapter.GetAnnexByRecordId(recordId, out outXml, out errMsg))
                 {
                     response.Clear();
                     response.Buffer = true;

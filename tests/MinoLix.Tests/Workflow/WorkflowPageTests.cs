@@ -122,6 +122,8 @@ namespace MinoLix.Tests.Workflow
         // the abnormal-approval page's deletion of the flow's steps, posted with the page's GUID
         [InlineData("ExpSPHQHandler.ashx", "<root><funCode>101</funCode><sourceID>k1</sourceID><ExecMode>deleteExceptionSPHQ</ExecMode>"
             + "<GUID>g1</GUID></root>")]
+        // the download of an expert's attachment, posted with the page's GUID
+        [InlineData("PublicEventHandler.ashx", "<root><operateType>DownloadAnnex</operateType><recordId>r1</recordId><GUID>g1</GUID></root>")]
         public void WorkflowPagesAndHandlersReadTheSessionOfTheirGuidBeforeTheFlow(string path, string body)
         {
             // the session is read from the application server (not running here) before anything is asked of the flow
