@@ -10,6 +10,7 @@ using MinoLix.CreateSearchDataXml;
 using MilaVan;
 using ContractMgrService.Search;
 using EMPro.Search.Method;
+using MinoLix.OperateGUID;
 
 public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
 {
@@ -69,7 +70,10 @@ public class AdvSearchHandler : MinoLix.Handler.HandlerBaseClass
         System.Xml.XmlDocument dom = new System.Xml.XmlDocument();
         dom.LoadXml(xmlString);
         FunId = int.Parse(XmlOperator.GetInnerText(dom, "FunId"));
-        UserId = XmlOperator.GetInnerText(dom, "UserId");
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = XmlOperator.GetInnerText(dom, "OldGuid");
+        loader.LoadGUID();
+        UserId = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户，取自页面GUID对应的会话
         try
         {
             string SchemeVindMode = XmlOperator.GetInnerText(dom, "SchemeVindMode");

@@ -37,6 +37,17 @@ namespace MinoLix.Tests.Conditions
         }
 
         [Fact]
+        public void AdvancedSearchHandlerTakesTheUserFromTheSessionOfThePagesGuid()
+        {
+            // the order conditions kept for the user of the page's session (read from the application server, not
+            // running here) before the grid's store is asked
+            string text = site.Open("AdvSearchHandler.ashx", "<root><FunId>101</FunId><OldGuid>g1</OldGuid>"
+                + "<SchemeVindMode>GetOrderXml</SchemeVindMode></root>", HttpStatusCode.InternalServerError);
+            Assert.Contains("EMLoaderGUID.LoadGUID", text);
+            Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
+        }
+
+        [Fact]
         public void MemberChooserLogsItsServerErrorAndShowsItsForm()
         {
             // its load catches the failed server call and logs it; the chooser's form and condition captions stand
