@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using MinoLix.OperateGUID;
 
 public partial class ContractSoftWare_WorkFlow_ExceptionSPHQOperator : EMSOABasePage
 {
@@ -22,7 +23,10 @@ public partial class ContractSoftWare_WorkFlow_ExceptionSPHQOperator : EMSOABase
         string exceMode = Request.QueryString["exceMode"];
         sourceID = Request.QueryString["sourceID"];
         funCode = Request.QueryString["GNID"];
-        userId = Request.QueryString["UserID"];
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = Request.QueryString["GUID"];
+        loader.LoadGUID();
+        userId = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户，取自页面GUID对应的会话
 
         wfhp.GNID = Convert.ToInt32(funCode);
         wfhp.PKInfo = sourceID;

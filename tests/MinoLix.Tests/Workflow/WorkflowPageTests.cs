@@ -119,6 +119,8 @@ namespace MinoLix.Tests.Workflow
         }
 
         [Theory]
+        // the abnormal-approval page of a logged-in user, opened with its GUID
+        [InlineData("ContractSoftWare/WorkFlow/ExceptionSPHQOperator.aspx?exceMode=add&sourceID=k1&GNID=101&GUID=g1", null)]
         // the abnormal-approval page's deletion of the flow's steps, posted with the page's GUID
         [InlineData("ExpSPHQHandler.ashx", "<root><funCode>101</funCode><sourceID>k1</sourceID><ExecMode>deleteExceptionSPHQ</ExecMode>"
             + "<GUID>g1</GUID></root>")]
