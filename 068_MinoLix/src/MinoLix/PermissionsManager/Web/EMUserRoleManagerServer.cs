@@ -65,6 +65,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int InsertRole(List<MinoLix.ZalvoTra.EntityRoleAndUser.Role> piRole, List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, int CallType)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return role.AddRole(piRole, CallType);
         }
 
@@ -77,6 +81,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string DeleteRole(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, string RoleID)
         {
+            if (!IsValidToken(piToken))
+            {
+                return "";
+            }
             return role.DeleteRole(RoleID);
         }
 
@@ -106,11 +114,19 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int SaveRolePermissions(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, List<MinoLix.ZalvoTra.EntityRoleAndUser.Permissions> piper)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return role.SaveRolePermissions(piper);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CopyRolePermissions(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, string OldRoleID, string NewRoleID, string NewRoleName)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return role.CopyRolePermissions(OldRoleID, NewRoleID, NewRoleName);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,6 +154,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddUserToRole(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, List<MinoLix.ZalvoTra.EntityRoleAndUser.RoleUser> piRoleUser)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return role.AddUserToRole(piRoleUser);
         }
         /// <summary>
@@ -149,6 +169,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int SynchronousUserFromRole(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, string RoleID)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return role.SynchronousUserFromRole(RoleID);
         }
         /// <summary>
@@ -239,6 +263,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string InsertOrUpdateUserPopeDom(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, List<MinoLix.ZalvoTra.EntityRoleAndUser.Popedom> PopedomList, string Type)
         {
+            if (!IsValidToken(piToken))
+            {
+                return "-1";
+            }
             return user.InsertOrUpdateUserPopeDom(PopedomList, Type);
         }
         /// <summary>
@@ -250,6 +278,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int deleteUserPopeDom(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, string UserID)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return user.deleteUserPopeDom(UserID);
         }
         /// <summary>
@@ -261,6 +293,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int UserPermissionsSave(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken, List<MinoLix.ZalvoTra.EntityRoleAndUser.Permissions> piper)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return user.UserPermissionsSave(piper);
         }
 
@@ -272,6 +308,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int UpdatePopedom(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return user.UpdatePopedom();
         }
 
@@ -284,6 +324,10 @@ namespace MinoLix.PermissionsManager.Web
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int UserAddPL(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken,List<ZalvoTra.EntityRoleAndUser.Popedom> Popedom)
         {
+            if (!IsValidToken(piToken))
+            {
+                return -1;
+            }
             return user.UserAddPL(Popedom);
         }
 
@@ -295,5 +339,15 @@ namespace MinoLix.PermissionsManager.Web
         }
        
         #endregion
+
+        /// <summary>
+        /// 令牌中的用户是否从当前客户端IP登录在线（写操作前检查）
+        /// </summary>
+        /// <param name="piToken">令牌</param>
+        /// <returns>有效返回true</returns>
+        private bool IsValidToken(List<MinoLix.ZalvoTra.EntityRoleAndUser.Token> piToken)
+        {
+            return piToken != null && piToken.Count > 0 && JudgeToken.IsJudgeToken(piToken[0].UserID, JudgeToken.GetClientIp());
+        }
     }
 }
