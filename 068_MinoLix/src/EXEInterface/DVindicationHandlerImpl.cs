@@ -621,6 +621,8 @@ namespace EXEInterface
                 //导入Excel文件
                 case "Excel":
                     {
+                        //只处理临时文件夹TempFiles下的上传文件
+                        string excelFilePath = Path.Combine(HttpContext.Current.Server.MapPath("~/TempFiles/"), Path.GetFileName(XmlOperator.GetInnerText(oDoc, "filepath")));
                         try
                         {
                             string EMSessionID = XmlOperator.GetInnerText(oDoc, "EMSessionID");//应用系统内NET的SessionID 
@@ -628,7 +630,7 @@ namespace EXEInterface
                             int DetailFunCode = Convert.ToInt32(XmlOperator.GetInnerText(oDoc, "detailfuncode"));
                             EMSysModuleDetailConfig detailconfig = ClientCache.EMSysModuleDetailConfig.FindFirst("DetailTableGNID", DetailFunCode);
 
-                            resStr = GetDataXMLFromExcelFile(XmlOperator.GetInnerText(oDoc, "filepath"), DetailFunCode, detailconfig.DetailTableName, XmlOperator.GetInnerText(oDoc, "excelname"), detailconfig.DetailTableKeyFieldName);
+                            resStr = GetDataXMLFromExcelFile(excelFilePath, DetailFunCode, detailconfig.DetailTableName, XmlOperator.GetInnerText(oDoc, "excelname"), detailconfig.DetailTableKeyFieldName);
                             resStr = MinoLix.Util.Str.Encryptor.Base64enCode(resStr);
                         }
                         catch (Exception ex)
@@ -637,7 +639,7 @@ namespace EXEInterface
                         }
                         finally
                         {
-                            File.Delete(XmlOperator.GetInnerText(oDoc, "filepath"));
+                            File.Delete(excelFilePath);
                         }
                         
                     }
