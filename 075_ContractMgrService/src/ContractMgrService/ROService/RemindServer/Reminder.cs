@@ -29,6 +29,15 @@ namespace ContractMgrService.ROService.RemindServer
             bool isSuccess = false;
             try
             {
+                // Only a procedure configured in EMSynthesisRemind (as the ApplySoftName under
+                // which the callers also read the reminder's items) is run.
+                paraList.Clear();
+                paraList.Add("@ApplySoftName", storedProcedureName);
+                if (MinoLix.Util.DS.DataSetUtil.IsEmptyRows(dataAccessIntf.GetDBDataSet(MinoLix.Util.Str.SqlUtil.GetSelSql("ApplySoftName", "EMSynthesisRemind", "ApplySoftName=@ApplySoftName"), paraList)))
+                {
+                    errMsg = "未配置的提醒存储过程！";
+                    return false;
+                }
                 paraList.Clear();
                 paraList.Add("@EmployeeID", userCode);
                 // The connection is opened explicitly and is closed on both the success and the
