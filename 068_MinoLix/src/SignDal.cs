@@ -22,8 +22,9 @@ public class SignDal : DAOBase
     public DataSet GetSignList(string UserID)
     {
         ParamList.Clear();
-        ParamList.Add("@UserID", "%" + UserID + "%");
-        return base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,UseFlag,ApproveFlag from EMSecuritySign where AllowUserID like @UserID", ParamList);
+        // AllowUserID 为逗号分隔的用户编号列表，按完整编号匹配；UserID为空时列出全部印章
+        ParamList.Add("@UserID", string.IsNullOrEmpty(UserID) ? "%" : "%," + UserID + ",%");
+        return base.DataAccess.GetDBDataSet("select SignID,SignName,SignFileName,UseFlag,ApproveFlag from EMSecuritySign where ','+AllowUserID+',' like @UserID", ParamList);
     }
 
     /// <summary>
