@@ -233,8 +233,9 @@ namespace EXEInterface
                         string KeyFieldName = XmlOperator.GetInnerText(oDoc, "KeyFieldName");
                         string KeyFieldVal = XmlOperator.GetInnerText(oDoc, "KeyFieldVal");
                         string strResult = "";
-                        new AccessROServer().GetCalculateService().Calculate(eMConfigID, int.Parse(eMFunCode), KeyFieldName, KeyFieldVal, out strResult);
-                        resStr = "执行成功！";
+                        if (new AccessROServer().GetCalculateService().Calculate(eMConfigID, int.Parse(eMFunCode), KeyFieldName, KeyFieldVal, out strResult))
+                            resStr = "执行成功！";
+                        else resStr = strResult;
                     }
                     break;
                 case "AddLockData":
