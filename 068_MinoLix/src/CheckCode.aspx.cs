@@ -31,7 +31,7 @@ public partial class CheckCode : System.Web.UI.Page
                 code = (char)('A' + (char)(number % 26));
             checkCode += code.ToString();
         }
-        Response.Cookies.Add(new HttpCookie("CheckCode", checkCode));
+        Session["CheckCode"] = checkCode;
         return checkCode;
     }
     private void CreateCheckCodeImage(string checkCode)

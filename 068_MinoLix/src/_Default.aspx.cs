@@ -119,7 +119,7 @@ public partial class _Default : MinoLix.EMContractDll.EMContractSOABasePage
                 js.Alert("验证码不能为空,请填写!");
                 return;
             }
-            else if (string.Compare(Request.Cookies["CheckCode"].Value, txtchecked.Value, false) != 0)
+            else if (string.Compare(Session["CheckCode"] as string, txtchecked.Value, false) != 0)
             {
                 js.Alert("验证码错误，请输入正确的验证码。");
                 return;

@@ -181,13 +181,15 @@ namespace MinoLix.Tests.Web
         }
 
         [Fact]
-        public void LoginCheckCodeImageSetsTheCodeItDraws()
+        public void LoginCheckCodeImageKeepsTheCodeItDrawsInTheSession()
         {
+            // the login page compares the typed code with the session's; the browser gets the session cookie, not the code
             using (HttpWebResponse answer = site.Get("CheckCode.aspx"))
             {
                 Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
                 Assert.Equal("image/Gif", answer.ContentType);
-                Assert.Matches("(^|,\\s*)CheckCode=[1-9A-Z]{5};", answer.Headers["Set-Cookie"]);
+                Assert.Contains("ASP.NET_SessionId=", answer.Headers["Set-Cookie"]);
+                Assert.DoesNotContain("CheckCode=", answer.Headers["Set-Cookie"]);
             }
         }
 
