@@ -177,11 +177,16 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                      DataSet dataSourceTem = onLineEmpLinkRemServiceOp.GetOnLineEmployee();
                      if (!MinoLix.Util.DS.DataSetUtil.IsNullOrEmpty(dataSourceTem))
                      {
-                         if (dataSourceTem.Tables[0].Select("客户端IP='" + strIp + "'").Length > 0)
+                         //只转给本浏览器上仍在线的用户：其EMUSER cookie须与在线记录一致
+                         foreach (DataRow onlineRow in dataSourceTem.Tables[0].Select("客户端IP='" + strIp + "'"))
                          {
-                             string uesrname = dataSourceTem.Tables[0].Select("客户端IP='" + strIp + "'")[0]["用户编号"].ToString();
-                             System.Web.Security.FormsAuthentication.SetAuthCookie(uesrname, false);
-
+                             string uesrname = onlineRow["用户编号"].ToString();
+                             string userSes = EMCookieDisposer.GetCooike("EMUSER-" + uesrname);
+                             if (!string.IsNullOrEmpty(userSes) && userSes == EMOnlineUser.Get(uesrname))
+                             {
+                                 System.Web.Security.FormsAuthentication.SetAuthCookie(uesrname, false);
+                                 break;
+                             }
                          }
                      }
                      returnValueStr = "1";
