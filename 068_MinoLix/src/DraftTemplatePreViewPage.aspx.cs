@@ -1088,7 +1088,16 @@ public partial class WebPage_FormatHTDraft_DraftTemplatePreViewPage : System.Web
                 XmlNode actNode = varValueXml.SelectSingleNode("/es/freeItem[@id='" + ItemID.ToString() + "']/tbody");
                 if (actNode != null)
                 {
-                    ListTableBody.Append(actNode.InnerXml);
+                    //表体各行的单元格只输出其文本，与草案生成时读取的一致
+                    foreach (XmlNode trNode in actNode.SelectNodes("tr"))
+                    {
+                        ListTableBody.Append("<tr>");
+                        foreach (XmlNode tdNode in trNode.SelectNodes("td"))
+                        {
+                            ListTableBody.Append("<td>" + System.Web.HttpUtility.HtmlEncode(tdNode.InnerText) + "</td>");
+                        }
+                        ListTableBody.Append("</tr>");
+                    }
                 }
             }
         }

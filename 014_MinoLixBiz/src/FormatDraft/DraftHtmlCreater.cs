@@ -473,7 +473,18 @@ public class DraftHtmlCreater
                 XmlNode xn = this._varValueXml.SelectSingleNode("/es/freeItem[@id='" + itemCode.ToString() + "']/tbody");
                 if (xn != null)
                 {
-                    sb.Append(xn.OuterXml);
+                    //表体各行的单元格只输出其文本，与草案生成时读取的一致
+                    sb.Append("<tbody>");
+                    foreach (XmlNode trNode in xn.SelectNodes("tr"))
+                    {
+                        sb.Append("<tr>");
+                        foreach (XmlNode tdNode in trNode.SelectNodes("td"))
+                        {
+                            sb.Append("<td>" + WebUtility.HtmlEncode(tdNode.InnerText) + "</td>");
+                        }
+                        sb.Append("</tr>");
+                    }
+                    sb.Append("</tbody>");
                 }
             }
             else

@@ -1,5 +1,9 @@
+using System;
 using System.Data;
 using System.Net;
+using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -53,6 +57,43 @@ namespace MinoLix.Tests.Drafts
             TranslateDataSet.ModifyDataSetCaption_Language(report, lang);
             Assert.Equal("金额", t.Columns["Amount"].Caption);
             Assert.Equal("note", t.Columns["Note"].Caption);
+        }
+
+        [Fact]
+        public void BrowsedDraftsFreeTableShowsTheTextOfItsStoredCells()
+        {
+            // made without its constructor, as the page's load needs the application server; a free table clause (5) of
+            // two columns, whose body the draft's variable values hold
+            var page = (WebPage_FormatHTDraft_DraftTemplatePreViewPage)System.Runtime.Serialization.FormatterServices
+                .GetUninitializedObject(typeof(WebPage_FormatHTDraft_DraftTemplatePreViewPage));
+            var values = new System.Xml.XmlDocument();
+            values.LoadXml("<es><freeItem id=\"5\"><tbody><tr><td>螺栓</td><td><b>100</b></td></tr></tbody></freeItem></es>");
+            DataSet style = new DataSet();
+            style.Tables.Add().Columns.Add("条款编号", typeof(int));
+            style.Tables[0].Columns.Add("TextAlign");
+            style.Tables[0].Columns.Add("fontSize");
+            style.Tables[0].Rows.Add(5, "1", "12");
+            DataSet parts = new DataSet();
+            parts.Tables.Add().Columns.Add("条款编号", typeof(int));
+            parts.Tables[0].Columns.Add("变量编号", typeof(int));
+            parts.Tables[0].Rows.Add(5, 1);
+            parts.Tables[0].Rows.Add(5, 2);
+            DataSet vars = new DataSet();
+            vars.Tables.Add().Columns.Add("条款编号", typeof(int));
+            foreach (string column in new[] { "变量编号", "长度" }) vars.Tables[0].Columns.Add(column, typeof(int));
+            foreach (string column in new[] { "变量性质", "变量类型", "变量名称" }) vars.Tables[0].Columns.Add(column);
+            vars.Tables[0].Rows.Add(5, 1, 10, "自由变量", "文本", "名称");
+            vars.Tables[0].Rows.Add(5, 2, 5, "自由变量", "文本", "数量");
+            foreach (var field in new[] { Tuple.Create("OpenType", (object)"Browse"), Tuple.Create("varValueXml", (object)values),
+                Tuple.Create("UsingStyleTemplateDS", (object)style), Tuple.Create("ItemPartDS", (object)parts), Tuple.Create("ItemPartVarDS", (object)vars) })
+                typeof(WebPage_FormatHTDraft_DraftTemplatePreViewPage).GetField(field.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(page, field.Item2);
+            var item = new HtmlGenericControl("div");
+            typeof(WebPage_FormatHTDraft_DraftTemplatePreViewPage).GetMethod("CreatItemFreeTable", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(page, new object[] { item, 5, "过渡段", false });
+            string table = ((LiteralControl)item.Controls[0]).Text;
+            Assert.Contains(">名称</td>", table);
+            Assert.Contains("<tbody><tr><td>螺栓</td><td>100</td></tr></tbody>", table);
         }
     }
 }
