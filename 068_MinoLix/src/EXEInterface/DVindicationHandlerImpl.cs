@@ -233,8 +233,9 @@ namespace EXEInterface
                         string KeyFieldName = XmlOperator.GetInnerText(oDoc, "KeyFieldName");
                         string KeyFieldVal = XmlOperator.GetInnerText(oDoc, "KeyFieldVal");
                         string strResult = "";
-                        new AccessROServer().GetCalculateService().Calculate(eMConfigID, int.Parse(eMFunCode), KeyFieldName, KeyFieldVal, out strResult);
-                        resStr = "执行成功！";
+                        if (new AccessROServer().GetCalculateService().Calculate(eMConfigID, int.Parse(eMFunCode), KeyFieldName, KeyFieldVal, out strResult))
+                            resStr = "执行成功！";
+                        else resStr = strResult;
                     }
                     break;
                 case "AddLockData":
@@ -621,6 +622,8 @@ namespace EXEInterface
                 //导入Excel文件
                 case "Excel":
                     {
+                        //只处理临时文件夹TempFiles下的上传文件
+                        string excelFilePath = Path.Combine(HttpContext.Current.Server.MapPath("~/TempFiles/"), Path.GetFileName(XmlOperator.GetInnerText(oDoc, "filepath")));
                         try
                         {
                             string EMSessionID = XmlOperator.GetInnerText(oDoc, "EMSessionID");//应用系统内NET的SessionID 
@@ -628,7 +631,7 @@ namespace EXEInterface
                             int DetailFunCode = Convert.ToInt32(XmlOperator.GetInnerText(oDoc, "detailfuncode"));
                             EMSysModuleDetailConfig detailconfig = ClientCache.EMSysModuleDetailConfig.FindFirst("DetailTableGNID", DetailFunCode);
 
-                            resStr = GetDataXMLFromExcelFile(XmlOperator.GetInnerText(oDoc, "filepath"), DetailFunCode, detailconfig.DetailTableName, XmlOperator.GetInnerText(oDoc, "excelname"), detailconfig.DetailTableKeyFieldName);
+                            resStr = GetDataXMLFromExcelFile(excelFilePath, DetailFunCode, detailconfig.DetailTableName, XmlOperator.GetInnerText(oDoc, "excelname"), detailconfig.DetailTableKeyFieldName);
                             resStr = MinoLix.Util.Str.Encryptor.Base64enCode(resStr);
                         }
                         catch (Exception ex)
@@ -637,7 +640,7 @@ namespace EXEInterface
                         }
                         finally
                         {
-                            File.Delete(XmlOperator.GetInnerText(oDoc, "filepath"));
+                            File.Delete(excelFilePath);
                         }
                         
                     }

@@ -118,6 +118,22 @@ namespace MinoLix.Tests.Workflow
                     site.Open("WorkFlow/WorkFlow/ChooseExpertMindMember.aspx?XmlParam=" + xmlParam));
         }
 
+        [Theory]
+        // the abnormal-approval page of a logged-in user, opened with its GUID
+        [InlineData("ContractSoftWare/WorkFlow/ExceptionSPHQOperator.aspx?exceMode=add&sourceID=k1&GNID=101&GUID=g1", null)]
+        // the abnormal-approval page's deletion of the flow's steps, posted with the page's GUID
+        [InlineData("ExpSPHQHandler.ashx", "<root><funCode>101</funCode><sourceID>k1</sourceID><ExecMode>deleteExceptionSPHQ</ExecMode>"
+            + "<GUID>g1</GUID></root>")]
+        // the download of an expert's attachment, posted with the page's GUID
+        [InlineData("PublicEventHandler.ashx", "<root><operateType>DownloadAnnex</operateType><recordId>r1</recordId><GUID>g1</GUID></root>")]
+        public void WorkflowPagesAndHandlersReadTheSessionOfTheirGuidBeforeTheFlow(string path, string body)
+        {
+            // the session is read from the application server (not running here) before anything is asked of the flow
+            string text = site.Open(path, body, HttpStatusCode.InternalServerError);
+            Assert.Contains("EMLoaderGUID.LoadGUID", text);
+            Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
+        }
+
         [Fact]
         public void ErrorHandlerSendsItsMessageToThePromptPageInTheNonSoaSetting()
         {
