@@ -212,7 +212,7 @@ public class PublicHandler : MinoLix.Handler.HandlerBaseClass
                  context.Response.Write(guid2);
                  break;
             case "AutoShare":
-                 string currentID = XmlOperator.GetInnerText(doc, "CurrentUserID");
+                 string currentID = currentUserCode;
                  string funcode = XmlOperator.GetInnerText(doc, "FunCode");
                  string usermList = XmlOperator.GetInnerText(doc, "userList");
                  EMAutoShareBll emAutoShareBll = new EMAutoShareBll(currentID, int.Parse(funcode));
