@@ -4,6 +4,7 @@ using System.Text;
 using System.Web;
 using System.Xml;
 using MilaVan;
+using MinoLix.OperateGUID;
 using MinoLix.Util.Xml;
 
 public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequiresSessionState
@@ -789,7 +790,10 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
         string msg, errMsg;
         string result = "";
         string type = XmlOperator.GetInnerText(Document, "type");
-        string userName = XmlOperator.GetInnerText(Document, "userName");
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = XmlOperator.GetInnerText(Document, "GUID");
+        loader.LoadGUID();
+        string userName = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户，取自页面GUID对应的会话
         DataSet ds = new DataSet();
         if (type == "search")
         {
@@ -818,7 +822,10 @@ public class WorkFlowConHandler : IHttpHandler, System.Web.SessionState.IRequire
     private void CopyWorkFlow(XmlDocument Document)
     {
         string workFlowID = XmlOperator.GetInnerText(Document, "workFlowID");
-        string userID = XmlOperator.GetInnerText(Document, "currentUser");
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = XmlOperator.GetInnerText(Document, "GUID");
+        loader.LoadGUID();
+        string userID = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户，取自页面GUID对应的会话
         string msg, errMsg;
         var copyResult = RoServer.WorkFlowConService().CopyWorkFlow(workFlowID, userID, out msg, out errMsg);
         HttpContext.Current.Response.Write(copyResult);

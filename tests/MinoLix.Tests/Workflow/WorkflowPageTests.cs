@@ -126,6 +126,9 @@ namespace MinoLix.Tests.Workflow
             + "<GUID>g1</GUID></root>")]
         // the download of an expert's attachment, posted with the page's GUID
         [InlineData("PublicEventHandler.ashx", "<root><operateType>DownloadAnnex</operateType><recordId>r1</recordId><GUID>g1</GUID></root>")]
+        // the workflow settings' copy of a flow, and its search of the flows, posted with the page's GUID
+        [InlineData("WorkFlowConHandler.ashx", "<root><funName>CopyWorkFlow</funName><workFlowID>3</workFlowID><GUID>g1</GUID></root>")]
+        [InlineData("WorkFlowConHandler.ashx", "<root><funName>SearchWorkFlow</funName><type>all</type><GUID>g1</GUID></root>")]
         public void WorkflowPagesAndHandlersReadTheSessionOfTheirGuidBeforeTheFlow(string path, string body)
         {
             // the session is read from the application server (not running here) before anything is asked of the flow
