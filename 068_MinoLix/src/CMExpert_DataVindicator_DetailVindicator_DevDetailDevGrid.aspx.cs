@@ -40,7 +40,7 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
     EMSysModuleDetailConfig SysModuleOp;
     public int OpenFunCode;
     public String GridEditMode; //表格编辑方式(Web,WFRW,FormEdit)
-    private double hvVal;
+    private double hvVal = double.NaN; // 主表货币汇率，由回调参数传入；表格自身的编辑事件不带汇率，仍为NaN
 
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected System.Web.UI.HtmlControls.HtmlInputHidden IsLoadGridData;
@@ -545,7 +545,8 @@ public partial class CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid :
         //计算汇率
         EMAgiotageClientJsBll eMAgiotageClient = new EMAgiotageClientJsBll();
         DataSet eMAgiotageDs = eMAgiotageClient.GetAgiotageData(EMModuleInfo.FunCode);
-        if (!DataSetUtil.IsEmptyRows(eMAgiotageDs))
+        // 未传入汇率时不换算，本币金额保持原值，待带汇率的回调再换算
+        if (!DataSetUtil.IsEmptyRows(eMAgiotageDs) && !double.IsNaN(hvVal))
         {
             DataRow[] tempAgiotages = eMAgiotageDs.Tables[0].Select("includecytablename='" + sysModuleOp.DetailTableName + "'");
             foreach (DataRow dr in tempAgiotages)
