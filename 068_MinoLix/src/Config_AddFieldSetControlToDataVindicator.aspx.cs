@@ -108,12 +108,11 @@ public class EMSoft_Configure_ConfigAddFieldSetControlToDataVindicator : EMSessi
         this.strCurrentFunCode = this.EMModuleInfo.FunCode.ToString();
         string iUserID = this.EMSessionBaseInfo.CurrentUserID;
         this.strLanguage = this.EMSessionBaseInfo.Language;
-        // Captions are looked up only on first load; the constructor's Chinese defaults stay in
-        // place until GetEMLanguageRef replaces them.
-        if (!this.Page.IsPostBack)
-        {
-            page_cmdSetControlTitle();
-        }
+        // Captions are looked up and the client language variables registered on every request,
+        // postbacks included, because the markup reads the captions and a page's scripts are
+        // registered anew each time; the constructor's Chinese defaults stay in place until
+        // GetEMLanguageRef replaces them.
+        page_cmdSetControlTitle();
 
         // The grid is built and added to the page on every request, postbacks included, so it is
         // there on every response.
