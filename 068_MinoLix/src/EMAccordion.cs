@@ -24,13 +24,13 @@ public class EMAccordion : Panel
 
         ha_member.InnerText = title;
         ha_member.Attributes.Add(clienteventname, clienteventfunction);
-        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID);
 
 
         this.Controls.Add(new LiteralControl("<h3>"));
         this.Controls.Add(ha_member);
         this.Controls.Add(new LiteralControl("</h3>"));
         this.Controls.Add(cp_member);
+        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID); //面板加入后再取ClientID，才带命名容器前缀
     }
 
     /// <summary>
@@ -49,13 +49,13 @@ public class EMAccordion : Panel
         ha_member.InnerText = title;
         ha_member.Attributes.Add("MenuName", MenuName);
         ha_member.Attributes.Add(clienteventname, clienteventfunction);
-        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID);
 
 
         this.Controls.Add(new LiteralControl("<h3>"));
         this.Controls.Add(ha_member);
         this.Controls.Add(new LiteralControl("</h3>"));
         this.Controls.Add(cp_member);
+        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID); //面板加入后再取ClientID，才带命名容器前缀
     }
 
     public void AddItem(string title, string clienteventname, string clienteventfunction, int iHeight)
@@ -68,13 +68,13 @@ public class EMAccordion : Panel
         ha_member.InnerText = title;
         cp_member.Height = iHeight;
         ha_member.Attributes.Add(clienteventname, clienteventfunction);
-        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID);
 
 
         this.Controls.Add(new LiteralControl("<h3>"));
         this.Controls.Add(ha_member);
         this.Controls.Add(new LiteralControl("</h3>"));
         this.Controls.Add(cp_member);
+        ha_member.Attributes.Add("ContentDivId", cp_member.ClientID); //面板加入后再取ClientID，才带命名容器前缀
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace MinoLix.Tests.DataVind
 {
     /// <summary>
     /// The navigation tree page (WebPage/Main/NavTreeList.aspx): its menu node built from given menu rows and the
-    /// session's rights, rendered by its tree.
+    /// session's rights, rendered by its tree. And the accordion menu (EMAccordion): its items rendered in a page part.
     /// </summary>
     public class NavTreeTests
     {
@@ -67,6 +67,29 @@ namespace MinoLix.Tests.DataVind
             Assert.Equal(new[] { "101|Sign|Sign" }, names);
             Assert.Contains(">Contracts</a>", html.ToString());
             Assert.Contains("<img src=\"../Images/NavListIcon.gif\" alt=\"\" />Sign</a>", html.ToString());
+        }
+
+        // a page part with its own ids, as a user control or a master page's content is
+        class Part : Control, INamingContainer
+        {
+        }
+
+        [Fact]
+        public void AccordionItemNamesTheIdOfItsContentPanelAsRenderedInsideAPagePart()
+        {
+            Part part = new Part { ID = "part" };
+            EMAccordion menu = new EMAccordion { ID = "menu" };
+            part.Controls.Add(menu);
+            menu.AddItem("Contracts", "onclick", "ShowMenu(this)");
+            menu.AddItem("Contract", "Sign", "onclick", "ShowMenu(this)");
+            menu.AddItem("Files", "onclick", "ShowMenu(this)", 120);
+
+            StringWriter html = new StringWriter();
+            part.RenderControl(new HtmlTextWriter(html));
+            string[] named = Regex.Matches(html.ToString(), "ContentDivId=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+
+            Assert.Equal(new[] { "part_ContentDivId1", "part_ContentDivId2", "part_ContentDivId3" }, named);
+            foreach (string id in named) Assert.Contains("<div id=\"" + id + "\"", html.ToString());
         }
     }
 }
