@@ -33,11 +33,12 @@ public partial class ContractSoftWare_DataVindicator_DefaultValueConfig : EMSess
     {
         try
         {
+            // Set before the session is read, so that the alert of a failed read goes to this request's response.
+            js.Initiator = Response;
             lang = new EMLanguageManage(Language, UILanguageEntity);
             // Runs after the language manager is created, so lang is ready before any menu or
             // caption lookup.
             base.Page_Load(sender, e);
-            js.Initiator = Response;
             clientCache.DataCacheContainer = Application;
             js.Initiator = Response;
             this.OpenType.Value = XmlParam.GetParamValue("OpenType").ToLower();

@@ -58,7 +58,7 @@ namespace MinoLix.Tests.DataVind
         {
             // no session stands without SQL Server: each page's own Page_Load stops at reading it through the application
             // server (the connection error, or the empty session the server answers); DefaultValueConfig catches that and
-            // alerts through the shared JavaScriptAdapter, which writes to the last response any page gave it, else fails
+            // alerts it in its own answer
             string[,] pages =
             {
                 { "CMExpert/DataVindicator/DetailVindicator/DevDetailDevGrid.aspx", "CMExpert_DataVindicator_DetailVindicator_DevDetailDevGrid" },
@@ -84,6 +84,15 @@ namespace MinoLix.Tests.DataVind
                         && page.Contains("id=\"txtKeyFieldVal\"");
                     Assert.True(alerted || page.Contains("at " + pages[i, 1] + ".Page_Load "), pages[i, 0] + ": " + page);
                 }
+        }
+
+        [Fact]
+        public void DefaultValueConfigAlertsTheSessionItCannotReadInItsOwnAnswer()
+        {
+            // the login page gives the shared JavaScriptAdapter its response first; the default value page, whose session
+            // read fails (no application server here), still writes its alert into its own answer
+            site.Open("Default.aspx");
+            Assert.Contains("<script type='text/javascript'>alert('", site.Open("ContractSoftWare/DataVindicator/DefaultValueConfig.aspx?GUID=g1"));
         }
     }
 }
