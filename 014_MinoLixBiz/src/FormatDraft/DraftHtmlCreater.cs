@@ -695,7 +695,7 @@ namespace MinoLix.Biz.FormatDraft
         {
             try
             {
-                this.ContractDao.RecordContractDraftUrlSign(strGUID);
+                this.ContractDao.LogoutContractDraftSign(strGUID);
                 errMsg = "";
                 return true;
             }

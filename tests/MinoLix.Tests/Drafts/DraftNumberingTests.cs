@@ -106,5 +106,21 @@ namespace MinoLix.Tests.Drafts
             Assert.Equal("", html);
             Assert.Contains("no database", err);
         }
+
+        [Fact]
+        public void LoggingOutADraftLinkDeletesItsSign()
+        {
+            // EMFormatDraft logs the one-time link of a draft out once it is checked: its sign must be gone after that
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess();
+            var biz = new UrlValidateBiz();
+            InMemoryDataAccess.Attach((MinoLix.DA.FormatDraft.UrlValidateDAO)typeof(UrlValidateBiz)
+                .GetField("ContractDao", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(biz), data);
+            string err;
+            Assert.True(biz.LogoutContractDraftSign("G1", out err));
+            var command = Assert.Single(data.Executed);
+            Assert.StartsWith("DELETE FROM EMWorkFlowUrlSecurityValidate", command.Key);
+            Assert.Equal("G1", InMemoryDataAccess.Param(command.Value, "@UrlValidateSign"));
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace MinoLix.Biz.FormatDraft
         {
             try
             {
-                ContractDao.RecordContractDraftUrlSign(strGUID);
+                ContractDao.LogoutContractDraftSign(strGUID);
                 errMsg = "";
                 return true;
             }
