@@ -376,8 +376,6 @@ namespace MinoLix.DataModel.WorkFlow
         /// </summary>
         public int AppMootTimeLimit
         {
-            // EditTimeLimit reads and writes this same 审批工时 column, so setting either property
-            // changes the other.
             get { return this["审批工时"].EMTo<int>(); }
             set { this["审批工时"] = value; }
         }
@@ -395,10 +393,8 @@ namespace MinoLix.DataModel.WorkFlow
         /// </summary>
         public int EditTimeLimit
         {
-            // This uses the 审批工时 column, the same as AppMootTimeLimit, and not a column of its
-            // own; the edit deadline below has its own 修改时限 column.
-            get { return this["审批工时"].EMTo<int>(); }
-            set { this["审批工时"] = value; }
+            get { return this["修改工时"].EMTo<int>(); }
+            set { this["修改工时"] = value; }
         }
 
         /// <summary>

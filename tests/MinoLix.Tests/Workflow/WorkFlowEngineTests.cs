@@ -169,5 +169,53 @@ namespace MinoLix.Tests.Workflow
             dal.modifyWFAppBtnInfo(7, true, false, "u1");
             Assert.EndsWith(" WHERE GNID=@GNID and UserID=@UserID", Assert.Single(data.Executed).Key);
         }
+
+        /// <summary>Takes the rows the record DAO's update hands its adapter.</summary>
+        class RowsWritten : System.Data.Common.DbDataAdapter
+        {
+            public DataRow[] Rows;
+
+            protected override int Update(DataRow[] dataRows, System.Data.Common.DataTableMapping tableMapping)
+            {
+                Rows = dataRows;
+                return dataRows.Length;
+            }
+        }
+
+        [Fact]
+        public void ApprovalWithAnEditLimitKeepsTheApprovalHoursAndStoresTheEditHours()
+        {
+            // the stored record of a step with 48 approval hours; the approver asks for a change within 24 hours, which
+            // the runtime flow hands the record DAO as the edit deadline and edit hours
+            var stored = new DataSet();
+            DataTable t = stored.Tables.Add("审批记录表");
+            t.Columns.Add("编号");
+            t.Columns.Add("审批工时", typeof(int));
+            t.Columns.Add("修改工时", typeof(int));
+            t.Columns.Add("修改时限", typeof(DateTime));
+            t.Columns.Add("审批附件文件名");
+            t.Columns.Add("审批附件", typeof(byte[]));
+            t.Rows.Add("R1", 48, null, null, "a.doc", new byte[] { 1 });
+            t.AcceptChanges();
+            var data = new InMemoryDataAccess().On("from 审批记录表", stored);
+
+            var table = (MinoLix.DA.WorkFlow.GeneralTableDAO)FormatterServices.GetUninitializedObject(typeof(MinoLix.DA.WorkFlow.GeneralTableDAO));
+            InMemoryDataAccess.Attach(table, data).ParamList = new MinoLix.DataBaseClient.EMParameterList();
+            var written = new RowsWritten();
+            typeof(MinoLix.DA.WorkFlow.GeneralTableDAO).GetField("_TableSchema", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(table, t.Clone());
+            typeof(MinoLix.DA.WorkFlow.GeneralTableDAO).GetField("UpdateAdapter").SetValue(table, written);
+            var records = (MinoLix.DA.WorkFlow.ApproveRecordDAO)FormatterServices.GetUninitializedObject(typeof(MinoLix.DA.WorkFlow.ApproveRecordDAO));
+            typeof(MinoLix.DA.WorkFlow.ApproveRecordDAO).GetField("dao", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(records, table);
+
+            var ar = new ApproveRecord(t.Rows[0]);
+            ar.EditDeadline = new DateTime(2024, 3, 2);
+            ar.EditTimeLimit = 24;
+            Assert.True(records.UpdateAppMoot(ar));
+
+            DataRow row = Assert.Single(written.Rows);
+            Assert.Equal(48, row["审批工时"]);
+            Assert.Equal(24, row["修改工时"]);
+            Assert.Equal(new DateTime(2024, 3, 2), row["修改时限"]);
+        }
     }
 }
