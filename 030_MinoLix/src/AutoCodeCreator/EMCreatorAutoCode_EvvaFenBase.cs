@@ -183,8 +183,8 @@ namespace MinoLix.AutoCodeCreator
                 }
             }
             string departShortId = dBLL.GetDepartShortIdByDepartFullId(departId);
-           // The new number uses the smallest free serial number, not the count-based serial in
-           // Generator's other overload.
+           // The new number uses the smallest free serial number, not the serial after the largest
+           // in Generator's other overload.
            int serialnumber=GetMinSerialNumber(departId);
            currentSerialNumber = serialnumber;
            return g.CreateNewId(departId, departShortId, connectionString, serialNumberLength, serialnumber);

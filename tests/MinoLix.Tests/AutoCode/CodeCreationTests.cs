@@ -81,5 +81,25 @@ namespace MinoLix.Tests.AutoCode
             var ex = Assert.Throws<Exception>(() => new EMCreatorAutoCode_303().CreatAutoCode(unknown, "合同编号", 303, "", Db()));
             Assert.Contains("部门编号为空", ex.Message);
         }
+
+        [Fact]
+        public void NumberAfterTheLargestSerialIsNotOneStillInUse()
+        {
+            // drafts 1, 2 and 3 this year, of which 2 was not approved: 1 and 3 stay in use, and the views answer
+            // as SQL Server would (3 in all, 1 not approved); there are no changes
+            var db = new InMemoryDataAccess()
+                .On("count(*) from 合同草案视图 where 经手部门编号", InMemoryDataAccess.Table("n", new object[] { "3" }))
+                .On("count(*) from 合同草案视图 where 部门编号", InMemoryDataAccess.Table("n", new object[] { "1" }))
+                .On("select 流水号 from 合同草案视图", InMemoryDataAccess.Table("流水号", new object[] { "1" }, new object[] { "3" }))
+                .On("合同变更细节视图", new DataSet());
+            Type generator = typeof(EMCreatorAutoCode_3812).Assembly.GetType("MinoLix.EvvaFen.ContractCode.Generator");
+            object g = Activator.CreateInstance(generator, db);
+            var createNewId = generator.GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Single(m => m.Name == "CreateNewId" && m.GetParameters()[4].IsOut);
+            object[] args = { "D01", "HT", "-", 3, null };
+
+            Assert.Equal("HT-" + DateTime.Now.Year + "-004", createNewId.Invoke(g, args));
+            Assert.Equal(4, args[4]);
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using MinoLix.DataBaseClient;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
@@ -58,18 +60,18 @@ namespace MinoLix.EvvaFen.ContractCode
         }
 
         /// <summary>
-        /// Takes the next serial number from record counts instead of from the gaps between serial
-        /// numbers.
+        /// Takes the next serial number after the largest one in use instead of from the gaps
+        /// between serial numbers.
         /// </summary>
         internal string CreateNewId(string departId, string departShortId, string connectionString, int serialNumberLength, out int serialNumber)
         {
             SerialNumber sn = new SerialNumber(dataAccess);
 
-            int count_1 = sn.GetMaxSerialNumber("合同草案视图", departId);
-            int count_2 = sn.GetMaxSerialNumber("合同变更细节视图", departId);
-            // Adds the counts from both views, so drafts and amendments share one serial sequence
-            // per department and year.
-            int sn_result = count_1 + count_2 + 1;
+            List<int> serialList_1 = sn.GetAllSerialNumberList("合同草案视图", departId);
+            List<int> serialList_2 = sn.GetAllSerialNumberList("合同变更细节视图", departId);
+            // Takes the largest serial in use in both views, so drafts and amendments share one
+            // serial sequence per department and year.
+            int sn_result = Math.Max(serialList_1 == null ? 0 : serialList_1.DefaultIfEmpty().Max(), serialList_2 == null ? 0 : serialList_2.DefaultIfEmpty().Max()) + 1;
             string number = "000";
             if (serialNumberLength == 4)
             {
