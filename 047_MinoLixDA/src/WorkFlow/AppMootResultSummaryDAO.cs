@@ -63,6 +63,7 @@ namespace MinoLix.DA.WorkFlow
                 dr["来源编号"] = fieldKeyValue;
                 dr["流程编号"] = WorkFlowTemplateID;
                 dr["审签结果摘要"] = xmlResult;
+                dr["审签结果归并"] = xmlResultThen;
                 ds.Tables[0].Rows.Add(dr);
             }
             else
@@ -70,6 +71,7 @@ namespace MinoLix.DA.WorkFlow
                 DataRow dr = ds.Tables[0].Rows[0];
                 dr.BeginEdit();
                 dr["审签结果摘要"] = xmlResult;
+                dr["审签结果归并"] = xmlResultThen;
                 dr.EndEdit();
             }
             new DataSetStorage().UpdateDataSetToDBNonTra(ds);
