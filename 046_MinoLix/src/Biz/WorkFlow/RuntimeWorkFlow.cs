@@ -666,7 +666,8 @@ namespace MinoLix.Biz.WorkFlow
             DataSet dsWorkFlowTemplate = wfDAO.GetDataSetFromWorkFlowByID(workFlowTemplateID);
             this.workFlowTemplateID = dsWorkFlowTemplate.Tables[0].Rows[0]["流程编号"].ToString();
             this.workFlowTemplateName = dsWorkFlowTemplate.Tables[0].Rows[0]["流程名称"].ToString();
-            this.showAppStateField = GetShowAppStateFieldString(Convert.ToInt32(dsWorkFlowTemplate.Tables[0].Rows[0]["功能编号"]));
+            this.workFlowSign.Gnid = Convert.ToInt32(dsWorkFlowTemplate.Tables[0].Rows[0]["功能编号"]);
+            this.showAppStateField = GetShowAppStateFieldString(this.workFlowSign.Gnid);
             string type = dsWorkFlowTemplate.Tables[0].Rows[0]["工作流类型"].ToString();
             this.workFlowType = string.IsNullOrEmpty(type) ? "固定工作流" : type;
 
