@@ -35,8 +35,10 @@ namespace MinoLix.BaseBusiness
         {
             string strSql = "";
             DataSet ds = new DataSet();
-            strSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表", " 在编标志=1", "部门名称");
-            ds = DataAccess.GetDBDataSet(strSql, null);
+            strSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表", " 在编标志=1 and 是否独立组织=@IsIndependent", "部门名称");
+            ParamList.Clear();
+            ParamList.Add("@IsIndependent", "True");
+            ds = DataAccess.GetDBDataSet(strSql, ParamList);
             return ds;
         }
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using MinoLix.EMRemindConfig.Web.WebBll;
+using MinoLix.Tests.Fakes;
 using MinoLix.Tests.Web;
 using Xunit;
 
@@ -66,6 +67,25 @@ namespace MinoLix.Tests.Config
             Assert.Equal("B", condition["ActivityId"]);
             Assert.Equal("bool", condition["ResultType"]);
             Assert.Equal("C", Assert.Single(steps.Tables["Default"].Rows.Cast<DataRow>())["ActivityId"]);
+        }
+
+        [Fact]
+        public void IndependentDepartmentListHoldsOnlyTheIndependentDepartmentsInService()
+        {
+            // the reminder configuration's department list and the base business one (027) read the same 部门表
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess();
+            DataTable departments = data.Add("部门表", "部门编号", "部门名称", "上级部门编号", "在编标志:Int32", "是否独立组织:Boolean");
+            departments.Rows.Add("D1", "总部", "", 1, true);
+            departments.Rows.Add("D2", "财务部", "D1", 1, false);
+            departments.Rows.Add("D3", "分公司", "D1", 0, true);
+
+            foreach (DataSet list in new[]
+            {
+                InMemoryDataAccess.Attach(new MinoLix.EMRemindConfig.Web.WebDal.DepartmentDAO(), data).GetIndependenceDepartmentList(),
+                InMemoryDataAccess.Attach(new MinoLix.BaseBusiness.DepartmentDAO(), data).GetIndependenceDepartmentList(),
+            })
+                Assert.Equal("D1", Assert.Single(list.Tables[0].Rows.Cast<DataRow>())["部门编号"]);
         }
     }
 }

@@ -55,9 +55,11 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
 
             DataSet ds = new DataSet();
             selStrSql = SqlUtil.GetSelSql("部门编号, 部门名称,上级部门编号", "部门表",
-                " 在编标志=1", "部门名称");
+                " 在编标志=1 and 是否独立组织=@IsIndependent", "部门名称");
 
-            ds = base.DataAccess.GetDBDataSet(selStrSql);
+            this.ParamList.Clear();
+            this.ParamList.Add("@IsIndependent", "True");
+            ds = base.DataAccess.GetDBDataSet(selStrSql, this.ParamList);
             return ds;
         }
     }
