@@ -26,12 +26,11 @@ namespace MinoLix.Remind
             List<string> remindUserList = AttachRemindUser(config, row);
             if (remindUserList != null)
             {
-                // The merged list is de-duplicated and written back onto the config, so one user
-                // gets one message even when they appear both as a named user and as a duty,
-                // handling or sharing person.
-                config.RemindUserList = CollectionUtil.GetDistinceItemList(remindUserList).ToList();
+                // The merged list is de-duplicated, so one user gets one message even when they
+                // appear both as a named user and as a duty, handling or sharing person. It is
+                // kept off the config, so the next record starts from the rule's own recipients.
                 RemindDAL dal = new RemindDAL();
-                foreach (string userId in config.RemindUserList)
+                foreach (string userId in CollectionUtil.GetDistinceItemList(remindUserList))
                 {
                     // Empty ids come from blank duty or handling columns, or from stray commas,
                     // and are skipped so no row is written without a recipient.
