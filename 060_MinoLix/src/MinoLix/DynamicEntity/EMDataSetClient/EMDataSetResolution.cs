@@ -271,8 +271,9 @@ namespace MinoLix.DynamicEntity.EMDataSetClient
                     field.FieldName = propertyInfo.Name;
                     field.Caption = propertyInfo.Name;
                     // The full type name is stored so that Type.GetType can resolve it again when
-                    // the package is turned back into objects.
-                    field.DataType = propertyInfo.PropertyType.ToString();
+                    // the package is turned back into objects; a type it cannot find by that name,
+                    // one outside the core library, is stored assembly-qualified.
+                    field.DataType = Type.GetType(propertyInfo.PropertyType.ToString()) == propertyInfo.PropertyType ? propertyInfo.PropertyType.ToString() : propertyInfo.PropertyType.AssemblyQualifiedName;
                     md.AddField(field);
                 }
                 for (int i = 0; i < obj.Count; i++)
@@ -321,7 +322,7 @@ namespace MinoLix.DynamicEntity.EMDataSetClient
                     EMField field = new EMField();
                     field.FieldName = propertyInfo.Name;
                     field.Caption = propertyInfo.Name;
-                    field.DataType = propertyInfo.PropertyType.ToString();
+                    field.DataType = Type.GetType(propertyInfo.PropertyType.ToString()) == propertyInfo.PropertyType ? propertyInfo.PropertyType.ToString() : propertyInfo.PropertyType.AssemblyQualifiedName;
                     md.AddField(field);
                 }
                 for (int i = 0; i < obj.Count; i++)
