@@ -238,6 +238,18 @@ namespace MinoLix.EMRemindConfig
         {
             //获得行数
             int Rowcount = LayoutRoot.RowDefinitions.Count;
+            // With no saved config the data set was never read, so its table is built here with the columns set below.
+            if (dsRemindcfg.Tables.Count == 0)
+            {
+                DataTable dt = new DataTable();
+                foreach (string col in new string[] { "ConfigID", "条件表达式", "责任人", "节点名称", "消息模板", "提醒人列表", "提前天数提醒", "提醒时间字段" })
+                    dt.Columns.Add(col, typeof(string));
+                foreach (string col in new string[] { "是否发送短信", "是否发送电子邮件", "是否周期性提醒", "是否发送内部消息" })
+                    dt.Columns.Add(col, typeof(bool));
+                dt.Columns.Add("功能编号", typeof(int));
+                dt.Columns.Add("登记日期", typeof(DateTime));
+                dsRemindcfg.Tables.Add(dt);
+            }
             if (dsRemindcfg.Tables[0] != null && dsRemindcfg.Tables[0].Rows.Count > 0)
                 dsRemindcfg.Tables[0].Rows.Clear();
             for (int i = 1; i < Rowcount; i++)
