@@ -96,11 +96,11 @@ namespace MinoLix.EMRemindConfig.Component
                 //根据传入的字段列表，处理列头布局
                 for (int i = 0; i < FieldName.Length; i++)
                 {
-                    // Display position equals the array position. This test uses the untrimmed
-                    // header, unlike the trimmed visibility test above.
+                    // Display position is the position among the listed names that have a column.
+                    // This test uses the untrimmed header, unlike the trimmed visibility test above.
                     if (FieldName[i] == item.Header.ToString())
                     {
-                        item.DisplayIndex = i;
+                        item.DisplayIndex = FieldName.Take(i).Where(f => f != FieldName[i]).Distinct().Count(f => dgrd.Columns.Any(c => f == c.Header.ToString()));
                     }
                 }
             }
@@ -160,7 +160,7 @@ namespace MinoLix.EMRemindConfig.Component
             }
             Dg.ItemsSource = list;
             // Display order follows FiledNameList, not reflection order. A listed name that got no
-            // column still takes up its index.
+            // column takes up no index.
             DataGridColumnSequence(Dg, FiledNameList);
         }
 
@@ -284,8 +284,8 @@ namespace MinoLix.EMRemindConfig.Component
         #region 私有函数
 
         /// <summary>
-        /// Sets each column's DisplayIndex to the position of its header in FieldName. Unlisted
-        /// columns keep the positions the grid gives them.
+        /// Sets each column's DisplayIndex to the position of its header among the names in
+        /// FieldName that have a column. Unlisted columns keep the positions the grid gives them.
         /// </summary>
         private static void DataGridColumnSequence(DataGrid Dg, string[] FieldName)
         {
@@ -296,7 +296,7 @@ namespace MinoLix.EMRemindConfig.Component
                 {
                     if (FieldName[i] == item.Header.ToString())
                     {
-                        item.DisplayIndex = i;
+                        item.DisplayIndex = FieldName.Take(i).Where(f => f != FieldName[i]).Distinct().Count(f => Dg.Columns.Any(c => f == c.Header.ToString()));
                     }
                 }
             }
