@@ -297,8 +297,17 @@ namespace MinoLix.EMRemindConfig
                 this.rootGrid.Children.Add(LoadingPageResult);
             emClient.GetRemindConfigByFuncIDAndPriIDCompleted += (s, e) =>
             {
-                if (e.Error != null || string.IsNullOrWhiteSpace(e.Result))
+                if (e.Error != null)
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    Message.ErrorMessage(e.Error.Message);
                     return;
+                }
+                if (string.IsNullOrWhiteSpace(e.Result))
+                {
+                    LoadingPageResult.LoadingRun = false;
+                    return;
+                }
                 dsRemindcfg.ReadXmlFromString(e.Result);
                 if (dsRemindcfg == null || dsRemindcfg.Tables.Count <= 0)
                     return;
