@@ -13,6 +13,7 @@ using MinoLix.Util.DS;
 using System.Data.SqlClient;
 using System.IO;
 using MinoLix.Handler;
+using MinoLix.OperateGUID;
 
 public class EMBizRevertHandle : HandlerBaseClass
 {
@@ -42,7 +43,7 @@ public class EMBizRevertHandle : HandlerBaseClass
             case "RevertsubmitData":
                 int iFunID = int.Parse(XmlOperator.GetInnerText(xDocument, "FunId"));
                 string iSourceID = XmlOperator.GetInnerText(xDocument, "SourceId");
-                string iRevertMan = XmlOperator.GetInnerText(xDocument, "revertMan");
+                string iRevertMan = SessionUserId(xDocument); //回复人是页面GUID会话的用户
                 string iRevertMsg = XmlOperator.GetInnerText(xDocument, "revertSay");
                 string fileGuid = XmlOperator.GetInnerText(xDocument, "fileGuid");
                 string docName = XmlOperator.GetInnerText(xDocument, "docName");
@@ -54,16 +55,23 @@ public class EMBizRevertHandle : HandlerBaseClass
                 int cFunID = int.Parse(XmlOperator.GetInnerText(xDocument, "FunId"));
                 string cSourceID = XmlOperator.GetInnerText(xDocument, "SourceId");
                 string cRevertMan = XmlOperator.GetInnerText(xDocument, "revertMan");
-                int flag = new BusinessRevertBll().UpdateRevertConfirmFlag(cFunID, cSourceID, cRevertMan, true);
+                string cUserId = SessionUserId(xDocument);
+                //只有该回复的责任人（页面GUID会话的用户）可以确认
+                var cData = new BusinessRevertBll().GetRevertData(cFunID, cSourceID, cRevertMan);
+                int flag = !DataSetUtil.IsEmptyRows(cData) && cData.Tables[0].Rows[0]["责任人"].ToString() == cUserId
+                    ? new BusinessRevertBll().UpdateRevertConfirmFlag(cFunID, cSourceID, cRevertMan, true) : 0;
                 context.Response.Write(flag);
                 break;
             case "downField":
                 var downFunID = int.Parse(XmlOperator.GetInnerText(xDocument, "FunId"));
                 var downSourceID = XmlOperator.GetInnerText(xDocument, "SourceId");
                 var _revertMan = XmlOperator.GetInnerText(xDocument, "revertMan");
+                var downUserId = SessionUserId(xDocument);
 
                 var dataSet = new BusinessRevertBll().GetRevertData(downFunID, downSourceID, _revertMan);
-                if (!DataSetUtil.IsEmptyRows(dataSet) && dataSet.Tables[0].Rows[0]["回复附件"] != DBNull.Value)
+                //回复附件只给回复人本人和该回复的责任人（页面GUID会话的用户）
+                if (!DataSetUtil.IsEmptyRows(dataSet) && (_revertMan == downUserId || dataSet.Tables[0].Rows[0]["责任人"].ToString() == downUserId)
+                    && dataSet.Tables[0].Rows[0]["回复附件"] != DBNull.Value)
                 {
                     DataRow drow = dataSet.Tables[0].Rows[0];
                     string fileName = drow["回复文件名称"] == DBNull.Value ? "" : drow["回复文件名称"].ToString();
@@ -83,5 +91,16 @@ public class EMBizRevertHandle : HandlerBaseClass
             default:
                 break;
         }
+    }
+
+    /// <summary>
+    /// The user logged in with the page's GUID session, not one the request names.
+    /// </summary>
+    protected string SessionUserId(XmlDocument xDoc)
+    {
+        EMLoaderGUID loader = new EMLoaderGUID();
+        loader.GUID = XmlOperator.GetInnerText(xDoc, "GUID");
+        loader.LoadGUID();
+        return loader.EMSessionBaseInfo.CurrentUserID;
     }
 }

@@ -76,11 +76,23 @@ namespace MinoLix.Tests.PagesMisc
         {
             Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.GetRevertData", site.Open(
                 "WebPage/BizRevert/downLoadFieldPage.aspx?FunId=5&SourceId=S1&revertMan=u1", null, HttpStatusCode.InternalServerError));
-            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.UpdateRevertConfirmFlag", site.Open("EMBizRevertHandle.ashx",
-                "<root><ExecMode>RevertFlag</ExecMode><FunId>5</FunId><SourceId>S1</SourceId><revertMan>u1</revertMan></root>",
-                HttpStatusCode.InternalServerError));
             OpensToItsSessionRead("WebPage/BizRevert/BizRevertPage.aspx?funId=5&sourceId=UzE=",
                 "ContractSoftWare.BizRevert.WebPage_BizRevert_BizRevertPage");
+        }
+
+        [Theory]
+        // the reply handler's submit, confirm and download, posted with the page's GUID: the user of its session (read
+        // from the application server, not running here) is asked before the reply data
+        [InlineData("<root><ExecMode>RevertsubmitData</ExecMode><FunId>5</FunId><SourceId>S1</SourceId><revertMan>u1</revertMan>"
+            + "<revertSay>ok</revertSay><fileGuid></fileGuid><docName></docName><GUID>g1</GUID></root>")]
+        [InlineData("<root><ExecMode>RevertFlag</ExecMode><FunId>5</FunId><SourceId>S1</SourceId><revertMan>u1</revertMan><GUID>g1</GUID></root>")]
+        [InlineData("<root><ExecMode>downField</ExecMode><FunId>5</FunId><SourceId>S1</SourceId><revertMan>u1</revertMan><GUID>g1</GUID></root>")]
+        public void BusinessReplyHandlerTakesTheUserFromTheSessionOfThePagesGuid(string body)
+        {
+            string text = site.Open("EMBizRevertHandle.ashx", body, HttpStatusCode.InternalServerError);
+            Assert.Contains("EMLoaderGUID.LoadGUID", text);
+            Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
+            Assert.DoesNotContain("BusinessRevertDal", text);
         }
 
         [Theory]
