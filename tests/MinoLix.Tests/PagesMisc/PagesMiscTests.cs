@@ -74,8 +74,6 @@ namespace MinoLix.Tests.PagesMisc
         [Fact]
         public void BusinessReplyPagesReachTheReplyData()
         {
-            Assert.Contains("at MinoLix.DAL.BusinessRevert.BusinessRevertDal.GetRevertData", site.Open(
-                "WebPage/BizRevert/downLoadFieldPage.aspx?FunId=5&SourceId=S1&revertMan=u1", null, HttpStatusCode.InternalServerError));
             OpensToItsSessionRead("WebPage/BizRevert/BizRevertPage.aspx?funId=5&sourceId=UzE=",
                 "ContractSoftWare.BizRevert.WebPage_BizRevert_BizRevertPage");
         }
@@ -90,6 +88,17 @@ namespace MinoLix.Tests.PagesMisc
         public void BusinessReplyHandlerTakesTheUserFromTheSessionOfThePagesGuid(string body)
         {
             string text = site.Open("EMBizRevertHandle.ashx", body, HttpStatusCode.InternalServerError);
+            Assert.Contains("EMLoaderGUID.LoadGUID", text);
+            Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
+            Assert.DoesNotContain("BusinessRevertDal", text);
+        }
+
+        [Fact]
+        public void BusinessReplyDownloadPageTakesTheUserFromTheSessionOfItsGuid()
+        {
+            // the session of the GUID (read from the application server, not running here) is asked before the reply data
+            string text = site.Open("WebPage/BizRevert/downLoadFieldPage.aspx?FunId=5&SourceId=S1&revertMan=u1&GUID=g1", null,
+                HttpStatusCode.InternalServerError);
             Assert.Contains("EMLoaderGUID.LoadGUID", text);
             Assert.Contains("GeneralService_Proxy.ReadEMSessionXML", text);
             Assert.DoesNotContain("BusinessRevertDal", text);

@@ -1,6 +1,7 @@
 namespace ContractSoftWare.BizRevert
 {
     using MinoLix.BL.BusinessRevert;
+    using MinoLix.OperateGUID;
     using MinoLix.Util.DS;
     using System;
     using System.Web;
@@ -16,8 +17,13 @@ namespace ContractSoftWare.BizRevert
             int funId = int.Parse(base.Request.QueryString["FunId"]);
             string str2 = base.Request.QueryString["SourceId"];
             string revertMan = base.Request.QueryString["revertMan"];
+            EMLoaderGUID loader = new EMLoaderGUID();
+            loader.GUID = base.Request.QueryString["GUID"];
+            loader.LoadGUID();
+            string userId = loader.EMSessionBaseInfo.CurrentUserID;
             System.Data.DataSet revertData = new BusinessRevertBll().GetRevertData(funId, str2, revertMan);
-            if (!DataSetUtil.IsEmptyRows(revertData))
+            //回复附件只给回复人本人和该回复的责任人（页面GUID会话的用户）
+            if (!DataSetUtil.IsEmptyRows(revertData) && (revertMan == userId || revertData.Tables[0].Rows[0]["责任人"].ToString() == userId))
             {
                 System.Data.DataRow row = revertData.Tables[0].Rows[0];
                 string str3 = (row["回复文件名称"] == DBNull.Value) ? "" : row["回复文件名称"].ToString();
