@@ -93,10 +93,10 @@ namespace MinoLix.DAL.BusinessRevert
         {
             string sql =SqlUtil.GetUpdatesql("业务回复表", "回复说明=@revertSay,回复附件=@byteFile,回复文件名称=@docName,回复时间=@sDate",
                                             "功能编号=@funId and 来源编号=@sourceId and 承办人编号=@RevertCode");
+            DataSet ds = GetImageData(FieldGuid);
             this.ParamList.Clear();
             this.ParamList.Add("@funId",funId);
             this.ParamList.Add("@sourceId",sourceId);
-            DataSet ds = GetImageData(FieldGuid);
             if (DataSetUtil.IsEmptyRows(ds))
             {
                 this.ParamList.Add("@byteFile", null);
