@@ -141,7 +141,7 @@ public class EMProjectTreeService : IEMProjectTreeService
             string[] childNodes = children.Split(',');
             foreach (string node in childNodes)
             {
-                builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, node, 1, EnumLinkLogic.AND);
+                builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, node, 1, EnumLinkLogic.OR);
             }
         }
         builder.AppendSelCondition(1, fieldName, EnumOperator.Equal, EnumFieldDataType.String, EnumConditionType.Value, fieldValue, 1, EnumLinkLogic.AND);
