@@ -51,8 +51,9 @@ public partial class AlviNo_OtherModule_BussinessCooperateion_Assistance_EditAss
             //进行初始化
             Translate(language);
             LoadRemindInfo();
+            //下拉项由视图状态恢复，只在首次加载时绑定
+            BindSelect();
         }
-        BindSelect();
         string strRetXml = string.Empty;
         string strError = string.Empty;
         bool allowAssist, executeRemind;
