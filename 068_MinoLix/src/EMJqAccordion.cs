@@ -16,9 +16,9 @@ public class EMJqAccordion : HtmlGenericControl
         item.ID = "ContentDivId" + ItemCount.ToString();
         item.Attributes.Add("MenuName", MenuName);
         item.Attributes.Add(clienteventname, clienteventfunction);
-        item.Attributes.Add("ContentDivId", item.ClientID);
 
         this.Controls.Add(item);
+        item.Attributes.Add("ContentDivId", item.ClientID); //加入后再取ClientID，才带命名容器前缀
     }
 
     public HtmlGenericControl AddSubItemContent(String contentText, String clienteventname, String clienteventfunction)

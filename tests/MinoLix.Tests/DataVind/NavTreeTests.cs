@@ -15,7 +15,7 @@ namespace MinoLix.Tests.DataVind
 {
     /// <summary>
     /// The navigation tree page (WebPage/Main/NavTreeList.aspx): its menu node built from given menu rows and the
-    /// session's rights, rendered by its tree. And the accordion menu (EMAccordion): its items rendered in a page part.
+    /// session's rights, rendered by its tree. And the accordion menus (EMAccordion, EMJqAccordion): their items rendered in a page part.
     /// </summary>
     public class NavTreeTests
     {
@@ -90,6 +90,21 @@ namespace MinoLix.Tests.DataVind
 
             Assert.Equal(new[] { "part_ContentDivId1", "part_ContentDivId2", "part_ContentDivId3" }, named);
             foreach (string id in named) Assert.Contains("<div id=\"" + id + "\"", html.ToString());
+        }
+
+        [Fact]
+        public void JqAccordionItemNamesItsOwnIdAsRenderedInsideAPagePart()
+        {
+            Part part = new Part { ID = "part" };
+            EMJqAccordion menu = new EMJqAccordion { ID = "menu" };
+            part.Controls.Add(menu);
+            menu.AddItem("101,项目表", "Projects", "onclick", "creatTreeList(this)");
+
+            StringWriter html = new StringWriter();
+            part.RenderControl(new HtmlTextWriter(html));
+
+            Assert.Contains("<a id=\"part_ContentDivId1\"", html.ToString());
+            Assert.Contains("ContentDivId=\"part_ContentDivId1\"", html.ToString());
         }
     }
 }
