@@ -119,6 +119,8 @@ namespace MinoLix.RelatedRecord
                     //根据主模块的功能号,找到对应的传入值
                     CommonService.CalnoTro proxy = new CommonService.CalnoTro();
                     string strData = "";
+                    string errMsg;
+                    proxy.GetViewDataXml(mainFunCode, mainKeyValues, out strData, out errMsg);
                     DataSet ds = MinoLix.OperateDataSet.OperateDataSet.ToDataSet(strData);
 
                     XmlDocument docResult = new XmlDocument();
@@ -127,8 +129,8 @@ namespace MinoLix.RelatedRecord
                     {
                         //根据关联字段生成检索条件
                         string strFieldItem = c.AsscoiateFieldName;
-                        string strFuncFieldValue = ds.Tables[0].Rows[0][strFieldItem].ToString();
-                        SessionXmlUtil.AddConditionToXml(docResult, strFieldItem, "Equal", ds.Tables[0].Columns[strFieldItem].DataType.Name, strFuncFieldValue, "and", "", "isvalue", "");
+                        string strFuncFieldValue = ds.Tables[0].Rows[0][c.MainAsscoiateFieldName].ToString();
+                        SessionXmlUtil.AddConditionToXml(docResult, strFieldItem, "Equal", ds.Tables[0].Columns[c.MainAsscoiateFieldName].DataType.Name, strFuncFieldValue, "and", "", "isvalue", "");
                     }
                     else
                     {
