@@ -6,6 +6,7 @@ using Mirono.DEO.Typed;
 using MinoLix.DataCache;
 using MinoLix.Common.EmException;
 using System.Xml;
+using System.Data.Common;
 
 namespace ContractMgrService.ROService.ControlPosServer
 {
@@ -53,12 +54,19 @@ namespace ContractMgrService.ROService.ControlPosServer
         {
             bool walkResult = false;
             errMsg = string.Empty;
+            DbConnection conn = null;
+            DbTransaction trans = null;
             try
             {
-                if (!DeleteControlPos(funId, out errMsg))
-                {
-                    throw new Exception("");
-                }
+                // 删除与插入在同一事务中，失败时回滚，原有位置信息保留
+                conn = dataAccessIntf.GetTransDbConn();
+                conn.Open();
+                trans = conn.BeginTransaction();
+                paraList.Clear();
+                paraList.Add("@funId", funId);
+                DbCommand delCmd = dataAccessIntf.GetDbCommand(conn, SqlUtil.GetDelsql("EMDesignControlPos", "EMGNID=@funId"), paraList);
+                delCmd.Transaction = trans;
+                delCmd.ExecuteNonQuery();
                 XmlDocument xDocument = new XmlDocument();
                 xDocument.LoadXml(controlPosXml);
 
@@ -98,15 +106,25 @@ namespace ContractMgrService.ROService.ControlPosServer
 
                         emDesignControlPos.ControlHeight = controlHeight;
                     }
-                    dataAccessIntf.ExecuteNonQuery(System.Data.CommandType.Text, insertSql, paraList);
+                    DbCommand insertCmd = dataAccessIntf.GetDbCommand(conn, insertSql, paraList);
+                    insertCmd.Transaction = trans;
+                    insertCmd.ExecuteNonQuery();
                     pos++;
                 }
+                trans.Commit();
                 walkResult = true;
             }
             catch (Exception ex)
             {
                 walkResult = false;
+                if (trans != null)
+                    trans.Rollback();
                 errMsg = ExceptionHandler.GetMessageAndLogByException(ex);
+            }
+            finally
+            {
+                if (conn != null)
+                    conn.Close();
             }
             return walkResult;
         }
