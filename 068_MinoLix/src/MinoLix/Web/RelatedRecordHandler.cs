@@ -51,6 +51,7 @@ namespace MinoLix.Web
                 DataCacheContainer = dataCacheContainer
             };
             EMRelateRecord record = new EMRelateRecord(funcode, sourceID, this.lang);
+            record.ClientDataCache = cache;
             return record.ExecRelateRecord(oDoc);
         }
     }
