@@ -19,8 +19,8 @@ public class EMSessionLoadData
         string emLanguage = string.Empty;
         string emSessionXml = string.Empty;
 
-        // The language output is read but not used; only the XML is parsed.
-        session.ReadEMSessionXML(GUID, out emSessionXml, out emLanguage);
+        // The error output is read but not used; only the XML is parsed.
+        session.ReadEMSessionXML(GUID, out emLanguage, out emSessionXml);
         return GetEMSessionData(emSessionXml);//获取SESSION值，并返回
     }
 
