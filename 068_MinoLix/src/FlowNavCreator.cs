@@ -108,8 +108,8 @@ public class FlowNavCreator
         iPreHeight = 20;
         iPreWidth = 200;
         
-        // The method returns bResult, which is never set to true here. Callers should look at
-        // sErrMessage and strControlXml.
+        // The method returns bResult, which is set to true once the flow view has been rendered
+        // into strControlXml.
         bool bResult = false;
 
         strLanguage = sLanguge;
@@ -154,6 +154,7 @@ public class FlowNavCreator
                     // This stays empty when GetEMFlowView returns false, and errMessage from that
                     // call is not passed to sErrMessage.
                     strControlXml = sbControl.ToString();
+                    bResult = true;
 
             }
 
