@@ -75,14 +75,12 @@ public partial class WebPage_FormatBookmark_HistroyFreeBook : EMSessionPage
 
 
                     }
-                    num++;
-                    sb.Append("</table>");
-                    sb.Append("</div >");
-                    sb.Append("<div style='height:10px;'>");
-                    sb.Append("</div >");
-
-
                 }
+                num++;
+                sb.Append("</table>");
+                sb.Append("</div >");
+                sb.Append("<div style='height:10px;'>");
+                sb.Append("</div >");
 
 
             }
