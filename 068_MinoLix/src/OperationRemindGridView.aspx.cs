@@ -41,20 +41,20 @@ public partial class WebPage_Remind_OperationRemindGridView : EMSessionPage
 
         if (!this.Page.IsPostBack)
         {
-            // The menu is built only on the first load; on a postback, view state is expected to
-            // keep it.
             txtKeyField.Value = this.EMModuleInfo.KeyField;
-            EmContextMenu cexportMenu = new EmContextMenu("ExportMenu1");
-            string sExcelText = "定格";
-            // The Chinese text is the fallback caption if language entry 1002602 gives no
-            // translation.
-            GetEMLanguageRef(1002602, ref sExcelText, ref sExcelText);
-            cexportMenu.addSubMenu("定格", sExcelText, "dg", "onclick", "cmd_gridOutLoay('save')", false);
-            sExcelText = "取消定格";
-            GetEMLanguageRef(1002603, ref sExcelText, ref sExcelText);
-            cexportMenu.addSubMenu("取消定格", sExcelText, "qxdg", "onclick", "cmd_gridOutLoay('del')", false);
-            this.divContextmenu.Controls.Add(cexportMenu.creatMenu());
         }
+        // The menu is added anew on every request, postbacks included, because view state does not
+        // restore a control added in code.
+        EmContextMenu cexportMenu = new EmContextMenu("ExportMenu1");
+        string sExcelText = "定格";
+        // The Chinese text is the fallback caption if language entry 1002602 gives no
+        // translation.
+        GetEMLanguageRef(1002602, ref sExcelText, ref sExcelText);
+        cexportMenu.addSubMenu("定格", sExcelText, "dg", "onclick", "cmd_gridOutLoay('save')", false);
+        sExcelText = "取消定格";
+        GetEMLanguageRef(1002603, ref sExcelText, ref sExcelText);
+        cexportMenu.addSubMenu("取消定格", sExcelText, "qxdg", "onclick", "cmd_gridOutLoay('del')", false);
+        this.divContextmenu.Controls.Add(cexportMenu.creatMenu());
         int funcode = EMModuleInfo.FunCode;
         this.hidFunID.Value = funcode.ToString();
         this.hidUserID.Value = strUserCode;
