@@ -66,10 +66,12 @@ public partial class WebPage_SecuritySign_espedit : EMSessionPage, System.Web.Se
             // The hidden user and session fields are set only on the first request; txtAppID is
             // set on every one.
             txtUserId.Value = UserID;
-            
-            //多语言翻译
-            UILanguageTitle();
         }
+
+        //多语言翻译
+        // On every request, postbacks included: each response needs its own client language
+        // variables, and the captions start from their Chinese defaults on each request.
+        UILanguageTitle();
 
         txtAppID.Value = this.EMSessionBaseInfo.AppID;
     }
