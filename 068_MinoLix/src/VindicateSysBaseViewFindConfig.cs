@@ -100,9 +100,8 @@ public class VindicateSysBaseViewFindConfig
         // int.Parse throws if GNID is missing or not a number.
         int GNID = int.Parse(XmlOperator.GetInnerText(oDoc, "GNID"));
         string viewName = XmlOperator.GetInnerText(oDoc, "viewName");
-        string whereFieldName ="";
-        // The where field name is always passed as an empty string.
-        bool result = accessROServer.GetGridColumnCaptionConfigService().UpgradeViewField(GNID,viewName,whereFieldName);
+        string errMsg;
+        bool result = accessROServer.GetGridColumnCaptionConfigService().UpgradeViewField(GNID,viewName,out errMsg);
         if (result)
         {
             returnFilter = "0";

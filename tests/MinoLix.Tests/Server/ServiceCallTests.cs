@@ -26,6 +26,15 @@ namespace MinoLix.Tests.Server
         }
 
         [Fact]
+        public void ViewFieldUpgradeThatFailsAnswersTheServersError()
+        {
+            var captions = server.Proxy(Your.Namespaces.Goes.Here.CoGridColumnCaptionConfigService.Create);
+            string errMsg;
+            Assert.False(captions.UpgradeViewField(1001, "合同视图", out errMsg));
+            Assert.Equal("系统运行出错，请联系系统管理员！", errMsg);
+        }
+
+        [Fact]
         public void RemServiceRaisesOnTheServerWhenTheModuleNumberIsNoNumber()
         {
             var service = server.Proxy(MinoLix.Rem.ROService.AuditIndividuationConfig.CoAuditIndividuationConfigService.Create);

@@ -148,16 +148,16 @@ namespace Your.Namespaces.Goes.Here
             return result;
         }
 
-        public virtual bool UpgradeViewField(int funId, string viewName, string errMsg)
+        public virtual bool UpgradeViewField(int funId, string viewName, out string errMsg)
         {
             this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpgradeViewField");
             this.__Message.WriteInt32("funId", funId);
             this.__Message.WriteAnsiString("viewName", viewName);
-            this.__Message.WriteAnsiString("errMsg", errMsg);
             this.__Message.FinalizeMessage();
 
             this.__ClientChannel.Dispatch(this.__Message);
             bool result = this.__Message.ReadBoolean("Result");
+            errMsg = this.__Message.ReadAnsiString("errMsg");
 
             this.__Message.Clear();
             return result;

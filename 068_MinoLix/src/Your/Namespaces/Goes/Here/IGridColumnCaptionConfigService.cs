@@ -7,9 +7,7 @@ namespace Your.Namespaces.Goes.Here
     /// method reports success through its bool return and puts a failure message in errMsg, so
     /// callers should check the return value before reading any out data. A language column name
     /// passed as a string must match the stored column name exactly, including case. Results come
-    /// back as serialized XML in dataXml, not as typed objects. UpgradeViewField is the one
-    /// exception to the out pattern: its errMsg is an ordinary input parameter, so no failure text
-    /// can reach the caller through it and only the bool result is available. GetTableSchema has
+    /// back as serialized XML in dataXml, not as typed objects. GetTableSchema has
     /// the same signature as the method on ISysFreeGridConfigService, yet each interface declares
     /// its own copy, so a change to one is not carried over to the other. The ByDataXml variants
     /// apply a batch of caption edits for a single language in one call. The field-by-field
@@ -105,7 +103,7 @@ namespace Your.Namespaces.Goes.Here
         /// <param name="viewName"></param>
         /// <param name="errMsg"></param>
         /// <returns></returns>
-        bool UpgradeViewField(int funId,string viewName,string errMsg);
+        bool UpgradeViewField(int funId,string viewName,out string errMsg);
 
         /// <summary>
         /// 获取表单布局维护从表列网格界面数据

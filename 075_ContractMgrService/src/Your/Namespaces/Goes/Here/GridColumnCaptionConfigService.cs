@@ -174,7 +174,7 @@ namespace Your.Namespaces.Goes.Here
         /// <param name="viewName">视图名称</param>
         /// <param name="errMsg">错误消息</param>
         /// <returns>是否成功</returns>
-        public virtual bool UpgradeViewField(int funId, string viewName, string errMsg)
+        public virtual bool UpgradeViewField(int funId, string viewName, out string errMsg)
         {
             // The helper is called with an out argument, so errMsg is assigned by the helper
             // before this returns.

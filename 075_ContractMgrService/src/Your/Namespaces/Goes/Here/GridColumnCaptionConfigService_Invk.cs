@@ -165,17 +165,17 @@ namespace Your.Namespaces.Goes.Here {
     }
 
     /// <summary>
-    /// errMsg is read from the request and passed in by value, so the reply contains only Result
-    /// and never an error text.
+    /// errMsg is an out value of the call and goes back in the reply after Result.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Invoke_UpgradeViewField(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out ResponseOptions __oResponseOptions) {
       Int32 funId = __Message.ReadInt32("funId");
       String viewName = __Message.ReadAnsiString("viewName");
-      String errMsg = __Message.ReadAnsiString("errMsg");
-      Boolean __Result = ((IGridColumnCaptionConfigService)__Instance).UpgradeViewField(funId, viewName, errMsg);
+      String errMsg;
+      Boolean __Result = ((IGridColumnCaptionConfigService)__Instance).UpgradeViewField(funId, viewName, out errMsg);
       __Message.InitializeResponseMessage(__ServerChannelInfo, "GridColumnCaptionConfigServer", "GridColumnCaptionConfigService", "UpgradeViewField");
       __Message.WriteBoolean("Result", __Result);
+      __Message.WriteAnsiString("errMsg", errMsg);
       __Message.FinalizeMessage();
       __oResponseOptions = ResponseOptions.None;
     }

@@ -166,17 +166,16 @@ namespace Your.Namespaces.Goes.Here
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual Boolean UpgradeViewField(int funId, string viewName, string errMsg)
+		public virtual Boolean UpgradeViewField(int funId, string viewName, out String errMsg)
 		{
-			// errMsg is sent as an input here rather than read back, so the caller gets no error
-			// text from this call.
+			// errMsg is read back from the reply, so the caller gets the server's error text.
 			this.__Message.InitializeRequestMessage(this.__ClientChannel, "GridColumnCaptionConfigServer", this.__GetActiveInterfaceName(), "UpgradeViewField");
 			__Message.WriteInt32("funId", funId);
 			__Message.WriteAnsiString("viewName", viewName);
-			__Message.WriteAnsiString("errMsg", errMsg);
 			__Message.FinalizeMessage();
 			__ClientChannel.Dispatch(__Message);
 			Boolean __ReturnValue = __Message.ReadBoolean("Result");
+			errMsg = __Message.ReadAnsiString("errMsg");
 			__Message.Clear();
 			return __ReturnValue;
 		}
