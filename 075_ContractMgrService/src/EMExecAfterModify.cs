@@ -60,7 +60,7 @@ public class EMExecAfterModify
                     string modifyFieldValueConfig = configRow["ModifyFieldValueConfig"].ToString();//修改字段值XML
                     //处理修改条件值
                     GetAppendConditionToSqlWhere gAppendCondition = new GetAppendConditionToSqlWhere();
-                    gAppendCondition.GetCondition(strAppendCondition);
+                    string appendCondition = gAppendCondition.GetCondition(strAppendCondition);
 
                     DataSet modifyFieldValueDS = DSXmlConvertor.GetDSFromXml(modifyFieldValueConfig);
 
@@ -78,7 +78,12 @@ public class EMExecAfterModify
                     }
 
                     dao.ParamList.Add("@mainFieldValue", mainFieldValue);
-                    string updateSql = SqlUtil.GetUpdatesql(assTableName, modifyArgs.ToString().TrimEnd(','), assFieldName+"=@mainFieldValue " );
+                    if (appendCondition != "")
+                    {
+                        appendCondition = " and (" + appendCondition + ")";
+                        dao.ParamList.AddRange(gAppendCondition.EMParaList);
+                    }
+                    string updateSql = SqlUtil.GetUpdatesql(assTableName, modifyArgs.ToString().TrimEnd(','), assFieldName+"=@mainFieldValue " + appendCondition);
 
                     dao.DaoService.ExecuteNonQuery(CommandType.Text, updateSql, dao.ParamList);
 

@@ -138,5 +138,25 @@ namespace MinoLix.Tests.Budget
             Assert.StartsWith("Snix_Connect", errMsg);
             Assert.Equal(new[] { "EMBudgetcfgView", "EMBudgetcfgdetailView", "预算表" }, data.Queried.Select(q => q.Key.Split(' ')[3]));
         }
+
+        [Fact]
+        public void AfterTheSaveRelatedRowsAreUpdatedOnlyWhereTheAppendConditionHolds()
+        {
+            // the module's after-modify config (read by a DAO of its own from SQL Server, so given here): the saved
+            // department's contracts that are not closed get their amount reset
+            EMExecAfterModify after = (EMExecAfterModify)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(EMExecAfterModify));
+            after.GetType().GetField("dao", Private).SetValue(after, InMemoryDataAccess.Attach(new EmExecAfterMofiyDAO(), data));
+            after.GetType().GetField("execConfigDS", Private).SetValue(after, InMemoryDataAccess.Table(
+                "MainFieldName,AssTableName,AssociateFieldName,AssociateAppendConditionConfig,ModifyFieldValueConfig",
+                new object[] { "部门", "合同表", "部门", "<Condition><XMLCondition><XFieldName>合同状态</XFieldName><XLeftParenthesis></XLeftParenthesis>"
+                    + "<XOperator>notEqual</XOperator><XConditionValue>关闭</XConditionValue><XRightParenthesis></XRightParenthesis>"
+                    + "<XLinkLogic></XLinkLogic></XMLCondition></Condition>",
+                    "<NewDataSet><T><fieldName>金额</fieldName><fieldValue>0</fieldValue></T></NewDataSet>" }));
+            after.BizDataSet = InMemoryDataAccess.Table("单号,部门", new object[] { "FY001", "财务部" });
+            after.ExecAfterModify();
+            var update = Assert.Single(data.Executed);
+            Assert.Contains("合同状态!=@合同状态0", update.Key);
+            Assert.Equal("关闭", InMemoryDataAccess.Param(update.Value, "@合同状态0"));
+        }
     }
 }
