@@ -149,19 +149,20 @@ namespace ContractMgrService.UI.MenueManage
         }
 
         /// <summary>
-        /// Replaces the grid source only when the query returns at least one row; an empty or
-        /// failed result leaves the grid unchanged.
+        /// Replaces the grid source whenever the query answers, also with no rows, which clears
+        /// the selection as no row is left to enter; a failed query leaves the grid unchanged.
         /// </summary>
         protected void SeconMenuedataGridViewFresh()
         {
             DataSet ds = bl.seccondmenueselect(groupid, out erorr);
             if (!DataSetUtil.IsEmpty(ds))
             {
-                if (ds.Tables[0].Rows.Count != 0)
+                if (ds.Tables[0].Rows.Count == 0)
                 {
-                    this.SecondMnueGridView.DataSource = ds.Tables[0];
-
+                    menuename = "";
+                    no = "";
                 }
+                this.SecondMnueGridView.DataSource = ds.Tables[0];
             }
         }
 
@@ -207,8 +208,8 @@ namespace ContractMgrService.UI.MenueManage
                     {
                         MessageBox.Show(erorr);
                     }
-                    // If the last entry was deleted, the refresh below skips an empty result and
-                    // the grid keeps showing the old rows.
+                    // If the last entry was deleted, the refresh below shows the empty list and
+                    // clears the selection.
                     SeconMenuedataGridViewFresh();
 
                 }
