@@ -204,5 +204,22 @@ namespace MinoLix.Tests.Server
             Assert.True((bool)type.GetMethod("Load").Invoke(oper, args));
             Assert.Contains("saved-k1", (string)args[1]);
         }
+
+        [Fact]
+        public void TabSheetIdAndGnidOfAnInputControlAreAnsweredWhenNoTabPageHasItsId()
+        {
+            // the service's data access is the double: no tab page has the ID 7, the input control 7 sits on tab page 2
+            var service = new ContractMgrService.ROService.Logic.Configuration.TabSheetConfigService();
+            var data = new MinoLix.Tests.Fakes.InMemoryDataAccess();
+            data.Add("FormTabSheetUIControl", "ID", "EMGNID", "TabSheetID");
+            data.Add("FormInputUIControl", "ID", "EMGNID", "EMDisplayTabSheetID").Rows.Add("7", "9001", "2");
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(ContractMgrService.ROService.Common.DataAccessBase).GetField("dataAccessIntf", flags)
+                .SetValue(service.GetType().GetField("tabSheetConfig", flags).GetValue(service), data);
+            string dataXml, errMsg;
+            Assert.True(service.GetTabSheetIDAndGNID("7", out dataXml, out errMsg), errMsg);
+            Assert.Contains("<EMGNID>9001</EMGNID>", dataXml);
+            Assert.Contains("<EMDisplayTabSheetID>2</EMDisplayTabSheetID>", dataXml);
+        }
     }
 }

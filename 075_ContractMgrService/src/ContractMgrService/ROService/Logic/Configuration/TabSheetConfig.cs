@@ -382,11 +382,12 @@ namespace ContractMgrService.ROService.Logic.Configuration
                 paraList.Clear();
                 paraList.Add("@ID", Id);
                 DataSet ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
-                // When no row matches, a second query runs on the same parameter list, which holds
-                // only "@ID"; the result of whichever query ran last is what gets returned.
+                // When no tab page has the ID, the input control of that ID gives its function and
+                // tab page, on the same parameter list, which holds only "@ID"; the result of
+                // whichever query ran last is what gets returned.
                 if (MinoLix.Util.DS.DataSetUtil.IsEmptyRows(ds) == true)
                 {
-                    strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("ID", "FormInputUIControl", "EMGNID=@EMGNID and EMDisplayTabSheetID=@EMDisplayTabSheetID");
+                    strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("EMGNID,EMDisplayTabSheetID", "FormInputUIControl", "ID=@ID");
                     ds = dataAccessIntf.GetDBDataSet(strSql, paraList);
                 }
                 dataXml = DSXmlConvertor.GetXmlFromDS(ds);
