@@ -52,6 +52,20 @@ namespace MinoLix.Tests.Calculation
         }
 
         [Fact]
+        public void ADiscountedDetailRowWithNoQuantityGetsItsAmountAndKeepsItsUnitPrice()
+        {
+            DataTable t = new DataTable("合同明细");
+            foreach (string c in new[] { "单价", "数量", "金额", "毛利率", "税率", "调整金额", "原价", "折扣" })
+                t.Columns.Add(c, typeof(decimal));
+            t.Rows.Add(8m, 0m, 0m, 0m, 0.1m, 5m, 100m, 0.9m);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(t);
+            MinoLix.BizData.Calculator.DetailTableRowCalculator.Create(604).CalculateDetailTableRows(ds);
+            Assert.Equal(5m, t.Rows[0]["金额"]);
+            Assert.Equal(8m, t.Rows[0]["单价"]);
+        }
+
+        [Fact]
         public void AnAmountWithNoExchangeRateKeepsItsValueInTheLocalCurrency()
         {
             DataTable t = new DataTable("合同表");

@@ -174,9 +174,9 @@ namespace MinoLix.BizData.Calculator
                 // + margin) plus adjustment; for example 100 × 2 × 0.9 × 1.1 × 1.2 + 5 = 242.6.
                 SetFieldValue( r,"金额",Convert.ToDecimal((GetDoubleFieldValue(r,"原价")*GetDoubleFieldValue( r,"数量")*GetDoubleFieldValue( r,"折扣")*(1+GetDoubleFieldValue( r,"税率"))*(1+GetDoubleFieldValue( r,"毛利率"))+GetDoubleFieldValue( r,"调整金额"))));
                 // This must run after the amount is written, since it reads the new amount: 242.6
-                // / 1.1 / 2 ≈ 110.27. A quantity of 0 divides by zero and gives infinity or NaN,
-                // which Convert.ToDecimal rejects with an exception.
-                SetFieldValue( r,"单价",Convert.ToDecimal(GetDoubleFieldValue( r,"金额")/(1+GetDoubleFieldValue( r,"税率"))/GetDoubleFieldValue( r,"数量")));
+                // / 1.1 / 2 ≈ 110.27. A row with no quantity keeps its unit price.
+                if( GetDoubleFieldValue( r,"数量")!=0 )
+                    SetFieldValue( r,"单价",Convert.ToDecimal(GetDoubleFieldValue( r,"金额")/(1+GetDoubleFieldValue( r,"税率"))/GetDoubleFieldValue( r,"数量")));
                 
             }
         }
