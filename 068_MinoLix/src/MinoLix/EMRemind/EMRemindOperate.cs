@@ -113,6 +113,8 @@ namespace MinoLix.EMRemind
                         oTempServive.GetSynthesisRemind(strFiledVal, out strTempCaptionXml, out setting);
 
                         DataSet TempObjSet = OperateDataSet.OperateDataSet.ToDataSet(strTempCaptionXml);
+                        if (TempObjSet.Tables[0].Rows.Count == 0)
+                            break;
                         string strTempInputTime = TempObjSet.Tables[0].Rows[0]["SearchXml"].ToString().Replace("@strZrrCode", strUserid);
                         strTempInputTime = strTempInputTime.Replace("@Count+", DateTime.Now.AddDays(-3).ToString());
 
