@@ -88,17 +88,26 @@ namespace MinoLix.Remind
 
         public int Update(DataTable dataTable)
         {
+            DbConnection connection = null;
+            DbTransaction transaction = null;
             try
             {
                 //如果完全匹配
                 if (IsMatchColumns(dataTable))
                 {
+                    // The delete below and the update run in one transaction, which a failure
+                    // rolls back.
+                    connection = UpdateAdapter.SelectCommand.Connection;
+                    connection.Open();
+                    transaction = connection.BeginTransaction();
+                    UpdateAdapter.SelectCommand.Transaction = transaction;
                     //本方法清除增加状态掉的一些行，这些行表示与本次要更新的数据单据相同
                     ClearAddStateRow(UpdateAdapter,dataTable);
 
                     // Rows already in the database with the same keys as the added rows were
                     // deleted just above, so these inserts do not collide with them.
                     UpdateAdapter.Update(dataTable);
+                    transaction.Commit();
                     // Returns 1 on success and -1 on any exception, which is logged. Callers never
                     // see the exception and get no row count.
                     return 1;
@@ -128,15 +137,31 @@ namespace MinoLix.Remind
                 DbCommandBuilder dbcmdB = DaoService.GetDBCommandBuilder(dataAdapter);
                 dataAdapter.SelectCommand = DaoService.GetDbCommand();
                 dataAdapter.SelectCommand.CommandText = selectSql;
+                connection = dataAdapter.SelectCommand.Connection;
+                connection.Open();
+                transaction = connection.BeginTransaction();
+                dataAdapter.SelectCommand.Transaction = transaction;
 
                 ClearAddStateRow(dataAdapter, dataTable);
                 dataAdapter.Update(dataTable);                
+                transaction.Commit();
                 return 1;
             }
             catch (Exception ex)
             {
                 ErrLogger.Error(ex);
+                if (transaction != null)
+                {
+                    transaction.Rollback();
+                }
                 return -1;
+            }
+            finally
+            {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
             }
         }
 
@@ -179,8 +204,11 @@ namespace MinoLix.Remind
             string criteriaSql = " " + criteria.EMToString(" or ") + " ";
             string deleteSql = SqlUtil.GetDelsql(TableName, criteriaSql);
 
-            DbCommand dbCmd = DataAccess.GetDbCommand(deleteSql, ParamList);
-            // The command's connection is opened here if needed and always closed in finally.
+            DbCommand dbCmd = DataAccess.GetDbCommand(da.SelectCommand.Connection, deleteSql, ParamList);
+            dbCmd.Transaction = da.SelectCommand.Transaction;
+            // The command runs on the adapter's connection, in its select command's transaction if
+            // any; the connection is opened here if needed and, outside a transaction, closed in
+            // finally.
             if (dbCmd.Connection.State == ConnectionState.Closed)
             {
                 dbCmd.Connection.Open();
@@ -196,7 +224,10 @@ namespace MinoLix.Remind
             }
             finally
             {
-                dbCmd.Connection.Close();
+                if (dbCmd.Transaction == null)
+                {
+                    dbCmd.Connection.Close();
+                }
             }
         }
 

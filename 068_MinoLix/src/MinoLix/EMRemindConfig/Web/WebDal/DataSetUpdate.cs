@@ -82,18 +82,27 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
         }
 
         /// <summary>
-        /// Returns 1 on success and -1 on any failure, which is logged rather than rethrown.
+        /// Returns 1 on success and -1 on any failure, which is logged rather than rethrown. The
+        /// delete of the added rows' keys and the update run in one transaction, which a failure
+        /// rolls back.
         /// </summary>
         public int Update(DataTable dataTable)
         {
+            DbConnection connection = null;
+            DbTransaction transaction = null;
             try
             {
                 if (IsMatchColumns(dataTable))
                 {
                     // Deleting the added rows' existing key matches first lets the insert act as
                     // an overwrite instead of failing on a duplicate key.
+                    connection = UpdateAdapter.SelectCommand.Connection;
+                    connection.Open();
+                    transaction = connection.BeginTransaction();
+                    UpdateAdapter.SelectCommand.Transaction = transaction;
                     ClearAddStateRow(UpdateAdapter, dataTable);
                     UpdateAdapter.Update(dataTable);
+                    transaction.Commit();
                     return 1;
                 }
                 // Only some table columns are present, so a second adapter is built over just the
@@ -114,20 +123,37 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
                 DaoService.GetDBCommandBuilder(adapter);
                 adapter.SelectCommand = DaoService.GetDbCommand();
                 adapter.SelectCommand.CommandText = selectSql;
+                connection = adapter.SelectCommand.Connection;
+                connection.Open();
+                transaction = connection.BeginTransaction();
+                adapter.SelectCommand.Transaction = transaction;
                 ClearAddStateRow(adapter, dataTable);
                 adapter.Update(dataTable);
+                transaction.Commit();
                 return 1;
             }
             catch (Exception ex)
             {
                 ErrLogger.Error(ex);
+                if (transaction != null)
+                {
+                    transaction.Rollback();
+                }
                 return -1;
+            }
+            finally
+            {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
             }
         }
 
         /// <summary>
         /// Deletes from the table every row whose key matches a row in the Added state; returns
-        /// early when nothing was added or the table has no primary key.
+        /// early when nothing was added or the table has no primary key. The delete runs on the
+        /// adapter's connection and in its select command's transaction, if any.
         /// </summary>
         public void ClearAddStateRow(DbDataAdapter da, DataTable dataTable)
         {
@@ -156,7 +182,8 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
             // Example: " id in ('1') and" gives " id in ('1') ".
             string where = condition.ToString().TrimEnd("and".ToCharArray());
             string deleteSql = SqlUtil.GetDelsql(TableName, where);
-            DbCommand command = DataAccess.GetDbCommand(deleteSql, null);
+            DbCommand command = DataAccess.GetDbCommand(da.SelectCommand.Connection, deleteSql);
+            command.Transaction = da.SelectCommand.Transaction;
             if (command.Connection.State == ConnectionState.Closed)
             {
                 command.Connection.Open();
@@ -167,7 +194,11 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
             }
             finally
             {
-                command.Connection.Close();
+                // Inside a transaction the connection stays open for the update that follows.
+                if (command.Transaction == null)
+                {
+                    command.Connection.Close();
+                }
             }
         }
 
