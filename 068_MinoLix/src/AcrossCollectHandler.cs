@@ -4,7 +4,6 @@ using MinoLix.Handler;
 using MinoLix.Util.Xml;
 using System.IO;
 using MilaVan;
-using MinoLix.OperateGUID;
 
 public class AcrossCollectHandler : HandlerBaseClass
 {
@@ -18,10 +17,7 @@ public class AcrossCollectHandler : HandlerBaseClass
         XmlDocument doc = XmlOperator.Load(dataXml);
         string operatorWay = XmlOperator.GetInnerText(doc, "operatorWay");
         int FunCode = int.Parse(XmlOperator.GetInnerText(doc, "FunCode"));
-        EMLoaderGUID loader = new EMLoaderGUID();
-        loader.GUID = XmlOperator.GetInnerText(doc, "GUID");
-        loader.LoadGUID();
-        string UserId = loader.EMSessionBaseInfo.CurrentUserID; //当前登录用户，取自页面GUID对应的会话
+        string UserId = SessionUserId(doc); //当前登录用户，取自页面GUID对应的会话
         string KeyFieldName = XmlOperator.GetInnerText(doc, "KeyFieldName");
         string result = "";
         AcrossCollectHelper acCol = new AcrossCollectHelper(FunCode, UserId, KeyFieldName);

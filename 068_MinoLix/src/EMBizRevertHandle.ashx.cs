@@ -13,7 +13,6 @@ using MinoLix.Util.DS;
 using System.Data.SqlClient;
 using System.IO;
 using MinoLix.Handler;
-using MinoLix.OperateGUID;
 
 public class EMBizRevertHandle : HandlerBaseClass
 {
@@ -91,16 +90,5 @@ public class EMBizRevertHandle : HandlerBaseClass
             default:
                 break;
         }
-    }
-
-    /// <summary>
-    /// The user logged in with the page's GUID session, not one the request names.
-    /// </summary>
-    protected string SessionUserId(XmlDocument xDoc)
-    {
-        EMLoaderGUID loader = new EMLoaderGUID();
-        loader.GUID = XmlOperator.GetInnerText(xDoc, "GUID");
-        loader.LoadGUID();
-        return loader.EMSessionBaseInfo.CurrentUserID;
     }
 }

@@ -6,7 +6,6 @@ using MinoLix.Util.Xml;
 using MinoLix.Handler;
 using MinoLix.DA;
 using MinoLix.Util;
-using MinoLix.OperateGUID;
 
 public class ExpSPHQHandler : HandlerBaseClass
 {
@@ -114,17 +113,6 @@ public class ExpSPHQHandler : HandlerBaseClass
             return;
         }
         reVal = errMsg;
-    }
-
-    /// <summary>
-    /// The user logged in with the page's GUID session, not one the request names.
-    /// </summary>
-    protected string SessionUserId(XmlDocument xDoc)
-    {
-        EMLoaderGUID loader = new EMLoaderGUID();
-        loader.GUID = XmlOperator.GetInnerText(xDoc, "GUID");
-        loader.LoadGUID();
-        return loader.EMSessionBaseInfo.CurrentUserID;
     }
     #endregion
 

@@ -1,5 +1,8 @@
 using System.Web;
 using System.Web.SessionState;
+using System.Xml;
+using MinoLix.OperateGUID;
+using MinoLix.Util.Xml;
 
 namespace MinoLix.Handler
 {
@@ -42,6 +45,17 @@ namespace MinoLix.Handler
         protected void SetValue(HttpContext context)
         {
             application = context.Application;
+        }
+
+        /// <summary>
+        /// The user logged in with the page's GUID session, not one the request names.
+        /// </summary>
+        protected string SessionUserId(XmlDocument xDoc)
+        {
+            EMLoaderGUID loader = new EMLoaderGUID();
+            loader.GUID = XmlOperator.GetInnerText(xDoc, "GUID");
+            loader.LoadGUID();
+            return loader.EMSessionBaseInfo.CurrentUserID;
         }
 
     }
