@@ -40,16 +40,15 @@ namespace MinoLix.DataCache {
 			bool result = false;
 			dataXml = string.Empty;
             ContractMgrService.ROService.DataServer dataServer = new ContractMgrService.ROService.DataServer();
-			// Any exception is swallowed here, so the caller receives an empty dataXml and still
-			// gets true.
+			// Any exception is swallowed here, so the caller receives an empty dataXml and gets
+			// false.
 			try {
                 dataXml = MinoLix.Util.Xml.DSXmlConvertor.GetXmlFromDS(dataServer.GetDataSet(type));
+				// Result is set to true only when loading succeeded.
+				result = true;
 			} catch (Exception ex) {
 				ex.ToString();
 			}
-			// Result is set to true whether or not loading succeeded, so an empty dataXml is the
-			// only signal that loading failed.
-			result = true;
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
