@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Text.RegularExpressions;
 using MinoLix.Util.DS;
 using MinoLix.Util.Str;
@@ -185,12 +186,17 @@ namespace ContractMgrService.ROService.BatchBalanceServer
 
         /// <summary>
         /// Inserts one settlement-plan row per amount row, then runs EMSetContractExtendInfo once
-        /// for the contract. Any exception is swallowed and reported only as false.
+        /// for the contract, all in one transaction. Any exception rolls it back and is reported
+        /// only as false.
         /// </summary>
         private bool AddBatchBalanceDetailDAO(DataSet contractInfo, DataSet detailInfo)
         {
             bool result = false;
             AutoCodeBuilder codeBuilder = new AutoCodeBuilder();
+            DbConnection conn = dataAccessIntf.GetTransDbConn();//事务
+            conn.Open();
+            DbTransaction trans = conn.BeginTransaction();
+            DbCommand cmd = null;
             try
             {
                 codeBuilder.DataBaseInf = dataAccessIntf;
@@ -213,15 +219,14 @@ namespace ContractMgrService.ROService.BatchBalanceServer
                     foreach (DataRow row in contractInfo.Tables[0].Rows)
                     {
                         // A new code is generated for each row, so each insert gets its own 编号.
-                        codeBuilder.CreateNewCode("合同结算安排表", "编号", out code);
+                        codeBuilder.CreateNewCode(conn, trans, "合同结算安排表", "编号", out code);
                         double contractSum = double.Parse(row["money"].ToString());
                         string balanceWay = row["balanceWay"].ToString();
                         string balanceKinds = row["balanceKinds"].ToString();
                         string deliveryDerection = row["deliveryDerection"].ToString();
                         string balanceDate = row["balanceDate"].ToString();
                         // DateTime.Parse and double.Parse throw on bad text. A row that fails
-                        // stops the loop after earlier rows were already inserted, because no
-                        // transaction is opened here.
+                        // stops the loop, and the rows inserted before it are rolled back.
                         DateTime currentBalanceDate = DateTime.Parse(balanceDate);
                         double rate = double.Parse(row["rate"].ToString());
 
@@ -246,18 +251,29 @@ namespace ContractMgrService.ROService.BatchBalanceServer
                         // New plan rows always start with the settled flag set to 0.
                         paraList.Add("@balanceFlag", 0);
                         paraList.Add("@UpdateTime", DateTime.Now);
-                        dataAccessIntf.ExecuteNonQuery(CommandType.Text, insertSql, paraList);
+                        cmd = dataAccessIntf.GetDbCommand(conn, insertSql, paraList);
+                        cmd.Transaction = trans;
+                        cmd.ExecuteNonQuery();
                     }
                     // 调用存储过程更新合同扩展属性
                     paraList.Clear();
                     paraList.Add("@ContractID", contractID);
-                    dataAccessIntf.ExecuteNonQuery(CommandType.StoredProcedure, "EMSetContractExtendInfo", paraList);
+                    cmd = dataAccessIntf.GetDbCommand(conn, "EMSetContractExtendInfo", paraList);
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Transaction = trans;
+                    cmd.ExecuteNonQuery();
                     result = true;
                 }
+                trans.Commit();
             }
             catch (Exception)
             {
+                trans.Rollback();
                 result = false;
+            }
+            finally
+            {
+                conn.Close();
             }
             return result;
         }
