@@ -113,5 +113,21 @@ namespace MinoLix.Tests.Report
             Assert.Equal("80", dao.GetMonthReceiptSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
             Assert.Equal("40", dao.GetMonthIncomeSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
         }
+
+        [Fact]
+        public void ReportTemplateOfTheUsersPositionListedWithOthersIsFound()
+        {
+            // the template may be used by the positions P01 and P03; a user on P03, not admin, asks for its templates
+            InMemoryDataAccess.UseLocalConnectionString();
+            var data = new InMemoryDataAccess();
+            data.Add("SysReportTemplate", "编号", "序号", "模板名称", "审核标志", "页面名称", "功能编号", "类型", "属于常用报表", "岗位编号列表")
+                .Rows.Add("T1", "1", "合同清单", "1", "", "9001", "MainControl", "0", "P01,P03");
+            var server = new ContractMgrService.ROService.ReportServer.ReportServer();
+            typeof(ContractMgrService.ROService.Common.DataAccessBase).GetField("dataAccessIntf", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(server, data);
+            string dataXml, errorMsg;
+
+            Assert.True(server.GetRptTemplateInfo(9001, "U1", false, "P03", "MainControl", "", out dataXml, out errorMsg), errorMsg);
+            Assert.Contains("<模板名称>合同清单</模板名称>", dataXml);
+        }
     }
 }

@@ -123,11 +123,11 @@ namespace ContractMgrService.ROService.ReportServer
 
 				// The comparison ignores case, so any spelling of "admin" skips the position
 				// filter and sees every template of the type. For every other user the position ID
-				// is matched exactly as given here, with no % wildcards added.
+				// is wrapped in % so it matches anywhere inside the position list, as in GetSql.
 				if (string.Compare(userID, "admin", true) != 0)
 				{
 					strWhere = strWhere + " and 岗位编号列表 like @positionID";
-					paraList.Add("@positionID", positionID ?? string.Empty);
+					paraList.Add("@positionID", "%" + positionID + "%");
 				}
 
 				strSql = MinoLix.Util.Str.SqlUtil.GetSelSql("编号,序号,模板名称,审核标志,页面名称", "SysReportTemplate", strWhere, "序号");
