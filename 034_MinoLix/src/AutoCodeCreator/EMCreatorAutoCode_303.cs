@@ -190,7 +190,8 @@ namespace MinoLix.AutoCodeCreator
             primarykeyValue = "";
             string contractid = "";
 
-            string strsql = SqlUtil.GetSelSql("*", "合同变更细节表", "审批状态=@审批状态 and year(登记日期)=@年份");
+            // As in the draft lookup, a 36-character number is the GUID left by a release and is skipped.
+            string strsql = SqlUtil.GetSelSql("*", "合同变更细节表", "审批状态=@审批状态 and year(登记日期)=@年份 and len(合同编号)<>36");
             EMParameterList emps = new EMParameterList();
             emps.Clear();
             emps.Add("@审批状态", "未通过审批会签");
