@@ -90,12 +90,13 @@ namespace BRIRENEX.WebPlanner
                 {
                     time = mode.PeriodStartDate;
 
-			        // An end time later than midnight falls inside day EndCell + EndOffset. An end
-			        // of exactly midnight closes the day before it, hence the -1.
+			        // An end time later than midnight falls inside the last covered day, one before
+			        // the exclusive EndCell + EndOffset, hence the -1. An end of exactly midnight
+			        // falls on day EndCell + EndOffset itself, as SetEventTime placed it.
 			        if (item.PlannerEndTime.TimeOfDay.Ticks > 0)
-                        time = time.AddDays(item.EndCell + item.EndOffset);
-			        else
                         time = time.AddDays(item.EndCell - 1 + item.EndOffset);
+			        else
+                        time = time.AddDays(item.EndCell + item.EndOffset);
 
                     time = new DateTime(time.Year, time.Month, time.Day, item.PlannerEndTime.Hour, item.PlannerEndTime.Minute, 0, 0);
                 }
@@ -220,11 +221,11 @@ namespace BRIRENEX.WebPlanner
 
                 TimeSpan difference = timeValue.Date.Date.Subtract(periodEnd.Date.Date);
 
-                // Only dates after PeriodEndDate produce an offset. Ending one day after the
-                // period gives EndOffset 0, so the else branch computes EndCell from the date
-                // instead.
+                // Only dates after PeriodEndDate produce an offset, counted like EndCell: one more
+                // for an end with a time of day. Ending at midnight one day after the period gives
+                // EndOffset 0, so the else branch computes EndCell from the date instead.
                 if (DateTime.Compare(timeValue.Date.Date, periodEnd.Date) > 0)
-                    item.EndOffset = difference.Days - 1;
+                    item.EndOffset = difference.Days - 1 + offset;
 
                 if (item.EndOffset > 0)
                 {
@@ -296,8 +297,8 @@ namespace BRIRENEX.WebPlanner
         public override void UpdateItemTimes(PlannerMode mode, PlannerDisplay display, PlannerEvent item)
         {
             // Rebuilds the absolute start and end from the cells, keeping the stored hour and
-            // minute. The end uses EndCell without -1, matching an exclusive end at the stored
-            // time.
+            // minute. The end uses the exclusive EndCell, less one day for an end later than
+            // midnight, as SetEventTime placed it.
             item.SetPrecision();
 
             DateTime periodStart = mode.PeriodStartDate;
@@ -305,6 +306,9 @@ namespace BRIRENEX.WebPlanner
             DateTime endDate = periodStart.AddDays(item.EndCell + item.EndOffset);
             DateTime startTime = item.PlannerStartTime;
             DateTime endTime = item.PlannerEndTime;
+
+            if (endTime.TimeOfDay.Ticks > 0)
+                endDate = endDate.AddDays(-1);
 
             item.PlannerStartTime = new DateTime(startDate.Year, startDate.Month, startDate.Day, startTime.Hour, startTime.Minute, 0, 0);
             item.PlannerEndTime = new DateTime(endDate.Year, endDate.Month, endDate.Day, endTime.Hour, endTime.Minute, 0, 0);

@@ -70,6 +70,27 @@ namespace MinoLix.Tests.Planner
             Assert.Equal(endIndex, item.EndCell + item.EndOffset);
         }
 
+        [Theory]
+        [InlineData(6, 10, 3)]    // 6 March 10:00: the end takes its day, cell 2, so the exclusive end is 3
+        [InlineData(6, 0, 2)]     // 6 March at midnight: the event stops after 5 March
+        [InlineData(20, 10, 17)]  // 20 March 10:00, past the 14 days shown: counted on in the offset
+        public void DayPeriodTypeReadsBackAnEndKeptWithoutItsDate(int day, int hour, int end)
+        {
+            var controller = new DayPeriodController();
+            var planner = Driven(controller);
+            controller.StartDate = new DateTime(2024, 3, 4);
+            var item = new PlannerEvent();
+            var time = new DateTime(2024, 3, day, hour, 0, 0);
+
+            planner.Mode.Type.SetEventTime(planner, item, TimeBoundaries.End, time);
+            item.PlannerEndTime = new DateTime(0).AddHours(hour);   // only the time of day is kept
+
+            Assert.Equal(end, item.EndCell + item.EndOffset);
+            Assert.Equal(time, planner.Mode.Type.GetEventTime(planner, item, TimeBoundaries.End));
+            planner.Mode.Type.UpdateItemTimes(planner.Mode, planner.Display, item);
+            Assert.Equal(time, item.PlannerEndTime);
+        }
+
         [Fact]
         public void TimelineControllerCoversItsNumberOfDays()
         {
