@@ -50,14 +50,15 @@ namespace BRIRENEX.WebPlanner
 			//	Calculate position cell time -- w/offset
 			plannerEvent.BeginPrecision = (plannerEvent.BeginCell + display.StartPosition) * display.TimeUnit + display.Offset;
 			// Precision values are in minutes from the start of CurrentDate's day. Cells are
-			// counted from StartPosition, and each covers TimeUnit minutes.
+			// counted from StartPosition, and each covers TimeUnit minutes. EndPrecision already
+			// counts the EndOffset cells past the row.
 			plannerEvent.EndPrecision = (plannerEvent.EndCell + plannerEvent.EndOffset + display.StartPosition) * display.TimeUnit + display.Offset;
 
 			// A full day is added before the start offset is subtracted, so the modulo loops below
 			// usually begin from a non-negative value. For example, BeginPrecision 30, BeginOffset
 			// 2 and TimeUnit 30 give 30 - 60 + 1440 = 1410, which is 23:30.
 			int timeCStart = plannerEvent.BeginPrecision - plannerEvent.BeginOffset * display.TimeUnit + 24 * 60;
-			int timeCEnd = plannerEvent.EndPrecision + plannerEvent.EndOffset * display.TimeUnit;
+			int timeCEnd = plannerEvent.EndPrecision;
 
 			//	Normalize positive offsets
 			while (timeCStart >= 24*60)	timeCStart -= 24*60;

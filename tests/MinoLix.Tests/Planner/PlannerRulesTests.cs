@@ -92,6 +92,21 @@ namespace MinoLix.Tests.Planner
         }
 
         [Fact]
+        public void TimelineCaptionOfAnEventPastTheLastCellEndsAtItsEnd()
+        {
+            var controller = new TimelineController();
+            var planner = Driven(controller);
+            controller.Date = new DateTime(2024, 3, 4);
+            controller.NumberOfDays = 1;
+            planner.Mode.Type.UpdateDisplayBoundaries(planner);
+            planner.Mode.DateTimeFormat = "yyyy-MM-dd HH:mm";
+            // 20:00 on the 4th to 2:00 on the 5th: the row ends at cell 48, four 30-minute cells are left over
+            var item = new PlannerEvent { BeginCell = 40, EndCell = 48, EndOffset = 4 };
+
+            Assert.Equal("2024-03-04 20:00 - 2024-03-05 02:00", planner.Mode.Type.GetCaptionTimeString(planner, item));
+        }
+
+        [Fact]
         public void TimelineControllerCoversItsNumberOfDays()
         {
             var planner = Driven(new TimelineController());
