@@ -452,12 +452,12 @@ namespace BRIRENEX.WebPlanner
 			int max = 0;
 			int month, year;
 
-			month = planner.Mode.CurrentDate.Month;
+			month = planner.Mode.CurrentDate.Month - 1;
 			year = planner.Mode.CurrentDate.Year;
 
-			// The month is advanced before the check, so this takes the longest of the months
-			// following CurrentDate's month, not including that month itself. EndPosition is set
-			// to that number of day cells.
+			// The month starts one before CurrentDate's month (0 for January, never used) and is
+			// advanced before the check, so this takes the longest of the displayed months,
+			// CurrentDate's month included. EndPosition is set to that number of day cells.
 			for (int i = 0; i < planner.Positions.Count; i ++)
 			{
 				month ++;

@@ -107,6 +107,19 @@ namespace MinoLix.Tests.Planner
         }
 
         [Fact]
+        public void MultiMonthRowsHaveACellForEachDayOfTheFirstMonth()
+        {
+            var controller = new MultiMonthController();
+            var planner = Driven(controller);
+            controller.Date = new DateTime(2025, 1, 1);
+            controller.NumberOfMonths = 1;
+
+            planner.Mode.Type.UpdateDisplayBoundaries(planner);
+
+            Assert.Equal(31, planner.Display.EndPosition);   // January, not the February after it
+        }
+
+        [Fact]
         public void TimelineControllerCoversItsNumberOfDays()
         {
             var planner = Driven(new TimelineController());
