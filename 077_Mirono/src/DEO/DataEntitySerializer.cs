@@ -84,9 +84,19 @@ namespace Mirono.DEO {
         }
 
         private object ReadPropertyElement(XmlReader xmlReader, Type propertyType) {
-            // Skips the indentation and newline text written between elements.
-            xmlReader.ReadString();
+            // Skips the indentation and newline text written between elements, stopping on the
+            // element itself, which a list's loop below has already reached.
+            xmlReader.MoveToContent();
             xmlReader.ReadStartElement();
+            // A list element holds one child element per item, as WriteListPropertyElement wrote
+            // it; items of a list that is not generic come back as their text.
+            if (typeof(IList).IsAssignableFrom(propertyType)) {
+                IList list = (IList)Activator.CreateInstance(propertyType);
+                while (xmlReader.IsStartElement())
+                    list.Add(this.ReadPropertyElement(xmlReader, propertyType.IsGenericType ? propertyType.GetGenericArguments()[0] : typeof(string)));
+                xmlReader.ReadEndElement();
+                return list;
+            }
             string value = xmlReader.ReadString();
             xmlReader.ReadEndElement();
             if (propertyType == typeof(string))

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Xml;
 using MinoLix.Tests.Fakes;
 using Mirono.DEO;
 using Mirono.DEO.Typed;
@@ -174,6 +177,28 @@ namespace MinoLix.Tests.Entity
 
             Assert.Equal("A1", t.Rows[0]["编号"]);
             Assert.Equal("备忘", t.Rows[0][1]);
+        }
+
+        [Fact]
+        public void AListPropertyWrittenByTheSerializerReadsBack()
+        {
+            Mirono.DEO.Untyped.DynamicEntity.AddProperty("EntityTests.Tagged", new DynamicEntityProperty("Tags", typeof(List<string>)));
+            Mirono.DEO.Untyped.DynamicEntity.AddProperty("EntityTests.Tagged", new DynamicEntityProperty("Title", typeof(string)));
+            Mirono.DEO.Untyped.DynamicEntity sent = new Mirono.DEO.Untyped.DynamicEntity("EntityTests.Tagged");
+            sent[0] = new List<string> { "甲", "乙" };
+            sent[1] = "标题";
+            // a file of entity elements as the log writer's serializer writes them
+            Type serializerType = typeof(DataEntity).Assembly.GetType("Mirono.DEO.DataEntitySerializer");
+            object serializer = Activator.CreateInstance(serializerType, sent.Type);
+            string file = Path.GetTempFileName();
+            using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Fragment }))
+                serializerType.GetMethod("Serialize").Invoke(serializer, new object[] { writer, sent });
+
+            DataEntity received = DataEntitySet.Load(sent.Type, file)[0];
+            File.Delete(file);
+
+            Assert.Equal(new List<string> { "甲", "乙" }, (List<string>)received["Tags"]);
+            Assert.Equal("标题", received["Title"]);
         }
 
         static string[] ColumnNames(DataTable t)
