@@ -169,10 +169,12 @@ public partial class WebPage_UserAndRoleManager_ConfigPopedomIfrm : EMSessionPag
                     //子表的操作
                     stb.Append("<div class=\"emWidget\"><div class=\"emWidgetTitle\" style=\"width: " + (IfrmWidth - 22) + "px;\"><div class=\"emWidgetTitleTxt\" style=\"width: " + (IfrmWidth - 120) + "px;\">" + itemArrayDetailConfig[k].DetailTableName + DeatilTable[j] + ":</div><div style=\"float:left;margin-left:10px; \" id=\"previewDivMain" + k + j + "\" title=" + StrPreview + " onclick=\"ShowPreview('" + TitleVariat[j] + "','" + itemArrayDetailConfig[k].DetailTableGNID + "','Detail')\" class=\" ui-icon ui-icon-image \" ></div><div style=\"float:left;margin-left:10px;\" id=\"configDivMain" + j + "\" title=" + StrConfig + " onclick=\"ShowConfig('" + TitleVariat[j] + "','" + itemArrayDetailConfig[k].DetailTableGNID + "','Deatil')\" class=\" ui-icon ui-icon-wrench \" ></div><div style=\"float:left;margin-left:10px;\" id=\"shrinkDivDetail" + j + "\" showstate=\"showstate\" onclick=\"shrinkDiv(this)\" title=" + StrHide + " class=\" ui-icon ui-icon-circle-triangle-n \" ></div></div><div class=\"emWidgetContent\" style=\"width: " + (IfrmWidth - 27) + "px;\"><div  style=\"width: " + (IfrmWidth - 27) + "px;  height:50px; background-color: White; overflow: auto;\">");
 
-                    if (DataSetUtil.IsEmptyRows(dsd)) stb.Append("没有配置");
+                    // each detail table reads its own row, the one of its DetailTableGNID
+                    DataRow[] detailRows = DataSetUtil.IsEmptyRows(dsd) ? new DataRow[0] : dsd.Tables[0].Select("DetailTableGNID=" + itemArrayDetailConfig[k].DetailTableGNID);
+                    if (detailRows.Length == 0) stb.Append("没有配置");
                     else
                     {
-                        string StrFieldNames = dsd.Tables[0].Rows[0][TitleVariat[j]].ToString();
+                        string StrFieldNames = detailRows[0][TitleVariat[j]].ToString();
                         if (StrFieldNames == "") stb.Append("没有配置"); else
                         {
                             StringBuilder stb1 = new StringBuilder();
