@@ -491,16 +491,19 @@ public class ContrastDataChart
         //计算完成度 同比数据
         DataRow dr1 = ChartGridData.Tables[0].NewRow();
         DataRow dr2 = ChartGridData.Tables[0].NewRow();
+        // The rates read three rows; a schema without fixed-year data or without a contrast year
+        // gives fewer, and its grid then has no rate rows.
+        bool hasRateRows = ChartGridData.Tables[0].Rows.Count >= 3;
 
         foreach (DataColumn dc in ChartGridData.Tables[0].Columns)
         {
+            if (!hasRateRows) break;
             if (dc.ColumnName != "时间")
             {
                 // Rows[0], Rows[1] and Rows[2] are the grid rows in the order
                 // PopulateChartGridData added them, one per distinct legend name. With fixed-year
                 // data on and a contrast year, that order is the fixed-year points, then this
-                // year, then the contrast year, so this is this year over the contrast year. Fewer
-                // than three rows throws here.
+                // year, then the contrast year, so this is this year over the contrast year.
                 double rate1 = (double.Parse(ChartGridData.Tables[0].Rows[1][dc.ColumnName].ToString())) / (double.Parse(ChartGridData.Tables[0].Rows[2][dc.ColumnName].ToString()));
                 // Both operands must be positive; otherwise the cell shows "一一" instead of a rate.
                 // The division above runs first, but a zero divisor gives Infinity or NaN in
@@ -549,8 +552,11 @@ public class ContrastDataChart
         // at index 5, the "完成度" row at 2 and this year at 1. GetTotalize reads Rows[3] as the
         // divisor for "同比", and after both inserts that row is the contrast-year row. Swapping
         // these two calls or changing either index moves every row GetTotalize reads.
-        ChartGridData.Tables[0].Rows.InsertAt(dr1, 4);
-        ChartGridData.Tables[0].Rows.InsertAt(dr2, 2);
+        if (hasRateRows)
+        {
+            ChartGridData.Tables[0].Rows.InsertAt(dr1, 4);
+            ChartGridData.Tables[0].Rows.InsertAt(dr2, 2);
+        }
         GetTotalize(ChartGridData);       
     }
     public void GetTotalize(DataSet ds)

@@ -113,5 +113,27 @@ namespace MinoLix.Tests.Report
             Assert.Equal("80", dao.GetMonthReceiptSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
             Assert.Equal("40", dao.GetMonthIncomeSum(true).Tables[0].Rows.Cast<DataRow>().Single()["金额"]);
         }
+
+        [Fact]
+        public void ContrastChartWithoutFixedYearDataBuildsItsGridWithTotals()
+        {
+            // a schema with a contrast year but no fixed-year data: one grid row for this year, one for 2023
+            InMemoryDataAccess.UseLocalConnectionString();
+            DataSet config = InMemoryDataAccess.Table("SchemaCaption,SearchViewName,SearchDateField,XAxisStatField,YAxisStatField,StatOperation,"
+                + "FactualLegendFormat,ContrastLegendFormat,FixedYearData,HasContrastYear",
+                new object[] { "签约额", "合同统计视图", "签订日期", "部门", "金额", "sum", "@@year年", "@@year年", "False", "True" });
+            var data = new InMemoryDataAccess()
+                .On("EMContrastDataChartConfigView", config)
+                .On("EMYearSegmentRepairConfig", InMemoryDataAccess.Table("SearchViewName", new object[] { "修订视图" }))
+                .On("修订视图", InMemoryDataAccess.Table("部门简称,修订金额"))
+                .On("合同统计视图", InMemoryDataAccess.Table("部门,金额", new object[] { "销售部", "100" }));
+            ContrastDataChart chart = new ContrastDataChart(1, 2024, 2023, 0, false);
+            InMemoryDataAccess.Attach((ContrastDataChartDAO)typeof(ContrastDataChart).GetField("dao", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chart), data);
+
+            chart.GetChartEntity();
+
+            Assert.Equal(new[] { "2024年", "2023年" }, chart.ChartGridData.Tables[0].Rows.Cast<DataRow>().Select(r => r["时间"].ToString()));
+            Assert.All(chart.ChartGridData.Tables[0].Rows.Cast<DataRow>(), r => Assert.Equal("100", r["总计"]));
+        }
     }
 }
