@@ -88,10 +88,9 @@ public class WebPage_EvaluationPaper_CreatEvalProjLeader : EMSessionPage, System
     protected void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e); 
-        // Language strings and client-side message variables are registered only on the first
-        // load; the hidden fields and the grid are rebuilt on every request.
-        if (!IsPostBack)
-            this.InitLanguage();
+        // Language strings and client-side message variables, like the hidden fields and the
+        // grid, are set on every request: a postback's page starts again from their defaults.
+        this.InitLanguage();
         string userId = this.UserID;
         hidUserID.Value = userId;//设置页面隐藏变量（userID）的值 
         hidGuid.Value = this.GUID;
