@@ -51,7 +51,7 @@ namespace MinoLix.EMRemind
                     string sGUID = XmlOperator.GetInnerText(oDoc, "sGUID");
                     string language = XmlOperator.GetInnerText(oDoc, "Language");
                     string FunCode = XmlOperator.GetInnerText(oDoc, "iLikeFunCode");
-                    int DefaultRemindNumber = 7;
+                    int DefaultRemindNumber = -7;
                     int DefaultRemindAheadDateNumber = 7;
 
                     //去提醒设置中获取数据提取提醒条件相关的值
