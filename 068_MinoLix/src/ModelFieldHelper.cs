@@ -98,7 +98,7 @@ public class ModelFieldHelper
         emDataCache.DataCacheContainer = Application;
         Mirono.DEO.Typed.EntitySet<MinoLix.EMData.SysBaseViewFindConfig>
             sysBaseViewConfigList = emDataCache.SysBaseViewFindConfig;
-        var sysBaseViewConfig = sysBaseViewConfigList.FindFirst(
+        var sysBaseViewConfig = sysBaseViewConfigList == null ? null : sysBaseViewConfigList.FindFirst(
                             new string[] { "ViewName", "FieldName" },
                             new object[] { ViewName, FieldName }
       );
@@ -129,7 +129,7 @@ public class ModelFieldHelper
         emDataCache.DataCacheContainer = Application;
         Mirono.DEO.Typed.EntitySet<MinoLix.EMData.SysBaseViewFindConfig>
             sysBaseViewConfigList = emDataCache.SysBaseViewFindConfig;
-        var sysBaseViewConfig = sysBaseViewConfigList.FindFirst(
+        var sysBaseViewConfig = sysBaseViewConfigList == null ? null : sysBaseViewConfigList.FindFirst(
                             new string[] { "FunctionCode", "FieldName" },
                             new object[] { GNID, FieldName }
       );
@@ -152,6 +152,6 @@ public class ModelFieldHelper
         EMDataCache.EMClientDataCache emDataCache = new EMDataCache.EMClientDataCache();
         emDataCache.DataCacheContainer = Application;
 
-        return emDataCache.SysBaseViewFindConfig.FindAll(new string[] { "FunctionCode", "ViewName", "FieldName", "IsFindField" }, objs);
+        return emDataCache.SysBaseViewFindConfig == null ? new MinoLix.EMData.SysBaseViewFindConfig[0] : emDataCache.SysBaseViewFindConfig.FindAll(new string[] { "FunctionCode", "ViewName", "FieldName", "IsFindField" }, objs);
     }
 }

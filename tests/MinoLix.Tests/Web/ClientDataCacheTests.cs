@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Web;
 using MinoLix.DataCache;
 using Xunit;
@@ -42,6 +43,34 @@ namespace MinoLix.Tests.Web
         {
             Assert.Throws<InvalidCastException>(() => new PersonalDataCacheFactory().Create(new object(), DataCacheContainerType.Application));
             Assert.Null(new PersonalDataCacheFactory().Create(NewApplication(), (DataCacheContainerType)7));
+        }
+
+        /// <summary>Reads a find field's caption in a domain whose configuration names the server port, as Web.config does.</summary>
+        public class CaptionProbe : MarshalByRefObject
+        {
+            public string Caption(string viewName, string fieldName)
+            {
+                return ModelFieldHelper.GetFindFieldCaptionForViewName(viewName, fieldName, NewApplication());
+            }
+        }
+
+        [Fact]
+        public void AFindFieldCaptionIsTheFieldNameWhileNoCaptionTableIsCached()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "caption-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"TcpPort\" value=\"8090\"/></appSettings></configuration>");
+            AppDomain domain = AppDomain.CreateDomain("caption", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                CaptionProbe probe = (CaptionProbe)domain.CreateInstanceAndUnwrap(typeof(CaptionProbe).Assembly.FullName, typeof(CaptionProbe).FullName);
+                // an empty caption table is never stored, so the Application state holds none
+                Assert.Equal("合同编号", probe.Caption("V_Contract", "合同编号"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
         }
     }
 }
