@@ -964,7 +964,7 @@ namespace WebApp.WebUI.Researchplatform
                 if (result)
                 {
                     DataSet employeeForEvalDS = DSXmlConvertor.GetDSFromXml(totalXml);
-                    reStr = CreateExpertEvalorRelateAfterGUID(CrrrentUsedeEployeeDS, employeeForEvalDS, oDoc, context);
+                    reStr = CreateExpertEvalorRelateAfterGUID(employeeForEvalDS, CrrrentUsedeEployeeDS, oDoc, context);
                
                 }
                 else
@@ -1029,9 +1029,9 @@ namespace WebApp.WebUI.Researchplatform
             if (!DataSetUtil.IsEmptyRows(CrrrentUsedeEployeeDS))
             {
                 int i = 0;
-                foreach (DataRow empoyeeForEVal in employeeForEvalDS.Tables[0].Rows)
+                foreach (DataRow empoyeeForEVal in CrrrentUsedeEployeeDS.Tables[0].Rows)
                 {
-                    if (i < employeeForEvalDS.Tables[0].Rows.Count - 1)
+                    if (i < CrrrentUsedeEployeeDS.Tables[0].Rows.Count - 1)
                     {
                         if (i == 0)
                         {
