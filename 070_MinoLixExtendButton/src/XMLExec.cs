@@ -19,8 +19,8 @@ namespace MinoLix.ExtendButton
             {
                 //1.生成XML对应的查询语句
                 XMLOp xop = new XMLOp();
-                // An empty or missing ConditionXml yields an empty filter, which leaves the WHERE
-                // clause ending in "and " and makes the query fail.
+                // An empty or missing ConditionXml yields an empty filter, and the WHERE clause then
+                // tests the key alone.
                 string conditionStr = xop.Generator(param.ConditionXml);
                 //2.查询对应的是模块还是表
                 string moduleInfoSql = SqlUtil.GetSelSql("[数据表名称],[关键字段名称]", "SysModuleList", "[功能编号]=@emgid");
@@ -38,7 +38,7 @@ namespace MinoLix.ExtendButton
                 string moduleTableName = moduleInfoDs.Tables[0].Rows[0]["数据表名称"].ToString();
                 string keyName = moduleInfoDs.Tables[0].Rows[0]["关键字段名称"].ToString();
                 //3.拼接对应Sql语句
-                string moduleSqlWhere = keyName + "=@keyName and (" + conditionStr + ")";
+                string moduleSqlWhere = keyName + "=@keyName" + (conditionStr == "" ? "" : " and (" + conditionStr + ")");
                 string objectSql = SqlUtil.GetSelSql(keyName, moduleTableName, moduleSqlWhere);
                 //4.模块对应的对象条件语句，如：
                 //SELECT 标识字段名 FROM 模块关联表 WHERE 标识字段=@标识  AND 对应字段名=‘**’ 
