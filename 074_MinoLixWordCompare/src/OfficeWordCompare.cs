@@ -47,14 +47,17 @@ namespace MinoLix.WordCompare
                     ref missing, ref visible, ref missing, ref missing, ref missing, ref missing);
                 doc.Compare(ref oComparedDoc, ref missing, ref ocompare, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 app.Visible = false;
+                //对比结果在新建的活动文档中，只读的原文档关闭后结果存为其文件
+                Document result = app.ActiveDocument;
+                doc.Close(ref missing, ref missing, ref missing);
 
                 object filename = TempWord;
                 object fileformat = WdSaveFormat.wdFormatDocument;
-                doc.SaveAs(ref filename, ref fileformat, ref missing,
+                result.SaveAs(ref filename, ref fileformat, ref missing,
                    ref missing, ref missing, ref missing, ref missing, ref missing,
                    ref missing, ref missing, ref missing, ref missing, ref missing,
                    ref missing, ref missing, ref missing);
-                doc.Close(ref missing, ref missing, ref missing);
+                result.Close(ref missing, ref missing, ref missing);
                 app.Quit(ref missing, ref missing, ref missing);
                 doc = null;
             }

@@ -91,7 +91,7 @@ namespace MinoLix.WordCompare
                 {
                     return null;
                 }
-                Target = FileDeal.ReadServicePathFile(GNWordFld);
+                Target = FileDeal.ReadServicePathFile(LSFileId);
                 return Target;
             }
             catch (Exception)
@@ -143,7 +143,7 @@ namespace MinoLix.WordCompare
                 {
                     return null;
                 }
-                Target = FileDeal.ReadServicePathFile(GNWordFld);
+                Target = FileDeal.ReadServicePathFile(UpFileName);
                 return Target;
             }
             catch (Exception)
@@ -201,7 +201,7 @@ namespace MinoLix.WordCompare
                 {
                     return null;
                 }
-                CompareByte = FileDeal.ReadServicePathFile(GNWordFld);
+                CompareByte = FileDeal.ReadServicePathFile(CompareSourceID);
                 return CompareByte;
             }
             catch (Exception)
@@ -257,7 +257,7 @@ namespace MinoLix.WordCompare
                 {
                     return null;
                 }
-                Target = FileDeal.ReadServicePathFile(History01);
+                Target = FileDeal.ReadServicePathFile(History02);
                 return Target;
             }
             catch (Exception)
@@ -306,7 +306,7 @@ namespace MinoLix.WordCompare
                 {
                     return null;
                 }
-                Target = FileDeal.ReadServicePathFile(sourceID);
+                Target = FileDeal.ReadServicePathFile(UpFileName);
                 return Target;
             }
             catch (Exception)

@@ -152,8 +152,9 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// Compares this document with the file Name: the text becomes this document's lines with the
-        /// lines only here marked "[-]" and the lines only in Name marked "[+]", in order.
+        /// Compares this document with the file Name: the marked text is this document's lines with the
+        /// lines only here marked "[-]" and the lines only in Name marked "[+]", in order. It becomes this
+        /// document's text, or with wdCompareTargetNew that of a new document, the active one, leaving this as it is.
         /// </summary>
         public void Compare(ref object Name, ref object AuthorName, ref object CompareTarget, ref object DetectFormatChanges,
             ref object IgnoreAllComparisonWarnings, ref object AddToRecentFiles, ref object RemovePersonalInformation,
@@ -161,7 +162,13 @@ namespace Microsoft.Office.Interop.Word
         {
             string[] oldLines = SplitLines(content.Text);
             string[] newLines = SplitLines(File.ReadAllText((string)Name));
-            content.Text = Diff(oldLines, newLines);
+            Document target = this;
+            if (CompareTarget is WdCompareTarget && (WdCompareTarget)CompareTarget == WdCompareTarget.wdCompareTargetNew)
+            {
+                object none = Type.Missing;
+                target = application.Documents.Add(ref none, ref none, ref none, ref none);
+            }
+            target.content.Text = Diff(oldLines, newLines);
         }
 
         public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
