@@ -219,6 +219,19 @@ namespace MinoLix.EMRemindConfig
         private void GetGridData()
         {
             int rowcount = LayoutRoot.RowDefinitions.Count;
+            // With no saved config the data set was never read, so its table is built here with the columns set below.
+            if (dsRemindcfg.Tables.Count == 0)
+            {
+                DataTable dt = new DataTable();
+                foreach (string col in new string[] { "执行时间", "ConfigID", "来源编号", "条件表达式", "责任人", "节点名称", "消息模板", "提醒人列表" })
+                    dt.Columns.Add(col, typeof(string));
+                foreach (string col in new string[] { "是否发送短信", "是否发送电子邮件", "是否周期性提醒", "是否发送内部消息" })
+                    dt.Columns.Add(col, typeof(bool));
+                dt.Columns.Add("功能编号", typeof(int));
+                dt.Columns.Add("开始有效日期", typeof(DateTime));
+                dt.Columns.Add("登记日期", typeof(DateTime));
+                dsRemindcfg.Tables.Add(dt);
+            }
             dsRemindcfg.Tables[0].Rows.Clear();
             for (int i = 1; i < rowcount; i++)
             {
