@@ -142,6 +142,27 @@ namespace MinoLix.Remind
                 transaction = connection.BeginTransaction();
                 dataAdapter.SelectCommand.Transaction = transaction;
 
+                // An added row whose key is stored already updates that row's shared columns, keyed
+                // on the primary key, so the table's other columns keep their stored values; only
+                // the rows still added are deleted and inserted below.
+                List<string> keyNames = StrongTableSchema.PrimaryKey.Select(dc => dc.ColumnName).ToList();
+                string setSql = commonColList.Where(col => !keyNames.Contains(col)).EMToString(",", col => col + "=@p" + commonColList.IndexOf(col));
+                string keySql = keyNames.EMToString(" and ", col => col + "=@p" + commonColList.IndexOf(col));
+                if (setSql.Length > 0 && keySql.Length > 0)
+                {
+                    foreach (DataRow dr in dataTable.Select(null, null, DataViewRowState.Added))
+                    {
+                        ParamList.Clear();
+                        commonColList.ForEach(col => ParamList.Add("@p" + ParamList.Count, dr[col]));
+                        DbCommand updateCmd = DataAccess.GetDbCommand(connection, SqlUtil.GetUpdatesql(TableName, setSql, keySql), ParamList);
+                        updateCmd.Transaction = transaction;
+                        if (updateCmd.ExecuteNonQuery() > 0)
+                        {
+                            dr.AcceptChanges();
+                        }
+                    }
+                }
+
                 ClearAddStateRow(dataAdapter, dataTable);
                 dataAdapter.Update(dataTable);                
                 transaction.Commit();

@@ -13,7 +13,8 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
 {
     /// <summary>
     /// Wraps one table's data adapter and command builder so a DataTable can be written back to
-    /// that table, with added rows replacing existing rows that share their primary key.
+    /// that table, with added rows replacing existing rows that share their primary key (over the
+    /// shared columns only when the DataTable lacks some of the table's columns).
     /// </summary>
     public class DataSetUpdate : DAOBase
     {
@@ -127,6 +128,26 @@ namespace MinoLix.EMRemindConfig.Web.WebDal
                 connection.Open();
                 transaction = connection.BeginTransaction();
                 adapter.SelectCommand.Transaction = transaction;
+                // An added row whose key is stored already updates that row's shared columns, keyed
+                // on the primary key, so the table's other columns keep their stored values; only
+                // the rows still added are deleted and inserted below.
+                List<string> keyNames = StrongTableSchema.PrimaryKey.Select(dc => dc.ColumnName).ToList();
+                string setSql = matchedNames.Where(name => !keyNames.Contains(name)).EMToString(",", name => name + "=@p" + matchedNames.IndexOf(name));
+                string keySql = keyNames.EMToString(" and ", name => name + "=@p" + matchedNames.IndexOf(name));
+                if (setSql.Length > 0 && keySql.Length > 0)
+                {
+                    foreach (DataRow dr in dataTable.Select(null, null, DataViewRowState.Added))
+                    {
+                        ParamList.Clear();
+                        matchedNames.ForEach(name => ParamList.Add("@p" + ParamList.Count, dr[name]));
+                        DbCommand command = DataAccess.GetDbCommand(connection, SqlUtil.GetUpdatesql(TableName, setSql, keySql), ParamList);
+                        command.Transaction = transaction;
+                        if (command.ExecuteNonQuery() > 0)
+                        {
+                            dr.AcceptChanges();
+                        }
+                    }
+                }
                 ClearAddStateRow(adapter, dataTable);
                 adapter.Update(dataTable);
                 transaction.Commit();
