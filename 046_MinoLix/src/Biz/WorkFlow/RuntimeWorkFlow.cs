@@ -340,6 +340,9 @@ namespace MinoLix.Biz.WorkFlow
             DataSet dsNewFlowStepSchema = GreateNewFlowStepDS(oldWorkFlowTemplateID);
             //修改显示单个工作流的审批记录表
             AlterDSApp(InsertPos);
+            // The save below takes the rows marked deleted out of DSApp, so a copy of them is kept
+            // for the reminder dropped after the commit.
+            DataTable deletedAppRecords = DSApp.Tables[0].GetChanges(DataRowState.Deleted);
             using (var conn = new DAOBase().DaoService.GetDbConn())
             {
                 conn.Open();
@@ -365,15 +368,15 @@ namespace MinoLix.Biz.WorkFlow
                     throw new EmCustomException("插入专家节点操作失败\r\n详细内容:" + ex.Message);
                 }
                 // In a front insert, AlterDSApp has already marked the active step's row for
-                // deletion, so its pending reminder is dropped here, after the commit. The Select
-                // still finds the row only while it is not yet accepted as deleted.
+                // deletion, so its pending reminder is dropped here, after the commit. The row is
+                // read from the copy kept before the save, in its original version.
                 if (InsertPos)
                 {
                     string appRecordID =
-                        DSApp.Tables[0].Select("流程步骤编号=" + ActiveNode.WorkFlowNodeID)[0]["编号"].
+                        deletedAppRecords.Select("流程步骤编号=" + ActiveNode.WorkFlowNodeID, null, DataViewRowState.Deleted)[0]["编号", DataRowVersion.Original].
                             ToString();
                     string appEmpID =
-                        DSApp.Tables[0].Select("流程步骤编号=" + ActiveNode.WorkFlowNodeID)[0]["审批人编号"].
+                        deletedAppRecords.Select("流程步骤编号=" + ActiveNode.WorkFlowNodeID, null, DataViewRowState.Deleted)[0]["审批人编号", DataRowVersion.Original].
                             ToString();
                     new WorkFlowRemind().DeleteRemind(appRecordID, appEmpID);
                 }
