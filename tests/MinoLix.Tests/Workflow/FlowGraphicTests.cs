@@ -1,4 +1,7 @@
+using System;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.Serialization;
 using MinoLix.Biz.WorkFlow.FlowGraphic;
 using MinoLix.BussinessCooperation.WorkFlowLib.FlowGraphic;
 using Xunit;
@@ -26,6 +29,20 @@ namespace MinoLix.Tests.Workflow
                 // the arrow from the start node reaches down to the diamond
                 Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(140, 90).ToArgb());
             }
+        }
+
+        [Fact]
+        public void TakingTheFlowImageReleasesTheDrawersBitmap()
+        {
+            // the drawer as its constructor leaves it, without the workflow engine it reads
+            var drawer = (DrawEntireFlow)FormatterServices.GetUninitializedObject(typeof(DrawEntireFlow));
+            var bitmap = new Bitmap(490, 100);
+            typeof(DrawEntireFlow).GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(drawer, bitmap);
+            typeof(DrawEntireFlow).GetField("myGraphic", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(drawer, Graphics.FromImage(bitmap));
+
+            Assert.NotEmpty(drawer.ObtainBinaryImage());
+            // a released bitmap has no size left to read
+            Assert.ThrowsAny<ArgumentException>(() => bitmap.Width);
         }
     }
 }

@@ -91,6 +91,10 @@ namespace MinoLix.BussinessCooperation.WorkFlowLib.FlowGraphic
             // memory.
             stream.Read(binaryImage, 0, Convert.ToInt32(stream.Length));
             stream.Close();
+            // The image is the drawer's last step, so its drawing surface and bitmap are released
+            // here rather than left to the finalizer.
+            myGraphic.Dispose();
+            bitmap.Dispose();
 
             return binaryImage;
         }
