@@ -186,8 +186,8 @@ namespace ContractMgrService.ROService.BatchBalanceServer
 
         /// <summary>
         /// Inserts one settlement-plan row per amount row, then runs EMSetContractExtendInfo once
-        /// for the contract, all in one transaction. Any exception rolls it back and is reported
-        /// only as false.
+        /// for the contract, all in one transaction. Any exception once the connection is open rolls
+        /// it back and is reported only as false; a connection that does not open throws to the caller.
         /// </summary>
         private bool AddBatchBalanceDetailDAO(DataSet contractInfo, DataSet detailInfo)
         {
